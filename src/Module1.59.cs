@@ -1,0 +1,1144 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// The flags are read as a 16-bit value at byte offset 28 of the provider.
+    /// </summary>
+    internal static unsafe ushort ReadProviderFlags(gcs.Provider_t* provider)
+    {
+        ushort flags = *(ushort*)((nint)provider + 28);
+        return flags;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsSameProvider(gcs.Provider_t* provider, gcs.Provider_t* rhs)
+    {
+        // The provider is compared through its string base with IsFqLess. The result is exactly
+        // that call's result.
+        bool result = IsFqLess((NativeStd.NativeString*)provider, ToProviderBase(rhs));
+        return result;
+    }
+    internal static unsafe string FormatExpirationDate2(Globals.Vector2* aExpirationDate)
+    {
+        string text;
+        // When the flag is not set, there is no date to show, and the localized "--" placeholder
+        // is used instead.
+        if (IsQmFlagSet((Globals.NativeSlotBase*)aExpirationDate))
+        {
+            System.DateTime date = ToDateTime(stp((Globals.NativeSlotBase*)aExpirationDate));
+            // The short date pattern of the current culture is used.
+            text = date.ToShortDateString();
+        }
+        else
+        {
+            text = GetResManager2().GetString("--");
+        }
+        return text;
+    }
+    /// <summary>
+    /// The result iterator is placed on the first real node, which is the sentinel's head link. On
+    /// an empty list this is the sentinel itself.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderResolutionList.agr* InsertListNode(NativeStd.ProviderResolutionList* list, NativeStd.ProviderResolutionList.agr* result)
+    {
+        InitCacheNode(result, (NativeStd.ahu._Node*)*(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)), list);
+        NativeStd.ProviderResolutionList.agr* node = result;
+        return node;
+    }
+    internal static unsafe void ClearList(NativeStd.ProviderResolutionList* list)
+    {
+        // The first real node is taken from the sentinel stored at +20. On an empty list this is
+        // the sentinel itself, so the loop below never runs.
+        NativeStd.ahu._Node* node = (NativeStd.ahu._Node*)*(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20));
+        *(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)((nint)list + 24) = 0;
+        // The sentinel's links and the count are reset before the walk, so the list is already
+        // empty while the old nodes are freed; the loop stops when it comes back round to the
+        // sentinel at +20.
+        while (!((nint)node == *(int*)((nint)list + 20)))
+        {
+            // The next link is read before the node is destroyed and freed, because the node's
+            // memory is gone after FreeCacheNode.
+            NativeStd.ahu._Node* next = (NativeStd.ahu._Node*)*(int*)GetNodeHandle(node);
+            DestroyCacheNodeValue((NativeStd.ahz*)((nint)list + 8), node);
+            FreeCacheNode((NativeStd.ahz*)((nint)list + 8), node, 1u);
+            node = next;
+        }
+    }
+    internal static unsafe NativeStd.ags.agu* InsertMetadataNode(NativeStd.ags* map, NativeStd.ags.agu* result)
+    {
+        InitMetadataNode(result, (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)), map);
+        NativeStd.ags.agu* node = result;
+        return node;
+    }
+    internal static unsafe void ClearMetadataMap(NativeStd.ags* map)
+    {
+        NativeStd.ahv._Node* node = (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20));
+        *(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
+        *(int*)GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
+        *(int*)((nint)map + 24) = 0;
+        // The same reset-then-walk order as ClearList: the map's sentinel points to itself and its
+        // count is zero before any node is freed.
+        while (!((nint)node == *(int*)((nint)map + 20)))
+        {
+            // The following node is read before the current one is released, since the link lives
+            // inside the freed memory.
+            NativeStd.ahv._Node* next = (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead(node);
+            DestroyMetadataNodeValue((NativeStd.aib*)((nint)map + 8), node);
+            FreeMetadataNode((NativeStd.aib*)((nint)map + 8), node, 1u);
+            node = next;
+        }
+    }
+    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValue(NativeStd.ags.agt* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // An iterator that sits on the container's sentinel (+20 of the owning container) has no
+        // value, so dereferencing it reports an invalid parameter.
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        gcs.ProviderMetadata_t* value = GetMetadataValuePointer((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
+        return value;
+    }
+    internal static unsafe NativeStd.ags.agt* MoveNextMetadata(NativeStd.ags.agt* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // Advancing past the sentinel is rejected. A valid iterator has to point at a real node
+        // before it can move forward.
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
+        NativeStd.ags.agt* result = iterator;
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualMetadataIterator(NativeStd.ags.agt* iterator, NativeStd.ags.agt* _Right)
+    {
+        int flag;
+        if (!AreMetadataIteratorsEqual(iterator, _Right))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool notEqual = flag != 0;
+        return notEqual;
+    }
+    /// <summary>
+    /// Positions the result on the first element, found by following the sentinel's head link.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.dyf* InsertProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.dyf* result)
+    {
+        InitProviderNode(result, (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)), list);
+        NativeStd.ProviderList.dyf* node = result;
+        return node;
+    }
+    /// <summary>
+    /// Positions the result on the sentinel itself, which marks one past the last element.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.dyf* AppendProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.dyf* result)
+    {
+        InitProviderNode(result, (NativeStd.dyg._Node*)*(int*)((nint)list + 20), list);
+        NativeStd.ProviderList.dyf* node = result;
+        return node;
+    }
+    /// <summary>
+    /// The element count is kept at +24. ClearProviderList resets it to 0 before freeing nodes.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsProviderListEmpty(NativeStd.ProviderList* list)
+    {
+        int flag;
+        if (*(int*)((nint)list + 24) == 0)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool empty = flag != 0;
+        return empty;
+    }
+    internal static unsafe NativeStd.ProviderList.Provider* IncrementProviderIterator(NativeStd.ProviderList.Provider* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // The same end-of-list guard as MoveNextMetadata, here for provider iterators.
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)iterator + 4));
+        NativeStd.ProviderList.Provider* result = iterator;
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsProviderIteratorNotEqual(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderList.Provider* _Right)
+    {
+        int flag;
+        if (!AreProviderIteratorsEqual(iterator, _Right))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool notEqual = flag != 0;
+        return notEqual;
+    }
+    internal static unsafe void FreeCacheList(NativeStd.ahl* list)
+    {
+        FreeCacheNodes((NativeStd.ahr*)list);
+    }
+    internal static unsafe void FreeCacheListEntries(NativeStd.ahn* list)
+    {
+        FreeMetadataNodes((NativeStd.ahs*)list);
+    }
+    internal static unsafe void FreeProviderList(NativeStd.dyx* list)
+    {
+        FreeProviderNodes((NativeStd.dyy*)list);
+    }
+    internal static unsafe void FreeCacheNodes(NativeStd.ahr* nodes)
+    {
+        FreeCacheNodeLinks((NativeStd.ahu*)nodes);
+    }
+    internal static unsafe void FreeMetadataNodes(NativeStd.ahs* nodes)
+    {
+        FreeMetadataNodeLinks((NativeStd.ahv*)nodes);
+    }
+    internal static unsafe void FreeProviderNodes(NativeStd.dyy* nodes)
+    {
+        FreeProviderNodeLinks((NativeStd.dyg*)nodes);
+    }
+    internal static unsafe void FreeCacheNodeLinks(NativeStd.ahu* links)
+    {
+        avss((NativeStd.ahy*)links);
+    }
+    internal static unsafe void FreeMetadataNodeLinks(NativeStd.ahv* links)
+    {
+        avtc((NativeStd.aia*)links);
+    }
+    internal static unsafe void FreeProviderNodeLinks(NativeStd.dyg* links)
+    {
+        avtq((NativeStd.dyz*)links);
+    }
+    internal static unsafe NativeStd.ahu._Node** GetCacheNodeNextLink(NativeStd.ahu._Node* _Pnode)
+    {
+        NativeStd.ahu._Node** link = (NativeStd.ahu._Node**)((nint)_Pnode + 4);
+        return link;
+    }
+    /// <summary>
+    /// Order matters: the nodes are cleared while the sentinel is still valid, then the sentinel's
+    /// two link slots are destroyed, and then the sentinel itself is freed. The +20 field is zeroed
+    /// last so nothing still points at freed memory.
+    /// </summary>
+    internal static unsafe void DestroyCacheList(NativeStd.ProviderResolutionList* list)
+    {
+        ClearList(list);
+        DestroyCacheNodePointer((NativeStd.aik*)((nint)list + 12), GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)));
+        DestroyCacheNodePointer((NativeStd.aik*)((nint)list + 12), GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)list + 20)));
+        FreeCacheNode((NativeStd.ahz*)((nint)list + 8), (NativeStd.ahu._Node*)*(int*)((nint)list + 20), 1u);
+        *(int*)((nint)list + 20) = 0;
+    }
+    /// <summary>
+    /// The count argument is ignored. One delete releases the whole block.
+    /// </summary>
+    internal static unsafe void FreeCacheNode(NativeStd.ahz* allocator, NativeStd.ahu._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void DestroyCacheNodeValue(NativeStd.ahz* allocator, NativeStd.ahu._Node* _Ptr)
+    {
+        DestroyCacheNode(_Ptr);
+    }
+    internal static unsafe NativeStd.ahv._Node** GetMetadataNodeHead(NativeStd.ahv._Node* _Pnode)
+    {
+        NativeStd.ahv._Node** link = (NativeStd.ahv._Node**)_Pnode;
+        return link;
+    }
+    internal static unsafe NativeStd.ahv._Node** GetMetadataNodeNext(NativeStd.ahv._Node* _Pnode)
+    {
+        NativeStd.ahv._Node** link = (NativeStd.ahv._Node**)((nint)_Pnode + 4);
+        return link;
+    }
+    /// <summary>
+    /// The value sits at +8: the head link is at +0 and the second link is at +4.
+    /// </summary>
+    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValuePointer(NativeStd.ahv._Node* _Pnode)
+    {
+        gcs.ProviderMetadata_t* value = (gcs.ProviderMetadata_t*)((nint)_Pnode + 8);
+        return value;
+    }
+    /// <summary>
+    /// The same teardown order as DestroyCacheList: clear the entries, drop the sentinel's link
+    /// slots, free the sentinel, then null the sentinel field.
+    /// </summary>
+    internal static unsafe void DestroyMetadataMap(NativeStd.ags* map)
+    {
+        ClearMetadataMap(map);
+        DestroyMetadataNodePointer((NativeStd.ail*)((nint)map + 12), GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)));
+        DestroyMetadataNodePointer((NativeStd.ail*)((nint)map + 12), GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)map + 20)));
+        FreeMetadataNode((NativeStd.aib*)((nint)map + 8), (NativeStd.ahv._Node*)*(int*)((nint)map + 20), 1u);
+        *(int*)((nint)map + 20) = 0;
+    }
+    internal static unsafe void FreeMetadataNode(NativeStd.aib* allocator, NativeStd.ahv._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void DestroyMetadataNodeValue(NativeStd.aib* allocator, NativeStd.ahv._Node* _Ptr)
+    {
+        DestroyMetadataNode(_Ptr);
+    }
+    internal static unsafe NativeStd.ProviderResolutionList.agr* InitCacheNode(NativeStd.ProviderResolutionList.agr* node, NativeStd.ahu._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
+    {
+        InitProviderIterator((NativeStd.ProviderResolutionList.ProviderResolution*)node, _Pnode, _Plist);
+        return node;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AreMetadataIteratorsEqual(NativeStd.ags.agt* iterator, NativeStd.ags.agt* _Right)
+    {
+        // Iterators can only be compared when both belong to the same container. A mismatch, or an
+        // iterator not attached to any container, is reported before the node pointers are
+        // compared.
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int flag;
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)_Right + 4))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool equal = flag != 0;
+        return equal;
+    }
+    internal static unsafe NativeStd.ags.agu* InitMetadataNode(NativeStd.ags.agu* node, NativeStd.ahv._Node* _Pnode, NativeStd.ags* _Plist)
+    {
+        SetMetadataIteratorNode((NativeStd.ags.agt*)node, _Pnode, _Plist);
+        return node;
+    }
+    internal static unsafe NativeStd.dyg._Node** GetProviderNodeHead(NativeStd.dyg._Node* _Pnode)
+    {
+        NativeStd.dyg._Node** link = (NativeStd.dyg._Node**)_Pnode;
+        return link;
+    }
+    /// <summary>
+    /// Begin position: the node after the sentinel.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.Provider* InsertProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
+    {
+        SetProviderIteratorNode(result, (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)), list);
+        NativeStd.ProviderList.Provider* iterator = result;
+        return iterator;
+    }
+    /// <summary>
+    /// End position: the sentinel itself.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.Provider* AppendProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
+    {
+        SetProviderIteratorNode(result, (NativeStd.dyg._Node*)*(int*)((nint)list + 20), list);
+        NativeStd.ProviderList.Provider* iterator = result;
+        return iterator;
+    }
+    /// <summary>
+    /// Clears the provider nodes before freeing the sentinel, because ClearProviderList walks from
+    /// the sentinel and stops when it reaches it again.
+    /// </summary>
+    internal static unsafe void DestroyProviderList(NativeStd.ProviderList* list)
+    {
+        ClearProviderList(list);
+        DestroyProviderNodePointer((NativeStd.dzb*)((nint)list + 12), GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)));
+        DestroyProviderNodePointer((NativeStd.dzb*)((nint)list + 12), GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)list + 20)));
+        FreeProviderNode((NativeStd.dza*)((nint)list + 8), (NativeStd.dyg._Node*)*(int*)((nint)list + 20), 1u);
+        *(int*)((nint)list + 20) = 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe NativeStd.NativePairOps* AssignAllocator(NativeStd.NativePairOps* target, NativeStd.NativePairOps* source)
+    {
+        return target;
+    }
+    internal static unsafe NativeStd.ProviderList.dyf* InitProviderNode(NativeStd.ProviderList.dyf* node, NativeStd.dyg._Node* _Pnode, NativeStd.ProviderList* _Plist)
+    {
+        SetProviderIteratorNode((NativeStd.ProviderList.Provider*)node, _Pnode, _Plist);
+        return node;
+    }
+    internal static unsafe NativeStd.ProviderList.dyf* AdvanceProviderIterator(NativeStd.ProviderList.dyf* iterator)
+    {
+        IncrementProviderIterator((NativeStd.ProviderList.Provider*)iterator);
+        NativeStd.ProviderList.dyf* result = iterator;
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AreProviderIteratorsEqual(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderList.Provider* _Right)
+    {
+        // Provider iterators must share a container before their node pointers at +4 are compared.
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int flag;
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)_Right + 4))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool equal = flag != 0;
+        return equal;
+    }
+    internal static unsafe NativeStd.ahu._Node* AllocateCacheNodes(NativeStd.ahz* allocator, uint _Count)
+    {
+        NativeStd.ahu._Node* nodes = avvv(_Count, 0);
+        return nodes;
+    }
+    internal static unsafe void ConstructCacheNodePointer(NativeStd.aik* allocator, NativeStd.ahu._Node** _Ptr, NativeStd.ahu._Node** _Val)
+    {
+        ConstructCacheNodeSlot(_Ptr, _Val);
+    }
+    internal static unsafe void DestroyCacheNodePointer(NativeStd.aik* allocator, NativeStd.ahu._Node** _Ptr)
+    {
+        DestroyCacheNodeSlot(_Ptr);
+    }
+    internal static unsafe NativeStd.ahv._Node* AllocateMetadataNodes(NativeStd.aib* allocator, uint _Count)
+    {
+        NativeStd.ahv._Node* nodes = avvz(_Count, 0);
+        return nodes;
+    }
+    internal static unsafe void ConstructMetadataNodePointer(NativeStd.ail* allocator, NativeStd.ahv._Node** _Ptr, NativeStd.ahv._Node** _Val)
+    {
+        ConstructMetadataNodeSlot(_Ptr, _Val);
+    }
+    internal static unsafe void DestroyMetadataNodePointer(NativeStd.ail* allocator, NativeStd.ahv._Node** _Ptr)
+    {
+        DestroyMetadataNodeSlot(_Ptr);
+    }
+    internal static unsafe NativeStd.ahu._Node* GetCacheIteratorNode(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    {
+        NativeStd.ahu._Node* node = (NativeStd.ahu._Node*)*(int*)((nint)iterator + 4);
+        return node;
+    }
+    /// <summary>
+    /// The node is stored before the null-container check, and then the iterator is attached to its
+    /// owner with ucr. A null container is reported through the invalid-parameter handler.
+    /// </summary>
+    internal static unsafe NativeStd.ags.agt* SetMetadataIteratorNode(NativeStd.ags.agt* iterator, NativeStd.ahv._Node* _Pnode, NativeStd.ags* _Plist)
+    {
+        InitMetadataIteratorBase((NativeStd.aim*)iterator);
+        *(int*)((nint)iterator + 4) = (int)_Pnode;
+        if (_Plist == null)
+        {
+            _invalid_parameter_noinfo();
+        }
+        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        return iterator;
+    }
+    internal static unsafe NativeStd.ahv._Node* GetMetadataIteratorNode(NativeStd.ags.agt* iterator)
+    {
+        NativeStd.ahv._Node* node = (NativeStd.ahv._Node*)*(int*)((nint)iterator + 4);
+        return node;
+    }
+    internal static unsafe NativeStd.dyg._Node** GetProviderNodeNextLink(NativeStd.dyg._Node* _Pnode)
+    {
+        NativeStd.dyg._Node** link = (NativeStd.dyg._Node**)((nint)_Pnode + 4);
+        return link;
+    }
+    internal static unsafe void ClearProviderList(NativeStd.ProviderList* list)
+    {
+        NativeStd.dyg._Node* node = (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20));
+        *(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)((nint)list + 24) = 0;
+        // The sentinel at +20 ends the walk. The list was already made empty above, so its state
+        // stays consistent while the nodes are torn down.
+        while (!((nint)node == *(int*)((nint)list + 20)))
+        {
+            // The next link is captured first because FreeProviderNode deletes the memory that
+            // holds it.
+            NativeStd.dyg._Node* next = (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead(node);
+            DestroyProviderNode((NativeStd.dza*)((nint)list + 8), node);
+            FreeProviderNode((NativeStd.dza*)((nint)list + 8), node, 1u);
+            node = next;
+        }
+    }
+    internal static unsafe NativeStd.NativePairOps* GetAllocatorSelf(NativeStd.NativePairOps* allocator)
+    {
+        return allocator;
+    }
+    internal static unsafe void FreeProviderNode(NativeStd.dza* allocator, NativeStd.dyg._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe NativeStd.dyg._Node* AllocateProviderNodes(NativeStd.dza* allocator, uint _Count)
+    {
+        NativeStd.dyg._Node* nodes = avwd(_Count, 0);
+        return nodes;
+    }
+    internal static unsafe void ConstructProviderNodePointer(NativeStd.dzb* allocator, NativeStd.dyg._Node** _Ptr, NativeStd.dyg._Node** _Val)
+    {
+        ConstructProviderNodeSlot(_Ptr, _Val);
+    }
+    internal static unsafe void DestroyProviderNodePointer(NativeStd.dzb* allocator, NativeStd.dyg._Node** _Ptr)
+    {
+        DestroyProviderNodeSlot(_Ptr);
+    }
+    internal static unsafe gcs.Provider_t* GetProviderFromIterator(NativeStd.ProviderList.dyf* iterator)
+    {
+        gcs.Provider_t* provider = GetProviderAtIterator((NativeStd.ProviderList.Provider*)iterator);
+        return provider;
+    }
+    /// <summary>
+    /// As with SetMetadataIteratorNode: the base is reset, the node at +4 is set, and then the
+    /// iterator is bound to the list, which must not be null.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.Provider* SetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator, NativeStd.dyg._Node* _Pnode, NativeStd.ProviderList* _Plist)
+    {
+        InitProviderIteratorBase((NativeStd.dzc*)iterator);
+        *(int*)((nint)iterator + 4) = (int)_Pnode;
+        if (_Plist == null)
+        {
+            _invalid_parameter_noinfo();
+        }
+        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        return iterator;
+    }
+    internal static unsafe NativeStd.dyg._Node* GetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator)
+    {
+        NativeStd.dyg._Node* node = (NativeStd.dyg._Node*)*(int*)((nint)iterator + 4);
+        return node;
+    }
+    internal static unsafe NativeStd.aim* InitMetadataIteratorBase(NativeStd.aim* iterator)
+    {
+        InitIteratorBase((NativeStd.ain*)iterator);
+        return iterator;
+    }
+    internal static unsafe NativeStd.dzc* InitProviderIteratorBase(NativeStd.dzc* iterator)
+    {
+        InitContainerBase((NativeStd.dzd*)iterator);
+        return iterator;
+    }
+    internal static unsafe NativeStd.ain* InitIteratorBase(NativeStd.ain* iterator)
+    {
+        udh((NativeStd._Iterator_base_aux*)iterator);
+        return iterator;
+    }
+    internal static unsafe NativeStd.dzd* InitContainerBase(NativeStd.dzd* iterator)
+    {
+        udh((NativeStd._Iterator_base_aux*)iterator);
+        return iterator;
+    }
+    internal static unsafe uint GetCacheMaxSize(NativeStd.ProviderResolutionList* list)
+    {
+        uint maxSize = GetResolutionOptionMaxCount((NativeStd.NativeMoveAssigner*)((nint)list + 16));
+        return maxSize;
+    }
+    internal static unsafe void ConstructResolutionOptionPointer(NativeStd.NativeMoveAssigner* allocator, gcs.ProviderResolutionOption_t* _Ptr, gcs.ProviderResolutionOption_t* _Val)
+    {
+        avwh(_Ptr, _Val);
+    }
+    internal static unsafe uint GetMetadataMaxSize(NativeStd.ags* map)
+    {
+        uint maxSize = GetMetadataMaxCount((NativeStd.NativeSwapper*)((nint)map + 16));
+        return maxSize;
+    }
+    internal static unsafe void ConstructMetadataPointer(NativeStd.NativeSwapper* allocator, gcs.ProviderMetadata_t* _Ptr, gcs.ProviderMetadata_t* _Val)
+    {
+        avwj(_Ptr, _Val);
+    }
+    internal static unsafe uint GetProviderMaxSize(NativeStd.ProviderList* list)
+    {
+        uint maxSize = GetProviderMaxCount((NativeStd.NativePairOps*)((nint)list + 16));
+        return maxSize;
+    }
+    internal static unsafe void DestroyProviderNode(NativeStd.dza* allocator, NativeStd.dyg._Node* _Ptr)
+    {
+        DestroyProviderNodeValue(_Ptr);
+    }
+    /// <summary>
+    /// The guard keeps the maximum at 1 or more. With the constant shown, the constant itself is
+    /// returned.
+    /// </summary>
+    internal static unsafe uint GetResolutionOptionMaxCount(NativeStd.NativeMoveAssigner* allocator)
+    {
+        uint maxCount = 119304647u;
+        uint count;
+        if (0u < maxCount)
+        {
+            count = maxCount;
+        }
+        else
+        {
+            count = 1u;
+        }
+        uint result = count;
+        return result;
+    }
+    internal static unsafe uint GetMetadataMaxCount(NativeStd.NativeSwapper* allocator)
+    {
+        uint maxCount = 35791394u;
+        uint count;
+        if (0u < maxCount)
+        {
+            count = maxCount;
+        }
+        else
+        {
+            count = 1u;
+        }
+        uint result = count;
+        return result;
+    }
+    internal static unsafe uint GetProviderMaxCount(NativeStd.NativePairOps* allocator)
+    {
+        uint maxCount = 18199013u;
+        uint count;
+        if (0u < maxCount)
+        {
+            count = maxCount;
+        }
+        else
+        {
+            count = 1u;
+        }
+        uint result = count;
+        return result;
+    }
+    internal static unsafe void DestroyCacheNode(NativeStd.ahu._Node* _Ptr)
+    {
+        FreeCacheNodeAndValue(_Ptr, 0u);
+    }
+    internal static unsafe void DestroyMetadataNode(NativeStd.ahv._Node* _Ptr)
+    {
+        FreeMetadataNodeAndValue(_Ptr, 0u);
+    }
+    /// <summary>
+    /// The allocators hold no state, so any two compare equal.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AllocatorEquals(NativeStd.NativePairOps* left, NativeStd.NativePairOps* right)
+    {
+        bool equal = true;
+        return equal;
+    }
+    /// <summary>
+    /// Swapping a slot with itself is skipped. Only the 4-byte pointer values are exchanged.
+    /// </summary>
+    internal static unsafe void SwapProviderNodePointers(NativeStd.dyg._Node** _Left, NativeStd.dyg._Node** _Right)
+    {
+        if ((nint)_Left != (nint)_Right)
+        {
+            NativeStd.dyg._Node* temp = (NativeStd.dyg._Node*)*(int*)_Left;
+            *(int*)_Left = *(int*)_Right;
+            *(int*)_Right = (int)temp;
+        }
+    }
+    /// <summary>
+    /// When both pointers refer to the same location, nothing is done.
+    /// </summary>
+    internal static unsafe void SwapUintValues(uint* _Left, uint* _Right)
+    {
+        if ((nint)_Left != (nint)_Right)
+        {
+            uint temp = (uint)(*(int*)_Left);
+            *(int*)_Left = *(int*)_Right;
+            *(int*)_Right = (int)temp;
+        }
+    }
+    internal static unsafe NativeStd.aik* GetNodeAllocatorCache(NativeStd.aik* allocator, NativeStd.NativeMoveAssigner* source)
+    {
+        return allocator;
+    }
+    /// <summary>
+    /// PlacementAllocate returns the given address, and the pointer value is copied only when that
+    /// address is non-null.
+    /// </summary>
+    internal static unsafe void ConstructCacheNodeSlot(NativeStd.ahu._Node** _Ptr, NativeStd.ahu._Node** _Val)
+    {
+        void* place = (void*)_Ptr;
+        NativeStd.ahu._Node** slot = (NativeStd.ahu._Node**)PlacementAllocate(4u, place);
+        if (slot != null)
+        {
+            *(int*)slot = *(int*)_Val;
+        }
+    }
+    /// <summary>
+    /// Node-pointer slots hold plain pointers, so there is nothing to destroy.
+    /// </summary>
+    internal static unsafe void DestroyCacheNodeSlot(NativeStd.ahu._Node** _Ptr)
+    {
+    }
+    internal static unsafe NativeStd.ail* GetMetadataNodeAllocator(NativeStd.ail* allocator, NativeStd.NativeSwapper* source)
+    {
+        return allocator;
+    }
+    internal static unsafe void ConstructMetadataNodeSlot(NativeStd.ahv._Node** _Ptr, NativeStd.ahv._Node** _Val)
+    {
+        void* place = (void*)_Ptr;
+        NativeStd.ahv._Node** slot = (NativeStd.ahv._Node**)PlacementAllocate(4u, place);
+        if (slot != null)
+        {
+            *(int*)slot = *(int*)_Val;
+        }
+    }
+    internal static unsafe void DestroyMetadataNodeSlot(NativeStd.ahv._Node** _Ptr)
+    {
+    }
+    internal static unsafe NativeStd.dzb* GetProviderNodeAllocator(NativeStd.dzb* allocator, NativeStd.NativePairOps* source)
+    {
+        return allocator;
+    }
+    internal static unsafe void ConstructProviderNodeSlot(NativeStd.dyg._Node** _Ptr, NativeStd.dyg._Node** _Val)
+    {
+        void* place = (void*)_Ptr;
+        NativeStd.dyg._Node** slot = (NativeStd.dyg._Node**)PlacementAllocate(4u, place);
+        if (slot != null)
+        {
+            *(int*)slot = *(int*)_Val;
+        }
+    }
+    internal static unsafe void DestroyProviderNodeSlot(NativeStd.dyg._Node** _Ptr)
+    {
+    }
+    internal static unsafe NativeStd.ahz* GetCacheAllocatorSelf(NativeStd.ahz* allocator, NativeStd.NativeMoveAssigner* source)
+    {
+        return allocator;
+    }
+    internal static unsafe NativeStd.aib* GetMetadataAllocatorSelf(NativeStd.aib* allocator, NativeStd.NativeSwapper* source)
+    {
+        return allocator;
+    }
+    internal static unsafe NativeStd.dza* GetProviderAllocatorSelf(NativeStd.dza* allocator, NativeStd.NativePairOps* source)
+    {
+        return allocator;
+    }
+    internal static unsafe void DestroyProviderNodeValue(NativeStd.dyg._Node* _Ptr)
+    {
+        FreeProviderNodeAndValue(_Ptr, 0u);
+    }
+    internal static unsafe NativeStd.AllocatorHolder* GetResolutionOptionAllocatorSelf(NativeStd.AllocatorHolder* holder, NativeStd.NativeMoveAssigner* source)
+    {
+        return holder;
+    }
+    internal static unsafe NativeStd.AllocatorHolder* GetMetadataAllocatorHandle(NativeStd.AllocatorHolder* holder, NativeStd.NativeSwapper* source)
+    {
+        return holder;
+    }
+    internal static unsafe NativeStd.AllocatorHolder* GetProviderAllocatorHandle(NativeStd.AllocatorHolder* holder, NativeStd.NativePairOps* source)
+    {
+        return holder;
+    }
+    /// <summary>
+    /// Bit 0 of the flags decides whether the node memory is also deleted. The Destroy*Node callers
+    /// pass 0, so they only destroy the contents, and the memory is freed separately by Free*Node.
+    /// </summary>
+    internal static unsafe void* FreeCacheNodeAndValue(NativeStd.ahu._Node* node, uint flags)
+    {
+        DestroyCacheNodeContents(node);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)node);
+        }
+        void* result = (void*)node;
+        return result;
+    }
+    /// <summary>
+    /// Bit 0 of the flags also deletes the node. Callers here pass 0, so the memory stays allocated
+    /// for FreeMetadataNode.
+    /// </summary>
+    internal static unsafe void* FreeMetadataNodeAndValue(NativeStd.ahv._Node* node, uint flags)
+    {
+        DestroyMetadataNodeContents(node);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)node);
+        }
+        void* result = (void*)node;
+        return result;
+    }
+    /// <summary>
+    /// Bit 0 of the flags also deletes the node. A flags value of 0 destroys only the Provider_t
+    /// stored at +8.
+    /// </summary>
+    internal static unsafe void* FreeProviderNodeAndValue(NativeStd.dyg._Node* node, uint flags)
+    {
+        DestroyProviderNodeContents(node);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)node);
+        }
+        void* result = (void*)node;
+        return result;
+    }
+    /// <summary>
+    /// The stored value starts at +8, after the two 4-byte link fields of the node.
+    /// </summary>
+    internal static unsafe void DestroyCacheNodeContents(NativeStd.ahu._Node* node)
+    {
+        DestroyResolutionOption((gcs.ProviderResolutionOption_t*)((nint)node + 8));
+    }
+    internal static unsafe void DestroyMetadataNodeContents(NativeStd.ahv._Node* node)
+    {
+        avww((gcs.ProviderMetadata_t*)((nint)node + 8));
+    }
+    internal static unsafe void DestroyProviderNodeContents(NativeStd.dyg._Node* node)
+    {
+        avwx((gcs.Provider_t*)((nint)node + 8));
+    }
+    internal static unsafe void DestroyResolutionOption(gcs.ProviderResolutionOption_t* option)
+    {
+        urs((NativeStd.StdObjectXj*)((nint)option + 4));
+    }
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromProvider(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderList.Provider* iterator)
+    {
+        NativeStd.bidirectional_iterator_tag* result = tag;
+        return result;
+    }
+    /// <summary>
+    /// The link at +4 is followed, and the check comes after the move. This means landing on the
+    /// sentinel is the error case, which is reported as invalid.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderList.Provider* AdvanceProviderIteratorBackward(NativeStd.ProviderList.Provider* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)iterator + 4));
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        NativeStd.ProviderList.Provider* result = iterator;
+        return result;
+    }
+    internal static unsafe void ConstructProviderPointer(NativeStd.NativePairOps* allocator, gcs.Provider_t* _Ptr, gcs.Provider_t* _Val)
+    {
+        avxd(_Ptr, _Val);
+    }
+    /// <summary>
+    /// Begin position of the metadata map: the sentinel's head link.
+    /// </summary>
+    internal static unsafe NativeStd.ags.agt* InsertMetadataIterator(NativeStd.ags* map, NativeStd.ags.agt* result)
+    {
+        SetMetadataIteratorNode(result, (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)), map);
+        NativeStd.ags.agt* iterator = result;
+        return iterator;
+    }
+    /// <summary>
+    /// End position of the metadata map: the sentinel.
+    /// </summary>
+    internal static unsafe NativeStd.ags.agt* AppendMetadataIterator(NativeStd.ags* map, NativeStd.ags.agt* result)
+    {
+        SetMetadataIteratorNode(result, (NativeStd.ahv._Node*)*(int*)((nint)map + 20), map);
+        NativeStd.ags.agt* iterator = result;
+        return iterator;
+    }
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromCache(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    {
+        NativeStd.bidirectional_iterator_tag* result = tag;
+        return result;
+    }
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromMetadata(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ags.agt* iterator)
+    {
+        NativeStd.bidirectional_iterator_tag* result = tag;
+        return result;
+    }
+    /// <summary>
+    /// The check runs after following the +4 link, so a step that lands on the sentinel is reported
+    /// as invalid.
+    /// </summary>
+    internal static unsafe NativeStd.ProviderResolutionList.ProviderResolution* AdvanceCacheIterator(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)iterator + 4) = *(int*)GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)iterator + 4));
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        NativeStd.ProviderResolutionList.ProviderResolution* result = iterator;
+        return result;
+    }
+    /// <summary>
+    /// The move comes first and the check second, so arriving at the sentinel is what is rejected.
+    /// </summary>
+    internal static unsafe NativeStd.ags.agt* AdvanceMetadataIteratorBackward(NativeStd.ags.agt* iterator)
+    {
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        NativeStd.ags.agt* result = iterator;
+        return result;
+    }
+    internal static void ComputeRwbValue()
+    {
+        rwb = 2d * rvz * rwa;
+    }
+    internal static void ComputeRweRatio()
+    {
+        rwe = rwb / rwd;
+    }
+    internal static void ComputeRwnValue()
+    {
+        rwn = 2d * rwl * rwm;
+    }
+    internal static void ComputeRwqRatio()
+    {
+        rwq = rwn / rwp;
+    }
+    internal static void ComputeRwzValue()
+    {
+        rwz = 2d * rwx * rwy;
+    }
+    internal static void ComputeRxcRatio()
+    {
+        rxc = rwz / rxb;
+    }
+    internal static void ComputeRxkValue()
+    {
+        rxk = 2d * rxi * rxj;
+    }
+    internal static void ComputeRxnRatio()
+    {
+        rxn = rxk / rxm;
+    }
+    internal static void ComputeRxvValue()
+    {
+        rxv = 2d * rxt * rxu;
+    }
+    internal static void ComputeRxyRatio()
+    {
+        rxy = rxv / rxx;
+    }
+    internal static void ComputeRygValue()
+    {
+        ryg = 2d * rye * ryf;
+    }
+    internal static void ComputeRyjRatio()
+    {
+        ryj = ryg / ryi;
+    }
+    /// <summary>
+    /// Always one decimal place, rounded by the current culture's formatting; for example, 3.25
+    /// gives "3.3" or "3,3" depending on the culture.
+    /// </summary>
+    internal static string FormatRatingOneDecimal(float aRating)
+    {
+        string text;
+        float rating = aRating;
+        text = rating.ToString("0.0");
+        return text;
+    }
+    /// <summary>
+    /// Any value other than the three listed here, including unknown ones, is shown as "Puzzle".
+    /// </summary>
+    internal static string GetGeocacheTypeName(occ.GeocacheType_t aType)
+    {
+        string name;
+        switch (aType)
+        {
+            case occ.GeocacheType_t.Traditional:
+                name = "Traditional";
+                break;
+            case occ.GeocacheType_t.MultiCache:
+                name = "Multi-Cache";
+                break;
+            case occ.GeocacheType_t.Virtual:
+                name = "Virtual";
+                break;
+            default:
+                name = "Puzzle";
+                break;
+        }
+        return name;
+    }
+    internal static void ComputeRysAngle()
+    {
+        // This divides by sat, which gives infinity when sat is zero.
+        rys = 180d / sat;
+    }
+    internal static void ComputeSauRatio()
+    {
+        // This divides by 2·sat; for example, sas=6 and sat=1.5 give 2.
+        sau = sas / (2d * sat);
+    }
+    /// <summary>
+    /// The items are joined with ", " and no leading separator. An empty collection gives "", and a
+    /// null item adds nothing but still gets a separator.
+    /// </summary>
+    internal static string JoinStrings(System.Collections.Generic.IEnumerable<string> aStringCollection)
+    {
+        StringBuilder builder = new StringBuilder();
+        bool isFirst = true;
+        foreach (string item in aStringCollection)
+        {
+            if (!isFirst)
+            {
+                builder.Append(", ");
+            }
+            builder.Append(item);
+            isFirst = false;
+        }
+        return builder.ToString();
+    }
+    /// <summary>
+    /// A second GCHandle is allocated for the same target object, so each copy owns its own handle
+    /// and must be freed separately with FreeGcHandle.
+    /// </summary>
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe dzg* CopyGcHandle(dzg* target, dzg* source)
+    {
+        IntPtr sourcePointer = new IntPtr(*(int*)source);
+        GCHandle sourceHandle = (GCHandle)sourcePointer;
+        IntPtr copy = (IntPtr)GCHandle.Alloc(sourceHandle.Target);
+        *(int*)target = (int)copy.ToPointer();
+        return target;
+    }
+    /// <summary>
+    /// The slot is zeroed after Free so that it no longer holds the released handle.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(dzg* handleSlot)
+    {
+        IntPtr pointer = new IntPtr(*(int*)handleSlot);
+        GCHandle handle = (GCHandle)pointer;
+        handle.Free();
+        *(int*)handleSlot = 0;
+    }
+    /// <summary>
+    /// The flag is stored as a single byte at offset 440.
+    /// </summary>
+    internal static unsafe void SetGeocacheFlag(Database.GeocacheData_t* geocache, [MarshalAs(UnmanagedType.U1)] bool aValue)
+    {
+        *(bool*)((nint)geocache + 440) = aValue;
+    }
+    /// <summary>
+    /// The string fields are assigned through awoz at fixed offsets inside GeocacheData_t. The
+    /// offsets must match the native layout.
+    /// </summary>
+    internal static unsafe void SetArchived(Database.GeocacheData_t* geocache, NativeStd.NativeString* aArchived)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 412), aArchived);
+    }
+    internal static unsafe void SetAvailable(Database.GeocacheData_t* geocache, NativeStd.NativeString* aAvailable)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 384), aAvailable);
+    }
+    internal static unsafe void SetId(Database.GeocacheData_t* geocache, NativeStd.NativeString* aId)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 356), aId);
+    }
+    internal static unsafe void SetAwesomeness(Database.GeocacheData_t* geocache, float aAwesomeness)
+    {
+        *(float*)((nint)geocache + 144) = aAwesomeness;
+    }
+    internal static unsafe void SetContainer(Database.GeocacheData_t* geocache, NativeStd.NativeString* aContainer)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 108), aContainer);
+    }
+    internal static unsafe void SetPlacedBy(Database.GeocacheData_t* geocache, NativeStd.NativeString* aPlacedBy)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 28), aPlacedBy);
+    }
+    internal static unsafe void SetEncodedHints(Database.GeocacheData_t* geocache, NativeStd.NativeString* aEncodedHints)
+    {
+        awoz((NativeStd.NativeString*)((nint)geocache + 256), aEncodedHints);
+    }
+    /// <summary>
+    /// The description vector at +208 is assigned as a whole through awbz.
+    /// </summary>
+    internal static unsafe void SetDescription(Database.GeocacheData_t* geocache, Database.GeocacheData_t.Description_t* aDescription)
+    {
+        awbz((NativeStd.DescriptionVector*)((nint)geocache + 208), aDescription);
+    }
+    internal static unsafe int ComputeIteratorDistance(NativeStd.dw* iterator, NativeStd.dw* _Right)
+    {
+        // Both iterators must belong to the same vector. The byte difference is shifted right by
+        // 5, so each element counts as 32 bytes: for example, positions 0x140 and 0x100 are 2
+        // elements apart.
+        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int distance = *(int*)((nint)iterator + 4) - *(int*)((nint)_Right + 4) >> 5;
+        return distance;
+    }
+    internal static unsafe uint GetVectorCount(NativeStd.DescriptionVector* vector)
+    {
+        int count;
+        if (*(int*)((nint)vector + 12) == 0)
+        {
+            count = 0;
+        }
+        else
+        {
+            // The element count is (end at +20 minus begin at +12) >> 5, which means 32 bytes per
+            // element; for example, a 96-byte span holds 3 elements. A null begin pointer means no
+            // storage, and the count is 0.
+            count = *(int*)((nint)vector + 20) - *(int*)((nint)vector + 12) >> 5;
+        }
+        uint result = (uint)count;
+        return result;
+    }
+    internal static unsafe uint GetMaxVectorSize(NativeStd.cxs* allocator)
+    {
+        uint maxCount = 134217727u;
+        uint count;
+        if (0u < maxCount)
+        {
+            count = maxCount;
+        }
+        else
+        {
+            count = 1u;
+        }
+        uint result = count;
+        return result;
+    }
+    internal static unsafe uint GetVectorMaxSize(NativeStd.DescriptionVector* vector)
+    {
+        uint maxSize = GetMaxVectorSize((NativeStd.cxs*)((nint)vector + 8));
+        return maxSize;
+    }
+    internal static unsafe Database.GeocacheData_t.Description_t* AllocateDescriptions(NativeStd.cxs* allocator, uint _Count)
+    {
+        Database.GeocacheData_t.Description_t* descriptions = awal(_Count, 0);
+        return descriptions;
+    }
+    internal static unsafe void FreeDescriptions(NativeStd.cxs* allocator, Database.GeocacheData_t.Description_t* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+
+namespace Native
+{
+  /// <summary>
+  /// CLR pointer to a std::aps
+  /// </summary>
+  internal partial class ApsHandle : IDisposable
+  {
+    /// <summary>
+    /// The -1 sentinel marks a finalized pointer. It is shared by all instances.
+    /// </summary>
+    private static unsafe void* mcFinalizedPtr;
+    private unsafe NativeStd.aps* mPtr;
+
+    /// <summary>Destructor called by destructor and finalizer.</summary>
+    protected virtual void Dispose(bool aDisposing)
+    {
+      if (aDisposing)
+      {
+        ReleasePointer();
+      }
+      else
+      {
+        FinalizePointer();
+      }
+    }
+
+    /// <summary>Free contained memory.</summary>
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+
+    static unsafe ApsHandle()
+    {
+      mcFinalizedPtr = (void*)(-1);
+    }
+
+    /// <summary>
+    /// The handle takes ownership of aPtr.
+    /// </summary>
+    public unsafe ApsHandle(NativeStd.aps* aPtr)
+    {
+      mPtr = aPtr;
+    }
+
+    /// <summary>Reset the pointer to null.</summary>
+    public unsafe void Reset()
+    {
+      Reset(null);
+    }
+  }
+}

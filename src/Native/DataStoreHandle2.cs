@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.InteropServices;
+namespace Native
+{
+internal partial class DataStoreHandle2 : IDisposable
+{
+/// <summary>
+/// Sole owner of the data store pointer; copies take it over and leave the source empty.
+/// </summary>
+private unsafe bc.DatabaseDataStore_t* mPtr;
+protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+{
+	if (a) {
+		OnDispose();
+	}
+	else {
+		OnFinalize();
+	}
+}
+
+public void Dispose() 
+{
+	Dispose(true);
+	System.GC.SuppressFinalize(this);
+}
+static unsafe private void* mcFinalizedPtr = (void*)((int)(-1));
+public unsafe DataStoreHandle2(bc.DatabaseDataStore_t* p)
+{
+	mPtr = p;
+}
+public unsafe void Reset()
+{
+	Reset(null);
+}
+public unsafe DataStoreHandle2(DataStoreHandle2 rhs)
+{
+	// Ownership moves from rhs, which is null afterwards, so only one handle ever holds the
+	// pointer.
+	mPtr = rhs.Release();
+}
+public unsafe DataStoreHandle2()
+{
+	mPtr = null;
+}
+public unsafe bc.DatabaseDataStore_t* Release()
+{
+	// Clears the field before handing the pointer back; the caller becomes responsible for it.
+	bc.DatabaseDataStore_t *ret;{
+		bc.DatabaseDataStore_t *@__swapx = mPtr;
+		mPtr = null;
+		ret = @__swapx;
+	}
+	return ret;
+}
+}
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+namespace Native
+{
+internal partial class DatabaseHandle : IDisposable
+{
+/// <summary>
+/// Sole owner of the database pointer; copying transfers ownership and leaves the source null.
+/// </summary>
+private unsafe gfi.Database_t* mPtr;
+protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+{
+	if (a) {
+		OnDispose();
+	}
+	else {
+		OnFinalize();
+	}
+}
+
+public void Dispose() 
+{
+	Dispose(true);
+	System.GC.SuppressFinalize(this);
+}
+static unsafe private void* mcFinalizedPtr = (void*)((int)(-1));
+public unsafe DatabaseHandle(DatabaseHandle rhs)
+{
+	mPtr = rhs.Release();
+}
+public unsafe DatabaseHandle(gfi.Database_t* p)
+{
+	mPtr = p;
+}
+public unsafe DatabaseHandle op_Assign(DatabaseHandle aPtr)
+{
+	// The source is emptied first, so ownership moves and the pointer is not held twice.
+	Reset(aPtr.Release());
+	return this;
+}
+public unsafe gfi.Database_t* Release()
+{
+	// Swaps the field to null before returning, so the caller now owns the database.
+	gfi.Database_t *ret;{
+		gfi.Database_t *@__swapx = mPtr;
+		mPtr = null;
+		ret = @__swapx;
+	}
+	return ret;
+}
+public unsafe void Reset()
+{
+	Reset(null);
+}
+public unsafe DatabaseHandle()
+{
+	mPtr = null;
+}
+}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Native
+{
+	internal partial class DeviceIdentifier : IDisposable
+	{
+		private static unsafe void* mcFinalizedPtr = (void*)(-1);
+
+		private unsafe NativeStd.NativeString* mPtr;
+
+		/// <summary>
+		/// True means an explicit Dispose and takes the managed path. False means the finalizer and
+		/// takes the unmanaged path only.
+		/// </summary>
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeManaged();
+			}
+			else
+			{
+				DisposeUnmanaged();
+			}
+		}
+
+		/// <summary>
+		/// Finalization is suppressed because Dispose(true) has already done the cleanup.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public unsafe DeviceIdentifier(NativeStd.NativeString* p)
+		{
+			mPtr = p;
+		}
+
+		public unsafe void Reset()
+		{
+			Reset(null);
+		}
+
+		public unsafe DeviceIdentifier()
+		{
+			mPtr = null;
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using gdi;
+
+namespace Native
+{
+	internal partial class DibSectionHandle : IDisposable
+	{
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.ReleaseManagedResources();
+			}
+			else
+			{
+				this.ReleaseUnmanagedResources();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		static unsafe DibSectionHandle()
+		{
+			DibSectionHandle.mcFinalizedPtr = (void*)(-1);
+		}
+
+		public unsafe DibSectionHandle(DibSection_t* p)
+		{
+			this.mPtr = p;
+		}
+
+		/// <summary>
+		/// Clears the handle through the overload that takes a pointer.
+		/// </summary>
+		public unsafe void Reset()
+		{
+			this.Reset(null);
+		}
+
+		/// <summary>
+		/// Takes ownership from rhs; rhs gives up its pointer when Release is called.
+		/// </summary>
+		public unsafe DibSectionHandle(ReleasableHandle rhs)
+		{
+			this.mPtr = (DibSection_t*)rhs.Release();
+		}
+
+		/// <summary>
+		/// Hands ownership to the caller and leaves this handle null, so it will not free the
+		/// pointer again.
+		/// </summary>
+		public unsafe DibSection_t* Release()
+		{
+			DibSection_t* result;
+			DibSection_t* ptr = this.mPtr;
+			this.mPtr = null;
+			result = ptr;
+			return result;
+		}
+
+		/// <summary>
+		/// Moves the pointer out of rhs instead of sharing it, so only one handle ever owns it.
+		/// </summary>
+		public unsafe DibSectionHandle(DibSectionHandle rhs)
+		{
+			this.mPtr = rhs.Release();
+		}
+
+		private static unsafe void* mcFinalizedPtr;
+
+		private unsafe DibSection_t* mPtr;
+	}
+}

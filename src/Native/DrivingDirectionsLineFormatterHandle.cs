@@ -1,0 +1,64 @@
+using System;
+
+namespace Native
+{
+   partial class DrivingDirectionsLineFormatterHandle : IDisposable
+   {
+      private bc.DrivingDirectionsLineFormatter_t mHandle;
+
+      public DrivingDirectionsLineFormatterHandle()
+      {
+      }
+
+      /// <summary>
+      /// Disposes the held formatter only when a different one replaces it, so passing the current
+      /// one again keeps it usable.
+      /// </summary>
+      public void Reset(bc.DrivingDirectionsLineFormatter_t aHandle)
+      {
+         if ( !Object.ReferenceEquals(aHandle, mHandle) && mHandle != null )
+         {
+            IDisposable disposable = mHandle;
+            if ( disposable != null )
+            {
+               disposable.Dispose();
+            }
+         }
+         mHandle = aHandle;
+      }
+
+      /// <summary>
+      /// Clears the handle, disposing what it held.
+      /// </summary>
+      public void Reset()
+      {
+         Reset((bc.DrivingDirectionsLineFormatter_t)null);
+      }
+
+      protected virtual void Dispose(Boolean aDisposing)
+      {
+         if ( aDisposing )
+         {
+            OnDispose();
+         }
+         else
+         {
+            OnFinalize();
+         }
+      }
+
+      public void Dispose()
+      {
+         Dispose(true);
+         GC.SuppressFinalize(this);
+      }
+
+      /// <summary>
+      /// Finalization takes the OnFinalize path and never calls OnDispose.
+      /// </summary>
+      ~DrivingDirectionsLineFormatterHandle()
+      {
+         Dispose(false);
+      }
+   }
+}

@@ -1,0 +1,46 @@
+namespace Native
+{
+    using System;
+
+    /// <summary>
+    /// Owns a pointer to a native end points object.
+    /// </summary>
+    internal unsafe partial class EndPointsHandle : IDisposable
+    {
+        private static void* mcFinalizedPtr;
+        private bc.EndPoints_t* mPtr;
+
+        public EndPointsHandle(bc.EndPoints_t* p)
+        {
+            mPtr = p;
+        }
+
+        /// <summary>
+        /// An explicit Dispose calls DestroyHandle, while the finalizer path calls FreeHandle.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DestroyHandle();
+            }
+            else
+            {
+                FreeHandle();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        static EndPointsHandle()
+        {
+            // The value -1 is kept as a marker pointer, distinct from null and from any pointer
+            // handed to the constructor.
+            mcFinalizedPtr = (void*)(-1);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+namespace Native
+{
+  internal unsafe partial class ErrorLogHandle : System.IDisposable
+  {
+    private static void* mcFinalizedPtr;
+    private NativeStd.IlBuffer* mPtr;
+
+    static ErrorLogHandle()
+    {
+      // An all-ones address, separate from null, likely marks a handle whose pointer the finalizer
+      // has released.
+      mcFinalizedPtr = (void*)( -1 );
+    }
+
+    public ErrorLogHandle()
+    {
+      mPtr = null;
+    }
+
+    ~ErrorLogHandle()
+    {
+      Dispose( false );
+    }
+
+    /// <summary>
+    /// Explicit disposal and finalization release the native object along separate paths.
+    /// </summary>
+    protected virtual void Dispose( bool disposing )
+    {
+      if ( disposing )
+      {
+        ReleaseOnDispose();
+      }
+      else
+      {
+        ReleaseOnFinalize();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose( true );
+      // After an explicit Dispose the finalizer must not run and release the pointer a second
+      // time.
+      System.GC.SuppressFinalize( this );
+    }
+
+    public string ToSafeBool()
+    {
+      // Only null counts as false, so a handle holding the sentinel pointer still reports true.
+      if ( mPtr != null )
+      {
+        return Interop._detail_class._safe_true;
+      }
+      return Interop._detail_class._safe_false;
+    }
+  }
+}

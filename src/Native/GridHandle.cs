@@ -1,0 +1,45 @@
+using System;
+
+namespace Native {
+    /// <summary>
+    /// Managed owner of a native user grid.
+    /// </summary>
+    internal unsafe partial class GridHandle : IDisposable {
+        /// <summary>
+        /// Marker value -1 that can never be a real allocation; it is set once in the static
+        /// constructor.
+        /// </summary>
+        private static void* mcFinalizedPtr;
+        private geo.UserGrid_t* mPtr;
+
+        static GridHandle() {
+            mcFinalizedPtr = (void*)-1;
+        }
+
+        public GridHandle() {
+            mPtr = null;
+        }
+
+        /// <summary>
+        /// The finalizer path uses ReleaseOnFinalize instead of the dispose path.
+        /// </summary>
+        ~GridHandle() {
+            Dispose(false);
+        }
+
+        protected virtual void Dispose(bool aDisposing) {
+            if (aDisposing) {
+                ReleaseOnDispose();
+            } else {
+                ReleaseOnFinalize();
+            }
+        }
+
+        public void Dispose() {
+            Dispose(true);
+            // After an explicit Dispose the finalizer is not needed, so a second release is
+            // avoided.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Security.Permissions;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Native
+{
+    partial class InvalidDeviceHandle : IDisposable
+    {
+        private unsafe gdx.InvalidDorlerenMtpDevice_t* mPtr;
+
+        /// <summary>
+        /// The handle takes its own reference, so the caller keeps the reference it already held.
+        /// </summary>
+        unsafe public InvalidDeviceHandle(gdx.InvalidDorlerenMtpDevice_t* p)
+        {
+            this.mPtr = p;
+            this.Init();
+        }
+
+        unsafe public gdx.InvalidDorlerenMtpDevice_t* Get()
+        {
+            gdx.InvalidDorlerenMtpDevice_t* result = this.mPtr;
+            return result;
+        }
+
+        unsafe private void Init()
+        {
+            if (this.mPtr != null)
+            {
+                //
+                // Increase the reference count for the Native C++ object
+                //
+                Module1.AddReference((Globals.RefCounter_t*)this.mPtr);
+            }
+        }
+
+        /// <summary>
+        /// Dispose and finalization release the native reference by different paths.
+        /// </summary>
+        protected virtual void Dispose(
+            [MarshalAs(UnmanagedType.U1)]
+            bool aDisposing)
+        {
+            if (aDisposing)
+                this.ReleaseOnDispose();
+            else
+            {
+                this.ReleaseOnFinalize();
+            }
+        }
+
+        /// <summary>
+        /// After an explicit dispose the finalizer is suppressed so the reference is not released
+        /// twice.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+namespace Native {
+    /// <summary>
+    /// Managed handle to a native mini-map observer object. Implements the
+    /// Dispose pattern so that it can be used with the C# using statement.
+    /// </summary>
+    internal unsafe partial class MiniMapObserverHandle : IDisposable {
+        /// <summary>
+        /// Marker value for a pointer whose native object has been finalized.
+        /// </summary>
+        static void* mcFinalizedPtr = (void *)-1;
+
+        /// <summary>
+        /// Null means no native object is held; mcFinalizedPtr marks one already finalized, so the
+        /// two states stay distinct.
+        /// </summary>
+        private bc.MiniMapObserver_t* mPtr;
+
+        /// <summary>
+        /// Default constructor. Leaves the pointer uninitialized.
+        /// </summary>
+        public MiniMapObserverHandle() {
+            mPtr = null;
+        }
+
+        /// <summary>
+        /// Resets the current instance's pointer.
+        /// </summary>
+        public void Reset() { Reset(null); }
+
+        /// <summary>
+        /// Releases the native object. The typical calling pattern is:
+        /// <code>using(object){ // Block}</code>
+        /// However you can also call Dispose() manually if need be.
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose(), false when finalizing.</param>
+        protected virtual void Dispose(bool disposing) {
+            // Only the explicit Dispose path reaches bake; the finalizer path gets bakf.
+            if (disposing) {
+                bake();
+            }
+            else {
+                bakf();
+            }
+        }
+        public void Dispose() {
+            Dispose(true);
+            // Keeps the runtime from finalizing this instance again once it has been disposed
+            // explicitly.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using poi;
+
+namespace Native
+{
+    internal partial class NativeItemHandle : IDisposable
+    {
+        unsafe private GpiFileManagerItem_t* mPtr;
+
+        /// <summary>
+        /// The item's reference count is raised only when a non-null item comes back, so an empty
+        /// handle holds no reference.
+        /// </summary>
+        unsafe public NativeItemHandle(Globals.NativeGpiFile* p) { mPtr = Module1.GetManagerItem(p); Init(); }
+        unsafe private void Init()
+        {
+            if (mPtr != null)
+            {
+                Module1.AddReference((Globals.ThreadSafeRefCounter_t*)mPtr);
+            }
+        }
+
+        /// <summary>
+        /// An explicit dispose frees the item; the finalizer path uses the finalize routine
+        /// instead.
+        /// </summary>
+        protected virtual void Dispose(bool aBoolean)
+        {
+            if (aBoolean)
+            {
+                Free();
+            }
+            else
+            {
+                FinalizeHandle();
+            }
+        }
+
+        ~NativeItemHandle()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Runtime.InteropServices;
+
+using Native;
+
+namespace Native
+{
+	unsafe internal partial class NativeBcdHandle : IDisposable
+	{
+		private static void * mcFinalizedPtr = (void *)(-1);
+
+		private NativeStd.NativeRecord* mPtr;
+
+		/// <summary>
+		/// An explicit Dispose releases managed state, while the finalizer releases the native
+		/// record.
+		/// </summary>
+		protected virtual void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				ReleaseManagedResources();
+			}
+			else
+			{
+				ReleaseNativeResources();
+			}
+		}
+
+		/// <summary>
+		/// Implements <see cref="IDisposable.Dispose"/> by calling <see cref="NativeBcdHandle.Dispose(Boolean)"/>.
+		/// </summary>
+		#region IDisposable Members
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+		
+		/// <summary>
+		/// Drops the held record by resetting to null.
+		/// </summary>
+		public void Reset()
+		{
+			Reset(null);
+		}
+		
+		public NativeBcdHandle() :
+			base()
+		{
+			this.mPtr = null;
+		}
+
+		public NativeBcdHandle(NativeStd.NativeRecord* p) :
+			base()
+		{
+			this.mPtr = p;
+		}
+
+		/// <summary>
+		/// Hands ownership to the caller and leaves this handle empty, so it no longer frees the
+		/// record.
+		/// </summary>
+		public NativeStd.NativeRecord* Release()
+		{
+			NativeStd.NativeRecord* result;
+			NativeStd.NativeRecord* copyPtr = mPtr;
+			mPtr = null;
+			result = copyPtr;
+			return result;
+		}
+		
+		/// <summary>
+		/// Marshalled as a single byte. Returns true when no record is held.
+		/// </summary>
+		[return: MarshalAsAttribute(UnmanagedType.U1)]
+		public bool op_LogicalNot()
+		{
+			bool result = (mPtr == null);
+			return result;
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+
+using Native;
+
+namespace Native
+{
+	unsafe internal partial class NativeLocaleHandle : IDisposable
+	{
+		/// <summary>
+		/// Shared sentinel, separate from null, available to mark a handle whose pointer has been
+		/// finalized.
+		/// </summary>
+		private static void * mcFinalizedPtr = (void *)(-1);
+
+		private Globals.Locale_t* mPtr;
+
+		/// <summary>
+		/// Takes the given pointer as it is, without copying or adding a reference.
+		/// </summary>
+		public NativeLocaleHandle(Globals.Locale_t* p) :
+			base()
+		{
+			this.mPtr = p;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			// An explicit Dispose releases managed state, while the finalizer releases the native
+			// locale.
+			if(disposing)
+			{
+				ReleaseManagedResources();
+			}
+			else
+			{
+				ReleaseNativeResources();
+			}
+		}
+
+		/// <summary>
+		/// Implements <see cref="IDisposable.Dispose"/> by calling <see cref="NativeLocaleHandle.Dispose(Boolean)"/>.
+		/// </summary>
+		#region IDisposable Members
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}

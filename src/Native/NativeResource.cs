@@ -1,0 +1,62 @@
+using System;
+
+namespace Native
+{
+    internal partial class NativeResource : IDisposable
+    {
+        private static unsafe void* mcFinalizedPtr;
+
+        /// <summary>
+        /// Owned native object; null means nothing is held.
+        /// </summary>
+        private unsafe snr.AnnotatedSonarRubberBand_t* mPtr;
+
+        public unsafe NativeResource()
+        {
+            mPtr = null;
+        }
+
+        /// <summary>
+        /// Releases any held native object and leaves the pointer empty.
+        /// </summary>
+        public unsafe void Reset()
+        {
+            this.Reset(null);
+        }
+
+        /// <summary>
+        /// On explicit dispose the owned object is destroyed; from the finalizer only the native
+        /// release runs.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Destroy();
+            }
+            else
+            {
+                ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // The native object is already gone, so the finalizer would have nothing left to
+            // release.
+            GC.SuppressFinalize(this);
+        }
+
+        static unsafe NativeResource()
+        {
+            // The all-ones address is a sentinel that can never equal a real allocation.
+            mcFinalizedPtr = (void*)(-1);
+        }
+
+        ~NativeResource()
+        {
+            Dispose(false);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+
+namespace Native
+{
+    partial class NativeResource2 : IDisposable
+    {
+        /// <summary>
+        /// Marker of -1, kept apart from null, so a handle finalized by the collector is not taken
+        /// for one that was never set.
+        /// </summary>
+        static unsafe void* mcFinalizedPtr = (void*)(-1);
+
+        unsafe bc.NativeHandleState* mPtr;
+
+        public unsafe NativeResource2()
+        {
+            mPtr = null;
+        }
+
+        public unsafe void Reset()
+        {
+            this.Reset(null);
+        }
+
+        protected virtual void Dispose(Boolean aDisposing)
+        {
+            if (aDisposing == true)
+            {
+                ReleaseManagedState();
+            }
+            else
+            {
+                // Only the finalizer path releases native state here.
+                ReleaseNativeState();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

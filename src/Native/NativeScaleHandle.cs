@@ -1,0 +1,55 @@
+using System;
+
+namespace Native
+{
+	internal partial class NativeScaleHandle : IDisposable
+	{
+		/// <summary>
+		/// Set to -1 once, so a finalized handle is not confused with a null pointer.
+		/// </summary>
+		private static unsafe void* mcFinalizedPtr;
+		private unsafe map.Scale_t* mPtr;
+
+		static unsafe NativeScaleHandle()
+		{
+			mcFinalizedPtr = (void*)(-1);
+		}
+
+		~NativeScaleHandle()
+		{
+			// The finalizer uses the finalize path only.
+			this.Dispose(false);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeHandle();
+			}
+			else
+			{
+				FinalizeHandle();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			// Finalization is skipped after an explicit dispose, so the scale is released only
+			// once.
+			GC.SuppressFinalize(this);
+		}
+
+		public unsafe NativeScaleHandle()
+		{
+			mPtr = null;
+		}
+
+		public unsafe void Reset()
+		{
+			this.Reset(null);
+		}
+
+	}
+}

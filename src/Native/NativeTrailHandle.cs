@@ -1,0 +1,42 @@
+using map;
+using System;
+namespace Native;
+internal partial class NativeTrailHandle : IDisposable
+{
+   /// <summary>
+   /// Static marker address from -1, distinct from the null that the constructor stores.
+   /// </summary>
+   unsafe static void* mcFinalizedPtr;
+   unsafe Trail_t* mPtr;
+   protected virtual void Dispose(bool aFinalizing)
+   {
+      // The public Dispose always passes true, so only the first branch runs from it.
+      if (aFinalizing)
+      {
+         azqz();
+      }
+      else
+      {
+         azra();
+      }
+   }
+   unsafe static NativeTrailHandle()
+   {
+      mcFinalizedPtr = (void *)(sbyte *)-1;
+   }
+   public unsafe NativeTrailHandle()
+   {
+      mPtr = null;
+   }
+   public unsafe void Reset ()
+   {
+      this.Reset(null);
+   }
+   public void Dispose ()
+   {
+      // Calling GC.SuppressFinalize after disposing stops a later finalizer run from touching the
+      // native pointer again.
+      Dispose(true);
+      GC.SuppressFinalize(this);
+   }
+} // Native.NativeTrailHandle

@@ -1,0 +1,68 @@
+using System;
+
+namespace Native
+{
+  /// <summary>
+  /// Owning handle to a native KML overlay data id.
+  /// </summary>
+  internal partial class OverlayDataIdHandle2 : IDisposable
+  {
+    private static unsafe void* mcFinalizedPtr;
+    private unsafe Database.KmlOverlayDataId_t* mPtr;
+
+    /// <summary>Conversion to a safe boolean value.</summary>
+    public unsafe string ToSafeBool()
+    {
+      return mPtr != null ? Interop._detail_class._safe_true : Interop._detail_class._safe_false;
+    }
+
+    /// <summary>Destructor called by destructor and finalizer.</summary>
+    protected virtual void Dispose(bool aDisposing)
+    {
+      if (aDisposing)
+      {
+        ReleasePointer();
+      }
+      else
+      {
+        FinalizePointer();
+      }
+    }
+
+    /// <summary>Free contained memory.</summary>
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+
+    static unsafe OverlayDataIdHandle2()
+    {
+      // The -1 sentinel is kept apart from null, which means the handle holds nothing.
+      mcFinalizedPtr = (void*)(-1);
+    }
+
+    public unsafe OverlayDataIdHandle2(Database.KmlOverlayDataId_t* aPtr)
+    {
+      mPtr = aPtr;
+    }
+
+    /// <summary>Reset the pointer to null.</summary>
+    public unsafe void Reset()
+    {
+      Reset(null);
+    }
+
+    /// <summary>Test if the pointer is null.</summary>
+    public unsafe bool IsNull()
+    {
+      return mPtr == null ? true : false;
+    }
+
+    /// <summary>Dotnet default constructor.</summary>
+    public unsafe OverlayDataIdHandle2()
+    {
+      mPtr = null;
+    }
+  }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Native
+{
+    internal partial class PagingManager : IDisposable
+    {
+        public PagingManager(bc.PrintPagingManager_t aHandle)
+        {
+            mHandle = aHandle;
+        }
+
+        /// <summary>
+        /// The held handle is disposed only when it is replaced by a different one. Resetting to
+        /// the same handle keeps it alive.
+        /// </summary>
+        public void Reset(bc.PrintPagingManager_t aHandle)
+        {
+            if (aHandle != mHandle && mHandle != null)
+            {
+                using (mHandle) { }
+            }
+            mHandle = aHandle;
+        }
+
+        /// <summary>
+        /// Disposes the current handle and leaves the manager empty.
+        /// </summary>
+        public void Reset()
+        {
+            Reset(null);
+        }
+
+        /// <summary>
+        /// An explicit Dispose runs Destroy. The finalizer path runs FinalizeHandle instead.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing == true)
+            {
+                Destroy();
+            }
+            else
+            {
+                FinalizeHandle();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private bc.PrintPagingManager_t mHandle;
+    }
+}

@@ -1,0 +1,74 @@
+namespace Native
+{
+    using Database;
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    internal partial class RouteIdHandle : IDisposable
+    {
+        static unsafe RouteIdHandle()
+        {
+            mcFinalizedPtr = (void*)(-1);
+        }
+
+        /// <summary>
+        /// True comes from Dispose() and runs Destruct; any other caller passing false gets
+        /// FinalizeNative instead.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        {
+            if (a)
+            {
+                this.Destruct();
+            }
+            else
+            {
+                this.FinalizeNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            // This runs only after Dispose(true) returns, so an exception from Destruct leaves
+            // finalization registered.
+            GC.SuppressFinalize(this);
+        }
+
+        public unsafe RouteIdHandle(RouteId_t* p)
+        {
+            this.mPtr = p;
+        }
+
+        public unsafe RouteIdHandle()
+        {
+            this.mPtr = null;
+        }
+
+        public unsafe void Reset()
+        {
+            this.Reset(null);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        [SpecialName]
+        public unsafe bool op_LogicalNot()
+        {
+            // The result is true only when mPtr is null.
+            bool returnValue;
+            if (this.mPtr != null)
+            {
+                returnValue = false;
+            }
+            else
+            {
+                returnValue = true;
+            }
+            return returnValue;
+        }
+
+        private static unsafe void* mcFinalizedPtr;
+        private unsafe RouteId_t* mPtr;
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Native {
+
+	internal partial class SelectionObserverHandle : IDisposable {
+
+		private static unsafe void* mcFinalizedPtr;
+
+		private unsafe bc.MapProductObserverNative* mPtr;
+
+		/// <summary>
+		/// The handle starts out holding a null native pointer until it is reset.
+		/// </summary>
+		public unsafe SelectionObserverHandle() {
+			mPtr = (bc.MapProductObserverNative*)0;
+		}
+
+		static unsafe SelectionObserverHandle() {
+			mcFinalizedPtr = (void*)-1;
+		}
+
+		/// <summary>
+		/// An explicit dispose destroys the native object. The finalizer path calls FinalizeNative
+		/// instead.
+		/// </summary>
+		protected virtual void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool aDisposing) {
+			if(aDisposing) {
+				Destroy();
+				return;
+			}
+
+			FinalizeNative();
+		}
+
+		public void Dispose() {
+      		Dispose(true);
+      		System.GC.SuppressFinalize(this);
+   		}
+
+   	public unsafe void Reset() {
+			Reset(0);
+		}
+
+	}
+
+}

@@ -1,0 +1,56 @@
+using System;
+
+namespace Native
+{
+    internal partial class SonarImageAnimatorWrapper : IDisposable
+    {
+        
+        /// <summary>
+        /// Set to all-ones in the static constructor. This value can never be a real object
+        /// address, so it can stand apart from both null and any real pointer.
+        /// </summary>
+        private static unsafe void* mcFinalizedPtr;
+        
+        private unsafe bc.SonarImageAnimator_t* mPtr;
+        
+        
+        static unsafe SonarImageAnimatorWrapper()
+        {
+            mcFinalizedPtr = ((void*)(-1));
+        }
+        
+        public unsafe SonarImageAnimatorWrapper(bc.SonarImageAnimator_t* p)
+        {
+            mPtr = p;
+        }
+        
+        public unsafe void Reset()
+        {
+            Reset(null);
+        }
+        
+        /// <summary>
+        /// True means a Dispose call, which releases the native object. False means the finalizer
+        /// path, which takes the separate finalize route.
+        /// </summary>
+        protected virtual void Dispose(bool a)
+        {
+            if (a) {
+                DisposeNative();
+            }
+            else {
+                FinalizeNative();
+            }
+        }
+        
+        /// <summary>
+        /// After native release, finalization is suppressed so the native object is not released a
+        /// second time.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using Database;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Native
+{
+    internal partial class TrackHandle2 : IDisposable
+    {
+        /// <summary>
+        /// The sentinel is the all-ones address, which can never equal null.
+        /// </summary>
+        static unsafe TrackHandle2()
+        {
+            TrackHandle2.mcFinalizedPtr = (void*)((sbyte*)(-1));
+        }
+
+        public unsafe TrackHandle2(TrackId_t* p)
+        {
+            this.mPtr = p;
+        }
+
+        public unsafe TrackHandle2()
+        {
+            this.mPtr = null;
+        }
+
+        /// <summary>
+        /// True for a handle built empty or given a null pointer.
+        /// </summary>
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool op_LogicalNot()
+        {
+            return this.mPtr == null;
+        }
+
+        /// <summary>
+        /// Explicit disposal runs Destroy; the finalizer path runs FinalizeNative instead.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Destroy();
+            }
+            else
+            {
+                this.FinalizeNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private unsafe static void* mcFinalizedPtr;
+
+        private unsafe TrackId_t* mPtr;
+    }
+}

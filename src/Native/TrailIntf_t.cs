@@ -1,0 +1,30 @@
+using System;
+namespace Native;
+internal abstract partial class TrailIntf_t : IDisposable
+{
+   protected readonly NativeHandle2 mSegments;
+   /// <summary>
+   /// The false path does nothing here, so segments are released only on the true path.
+   /// </summary>
+   protected virtual void Dispose(bool aFinalizing)
+   {
+      if (aFinalizing)
+      {
+         // The finally makes the segments handle get disposed even if the first release step
+         // throws.
+         try
+         {
+            azqy();
+         }
+         finally
+         {
+            mSegments.Dispose();
+         }
+      }
+   }
+   public void Dispose ()
+   {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+   }
+} // Native.TrailIntf_t

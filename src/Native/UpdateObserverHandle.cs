@@ -1,0 +1,43 @@
+namespace Native
+{
+	using System;
+	using System.Diagnostics.CodeAnalysis;
+	using System.Runtime.InteropServices;
+	using System.Runtime.CompilerServices;
+
+	   internal    partial    class    UpdateObserverHandle :    IDisposable
+		{
+		private static unsafe void* mcFinalizedPtr;
+		private unsafe bc.UpdateObserver_t* mPtr;
+
+		static unsafe    UpdateObserverHandle ( )
+			{
+			// The all-ones address is a marker value that never equals null.
+			mcFinalizedPtr =   ((  void *  )( -1));
+			}
+		public    unsafe    UpdateObserverHandle ( )
+			{
+			mPtr = null;
+			}
+#region Dispose Pattern
+	   /// <summary>
+	   /// A true flag takes the Disposing path; a false flag takes TryDisposing.
+	   /// </summary>
+	   protected    virtual    void    Dispose (    [ MarshalAs (      UnmanagedType.U1 ) ]    bool      disposing  )
+	      {
+			if  (  disposing  )    {  Disposing (  );}
+			else    {TryDisposing (  );}
+	      }
+	   /// <summary>
+	   /// Suppressing finalization keeps the finalizer from releasing the handle a second time.
+	   /// </summary>
+	   public    void    Dispose (  )
+	     {
+	         Dispose (  true );
+	         GC.SuppressFinalize (  this );
+	     }
+
+#endregion
+ 		public   unsafe    void    Reset (  )    {  Reset (  null  );}
+}
+}

@@ -1,0 +1,6 @@
+namespace ac {
+	/// <summary>
+	/// Raised with no arguments once receiving is finished.
+	/// </summary>
+	internal delegate void FinishedReceiving_t();
+}

@@ -1,0 +1,70 @@
+namespace ae
+{
+	using System;
+	using bc;
+
+	internal class Track_t : FeatureJoinIntf_t.FeatureIntf_t, IDisposable
+	{
+		#region Public Members
+
+		public readonly clr.cbp	mTrackId;
+		public readonly clr.dtq	mTrack;
+		public string mName;
+
+		#endregion Public Members
+
+		#region Object Method Outrides
+
+		public override string ToString()
+		{
+			// Returns mName as is, which may be null.
+			string lToString	= mName;
+			return lToString;
+		}
+
+		#endregion Object Method Outrides
+
+		#region Public Methods
+
+		public void blhe()
+		{
+		}
+
+		public void Dispose()
+		{
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+
+		#endregion Public Methods
+
+		#region Based Overrides
+
+		// Clean up any resources being used.
+		protected virtual void Dispose (bool aDisposing)
+		{
+			// The nested finally blocks make sure mTrack and then mTrackId are disposed, even if
+			// an earlier step throws.
+			if (aDisposing)
+			{
+				try
+				{
+					blhe();
+				}
+				finally
+				{
+					try
+					{
+						mTrack.Dispose();
+					}
+					finally
+					{
+						mTrackId.Dispose();
+					}
+				}
+			}
+		}
+
+		#endregion Based Overrides
+	}
+}

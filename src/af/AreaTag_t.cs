@@ -1,0 +1,51 @@
+namespace af
+{
+    using mat;
+    using System;
+
+    /// <summary>
+    /// Designed for use in UI layer lists
+    /// </summary>
+    internal class AreaTag_t
+    {
+        /// <summary>
+        /// Pairs an area unit with its display name; list controls show the ToString text, so users
+        /// see mName while Type carries the value.
+        /// </summary>
+        private AreaUnits_t mType;
+        /// <summary>
+        /// Parallel data member to mType
+        /// </summary>
+        private string mName;
+
+        /// <summary>
+        /// Provides access to itself
+        /// </summary>
+        public object Self
+        {
+            get
+            {
+                return this;
+            }
+        }
+
+        /// <summary>
+        /// The type being shown by the UI
+        /// </summary>
+        public AreaUnits_t Type
+        {
+            get
+            {
+                return mType;
+            }
+        }
+
+        /// <summary>
+        /// To Provide an user friendly name for the type
+        /// </summary>
+        public override string ToString()
+        {
+            return mName;
+        }
+    }
+}

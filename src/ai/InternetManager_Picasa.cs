@@ -1,0 +1,6 @@
+namespace ai {
+	/// <summary>
+	/// Raised with no arguments once receiving is finished.
+	/// </summary>
+	internal delegate void FinishedReceiving_t();
+}

@@ -1,0 +1,7 @@
+namespace ba
+{
+	/// <summary>
+	/// Callback type with no arguments, for use with Control.Invoke.
+	/// </summary>
+	delegate void InvokeDelegate();
+}

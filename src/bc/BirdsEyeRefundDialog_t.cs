@@ -1,0 +1,108 @@
+namespace bc
+{
+	internal partial class BirdsEyeRefundDialog_t : BaseAppForm_t
+	{
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Button mCancel;
+		private System.Windows.Forms.Button mOK;
+		private System.Windows.Forms.Button mRequestRefund;
+		private System.Windows.Forms.Label mStatusLabel;
+		private System.Windows.Forms.TableLayoutPanel mPleaseWaitLayout;
+
+		private readonly Native.OverlayFactoryHandle mOverlayFactory;
+		private readonly Native.OverlayFactoryClientHandle mFactoryClient;
+		private readonly Native.OverlayDataIdHandle mJnxOverlayId;
+
+		private void HandleConnectionFailed()
+		{
+			ShowErrorLayout(Module1.GetResManager2().GetString("Connection Failed During Refund"));
+		}
+
+		private void HandleConnectionTimedOut()
+		{
+			ShowErrorLayout(Module1.GetResManager2().GetString("Connection Timeout During Refund"));
+		}
+
+		/// <summary>
+		/// This must run while mOverlayFactory still holds its pointer, which means before the
+		/// handles are disposed.
+		/// </summary>
+		private unsafe void EndSession()
+		{
+			Module1.EndOverlayFactorySession(mOverlayFactory.op_MemberSelection());
+		}
+
+		private void ShowProgressLayout()
+		{
+			this.mPleaseWaitLayout.Visible = true;
+			this.mStatusLabel.Visible = false;
+			this.mRequestRefund.Visible = false;
+			this.mOK.Visible = false;
+			this.mCancel.Visible = false;
+		}
+
+		/// <summary>
+		/// Only Cancel stays visible, relabelled as Close, so the user can leave the dialog. The
+		/// refund button is not shown again here.
+		/// </summary>
+		private void ShowErrorLayout(string aErrorString)
+		{
+			this.mPleaseWaitLayout.Visible = false;
+			this.mStatusLabel.Visible = true;
+			this.mStatusLabel.Text = aErrorString;
+			this.mOK.Visible = false;
+			this.mCancel.Visible = true;
+			this.mCancel.Text = Module1.GetResManager2().GetString("Close");
+		}
+
+		/// <summary>
+		/// Every click starts a fresh session instead of reusing one.
+		/// </summary>
+		private void HandleRefundClick(object sender, System.EventArgs e)
+		{
+			RestartSession();
+		}
+
+		/// <summary>
+		/// The nested finally blocks make sure each handle is disposed even if an earlier step
+		/// throws. Releasing resources comes first, then the form, then the id, the client and the
+		/// factory last.
+		/// </summary>
+		protected override void Dispose(bool aDisposing)
+		{
+			if (aDisposing)
+			{
+				try
+				{
+					ReleaseResources();
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						try
+						{
+							mJnxOverlayId.Dispose();
+						}
+						finally
+						{
+							try
+							{
+								mFactoryClient.Dispose();
+							}
+							finally
+							{
+								mOverlayFactory.Dispose();
+							}
+						}
+					}
+				}
+			}
+			else base.Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+
+using Native;
+
+
+namespace bc
+{
+	unsafe internal partial class CityFinder_t : IDisposable
+	{
+		/// <summary>
+		/// Stays null from construction; finding is supported only once it holds an implementation.
+		/// </summary>
+		private CityFinderImpl_t* mImpl;
+	
+		public CityFinder_t() : base()
+		{
+			mImpl = null;
+		}
+		
+		public bool SupportsFinding 
+		{ 
+			get
+			{
+				// True only when an implementation is attached.
+				bool result = (mImpl != null);
+				return result;
+			} 
+		}
+		
+		protected virtual void Dispose(bool disposing)
+		{
+			// Nothing is released on the finalizer path.
+			if(disposing)
+			{
+				ReleaseManagedResources();
+			}
+		}
+
+		/// <summary>
+		/// Implements <see cref="IDisposable.Dispose"/> by calling <see cref="CityFinder_t.Dispose(Boolean)"/>.
+		/// </summary>
+		#region IDisposable Members
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}

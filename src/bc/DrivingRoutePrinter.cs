@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+
+namespace bc
+{
+   partial class DrivingRoutePrinter : PrintRouteBase_t
+   {
+      #region Overridden member functions
+
+      /// <summary>
+      /// Prints direction lines from StartingNumber until one would start past the printable area,
+      /// then stores the next start, or -1 when finished.
+      /// </summary>
+      protected override void DrawPageBody(Graphics aGraphics, PageDetails_t aPageDetails)
+      {
+         Boolean continuePrinting;
+         int nextPageStartingNumber;
+         int index;
+         int lastIndexInc;
+         DrivingDirectionsLineFormatter_t.LineLayout_t lineLayout = null;
+         RouteLineItem_t item = null;
+
+         continuePrinting = true;
+
+         lastIndexInc = 0;
+
+         for ( index = aPageDetails.StartingNumber; index < mListOfDirections.Count; ++index )
+         {
+            item = mListOfDirections[index];
+            // Each direction gets its own layout, so row heights can differ and the fit test uses
+            // the height of this row.
+            lineLayout = mLineFormatter.op_MemberSelection().GetLineLayout( aGraphics, item, PageRect );
+
+            if ( aGraphics.IsVisible(1, lineLayout.LineSize.Height) == false )
+            {
+               // We have overflowed the page
+               continuePrinting = false;
+               break;
+            }
+
+            mLineFormatter.op_MemberSelection().PrintLine( aGraphics, lineLayout, index+1, item, AlternatingBrush );
+
+            lastIndexInc = index;
+         }
+
+         if ( continuePrinting )
+         {
+            // no more items left to print
+            nextPageStartingNumber = -1;
+         }
+         else
+         {
+            // If nothing fits on the page, lastIndexInc is still 0 and the next page starts at
+            // index 1.
+            nextPageStartingNumber = lastIndexInc + 1;
+         }
+         aPageDetails.NextPageStartingNumber = nextPageStartingNumber;
+      }
+
+      protected override void Dispose(Boolean aDisposing)
+      {
+         if ( aDisposing )
+         {
+            try
+            {
+               OnDispose();
+            }
+            finally
+            {
+               try
+               {
+                  // The line formatter is released after the base dispose, even if that throws.
+                  base.Dispose(true);
+               }
+               finally
+               {
+                  // Cleaning code for this class goes here
+                  mLineFormatter.Dispose();
+               }
+            }
+         }
+         else
+         {
+            base.Dispose(false);
+         }
+      }
+      #endregion
+
+      #region Private data
+
+      private readonly Native.DrivingDirectionsLineFormatterHandle mLineFormatter;
+
+      #endregion
+   }
+}

@@ -1,0 +1,34 @@
+using gfx;
+namespace bc
+{
+internal unsafe class FolderDatabase_t : Native.Singleton_t<FolderDatabase_t>
+{
+private unsafe FolderDatabaseImpl_t* mImpl;
+private DisplayGroup_t mGroup;
+public unsafe void Initialize()
+{
+	// The group is registered with the display group manager before the native database is
+	// initialized.
+	Module1.GetDisplayGroupManager().AddDisplayGroup(mGroup, false);
+	Module1.InitializeFolderDatabase(mImpl);
+}
+public DisplayGroup_t Group
+{
+	get
+	{
+		DisplayGroup_t ret = mGroup;
+		return ret;
+	}
+}
+public unsafe DisplayGroup_t AllData
+{
+	get
+	{
+		// Builds a new group listing all data on each read, unlike Group, which returns the stored
+		// one.
+		DisplayGroup_t ret = Module1.GetListDisplayGroup(mImpl);
+		return ret;
+	}
+}
+}
+}

@@ -1,0 +1,212 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+using Database;
+
+#endregion
+namespace bc {
+    /// <summary>
+    /// Wraps one ground overlay image for display: name, draw order, file size, format, resolution,
+    /// image location and download state. The native overlay id handle is owned by this object and
+    /// released in Dispose.
+    /// </summary>
+    internal class GroundOverlayTag_t : IDisposable {
+        readonly Native.OverlayIdHandle mId;
+        string mName;
+        int mDrawOrder;
+        string mFileSizeString;
+        uint mFileSize;
+        string mResolutionString;
+        string mFormat;
+        string mDimensions;
+        int mWidth;
+        int mHeight;
+        string mImagePath;
+        string mImageUrl;
+        bool mHasValidImage;
+        bool mHasDownloadableContent;
+        bool mVisible;
+        KmlGroundOverlay_t.DownloadState_t mDownloadState;
+        bool mHasChanged;
+        bool mReceivingUpdate;
+
+        /// <summary>
+        /// Shared cache of tags keyed by string; HandleKmlGroundOverlaysCleared empties it through
+        /// Flush.
+        /// </summary>
+        static Dictionary<string, GroundOverlayTag_t> mTagMap = new Dictionary<string, GroundOverlayTag_t> ();
+        static string mUnknownStr;
+
+        /// <summary>
+        /// The "???" text is looked up once per process, so a language change after the first use
+        /// of this type is not picked up.
+        /// </summary>
+        static GroundOverlayTag_t ()
+        {
+         mUnknownStr = Module1.GetResManager2 ().GetString ("???");
+        }
+
+        static public void Flush ()
+        {
+            Module1.FlushTagMap (mTagMap);
+        }
+        
+        void Cleanup ()
+        {
+
+        }
+
+        /// <summary>
+        /// When every ground overlay is cleared, every cached tag goes with it.
+        /// </summary>
+        static public void HandleKmlGroundOverlaysCleared ()
+        {
+            Flush ();
+        }
+        
+        #region Properties
+        /// <summary>
+        /// Pointer into memory held by mId; it is only usable while this tag is not disposed.
+        /// </summary>
+        public unsafe Database.KmlGroundOverlayId_t* GroundOverlayId {
+            get {
+                return Native.OverlayIdHandle.op_PointerDereference (this.mId);
+            }
+        }
+        
+        public string Name {
+            get {
+                return mName;
+            }
+        }
+        
+        /// <summary>
+        /// A draw order of -1 shows as an empty string rather than "-1", so an unset order reads as
+        /// blank in a list.
+        /// </summary>
+        public string DrawOrder {
+            get {
+                string result;
+                if (mDrawOrder == -1) {
+                    result = string.Empty;
+                } else {
+                    result = Convert.ToString (mDrawOrder);
+                }
+                return result;
+            }
+        }
+        
+        public string FileSizeString {
+            get {
+                return mFileSizeString;
+            }
+        }
+        
+        public uint FileSize {
+            get {
+                return mFileSize;
+            }
+        }
+        
+        public string ResolutionString {
+            get {
+                return mResolutionString;
+            }
+        }
+        
+        public string Format {
+            get {
+                return mFormat;
+            }
+        }
+        
+        public string Dimensions {
+            get {
+                return mDimensions;
+            }
+        }
+        
+        public int Width {
+            get {
+                return mWidth;
+            }
+        }
+        
+        public int Height {
+            get {
+                return mHeight;
+            }
+        }
+        
+        public string ImagePath {
+            get {
+                return mImagePath;
+            }
+        }
+        
+        public string ImageUrl {
+            get {
+                return mImageUrl;
+            }
+        }
+        
+        /// <summary>
+        /// U1 marshals the bool as a single byte for native callers.
+        /// </summary>
+        public bool HasValidImage {
+			[return: MarshalAs(UnmanagedType.U1)]
+            get {
+                return mHasValidImage;
+            }
+        }
+        
+        public bool HasDownloadableContent {
+			[return: MarshalAs(UnmanagedType.U1)]
+            get {
+                return mHasDownloadableContent;
+            }
+        }
+        
+        public bool Visible {
+			[return: MarshalAs(UnmanagedType.U1)]
+            get {
+                return mVisible;
+            }
+        }
+        
+        public KmlGroundOverlay_t.DownloadState_t DownloadState {
+        
+            get {
+                return mDownloadState;
+            }
+        }
+        #endregion
+        
+        #region IDisposable Members
+        
+        /// <summary>
+        /// Only the disposing path releases mId; a finalizer run does nothing. The finally block
+        /// still releases the handle if Cleanup throws.
+        /// </summary>
+        protected virtual void Dispose ([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing) {
+                try {
+                    Cleanup ();
+                } finally {
+                    mId.Dispose();
+                }
+            }
+        }
+        
+        public void Dispose ()
+        {
+            Dispose (true);
+            GC.SuppressFinalize (this);
+        }
+        #endregion
+        }
+}

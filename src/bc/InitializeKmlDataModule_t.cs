@@ -1,0 +1,28 @@
+using cli;
+
+using System.ComponentModel;
+using System.Text;
+
+namespace bc
+{
+	internal partial class InitializeKmlDataModule_t : InitializerBase_t.Module_t
+	{
+		public InitializeKmlDataModule_t()
+		{
+			string name = null;
+			name = cli.Module1.GetResManager2().GetString ( "KML Data" );
+			SetDescriptors( name, cli.Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
+		}
+		#region Module_t Members
+
+		/// <summary>
+		/// Nothing to restore for KML data, so Fix returns without doing any work.
+		/// </summary>
+		public override void Fix( BackgroundWorker aWorker )
+		{
+			// Nothing to fix.
+		}
+
+		#endregion
+	}
+}

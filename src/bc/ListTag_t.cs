@@ -1,0 +1,428 @@
+using Native;
+using System;
+using System.Runtime.InteropServices;
+
+namespace bc
+{
+	internal class ListTag_t : DisplayGroup_t
+	{
+		private string mName;
+
+		private int mId;
+
+		private bool mIsSmartFolder;
+
+		private bool mIsUnlisted;
+
+		private bool mCanRename;
+
+		private bool mValidDropTarget;
+
+		private bool mHasPendingTransfer;
+
+		private unsafe FolderDatabaseImpl_t* mFolderDatabase;
+
+		private readonly DataStoreHandle mDataStore;
+
+		private void ReleaseResources()
+
+		{
+		}
+
+		public unsafe void Shutdown()
+		{
+			Module1.GetListEvents(this.mFolderDatabase).ListRenamed -= new DatabaseListEventHandler_t(this.HandleListRenamed);
+			Module1.GetListEvents(this.mFolderDatabase).ListDeleted -= new DatabaseListEventHandler_t(this.HandleListRemoved);
+			Module1.GetListEvents(this.mFolderDatabase).ListMoved -= new DatabaseListMovedEventHandler_t(this.HandleListMoved);
+			base.BroadcastDeleted();
+			this.mDataStore.Reset();
+		}
+
+
+		public bool HasPendingTransfer
+		{
+			get => this.mHasPendingTransfer;
+		}
+
+		public int ListId
+		{
+			get => this.mId;
+		}
+
+		public bool IsSmartFolder
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mIsSmartFolder;
+		}
+
+
+		public override string Name
+		{
+			get => this.mName;
+		}
+
+
+		/// <summary>
+		/// Smart folders sort after all other lists and sort by name among themselves. Any other
+		/// pairing falls back to the base order.
+		/// </summary>
+		public override int CompareTo(DisplayGroup_t aOther)
+		{
+			int result;
+			ListTag_t lt = aOther as ListTag_t;
+
+			if (lt == null)
+			{
+				result = base.CompareTo(aOther);
+			}
+			else
+			{
+				if (this.IsSmartFolder && lt.IsSmartFolder)
+				{
+					// The name comparison is culture-sensitive string comparison.
+					result = this.Name.CompareTo(aOther.Name);
+				}
+				else
+				{
+					if (this.IsSmartFolder)
+					{
+						result = 1;
+					}
+					else
+					{
+						if (lt.IsSmartFolder)
+						{
+							result = -1;
+						}
+						else
+						{
+							result = base.CompareTo(aOther);
+						}
+					}
+				}
+			}
+			return result;
+		}
+
+
+		/// <summary>
+		/// Delete, remove, rename and duplicate are all gated by the same mCanRename flag.
+		/// </summary>
+		public override bool CanDelete
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mCanRename;
+		}
+
+
+		public override bool CanRemove
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mCanRename;
+		}
+
+
+		public override bool CanRename
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mCanRename;
+		}
+
+
+		public override bool CanDuplicate
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mCanRename;
+		}
+
+
+		public override bool CanCreateChild
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get
+			{
+				// Only the list whose id is -1 can create children.
+				bool flag = this.mId == -1;
+				return flag;
+			}
+		}
+
+		/// <summary>
+		/// Merging keeps the base behaviour. Unlike folders, lists show no selection dialog here.
+		/// </summary>
+		public override DisplayGroup_t GetMergeTarget(DisplayGroup_t aGroup)
+		{
+			DisplayGroup_t displayGroup;
+			displayGroup = base.GetMergeTarget(aGroup);
+			return displayGroup;
+		}
+
+		/// <summary>
+		/// Same transfer setup as the folder group. The flag is cleared by whichever finish path
+		/// runs.
+		/// </summary>
+		public override unsafe void InitiateSendTransfer(UIEvents_t aUIEvents)
+		{
+			this.mHasPendingTransfer = true;
+			base.InitiateSendTransfer(aUIEvents);
+			// Under the aays group, completion is taken from the parent's finish events.
+			if (base.DescendsFrom(Module1.aays().Group))
+			{
+				this.Parent.SendFinished += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinished);
+				this.Parent.SendFinishedWithError += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinishedWithError);
+				return;
+			}
+			else
+			{
+				// A reused control keeps its single ValueChanged subscription from creation.
+				if (base.ProgressControl != null)
+				{
+					base.ProgressControl.Reset();
+				}
+				else
+				{
+					ProgressControl_t progressControl = new ProgressControl_t(aUIEvents, (AbortIntf_t*)Module1.atjw(), (ProgressControl_t.Listener_t)this);
+					base.ProgressControl = progressControl;
+					base.ProgressControl.ValueChanged += new ProgressHandler_t(this.HandleProgressValueChanged);
+				}
+				base.ProgressControl.AutoProgress = true;
+				return;
+			}
+		}
+
+		public override unsafe DataStore_t* DataStore
+		{
+			get {
+				DataStore_t* dataStore;
+				dataStore = DataStoreHandle.op_PointerDereference(this.mDataStore);
+				return dataStore;
+			}
+		}
+
+
+		public override bool HasFolderDatabase
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => true;
+		}
+
+
+		public override unsafe gfi.Database_t* FolderDatabase
+			=> Module1.GetDatabase(this.mFolderDatabase);
+
+
+		public override bool CanSendDataTo
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mValidDropTarget;
+		}
+
+		public override bool CanCreateData
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get
+			{
+				int result;
+
+				// Creating data needs the list to be a valid drop target or an unlisted list.
+				if (!this.mValidDropTarget && !this.mIsUnlisted)
+				{
+					result = 0;
+				}
+				else
+				{
+					result = 1;
+				}
+				return result != 0;
+			}
+		}
+
+
+		public override bool CanDeleteData
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get
+			{
+				int result;
+
+				if (!this.mValidDropTarget && !this.mIsUnlisted)
+				{
+					result = 0;
+				}
+				else
+				{
+					result = 1;
+				}
+				return result != 0;
+			}
+		}
+
+
+		public override bool CanImportData
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get => this.mValidDropTarget;
+		}
+
+
+		public override bool CanRemoveData
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get
+			{
+				int result;
+
+				// Removing data is also barred for the list with id -1, even when it is a valid
+				// drop target.
+				if (this.mValidDropTarget && this.mId != -1)
+				{
+					result = 1;
+				}
+				else
+				{
+					result = 0;
+				}
+
+				bool b = result != 0;
+				return b;
+			}
+		}
+
+
+		public override bool CanEditData
+		{
+			[return: MarshalAs(UnmanagedType.I1)]
+			get
+			{
+				int i;
+
+				if (!this.mValidDropTarget && !this.mIsUnlisted)
+				{
+					i = 0;
+				}
+				else
+				{
+					i = 1;
+				}
+				return i != 0;
+			}
+		}
+
+
+		private unsafe void SetParent(int* aParentId)
+
+		{
+			// A parent id of -1 places the list under the top-level list display group.
+			if (*aParentId == -1)
+			{
+				base.SetParent(Module1.GetListDisplayGroup(this.mFolderDatabase));
+				return;
+			}
+			else
+			{
+				base.SetParent(Module1.admv(this.mFolderDatabase, aParentId));
+				return;
+			}
+		}
+
+		private unsafe void HandleListMoved(int* aId, int* aParentId)
+		{
+			// Move events are broadcast to every list, so each one filters on its own id.
+			if (*aId == this.mId)
+			{
+				this.SetParent(aParentId);
+				base.BroadcastMoved();
+			}
+		}
+
+		private unsafe void HandleListRenamed(int* aListId)
+		{
+			if (*aListId == this.mId)
+			{
+				gfi.List_t* list_t;
+				list_t = Module1.axfc(Module1.GetDatabase(this.mFolderDatabase), aListId);
+				this.mName = Module1.ToManagedString(Module1.GetNameString(Module1.ItemName((gfi.Item_t*)list_t)));
+
+                // The parent's children are re-sorted because CompareTo orders lists by name.
+                if (base.Parent != null)
+                    base.Parent.Children.Sort();
+
+                base.BroadcastRenamed();
+			}
+		}
+
+		private unsafe void HandleListRemoved(int* aListId)
+		{
+			if (*aListId == this.mId)
+			{
+				// Unhooks all three handlers before detaching, so later database events do not
+				// reach the removed list.
+				Module1.GetListEvents(this.mFolderDatabase).ListRenamed -= new DatabaseListEventHandler_t(this.HandleListRenamed);
+				Module1.GetListEvents(this.mFolderDatabase).ListDeleted -= new DatabaseListEventHandler_t(this.HandleListRemoved);
+				Module1.GetListEvents(this.mFolderDatabase).ListMoved -= new DatabaseListMovedEventHandler_t(this.HandleListMoved);
+				base.SetParent(null);
+				base.BroadcastDeleted();
+			}
+		}
+
+		private void HandleProgressValueChanged(ProgressControl_t aProgressControl)
+		{
+			// Only the finishing progress update ends the pending transfer.
+			if (!aProgressControl.Finish)
+				return;
+
+            this.mHasPendingTransfer = false;
+				this.ProgressControl.ValueChanged -= new ProgressHandler_t(this.HandleProgressValueChanged);
+				base.raise_SendFinished(this);
+				return;
+		}
+
+		private void HandleSendFinished(DisplayGroup_t aDisplayGroup)
+		{
+			// Unsubscribes from both events, so exactly one completion is raised into this list.
+			aDisplayGroup.SendFinished -= new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinished);
+			aDisplayGroup.SendFinishedWithError -= new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinishedWithError);
+			this.mHasPendingTransfer = false;
+			base.raise_SendFinished(this);
+		}
+
+		private void HandleSendFinishedWithError(DisplayGroup_t aDisplayGroup)
+		{
+			aDisplayGroup.SendFinished -= new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinished);
+			aDisplayGroup.SendFinishedWithError -= new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinishedWithError);
+			this.mHasPendingTransfer = false;
+			base.raise_SendFinishedWithError(this);
+		}
+
+
+		/// <summary>
+		/// Nested finally blocks make sure the data store handle is disposed even if earlier
+		/// cleanup throws.
+		/// </summary>
+		protected override void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.ReleaseResources();
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						((IDisposable)this.mDataStore).Dispose();
+					}
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}

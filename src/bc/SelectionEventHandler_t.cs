@@ -1,0 +1,7 @@
+namespace bc
+{
+/// <summary>
+/// Carries no arguments; subscribers query the current selection themselves.
+/// </summary>
+delegate void SelectionEventHandler_t();
+}

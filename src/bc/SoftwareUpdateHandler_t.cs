@@ -1,0 +1,7 @@
+namespace bc
+{
+/// <summary>
+/// A callback with no arguments for software update events.
+/// </summary>
+delegate void SoftwareUpdateHandler();
+}

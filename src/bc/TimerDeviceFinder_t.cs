@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Management;
+
+namespace bc
+{
+    internal partial class TimerDeviceFinder_t : IDisposable
+    {
+        public TimerDeviceFinder_t()
+        {
+            mDriveLetters = new HashSet<char>();
+            mDeviceIds = new HashSet<string>();
+
+            mAddedDevices = new List<Device_t>();
+            mErrorMessages = new List<string>();
+
+            mWorker = new System.ComponentModel.BackgroundWorker();
+
+            mWorker.WorkerSupportsCancellation = true;
+            mWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(HandleWorkerStart);
+            mWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(HandleWorkerComplete);
+        }
+
+        /// <summary>
+        /// Unlike the device-portable finder, there is no pending flag to clear. Emptying the known
+        /// sets makes every drive count as new on the next scan.
+        /// </summary>
+        public void Reset()
+        {
+            if (mWorker.IsBusy)
+                mWorker.CancelAsync();
+            mDriveLetters.Clear();
+            mDeviceIds.Clear();
+
+            mAddedDevices.Clear();
+            if (mRemovedDriveLetters != null)
+                mRemovedDriveLetters.Clear();
+            if (mRemovedDeviceIds != null)
+                mRemovedDeviceIds.Clear();
+        }
+
+        /// <summary>
+        /// Handlers are detached before cancelling, so a late completion raises no event after
+        /// shutdown.
+        /// </summary>
+        public void Shutdown()
+        {
+            mWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(HandleWorkerStart);
+            mWorker.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(HandleWorkerComplete);
+
+            if (mWorker.IsBusy)
+                mWorker.CancelAsync();
+        }
+
+        public List<Device_t> AddedDevices { get { return mAddedDevices; } }
+
+        /// <summary>
+        /// Null until the first scan has computed drive changes.
+        /// </summary>
+        public HashSet<char> RemovedDriveLetters { get { return mRemovedDriveLetters; } }
+        public HashSet<string> RemovedDeviceIds { get { return mRemovedDeviceIds; } }
+        public List<string> ErrorMessages { get { return mErrorMessages; } }
+
+        public event EventHandler SearchComplete;
+        protected void raise_SearchComplete(object value0, System.EventArgs value1)
+        {
+            EventHandler eh = null;
+            eh = SearchComplete;
+            if (eh != null)
+                eh(value0, value1);
+        }
+
+        /// <summary>
+        /// Collects letters of removable drives that are ready, skipping A and B in either case. A
+        /// drive that is not ready is left out, so it counts as removed.
+        /// </summary>
+        private HashSet<char> GetNewDriveLetters()
+        {
+            char lDriveLetter;
+            DriveInfo[] lDrives = null;
+            DriveInfo lDrive = null;
+            HashSet<char> lDriveLetters = null;
+
+            lDriveLetters = new HashSet<char>();
+
+            lDrives = DriveInfo.GetDrives();
+
+            foreach (DriveInfo lDrive_loopVar in lDrives)
+            {
+                lDrive = lDrive_loopVar;
+                if (lDrive.DriveType != DriveType.Removable || String.IsNullOrEmpty(lDrive.Name))
+                    continue;
+                lDriveLetter = lDrive.Name[0];
+                switch (lDriveLetter)
+                {
+                    case 'A':
+                    case 'a':
+                    case 'B':
+                    case 'b':
+                        break;
+                    default:
+                        if (lDrive.IsReady)
+                            lDriveLetters.Add(lDriveLetter);
+                        break;
+                }
+            }
+            return lDriveLetters;
+        }
+
+        /// <summary>
+        /// Works out the differences against the last scan. With previous {E,F} and current {F,G}:
+        /// common {F}, new {G}, removed {E}. Only new letters are probed before the known set is
+        /// replaced.
+        /// </summary>
+        private void ProcessDriveChanges()
+        {
+            HashSet<char> lDriveLetters = null;
+            lDriveLetters = GetNewDriveLetters();
+
+            HashSet<char> lCommonDriveLetters = null;
+            HashSet<char> lNewDriveLetters = null;
+
+            lCommonDriveLetters = new HashSet<char>(lDriveLetters);
+            lCommonDriveLetters.IntersectWith(mDriveLetters);
+
+            lNewDriveLetters = new HashSet<char>(lDriveLetters);
+            lNewDriveLetters.ExceptWith(lCommonDriveLetters);
+
+            mRemovedDriveLetters = new HashSet<char>(mDriveLetters);
+            mRemovedDriveLetters.ExceptWith(lCommonDriveLetters);
+
+            if (lNewDriveLetters.Count > 0)
+                AddNewDrives(lNewDriveLetters);
+            // Replaced after probing, so a later scan compares against what this one saw.
+            mDriveLetters = lDriveLetters;
+        }
+
+        /// <summary>
+        /// A worker exception is rethrown on the completing thread; cancelled runs raise no
+        /// completion.
+        /// </summary>
+        private void HandleWorkerComplete(object aSender, System.ComponentModel.RunWorkerCompletedEventArgs aArgs)
+        {
+            if (aArgs.Error != null)
+                throw aArgs.Error;
+
+            if (!aArgs.Cancelled)
+                raise_SearchComplete(this, EventArgs.Empty);
+        }
+
+        protected virtual void Dispose(bool aIsManagedCodeDisposing)
+        {
+            if (aIsManagedCodeDisposing)
+            {
+                Destruct();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private HashSet<char> mDriveLetters;
+        private HashSet<string> mDeviceIds;
+
+        private List<Device_t> mAddedDevices;
+        private HashSet<char> mRemovedDriveLetters;
+        private HashSet<string> mRemovedDeviceIds;
+        private List<string> mErrorMessages;
+
+        private System.ComponentModel.BackgroundWorker mWorker;
+    }
+}

@@ -1,0 +1,6 @@
+namespace be {
+	/// <summary>
+	/// Parameterless callback that runs a check for downloads.
+	/// </summary>
+	internal delegate void CheckForDownloadsDelegate_t();
+}

@@ -1,0 +1,7 @@
+namespace br
+{
+	/// <summary>
+	/// Callback type with no arguments, for use with Control.Invoke.
+	/// </summary>
+	delegate void InvokeDelegate();
+}

@@ -1,0 +1,3 @@
+namespace ca {
+	internal delegate void FinishedReceiving_t();
+}

@@ -1,0 +1,6 @@
+namespace ci {
+	/// <summary>
+	/// Parameterless callback, usable with Control.Invoke to run work on the UI thread.
+	/// </summary>
+	internal delegate void InvokeDelegate();
+}

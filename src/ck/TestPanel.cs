@@ -1,0 +1,10 @@
+using Native;
+using System.Windows.Forms;
+
+namespace ck
+{
+	/// <summary>
+	/// Callback type with no arguments, for use with Control.Invoke.
+	/// </summary>
+	delegate void InvokeDelegate();
+}
