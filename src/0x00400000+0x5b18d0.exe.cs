@@ -15,15 +15,7 @@ using NativeStd;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
-	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void delete(void* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void _invalid_parameter_noinfo();
 
 	internal unsafe static uint GetSyncRequestFlags(FileShareSyncRequest_t* request)
 	{

@@ -13,13 +13,7 @@ unsafe internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void CopyException(Globals.Exception_t* p0);
 
-    [DllImport("MSVCP90.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_CxxThrowException", SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void @delete(void* p0);
 
-    [DllImport("MSVCR90.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo", SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void _invalid_parameter_noinfo();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

@@ -19,15 +19,7 @@ using bc;
 unsafe partial class Module1
 {
 
-[DllImport("", ExactSpelling=true, CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-[SuppressUnmanagedCodeSecurity]
-public static extern unsafe void delete(void* p0);
 
-[DllImport("", ExactSpelling=true, CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-[SuppressUnmanagedCodeSecurity]
-public static extern void _invalid_parameter_noinfo();
 
 [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]

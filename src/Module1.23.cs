@@ -7,12 +7,10 @@ internal partial class Module1 {
 	///__formal: void*
 	[DllImportAttribute("ucrtbased.dll", EntryPoint="??3@YAXPEAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-	public static unsafe extern  void delete(void* p0) ;
 
 	/// Return Type: void
 	[DllImportAttribute("ucrtbased.dll", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
 	[System.Security.SuppressUnmanagedCodeSecurity()]
-	public static extern  void _invalid_parameter_noinfo() ;
 
 	/// Return Type: void
 	///p0: fnd::Manager_t*

@@ -14,10 +14,6 @@ using boost.multi_index.detail;
 
 internal partial class Module1
 {
-  [DllImport("cppcli.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void delete(void* p0);
 
   [DllImport("cppcli.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]

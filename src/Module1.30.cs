@@ -10,8 +10,6 @@ internal partial class Module1
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe NativeStd.NativeString* awoz(NativeStd.NativeString* target, NativeStd.NativeString* source);
 
-	[DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void _invalid_parameter_noinfo();
 
 	[DllImport("kernel32.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe NativeStd.NativeString* awoz(NativeStd.NativeString* target, char* source);

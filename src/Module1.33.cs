@@ -7,16 +7,8 @@ internal partial class Module1
 {
     /// Return Type: void
     ///p0: void*
-    [DllImport("msvcr90.dll", EntryPoint = "??2@YAXPAX@Z", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    public static extern unsafe void @delete(void* p0);
 
     /// Return Type: void
-    [DllImport("msvcr90.dll", EntryPoint = "_invalid_parameter_noinfo", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    public static extern void _invalid_parameter_noinfo();
 
     /// Return Type: ProductDir_t*
     [SuppressUnmanagedCodeSecurity]

@@ -3,10 +3,8 @@ using System;
 internal partial class Module1
 {
 	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void delete(void* p0);
 
 	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-	public static extern void _invalid_parameter_noinfo();
 
 	/// <summary>
 	/// Element capacity of the plot-handle buffer: bytes between the start pointer at +12 and the

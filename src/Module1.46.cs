@@ -17,15 +17,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void DestroyIlBuffer(NativeStd.IlBuffer* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void delete(void* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void _invalid_parameter_noinfo();
 
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -16,10 +16,6 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void Exception_constructor(Globals.Exception_t* aException);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern void _invalid_parameter_noinfo();
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]

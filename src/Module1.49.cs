@@ -11,13 +11,7 @@ using System.Windows.Forms;
 
 internal unsafe partial class Module1
 {
-	[DllImport("msvcr110.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public static extern void delete(void* pointer);
 
-	[DllImport("msvcr110.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public static extern void _invalid_parameter_noinfo();
 
 	internal static bool IsSameRouteNode(boost.multi_index.detail.IndexIteratorNode* x, boost.multi_index.detail.IndexIteratorNode* y)
 	{

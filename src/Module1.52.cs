@@ -7,12 +7,6 @@ using System.Windows.Forms;
 internal partial class Module1
 {
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void delete(void* p0);
-	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void _invalid_parameter_noinfo();
-	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern unsafe bool TrackIteratorsEqual(gdb.Track_t.const_iterator* p0, gdb.Track_t.const_iterator* p1);

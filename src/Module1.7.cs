@@ -8,15 +8,7 @@ using NativeStd;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void delete(void* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void _invalid_parameter_noinfo();
 
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImplAttribute(MethodImplOptions.Unmanaged)]

@@ -21,10 +21,6 @@ internal partial class Module1
 {
     [DllImport("msvcp100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     public unsafe static extern char* awor(NativeString* p0);
-    [DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public unsafe static extern void delete(void* p0);
-    [DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern void _invalid_parameter_noinfo();
     [DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), System.Security.SuppressUnmanagedCodeSecurity, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     public unsafe static extern int SendMessageW(NativeWindowHandle* p0, uint p1, uint p2, int p3);
 

@@ -17,17 +17,11 @@ internal unsafe partial class Module1
         EntryPoint="??3@YAXPAX@Z",
         SetLastError=true,
         CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void delete(void* p0);
 
     [DllImport("", 
         EntryPoint="-SampleBuild/SampleApp/SampleApp3_19/system_crt/src/minkernel/crts/ucrt/src/appcrt/misc/invalidarg.cpp?1_invalid_parameter_noinfo@@YAXXZ",
         SetLastError=true,
         CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void _invalid_parameter_noinfo();
 
     /// <summary>
     /// The observer's event sink sits 8 bytes into the native observer. Once ClearObserverTarget
