@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 unsafe internal partial class Module1
 {
     // The native code keeps pointers in 32-bit slots, so every block that operator new hands out
-    // lies below 4 GiB: it comes from anonymous mappings made with MAP_32BIT. Each block carries
+    // lies below 4 GiB: it comes from anonymous mappings at low addresses. Each block carries
     // a 16-byte header that holds its size class; freed blocks go back to that class's free list.
     const int MemoryHeaderSize = 16;
     const int MemorySmallClasses = 13; // 16 bytes to 64 KiB, doubling
@@ -22,15 +22,32 @@ unsafe internal partial class Module1
     [DllImport("libc", EntryPoint = "munmap", SetLastError = true)]
     static extern int UnmapLowMemory(IntPtr aAddress, UIntPtr aLength);
 
+    static ulong sMemoryNextAddress = 0x10000000;
+
     static byte* MapBelow4GiB(ulong aLength)
     {
-        // PROT_READ | PROT_WRITE; MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT
-        IntPtr lBlock = MapLowMemory(IntPtr.Zero, new UIntPtr(aLength), 3, 0x02 | 0x20 | 0x40, -1, IntPtr.Zero);
-        if (lBlock == new IntPtr(-1))
+        // Asks for the next free range at a fixed low address (MAP_FIXED_NOREPLACE), which works
+        // on every architecture; a range already in use is skipped. PROT_READ | PROT_WRITE;
+        // MAP_PRIVATE | MAP_ANONYMOUS | MAP_FIXED_NOREPLACE.
+        aLength = (aLength + 0xFFFF) & ~0xFFFFUL;
+        lock (sMemoryLock)
         {
-            throw new OutOfMemoryException("No memory left below 4 GiB for native objects.");
+            while (sMemoryNextAddress + aLength <= 0x100000000UL)
+            {
+                IntPtr lBlock = MapLowMemory((IntPtr)(long)sMemoryNextAddress, new UIntPtr(aLength), 3, 0x02 | 0x20 | 0x100000, -1, IntPtr.Zero);
+                sMemoryNextAddress += aLength;
+                if (lBlock == new IntPtr(-1))
+                {
+                    continue;
+                }
+                if ((ulong)(long)lBlock + aLength <= 0x100000000UL)
+                {
+                    return (byte*)lBlock;
+                }
+                UnmapLowMemory(lBlock, new UIntPtr(aLength));
+            }
         }
-        return (byte*)lBlock;
+        throw new OutOfMemoryException("No memory left below 4 GiB for native objects.");
     }
 
     internal static void* @new(uint aSize)
