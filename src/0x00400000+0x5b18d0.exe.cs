@@ -417,7 +417,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ProgressRequest* DereferenceConstIterator3(RequestTree.const_iterator* iterator)
 	{
-		if (!IsIteratorOwned((_Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((_Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -441,7 +441,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool EqualsConstIterator2(RequestTree.const_iterator* iterator, RequestTree.const_iterator* _Right)
 	{
-		if (!IsIteratorOwned((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -629,7 +629,7 @@ internal partial class Module1
 	internal unsafe static void AdvanceConstIterator7(RequestTree.const_iterator* iterator)
 	{
 		RequestTreeNodes._Node** current = (RequestTreeNodes._Node**)((byte*)iterator + 4);
-		if (!IsIteratorOwned((_Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((_Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -665,7 +665,7 @@ internal partial class Module1
 
 	internal unsafe static TreeIteratorBaseAux* InitIteratorAux(TreeIteratorBaseAux* iterator)
 	{
-		ResetIteratorAux((_Iterator_base_aux*)iterator);
+		ClearIteratorProxy((_Iterator_base_aux*)iterator);
 		return iterator;
 	}
 
@@ -684,11 +684,6 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static RequestTreeNodes._Node* AllocateNodes(NodeAllocator* allocator, uint _Count)
-	{
-		return AllocateNodeArray(_Count, null);
-	}
-
 	internal unsafe static void AssignPointerSlot(NodePointerAllocator* allocator, RequestTreeNodes._Node** _Ptr, RequestTreeNodes._Node** _Val)
 	{
 		AllocateSlot2(_Ptr, _Val);
@@ -702,7 +697,7 @@ internal partial class Module1
 	internal unsafe static void DecrementNodeIterator(RequestTree.const_iterator* iterator)
 	{
 		RequestTreeNodes._Node** current = (RequestTreeNodes._Node**)((byte*)iterator + 4);
-		if (!IsIteratorOwned((_Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((_Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -205,7 +205,7 @@ internal partial class Module1 {
     
     internal static unsafe TreeIteratorAux* ResetIteratorAux(TreeIteratorAux* a)
     {
-        ResetIteratorAuxBase((NativeStd._Iterator_base_aux*)a);
+        ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
         return (TreeIteratorAux*)a;
     }
     

@@ -58,7 +58,7 @@ internal partial class Module1
     internal static unsafe void MoveNextTreeA(NativeStd.apv.const_iterator* a)
     {
         // The iterator must still be bound to a live container before its node is read.
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -100,7 +100,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveNextTreeB(NativeStd.apw.const_iterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -137,7 +137,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveNextTreeC(NativeStd.apx.const_iterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -174,7 +174,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveNextTreeD(NativeStd.apy.const_iterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -211,7 +211,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveNextTreeE(NativeStd.apz.const_iterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -600,7 +600,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ComputeIteratorDistance(NativeStd.PathIterator* _This, NativeStd.PathIterator* _Right)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -671,12 +671,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.PathIterator* AdvanceVectorIterator(NativeStd.PathIterator* _This, int _Off)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)_This))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
         {
             _invalid_parameter_noinfo();
         }
 
-        if ((gdi.GraphicsPath_t**)((NativeStd.PathVector*)tus((NativeStd._Iterator_base_aux*)_This))->Mylast < _This->_Ptr + _Off || (gdi.GraphicsPath_t**)((NativeStd.PathVector*)tus((NativeStd._Iterator_base_aux*)_This))->Myfirst > _This->_Ptr + _Off)
+        if ((gdi.GraphicsPath_t**)((NativeStd.PathVector*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This))->Mylast < _This->_Ptr + _Off || (gdi.GraphicsPath_t**)((NativeStd.PathVector*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This))->Myfirst > _This->_Ptr + _Off)
         {
             _invalid_parameter_noinfo();
         }

@@ -42,13 +42,13 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.NodeValue* DereferenceIterator2(NativeStd.TreeMap.const_iterator* ptr)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		// The node pointer is compared with the container's head node, so dereferencing an end
 		// iterator hits the invalid-parameter handler.
-		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.tus((NativeStd._Iterator_base_aux*)ptr) + 24))
+		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.GetIteratorContainer((NativeStd._Iterator_base_aux*)ptr) + 24))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -66,7 +66,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IteratorsEqual(NativeStd.TreeMap.const_iterator* ptr, NativeStd.TreeMap.const_iterator* _Right)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -113,7 +113,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void AdvanceIterator3(NativeStd.TreeMap.const_iterator* ptr)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -272,12 +272,12 @@ internal partial class Module1
 	internal static bc.BaseStationGps_t GetSelectedGps()
 	{
 		bc.DisplayGroup_t bsmRef = null;
-		// The selected group counts only if it descends from the group returned by aays();
+		// The selected group counts only if it descends from the group returned by GetDeviceManager();
 		// otherwise the result is null. The cast also gives null when the group is not a
 		// BaseStationGps_t.
 		bsmRef = Module1.GetSelection().SelectedDisplayGroup();
 		bc.BaseStationGps_t result;
-		if (!bsmRef.DescendsFrom(Module1.aays().Group))
+		if (!bsmRef.DescendsFrom(Module1.GetDeviceManager().Group))
 		{
 			result = null;
 		}
@@ -546,11 +546,11 @@ internal partial class Module1
 
 	internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* GetAlertFromIterator(NativeStd.atk.const_iterator* ptr)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.tus((NativeStd._Iterator_base_aux*)ptr) + 24))
+		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.GetIteratorContainer((NativeStd._Iterator_base_aux*)ptr) + 24))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -566,11 +566,11 @@ internal partial class Module1
 
 	internal static unsafe int* GetSetValueRef(NativeStd.TreeHeader.const_iterator* ptr)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.tus((NativeStd._Iterator_base_aux*)ptr) + 24))
+		if (*(int*)((nint)ptr + 4) == *(int*)((nint)Module1.GetIteratorContainer((NativeStd._Iterator_base_aux*)ptr) + 24))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -859,7 +859,7 @@ internal partial class Module1
 
 	internal static unsafe void DecrementMapConstIterator(NativeStd.TreeMap.const_iterator* ptr)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -901,7 +901,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool SetIteratorsEqual(NativeStd.TreeHeader.const_iterator* ptr, NativeStd.TreeHeader.const_iterator* _Right)
 	{
-		if (!Module1.ucm((NativeStd._Iterator_base_aux*)ptr) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			Module1._invalid_parameter_noinfo();
 		}

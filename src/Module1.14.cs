@@ -215,7 +215,7 @@ internal partial class Module1
 		System.Windows.Forms.WebBrowserNavigatedEventHandler value = new System.Windows.Forms.WebBrowserNavigatedEventHandler(GetOrCreateDelegateProxy((Interop.delegate_map.@internal.DelegateMap*)((nint)a + 36), a).BrowserNavigated);
 		webBrowser3.Navigated += value;
 		// Assigning a new form disposes any form held before, through SetFormInstance.
-		AssignFormWrapper((FormWrapper*)((nint)a + 44), new BaseAppForm_t(GetMainApplication().MainWindowHandle));
+		AssignFormWrapper((FormWrapper*)((nint)a + 44), new BaseAppForm_t(GetApplication().MainWindowHandle));
 		System.Windows.Forms.Form form = GetFormWrapperForm((FormWrapper*)((nint)a + 44));
 		form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
 		System.Windows.Forms.Form form2 = GetFormWrapperForm((FormWrapper*)((nint)a + 44));

@@ -323,14 +323,14 @@ unsafe internal partial class Module1
     {
         // The iterator must be bound to a container. Otherwise an invalid parameter is reported
         // before the node is read.
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
         NativeStd.lf._Node* node = *(NativeStd.lf._Node**)((byte*)a + 4);
         // Offset 20 of the owning container holds its head sentinel node. Dereferencing the end
         // position is rejected.
-        if (node == *(NativeStd.lf._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 20))
+        if (node == *(NativeStd.lf._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -411,7 +411,7 @@ unsafe internal partial class Module1
 
     unsafe internal static bool IsIteratorEqual(NativeStd.KeyContainer.IteratorBase* a, NativeStd.KeyContainer.IteratorBase* _Right)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -429,14 +429,14 @@ unsafe internal partial class Module1
 
     unsafe internal static NativeStd.KeyContainer.IteratorBase* IncrementIterator(NativeStd.KeyContainer.IteratorBase* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
         NativeStd.lf._Node** node = (NativeStd.lf._Node**)((byte*)a + 4);
         // Advancing past the head sentinel is rejected. Otherwise the iterator moves to the next
         // node through the node's link.
-        if (*node == *(NativeStd.lf._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 20))
+        if (*node == *(NativeStd.lf._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -791,7 +791,7 @@ unsafe internal partial class Module1
 
     unsafe internal static void AdvanceConstIteratorInternal(NativeStd.KmlMap.const_iterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

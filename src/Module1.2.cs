@@ -12,13 +12,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static gdb.JnxTileId_t* ValueAt(NativeStd.rc.rd* aThis)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)aThis))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aThis))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// Offset 4 holds the current node; offset 20 of the owning list is its sentinel head.
 		// Reading the value at the sentinel (end) is rejected before dereferencing.
-		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)tus((NativeStd._Iterator_base_aux*)aThis) + 20))
+		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)aThis) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -32,11 +32,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NativeStd.rc.rd* MoveNext(NativeStd.rc.rd* aThis)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)aThis))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aThis))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)tus((NativeStd._Iterator_base_aux*)aThis) + 20))
+		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)aThis) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -51,12 +51,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NativeStd.rc.rd* StepForwardUnchecked(NativeStd.rc.rd* aThis)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)aThis))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aThis))
 		{
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((byte*)aThis + 4) = *(int*)NextLinkOf((ListNode*)(*(int*)((byte*)aThis + 4)));
-		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)tus((NativeStd._Iterator_base_aux*)aThis) + 20))
+		if (*(int*)((byte*)aThis + 4) == *(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)aThis) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -92,7 +92,7 @@ internal partial class Module1
 	{
 		// Both iterators must be bound and must belong to the same container; comparing node
 		// pointers across different lists would give a meaningless answer.
-		if (!ucm((NativeStd._Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_Left, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_Left, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -872,7 +872,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IteratorEquals2(NativeStd.MapContainer2.const_iterator* _Left, NativeStd.MapContainer2.const_iterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_Left, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_Left, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -976,7 +976,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void IncrementTreeIterator3(NativeStd.MapContainer2.const_iterator* aThis)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)aThis))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aThis))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -402,11 +402,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe bc.DataExporter_t** GetIteratorPointer(NativeStd.IteratorBase2* lhs)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)lhs))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)lhs))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if ((uint)(*(int*)((byte*)lhs + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)lhs) + 16)))
+		if ((uint)(*(int*)((byte*)lhs + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)lhs) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -415,13 +415,13 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.IteratorBase2* IncrementIterator(NativeStd.IteratorBase2* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// A step is one 4-byte pointer. Stepping from the end position is rejected before the
 		// move.
-		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)_This) + 16)))
+		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -433,7 +433,7 @@ internal partial class Module1
 	{
 		// Comparing iterators from different containers goes to the invalid-parameter handler;
 		// only positions from the same container are compared.
-		if (!ucm((NativeStd._Iterator_base_aux*)lhs) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)lhs, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)lhs) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)lhs, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -476,7 +476,7 @@ internal partial class Module1
 
 	internal static unsafe int IteratorDistance(NativeStd.IteratorBase2* lhs, NativeStd.IteratorBase2* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)lhs) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)lhs, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)lhs) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)lhs, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -514,13 +514,13 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.IteratorBase2* MoveIteratorByOffset(NativeStd.IteratorBase2* _This, int _Off)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// The target may lie anywhere from begin (offset 12) up to and including last (offset 16),
 		// so landing on end is allowed. _Off is in elements: -2 moves back 8 bytes.
-		if ((uint)(*(int*)((byte*)_This + 4) + _Off * 4) > (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)_This) + 16)) || (uint)(*(int*)((byte*)_This + 4) + _Off * 4) < (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)_This) + 12)))
+		if ((uint)(*(int*)((byte*)_This + 4) + _Off * 4) > (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 16)) || (uint)(*(int*)((byte*)_This + 4) + _Off * 4) < (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 12)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -666,7 +666,7 @@ internal partial class Module1
 	{
 		// Passing the main window handle makes that window the owner of the message box. Only the
 		// exception message is shown, titled by the "Error" resource string.
-		MessageBox.Show(vyv().MainWindowHandle, aException.Message, GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		MessageBox.Show(GetApplication().MainWindowHandle, aException.Message, GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 	}
 
 	internal static unsafe void ReleaseGdbExporter(bx.GdbExporter_t* _This)
@@ -746,11 +746,11 @@ internal partial class Module1
 
 	internal static unsafe plg.ConverterPlugin_t* GetConverterPluginCurrent(NativeStd.PluginIterator* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)_This) + 16)))
+		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -759,11 +759,11 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.PluginIterator* AdvancePluginIterator(NativeStd.PluginIterator* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)_This) + 16)))
+		if ((uint)(*(int*)((byte*)_This + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -117,7 +117,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe NativeStd.ReverseIteratorBase* AdvanceReverseIterator(NativeStd.ReverseIteratorBase* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     // The comparison is unsigned, so a stored address above 2 GB still compares in the right order
     // against the end pointer.
@@ -290,7 +290,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.EntryValue* GetEntryMapConstIteratorValue(NativeStd.EntryMap.const_iterator* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     // The head node at offset 24 acts as the end position, so dereferencing an iterator that rests
     // on it is rejected.
@@ -365,7 +365,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.PairValue* GetNodeMapConstIteratorValue(NativeStd.NodeMap.const_iterator* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     // Dereferencing the end position, which is the head node, is rejected.
     if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 24))
@@ -488,7 +488,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void StepNodeMapConstIterator(NativeStd.NodeMap.const_iterator* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     int* nodeSlot = (int*)((nint)iterator + 4);
     if (*GetNilFlagB((NativeStd.NodeTree._Node*)*nodeSlot) != 0)
@@ -539,7 +539,7 @@ internal partial class Module1
 
   internal static unsafe void StepEntryMapConstIterator(NativeStd.EntryMap.const_iterator* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     int* nodeSlot = (int*)((nint)iterator + 4);
     if (*NilFieldOf((NativeStd.EntryTree._Node*)*nodeSlot) != 0)
@@ -686,7 +686,7 @@ internal partial class Module1
 
   internal static unsafe scposn_type* DereferenceReverseIterator(NativeStd.ReverseIteratorBase* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     if ((uint)*(int*)((nint)iterator + 4) >= (uint)*(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
       _invalid_parameter_noinfo();
@@ -699,7 +699,7 @@ internal partial class Module1
   {
     // Comparing iterators is allowed only when the left one is valid and both belong to the same
     // container.
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
       _invalid_parameter_noinfo();
     return *(int*)((nint)iterator + 4) == *(int*)((nint)_Right + 4);
   }
@@ -803,7 +803,7 @@ internal partial class Module1
 
   internal static unsafe mpl.ItemLabel_t* DereferenceLabelIterator(NativeStd.LabelIterator2* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     // The unsigned comparison against the end word at offset 16 rejects dereferencing at or past
     // the end.
@@ -819,7 +819,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.LabelIterator2* AdvanceLabelIterator(NativeStd.LabelIterator2* iterator)
   {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     if ((uint)*(int*)((nint)iterator + 4) >= (uint)*(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
       _invalid_parameter_noinfo();
@@ -904,7 +904,7 @@ internal partial class Module1
   {
     // Comparing iterators is allowed only when the left one is valid and both belong to the same
     // container.
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
       _invalid_parameter_noinfo();
     return *(int*)((nint)iterator + 4) == *(int*)((nint)_Right + 4);
   }

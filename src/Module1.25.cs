@@ -3,7 +3,7 @@ internal partial class Module1 {
     int b;
     // Both iterators must be valid and belong to the same container. Otherwise the
     // invalid-parameter handler runs before any pointer arithmetic is done.
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
     {
       _invalid_parameter_noinfo();
     }
@@ -764,7 +764,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.ItemList.ItemIterator* IncrementItemIterator(NativeStd.ItemList.ItemIterator* a) {
-    if (!IsIteratorValid((NativeStd._Iterator_base_aux*)a)) {
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a)) {
       _invalid_parameter_noinfo();
     }
     // Moving past the end sentinel (offset 20 of the container) is reported as an invalid

@@ -42,7 +42,7 @@ internal partial class Module1
         if (*(int*)((byte*)holder + 4) != (int)aPointee) {
             if (*(int*)((byte*)holder + 4) != 0) {
                 // A non-null old pointee is passed, offset by 8, to uxq before it is replaced.
-                uxq(*(int*)((byte*)holder + 4) + 8);
+                ReleaseReference(*(int*)((byte*)holder + 4) + 8);
             }
             *(int*)((byte*)holder + 4) = (int)aPointee;
             // ReleaseGloTrackBuffer runs only after the new pointee has been stored.
@@ -227,12 +227,12 @@ internal partial class Module1
     }
 
     internal static unsafe NativeStd.IteratorBase3* AdvanceIterator(NativeStd.IteratorBase3* iterator) {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator)) {
             _invalid_parameter_noinfo();
         }
         // The end pointer at offset 16 of the owning container is the bound. Advancing from end,
         // or from a past-end position, is rejected before the 44-byte step is taken.
-        if ((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))) {
+        if ((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))) {
             _invalid_parameter_noinfo();
         }
         *(int*)((byte*)iterator + 4) += 44;
@@ -243,7 +243,7 @@ internal partial class Module1
     internal static unsafe bool IteratorEquals(NativeStd.IteratorBase3* iterator, NativeStd.IteratorBase3* _Right) {
         // Both iterators must be valid and share the same owning container before positions are
         // compared. Comparing iterators from different containers is rejected.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right)) {
             _invalid_parameter_noinfo();
         }
         // Once the owners match, equality depends only on the raw position word at offset 4.
@@ -263,17 +263,17 @@ internal partial class Module1
         }
         // The owner is attached before the position is stored, so the position is only written
         // once the range check has passed.
-        ucr((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+        AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
         *(int*)((byte*)iterator + 4) = (int)_Ptr;
         return iterator;
     }
 
     internal static unsafe NativeStd.ElementPointer* DereferenceIterator(NativeStd.IteratorBase3* iterator) {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator)) {
             _invalid_parameter_noinfo();
         }
         // Dereferencing is allowed only strictly below end. Reading at end is rejected.
-        if ((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))) {
+        if ((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))) {
             _invalid_parameter_noinfo();
         }
         NativeStd.ElementPointer* pointer = (NativeStd.ElementPointer*)(*(int*)((byte*)iterator + 4));
@@ -315,12 +315,12 @@ internal partial class Module1
     }
 
     internal static unsafe NativeStd.NativeString* GetConstIteratorValue(NativeStd.Container2.const_iterator* iterator) {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator)) {
             _invalid_parameter_noinfo();
         }
         // The position is compared with the word at offset 24 of the owner, which this iterator
         // treats as its end marker. Dereferencing there is rejected.
-        if (*(int*)((byte*)iterator + 4) == *(int*)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 24)) {
+        if (*(int*)((byte*)iterator + 4) == *(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 24)) {
             _invalid_parameter_noinfo();
         }
         NativeStd.NativeString* value = ynv(*(int*)((byte*)iterator + 4));

@@ -125,9 +125,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe gdb.GeocacheData_t.Log_t* GetLog(NativeStd.LogIterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
-		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)tus((NativeStd._Iterator_base_aux*)iterator) + 16L)))
+		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16L)))
 			_invalid_parameter_noinfo();
 		gdb.GeocacheData_t.Log_t* result = *(gdb.GeocacheData_t.Log_t**)((sbyte*)iterator + 4L);
 		return result;
@@ -138,9 +138,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.LogIterator* AdvanceLogIterator(NativeStd.LogIterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
-		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)tus((NativeStd._Iterator_base_aux*)iterator) + 16L)))
+		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16L)))
 			_invalid_parameter_noinfo();
 		*(int*)((sbyte*)iterator + 4L) = *(int*)((sbyte*)iterator + 4L) + 156;
 		NativeStd.LogIterator* result = iterator;
@@ -178,9 +178,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.NodeValue2* GetVisitNodeValue(NativeStd.VisitList.const_iterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
-		if (*(int*)((sbyte*)iterator + 4L) == *(int*)((sbyte*)(void*)tus((NativeStd._Iterator_base_aux*)iterator) + 24L))
+		if (*(int*)((sbyte*)iterator + 4L) == *(int*)((sbyte*)(void*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 24L))
 			_invalid_parameter_noinfo();
 		NativeStd.NodeValue2* result = GetNodeValue(*(NativeStd.VisitTree._Node**)((sbyte*)iterator + 4L));
 		return result;
@@ -196,7 +196,7 @@ internal partial class Module1
 		// The comparisons are unsigned, so addresses above 2 GB order correctly.
 		if (_Pvector == null || (uint)(*(int*)((sbyte*)_Pvector + 12L)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((sbyte*)_Pvector + 16L)))
 			_invalid_parameter_noinfo();
-		ucr((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(gdb.GeocacheData_t.Log_t**)((sbyte*)iterator + 4L) = _Ptr;
 		return iterator;
 	}
@@ -205,7 +205,7 @@ internal partial class Module1
 	internal static unsafe bool LogIteratorsEqual(NativeStd.LogIterator* iterator, NativeStd.LogIterator* _Right)
 	{
 		// Comparing is allowed only when both iterators belong to the same container.
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 			_invalid_parameter_noinfo();
 		int equal;
 		if (*(int*)((sbyte*)iterator + 4L) == *(int*)((sbyte*)_Right + 4L))
@@ -241,7 +241,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitIteratorsEqual(NativeStd.VisitList.const_iterator* iterator, NativeStd.VisitList.const_iterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 			_invalid_parameter_noinfo();
 		int equal;
 		if (*(int*)((sbyte*)iterator + 4L) == *(int*)((sbyte*)_Right + 4L))
@@ -290,7 +290,7 @@ internal partial class Module1
 		*(NativeStd.VisitTree._Node**)((sbyte*)iterator + 4L) = _Pnode;
 		if (_Plist == null)
 			_invalid_parameter_noinfo();
-		ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
 		return iterator;
 	}
 
@@ -789,7 +789,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void MoveVisitIteratorNext(NativeStd.VisitList.const_iterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
 		// Advancing an iterator that already sits on the nil head, which is end(), is rejected.
 		if (*GetNodeIsNil(*(NativeStd.VisitTree._Node**)((sbyte*)iterator + 4L)) != 0)
@@ -1053,9 +1053,9 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.PointerVector2** DereferencePointerVectorIterator(NativeStd.PointerVectorIterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
-		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)tus((NativeStd._Iterator_base_aux*)iterator) + 16L)))
+		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16L)))
 			_invalid_parameter_noinfo();
 		NativeStd.PointerVector2** result = *(NativeStd.PointerVector2***)((sbyte*)iterator + 4L);
 		return result;
@@ -1067,9 +1067,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.PointerVectorIterator* AdvancePointerVectorIterator(NativeStd.PointerVectorIterator* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 			_invalid_parameter_noinfo();
-		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)tus((NativeStd._Iterator_base_aux*)iterator) + 16L)))
+		if ((uint)(*(int*)((sbyte*)iterator + 4L)) >= (uint)(*(int*)((sbyte*)(void*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16L)))
 			_invalid_parameter_noinfo();
 		*(int*)((sbyte*)iterator + 4L) = *(int*)((sbyte*)iterator + 4L) + 4;
 		NativeStd.PointerVectorIterator* result = iterator;
@@ -1079,7 +1079,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PointerVectorIteratorsEqual(NativeStd.PointerVectorIterator* iterator, NativeStd.PointerVectorIterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 			_invalid_parameter_noinfo();
 		int equal;
 		if (*(int*)((sbyte*)iterator + 4L) == *(int*)((sbyte*)_Right + 4L))
@@ -1103,7 +1103,7 @@ internal partial class Module1
 		InitPointerVectorIteratorBase((NativeStd.PointerVectorIteratorBase*)iterator);
 		if (_Pvector == null || (uint)(*(int*)((sbyte*)_Pvector + 12L)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((sbyte*)_Pvector + 16L)))
 			_invalid_parameter_noinfo();
-		ucr((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(NativeStd.PointerVector2***)((sbyte*)iterator + 4L) = _Ptr;
 		return iterator;
 	}
@@ -1257,14 +1257,6 @@ internal partial class Module1
 	internal static void InitCircleFactor()
 	{
 		jbn = jbm / (2.0 * jbp);
-	}
-
-	/// <summary>
-	/// Depends on jbp being set before the call, in the same way as InitCircleFactor.
-	/// </summary>
-	internal static void InitDegreesPerRadian()
-	{
-		jbq = 180.0 / jbp;
 	}
 
 	internal static unsafe void DestroyGlobalStateHandle(NativeStd.GlobalStateHandle* handle)

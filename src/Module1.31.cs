@@ -547,9 +547,9 @@ unsafe partial class Module1
     /// </summary>
     internal static map.TileDescriptor_t* GetCurrentTileDescriptor(NativeStd.TileIterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 16))
+        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 16))
             _invalid_parameter_noinfo();
         map.TileDescriptor_t* _Ptr;
         _Ptr = (map.TileDescriptor_t*)*(int*)((byte*)a + 4);
@@ -568,9 +568,9 @@ unsafe partial class Module1
     /// </summary>
     internal static NativeStd.TileIterator* AdvanceTileIterator(NativeStd.TileIterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 16))
+        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 16))
             _invalid_parameter_noinfo();
         *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 120;
         return a;
@@ -683,7 +683,7 @@ unsafe partial class Module1
     {
         bool conditionalResult10;
         int conditionalResult11;
-        if (!ucm((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         if (*(int*)((byte*)a + 4) == *(int*)((byte*)_Right + 4))
             conditionalResult11 = 1;
@@ -763,7 +763,7 @@ unsafe partial class Module1
         ResetIteratorCore((NativeStd.IteratorCore2*)a);
         if (_Pvector == null || (uint)*(int*)((byte*)_Pvector + 12) > (uint)_Ptr || !((uint)_Ptr <= (uint)*(int*)((byte*)_Pvector + 16)))
             _invalid_parameter_noinfo();
-        ucr((NativeStd._Iterator_base_aux*)a, _Pvector);
+        AdoptIterator((NativeStd._Iterator_base_aux*)a, _Pvector);
         *(int*)((byte*)a + 4) = (int)_Ptr;
         return a;
     }
@@ -1117,9 +1117,9 @@ unsafe partial class Module1
 
     internal static gdi.GraphicsPath_t** GetPathIteratorTarget(NativeStd.PathIterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 16))
+        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 16))
             _invalid_parameter_noinfo();
         gdi.GraphicsPath_t** _Ptr;
         _Ptr = (gdi.GraphicsPath_t**)*(int*)((byte*)a + 4);
@@ -1131,7 +1131,7 @@ unsafe partial class Module1
     {
         bool conditionalResult16;
         int conditionalResult17;
-        if (!ucm((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         if (*(int*)((byte*)a + 4) == *(int*)((byte*)_Right + 4))
             conditionalResult17 = 1;
@@ -1146,9 +1146,9 @@ unsafe partial class Module1
     /// </summary>
     internal static NativeStd.PathIterator* IncrementPathIterator(NativeStd.PathIterator* a)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 16))
+        if ((uint)*(int*)((byte*)a + 4) >= (uint)*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 16))
             _invalid_parameter_noinfo();
         *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 4;
         return a;

@@ -588,7 +588,7 @@ internal partial class Module1
   {
     // An iterator must be bound to a container and must not sit on the head sentinel before its
     // value is read.
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a))
       Module1._invalid_parameter_noinfo();
     if (*(int*) ((long) a + 4L) == *(int*) ((long) Module1.GetIteratorContainer((_Iterator_base_aux*) a) + 24L))
       Module1._invalid_parameter_noinfo();
@@ -598,7 +598,7 @@ internal partial class Module1
 
   internal static unsafe SubRegionKeyMapValue* DereferenceEw (SubRegionKeyMap.const_iterator* a)
   {
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a))
       Module1._invalid_parameter_noinfo();
     if (*(int*) ((long) a + 4L) == *(int*) ((long) Module1.GetIteratorContainer((_Iterator_base_aux*) a) + 24L))
       Module1._invalid_parameter_noinfo();
@@ -652,7 +652,7 @@ internal partial class Module1
 
   internal static unsafe PlainCodeSetValue* GetIteratorCodeValue (PlainCodeSet.const_iterator* a)
   {
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a))
       Module1._invalid_parameter_noinfo();
     if (*(int*) ((long) a + 4L) == *(int*) ((long) Module1.GetIteratorContainer((_Iterator_base_aux*) a) + 24L))
       Module1._invalid_parameter_noinfo();
@@ -665,7 +665,7 @@ internal partial class Module1
   {
     // Comparing iterators from different containers is rejected; only the node pointers at offset
     // 4 are compared.
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a) || !Module1.AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a) || !Module1.AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
       Module1._invalid_parameter_noinfo();
     int num1;
     if (*(int*) ((long) a + 4L) == *(int*) ((long) _Right + 4L))
@@ -678,7 +678,7 @@ internal partial class Module1
 
   internal static unsafe void IncrementCodeIterator (PlainCodeSet.const_iterator* a)
   {
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a))
       Module1._invalid_parameter_noinfo();
     // The node color byte sits at offset 161; a nonzero value marks the head sentinel, so stepping
     // an iterator that already sits at the end is rejected here before any link is followed.
@@ -1038,7 +1038,7 @@ internal partial class Module1
   internal static unsafe bool AreEwIteratorsEqual (SubRegionKeyMap.const_iterator* a, SubRegionKeyMap.const_iterator* _Right)
   {
     // Same rule as AreIteratorsEqual: both iterators must belong to one container.
-    if (!Module1.IsIteratorValid((_Iterator_base_aux*) a) || !Module1.AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+    if (!Module1.IteratorHasContainer((_Iterator_base_aux*) a) || !Module1.AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
       Module1._invalid_parameter_noinfo();
     int num1;
     if (*(int*) ((long) a + 4L) == *(int*) ((long) _Right + 4L))

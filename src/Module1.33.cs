@@ -56,7 +56,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualEvIterator(NativeStd.EvTree.const_iterator* self, NativeStd.EvTree.const_iterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -257,7 +257,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.VectorIterator3* DecrementIterator(NativeStd.VectorIterator3* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -324,7 +324,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.KeyContainer.IteratorBase* IncrementRouteIterator(NativeStd.KeyContainer.IteratorBase* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -344,7 +344,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.RouteNodeList.ItemIteratorBase* IncrementFiIterator(NativeStd.RouteNodeList.ItemIteratorBase* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -391,7 +391,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.RouteNodeList.ItemIteratorBase* DecrementFiIterator(NativeStd.RouteNodeList.ItemIteratorBase* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -412,7 +412,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FiIteratorEquals(NativeStd.RouteNodeList.ItemIteratorBase* self, NativeStd.RouteNodeList.ItemIteratorBase* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -458,7 +458,7 @@ internal partial class Module1
     }
     internal static unsafe gdb.RouteNode_t* GetRouteNodeFromFi(NativeStd.RouteNodeList.ItemIteratorBase* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -550,7 +550,7 @@ internal partial class Module1
     internal static unsafe int VectorIteratorDifference(NativeStd.NativeIterator* self, NativeStd.NativeIterator* _Right)
     {
         int result;
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -603,7 +603,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VectorIteratorEquals(NativeStd.NativeIterator* self, NativeStd.NativeIterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -646,7 +646,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.NativeIterator* AdvanceIteratorChecked(NativeStd.NativeIterator* self, int _Off)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }
@@ -947,7 +947,7 @@ internal partial class Module1
     }
     internal static unsafe map.ScreenMapCache_t.ScreenMap_t** GetScreenMapSlot(NativeStd.ScreenMapList.const_iterator* self)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
         {
             _invalid_parameter_noinfo();
         }

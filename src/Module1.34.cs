@@ -107,12 +107,12 @@ static partial class Module1
 
     internal static unsafe NativeStd.DeviceVectorIteratorBase* IncrementDeviceIterator(NativeStd.DeviceVectorIteratorBase* anIterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
             _invalid_parameter_noinfo();
         }
 
-        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)anIterator) + 16))
+        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)anIterator) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -171,12 +171,12 @@ static partial class Module1
 
     internal static unsafe Globals.DeviceBlock* GetDeviceIteratorPointer(NativeStd.DeviceVectorIteratorBase* anIterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
             _invalid_parameter_noinfo();
         }
 
-        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)anIterator) + 16))
+        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)anIterator) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -189,7 +189,7 @@ static partial class Module1
     {
         // Comparing iterators that belong to different containers is rejected before their
         // positions are compared.
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator) ||
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator) ||
             !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)anIterator, (NativeStd._Iterator_base_aux*)aRight))
         {
             _invalid_parameter_noinfo();
@@ -240,7 +240,7 @@ static partial class Module1
 
         // The iterator is attached to its container before the position is stored, so later checks
         // through the iterator can reach the container's bounds.
-        ucr((NativeStd._Iterator_base_aux*)anIterator, aVector);
+        AdoptIterator((NativeStd._Iterator_base_aux*)anIterator, aVector);
         *(Globals.DeviceBlock**)((byte*)anIterator + 4) = aPtr;
         return anIterator;
     }
@@ -781,7 +781,7 @@ static partial class Module1
         {
             if (*theSlot != null)
             {
-                uxq(*theSlot);
+                ReleaseReference(*theSlot);
             }
 
             *theSlot = aPointee;
@@ -796,7 +796,7 @@ static partial class Module1
 
         if (thePointee != null)
         {
-            uuf(thePointee);
+            AddReference(thePointee);
         }
     }
     #endregion
@@ -893,12 +893,12 @@ static partial class Module1
 
     internal static unsafe net.Download_t* GetDownloadIteratorPointer(NativeStd.agn* anIterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
             _invalid_parameter_noinfo();
         }
 
-        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)anIterator) + 16))
+        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)anIterator) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -916,12 +916,12 @@ static partial class Module1
 
     internal static unsafe NativeStd.agn* IncrementDownloadIterator(NativeStd.agn* anIterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
             _invalid_parameter_noinfo();
         }
 
-        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)anIterator) + 16))
+        if (*(byte**)((byte*)anIterator + 4) >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)anIterator) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -1151,7 +1151,7 @@ static partial class Module1
 
     internal static unsafe Boolean AreOverlayIteratorsEqual(NativeStd.ckk.const_iterator* anIterator, NativeStd.ckk.const_iterator* aRight)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)anIterator) ||
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator) ||
             !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)anIterator, (NativeStd._Iterator_base_aux*)aRight))
         {
             _invalid_parameter_noinfo();

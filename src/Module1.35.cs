@@ -481,11 +481,6 @@ internal partial class Module1 {
     return wrapper;
   }
 
-  internal static unsafe NativeStd.IteratorBaseHolder *InitIteratorBaseHolder(NativeStd.IteratorBaseHolder *holder) {
-    InitIteratorBaseAux((NativeStd._Iterator_base_aux*)(holder));
-    return holder;
-  }
-
   internal static unsafe void IncrementTreeIterator(NativeStd.TreeContainer.const_iterator *iterator) {
     if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {

@@ -753,7 +753,7 @@ internal partial class Module1
 		// is dropped, so keep that order.
 		bc.PersistentMarqueeImpl_t* ptr = (bc.PersistentMarqueeImpl_t*)((byte*)a + (nint)48);
 		akmw(ptr);
-		vwp((Globals.RefCounter_t*)ptr);
+		DestroyRefCounter((Globals.RefCounter_t*)ptr);
 	}
 
 	[SpecialName]
@@ -961,14 +961,14 @@ internal partial class Module1
 	{
 		// Checks first that the iterator is still attached to a container, because the end-pointer
 		// lookup below reads through that container.
-		bool flag = !ucm((NativeStd._Iterator_base_aux*)((void*)a));
+		bool flag = !IteratorHasContainer((NativeStd._Iterator_base_aux*)((void*)a));
 		if (flag)
 		{
 			_invalid_parameter_noinfo();
 		}
 		// A position at or past the container's end pointer cannot be dereferenced; the unsigned
 		// compare also treats addresses above 2 GB correctly.
-		bool flag2 = (uint)(*(int*)((byte*)a + (nint)4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)((void*)a)) + (nint)16));
+		bool flag2 = (uint)(*(int*)((byte*)a + (nint)4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)((void*)a)) + (nint)16));
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();
@@ -981,7 +981,7 @@ internal partial class Module1
 	{
 		// The iterator must belong to a live container; otherwise the invalid-parameter handler is
 		// raised before any pointer is read.
-		bool flag = !ucm((NativeStd._Iterator_base_aux*)((void*)a));
+		bool flag = !IteratorHasContainer((NativeStd._Iterator_base_aux*)((void*)a));
 		if (flag)
 		{
 			_invalid_parameter_noinfo();
@@ -989,7 +989,7 @@ internal partial class Module1
 		// Compares the current element pointer at offset 4 with the owning container's end pointer
 		// at its offset 16, unsigned, so a position at or past the end is reported before the
 		// pointer moves.
-		bool flag2 = (uint)(*(int*)((byte*)a + (nint)4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)((void*)a)) + (nint)16));
+		bool flag2 = (uint)(*(int*)((byte*)a + (nint)4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)((void*)a)) + (nint)16));
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();

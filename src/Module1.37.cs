@@ -683,12 +683,6 @@ internal partial class Module1
         return !DzConstIteratorEquals(a, _Right);
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsFlagSet(Globals.FlagHolder* Comm)
-    {
-        return Comm->value != 0;
-    }
-
     /// <summary>
     /// The begin iterator for the doubles, bound to the vector.
     /// </summary>

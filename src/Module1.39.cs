@@ -163,7 +163,7 @@ internal partial class Module1
         message = message + "\n\n" + GetResManager2().GetString("May we log this error");
         // The message is owned by the main process window. Literal backslash-n sequences, as they
         // may come from resource strings, are turned into real line breaks.
-        System.Windows.Forms.DialogResult activeResult = System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)(object)GetMainProcess().MainWindowHandle, message.Replace("\\n", "\n"), GetResManager2().GetString("Error while printing"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Hand);
+        System.Windows.Forms.DialogResult activeResult = System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)(object)GetApplication().MainWindowHandle, message.Replace("\\n", "\n"), GetResManager2().GetString("Error while printing"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Hand);
         return activeResult == System.Windows.Forms.DialogResult.Yes;
     }
 

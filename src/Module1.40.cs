@@ -871,7 +871,7 @@ internal partial class Module1
             return true;
         }
 
-        MessageBox.Show((IWin32Window)vyv().MainWindowHandle, errorMessage.Replace("\\n", "\n"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show((IWin32Window)GetApplication().MainWindowHandle, errorMessage.Replace("\\n", "\n"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
     }
 

@@ -320,7 +320,7 @@ partial class Module1 {
         return result;
     }
     internal static unsafe NativeStd.RouteList.const_iterator* DereferencePointerListIterator(NativeStd.PointerListIterator* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         // Dereferencing is rejected when the iterator is detached or at or past the container end
@@ -333,7 +333,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.PointerListIterator* IncrementPointerListIterator(NativeStd.PointerListIterator* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         // Advancing past the end is rejected the same way, so an end iterator can't be stepped.
@@ -500,7 +500,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe plt.AreaPlotParam_t* DereferenceAreaPlotIterator(NativeStd.AreaPlotVector* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -510,7 +510,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.AreaPlotVector* IncrementAreaPlotIterator(NativeStd.AreaPlotVector* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -525,7 +525,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.Iterator568* IncrementRouteSeriesIterator(NativeStd.Iterator568* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -574,7 +574,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.DepthPointIterator* IncrementDepthPointIterator(NativeStd.DepthPointIterator* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -600,7 +600,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.Iterator32* IncrementViapointIterator(NativeStd.Iterator32* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -744,7 +744,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.TickMarkIterator* IncrementTickMarkIterator(NativeStd.TickMarkIterator* self) {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         if ((uint)(*(int*)((int)(self) + 4)) >= (uint)(*(int*)((int)(GetIteratorContainer((NativeStd._Iterator_base_aux*)self)) + 16))) {
@@ -758,7 +758,7 @@ partial class Module1 {
     internal static unsafe bool TickMarkIteratorEquals(NativeStd.TickMarkIterator* self, NativeStd.TickMarkIterator* _Right) {
         // Comparing a detached iterator, or two iterators from different containers, is reported
         // as an invalid parameter before the positions are compared.
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right)) {
             _invalid_parameter_noinfo();
         }
         int flag;

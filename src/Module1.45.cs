@@ -504,7 +504,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.NativeString* DereferenceListIterator(NativeStd.NodeHeader2.ConstIterator* a)
     {
-        if (!HasValidContainer((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -522,7 +522,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.NodeHeader2.ConstIterator* IncrementListIterator(NativeStd.NodeHeader2.ConstIterator* a)
     {
-        if (!HasValidContainer((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -655,7 +655,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ListIteratorEquals(NativeStd.NodeHeader2.ConstIterator* a, NativeStd.NodeHeader2.ConstIterator* _Right)
     {
-        if (!HasValidContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -714,7 +714,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.NodeHeader2.ConstIterator* InitializeIteratorFromNode(NativeStd.NodeHeader2.ConstIterator* a, _Node* _Pnode, NativeStd.NodeHeader2* _Plist)
     {
-        InitializeIteratorBase((NativeStd.IteratorBaseCore*)a);
+        InitIteratorBaseCore((NativeStd.IteratorBaseCore*)a);
         *(int*)((byte*)a + 4) = (int)_Pnode;
         if (_Plist == null)
         {

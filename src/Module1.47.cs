@@ -595,7 +595,7 @@ internal partial class Module1
 
   internal static unsafe Database.Route_t.via_iterator* GetCheckedIterator(NativeStd.NativeIterator* aIterator)
   {
-    if (!IsDereferenceable((NativeStd._Iterator_base_aux*)aIterator))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
     {
       _invalid_parameter_noinfo();
     }
@@ -848,11 +848,6 @@ internal partial class Module1
   internal static unsafe bool AreTimesEqual2(Globals.Time_t* lhs, Globals.Time_t* rhs)
   {
     bool v = (!IsNativeTimeLess(lhs, rhs) && !IsNativeTimeLess(rhs, lhs)); return v;
-  }
-
-  internal static unsafe bool AreTimeSpansEqual(Globals.TimeSpan_t* lhs, Globals.TimeSpan_t* rhs)
-  {
-    bool v = TimeSpanEquals(lhs, rhs); return v;
   }
 
   internal static void UpdateSpanAngle()

@@ -569,7 +569,7 @@ internal unsafe partial class Module1
 	internal static void IncrementTreeIterator2(NativeStd.ListContainer2.const_iterator* this_)
 	{
 		NativeStd.MapTreeNode._Node** current = (NativeStd.MapTreeNode._Node**)((byte*)this_ + 4);
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -621,7 +621,7 @@ internal unsafe partial class Module1
 	{
 		// Both iterators must belong to the same live container before their node pointers are
 		// compared.
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -849,7 +849,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.PointBlockIterator* IncrementPointBlockIterator(NativeStd.PointBlockIterator* this_)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -870,7 +870,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.SegmentIterator* IncrementSegmentIterator(NativeStd.SegmentIterator* this_)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -884,7 +884,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackLineSegment_t* GetSegmentAt(NativeStd.SegmentIterator* this_)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -899,7 +899,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackLinePointBlock_t* GetPointBlockAt(NativeStd.PointBlockIterator* this_)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -925,7 +925,7 @@ internal unsafe partial class Module1
 
 	internal static bool IsIteratorEqualDu(NativeStd.PointBlockIterator* this_, NativeStd.PointBlockIterator* _Right)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -978,7 +978,7 @@ internal unsafe partial class Module1
 
 	internal static bool IsIteratorEqualDv(NativeStd.SegmentIterator* this_, NativeStd.SegmentIterator* _Right)
 	{
-		if (!HasValidContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)this_, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -601,7 +601,7 @@ internal partial class Module1
 
     unsafe internal static ListIteratorBaseInner* ResetListIteratorBaseInner(ListIteratorBaseInner* a)
     {
-        InitializeIteratorBase((_Iterator_base_aux*)a);
+        ClearIteratorProxy((_Iterator_base_aux*)a);
         return a;
     }
 
@@ -673,7 +673,7 @@ internal partial class Module1
 
     unsafe internal static SetIteratorBaseInner* ResetSetIteratorBaseInner(SetIteratorBaseInner* a)
     {
-        InitializeIteratorBase((_Iterator_base_aux*)a);
+        ClearIteratorProxy((_Iterator_base_aux*)a);
         return a;
     }
 

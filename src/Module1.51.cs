@@ -238,7 +238,7 @@ internal unsafe partial class Module1
     {
         if (!HasContainer((Os._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if (a->_Ptr == ((Os.NodeSet2*)GetContainer((Os._Iterator_base_aux*)a))->_Myhead)
+        if (a->_Ptr == ((Os.NodeSet2*)GetIteratorContainer((Os._Iterator_base_aux*)a))->_Myhead)
             _invalid_parameter_noinfo();
         Os.NodeValue3* b = GetNodeValue2(a->_Ptr);
         return b;
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
         // The end position cannot be dereferenced or advanced.
-        if (a->_Ptr >= ((Os.ItemVectorBase*)GetContainer((Os._Iterator_base_aux*)a))->_Mylast)
+        if (a->_Ptr >= ((Os.ItemVectorBase*)GetIteratorContainer((Os._Iterator_base_aux*)a))->_Mylast)
         {
             _invalid_parameter_noinfo();
         }
@@ -695,7 +695,7 @@ internal unsafe partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if (a->_Ptr >= ((Os.ItemVectorBase*)GetContainer((Os._Iterator_base_aux*)a))->_Mylast)
+        if (a->_Ptr >= ((Os.ItemVectorBase*)GetIteratorContainer((Os._Iterator_base_aux*)a))->_Mylast)
         {
             _invalid_parameter_noinfo();
         }

@@ -927,31 +927,31 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.WaypointRanit* ConstructRanit(NativeStd.WaypointRanit* a)
 	{
-		ConstructIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
 	internal static unsafe NativeStd.RouteRanit* ConstructRanit(NativeStd.RouteRanit* a)
 	{
-		ConstructIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
 	internal static unsafe NativeStd.TrackRanit* ConstructRanit(NativeStd.TrackRanit* a)
 	{
-		ConstructIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
 	internal static unsafe NativeStd.OverlayRanit* ConstructRanit(NativeStd.OverlayRanit* a)
 	{
-		ConstructIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
 	internal static unsafe NativeStd.JnxOverlayRanit* ConstructRanit(NativeStd.JnxOverlayRanit* a)
 	{
-		ConstructIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
@@ -1102,7 +1102,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			if (!HasValidContainer((NativeStd._Iterator_base_aux*)a))
+			if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -1160,7 +1160,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			if (!HasValidContainer((NativeStd._Iterator_base_aux*)a))
+			if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 			{
 				_invalid_parameter_noinfo();
 			}

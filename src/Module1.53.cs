@@ -27,7 +27,7 @@ internal static unsafe TrackId_t* DereferenceTrackId(TrackIdVectorConstIterator*
    // Index 4 of the iterator holds the raw element address and index 16 of the owning container
    // holds its end. Dereferencing is rejected at or past that end, so an end iterator can never be
    // read.
-   if((uint)(*(int*)((byte*)self + 4)) >= (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)self) + 16)))
+   if((uint)(*(int*)((byte*)self + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)self) + 16)))
    {
    _invalid_parameter_noinfo();
    }
@@ -45,7 +45,7 @@ internal static unsafe TrackIdVectorConstIterator* IncrementTrackIterator(TrackI
    }
 
    // Same end check as dereference. An iterator that already sits at the end may not be advanced.
-   if((uint)(*(int*)((byte*)self + 4)) >= (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)self) + 16)))
+   if((uint)(*(int*)((byte*)self + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)self) + 16)))
    {
    _invalid_parameter_noinfo();
    }
@@ -411,7 +411,7 @@ internal static unsafe Track_t.iterator* DereferenceTrackIterator(TrackVectorCon
       _invalid_parameter_noinfo();
     }
 
-    if((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)iterator) + 16))) {
+    if((uint)(*(int*)((byte*)iterator + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)iterator) + 16))) {
       _invalid_parameter_noinfo();
     }
 
@@ -500,8 +500,8 @@ internal static unsafe TrackVectorConstIterator* OffsetTrackIterator(TrackVector
 
    // Moving by _Off tracks of 20 bytes each may land exactly on the end but not beyond it, and
    // never before the first element. For example, _Off = 2 from the first element moves 40 bytes.
-   if((uint)(*(int*)((byte*)iterator + 4) + _Off * 20) > (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)iterator) + 16))
-         || (uint)(*(int*)((byte*)iterator + 4) + _Off * 20) < (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)iterator) + 12))){
+   if((uint)(*(int*)((byte*)iterator + 4) + _Off * 20) > (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)iterator) + 16))
+         || (uint)(*(int*)((byte*)iterator + 4) + _Off * 20) < (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)iterator) + 12))){
 
       _invalid_parameter_noinfo();
    }
@@ -807,8 +807,8 @@ internal static unsafe TrackIdVectorConstIterator* AdvanceTrackIdIteratorBase(Tr
 
    // Same bounds rule as the track offset, but in 64-byte steps. Reaching the end address is
    // allowed.
-   if((uint)(*(int*)((byte*)iterator + 4) + _Off * 64) > (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)iterator) + 16))
-         || (uint)(*(int*)((byte*)iterator + 4) + _Off * 64) < (uint)(*(int*)((byte*)GetContainer((_Iterator_base_aux*)iterator) + 12))){
+   if((uint)(*(int*)((byte*)iterator + 4) + _Off * 64) > (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)iterator) + 16))
+         || (uint)(*(int*)((byte*)iterator + 4) + _Off * 64) < (uint)(*(int*)((byte*)GetIteratorContainer((_Iterator_base_aux*)iterator) + 12))){
 
       _invalid_parameter_noinfo();
    }

@@ -48,14 +48,14 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.ConditionSet.kl* IncrementConditionIterator(NativeStd.ConditionSet.kl* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		NativeStd.lg._Node** node = (NativeStd.lg._Node**)((byte*)iterator + 4);
 		// Advancing from the head sentinel (offset 20 of the owner) is rejected, since the list is
 		// circular and the step would wrap.
-		if (*node == *(NativeStd.lg._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+		if (*node == *(NativeStd.lg._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -143,12 +143,12 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.SequenceNode.SequenceNodeLink* IncrementSequenceNodeLink(NativeStd.SequenceNode.SequenceNodeLink* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		NativeStd.mj._Node** node = (NativeStd.mj._Node**)((byte*)iterator + 4);
-		if (*node == *(NativeStd.mj._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+		if (*node == *(NativeStd.mj._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -370,12 +370,12 @@ internal unsafe partial class Module1
 
 	internal static geo.Polyline_t* DereferencePolylineIterator(NativeStd.IteratorBase* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		geo.Polyline_t* current = *(geo.Polyline_t**)((byte*)iterator + 4);
-		if ((byte*)current >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))
+		if ((byte*)current >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -384,13 +384,13 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.IteratorBase* IncrementPolylineIterator(NativeStd.IteratorBase* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		byte** current = (byte**)((byte*)iterator + 4);
 		// Stepping from the end position is rejected. Each step moves one 28-byte polyline.
-		if (*current >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))
+		if (*current >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -409,7 +409,7 @@ internal unsafe partial class Module1
 	{
 		// Iterators from different containers cannot be compared, so that case is reported before
 		// the positions are checked.
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -505,12 +505,12 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.dut* IncrementBkfConstIterator(NativeStd.dut* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		byte** current = (byte**)((byte*)iterator + 4);
-		if (*current >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))
+		if (*current >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -521,7 +521,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool BkfIteratorsEqual(NativeStd.dut* iterator, NativeStd.dut* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -554,14 +554,14 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.bkf* DereferenceBkfConstIterator(NativeStd.dut* iterator)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
 		NativeStd.bkf* current = *(NativeStd.bkf**)((byte*)iterator + 4);
 		// Dereferencing at or past last (offset 16) is rejected, so the end iterator can be
 		// compared but not read.
-		if ((byte*)current >= *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16))
+		if ((byte*)current >= *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
 		{
 			// The message is formatted with the device name into the localized text, and the
 			// window handle parents the dialog.
-			MessageBox.Show((IWin32Window)vyv().MainWindowHandle, string.Format(GetResManager2().GetString("BirdsEye Imagery feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show((IWin32Window)GetApplication().MainWindowHandle, string.Format(GetResManager2().GetString("BirdsEye Imagery feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			axif(aDatabase);
 		}
 	}
@@ -663,7 +663,7 @@ internal unsafe partial class Module1
 		// Same rule as CheckBirdsEyeSupport, applied to custom map data with axig.
 		if (!aDevice.SupportsReceivingKmlOverlays && !IsDatabaseTuEmpty(aDatabase))
 		{
-			MessageBox.Show((IWin32Window)vyv().MainWindowHandle, string.Format(GetResManager2().GetString("Custom Map feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show((IWin32Window)GetApplication().MainWindowHandle, string.Format(GetResManager2().GetString("Custom Map feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			axig(aDatabase);
 		}
 	}
@@ -676,7 +676,7 @@ internal unsafe partial class Module1
 
 	internal static int UintIteratorDistance(NativeStd.UintIterator* iterator, NativeStd.UintIterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -693,7 +693,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.UintIterator* AdvanceUintIterator(NativeStd.UintIterator* iterator, int _Off)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -702,7 +702,7 @@ internal unsafe partial class Module1
 		// The target must stay within first (offset 12) and last (offset 16) of the owner. The
 		// check runs before the write, so a failing advance leaves the iterator unchanged. An
 		// offset of 3 moves 12 bytes.
-		if (target > *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 16) || target < *(byte**)((byte*)tus((NativeStd._Iterator_base_aux*)iterator) + 12))
+		if (target > *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16) || target < *(byte**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 12))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -193,7 +193,7 @@ internal partial class Module1
     {
         // Comparing an iterator that is not attached to a container, or iterators from different
         // containers, is reported as an invalid parameter before the node pointers are compared.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -241,7 +241,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EqualsPlIterator(NativeStd.pl.const_iterator* iterator, NativeStd.pl.const_iterator* _Right)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -366,11 +366,11 @@ internal partial class Module1
     {
         // Dereferencing requires an attached iterator, and dereferencing the end position, where
         // the node equals the container head at offset 24, is reported as an invalid parameter.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             Module1._invalid_parameter_noinfo();
         }
-        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)tus((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
+        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -404,11 +404,11 @@ internal partial class Module1
 
     internal static unsafe NativeStd.pm* GetPlNodeValue(NativeStd.pl.const_iterator* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             Module1._invalid_parameter_noinfo();
         }
-        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)tus((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
+        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -418,7 +418,7 @@ internal partial class Module1
 
     internal static unsafe void IncrementPlNode(NativeStd.pl.const_iterator* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -474,11 +474,11 @@ internal partial class Module1
 
     internal static unsafe geo.Datum_t* GetDveNodeDatum(NativeStd.dve.const_iterator* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             Module1._invalid_parameter_noinfo();
         }
-        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)tus((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
+        if (*(int*)((ulong)iterator + (ulong)((long)4)) == *(int*)((ulong)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + (ulong)((long)24)))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -489,7 +489,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EqualsDveIterator(NativeStd.dve.const_iterator* iterator, NativeStd.dve.const_iterator* _Right)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -508,7 +508,7 @@ internal partial class Module1
 
     internal static unsafe void IncrementDveNode(NativeStd.dve.const_iterator* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             Module1._invalid_parameter_noinfo();
         }
@@ -933,7 +933,7 @@ internal partial class Module1
         if (bc.DeleteConfirmationDialog_t.ShouldDisplay(aMode) || aShowJnxWarning || aShowSonarWarning)
         {
             bool flag1;
-            bc.DeleteConfirmationDialog_t deleteConfirmationDialogT1 = new bc.DeleteConfirmationDialog_t(vyv().MainWindowHandle, aShowJnxWarning, aShowSonarWarning, aMode);
+            bc.DeleteConfirmationDialog_t deleteConfirmationDialogT1 = new bc.DeleteConfirmationDialog_t(GetApplication().MainWindowHandle, aShowJnxWarning, aShowSonarWarning, aMode);
             bool flag2 = false;
             // flag2 records a normal return from ShowDialog, so the finally block disposes the
             // dialog only when an exception escapes; after a normal return it is disposed once,
@@ -988,7 +988,7 @@ internal partial class Module1
         if (bc.RemoveFolderListConfirmationDialog_t.ShouldDisplay())
         {
             bool flag1;
-            bc.RemoveFolderListConfirmationDialog_t removeFolderListConfirmationDialogT1 = new bc.RemoveFolderListConfirmationDialog_t(vyv().MainWindowHandle);
+            bc.RemoveFolderListConfirmationDialog_t removeFolderListConfirmationDialogT1 = new bc.RemoveFolderListConfirmationDialog_t(GetApplication().MainWindowHandle);
             bool flag2 = false;
             try
             {
@@ -1026,7 +1026,7 @@ internal partial class Module1
         if (bc.DownloadAgainWarningDialog_t.ShouldDisplay())
         {
             bool flag1;
-            bc.DownloadAgainWarningDialog_t downloadAgainWarningDialogT1 = new bc.DownloadAgainWarningDialog_t(vyv().MainWindowHandle);
+            bc.DownloadAgainWarningDialog_t downloadAgainWarningDialogT1 = new bc.DownloadAgainWarningDialog_t(GetApplication().MainWindowHandle);
             bool flag2 = false;
             try
             {
@@ -1096,7 +1096,7 @@ internal partial class Module1
     /// </summary>
     internal static void ShowErrorMessage(string aErrorMessage)
     {
-        System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)vyv().MainWindowHandle, aErrorMessage, Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+        System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)GetApplication().MainWindowHandle, aErrorMessage, Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
     }
 
     internal static bc.UserDataEditor_t GetUserDataEditor()

@@ -503,7 +503,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		SetIteratorContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
 		return iterator;
 	}
 
@@ -526,7 +526,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.IteratorBaseCore* InitIteratorBaseCore(NativeStd.IteratorBaseCore* core)
 	{
-		InitIteratorBase((NativeStd._Iterator_base_aux*)core);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)core);
 		return core;
 	}
 
@@ -693,11 +693,6 @@ internal partial class Module1
 		return GetTimeSpanSeconds(span) / SecondsPerDay;
 	}
 
-	internal static void InitDegreesPerRadianB()
-	{
-		DegreesPerRadianB = 180.0 / PiB;
-	}
-
 	internal static void InitDegreesPerRadianC()
 	{
 		DegreesPerRadianC = 180.0 / PiC;
@@ -847,7 +842,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		SetIteratorContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(mpl.TideExtreme_t**)((nint)iterator + 4) = _Ptr;
 		return iterator;
 	}
@@ -909,7 +904,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.IteratorBase22* CastIteratorBase2(NativeStd.IteratorBase22* iterator)
 	{
-		InitIteratorBase((NativeStd._Iterator_base_aux*)iterator);
+		ClearIteratorProxy((NativeStd._Iterator_base_aux*)iterator);
 		return iterator;
 	}
 

@@ -467,13 +467,13 @@ internal partial class Module1
 	{
 		// Checks that the iterator is attached to a container before it is dereferenced. A
 		// detached iterator goes to the invalid-parameter handler.
-		if (!ucm((NativeStd._Iterator_base_aux*)_It))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_It))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// An iterator equal to the list head node is the end position. Dereferencing it is
 		// reported as an invalid parameter.
-		if (*(int*)((long)_It + 4L) == *(int*)((long)tus((NativeStd._Iterator_base_aux*)_It) + 20L))
+		if (*(int*)((long)_It + 4L) == *(int*)((long)GetIteratorContainer((NativeStd._Iterator_base_aux*)_It) + 20L))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -599,13 +599,13 @@ internal partial class Module1
 
 	internal unsafe static uint* GetConstIteratorValue2(NativeStd.TreeContainerCompact.const_iterator* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// For this tree the head is at offset 24 of the container, not 20 as in the list
 		// iterators.
-		if (*(int*)((long)_This + 4L) == *(int*)((long)tus((NativeStd._Iterator_base_aux*)_This) + 24L))
+		if (*(int*)((long)_This + 4L) == *(int*)((long)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 24L))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -819,11 +819,11 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.ProviderResolutionList.ProviderResolution* AdvanceProviderIterator(NativeStd.ProviderResolutionList.ProviderResolution* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((long)_This + 4L) == *(int*)((long)tus((NativeStd._Iterator_base_aux*)_This) + 20L))
+		if (*(int*)((long)_This + 4L) == *(int*)((long)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 20L))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -920,11 +920,11 @@ internal partial class Module1
 
 	internal unsafe static gcs.ProviderResolutionOption_t* GetOptionFromProviderIterator(NativeStd.ProviderResolutionList.ProviderResolution* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((long)_This + 4L) == *(int*)((long)tus((NativeStd._Iterator_base_aux*)_This) + 20L))
+		if (*(int*)((long)_This + 4L) == *(int*)((long)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 20L))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -936,7 +936,7 @@ internal partial class Module1
 	{
 		// Iterators from different containers are reported as invalid. Only iterators over the
 		// same list may be compared.
-		if (!ucm((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -967,11 +967,11 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.DetailLevelValue* GetValueFromIterator(NativeStd.OverlayMap.const_iterator* _This)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((long)_This + 4L) == *(int*)((long)tus((NativeStd._Iterator_base_aux*)_This) + 24L))
+		if (*(int*)((long)_This + 4L) == *(int*)((long)GetIteratorContainer((NativeStd._Iterator_base_aux*)_This) + 24L))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -981,7 +981,7 @@ internal partial class Module1
 
 	internal unsafe static bool EqualsConstIterator(NativeStd.OverlayMap.const_iterator* _This, NativeStd.OverlayMap.const_iterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -95,13 +95,13 @@ internal partial class Module1
     }
     internal static unsafe gcs.ProviderMetadata_t* GetMetadataValue(NativeStd.ags.agt* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         // An iterator that sits on the container's sentinel (+20 of the owning container) has no
         // value, so dereferencing it reports an invalid parameter.
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -110,13 +110,13 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ags.agt* MoveNextMetadata(NativeStd.ags.agt* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         // Advancing past the sentinel is rejected. A valid iterator has to point at a real node
         // before it can move forward.
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -177,12 +177,12 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ProviderList.Provider* IncrementProviderIterator(NativeStd.ProviderList.Provider* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         // The same end-of-list guard as MoveNextMetadata, here for provider iterators.
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -319,7 +319,7 @@ internal partial class Module1
         // Iterators can only be compared when both belong to the same container. A mismatch, or an
         // iterator not attached to any container, is reported before the node pointers are
         // compared.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -395,7 +395,7 @@ internal partial class Module1
     internal static unsafe bool AreProviderIteratorsEqual(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderList.Provider* _Right)
     {
         // Provider iterators must share a container before their node pointers at +4 are compared.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -823,12 +823,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ProviderList.Provider* AdvanceProviderIteratorBackward(NativeStd.ProviderList.Provider* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)iterator + 4));
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -873,12 +873,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ProviderResolutionList.ProviderResolution* AdvanceCacheIterator(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)iterator + 4) = *(int*)GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)iterator + 4));
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -890,12 +890,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ags.agt* AdvanceMetadataIteratorBackward(NativeStd.ags.agt* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
-        if (*(int*)((nint)iterator + 4) == *(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 20))
+        if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -1088,7 +1088,7 @@ internal partial class Module1
         // Both iterators must belong to the same vector. The byte difference is shifted right by
         // 5, so each element counts as 32 bytes: for example, positions 0x140 and 0x100 are 2
         // elements apart.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }

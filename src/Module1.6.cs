@@ -342,11 +342,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.aap* DereferenceConstIterator(NativeStd.zv.const_iterator* a)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)a))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(NativeStd.aav._Node**)((byte*)a + 4) == *(NativeStd.aav._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 24))
+		if (*(NativeStd.aav._Node**)((byte*)a + 4) == *(NativeStd.aav._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 24))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -361,7 +361,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool EqualConstIterators(NativeStd.zv.const_iterator* a, NativeStd.zv.const_iterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -378,7 +378,7 @@ internal partial class Module1
 	internal static unsafe void AdvanceIterator2(NativeStd.zv.const_iterator* a)
 	{
 		NativeStd.aav._Node** current = (NativeStd.aav._Node**)((byte*)a + 4);
-		if (!ucm((NativeStd._Iterator_base_aux*)a))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -562,11 +562,11 @@ internal partial class Module1
 
 	internal static unsafe tdb.Copyright_t.CopyrightInfo_t* GetCopyrightInfo(NativeStd.eu.const_iterator* a)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)a))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(NativeStd.acs._Node**)((byte*)a + 4) == *(NativeStd.acs._Node**)((byte*)tus((NativeStd._Iterator_base_aux*)a) + 24))
+		if (*(NativeStd.acs._Node**)((byte*)a + 4) == *(NativeStd.acs._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 24))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -934,7 +934,7 @@ internal partial class Module1
 	internal static unsafe void AdvanceCopyrightIterator(NativeStd.eu.const_iterator* a)
 	{
 		NativeStd.acs._Node** current = (NativeStd.acs._Node**)((byte*)a + 4);
-		if (!ucm((NativeStd._Iterator_base_aux*)a))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -974,7 +974,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool EqualCopyrightIterators(NativeStd.eu.const_iterator* a, NativeStd.eu.const_iterator* _Right)
 	{
-		if (!ucm((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -152,7 +152,7 @@ internal unsafe partial class Module1
         // container's [first, last] pointers read at +12 and +16. Moving to the end pointer itself
         // is allowed. With 32-byte entries, _Off = 3 moves the stored pointer 96 bytes, and
         // anything past +16 or before +12 is rejected before the write.
-        if ((uint)(*(int*)((nint)aIterator + 4) + _Off * 32) > *(uint*)((nint)GetContainer((NativeStd._Iterator_base_aux*)aIterator) + 16) || (uint)(*(int*)((nint)aIterator + 4) + _Off * 32) < *(uint*)((nint)GetContainer((NativeStd._Iterator_base_aux*)aIterator) + 12))
+        if ((uint)(*(int*)((nint)aIterator + 4) + _Off * 32) > *(uint*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)aIterator) + 16) || (uint)(*(int*)((nint)aIterator + 4) + _Off * 32) < *(uint*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)aIterator) + 12))
         {
             _invalid_parameter_noinfo();
         }
@@ -703,7 +703,7 @@ internal unsafe partial class Module1
         // Each step is 28 bytes, the element size used in every stride and divide in this vector.
         // For example, _Off = -2 moves the stored pointer back 56 bytes, and it must not go below
         // the first element at +12.
-        if ((uint)(*(int*)((nint)aIterator + 4) + _Off * 28) > *(uint*)((nint)GetContainer((NativeStd._Iterator_base_aux*)aIterator) + 16) || (uint)(*(int*)((nint)aIterator + 4) + _Off * 28) < *(uint*)((nint)GetContainer((NativeStd._Iterator_base_aux*)aIterator) + 12))
+        if ((uint)(*(int*)((nint)aIterator + 4) + _Off * 28) > *(uint*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)aIterator) + 16) || (uint)(*(int*)((nint)aIterator + 4) + _Off * 28) < *(uint*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)aIterator) + 12))
         {
             _invalid_parameter_noinfo();
         }

@@ -506,12 +506,12 @@ internal partial class Module1
 
 	internal unsafe static gdi.Point_t* PointIteratorDeref(aeh* a)
 	{
-		if (!ucm((_Iterator_base_aux*)a))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// Dereferencing is rejected at or past end, even though construction allows end.
-		if ((uint)(*(int*)((IntPtr)((void*)a) + 4)) >= (uint)(*(int*)((IntPtr)((void*)tus((_Iterator_base_aux*)a)) + 16)))
+		if ((uint)(*(int*)((IntPtr)((void*)a) + 4)) >= (uint)(*(int*)((IntPtr)((void*)GetIteratorContainer((_Iterator_base_aux*)a)) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -527,13 +527,13 @@ internal partial class Module1
 
 	internal unsafe static aeh* PointIteratorIncrement(aeh* a)
 	{
-		if (!ucm((_Iterator_base_aux*)a))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// The bound is checked before stepping, so incrementing from end is rejected rather than
 		// moving past it.
-		if ((uint)(*(int*)((IntPtr)((void*)a) + 4)) >= (uint)(*(int*)((IntPtr)((void*)tus((_Iterator_base_aux*)a)) + 16)))
+		if ((uint)(*(int*)((IntPtr)((void*)a) + 4)) >= (uint)(*(int*)((IntPtr)((void*)GetIteratorContainer((_Iterator_base_aux*)a)) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -689,7 +689,7 @@ internal partial class Module1
 	internal unsafe static bool PointIteratorEqual(aeh* a, aeh* _Right)
 	{
 		// Comparing iterators requires both to belong to the same container.
-		if (!ucm((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -791,7 +791,7 @@ internal partial class Module1
 
 	internal unsafe static int PointIteratorDifference(aeh* a, aeh* _Right)
 	{
-		if (!ucm((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -900,13 +900,13 @@ internal partial class Module1
 
 	internal unsafe static aeh* CheckedPointIteratorAdvance(aeh* a, int _Off)
 	{
-		if (!ucm((_Iterator_base_aux*)a))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
 		// The offset is scaled by 8 bytes. The target may equal end but must not pass end or fall
 		// before begin.
-		if ((uint)(*(int*)((IntPtr)((void*)a) + 4) + _Off * 8) > (uint)(*(int*)((IntPtr)((void*)tus((_Iterator_base_aux*)a)) + 16)) || (uint)(*(int*)((IntPtr)((void*)a) + 4) + _Off * 8) < (uint)(*(int*)((IntPtr)((void*)tus((_Iterator_base_aux*)a)) + 12)))
+		if ((uint)(*(int*)((IntPtr)((void*)a) + 4) + _Off * 8) > (uint)(*(int*)((IntPtr)((void*)GetIteratorContainer((_Iterator_base_aux*)a)) + 16)) || (uint)(*(int*)((IntPtr)((void*)a) + 4) + _Off * 8) < (uint)(*(int*)((IntPtr)((void*)GetIteratorContainer((_Iterator_base_aux*)a)) + 12)))
 		{
 			_invalid_parameter_noinfo();
 		}

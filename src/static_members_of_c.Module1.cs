@@ -44,7 +44,7 @@ internal partial class Module1
         if (awoq(aujp()))
         {
             System.Windows.Forms.MessageBox.Show(
-                owner: vyv().MainWindowHandle,
+                owner: GetApplication().MainWindowHandle,
                 text: string.Format(
                     format: GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"),
                     arg0: "WebUpdater"),
@@ -73,7 +73,7 @@ internal partial class Module1
             catch (System.ComponentModel.Win32Exception)
             {
                 System.Windows.Forms.MessageBox.Show(
-                    owner: vyv().MainWindowHandle,
+                    owner: GetApplication().MainWindowHandle,
                     text: string.Format(
                         format: GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"),
                         arg0: "WebUpdater"),
@@ -117,7 +117,7 @@ internal partial class Module1
         string url = default;
         device = default;
         // The website route takes precedence, and aDevice is ignored on that path.
-        if (vzb().UpdateViaWebsite())
+        if (GetApplicationFeatures().UpdateViaWebsite())
         {
             url = "http://updates.example/support/software/marine.html";
             agpe(url);
@@ -149,11 +149,11 @@ internal partial class Module1
         bc.BaseStationGps_t baseStationGps = default;
         groupTag = default;
         child = default;
-        if (!vzb().DisplayDeviceSoftwareUpdateMenuItem())
+        if (!GetApplicationFeatures().DisplayDeviceSoftwareUpdateMenuItem())
         {
             available = false;
         }
-        else if (!GetSelection().SelectedDisplayGroup().DescendsFrom(aays().Group))
+        else if (!GetSelection().SelectedDisplayGroup().DescendsFrom(GetDeviceManager().Group))
         {
             available = false;
         }
@@ -717,11 +717,6 @@ internal partial class Module1
         return flags;
     }
 
-    internal static void ComputeRadiansPerDegree()
-    {
-        ria = ric / 180d;
-    }
-
     internal static unsafe mpl.TideStationTime_t* CastToTideStationTime(mpl.CurrentPoint_t* point)
     {
         mpl.TideStationTime_t* time = (mpl.TideStationTime_t*)point;
@@ -921,15 +916,15 @@ internal partial class Module1
     {
         // The iterator must belong to a live container; otherwise the invalid-parameter handler
         // runs.
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
 
-        // The block offset at +4 must stay below the limit read at +16 of the container that tus
+        // The block offset at +4 must stay below the limit read at +16 of the container that GetIteratorContainer
         // returns; stepping from or past that point goes to the invalid-parameter handler before
         // any move.
-        if ((uint)(*(int*)((nint)iterator + 4)) >= (uint)(*(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 16)))
+        if ((uint)(*(int*)((nint)iterator + 4)) >= (uint)(*(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -969,14 +964,14 @@ internal partial class Module1
 
     internal static unsafe NativeStd.PointBlockIterator2* IncrementPointIterator(NativeStd.PointBlockIterator2* iterator)
     {
-        if (!ucm((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
 
         // This uses the same bounds rule as the series iterator, but each step here is 16 bytes,
         // one profile point.
-        if ((uint)(*(int*)((nint)iterator + 4)) >= (uint)(*(int*)((nint)tus((NativeStd._Iterator_base_aux*)iterator) + 16)))
+        if ((uint)(*(int*)((nint)iterator + 4)) >= (uint)(*(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 16)))
         {
             _invalid_parameter_noinfo();
         }

@@ -1,3 +1,5 @@
+using Native;
+using bc;
 using System;
 using System.Text;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using bc;
 using Globals;
 using gdx;
 using System;

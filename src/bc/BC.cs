@@ -166,8 +166,8 @@ using System.Windows.Forms;
                                 test = menuItem.Tag as MapProductTag_t;
                                 if(test != null) {
                         // The selection is checked for validity before its product is read.
-                        if(Module1.IsSelectionValid(Module1.MasterInstance().MasterProductSelection())) {
-                        if(test.ProductId == Module1.GetProductField156(Module1.GetSelectionProduct(Module1.MasterInstance().MasterProductSelection()))) {
+                        if(Module1.IsSelectionValid(Module1.GetMapDisplayCollection().MasterProductSelection())) {
+                        if(test.ProductId == Module1.GetProductField156(Module1.GetSelectionProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))) {
                             desired = true;
                         }
                     }
@@ -220,7 +220,7 @@ using System.Windows.Forms;
             // Clicks on items without a MapProductTag_t do nothing.
             if(test != null)
             {
-                Module1.MasterInstance().SelectProduct(test.ProductId);
+                Module1.GetMapDisplayCollection().SelectProduct(test.ProductId);
             }
         }
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

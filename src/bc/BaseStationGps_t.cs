@@ -181,7 +181,7 @@ public override Device_t.Class_t Class
 	BaseStationAlertNotification_t baseStationAlertNotification_t = null;
 	baseStationAlertNotification_t = new BaseStationAlertNotification_t(aAlerts, aContactName, aMessage);
 	mAlerts.Add(baseStationAlertNotification_t);
-	Module1.GetNotificationManager().Show(baseStationAlertNotification_t);
+	Module1.GetNotifier().Show(baseStationAlertNotification_t);
 }
 
 		/// <summary>
@@ -193,7 +193,7 @@ public override Device_t.Class_t Class
 	{
 		if (mAlerts[i].ContactName == Module1.ToManagedString(aContactName) && mAlerts[i].AlertType == aAlert)
 		{
-			Module1.GetNotificationManager().Remove(mAlerts[i]);
+			Module1.GetNotifier().Remove(mAlerts[i]);
 			mAlerts.RemoveAt(i);
 			// Stepping back after RemoveAt keeps the element that shifted into slot i from being
 			// skipped.
@@ -212,7 +212,7 @@ private bool GetSaveListConfirmation()
 {
 	if (SaveBaseStationTracksConfirmationDialog_t.ShouldDisplay())
 	{
-		using (SaveBaseStationTracksConfirmationDialog_t theDialog = new SaveBaseStationTracksConfirmationDialog_t(Module1.GetApplicationInstance().MainWindowHandle, DeviceName))
+		using (SaveBaseStationTracksConfirmationDialog_t theDialog = new SaveBaseStationTracksConfirmationDialog_t(Module1.GetApplication().MainWindowHandle, DeviceName))
 		{
 			return theDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes;
 		}

@@ -41,7 +41,7 @@ namespace bc
             // Entries store only the display id, so the live device is looked up again on each
             // call; yields null when nothing is selected.
             Device_t returnDevice = (deviceInfoTag != null) ?
-                Module1.aays().Device(deviceInfoTag.DisplayId) :
+                Module1.GetDeviceManager().Device(deviceInfoTag.DisplayId) :
                 null;
             return returnDevice;
         }
@@ -57,7 +57,7 @@ namespace bc
             Items.Clear();
 
             deviceIds = new List<string>();
-            foreach (Device_t deviceIndex in Module1.aays().Devices)
+            foreach (Device_t deviceIndex in Module1.GetDeviceManager().Devices)
             {
                 theDevice = deviceIndex;
                 // Devices sharing a DeviceId appear once; the first one enumerated wins.

@@ -230,7 +230,7 @@ namespace bc
             bool birdsEyeImageryToolSelected = Module1.IsSelectedGroupEligible();
 
             // One capable device is enough, so the loop stops at the first match.
-            foreach (Device_t device in Module1.GetCurrentDisplayGroup().Devices)
+            foreach (Device_t device in Module1.GetDeviceManager().Devices)
             {        
                 if (Module1.GetUserDataEditor().CanSendJnxToDevice(device) == true)
                 {
@@ -360,7 +360,7 @@ namespace bc
                     HandleTileMetaDataUnavailable();
                 };
 
-                Module1.GetTopParent().MainWindowHandle.BeginInvoke(dialogDelegate);   
+                Module1.GetApplication().MainWindowHandle.BeginInvoke(dialogDelegate);   
             }
             else
             {         

@@ -52,7 +52,7 @@ namespace bc
 
         public virtual bool DisplayAnnotatedRubberBand()
         {
-            return Module1.GetDrawSettings().DisplayAnnotatedRubberBandForBirdsEye();
+            return Module1.GetApplicationFeatures().DisplayAnnotatedRubberBandForBirdsEye();
         }
 
         public virtual bool DisplayPopupList()

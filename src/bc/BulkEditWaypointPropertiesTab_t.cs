@@ -67,7 +67,7 @@ namespace bc
             // panel has been hidden.
             this.Unregister();
             Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(this.HandleUnitsUpdated);
-            Module1.GetGeoSettings().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(this.HandleGeoSettingsChanged);
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(this.HandleGeoSettingsChanged);
             Module1.GetSelection().DatabaseEvents().TransactionComplete -= new DatabaseTransactionCompleteEventHandler_t(this.HandleTransactionComplete);
             Module1.GetSelection().Events().BeforeSelectionChanged -= new SelectionEventHandler_t(this.HandleBeforeSelectionChanged);
         }

@@ -78,17 +78,17 @@ namespace bc
             int num;
             if (!SupportsReceivingKmlOverlays) 
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("Custom Map feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("Custom Map feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if (HasNoValidKmlOverlays(aDatabase)) 
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("The selected Dorleren Custom Map(s) have incomplete images and will not be sent."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("The selected Dorleren Custom Map(s) have incomplete images and will not be sent."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if (HasMissingKmlOverlayImages(aDatabase)) 
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("One or more selected Dorleren Custom Map(s) have missing image(s)."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("One or more selected Dorleren Custom Map(s) have missing image(s)."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             // Unlike the three checks above, these four are all evaluated, so one message lists
@@ -136,7 +136,7 @@ namespace bc
                 }
                 if (toomanyimg && mMaxKmlImages != -1) {
                     errstr += "\n"; errstr += string.Format(Module1.GetResManager2().GetString("Too many Custom Map Images"), mMaxKmlImages); }
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, errstr, Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, errstr, Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             return true;
@@ -146,19 +146,19 @@ namespace bc
         {
             if (!SupportsReceivingJnxOverlays)
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("BirdsEye Imagery feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("BirdsEye Imagery feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
 
             if (HasUnsupportedJnxFileVersion(aDatabase))
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, Module1.GetResManager2().GetString("Removed Unsupported Jnx"), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, Module1.GetResManager2().GetString("Removed Unsupported Jnx"), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
 
             if (HasFailedALaCarteJnxOverlays(aDatabase))
             {
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("One or more selected BirdsEye Imagery have failed to download completely."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("One or more selected BirdsEye Imagery have failed to download completely."), DeviceName), Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             return true;
@@ -170,7 +170,7 @@ namespace bc
             {
                 // Unlike the overlay checks, this is shown as a warning, but it still blocks the
                 // merge.
-                MessageBox.Show(Module1.GetApp().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("Geotagged photos feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, string.Format(Module1.GetResManager2().GetString("Geotagged photos feature is not supported"), DeviceName), Module1.GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
 

@@ -1,3 +1,4 @@
+using Native;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -55,7 +55,7 @@ namespace bc
                 // ShowDialog returns.
                 if (lProcessQueue && !mDisplayInProgress)
                 {
-                    Module1.vyv().MainWindowHandle.BeginInvoke(new ba.InvokeDelegate(ProcessQueue));
+                    Module1.GetApplication().MainWindowHandle.BeginInvoke(new ba.InvokeDelegate(ProcessQueue));
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace bc
                     {
                         // Runs outside the lock so other threads can still queue while this call
                         // blocks.
-                        Module1.vyv().MainWindowHandle.Invoke(lDelegate.First, lDelegate.Second);
+                        Module1.GetApplication().MainWindowHandle.Invoke(lDelegate.First, lDelegate.Second);
                     }
 
                     BeginInvokeProcessQueue();
@@ -176,7 +176,7 @@ namespace bc
 
                 if (lValue)
                 {
-                    Module1.vyv().MainWindowHandle.BeginInvoke(new ba.InvokeDelegate(ProcessQueue));
+                    Module1.GetApplication().MainWindowHandle.BeginInvoke(new ba.InvokeDelegate(ProcessQueue));
                 }
             }
         }

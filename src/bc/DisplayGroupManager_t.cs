@@ -108,7 +108,7 @@ namespace bc
           if (!string.IsNullOrEmpty(rErrorMessage))
           {
              HideProperties();
-             MessageBox.Show(Module1.GetMain().MainWindowHandle, rErrorMessage, Module1.GetResManager2().GetString("Error"), 
+             MessageBox.Show(Module1.GetApplication().MainWindowHandle, rErrorMessage, Module1.GetResManager2().GetString("Error"), 
                                MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
           else
@@ -229,7 +229,7 @@ namespace bc
          if (mDialog == null)
          {
             mDialog = new Form();
-             mDialog.Owner = Module1.GetMain().MainWindowHandle;
+             mDialog.Owner = Module1.GetApplication().MainWindowHandle;
             mDialog.Icon = mDialog.Owner.Icon;
             mDialog.MinimizeBox = false;
             mDialog.ShowInTaskbar = false;

@@ -236,9 +236,9 @@ namespace bc
 				return thisIsListFolder ? -1 : 1;
 
 			// Walks the whole ancestor chain on both sides for each comparison, so sorting a large
-			// child list calls ListLocDrv() many times.
-			bool thisIsLocal = IsGroup && DescendsFrom(Module1.ListLocDrv().Group);
-			bool otherIsLocal = aOther.IsGroup && aOther.DescendsFrom(Module1.ListLocDrv().Group);
+			// child list calls GetDeviceManager() many times.
+			bool thisIsLocal = IsGroup && DescendsFrom(Module1.GetDeviceManager().Group);
+			bool otherIsLocal = aOther.IsGroup && aOther.DescendsFrom(Module1.GetDeviceManager().Group);
 			// Inverted on purpose relative to the two checks above: being local pushes an item
 			// later, not earlier.
 			if (thisIsLocal != otherIsLocal)

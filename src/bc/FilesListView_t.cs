@@ -782,7 +782,7 @@ internal partial class FilesListView_t : ListView
          inputBox.Title = Module1.GetResManager2().GetString( "New Link Location" );
          // Shows the dialog again while the user confirms text that is not blank and does not
          // parse as a URI. It stops on cancel, on empty input, or on a valid link.
-         while ( ( inputBox.ShowDialog( (IWin32Window) Module1.GetApp().MainWindowHandle ) == DialogResult.OK ) &&
+         while ( ( inputBox.ShowDialog( (IWin32Window) Module1.GetApplication().MainWindowHandle ) == DialogResult.OK ) &&
                  ( !string.IsNullOrEmpty( inputBox.ReturnValue.Trim() ) ) &&
                  ( Module1.CreateUriFromObject( inputBox.ReturnValue ) == null ) )
          {

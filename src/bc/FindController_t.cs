@@ -525,7 +525,7 @@ namespace bc
 			List<SearchType_t> defaultSearchTypes = new List<SearchType_t>();
 			defaultSearchTypes.Add(SearchType_t.ePoint);
 			defaultSearchTypes.Add(SearchType_t.eAddress);
-			if (Module1.GetPoilokiSingleton().SupportDorlerenAdventures())
+			if (Module1.GetApplicationFeatures().SupportDorlerenAdventures())
 			{
 				defaultSearchTypes.Add(SearchType_t.eAdventure);
 			}
@@ -534,7 +534,7 @@ namespace bc
 			defaultSearchTypes.Add(SearchType_t.eUserData);
 			defaultSearchTypes.Add(SearchType_t.eNamedTrail);
 
-			if (Module1.GetPoilokiSingleton().SupportYelp())
+			if (Module1.GetApplicationFeatures().SupportYelp())
 			{
 				defaultSearchTypes.Add(SearchType_t.eYelp);
 			}
@@ -559,7 +559,7 @@ namespace bc
 			// enum names joined by cListDelimeter.
 			if (delimitedFilterList.Equals("UseDefault"))
 			{
-				activeTypes = Module1.GetPoilokiSingleton().DefaultSearchTypes();
+				activeTypes = Module1.GetApplicationFeatures().DefaultSearchTypes();
 			}
 			else
 			{
@@ -737,9 +737,9 @@ namespace bc
 				mDataCache = null;
 
 				// pull the current product from the device
-				if (Module1.HasProductSelection(Module1.GetManagedDevice().ProductSelection()))
+				if (Module1.HasProductSelection(Module1.GetMapDisplayCollection().ProductSelection()))
 				{
-					UInt32 productId = Module1.GetProductField156(Module1.GetManagedDevice().CurrentProduct());
+					UInt32 productId = Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct());
 					aArgs.Result = ProductDataCacheFactory_t.CreateProductDataCache(productId, backgroundWorker);
 					// A cancel requested while the factory was running throws away its result,
 					// even when the factory returned one.
@@ -832,9 +832,9 @@ namespace bc
 		{
 			// The notification can come from another thread; it is posted to the UI thread so the
 			// SupportedTypesChanged handlers run there.
-			if(Module1.GetMainWindow().MainWindowHandle.InvokeRequired)
+			if(Module1.GetApplication().MainWindowHandle.InvokeRequired)
 			{
-				Module1.GetMainWindow().MainWindowHandle.BeginInvoke(new EventHandler(HandleNeedToConfigureAllowedFindTypes));
+				Module1.GetApplication().MainWindowHandle.BeginInvoke(new EventHandler(HandleNeedToConfigureAllowedFindTypes));
 			}
 			else
 			{

@@ -1,3 +1,4 @@
+using BaseCampMobile;
 using System ;
 using System.Collections.Generic ;
 using System.ComponentModel ;
@@ -215,35 +216,35 @@ namespace bc
       mCreateWptMenuItem.ImageIndex  =  mMenuImages.Images.IndexOfKey( "WaypointItem.png" ) ;
       mCreateWptMenuItem.Name = "mCreateWptMenuItem";
       mCreateWptMenuItem.Size = new Size(67, 22);
-      mCreateWptMenuItem.Text = Module1.avrp().GetString("Create Waypoint");
+      mCreateWptMenuItem.Text = Module1.GetResManager2().GetString("Create Waypoint");
       mCreateWptMenuItem.Click +=
          new System.EventHandler( HandleCreateWptClicked ) ;
 
       mCreateRouteFromTrailMenuItem.ImageIndex  =  mMenuImages.Images.IndexOfKey( "CreateRouteFromTrail.png" ) ;
       mCreateRouteFromTrailMenuItem.Name = "mCreateRouteFromTrailMenuItem";
       mCreateRouteFromTrailMenuItem.Size = new Size(67, 22);
-      mCreateRouteFromTrailMenuItem.Text = Module1.avrp().GetString( "Create Route from Named Trail" ) ;
+      mCreateRouteFromTrailMenuItem.Text = Module1.GetResManager2().GetString( "Create Route from Named Trail" ) ;
       mCreateRouteFromTrailMenuItem.Click +=
          new System.EventHandler( HandleCreateRouteFromNamedTrailClicked ) ;
 
       mAddNamedTrailToSelectedRoutelMenuItem.ImageIndex  =  mMenuImages.Images.IndexOfKey( "AddRouteItem.png" ) ;
       mAddNamedTrailToSelectedRoutelMenuItem.Name = "mAddNamedTrailToSelectedRoutelMenuItem";
       mAddNamedTrailToSelectedRoutelMenuItem.Size = new Size(67, 22);
-      mAddNamedTrailToSelectedRoutelMenuItem.Text = Module1.avrp().GetString( "Add Named Trail to Selected Route" ) ;
+      mAddNamedTrailToSelectedRoutelMenuItem.Text = Module1.GetResManager2().GetString( "Add Named Trail to Selected Route" ) ;
       mAddNamedTrailToSelectedRoutelMenuItem.Click +=
          new System.EventHandler( HandleAddNamedTrailToSelectedRouteClicked ) ;
 
       mShowOnChartMenuItem.ImageIndex  =  mMenuImages.Images.IndexOfKey( "ShowOnMap.png" ) ;
       mShowOnChartMenuItem.Name = "mShowOnChartMenuItem";
       mShowOnChartMenuItem.Size = new Size(67, 22);
-      mShowOnChartMenuItem.Text = String.Format( Module1.avrp().GetString( "Show on {Map}" ), Module1.atqc().GetString( "Map" ) ) ;
+      mShowOnChartMenuItem.Text = String.Format( Module1.GetResManager2().GetString( "Show on {Map}" ), Module1.GetResManager2().GetString( "Map" ) ) ;
       mShowOnChartMenuItem.Click +=
          new System.EventHandler( HandleShowChartClicked ) ;
 
       mPrintMenuItem.ImageIndex  =  mMenuImages.Images.IndexOfKey( "Print.png" ) ;
       mPrintMenuItem.Name = "mPrintMenuItem";
       mPrintMenuItem.Size = new Size(67, 22);
-      mPrintMenuItem.Text = Module1.avrp().GetString("Print...");
+      mPrintMenuItem.Text = Module1.GetResManager2().GetString("Print...");
       mPrintMenuItem.Click +=
          new System.EventHandler( HandlePrintClicked ) ;
 

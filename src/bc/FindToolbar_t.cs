@@ -1,3 +1,4 @@
+using Native;
 using clr;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using BaseCampMobile;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using fnd;

@@ -261,7 +261,7 @@ namespace bc
 
             if ((device != null) && (device.HasPendingTransfersToDevice == true))
             {
-                MessageBox.Show(Module1.MainWindow().MainWindowHandle, Module1.GetResManager2().GetString("Please wait for the transfer to finish, and then try again."),
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, Module1.GetResManager2().GetString("Please wait for the transfer to finish, and then try again."),
                                 Module1.GetResManager2().GetString("Folder Rename"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -1254,7 +1254,7 @@ namespace bc
                 // tooltip.
                 if (aIsError)
                 {
-                    MessageBox.Show(Module1.MainWindow().MainWindowHandle, aMessage, Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Module1.GetApplication().MainWindowHandle, aMessage, Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
@@ -2128,7 +2128,7 @@ namespace bc
             } 
             else if (group.CanRenameTo(text, ref error) == false)
             {
-                MessageBox.Show(Module1.MainWindow().MainWindowHandle, error, 
+                MessageBox.Show(Module1.GetApplication().MainWindowHandle, error, 
                                 Module1.GetResManager2().GetString("Rename"), 
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // A false result keeps the text box open. Both the Enter handler and the
@@ -2867,9 +2867,9 @@ namespace bc
 
             list = Module1.GetSelection().SelectedDisplayGroup() as ListFolderTag_t;
 
-            if (list != null && Module1.GetTripPlannerHost().SupportTripPlanner())
+            if (list != null && Module1.GetApplicationFeatures().SupportTripPlanner())
             {
-                Module1.GetTripPlannerHost().OpenTripPlanner(list);
+                Module1.GetApplicationFeatures().OpenTripPlanner(list);
             }
         }
     }

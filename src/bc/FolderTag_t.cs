@@ -1,3 +1,4 @@
+using Native;
 namespace bc {
 	using System;
 	using clr;

@@ -78,7 +78,7 @@ namespace bc
 					theLogTitle.Name = "theTitle";
 					theLogTitle.TabStop = false;
 					// The resource format gets the date as {0} and the finder name as {1}.
-					theLogTitle.Text = string.Format(bc.Module1.GetResManager2().GetString("Date by Name"), theLogDate, theFinderName);
+					theLogTitle.Text = string.Format(Module1.GetResManager2().GetString("Date by Name"), theLogDate, theFinderName);
 					theTitleLayout     = new System.Windows.Forms.FlowLayoutPanel();
 					theTitleLayout.AutoSize = true;
 					theTitleLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -121,7 +121,7 @@ namespace bc
 			{
 				theLink      = link;
 				mLink.Text = "\n";
-				mLink.Text = mLink.Text + bc.Module1.GetResManager2().GetString("View all logs online");
+				mLink.Text = mLink.Text + Module1.GetResManager2().GetString("View all logs online");
 				mLink.Text = mLink.Text + "\n\n";
 				// The match ignores case.
 				if (theLink.ToLower().Contains("geocaching.com"))
@@ -183,7 +183,7 @@ namespace bc
 			theLink    = e.Link.LinkData as string;
 			if (!string.IsNullOrEmpty(theLink))
 			{
-				bc.Module1.agpe(theLink);
+				Module1.agpe(theLink);
 			}
 		}
 		void HandleMouseEnter(object aSender, EventArgs aEventArgs)

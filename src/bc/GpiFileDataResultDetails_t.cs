@@ -27,7 +27,7 @@ namespace bc
 			Module1.agpc(mFlowPanel);
 			mPosition.ReadOnly = true;
 
-			Module1.afge().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+			Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 
 			mBrowser.Url = new Uri("about:blank");
 			mBrowser.IsWebBrowserContextMenuEnabled = false;
@@ -68,7 +68,7 @@ namespace bc
 		public virtual void HideProperties()
 		{
 			mPosition.DataBindings.Clear();
-			Module1.afge().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+			Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 		}
 
 		private void HandleGeoSettingsChanged()

@@ -7,10 +7,10 @@ namespace bc
 		public InitializeJnxDataModule_t()
 		{
 			string name = null;
-			name = cli.Module1.GetResManager2().GetString ( "BirdsEye Imagery" );
+			name = Module1.GetResManager2().GetString ( "BirdsEye Imagery" );
 			// The fix descriptor is left empty, so a progress message shown during a repair would
 			// have no text.
-			SetDescriptors( name, cli.Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
+			SetDescriptors( name, Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
 		}
 	}
 }

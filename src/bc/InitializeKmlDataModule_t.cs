@@ -10,8 +10,8 @@ namespace bc
 		public InitializeKmlDataModule_t()
 		{
 			string name = null;
-			name = cli.Module1.GetResManager2().GetString ( "KML Data" );
-			SetDescriptors( name, cli.Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
+			name = Module1.GetResManager2().GetString ( "KML Data" );
+			SetDescriptors( name, Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
 		}
 		#region Module_t Members
 

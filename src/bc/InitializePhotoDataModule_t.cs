@@ -9,8 +9,8 @@ namespace bc
 		public InitializePhotoDataModule_t()
 		{
 			string name = null;
-			name = cli.Module1.GetResManager2().GetString ( "Geotagged Photos" );
-			SetDescriptors( name, cli.Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
+			name = Module1.GetResManager2().GetString ( "Geotagged Photos" );
+			SetDescriptors( name, Module1.GetResManager2().GetString( "Checking" ) + " - " + name, string.Empty );
 		}
 		#region Module_t Members
 

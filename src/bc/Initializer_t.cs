@@ -284,8 +284,8 @@ namespace bc
 		{
 			string name = null;
 
-			name = cli.Module1.GetResManager2().GetString ( "Folder Database" );
-			SetDescriptors ( name, cli.Module1.GetResManager2().GetString( "Checking" ) + " - " + name, cli.Module1.GetResManager2().GetString( "Restoring" ) + " - " + name );
+			name = Module1.GetResManager2().GetString ( "Folder Database" );
+			SetDescriptors ( name, Module1.GetResManager2().GetString( "Checking" ) + " - " + name, Module1.GetResManager2().GetString( "Restoring" ) + " - " + name );
 		}
 
 		#region Module_t Members

@@ -343,17 +343,17 @@ namespace bc
 
         void HandleAdventureLearnMoreClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.SourceOfTruth().AdventuresUrl());
+            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().AdventuresUrl());
         }
 
         void HandleViewTutorialClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.SourceOfTruth().TutorialVideosUrl());
+            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().TutorialVideosUrl());
         }
 
         void HandleViewHelpClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.SourceOfTruth().HelpUrl());
+            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().HelpUrl());
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace bc
             BaseAppForm_t theWindow = null;
             WebBrowser browser = new WebBrowser();
             browser.Dock = DockStyle.Fill;
-            browser.Navigate(Module1.SourceOfTruth().GettingStartedVideoUrl());
+            browser.Navigate(Module1.GetApplicationFeatures().GettingStartedVideoUrl());
 
             // create the window
             theWindow = new BaseAppForm_t();

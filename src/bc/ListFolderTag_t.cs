@@ -46,7 +46,7 @@ namespace bc
 		{
 			DisplayGroup_t obj;
 
-			using (ListSelectionDialog_t listSelectionDialog = new ListSelectionDialog_t(Module1.vyv().MainWindowHandle, this))
+			using (ListSelectionDialog_t listSelectionDialog = new ListSelectionDialog_t(Module1.GetApplication().MainWindowHandle, this))
 			{
 				if (listSelectionDialog.ShowDialog() != DialogResult.OK)
 				{
@@ -141,7 +141,7 @@ namespace bc
 			// When this group sits under the aays group, the parent drives the transfer, and
 			// completion comes from the parent's finish events rather than from a progress control
 			// of its own.
-			if (base.DescendsFrom(Module1.aays().Group))
+			if (base.DescendsFrom(Module1.GetDeviceManager().Group))
 			{
 				this.Parent.SendFinished += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinished);
 				this.Parent.SendFinishedWithError += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinishedWithError);

@@ -166,7 +166,7 @@ namespace bc
 			this.mHasPendingTransfer = true;
 			base.InitiateSendTransfer(aUIEvents);
 			// Under the aays group, completion is taken from the parent's finish events.
-			if (base.DescendsFrom(Module1.aays().Group))
+			if (base.DescendsFrom(Module1.GetDeviceManager().Group))
 			{
 				this.Parent.SendFinished += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinished);
 				this.Parent.SendFinishedWithError += new DisplayGroup_t.TransferEventHandler_t(this.HandleSendFinishedWithError);

@@ -40,9 +40,9 @@ namespace bc
             mIndexingNeeded = false;
             if (Module1.ContainsProduct(Module1.GetProductDirectory(), mProductId))
             {
-                if (Module1.GetProductField156(Module1.GetProductManager().CurrentProduct()) == 133758977u)
+                if (Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct()) == 133758977u)
                 {
-                    Module1.GetProductManager().RequestProductChange(mProductId);
+                    Module1.GetMapDisplayCollection().RequestProductChange(mProductId);
                 }
                 Rename(Module1.ToManagedString(Module1.GetBasemapName(Module1.GetMapSetRegistry(), mProductId)));
             }
@@ -180,11 +180,11 @@ namespace bc
         /// </summary>
         public unsafe void MapProductChanged()
         {
-            if (Module1.IsSelectionValid(Module1.GetProductManager().ProductSelection()))
+            if (Module1.IsSelectionValid(Module1.GetMapDisplayCollection().ProductSelection()))
             {
-                if (mProductId != Module1.GetProductField156(Module1.GetProductManager().CurrentProduct()))
+                if (mProductId != Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct()))
                 {
-                    mPreviousProductId = Module1.GetProductField156(Module1.GetProductManager().CurrentProduct());
+                    mPreviousProductId = Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct());
                 }
             }
         }
@@ -201,17 +201,17 @@ namespace bc
         /// </summary>
         private unsafe void UnloadMapProduct()
         {
-            if (Module1.IsSelectionValid(Module1.GetProductManager().MasterProductSelection()))
+            if (Module1.IsSelectionValid(Module1.GetMapDisplayCollection().MasterProductSelection()))
             {
-                if (mProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetProductManager().MasterProductSelection())))
+                if (mProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection())))
                 {
                     if (Module1.ContainsProduct(Module1.GetProductDirectory(), mPreviousProductId))
                     {
-                        Module1.GetProductManager().SelectProduct(mPreviousProductId, true);
+                        Module1.GetMapDisplayCollection().SelectProduct(mPreviousProductId, true);
                     }
                     else
                     {
-                        Module1.GetProductManager().SelectProduct(133758977u, true);
+                        Module1.GetMapDisplayCollection().SelectProduct(133758977u, true);
                     }
                 }
             }

@@ -238,7 +238,7 @@ namespace bc
         {
             this.mEditMenuItem.Enabled = this.CanEdit();
             byte notRunning;
-            if ((Module1.vme().IsRunning() == false))
+            if ((Module1.GetAnimator().IsRunning() == false))
             {
                 notRunning = 1;
             }
@@ -262,7 +262,7 @@ namespace bc
 
         private void HandlePlaybackClicked(object aSender, EventArgs aArgs)
         {
-            Module1.vme().Start();
+            Module1.GetAnimator().Start();
         }
 
         private void HandleShowOnMapClicked(object aSender, EventArgs aArgs)

@@ -65,7 +65,7 @@ namespace bc
 			// Anchor first, from the window's current position, so the display is created in a
 			// window already pinned to its parent's nearest corners.
 			AnchorToParent();
-			mMiniMap.CreateDisplay(Module1.GetMapView().ProductSelection(), Module1.GetMapView().Scale() );
+			mMiniMap.CreateDisplay(Module1.GetMapDisplayCollection().ProductSelection(), Module1.GetMapDisplayCollection().Scale() );
 			
 		}
 

@@ -60,7 +60,7 @@ namespace bc
 
 			// Tray visibility is driven by the notifier's TrayChanged event, not directly by
 			// adding or removing buttons.
-			Module1.GetTrayNotifier().TrayChanged += HandleTrayChanged;
+			Module1.GetNotifier().TrayChanged += HandleTrayChanged;
 
 			mAnimator = new FormAnimator_t(this);
 			RepositionForm();
@@ -436,7 +436,7 @@ namespace bc
 				lIsClosing = true;
 				mFlowLayoutPanel.Controls.Remove(lMinimizedFormTrayBtn);
 				lMinimizedFormTrayBtn = GetWindowButton(lForm);
-				Form lParentWindow = Module1.GetMainWindowProvider().MainWindowHandle;
+				Form lParentWindow = Module1.GetApplication().MainWindowHandle;
 				mMessageBalloonToolTip.Hide(lParentWindow);
 			}
 

@@ -107,7 +107,7 @@ namespace bc
                     // FinishedReceiving is queued on the main window's thread instead of being
                     // called directly, so completion always runs on the UI thread, the same as an
                     // asynchronous transfer would finish.
-                    Module1.ybb().MainWindowHandle.BeginInvoke(new bh.FinishedReceiving_t(this.FinishedReceiving));
+                    Module1.GetApplication().MainWindowHandle.BeginInvoke(new bh.FinishedReceiving_t(this.FinishedReceiving));
                 }
                 else
                 {
@@ -571,7 +571,7 @@ namespace bp
         /// </summary>
         public override string ToString()
         {
-            string result = string.Format(Module1.avrp().GetString("{0} Degrees"), this.mPitch);
+            string result = string.Format(Module1.GetResManager2().GetString("{0} Degrees"), this.mPitch);
             return result;
         }
         private int mPitch;
@@ -748,19 +748,19 @@ namespace bc
         /// </summary>
         public RouteDialog_t(Form aOwner)
         {
-            this.mDisplayGroup = Module1.auoy().SelectedDisplayGroup();
+            this.mDisplayGroup = Module1.GetSelection().SelectedDisplayGroup();
             bool flag = false;
             try
             {
                 this.InitializeComponent();
-                this.mStartFlagBox.Image = Module1.atqc().Image("flag_green");
-                this.mEndFlagBox.Image = Module1.atqc().Image("flag_checker");
-                this.mNoShowCheckBox.Text = Module1.avrp().GetString("Don't show this window again");
-                this.mDragStartTitleLabel.Text = Module1.avrp().GetString("Drag start point here");
-                this.mDragEndTitleLabel.Text = Module1.avrp().GetString("Drag destination here");
-                this.mDragStartBottomLabel.Text = Module1.avrp().GetString("(Waypoint, Search Result, Geocache)");
-                this.mDragEndBottomLabel.Text = Module1.avrp().GetString("(Waypoint, Search Result, Geocache)");
-                base.Text = Module1.avrp().GetString("Empty Route");
+                this.mStartFlagBox.Image = Module1.GetResManager2().Image("flag_green");
+                this.mEndFlagBox.Image = Module1.GetResManager2().Image("flag_checker");
+                this.mNoShowCheckBox.Text = Module1.GetResManager2().GetString("Don't show this window again");
+                this.mDragStartTitleLabel.Text = Module1.GetResManager2().GetString("Drag start point here");
+                this.mDragEndTitleLabel.Text = Module1.GetResManager2().GetString("Drag destination here");
+                this.mDragStartBottomLabel.Text = Module1.GetResManager2().GetString("(Waypoint, Search Result, Geocache)");
+                this.mDragEndBottomLabel.Text = Module1.GetResManager2().GetString("(Waypoint, Search Result, Geocache)");
+                base.Text = Module1.GetResManager2().GetString("Empty Route");
                 // Lets Windows choose the position, not the owner form.
                 this.StartPosition = FormStartPosition.WindowsDefaultLocation;
                 flag = true;
@@ -788,7 +788,7 @@ namespace bc
             {
                 b = 0;
             }
-            Module1.axbt().ApplicationOptions.ShowRouteCreationDialog = (b != 0);
+            Module1.GetUserSettings().ApplicationOptions.ShowRouteCreationDialog = (b != 0);
         }
         /// <summary>
         /// Display group data is always accepted as a copy. Find results are accepted only when the

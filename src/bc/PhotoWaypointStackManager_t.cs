@@ -48,7 +48,7 @@ namespace bc
 		{
 			// Photo stacks are rebuilt when the map scale or the selected display group changes,
 			// and once at startup.
-			Module1.GetMapView().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
+			Module1.GetMapDisplayCollection().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
             Module1.GetSelection().Events().DisplayGroupSelectionChanged += new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
 			
 			UpdatePhotoStacks();

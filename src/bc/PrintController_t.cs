@@ -98,11 +98,11 @@ namespace bc
 
 			// The app setting decides whether a route prints as driving or marine directions,
 			// never both.
-			if (mPrintProperties.RouteTag != null && !Module1.GetAppSettings().PrintMarineRouteDirections())
+			if (mPrintProperties.RouteTag != null && !Module1.GetApplicationFeatures().PrintMarineRouteDirections())
 			{
 				pagingManager.AddSection(new DrivingRoutePrinter(this, mPrintProperties.RouteTag));
 			}
-			else if (mPrintProperties.RouteTag != null && Module1.GetAppSettings().PrintMarineRouteDirections())
+			else if (mPrintProperties.RouteTag != null && Module1.GetApplicationFeatures().PrintMarineRouteDirections())
 			{
 				pagingManager.AddSection(new MarineRoutePrinter(this, mPrintProperties.RouteTag));
 			}

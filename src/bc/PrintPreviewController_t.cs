@@ -1,3 +1,4 @@
+using mapfunc;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

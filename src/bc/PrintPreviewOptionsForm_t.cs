@@ -24,9 +24,9 @@ namespace bc
 				
 				// These designer texts hold a format placeholder that is filled with the localized
 				// word for map. The map box's text is replaced outright.
-				mMapDetailsGroupBox.Text		= string.Format (mMapDetailsGroupBox.Text, Module1.bdvl().GetString ("Map"));
-				mMapCheckBox.Text				= Module1.bdvl().GetString ("Map");
-				mMiniMapCheckBox.Text		= string.Format (mMiniMapCheckBox.Text, Module1.bdvl().GetString ("Map"));
+				mMapDetailsGroupBox.Text		= string.Format (mMapDetailsGroupBox.Text, Module1.GetResManager2().GetString ("Map"));
+				mMapCheckBox.Text				= Module1.GetResManager2().GetString ("Map");
+				mMiniMapCheckBox.Text		= string.Format (mMiniMapCheckBox.Text, Module1.GetResManager2().GetString ("Map"));
 				
 				// Must follow InitializeComponent, because it writes to the check boxes created
 				// there.

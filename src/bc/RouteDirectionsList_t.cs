@@ -44,7 +44,7 @@ namespace bc
          Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged += new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
          Module1.GetActiveDataInstance().Events().ActiveRouteUpdated += new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
          Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(HandleUnitsUpdated);
-         Module1.GetGeoSettings().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+         Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 
          FillList();
       }
@@ -60,7 +60,7 @@ namespace bc
             mRoute = null;
 
             // Unregister events
-            Module1.GetGeoSettings().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
             Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
             Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
             Module1.GetActiveDataInstance().Events().ActiveRouteUpdated -= new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
@@ -586,7 +586,7 @@ namespace bc
 
       private void HandleAnimateClicked(object aSender, System.EventArgs aArgs)
       {
-         Module1.GetPlaybackRoute().Start();
+         Module1.GetAnimator().Start();
       }
 
       private void HandleCopyClicked(object aSender, EventArgs aArgs)
@@ -612,7 +612,7 @@ namespace bc
          {
             mCopyMenuItem.Enabled = CanCopy() ? true : false;
             // Show on Map is turned off while route playback is running.
-            mShowOnMapMenuItem.Enabled = Module1.GetPlaybackRoute().IsRunning() ? false : true;
+            mShowOnMapMenuItem.Enabled = Module1.GetAnimator().IsRunning() ? false : true;
             mAnimateMenuItem.Enabled = Module1.GetUserDataEditor().PlaybackEnabled();
          }
       }

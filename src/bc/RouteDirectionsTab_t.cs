@@ -40,7 +40,7 @@ namespace bc {
          Module1.GetUserSettings().RoutesCenterMapChanged += this.HandleRoutesCenterMapChanged;
          Module1.GetUserSettings().RoutesAdvancedViewChanged += this.HandleRoutesAdvancedViewChanged;
          Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += HandleUnitsUpdated;
-         Module1.GetGeoSettings().GeoSettingsChanged += HandleGeoSettingsChanged;
+         Module1.GetGeoSettingsEvents().GeoSettingsChanged += HandleGeoSettingsChanged;
 
          // Only the list for the current view mode is filled; the other one stays hidden.
          if (Module1.GetUserSettings().RoutesAdvancedView) {
@@ -63,7 +63,7 @@ namespace bc {
             Module1.GetUserSettings().RoutesCenterMapChanged -= this.HandleRoutesCenterMapChanged;
             Module1.GetUserSettings().RoutesAdvancedViewChanged -= this.HandleRoutesAdvancedViewChanged;
             Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= HandleUnitsUpdated;
-            Module1.GetGeoSettings().GeoSettingsChanged -= HandleGeoSettingsChanged;
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged -= HandleGeoSettingsChanged;
 
             // Must be cleared after unsubscribing, since the null check above is the only guard
             // against removing handlers twice.

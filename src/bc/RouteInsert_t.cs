@@ -52,7 +52,7 @@ internal abstract partial class RouteInsert_t : RouteEditor_t, FeatureInsertIntf
    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
    public virtual bool DisplayAnnotatedRubberBand ()
    {
-      bool lR = Module1.GetMapPreferences().DisplayAnnotatedRubberBandForRoutes();
+      bool lR = Module1.GetApplicationFeatures().DisplayAnnotatedRubberBandForRoutes();
       return lR;
    }
 

@@ -52,12 +52,12 @@ namespace bc
 				Module1.GetActiveDataInstance().Events().ActiveRouteUpdated += 
 					new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
 
-				Module1.GetMapInstance().Events().ScreenSizeChanged += 
+				Module1.GetMapDisplayCollection().Events().ScreenSizeChanged += 
 					new ScreenSizeHandler_t(HandleScreenSizeChanged);
 
-                Module1.GetMapInstance().Events().ScaleUpdated +=
+                Module1.GetMapDisplayCollection().Events().ScaleUpdated +=
                     new ScaleUpdatedHandler_t(HandleScaleUpdated);
-                Module1.GetMapInstance().Events().MapFinishedDrawing +=
+                Module1.GetMapDisplayCollection().Events().MapFinishedDrawing +=
                     new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
 
 				good = true;

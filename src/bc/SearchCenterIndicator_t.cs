@@ -1,3 +1,4 @@
+using Native;
 using instance_ptr_t = mpl.UnsafeIntPointer_t;
 using unsafe_nint = mpl.IntPointer_t;
 using System;

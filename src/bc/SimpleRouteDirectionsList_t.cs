@@ -37,7 +37,7 @@ namespace bc {
 			Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged += new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
 			Module1.GetActiveDataInstance().Events().ActiveRouteUpdated += new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
 			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(HandleUnitsUpdated);
-			Module1.GetGeoSettings().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+			Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 
 			FillList();
 		}
@@ -50,7 +50,7 @@ namespace bc {
 			if (null != mRoute) {
 				mRoute = null;
 
-				Module1.GetGeoSettings().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+				Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 				Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
 				Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
 				Module1.GetActiveDataInstance().Events().ActiveRouteUpdated -= new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
@@ -276,7 +276,7 @@ namespace bc {
 		}
 
 		void HandleAnimateClicked(object aSender, System.EventArgs aArgs) {
-			Module1.GetPlayback().Start();
+			Module1.GetAnimator().Start();
 		}
 
 		void HandleCopyClicked(object aSender, System.EventArgs aArgs) {
@@ -289,7 +289,7 @@ namespace bc {
 		/// </summary>
 		void HandleMenuOpening(object aSender, System.ComponentModel.CancelEventArgs aArgs) {
 			mCopyMenuItem.Enabled = CanCopy();
-			mShowOnMapMenuItem.Enabled = !Module1.GetPlayback().IsRunning();
+			mShowOnMapMenuItem.Enabled = !Module1.GetAnimator().IsRunning();
 			mAnimateMenuItem.Enabled = Module1.GetUserDataEditor().PlaybackEnabled();
 		}
 

@@ -91,7 +91,7 @@ namespace bc
         /// </summary>
         public void EndSonarPlaybackAsync()
         {
-            Module1.GetMainApplication().MainWindowHandle.BeginInvoke(new bi.InvokeDelegate(EndSonarPlayback));
+            Module1.GetApplication().MainWindowHandle.BeginInvoke(new bi.InvokeDelegate(EndSonarPlayback));
         }
         
         /// <summary>

@@ -23,7 +23,7 @@ namespace bc
 		{
 			mTrack = aSonarRecording;
 
-			ProgressControl_t progress = Module1.GetFileTransferManager().Progress(mTrack.SonarFilePath);
+			ProgressControl_t progress = Module1.GetTransferManager().Progress(mTrack.SonarFilePath);
 
 			// Progress is watched only while a transfer is known and below 100; a finished or
 			// absent transfer hides the bar.
@@ -69,7 +69,7 @@ namespace bc
 		{
 			if (mTrack != null)
 			{
-				ProgressControl_t progress = Module1.GetFileTransferManager().Progress(mTrack.SonarFilePath);
+				ProgressControl_t progress = Module1.GetTransferManager().Progress(mTrack.SonarFilePath);
 				if (progress != null)
 				{
 					progress.ValueChanged -= HandleFileTransferProgressChanged;

@@ -117,7 +117,7 @@ namespace bc
             // These subscriptions are to long-lived sources; the dialog is hidden rather than
             // disposed on user close, so the handlers stay attached for the life of the sources.
             Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += this.HandleUnitsUpdated;
-            Module1.GetGeoApp().GeoSettingsChanged += this.HandleGeoSettingsChanged;
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged += this.HandleGeoSettingsChanged;
 
 
             // Changing the shared prediction time zone recomputes the stats; a change of

@@ -20,7 +20,7 @@ namespace bc {
 		/// SupportedTypesChanged both buttons stay disabled.
 		/// </summary>
 		public void Initialize() {
-			bc.Module1.GetFindControllerInstance().SupportedTypesChanged += new System.EventHandler( this.HandleSupportedTypesChanged );
+			Module1.GetFindControllerInstance().SupportedTypesChanged += new System.EventHandler( this.HandleSupportedTypesChanged );
 		}
 
 		private void InitializeComponent() {
@@ -62,12 +62,12 @@ namespace bc {
 		private void HandleTidePredictionClicked( System.Object sender, System.EventArgs e ) {
 			// Closes any open tide viewer before starting a new feature search.
 			Module1.GetTideViewerInstance().Close();
-			bc.Module1.FindMapFeatures( 0xE2, 0x14B );
+			Module1.FindMapFeatures( 0xE2, 0x14B );
 		}
 
 		private void HandleCurrentPredictionClicked( System.Object sender, System.EventArgs e ) {
 			Module1.GetTideViewerInstance().Close();
-			bc.Module1.FindMapFeatures( 0xE2, 0x17C );
+			Module1.FindMapFeatures( 0xE2, 0x17C );
 		}
 
 		/// <summary>

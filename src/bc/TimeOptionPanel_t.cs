@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
     /// <summary>
     /// Options page for choosing the local or a listed time zone and for the application time
-    /// toolbar. It loads its state from Module1.biff() when it is built.
+    /// toolbar. It loads its state from Module1.GetUserSettings() when it is built.
     /// </summary>
     internal class TimeOptionPanel_t : OptionPanel_t {
         internal TimeOptionPanel_t() : base() {
@@ -19,7 +19,7 @@ using System.Windows.Forms;
 
             // Changing Checked here already fires HandleTimeZoneChanged, which sets the partner
             // button and the combo's Enabled state.
-            mUseLocalTimeZone.Checked = global::Module1.biff().UseLocalTimeZone();
+            mUseLocalTimeZone.Checked = global::Module1.GetUserSettings().UseLocalTimeZone();
 
             TimeZoneInfo timezone;
 
@@ -27,7 +27,7 @@ using System.Windows.Forms;
             // enables the combo.
             mUseCustomTimeZone.Checked = !mUseLocalTimeZone.Checked;
             mLocalTimeZone.Text = TimeZoneInfo.Local.DisplayName;
-            timezone = global::Module1.biff().CustomTimeZone();
+            timezone = global::Module1.GetUserSettings().CustomTimeZone();
 
             // Items are TimeZoneInfo objects, so the combo shows their ToString text and
             // SelectedItem gives back the zone itself. Only the first item equal to the saved zone
@@ -47,24 +47,24 @@ using System.Windows.Forms;
 
             global::Module1.anvn(mUserTimeZoneCombo, AutoSizeMode.GrowAndShrink);
 
-            mUseApplicationToolbar.Checked = global::Module1.biff().UseGlobalTimeControl();
+            mUseApplicationToolbar.Checked = global::Module1.GetUserSettings().UseGlobalTimeControl();
         }
 
         public override string Description {
             get {
-                return global::Module1.bgjj().GetString("Change the time settings");
+                return global::Module1.GetResManager2().GetString("Change the time settings");
             }
         }
 
         public override System.Drawing.Image Icon {
             get {
-                return global::Module1.bdvl().Image("TimeOptionPanelIcon");
+                return global::Module1.GetResManager2().Image("TimeOptionPanelIcon");
             }
         }
 
         public override string Text {
             get {
-                return global::Module1.bgjj().GetString("Time");
+                return global::Module1.GetResManager2().GetString("Time");
             }
         }
 

@@ -316,7 +316,7 @@ namespace bc
 						// marine route variant follows the feature configuration.
 						if ( Module1.GetActiveDataInstance().ActiveRouteIsKnown() )
 						{
-							if (Module1.GetFeatureConfig().DisplayAutoRouteTool() == true)
+							if (Module1.GetApplicationFeatures().DisplayAutoRouteTool() == true)
 								tool_used = ToolType_t.eAutoRouteErase;
 							else
 								tool_used = ToolType_t.eMarineRouteErase;
@@ -333,7 +333,7 @@ namespace bc
 					{
 						if ( Module1.GetActiveDataInstance().ActiveRouteIsKnown() )
 						{
-							if ( Module1.GetFeatureConfig().DisplayAutoRouteTool() == true )
+							if ( Module1.GetApplicationFeatures().DisplayAutoRouteTool() == true )
 								tool_used = ToolType_t.eAutoRouteInsert;
 							else
 								tool_used = ToolType_t.eMarineRouteInsert;
@@ -352,7 +352,7 @@ namespace bc
 							tool_used = ToolType_t.eWaypointMovePoint;
 						else if ( Module1.GetActiveDataInstance().ActiveRouteIsKnown() )
 						{
-							if ( Module1.GetFeatureConfig().DisplayAutoRouteTool() == true )
+							if ( Module1.GetApplicationFeatures().DisplayAutoRouteTool() == true )
 								tool_used = ToolType_t.eWaypointMovePoint;
 							else
 								tool_used = ToolType_t.eMarineRouteMovePoint;
@@ -366,9 +366,9 @@ namespace bc
 						{
 							// Auto routing is preferred when both route tools are enabled. When
 							// neither is enabled, R selects nothing.
-							if (Module1.GetFeatureConfig().DisplayAutoRouteTool() == true)
+							if (Module1.GetApplicationFeatures().DisplayAutoRouteTool() == true)
 								tool_used = ToolType_t.eAutoRouteCreate;
-							else if ( Module1.GetFeatureConfig().DisplayMarineRouteTool() == true)
+							else if ( Module1.GetApplicationFeatures().DisplayMarineRouteTool() == true)
 								tool_used = ToolType_t.eMarineRouteCreate;
 						}
 					break;
@@ -388,7 +388,7 @@ namespace bc
 					{
 						if ( Module1.GetActiveDataInstance().ActiveRouteIsKnown() )
 						{
-							if ( Module1.GetFeatureConfig().DisplayAutoRouteTool() == true )
+							if ( Module1.GetApplicationFeatures().DisplayAutoRouteTool() == true )
 								tool_used = ToolType_t.eAutoRouteDivide;
 							else 
 								tool_used = ToolType_t.eMarineRouteDivide;
@@ -708,7 +708,7 @@ namespace bc
 					this.mAdvancedRecalculateRouteMenuItem.Enabled = Module1.GetUserDataEditor().RecalculateRouteEnabled();
 
 					// show or hide recalculate option as needed
-					this.mAdvancedRecalculateRouteMenuItem.Visible = Module1.GetFeatureConfig().AllowRouteRecalc();
+					this.mAdvancedRecalculateRouteMenuItem.Visible = Module1.GetApplicationFeatures().AllowRouteRecalc();
 
 					this.mContextMenu.Items.Add(this.mAdvancedMenuItem);
 				}
@@ -925,7 +925,7 @@ namespace bc
 
 		private void HandleAnimateClicked(object sender, EventArgs e)   
 		{      
-			Module1.GetTrackAnimator().Start();   
+			Module1.GetAnimator().Start();   
 		}
 
 		private void HandleSharePhotosClicked(object sender, EventArgs e)
@@ -973,7 +973,7 @@ namespace bc
 				return;
 
 			// save the current data because the tool override will clear it.
-			ToolType_t toolTypeNeeded = Module1.GetFeatureConfig().DisplayMarineRouteTool() ? 
+			ToolType_t toolTypeNeeded = Module1.GetApplicationFeatures().DisplayMarineRouteTool() ? 
 				ToolType_t.eMarineRouteCreate : ToolType_t.eAutoRouteCreate;
 			Module1.GetToolBelt().ForceSelect(toolTypeNeeded);
 			RightClickData_t rightClickData = (RightClickData_t)mRightClickData;

@@ -54,7 +54,7 @@ namespace bc
         {
             // Whether the annotated rubber band is shown follows the track setting in display
             // settings.
-            bool result = Module1.GetDisplaySettings().DisplayAnnotatedRubberBandForTracks();
+            bool result = Module1.GetApplicationFeatures().DisplayAnnotatedRubberBandForTracks();
             return result;
         }
 

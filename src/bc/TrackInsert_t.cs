@@ -54,7 +54,7 @@ internal partial class TrackInsert_t : FeatureInsertIntf_t, IDisposable
     public virtual bool DisplayAnnotatedRubberBand()
     {
         // Read on each call, so a changed setting applies without reselecting.
-        var result = Module1.vzb().DisplayAnnotatedRubberBandForTracks();
+        var result = Module1.GetApplicationFeatures().DisplayAnnotatedRubberBandForTracks();
         return result;
     }
 

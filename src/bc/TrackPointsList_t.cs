@@ -47,7 +47,7 @@ namespace bc
             Singleton_t< UnitsEvents_t >.Instance.UnitsUpdated += HandleUnitsUpdated;
 
             // register for track updates
-            Module1.GetGeoSettings().GeoSettingsChanged += new GeoSettingsChangedHandler_t( HandleGeoSettingsChanged );
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t( HandleGeoSettingsChanged );
 
             // register to cache events
             mCache.BeforeDisplayCacheChanged += new TrackPointsCacheChangedHandler( HandleBeforeDisplayCacheChanged );
@@ -659,7 +659,7 @@ namespace bc
             mDeleteMenuItem.Enabled = CanDelete();
             mPasteMenuItem.Enabled = CanPaste();
             // Show on Map is disabled while playback is running.
-            mShowOnMapMenuItem.Enabled = !Module1.GetTrackPlayer().IsRunning();
+            mShowOnMapMenuItem.Enabled = !Module1.GetAnimator().IsRunning();
             // Divide needs exactly one selected point.
             mDivideMenuItem.Enabled = Module1.GetActiveDataInstance().TrackHasSubSelection() && SelectedIndices.Count == 1;
             mAnimateMenuItem.Enabled = Module1.GetUserDataEditor().PlaybackEnabled();
@@ -728,7 +728,7 @@ namespace bc
       /// </summary>
       private unsafe void HandleAnimateClicked( object aSender, System.EventArgs aArgs )
       {
-         Module1.GetTrackPlayer().Start();
+         Module1.GetAnimator().Start();
       }
 
       /// <summary>

@@ -308,7 +308,7 @@ namespace bc {
 
 		private void Initialize() {
 			mCenterMapButton.AutoSize = mFilterButton.AutoSize = mInvertButton.AutoSize = mCreateRouteButton.AutoSize = mPrintButton.AutoSize = mCreateAdventureButton.AutoSize = true;
-			mCreateAdventureButton.Visible = Module1.GetFeatureAvailability().SupportDorlerenAdventures();
+			mCreateAdventureButton.Visible = Module1.GetApplicationFeatures().SupportDorlerenAdventures();
 			mToolTip.SetToolTip(mCenterMapButton,Module1.GetResManager2().GetString("Center map on selected item(s)"));
 			mTrackPoints.AutoCenterMap = Module1.GetUserSettings().ApplicationOptions.AutoCenterMapForTracks;
 			mCenterMapButton.Checked = Module1.GetUserSettings().ApplicationOptions.AutoCenterMapForTracks;

@@ -86,9 +86,9 @@ namespace bc
 				// register required events.
 				Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(HandleUnitsUpdated);
 				Module1.GetActiveDataInstance().Events().ActiveTrackUpdated += new ActiveDataEventHandler_t(HandleActiveTrackUpdated);
-				Module1.GetMapInstance().Events().ScreenSizeChanged += new ScreenSizeHandler_t(HandleScreenSizeChanged);
-				Module1.GetMapInstance().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
-				Module1.GetMapInstance().Events().MapFinishedDrawing += new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
+				Module1.GetMapDisplayCollection().Events().ScreenSizeChanged += new ScreenSizeHandler_t(HandleScreenSizeChanged);
+				Module1.GetMapDisplayCollection().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
+				Module1.GetMapDisplayCollection().Events().MapFinishedDrawing += new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
 
 				initialized = true;
 			}

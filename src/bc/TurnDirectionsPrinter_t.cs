@@ -586,7 +586,7 @@ namespace bc
 
 			// Page number, right aligned and centered against the logo.
 			int tPageNumber = aPageNumber + mStartingPageNumber - 1;
-			string tPageFormat = Module1.bgjj().GetString( "Page N" );
+			string tPageFormat = Module1.GetResManager2().GetString( "Page N" );
 			string tPageText = string.Format( tPageFormat, tPageNumber );
 			SizeF tPageTextSize = aGraphics.MeasureString( tPageText, mHeaderTextFont );
 			// This centers the page number vertically against the logo height. The X value puts
@@ -718,7 +718,7 @@ namespace bc
 			// A line gap sits above and below every section heading. The text comes from the
 			// resource named by aResourceName.
 			aGraphics.TranslateTransform( 0.0f, mLineGap );
-			string tHeading = Module1.bdvl().GetString( aResourceName );
+			string tHeading = Module1.GetResManager2().GetString( aResourceName );
 			SizeF tHeadingSize = aGraphics.MeasureString( tHeading, mHeadingFont );
 			aGraphics.DrawString( tHeading, mHeadingFont, mHeadingBrush, new PointF( 0.0f, 0.0f ) );
 			aGraphics.TranslateTransform( 0.0f, tHeadingSize.Height + mLineGap );

@@ -127,7 +127,7 @@ namespace bc {
             // Parsing follows the current culture, the same one ToString used when the field was
             // filled, so an unedited value parses back.
             if (!double.TryParse(mDeltaXText.Text, out aValue)) {
-                mDeltaXError.SetError(mDeltaXText, Module1.GetStringTable().GetString("Please enter a number"));
+                mDeltaXError.SetError(mDeltaXText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 // The old value is compared before it is overwritten. Comparing exact doubles
@@ -145,7 +145,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mDeltaYText.Text, out aValue)) {
-                mDeltaYError.SetError(mDeltaYText, Module1.GetStringTable().GetString("Please enter a number"));
+                mDeltaYError.SetError(mDeltaYText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 mModified = mModified || ( *(double*)((byte*)mUserDatum.op_MemberSelection() + cDeltaYOffset) != aValue );
@@ -160,7 +160,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mDeltaZText.Text, out aValue)) {
-                mDeltaZError.SetError(mDeltaZText, Module1.GetStringTable().GetString("Please enter a number"));
+                mDeltaZError.SetError(mDeltaZText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 mModified = mModified || ( *(double*)((byte*)mUserDatum.op_MemberSelection() + cDeltaZOffset) != aValue );
@@ -175,7 +175,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mDeltaSemimajorText.Text, out aValue)) {
-                mSemimajorError.SetError(mDeltaSemimajorText, Module1.GetStringTable().GetString("Please enter a number"));
+                mSemimajorError.SetError(mDeltaSemimajorText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 mModified = mModified || ( *(double*)((byte*)mUserDatum.op_MemberSelection() + cSemimajorOffset) != aValue );
@@ -190,7 +190,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mDeltaFlatnessText.Text, out aValue)) {
-                mFlatnessError.SetError(mDeltaFlatnessText, Module1.GetStringTable().GetString("Please enter a number"));
+                mFlatnessError.SetError(mDeltaFlatnessText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 // Flatness sits at offset 0, the start of the record.

@@ -110,7 +110,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mFalseNorthingText.Text, out aValue)) {
-                mNorthingError.SetError(mFalseNorthingText, Module1.GetStringTable().GetString("Please enter a number"));
+                mNorthingError.SetError(mFalseNorthingText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 // The current value is read before SetUserGridFalseNorthing replaces it, so
@@ -128,7 +128,7 @@ namespace bc {
             double aValue;
             bool rValid;
             if (!double.TryParse(mFalseEastingText.Text, out aValue)) {
-                mEastingError.SetError(mFalseEastingText, Module1.GetStringTable().GetString("Please enter a number"));
+                mEastingError.SetError(mFalseEastingText, Module1.GetResManager2().GetString("Please enter a number"));
                 rValid = false;
             } else {
                 // Compared before the set, with exact double equality, so re-entering the same

@@ -44,7 +44,7 @@ namespace bc
         // These handlers are subscribed last, so a failure above leaves none attached to the
         // waypoint or the preferences.
         mWaypoint.PositionChanged += new System.EventHandler(HandlePositionChanged);
-        Module1.GetPreferences().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+        Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 
         lFailed = false;
       }

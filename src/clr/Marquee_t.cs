@@ -1,3 +1,4 @@
+using Native;
 using brdr_mgr;
 using System.Windows.Forms;
 using System;

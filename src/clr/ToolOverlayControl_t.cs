@@ -1,3 +1,4 @@
+using Native;
 namespace clr
 {
     using System.Drawing;

@@ -1,3 +1,4 @@
+using bc;
 using System.Windows.Forms;
 using System.Drawing;
 using Wrappers;

@@ -1,3 +1,4 @@
+using bc;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,18 +1,13 @@
+// operator delete and the invalid-parameter report are the ones of the global Module1 (Module1.Memory.cs).
+using static global::Module1;
+
 namespace plt
 {
 static unsafe internal partial class Module1
 {
 [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-public extern static void delete(void* p0);
-
-[System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
 public extern static double sqrt(double p0);
-
-[System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-public extern static void _invalid_parameter_noinfo();
 
 [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
@@ -427,7 +422,7 @@ internal static unsafe int ComputeIteratorDifference(NativeStd.PointerIterator* 
 {
 // Both iterators must be valid and attached to the same container. Otherwise
 // _invalid_parameter_noinfo is raised before the subtraction.
-if (!ucm((NativeStd._Iterator_base_aux*)(a)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(a), (NativeStd._Iterator_base_aux*)(_Right)))
+if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(a)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(a), (NativeStd._Iterator_base_aux*)(_Right)))
 _invalid_parameter_noinfo();
 // The byte distance is divided by the 8-byte slot size. For example, positions 0x1020 and 0x1008
 // give 3.
@@ -441,7 +436,7 @@ return a;
 }
 internal static unsafe int ComputeListIteratorDifference(NativeStd.PointerListIterator* a, NativeStd.PointerListIterator* _Right)
 {
-if (!ucm((NativeStd._Iterator_base_aux*)(a)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(a), (NativeStd._Iterator_base_aux*)(_Right)))
+if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(a)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(a), (NativeStd._Iterator_base_aux*)(_Right)))
 _invalid_parameter_noinfo();
 var b = (int)(uint)((int)(*(int*)((byte*)a + 4) - *(int*)((byte*)_Right + 4)) >> 3);
 return b;
@@ -516,12 +511,12 @@ return a;
 }
 internal static unsafe NativeStd.PointerIterator* OffsetPointerIterator(NativeStd.PointerIterator* a, int _Off)
 {
-if (!ucm((NativeStd._Iterator_base_aux*)(a)))
+if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(a)))
 _invalid_parameter_noinfo();
 // The target position is checked against begin (+12) and last (+16) of the bound container before
 // the iterator moves. A failing offset therefore raises before the stored position changes.
 // Stepping exactly onto last is accepted.
-if ((uint)(*(int*)((byte*)a + 4) + _Off * 8) > (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)(a)) + 16)) || (uint)(*(int*)((byte*)a + 4) + _Off * 8) < (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)(a)) + 12)))
+if ((uint)(*(int*)((byte*)a + 4) + _Off * 8) > (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)(a)) + 16)) || (uint)(*(int*)((byte*)a + 4) + _Off * 8) < (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)(a)) + 12)))
 _invalid_parameter_noinfo();
 *(int*)((byte*)a + 4) += _Off * 8;
 var b = a;
@@ -529,9 +524,9 @@ return b;
 }
 internal static unsafe NativeStd.PointerListIterator* OffsetPointerListIterator(NativeStd.PointerListIterator* a, int _Off)
 {
-if (!ucm((NativeStd._Iterator_base_aux*)(a)))
+if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(a)))
 _invalid_parameter_noinfo();
-if ((uint)(*(int*)((byte*)a + 4) + _Off * 8) > (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)(a)) + 16)) || (uint)(*(int*)((byte*)a + 4) + _Off * 8) < (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)(a)) + 12)))
+if ((uint)(*(int*)((byte*)a + 4) + _Off * 8) > (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)(a)) + 16)) || (uint)(*(int*)((byte*)a + 4) + _Off * 8) < (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)(a)) + 12)))
 _invalid_parameter_noinfo();
 *(int*)((byte*)a + 4) += _Off * 8;
 var b = a;
@@ -774,11 +769,11 @@ return c;
 }
 internal static unsafe bc.ProfilePlotBase_t.DataSeriesInfo_t* GetDataSeriesAt(NativeStd.PlotInfoIterator2* a)
 {
-if (!ucm((NativeStd._Iterator_base_aux*)(a)))
+if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(a)))
 _invalid_parameter_noinfo();
 // Dereferencing needs a position strictly below last. Unlike seeking, an end iterator is rejected
 // here.
-if ((uint)(*(int*)((byte*)a + 4)) >= (uint)(*(int*)((byte*)tus((NativeStd._Iterator_base_aux*)(a)) + 16)))
+if ((uint)(*(int*)((byte*)a + 4)) >= (uint)(*(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)(a)) + 16)))
 _invalid_parameter_noinfo();
 var b = (bc.ProfilePlotBase_t.DataSeriesInfo_t*)(*(int*)((byte*)a + 4));
 return b;
