@@ -83,7 +83,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool EqualsBaseIterator(CheckedIterator* iterator, CheckedIterator* _Right)
 	{
-		if (*(int*)iterator != -4 && (!HasIteratorOwner((_Iterator_base_secure*)iterator) || !CompareIteratorOwner((_Iterator_base_secure*)iterator, (_Iterator_base_secure*)_Right)))
+		if (*(int*)iterator != -4 && (!IsIteratorBound((_Iterator_base_secure*)iterator) || !CompareIteratorOwner((_Iterator_base_secure*)iterator, (_Iterator_base_secure*)_Right)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -611,7 +611,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		AdoptIteratorContainer((_Iterator_base_aux*)iterator, (_Container_base_aux*)_Plist);
+		AdoptContainer((_Iterator_base_aux*)iterator, (_Container_base_aux*)_Plist);
 		return iterator;
 	}
 
@@ -1045,7 +1045,7 @@ internal partial class Module1
 			// nothing.
 			if (GetVectorCapacity(vector) < _Capacity)
 			{
-				ThrowVectorLengthError();
+				ThrowLengthError();
 			}
 			else
 			{

@@ -23,31 +23,31 @@ internal partial class Module1
 
     internal static unsafe NativeStd.asa* ReleaseAsa(NativeStd.asa* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 
     internal static unsafe NativeStd.asb* ReleaseAsb(NativeStd.asb* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 
     internal static unsafe NativeStd.asc* ReleaseAsc(NativeStd.asc* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 
     internal static unsafe NativeStd.asd* ReleaseAsd(NativeStd.asd* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 
     internal static unsafe NativeStd.ase* ReleaseAse(NativeStd.ase* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 
@@ -651,7 +651,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.atb* DestroyIteratorBase(NativeStd.atb* _This)
     {
-        udh((NativeStd._Iterator_base_aux*)_This);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
     }
 

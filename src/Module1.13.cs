@@ -92,7 +92,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeIteratorCore* ResetIteratorBase(NativeStd.TreeIteratorCore* ptr)
 	{
-		Module1.udh((NativeStd._Iterator_base_aux*)ptr);
+		Module1.InitIteratorBaseAux((NativeStd._Iterator_base_aux*)ptr);
 		return ptr;
 	}
 
@@ -819,7 +819,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.ayb* ResetAybBase(NativeStd.ayb* ptr)
 	{
-		Module1.udh((NativeStd._Iterator_base_aux*)ptr);
+		Module1.InitIteratorBaseAux((NativeStd._Iterator_base_aux*)ptr);
 		return ptr;
 	}
 

@@ -103,7 +103,7 @@ unsafe internal partial class Module1
 
     unsafe internal static NativeStd.IteratorBaseAux* ClearIteratorBaseAux(NativeStd.IteratorBaseAux* a)
     {
-        udh((NativeStd._Iterator_base_aux*)a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
         return a;
     }
 

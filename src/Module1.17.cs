@@ -45,7 +45,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AdvanceLinkedSetIterator(NativeStd.LinkedSet.const_iterator* it)
     {
-            if (!HasIteratorOwner((NativeStd._Iterator_base_aux*)it))
+            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -254,11 +254,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Database.KmlOverlayDataId_t* KmlOverlayDataIdOf(NativeStd.KmlOverlayMap.const_iterator* it)
     {
-            if (!HasIteratorOwner((NativeStd._Iterator_base_aux*)it))
+            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)IteratorOwner((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
+            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
             {
                 _invalid_parameter_noinfo();
             }
@@ -346,11 +346,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.BlockEntry* BlockEntryAt(NativeStd.BlockList.const_iterator* it)
     {
-            if (!HasIteratorOwner((NativeStd._Iterator_base_aux*)it))
+            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)IteratorOwner((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
+            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
             {
                 _invalid_parameter_noinfo();
             }
@@ -363,7 +363,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void StepBlockIterator(NativeStd.BlockList.const_iterator* it)
     {
-            if (!HasIteratorOwner((NativeStd._Iterator_base_aux*)it))
+            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -621,7 +621,7 @@ internal partial class Module1
     {
             // An iterator with no owning container cannot be moved. The check only reports the
             // problem; execution then continues.
-            if (!HasIteratorOwner((NativeStd._Iterator_base_aux*)it))
+            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }

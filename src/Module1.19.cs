@@ -329,7 +329,7 @@ internal unsafe partial class Module1
         // A null container is reported, but attachment is still attempted afterwards.
         if (_Plist == null)
             _invalid_parameter_noinfo();
-        AttachIterator((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
 
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
         *(NativeStd.NodeSetBase._Node**)((byte*)iterator + 4) = _Pnode;
         if (_Plist == null)
             _invalid_parameter_noinfo();
-        AttachIterator((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
 

@@ -127,7 +127,7 @@ internal partial class Module1
 
 	internal unsafe static ListNode* AllocateNodes(NativeStd.sw* aThis, uint _Count)
 	{
-		ListNode* result = tlg(_Count, 0);
+		ListNode* result = Allocate<ListNode>(_Count);
 		return result;
 	}
 
@@ -179,13 +179,13 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static gdb.JnxTileId_t* AssignTileId(gdb.JnxTileId_t* aThis, gdb.JnxTileId_t* _Right)
 	{
-		awoo((NativeStd.IlBuffer*)aThis, (NativeStd.IlBuffer*)_Right);
+		AssignIlBuffer((NativeStd.IlBuffer*)aThis, (NativeStd.IlBuffer*)_Right);
 		return aThis;
 	}
 
 	internal unsafe static void DestroyExtFeatureId(gdb.ExtFeatureId_t* aThis)
 	{
-		sob((NativeStd.ArrayBuffer*)aThis);
+		ResetScalarRange((NativeStd.ArrayBuffer*)aThis);
 	}
 
 	internal unsafe static NativeStd.rc.re* ConstructIterator(NativeStd.rc.re* _Ptr, ListNode* _Pnode, NativeStd.rc* _Plist)
@@ -208,7 +208,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyTileId(gdb.JnxTileId_t* aThis)
 	{
-		awpc((NativeStd.IlBuffer*)aThis);
+		ReleaseIlBuffer((NativeStd.IlBuffer*)aThis);
 	}
 
 	internal unsafe static void DestroyNodeValue4(ListNode* _Pnode)
@@ -382,13 +382,13 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.RouteTreeNodeBase._Node* AllocateNhNodes(NativeStd.TreeNodeAllocator3* aThis, uint _Count)
 	{
-		NativeStd.RouteTreeNodeBase._Node* result = tmr(_Count, 0);
+		NativeStd.RouteTreeNodeBase._Node* result = Allocate<NativeStd.RouteTreeNodeBase._Node>(_Count);
 		return result;
 	}
 
 	internal unsafe static NativeStd.EnNodeBase._Node* AllocateNxNodes(NativeStd.oj* aThis, uint _Count)
 	{
-		NativeStd.EnNodeBase._Node* result = tmt(_Count, 0);
+		NativeStd.EnNodeBase._Node* result = Allocate<NativeStd.EnNodeBase._Node>(_Count);
 		return result;
 	}
 
@@ -497,7 +497,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static double NormalizeAngle(double* aAngle)
 	{
-		double num = fmod(*aAngle, 360.0);
+		double num = *aAngle % 360.0;
 		if (-0.0001 < num && num < 1E-05)
 		{
 			num = 0.0;
@@ -731,7 +731,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.tc* ResetIteratorBase(NativeStd.tc* _Right)
 	{
-		udh((NativeStd._Iterator_base_aux*)_Right);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_Right);
 		return _Right;
 	}
 
@@ -792,7 +792,7 @@ internal partial class Module1
 		{
 			if (HasPointerSlot(rhs))
 			{
-				spa(aThis, *(int*)rhs);
+				spa(aThis, (NativeStd.NativeString*)(*(int*)rhs));
 			}
 			else
 			{
@@ -841,7 +841,7 @@ internal partial class Module1
 		{
 			if (HasValue(rhs))
 			{
-				tpq(aThis, *(int*)rhs);
+				tpq(aThis, (NativeStd.IlBuffer*)(*(int*)rhs));
 			}
 			else
 			{
@@ -862,11 +862,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ClearTreeMap(NativeStd.MapContainer2* aThis)
 	{
-		tsf(aThis, (TreeNode*)(*(int*)tsm(aThis)));
-		*(int*)tsm(aThis) = *(int*)((byte*)aThis + 24);
+		EraseSubtree(aThis, (TreeNode*)(*(int*)GetMapRootLink(aThis)));
+		*(int*)GetMapRootLink(aThis) = *(int*)((byte*)aThis + 24);
 		*(int*)((byte*)aThis + 28) = 0;
-		*(int*)tso(aThis) = *(int*)((byte*)aThis + 24);
-		*(int*)tsq(aThis) = *(int*)((byte*)aThis + 24);
+		*(int*)GetMapLeftmostLink(aThis) = *(int*)((byte*)aThis + 24);
+		*(int*)GetMapRightmostLink(aThis) = *(int*)((byte*)aThis + 24);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -917,27 +917,27 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void EraseTreeNodeForward(NativeStd.MapContainer2* aThis, TreeNode* _Wherenode)
 	{
-		TreeNode* node = (TreeNode*)(*(int*)tsp(_Wherenode));
-		*(int*)tsp(_Wherenode) = *(int*)tsn(node);
-		if (*tsj((TreeNode*)(*(int*)tsn(node))) == 0)
+		TreeNode* node = (TreeNode*)(*(int*)GetRightLink(_Wherenode));
+		*(int*)GetRightLink(_Wherenode) = *(int*)GetLeftLink(node);
+		if (*GetMapNodeNil((TreeNode*)(*(int*)GetLeftLink(node))) == 0)
 		{
-			*(int*)tsl((TreeNode*)(*(int*)tsn(node))) = (int)_Wherenode;
+			*(int*)GetParentLink((TreeNode*)(*(int*)GetLeftLink(node))) = (int)_Wherenode;
 		}
-		*(int*)tsl(node) = *(int*)tsl(_Wherenode);
-		if (_Wherenode == (TreeNode*)(*(int*)tsm(aThis)))
+		*(int*)GetParentLink(node) = *(int*)GetParentLink(_Wherenode);
+		if (_Wherenode == (TreeNode*)(*(int*)GetMapRootLink(aThis)))
 		{
-			*(int*)tsm(aThis) = (int)node;
+			*(int*)GetMapRootLink(aThis) = (int)node;
 		}
-		else if (_Wherenode == (TreeNode*)(*(int*)tsn((TreeNode*)(*(int*)tsl(_Wherenode)))))
+		else if (_Wherenode == (TreeNode*)(*(int*)GetLeftLink((TreeNode*)(*(int*)GetParentLink(_Wherenode)))))
 		{
-			*(int*)tsn((TreeNode*)(*(int*)tsl(_Wherenode))) = (int)node;
+			*(int*)GetLeftLink((TreeNode*)(*(int*)GetParentLink(_Wherenode))) = (int)node;
 		}
 		else
 		{
-			*(int*)tsp((TreeNode*)(*(int*)tsl(_Wherenode))) = (int)node;
+			*(int*)GetRightLink((TreeNode*)(*(int*)GetParentLink(_Wherenode))) = (int)node;
 		}
-		*(int*)tsn(node) = (int)_Wherenode;
-		*(int*)tsl(_Wherenode) = (int)node;
+		*(int*)GetLeftLink(node) = (int)_Wherenode;
+		*(int*)GetParentLink(_Wherenode) = (int)node;
 	}
 
 	/// <summary>
@@ -945,27 +945,27 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void EraseTreeNodeBackward(NativeStd.MapContainer2* aThis, TreeNode* _Wherenode)
 	{
-		TreeNode* node = (TreeNode*)(*(int*)tsn(_Wherenode));
-		*(int*)tsn(_Wherenode) = *(int*)tsp(node);
-		if (*tsj((TreeNode*)(*(int*)tsp(node))) == 0)
+		TreeNode* node = (TreeNode*)(*(int*)GetLeftLink(_Wherenode));
+		*(int*)GetLeftLink(_Wherenode) = *(int*)GetRightLink(node);
+		if (*GetMapNodeNil((TreeNode*)(*(int*)GetRightLink(node))) == 0)
 		{
-			*(int*)tsl((TreeNode*)(*(int*)tsp(node))) = (int)_Wherenode;
+			*(int*)GetParentLink((TreeNode*)(*(int*)GetRightLink(node))) = (int)_Wherenode;
 		}
-		*(int*)tsl(node) = *(int*)tsl(_Wherenode);
-		if (_Wherenode == (TreeNode*)(*(int*)tsm(aThis)))
+		*(int*)GetParentLink(node) = *(int*)GetParentLink(_Wherenode);
+		if (_Wherenode == (TreeNode*)(*(int*)GetMapRootLink(aThis)))
 		{
-			*(int*)tsm(aThis) = (int)node;
+			*(int*)GetMapRootLink(aThis) = (int)node;
 		}
-		else if (_Wherenode == (TreeNode*)(*(int*)tsp((TreeNode*)(*(int*)tsl(_Wherenode)))))
+		else if (_Wherenode == (TreeNode*)(*(int*)GetRightLink((TreeNode*)(*(int*)GetParentLink(_Wherenode)))))
 		{
-			*(int*)tsp((TreeNode*)(*(int*)tsl(_Wherenode))) = (int)node;
+			*(int*)GetRightLink((TreeNode*)(*(int*)GetParentLink(_Wherenode))) = (int)node;
 		}
 		else
 		{
-			*(int*)tsn((TreeNode*)(*(int*)tsl(_Wherenode))) = (int)node;
+			*(int*)GetLeftLink((TreeNode*)(*(int*)GetParentLink(_Wherenode))) = (int)node;
 		}
-		*(int*)tsp(node) = (int)_Wherenode;
-		*(int*)tsl(_Wherenode) = (int)node;
+		*(int*)GetRightLink(node) = (int)_Wherenode;
+		*(int*)GetParentLink(_Wherenode) = (int)node;
 	}
 
 	/// <summary>
@@ -981,21 +981,21 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		TreeNode* current = (TreeNode*)(*(int*)((byte*)aThis + 4));
-		if (*tsj(current) != 0)
+		if (*GetMapNodeNil(current) != 0)
 		{
 			_invalid_parameter_noinfo();
 		}
-		else if (*tsj((TreeNode*)(*(int*)tsp(current))) == 0)
+		else if (*GetMapNodeNil((TreeNode*)(*(int*)GetRightLink(current))) == 0)
 		{
-			*(int*)((byte*)aThis + 4) = (int)tsi((TreeNode*)(*(int*)tsp(current)));
+			*(int*)((byte*)aThis + 4) = (int)FindLeftmost((TreeNode*)(*(int*)GetRightLink(current)));
 		}
 		else
 		{
 			TreeNode* ptr;
 			while (true)
 			{
-				ptr = (TreeNode*)(*(int*)tsl((TreeNode*)(*(int*)((byte*)aThis + 4))));
-				if (*tsj(ptr) != 0 || *(int*)((byte*)aThis + 4) != *(int*)tsp(ptr))
+				ptr = (TreeNode*)(*(int*)GetParentLink((TreeNode*)(*(int*)((byte*)aThis + 4))));
+				if (*GetMapNodeNil(ptr) != 0 || *(int*)((byte*)aThis + 4) != *(int*)GetRightLink(ptr))
 				{
 					break;
 				}
@@ -1019,7 +1019,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.tg* ResetTgBase(NativeStd.tg* aThis)
 	{
-		udh((NativeStd._Iterator_base_aux*)aThis);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)aThis);
 		return aThis;
 	}
 
@@ -1049,13 +1049,13 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.MapContainer2.iterator* GetEndTreeIterator(NativeStd.MapContainer2* aThis, NativeStd.MapContainer2.iterator* aIterator)
 	{
-		ConstructMutableTreeIterator(aIterator, (TreeNode*)(*(int*)tso(aThis)), aThis);
+		ConstructMutableTreeIterator(aIterator, (TreeNode*)(*(int*)GetMapLeftmostLink(aThis)), aThis);
 		return aIterator;
 	}
 
 	internal unsafe static TreeNode* AllocateTreeNodes(NativeStd.MapNodeAllocator* aThis, uint _Count)
 	{
-		TreeNode* result = tqk(_Count, 0);
+		TreeNode* result = Allocate<TreeNode>(_Count);
 		return result;
 	}
 
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd._Aux_cont* AllocateAuxCont(NativeStd.AllocatorHolder* aThis, uint _Count)
 	{
-		NativeStd._Aux_cont* result = tqo(_Count, 0);
+		NativeStd._Aux_cont* result = Allocate<NativeStd._Aux_cont>(_Count);
 		return result;
 	}
 
@@ -1119,7 +1119,7 @@ internal partial class Module1
 
 	internal unsafe static byte* AllocateBytes(NativeStd.BufferAllocator3* aThis, uint _Count)
 	{
-		byte* result = tra(_Count, 0);
+		byte* result = Allocate<byte>(_Count);
 		return result;
 	}
 
@@ -1215,7 +1215,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.tj* ResetTjBase(NativeStd.tj* aThis)
 	{
-		udh((NativeStd._Iterator_base_aux*)aThis);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)aThis);
 		return aThis;
 	}
 

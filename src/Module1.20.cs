@@ -1,3 +1,4 @@
+using plg;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
@@ -492,7 +493,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.IteratorCore* ValidateIterator(NativeStd.IteratorCore* _This)
 	{
-		udh((NativeStd._Iterator_base_aux*)_This);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
 	}
 

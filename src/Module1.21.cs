@@ -207,7 +207,7 @@ internal partial class Module1
       }
       // The iterator is attached to the container first, and only then is its element pointer at
       // offset 4 set.
-      AttachIteratorToContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+      AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
       *(plg.ConverterPlugin_t**)((nint)iterator + 4) = _Ptr;
       return iterator;
    }
@@ -222,7 +222,7 @@ internal partial class Module1
       {
          _invalid_parameter_noinfo();
       }
-      AttachIteratorToContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+      AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
       *(plg.Stylesheet_t**)((nint)iterator + 4) = _Ptr;
       return iterator;
    }

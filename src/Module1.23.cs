@@ -288,7 +288,7 @@ internal partial class Module1 {
       *(NativeStd.TreeBase._Node**) ((int) ((uint) this_ + 32U / 8U)) = _Pnode;
       if (_Plist == null)
         _invalid_parameter_noinfo();
-      AttachToContainer((NativeStd._Iterator_base_aux*) this_, (NativeStd._Container_base_aux*) _Plist);
+      AdoptContainer((NativeStd._Iterator_base_aux*) this_, (NativeStd._Container_base_aux*) _Plist);
       return this_;
     }
 

@@ -22,7 +22,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
-    internal static unsafe int GetAdventureIconIndex(Adventure_t* aAdventure, ImageList aFolderImageList, [MarshalAs(UnmanagedType.U1)] bool aIsSelected)
+    internal static unsafe int GetAdventureIconIndex(gdx.Adventure_t* aAdventure, ImageList aFolderImageList, [MarshalAs(UnmanagedType.U1)] bool aIsSelected)
     {
         int result = aFolderImageList.Images.IndexOfKey("Adventure.png");
         return result;
@@ -186,7 +186,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSameConstIterator(TreeContainer2.const_iterator* a, TreeContainer2.const_iterator* _Right)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -335,7 +335,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AttachIteratorToContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+        AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
         return a;
     }
 
@@ -369,7 +369,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void StepIteratorForward(TreeContainer2.const_iterator* a)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a))
+        if (!HasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -848,7 +848,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TrackIteratorBase* IncrementTrackIterator(TrackIteratorBase* a)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a))
+        if (!HasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -871,7 +871,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe gdb.TrackId_t* GetTrackIdFromConstIterator(TrackIdList.const_iterator* a)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a))
+        if (!HasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -965,7 +965,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreTrackIteratorsEqual(TrackIteratorBase* a, TrackIteratorBase* _Right)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -988,7 +988,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetTrackIteratorDistance(TrackIteratorBase* a, TrackIteratorBase* _Right)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -1025,7 +1025,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TrackIteratorBase* AdvanceTrackIteratorChecked(TrackIteratorBase* a, int _Off)
     {
-        if (!HasIteratorContainer((_Iterator_base_aux*)a))
+        if (!HasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

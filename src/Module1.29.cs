@@ -120,7 +120,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SwapRecordsIfDistinct(NativeStd.RecordNode* _Left, NativeStd.RecordNode* _Right) {
         if (_Left != _Right) {
-            vav((NativeStd.NativeString*)_Left, (NativeStd.NativeString*)_Right);
+            SwapNativeStrings((NativeStd.NativeString*)_Left, (NativeStd.NativeString*)_Right);
             SwapFileTypesRelay((gdx.FileType_t*)((byte*)_Left + 28), (gdx.FileType_t*)((byte*)_Right + 28));
         }
     }
@@ -286,7 +286,7 @@ internal partial class Module1
     }
 
     internal static unsafe NativeStd.IteratorAux* ResetIteratorAux(NativeStd.IteratorAux* aux) {
-        udh((NativeStd._Iterator_base_aux*)aux);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)aux);
         return aux;
     }
 

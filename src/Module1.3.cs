@@ -20,7 +20,7 @@ internal unsafe partial class Module1
             }
             // The raw pointer at +4 is written after attachment. The range check above has already
             // passed by then, so only a validated pointer is stored.
-            AttachIterator((NativeStd._Iterator_base_aux*)a, _Pvector);
+            AdoptContainer((NativeStd._Iterator_base_aux*)a, _Pvector);
             *(byte**)((byte*)a + 4) = _Ptr;
             return a;
         }
@@ -499,7 +499,7 @@ internal unsafe partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            AttachIterator((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+            AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
             return a;
         }
     }
@@ -749,7 +749,7 @@ internal unsafe partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            AttachIterator((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+            AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
             return a;
         }
     }
@@ -1078,7 +1078,7 @@ internal unsafe partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            AttachIterator((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+            AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
             return a;
         }
     }
@@ -1291,7 +1291,7 @@ internal unsafe partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            AttachIterator((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+            AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
             return a;
         }
     }

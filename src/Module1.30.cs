@@ -228,7 +228,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.ListIteratorBase2* InitListIteratorBase(NativeStd.ListIteratorBase2* iterator)
 	{
-		udh((NativeStd._Iterator_base_aux*)iterator);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
 		return iterator;
 	}
 
@@ -270,7 +270,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.ListIteratorCore* InitListIteratorCore(NativeStd.ListIteratorCore* iterator)
 	{
-		udh((NativeStd._Iterator_base_aux*)iterator);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
 		return iterator;
 	}
 
@@ -1116,7 +1116,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.PointerVectorIteratorCore* InitPointerVectorIteratorCore(NativeStd.PointerVectorIteratorCore* iterator)
 	{
-		udh((NativeStd._Iterator_base_aux*)iterator);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
 		return iterator;
 	}
 

@@ -783,7 +783,7 @@ unsafe partial class Module1
 
     internal static NativeStd.IteratorState* ResetIteratorState(NativeStd.IteratorState* a)
     {
-        udh((NativeStd._Iterator_base_aux*)a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
         return a;
     }
 

@@ -255,7 +255,7 @@ static partial class Module1
 
     internal static unsafe NativeStd.ckh* ConstructIteratorBase(NativeStd.ckh* anIterator)
     {
-        udh((NativeStd._Iterator_base_aux*)anIterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)anIterator);
         return anIterator;
     }
 

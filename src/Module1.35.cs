@@ -12,7 +12,7 @@ internal partial class Module1 {
   internal static unsafe bool AreElementIteratorsEqual(NativeStd.ElementIterator *iterator, NativeStd.ElementIterator *_Right) {
     // Both iterators must belong to the same live container; comparing positions across containers
     // is rejected before the pointers at offset 4 are compared.
-    if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
+    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
     {
       _invalid_parameter_noinfo();
     }
@@ -45,7 +45,7 @@ internal partial class Module1 {
   internal static unsafe bool IsTreeConstIteratorEqual(NativeStd.TreeContainer.const_iterator *iterator, NativeStd.TreeContainer.const_iterator *_Right) {
     // Same container rule as for element iterators: a detached iterator or one from another
     // container is rejected before the node pointers are compared.
-    if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
+    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
     {
       _invalid_parameter_noinfo();
     }
@@ -374,7 +374,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void IncrementVectorConstIterator(NativeStd.AqsTree.const_iterator *iterator) {
-    if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }
@@ -423,7 +423,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.ElementIterator *AdvanceElementIteratorByOffset(NativeStd.ElementIterator *iterator, int _Off) {
-    if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }
@@ -456,7 +456,7 @@ internal partial class Module1 {
       _invalid_parameter_noinfo();
     }
 
-    AdoptIteratorContainer((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Container_base_aux*)(_Plist));
+    AdoptContainer((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Container_base_aux*)(_Plist));
     return iterator;
   }
 
@@ -482,7 +482,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void IncrementTreeIterator(NativeStd.TreeContainer.const_iterator *iterator) {
-    if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }

@@ -106,7 +106,7 @@ using Gdiplus;
 		{
 			// Both iterators must belong to the same container, or the invalid-parameter handler
 			// runs before the subtraction.
-			if (!HasIteratorContainer((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
+			if (!HasContainer((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -124,7 +124,7 @@ using Gdiplus;
 			{
 				_invalid_parameter_noinfo();
 			}
-			AdoptIteratorContainer((_Iterator_base_aux*)iterator, _Pvector);
+			AdoptContainer((_Iterator_base_aux*)iterator, _Pvector);
 			*(TrackLinePointBlock_t**)((byte*)iterator + 4) = _Ptr;
 			return iterator;
 		}
@@ -274,7 +274,7 @@ using Gdiplus;
 		}
 		internal static unsafe StandardUnitCore* OffsetIterator(StandardUnitCore* iterator, int _Off)
 		{
-			if (!HasIteratorContainer((_Iterator_base_aux*)iterator))
+			if (!HasContainer((_Iterator_base_aux*)iterator))
 			{
 				_invalid_parameter_noinfo();
 			}

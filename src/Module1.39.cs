@@ -11,7 +11,7 @@ internal partial class Module1
     {
         // An iterator that is not attached to a container cannot be advanced, so it is reported as
         // an invalid parameter.
-        if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)a))
+        if (!HasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -513,7 +513,7 @@ internal partial class Module1
 
     internal static unsafe int SubtractIterators(NativeStd.RectIterator* a, NativeStd.RectIterator* _Right)
     {
-        if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -554,7 +554,7 @@ internal partial class Module1
 
     internal static unsafe bool IsIteratorEqual(NativeStd.RectIterator* a, NativeStd.RectIterator* _Right)
     {
-        if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -577,7 +577,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.RectIterator* AdvanceChecked(NativeStd.RectIterator* a, int _Off)
     {
-        if (!HasIteratorContainer((NativeStd._Iterator_base_aux*)a))
+        if (!HasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

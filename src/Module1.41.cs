@@ -44,7 +44,7 @@ internal partial class Module1
         }
         // The cursor is bound to its container before the position is stored. Later checks in
         // AdvanceSeriesCursor and IsCursorEqual read the container back through this binding.
-        AdoptIteratorContainer((NativeStd._Iterator_base_aux*)pIterator, pVectorBase);
+        AdoptContainer((NativeStd._Iterator_base_aux*)pIterator, pVectorBase);
         *(bc.ProfilePlotBase_t.DataSeriesInfo_t**)((byte*)pIterator + 4) = pVectorPosition;
         return pIterator;
     }

@@ -136,7 +136,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 
-		AttachIteratorToContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
 		return iterator;
 	}
 

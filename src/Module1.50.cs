@@ -573,7 +573,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        AdoptIteratorContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+        AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
         return a;
     }
 
@@ -661,7 +661,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        AdoptIteratorContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+        AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
         return a;
     }
 
@@ -978,7 +978,7 @@ internal partial class Module1
     {
         ResetListIteratorBase((ListIteratorBase4*)a);
         *((int*)(((byte*)a) + 4)) = (int)_Pnode;
-        AdoptIteratorContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+        AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
         return a;
     }
 

@@ -1080,7 +1080,7 @@ internal unsafe partial class Module1
         {
             if (GetCapacity(a) < _Capacity)
             {
-                ThrowDeviceLengthError();
+                ThrowLengthError();
             }
             else
             {

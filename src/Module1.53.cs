@@ -218,7 +218,7 @@ internal static unsafe bool ReserveTrackIds(
         reserved = false;
     } else {
         if(GetTrackIdCapacity(ids) < _Capacity) {
-            ThrowTrackIdLengthError();
+            ThrowLengthError();
         } else {
             *(int*)((byte*)ids + 12) = (int)AllocateTrackIds((SwapOperator*)((byte*)ids + 8),
                     _Capacity);
@@ -311,7 +311,7 @@ internal static unsafe bool ReserveTracks(TrackVector* tracks, uint _Capacity)
     } else {
 
         if(GetTrackMaxSize(tracks) < _Capacity) {
-            ThrowTrackLengthError();
+            ThrowLengthError();
         } else {
 
             *(int*)((byte*)tracks + 12) = (int)AllocateTrackBlock((NativeBlockA*)((byte*)tracks + 8),
@@ -1176,7 +1176,7 @@ internal static unsafe bool ReserveKo(TrackLineContainer* lines, uint _Capacity)
         reserved = false;
     } else {
         if(GetLineMaxSize(lines) < _Capacity) {
-            ThrowLineLengthError();
+            ThrowLengthError();
         } else {
 
             *(int*)((byte*)lines + 12) = (int)AllocateLines((LineAllocator*)((byte*)lines + 8),

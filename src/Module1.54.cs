@@ -266,11 +266,11 @@ internal unsafe partial class Module1
 		{
 			return false;
 		}
-		// Requests above the max size go to atfo and nothing is allocated. With 24-byte segments
+		// Requests above the max size go to ThrowLengthError and nothing is allocated. With 24-byte segments
 		// the limit 178956970 is the largest uint divided by 24 (4294967295 / 24, rounded down).
 		if (SegmentVectorMaxSize(vector) < _Capacity)
 		{
-			atfo();
+			ThrowLengthError();
 		}
 		else
 		{
@@ -576,7 +576,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.dva* ConstructDva(NativeStd.dva* iterator)
 	{
-		udh((NativeStd._Iterator_base_aux*)iterator);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
 		return iterator;
 	}
 

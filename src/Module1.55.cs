@@ -560,19 +560,19 @@ internal partial class Module1
 
     internal static unsafe NativeStd.qa* ResetQaBase(NativeStd.qa* iterator)
     {
-        udh((NativeStd._Iterator_base_aux*)iterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
 
     internal static unsafe NativeStd.qb* ResetQbBase(NativeStd.qb* iterator)
     {
-        udh((NativeStd._Iterator_base_aux*)iterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
 
     internal static unsafe NativeStd.dvh* ResetDvhBase(NativeStd.dvh* iterator)
     {
-        udh((NativeStd._Iterator_base_aux*)iterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
 
@@ -825,11 +825,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type GetOrCreateCanvasProxy(Interop.delegate_map.@internal.dvk* map, bc.UserDataCanvas_t* pNativeTarget)
     {
-        if (Module1.GetProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4))) == null)
+        if (Module1.GetCanvasProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4))) == null)
         {
             Module1.SetProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4)), new bc.UserDataCanvas_t.delegate_proxy_type(pNativeTarget));
         }
-        bc.UserDataCanvas_t.delegate_proxy_type proxy = Module1.GetProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4)));
+        bc.UserDataCanvas_t.delegate_proxy_type proxy = Module1.GetCanvasProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4)));
         return proxy;
     }
 
@@ -862,13 +862,13 @@ internal partial class Module1
         return handle;
     }
 
-    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type GetProxyTarget(ProxyHandle* handle)
+    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type GetCanvasProxyTarget(ProxyHandle* handle)
     {
         bc.UserDataCanvas_t.delegate_proxy_type target = (bc.UserDataCanvas_t.delegate_proxy_type)GCHandle.FromIntPtr(new IntPtr(*(int*)handle)).Target;
         return target;
     }
 
-    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type ReadProxyTarget(ProxyHandle* handle)
+    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type ReadCanvasProxyTarget(ProxyHandle* handle)
     {
         bc.UserDataCanvas_t.delegate_proxy_type target = (bc.UserDataCanvas_t.delegate_proxy_type)GCHandle.FromIntPtr(new IntPtr(*(int*)handle)).Target;
         return target;

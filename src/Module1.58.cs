@@ -190,7 +190,7 @@ internal partial class Module1
 			// before anything is allocated.
 			if (Module1.GetExtremeMaxSize(_This) < _Capacity)
 			{
-				Module1.avmm();
+				Module1.ThrowLengthError();
 			}
 			else
 			{
@@ -198,7 +198,7 @@ internal partial class Module1
 				*(int*)((long)_This + 16L) = *(int*)((long)_This + 12L);
 				*(int*)((long)_This + 20L) = *(int*)((long)_This + 12L) + (int)_Capacity * 32;
 			}
-			// True is returned even after avmm handles an oversize request. In that case all three
+			// True is returned even after ThrowLengthError handles an oversize request. In that case all three
 			// pointers are still zero.
 			result = true;
 		}
@@ -248,7 +248,7 @@ internal partial class Module1
 			// 24 would wrap the 32-bit capacity end.
 			if (Module1.GetPointMaxSize(_This) < _Capacity)
 			{
-				Module1.avms();
+				Module1.ThrowLengthError();
 			}
 			else
 			{
@@ -1018,13 +1018,13 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.aig* InitAigBase(NativeStd.aig* _This)
 	{
-		udh((NativeStd._Iterator_base_aux*)_This);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
 	}
 
 	internal unsafe static NativeStd.dyq* InitDyqBase(NativeStd.dyq* _This)
 	{
-		udh((NativeStd._Iterator_base_aux*)_This);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
 	}
 

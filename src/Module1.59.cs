@@ -543,12 +543,12 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ain* InitIteratorBase(NativeStd.ain* iterator)
     {
-        udh((NativeStd._Iterator_base_aux*)iterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
     internal static unsafe NativeStd.dzd* InitContainerBase(NativeStd.dzd* iterator)
     {
-        udh((NativeStd._Iterator_base_aux*)iterator);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
     internal static unsafe uint GetCacheMaxSize(NativeStd.ProviderResolutionList* list)

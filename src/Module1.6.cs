@@ -419,7 +419,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.abl* ConstructIteratorBase(NativeStd.abl* a)
 	{
-		udh((NativeStd._Iterator_base_aux*)a);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
@@ -869,7 +869,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.ade* ConstructListIteratorBase(NativeStd.ade* a)
 	{
-		udh((NativeStd._Iterator_base_aux*)a);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 

@@ -831,7 +831,7 @@ internal partial class Module1
 
 	internal unsafe static aey* InitIteratorBaseB(aey* a)
 	{
-		udh((_Iterator_base_aux*)a);
+		InitIteratorBaseAux((_Iterator_base_aux*)a);
 		return a;
 	}
 
@@ -948,7 +948,7 @@ internal partial class Module1
 
 	internal unsafe static afd* InitNearestIteratorBaseB(afd* a)
 	{
-		udh((_Iterator_base_aux*)a);
+		InitIteratorBaseAux((_Iterator_base_aux*)a);
 		return a;
 	}
 

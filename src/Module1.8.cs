@@ -1,3 +1,4 @@
+using zip;
 using System;
 using System.Runtime.InteropServices;
 using Gdiplus;

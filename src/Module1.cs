@@ -356,7 +356,7 @@ partial class Module1 {
   }
 
   internal static unsafe void* DestroyIlBuffer(NativeStd.IlBuffer* a, uint b) {
-    awpc(a);
+    ReleaseIlBuffer(a);
     if ((b & 1u) != 0u) delete((void*)a);
     void* c = (void*)a;
     return c;

@@ -607,7 +607,7 @@ internal unsafe partial class Module1
         // allocates.
         if (GetVectorCapacity(vector) < _Capacity)
         {
-            ThrowVectorLengthError();
+            ThrowLengthError();
         }
         else
         {
@@ -934,7 +934,7 @@ internal unsafe partial class Module1
         }
         // Attaching comes after the range check, so an iterator is only attached once the check
         // has run.
-        AttachIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
         *(map.OverlayChangeInfo_t**)((byte*)iterator + 4) = _Ptr;
         return iterator;
     }

@@ -290,7 +290,7 @@ internal partial class Module1
 			// still returns true.
 			if (Module1.GetWaypointMaxSize(self) < _Capacity)
 			{
-				Module1.ReportLengthError();
+				Module1.ThrowLengthError();
 			}
 			else
 			{

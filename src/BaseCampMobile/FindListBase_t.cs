@@ -47,7 +47,7 @@ namespace BaseCampMobile
 
                 // We need to remeasure things when the user switches between English and Metric.
                 // @see http://msdn.microsoft.com/en-us/library/aa645739.aspx for a similar case
-                Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += HandleUnitsUpdated;
+                clr.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += HandleUnitsUpdated;
                 succeeded = true;
             }
             finally

@@ -1,3 +1,4 @@
+using tdb;
 namespace bc
 {
     using System;

@@ -29,7 +29,7 @@ namespace bc
 		/// </summary>
 		private unsafe void EndSession()
 		{
-			Module1.EndOverlayFactorySession(mOverlayFactory.op_MemberSelection());
+			Module1.EndSession(mOverlayFactory.op_MemberSelection());
 		}
 
 		private void ShowProgressLayout()

@@ -58,7 +58,7 @@ internal partial class BirdsEyeUnlockDialog_t : BaseAppForm_t {
       string lTitleText = null;
       lTitleText = null;
       if( aServiceStatus == gcs.ServiceStatus_t.NO_ERROR
-       && Module1.GetOverlayFactoryState(mOverlayFactory.op_MemberSelection()) == gcs.OverlayFactory_t.State_t.eNotAuthenticated ) {
+       && Module1.GetFactoryState(mOverlayFactory.op_MemberSelection()) == gcs.OverlayFactory_t.State_t.eNotAuthenticated ) {
          AttemptUnlock();
       }
       else {

@@ -574,10 +574,10 @@ namespace bc
         /// </summary>
         private unsafe void SetToolTipText()
         {
-            this.mToolTip.SetToolTip(this.mProximity, String.Format(Module1.GetResManager2().GetString("Proximity of this waypoint in {0}"), Module1.GetUnitName(Module1.GetProximityUnit(Module1.GetUnitsSettings()))));
-            this.mToolTip.SetToolTip(this.mElevation, String.Format(Module1.GetResManager2().GetString("Elevation of this waypoint in {0}"), Module1.GetUnitName(Module1.GetElevationUnit(Module1.GetUnitsSettings()))));
-            this.mToolTip.SetToolTip(this.mDepth, String.Format(Module1.GetResManager2().GetString("Depth of this waypoint in {0}"), Module1.GetUnitName(Module1.GetDepthUnit(Module1.GetUnitsSettings()))));
-            this.mToolTip.SetToolTip(this.mTemperature, String.Format(Module1.GetResManager2().GetString("Temperature in {0}"), Module1.GetUnitName(Module1.GetTemperatureUnit(Module1.GetUnitsSettings()))));
+            this.mToolTip.SetToolTip(this.mProximity, String.Format(Module1.GetResManager2().GetString("Proximity of this waypoint in {0}"), Module1.GetUnitName(Module1.GetDistanceUnits(Module1.GetUnitsSettings()))));
+            this.mToolTip.SetToolTip(this.mElevation, String.Format(Module1.GetResManager2().GetString("Elevation of this waypoint in {0}"), Module1.GetUnitName(Module1.GetElevationUnits(Module1.GetUnitsSettings()))));
+            this.mToolTip.SetToolTip(this.mDepth, String.Format(Module1.GetResManager2().GetString("Depth of this waypoint in {0}"), Module1.GetUnitName(Module1.GetDepthUnits(Module1.GetUnitsSettings()))));
+            this.mToolTip.SetToolTip(this.mTemperature, String.Format(Module1.GetResManager2().GetString("Temperature in {0}"), Module1.GetUnitName(Module1.GetTemperatureUnits(Module1.GetUnitsSettings()))));
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace bc
       : base( aOwner )
     {
       mModified = false;
-      mDistUnits = Module1.GetDistanceUnits( Module1.GetUnitsOptions() );
+      mDistUnits = Module1.GetDistanceUnits( Module1.GetUnitsSettings() );
       mUnitsOptionsBroadcaster = aUnitsOptionsBroadcaster;
       // Filled and read by GetControlValues and SetControlValues; it stays empty until one of them
       // runs.

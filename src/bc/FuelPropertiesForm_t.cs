@@ -39,7 +39,7 @@ namespace bc
                 // The designer tooltip text holds a {0} slot, filled here with the user's current
                 // unit name.
                 mToolTip.SetToolTip(mSpeedText, String.Format(mToolTip.GetToolTip(mSpeedText),
-                    Module1.GetUnitName(Module1.GetSpeedUnit(Module1.GetUnitSettings()))));
+                    Module1.GetUnitName(Module1.GetSpeedUnit(Module1.GetUnitsSettings()))));
 
                 // OnPropertyChanged pushes each keystroke into the property, not just when focus
                 // leaves.
@@ -48,7 +48,7 @@ namespace bc
                 lFlowBinder.Parse += Singleton_t<DataBindingConverter_t>.Instance.HandleLiquidFlowParse;
                 this.mFlowText.DataBindings.Add(lFlowBinder);
                 mToolTip.SetToolTip(mFlowText, String.Format(mToolTip.GetToolTip(mFlowText),
-                    Module1.GetUnitName(Module1.GetVolumeUnit(Module1.GetUnitSettings()))));
+                    Module1.GetUnitName(Module1.GetLiquidVolumeUnits(Module1.GetUnitsSettings()))));
 
                 // Construction is done.
 

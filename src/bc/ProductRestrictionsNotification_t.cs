@@ -1,3 +1,4 @@
+using tdb;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -33,7 +33,7 @@ namespace bc
 
 			if (aMessage.Msg == 0x8001)
 			{
-				Module1.bfnu().ProcessMessage (ref aMessage);
+				Module1.GetThreadMessagingServer().ProcessMessage (ref aMessage);
 				lHandled = true;
 			}
 			else

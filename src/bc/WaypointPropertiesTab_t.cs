@@ -644,13 +644,13 @@ namespace bc
         private unsafe void SetToolTipText()
         {
             this.mToolTip.SetToolTip(
-                mProximity, string.Format(Module1.GetResManager2().GetString("Proximity of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetDistanceUnits(Module1.GetMeasurementSettings()))));
+                mProximity, string.Format(Module1.GetResManager2().GetString("Proximity of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetDistanceUnits(Module1.GetUnitsSettings()))));
             this.mToolTip.SetToolTip(
-                mElevation, string.Format(Module1.GetResManager2().GetString("Elevation of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetAltitudeUnits(Module1.GetMeasurementSettings()))));
+                mElevation, string.Format(Module1.GetResManager2().GetString("Elevation of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetElevationUnits(Module1.GetUnitsSettings()))));
             this.mToolTip.SetToolTip(
-                mDepth, string.Format(Module1.GetResManager2().GetString("Depth of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetDepthUnits(Module1.GetMeasurementSettings()))));
+                mDepth, string.Format(Module1.GetResManager2().GetString("Depth of this waypoint in {0}"), Module1.GetUnitsAbbreviation(Module1.GetDepthUnits(Module1.GetUnitsSettings()))));
             this.mToolTip.SetToolTip(
-                mTemperature, string.Format(Module1.GetResManager2().GetString("Temperature in {0}"), Module1.GetUnitsAbbreviation(Module1.GetTemperatureUnits(Module1.GetMeasurementSettings()))));
+                mTemperature, string.Format(Module1.GetResManager2().GetString("Temperature in {0}"), Module1.GetUnitsAbbreviation(Module1.GetTemperatureUnits(Module1.GetUnitsSettings()))));
 
         }
 

@@ -501,12 +501,12 @@ return a;
 }
 internal static unsafe NativeStd.ddr* ResetPointerIteratorBase(NativeStd.ddr* a)
 {
-udh((NativeStd._Iterator_base_aux*)(a));
+InitIteratorBaseAux((NativeStd._Iterator_base_aux*)(a));
 return a;
 }
 internal static unsafe NativeStd.dds* ResetPointerListIteratorBase(NativeStd.dds* a)
 {
-udh((NativeStd._Iterator_base_aux*)(a));
+InitIteratorBaseAux((NativeStd._Iterator_base_aux*)(a));
 return a;
 }
 internal static unsafe NativeStd.PointerIterator* OffsetPointerIterator(NativeStd.PointerIterator* a, int _Off)

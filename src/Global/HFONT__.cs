@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct HFONT__
+{
+}

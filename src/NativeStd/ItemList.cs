@@ -1,0 +1,36 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    internal struct ItemList
+    {
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct ItemIterator
+        {
+        }
+
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct ItemIteratorBase
+        {
+        }
+
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct _Node
+        {
+        }
+    }
+}

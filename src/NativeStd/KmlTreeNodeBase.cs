@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    internal struct KmlTreeNodeBase
+    {
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 174)]
+        internal struct _Node
+        {
+        }
+    }
+}

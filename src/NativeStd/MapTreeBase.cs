@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    internal struct MapTreeBase
+    {
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 44)]
+        internal struct _Node
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    internal struct RouteNodeList
+    {
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct ItemIterator
+        {
+        }
+
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct ItemIteratorBase
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
+    internal struct TreeContainer
+    {
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct const_iterator
+        {
+        }
+
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        internal struct iterator
+        {
+        }
+    }
+}
