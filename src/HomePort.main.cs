@@ -1047,7 +1047,7 @@ internal partial class Module1 {
                 ThrowLengthError();
             else
             {
-                *(int*)((byte*)a + 12) = (int)AllocateDepths((DepthAllocator*)((byte*)a + 8), _Capacity);
+                *(int*)((byte*)a + 12) = (int)AllocateArray(_Capacity, (bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t*)null);
                 *(int*)((byte*)a + 16) =
                     *(int*)((byte*)a + 12);
                 *(int*)((byte*)a + 20) =

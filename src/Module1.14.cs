@@ -801,7 +801,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe BrowserContainerC._Node* AllocateNodes(NodeAllocator4* a, uint _Count)
 	{
-		BrowserContainerC._Node* aPtr = (BrowserContainerC._Node*)AllocateNodeArray(_Count, null);
+		BrowserContainerC._Node* aPtr = AllocateArray(_Count, (BrowserContainerC._Node*)null);
 		return aPtr;
 	}
 

@@ -127,7 +127,7 @@ internal partial class Module1
 
 	internal unsafe static ListNode* AllocateNodes(NativeStd.sw* aThis, uint _Count)
 	{
-		ListNode* result = Allocate<ListNode>(_Count);
+		ListNode* result = AllocateArray<ListNode>(_Count, null);
 		return result;
 	}
 
@@ -284,7 +284,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMapBase(NativeStd.mj* aThis)
 	{
-		tmb((NativeStd.mi*)aThis);
+		ReleaseContainerBase((NativeStd._Container_base_aux*)aThis);
 	}
 
 	internal unsafe static void DestroyMapTree(NativeStd.mk* aThis)
@@ -299,7 +299,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMapValue(MapNode* aThis)
 	{
-		awqj((gdb.Trackpoint_t*)((byte*)aThis + 8));
+		ReleaseTrackpoint((gdb.Trackpoint_t*)((byte*)aThis + 8));
 	}
 
 	internal unsafe static void* DeallocateMapNode(MapNode* _Pnode, uint aDeletingCode)
@@ -382,13 +382,13 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.RouteTreeNodeBase._Node* AllocateNhNodes(NativeStd.TreeNodeAllocator3* aThis, uint _Count)
 	{
-		NativeStd.RouteTreeNodeBase._Node* result = Allocate<NativeStd.RouteTreeNodeBase._Node>(_Count);
+		NativeStd.RouteTreeNodeBase._Node* result = AllocateArray<NativeStd.RouteTreeNodeBase._Node>(_Count, null);
 		return result;
 	}
 
 	internal unsafe static NativeStd.EnNodeBase._Node* AllocateNxNodes(NativeStd.oj* aThis, uint _Count)
 	{
-		NativeStd.EnNodeBase._Node* result = Allocate<NativeStd.EnNodeBase._Node>(_Count);
+		NativeStd.EnNodeBase._Node* result = AllocateArray<NativeStd.EnNodeBase._Node>(_Count, null);
 		return result;
 	}
 
@@ -691,11 +691,11 @@ internal partial class Module1
 		{
 			if (*(int*)((byte*)a_parVars + num * 4) == 0)
 			{
-				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeA, 0);
+				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeA, null);
 			}
 			else if (*(int*)((byte*)a_parVars + num * 4) == 1)
 			{
-				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeB, 0);
+				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeB, null);
 			}
 			num++;
 		}
@@ -1055,7 +1055,7 @@ internal partial class Module1
 
 	internal unsafe static TreeNode* AllocateTreeNodes(NativeStd.MapNodeAllocator* aThis, uint _Count)
 	{
-		TreeNode* result = Allocate<TreeNode>(_Count);
+		TreeNode* result = AllocateArray<TreeNode>(_Count, null);
 		return result;
 	}
 
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd._Aux_cont* AllocateAuxCont(NativeStd.AllocatorHolder* aThis, uint _Count)
 	{
-		NativeStd._Aux_cont* result = Allocate<NativeStd._Aux_cont>(_Count);
+		NativeStd._Aux_cont* result = AllocateArray<NativeStd._Aux_cont>(_Count, null);
 		return result;
 	}
 
@@ -1119,7 +1119,7 @@ internal partial class Module1
 
 	internal unsafe static byte* AllocateBytes(NativeStd.BufferAllocator3* aThis, uint _Count)
 	{
-		byte* result = Allocate<byte>(_Count);
+		byte* result = AllocateArray<byte>(_Count, null);
 		return result;
 	}
 
@@ -1143,7 +1143,7 @@ internal partial class Module1
 		{
 			if (GetMaxSize(aThis) < _Capacity)
 			{
-				tqz();
+				ThrowLengthError();
 			}
 			else
 			{

@@ -310,7 +310,7 @@ internal partial class Module1
 
     internal static unsafe TreeNodeBase._Node* AllocateTreeNodes(TreeNodeAllocator2* a, uint _Count)
     {
-        return AllocateNodeArray(_Count, 0);
+        return AllocateArray(_Count, (TreeNodeBase._Node*)null);
     }
 
     internal static unsafe void ReleaseTreeNode(TreeNodeAllocator2* a, TreeNodeBase._Node* _Ptr)
@@ -831,7 +831,7 @@ internal partial class Module1
         InitAsyncXferRef((AsyncXferRef*)a, aPtr);
     }
 
-    internal static unsafe TrackIterator* GetTrackVectorEndIterator(NativeRecord* a, TrackIterator* b)
+    internal static unsafe TrackIterator* GetTrackVectorEndIterator(NativeStd.NativeRecord* a, TrackIterator* b)
     {
         BindIteratorToVectorPtr(b, *(ElementNode**)((byte*)a + 16), (_Container_base_aux*)a);
         return b;
@@ -887,7 +887,7 @@ internal partial class Module1
     /// capacity pointer at offset 20 is divided by 40, so this counts allocated slots, not used
     /// ones.
     /// </summary>
-    internal static unsafe uint GetTrackVectorCount(NativeRecord* a)
+    internal static unsafe uint GetTrackVectorCount(NativeStd.NativeRecord* a)
     {
         int num;
         if (*(int*)((byte*)a + 12) == 0)
@@ -902,7 +902,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveTrackVector(NativeRecord* a, uint _Capacity)
+    internal static unsafe bool ReserveTrackVector(NativeStd.NativeRecord* a, uint _Capacity)
     {
         *(int*)((byte*)a + 12) = 0;
         *(int*)((byte*)a + 16) = 0;
@@ -932,7 +932,7 @@ internal partial class Module1
     /// <summary>
     /// Returns the address just past the filled range, which is _Count times 40 bytes beyond _Ptr.
     /// </summary>
-    internal static unsafe ElementNode* UninitializedFillTrackRange(NativeRecord* a, ElementNode* _Ptr, uint _Count, ElementNode* _Val)
+    internal static unsafe ElementNode* UninitializedFillTrackRange(NativeStd.NativeRecord* a, ElementNode* _Ptr, uint _Count, ElementNode* _Val)
     {
         UncheckedFillTrackRange(_Ptr, _Count, _Val, (ElementSlot*)((byte*)a + 8));
         return (ElementNode*)((byte*)_Ptr + _Count * 40u);
@@ -972,7 +972,7 @@ internal partial class Module1
         return *(int*)((byte*)a + 4) == *(int*)((byte*)_Right + 4);
     }
 
-    internal static unsafe uint GetTrackMaxCount(NativeRecord* a)
+    internal static unsafe uint GetTrackMaxCount(NativeStd.NativeRecord* a)
     {
         return GetTrackMaxCountLimit((ElementSlot*)((byte*)a + 8));
     }
@@ -1037,7 +1037,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe ElementNode* CopyTrackRange(NativeRecord* a, ElementNode* _First, ElementNode* _Last, ElementNode* _Ptr)
+    internal static unsafe ElementNode* CopyTrackRange(NativeStd.NativeRecord* a, ElementNode* _First, ElementNode* _Last, ElementNode* _Ptr)
     {
         return UncheckedCopyTrackRange(_First, _Last, _Ptr, (ElementSlot*)((byte*)a + 8));
     }

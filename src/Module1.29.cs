@@ -368,7 +368,7 @@ internal partial class Module1
     }
 
     internal static unsafe void CloseEventHandle(win.Event_t* evt) {
-        aevr((win.Handle_t*)evt);
+        CloseHandleIfValid((win.Handle_t*)evt);
     }
 
     internal static unsafe win.Handle_t* SetNativeHandle(win.Handle_t* handle, void** aHandle) {

@@ -882,18 +882,18 @@ internal unsafe partial class Module1
     internal static NativeStd.EnNodeBase._Node* FindWaypointLowerBound(NativeStd.EnTree* a, Database.WaypointId_t* _Keyval)
     {
         {
-            NativeStd.EnNodeBase._Node* node = *GetEnRootLink(a);
+            NativeStd.EnNodeBase._Node* node = *TreeRoot(a);
             NativeStd.EnNodeBase._Node* bound = *(NativeStd.EnNodeBase._Node**)((byte*)a + 24);
-            while (*GetEnNodeNil(node) == 0)
+            while (*NodeIsNil(node) == 0)
             {
                 if (CompareWaypointKeys((NativeStd.WaypointMapCompare*)((byte*)a + 8), GetWaypointNodeKey(node), _Keyval))
                 {
-                    node = *GetEnRightLink(node);
+                    node = *NodeRight(node);
                 }
                 else
                 {
                     bound = node;
-                    node = *GetEnLeftLink(node);
+                    node = *NodeLeft(node);
                 }
             }
             return bound;
@@ -903,7 +903,7 @@ internal unsafe partial class Module1
     internal static NativeStd.EnTree.const_iterator* FindWaypointIterator(NativeStd.EnTree* a, NativeStd.EnTree.const_iterator* b, Database.WaypointId_t* _Keyval)
     {
         {
-            SetEnIteratorNode(b, FindWaypointLowerBound(a, _Keyval), a);
+            ConstructConstIterator(b, FindWaypointLowerBound(a, _Keyval), a);
             return b;
         }
     }
@@ -969,7 +969,7 @@ internal unsafe partial class Module1
     internal static NativeStd.EnTree.const_iterator* GetWaypointBeginIterator(NativeStd.EnTree* a, NativeStd.EnTree.const_iterator* b)
     {
         {
-            SetEnIteratorNode(b, *(NativeStd.EnNodeBase._Node**)((byte*)a + 24), a);
+            ConstructConstIterator(b, *(NativeStd.EnNodeBase._Node**)((byte*)a + 24), a);
             return b;
         }
     }
@@ -1263,14 +1263,6 @@ internal unsafe partial class Module1
         {
             NativeStd.TreeNodes2._Node* node = *(NativeStd.TreeNodes2._Node**)((byte*)a + 4);
             return node;
-        }
-    }
-
-    internal static NativeStd.TrackIteratorBase* ResetTrackIteratorBase(NativeStd.TrackIteratorBase* a)
-    {
-        {
-            ClearIteratorBase((NativeStd._Iterator_base_aux*)a);
-            return a;
         }
     }
 

@@ -365,7 +365,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.AqsTreeNodes._Node *AllocateNodes(NativeStd.NodeAllocator2 *allocator, uint _Count) {
-    NativeStd.AqsTreeNodes._Node* nodes = AllocateNodeArray(_Count, 0);
+    NativeStd.AqsTreeNodes._Node* nodes = AllocateArray(_Count, (NativeStd.AqsTreeNodes._Node*)null);
     return nodes;
   }
 

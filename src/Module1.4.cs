@@ -1125,9 +1125,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NativeStd.EnNodeBase._Node* FindEnMinimumNode(NativeStd.EnNodeBase._Node* _Pnode)
 	{
-		while (*Module1.GetEnNodeIsNil(*Module1.GetEnNodeRightLink(_Pnode)) == 0)
+		while (*Module1.NodeIsNil(*Module1.NodeRight(_Pnode)) == 0)
 		{
-			_Pnode = *Module1.GetEnNodeRightLink(_Pnode);
+			_Pnode = *Module1.NodeRight(_Pnode);
 		}
 		NativeStd.EnNodeBase._Node* result = _Pnode;
 		return result;
@@ -1154,33 +1154,33 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void RotateEnNodeLeft(NativeStd.EnTree* tree, NativeStd.EnNodeBase._Node* _Wherenode)
 	{
-		NativeStd.EnNodeBase._Node* rhs = *Module1.GetEnNodeRightLink(_Wherenode);
-		*Module1.GetEnNodeRightLink(_Wherenode) = *Module1.GetEnNodeLeftLink(rhs);
+		NativeStd.EnNodeBase._Node* rhs = *Module1.NodeRight(_Wherenode);
+		*Module1.NodeRight(_Wherenode) = *Module1.NodeLeft(rhs);
 		// The moved subtree's parent link is only written when it is a real node, never the shared
 		// nil sentinel.
-		if (*Module1.GetEnNodeIsNil(*Module1.GetEnNodeLeftLink(rhs)) == 0)
+		if (*Module1.NodeIsNil(*Module1.NodeLeft(rhs)) == 0)
 		{
-			*Module1.GetEnNodeParentLink(*Module1.GetEnNodeLeftLink(rhs)) = _Wherenode;
+			*Module1.NodeParent(*Module1.NodeLeft(rhs)) = _Wherenode;
 		}
-		*Module1.GetEnNodeParentLink(rhs) = *Module1.GetEnNodeParentLink(_Wherenode);
+		*Module1.NodeParent(rhs) = *Module1.NodeParent(_Wherenode);
 		// A rotated root needs the tree's root link updated; a non-root needs whichever child link
 		// of its parent pointed at it.
-		if ((ulong)_Wherenode != (ulong)(*Module1.GetEnTreeRootLink(tree)))
+		if ((ulong)_Wherenode != (ulong)(*Module1.TreeRoot(tree)))
 		{
-			if ((ulong)_Wherenode != (ulong)(*Module1.GetEnNodeLeftLink(*Module1.GetEnNodeParentLink(_Wherenode))))
+			if ((ulong)_Wherenode != (ulong)(*Module1.NodeLeft(*Module1.NodeParent(_Wherenode))))
 			{
-				*Module1.GetEnNodeRightLink(*Module1.GetEnNodeParentLink(_Wherenode)) = rhs;
+				*Module1.NodeRight(*Module1.NodeParent(_Wherenode)) = rhs;
 			}
 			else
 			{
-				*Module1.GetEnNodeLeftLink(*Module1.GetEnNodeParentLink(_Wherenode)) = rhs;
+				*Module1.NodeLeft(*Module1.NodeParent(_Wherenode)) = rhs;
 			}
 		}
 		else
 		{
-			*Module1.GetEnTreeRootLink(tree) = rhs;
+			*Module1.TreeRoot(tree) = rhs;
 		}
-		*Module1.GetEnNodeLeftLink(rhs) = _Wherenode;
-		*Module1.GetEnNodeParentLink(_Wherenode) = rhs;
+		*Module1.NodeLeft(rhs) = _Wherenode;
+		*Module1.NodeParent(_Wherenode) = rhs;
 	}
 }

@@ -63,7 +63,7 @@ internal partial class Module1
 	/// iterator fails this test.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IteratorHasContainer([In] _Iterator_base_aux* iterator) => *(void**)iterator != null;
+	internal static unsafe bool IteratorHasContainer([In] _Iterator_base_aux* iterator) => *(int*)iterator != 0;
 
 	/// <summary>
 	/// Follows left links until the next one is the nil sentinel. The caller must pass a non-nil
@@ -142,7 +142,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void AdoptContainerProxy([In] _Iterator_base_aux* iterator, [In] _Container_base_aux* container)
 	{
-		*(void**)iterator = *(void**)container;
+		*(int*)iterator = *(int*)container;
 	}
 
 	/// <summary>
@@ -242,7 +242,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe _Iterator_base_aux* ClearIteratorProxy([In] _Iterator_base_aux* iterator)
 	{
-		*(void**)iterator = null;
+		*(int*)iterator = 0;
 		return iterator;
 	}
 
@@ -842,7 +842,7 @@ internal partial class Module1
 		}
 		result.Image = GetActivityProfileImage(imageName);
 		result.Text = text;
-		result.Tag = new ValueHolder(aProfileId);
+		result.Tag = new Native.ValueHolder(aProfileId);
 		result.Click += aClickEventHandler;
 		return result;
 	}
@@ -870,7 +870,7 @@ internal partial class Module1
 		{
 			ItemImage = GetActivityProfileImage(imageName),
 			ItemString = text,
-			Tag = new ValueHolder(aProfileId)
+			Tag = new Native.ValueHolder(aProfileId)
 		};
 	}
 
@@ -893,7 +893,7 @@ internal partial class Module1
 		result = new ToolStripMenuItem();
 		result.Image = GetActivityProfileImage("None");
 		result.Text = GetResManager2().GetString("None");
-		result.Tag = new ValueHolder(0);
+		result.Tag = new Native.ValueHolder(0);
 		result.Click += aClickEventHandler;
 		return result;
 	}

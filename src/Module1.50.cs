@@ -502,7 +502,7 @@ internal partial class Module1
 
     unsafe internal static NodeChainN._Node* AllocateSetNodes(SetAllocator2* a, uint _Count)
     {
-        return AllocateSetNodeArray(_Count, 0);
+        return AllocateArray(_Count, (NodeChainN._Node*)null);
     }
 
     unsafe internal static void ConstructSetNode(SetNodeAllocator* a, NodeChainN._Node** _Ptr, NodeChainN._Node** _Val)
@@ -547,7 +547,7 @@ internal partial class Module1
 
     unsafe internal static NodeChainO._Node* AllocateListNodes(ListAllocator* a, uint _Count)
     {
-        return AllocateListNodeArray(_Count, 0);
+        return AllocateArray(_Count, (NodeChainO._Node*)null);
     }
 
     unsafe internal static void ConstructListNode(ListNodeAllocator* a, NodeChainO._Node** _Ptr, NodeChainO._Node** _Val)
@@ -662,12 +662,6 @@ internal partial class Module1
         }
 
         AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
-        return a;
-    }
-
-    unsafe internal static SetIteratorBase* ResetSetIteratorBase(SetIteratorBase* a)
-    {
-        ResetSetIteratorBaseInner((SetIteratorBaseInner*)a);
         return a;
     }
 

@@ -1111,7 +1111,7 @@ internal unsafe partial class Module1
 
     internal static Globals.DeviceBlock* AllocateBlock(NativeStd.NativeSlot2* a, uint _Count)
     {
-        Globals.DeviceBlock* b = AllocateDeviceBlocks(_Count, null);
+        Globals.DeviceBlock* b = AllocateArray(_Count, (Globals.DeviceBlock*)null);
         return b;
     }
 

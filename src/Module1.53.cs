@@ -294,7 +294,7 @@ internal static unsafe void FreeTrackIds(SwapOperator* allocator, TrackId_t* _Pt
 
 internal static unsafe TrackId_t* AllocateTrackIds(SwapOperator* allocator, uint _Count)
 {
-    TrackId_t* block = AllocateTrackIdBuffer(_Count, 0);
+    TrackId_t* block = AllocateArray(_Count, (TrackId_t*)null);
    return block;
 }
 
@@ -471,7 +471,7 @@ internal static unsafe Track_t.iterator* AllocateTrackBlock(
     NativeBlockA* allocator,
     uint _Count)
 {
-    Track_t.iterator* block = AllocateTrackBuffer(_Count, 0);
+    Track_t.iterator* block = AllocateArray(_Count, (Track_t.iterator*)null);
     return block;
 }
 
@@ -1153,7 +1153,7 @@ internal static unsafe LineAllocator* AssignLt(LineAllocator* allocator, LineAll
 
 internal static unsafe NodeList._Node* AllocateListNode(NodeAllocator* allocator, uint _Count)
 {
-   NodeList._Node* node = AllocateNodeBuffer(_Count, 0);
+   NodeList._Node* node = AllocateArray(_Count, (NodeList._Node*)null);
    return node;
 }
 
@@ -1179,8 +1179,7 @@ internal static unsafe bool ReserveKo(TrackLineContainer* lines, uint _Capacity)
             ThrowLengthError();
         } else {
 
-            *(int*)((byte*)lines + 12) = (int)AllocateLines((LineAllocator*)((byte*)lines + 8),
-                    _Capacity);
+            *(int*)((byte*)lines + 12) = (int)AllocateArray(_Capacity, (gdb.TrackLine_t*)null);
             *(int*)((byte*)lines + 16) = *(int*)((byte*)lines + 12);
             *(int*)((byte*)lines + 20) = *(int*)((byte*)lines + 12) + (int)_Capacity * 24;
         }

@@ -20,7 +20,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackLine_t* AllocateTrackLines(NativeStd.LineAllocator* allocator, uint _Count)
 	{
-		return atdr(_Count, null);
+		return AllocateArray(_Count, (gdb.TrackLine_t*)null);
 	}
 
 	internal static NativeStd.lg._Node* GetConditionNode(NativeStd.ConditionSet.kl* iterator)
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.mj._Node* AllocateSequenceNodes(NativeStd.mm* allocator, uint _Count)
 	{
-		return atey(_Count, null);
+		return AllocateArray(_Count, (NativeStd.mj._Node*)null);
 	}
 
 	internal static void ConstructMjNodePointer(NativeStd.mj._Node** _Ptr, NativeStd.mj._Node** _Val)
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackLineSegment_t* AllocateSegments(NativeStd.SegmentAllocator* allocator, uint _Count)
 	{
-		return atfp(_Count, null);
+		return AllocateArray(_Count, (gdb.TrackLineSegment_t*)null);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -369,7 +369,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.MapNode._Node* AllocateMapNodes(NativeStd.MapAllocator* allocator, uint _Count)
 	{
-		return AllocateMapNodeStorage(_Count, 0);
+		return AllocateArray(_Count, (NativeStd.MapNode._Node*)null);
 	}
 
 	internal static unsafe void ReleaseMapNodes(NativeStd.MapAllocator* allocator, NativeStd.MapNode._Node* _Ptr)
@@ -477,7 +477,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.SetNode._Node* AllocateSetNodes(NativeStd.SetAllocator* allocator, uint _Count)
 	{
-		return AllocateSetNodeStorage(_Count, 0);
+		return AllocateArray(_Count, (NativeStd.SetNode._Node*)null);
 	}
 
 	internal static unsafe void ReleaseSetNodes(NativeStd.SetAllocator* allocator, NativeStd.SetNode._Node* _Ptr)

@@ -299,7 +299,7 @@ internal partial class Module1
 
 	internal unsafe static mpl.TideExtreme_t* AllocateExtremes(NativeStd.NativeValueA* _This, uint _Count)
 	{
-		mpl.TideExtreme_t* result = Module1.avna(_Count, (mpl.TideExtreme_t*)null);
+		mpl.TideExtreme_t* result = Module1.AllocateArray(_Count, (mpl.TideExtreme_t*)null);
 		return result;
 	}
 
@@ -322,7 +322,7 @@ internal partial class Module1
 
 	internal unsafe static mpl.TidePoint_t* AllocatePoints(NativeStd.NativeValueC* _This, uint _Count)
 	{
-		mpl.TidePoint_t* result = Module1.avnd(_Count, (mpl.TidePoint_t*)null);
+		mpl.TidePoint_t* result = Module1.AllocateArray(_Count, (mpl.TidePoint_t*)null);
 		return result;
 	}
 

@@ -413,7 +413,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ahu._Node* AllocateCacheNodes(NativeStd.ahz* allocator, uint _Count)
     {
-        NativeStd.ahu._Node* nodes = avvv(_Count, 0);
+        NativeStd.ahu._Node* nodes = AllocateArray(_Count, (NativeStd.ahu._Node*)null);
         return nodes;
     }
     internal static unsafe void ConstructCacheNodePointer(NativeStd.aik* allocator, NativeStd.ahu._Node** _Ptr, NativeStd.ahu._Node** _Val)
@@ -426,7 +426,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ahv._Node* AllocateMetadataNodes(NativeStd.aib* allocator, uint _Count)
     {
-        NativeStd.ahv._Node* nodes = avvz(_Count, 0);
+        NativeStd.ahv._Node* nodes = AllocateArray(_Count, (NativeStd.ahv._Node*)null);
         return nodes;
     }
     internal static unsafe void ConstructMetadataNodePointer(NativeStd.ail* allocator, NativeStd.ahv._Node** _Ptr, NativeStd.ahv._Node** _Val)
@@ -495,7 +495,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.dyg._Node* AllocateProviderNodes(NativeStd.dza* allocator, uint _Count)
     {
-        NativeStd.dyg._Node* nodes = avwd(_Count, 0);
+        NativeStd.dyg._Node* nodes = AllocateArray(_Count, (NativeStd.dyg._Node*)null);
         return nodes;
     }
     internal static unsafe void ConstructProviderNodePointer(NativeStd.dzb* allocator, NativeStd.dyg._Node** _Ptr, NativeStd.dyg._Node** _Val)
@@ -1134,7 +1134,7 @@ internal partial class Module1
     }
     internal static unsafe Database.GeocacheData_t.Description_t* AllocateDescriptions(NativeStd.cxs* allocator, uint _Count)
     {
-        Database.GeocacheData_t.Description_t* descriptions = awal(_Count, 0);
+        Database.GeocacheData_t.Description_t* descriptions = AllocateArray(_Count, (Database.GeocacheData_t.Description_t*)null);
         return descriptions;
     }
     internal static unsafe void FreeDescriptions(NativeStd.cxs* allocator, Database.GeocacheData_t.Description_t* _Ptr, uint count)

@@ -610,7 +610,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.IlBuffer* AllocateBuffer(NativeStd.NativeCopyOps* aAllocator, uint _Count)
     {
-        NativeStd.IlBuffer* result = AllocateIlBuffers(_Count, null);
+        NativeStd.IlBuffer* result = AllocateArray(_Count, (NativeStd.IlBuffer*)null);
         return result;
     }
 

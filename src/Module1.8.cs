@@ -540,7 +540,7 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static ValueHolder* GetNodeListKeyCompare([In] NodeList2* a, [In, Out] ValueHolder* b)
+    internal unsafe static NativeStd.ValueHolder* GetNodeListKeyCompare([In] NodeList2* a, [In, Out] NativeStd.ValueHolder* b)
     {
         return b;
     }
@@ -859,7 +859,7 @@ internal partial class Module1
 
     internal unsafe static TreeNodes._Node* AllocateNodes([In, Out] NodeAllocator* a, uint _Count)
     {
-        return AllocateNodeArray(_Count, null);
+        return AllocateArray(_Count, (TreeNodes._Node*)null);
     }
 
     internal unsafe static void ConstructNodeLink([In] NodeLinkAllocator* a, [In] TreeNodes._Node** _Ptr, [In] TreeNodes._Node** _Val)

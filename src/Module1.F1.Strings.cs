@@ -108,17 +108,6 @@ unsafe internal partial class Module1
 
     // std::wstring
 
-    internal static NativeStd.NativeString* ConstructNativeString(NativeStd.NativeString* aString)
-    {
-        StringConstruct(aString, 2);
-        return aString;
-    }
-
-    internal static char* NativeStringChars(NativeStd.NativeString* aString)
-    {
-        return (char*)StringChars(aString, 2);
-    }
-
     internal static uint NativeStringLength(NativeStd.NativeString* aString)
     {
         return *(uint*)((byte*)aString + StringSizeOffset);
@@ -147,7 +136,7 @@ unsafe internal partial class Module1
     internal static NativeStd.NativeString* NewNativeStringCopy(NativeStd.NativeString* aOther)
     {
         NativeStd.NativeString* lString = (NativeStd.NativeString*)@new(28u);
-        ConstructNativeString(lString);
+        InitEmptyNativeString(lString);
         CopyNativeStringValue(lString, aOther);
         return lString;
     }

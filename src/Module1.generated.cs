@@ -77,7 +77,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static NativeStd.NodeList._Node* AllocateNodes(NativeStd.NodeAllocator5* a, uint _Count)
 	{
-		NativeStd.NodeList._Node* b = AllocateNodeArray(_Count, null);
+		NativeStd.NodeList._Node* b = AllocateArray(_Count, (NativeStd.NodeList._Node*)null);
 		return b;
 	}
 

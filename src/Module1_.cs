@@ -765,7 +765,7 @@ internal unsafe partial class Module1
 
     internal static map.OverlayChangeInfo_t* AllocateOverlayChanges(NativeStd.AllocatorRef* allocator, uint _Count)
     {
-        return AllocateOverlayChangeArray(_Count, (map.OverlayChangeInfo_t*)null);
+        return AllocateArray(_Count, (map.OverlayChangeInfo_t*)null);
     }
 
     internal static NativeStd.ListNodesB._Node** CastAkaNodeLink(NativeStd.ListNodesB._Node* _Pnode)

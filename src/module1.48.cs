@@ -377,7 +377,7 @@ internal partial class Module1
 	}
 	internal static unsafe gdb.RouteWaypoint_t* AllocateWaypoints(NativeStd.NativeValue3* self, uint _Count)
 	{
-		gdb.RouteWaypoint_t* result = Module1.AllocateWaypointBuffer(_Count, 0);
+		gdb.RouteWaypoint_t* result = Module1.AllocateArray(_Count, (gdb.RouteWaypoint_t*)null);
 		return result;
 	}
 	internal static unsafe NativeStd.WaypointIterator* ConstructWaypointVectorView(NativeStd.WaypointIterator* self, gdb.RouteWaypoint_t* _Ptr, NativeStd._Container_base_aux* _Pvector)
@@ -435,11 +435,6 @@ internal partial class Module1
 	internal static unsafe NativeStd.WaypointIteratorBase* ResetWaypointIteratorBase(NativeStd.WaypointIteratorBase* self)
 	{
 		Module1.ResetIteratorBase((NativeStd.CheckedIteratorBase*)self);
-		return self;
-	}
-	internal static unsafe NativeStd.CheckedIteratorBase* ResetIteratorBase(NativeStd.CheckedIteratorBase* self)
-	{
-		Module1.InitIteratorBase((NativeStd._Iterator_base_aux*)self);
 		return self;
 	}
 	internal static unsafe NativeStd.WaypointConstIterator* AdvanceWaypointIterator(NativeStd.WaypointConstIterator* self, int _Off)

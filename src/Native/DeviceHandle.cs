@@ -22,7 +22,7 @@ public unsafe gdx.Device_t* Get()
 }
 private unsafe void Init()
 {
-	if (mPtr != null) Module1.AddRef((Globals.RefCounter_t*)mPtr);
+	if (mPtr != null) Module1.AddReference((Globals.RefCounter_t*)mPtr);
 }
 protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
 {
@@ -48,7 +48,7 @@ public unsafe void Set(gdx.Device_t* aPtr)
 	// Assigning the pointer already held does nothing, so its count is neither dropped nor raised.
 	if (mPtr != aPtr) {
 		// The old reference is given up before the new pointer is stored and counted.
-		if (mPtr != null) Module1.ReleaseRef((Globals.RefCounter_t*)mPtr);
+		if (mPtr != null) Module1.ReleaseReference((Globals.RefCounter_t*)mPtr);
 		mPtr = aPtr;
 		Init();
 	}

@@ -57,7 +57,7 @@ namespace Native
 			// A null proxy is held as empty, and no reference is added.
 			if(mPtr != null)
 			{
-				Module1.RefCounter_AddRef((Globals.RefCounter_t*)mPtr);
+				Module1.AddReference((Globals.RefCounter_t*)mPtr);
 			}
 		}
 

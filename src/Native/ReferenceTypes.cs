@@ -204,7 +204,7 @@ namespace Native
                 {
                     // The old reference is released before switching, so the previous database can
                     // be freed here.
-                    Module1.ReleaseRef(&mPtr->mRefCounter);
+                    Module1.ReleaseReference(&mPtr->mRefCounter);
                 }
                 mPtr = aPtr;
                 // Takes a reference on the new pointer; null stays unreferenced.
@@ -216,7 +216,7 @@ namespace Native
         {
             if (mPtr != null)
             {
-                Module1.AddRef(&mPtr->mRefCounter);
+                Module1.AddReference(&mPtr->mRefCounter);
             }
         }
     }

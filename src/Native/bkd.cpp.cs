@@ -1,4 +1,3 @@
-using bc;
 using Globals;
 using gdx;
 using System;

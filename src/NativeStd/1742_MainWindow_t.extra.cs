@@ -12,7 +12,7 @@ namespace NativeStd {
         [SpecialName]
         public static unsafe void MoveTo(MoveOperator* destination, MoveOperator* source)
         {
-            Module1.ybg(destination, source);
+            Module1.MoveAssignNativeObject(destination, source);
         }
     }    
 }
@@ -27,7 +27,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void SwapWith(SwapOperator* destination, SwapOperator* source)
         {
-            Module1.xqs(destination, source);
+            Module1.SwapNative(destination, source);
         }
     }
 }
@@ -40,7 +40,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void ExchangeWith(ExchangeOperator* destination, ExchangeOperator* source)
         {
-            Module1.xqv(destination, source);
+            Module1.SwapNative(destination, source);
         }
     }
 }
@@ -162,13 +162,13 @@ namespace gdx
 		[SpecialName]
 		public static unsafe void Assign(XferTypes_t* destination, XferTypes_t* source)
 		{
-			Module1.afxf(destination, source);
+			Module1.AssignNativeObject(destination, source);
 		}
 
 		[SpecialName]
 		public static unsafe void Destroy(XferTypes_t* value)
 		{
-			Module1.afuo(value);
+			Module1.DestroyNativeObjectLifetime(value);
 		}
 	}
 }

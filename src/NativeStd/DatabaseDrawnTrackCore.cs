@@ -14,7 +14,7 @@ namespace NativeStd
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void SwapValues(SwapRefA* aLeft, SwapRefA* aRight)
         {
-            Module1.SwapRefAImpl(aLeft, aRight);
+            Module1.SwapNative(aLeft, aRight);
         }
     }
 
@@ -26,7 +26,7 @@ namespace NativeStd
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void SwapValues(SwapRefB* aLeft, SwapRefB* aRight)
         {
-            Module1.SwapRefBImpl(aLeft, aRight);
+            Module1.SwapNative(aLeft, aRight);
         }
     }
 
@@ -38,7 +38,7 @@ namespace NativeStd
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void SwapValues(SwapRefC* aLeft, SwapRefC* aRight)
         {
-            Module1.SwapRefCImpl(aLeft, aRight);
+            Module1.SwapNative(aLeft, aRight);
         }
     }
 
@@ -50,7 +50,7 @@ namespace NativeStd
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void SwapValues(SwapRefD* aLeft, SwapRefD* aRight)
         {
-            Module1.SwapRefDImpl(aLeft, aRight);
+            Module1.SwapNative(aLeft, aRight);
         }
     }
 
@@ -62,7 +62,7 @@ namespace NativeStd
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void SwapValues(SwapRefE* aLeft, SwapRefE* aRight)
         {
-            Module1.SwapRefEImpl(aLeft, aRight);
+            Module1.SwapNative(aLeft, aRight);
         }
     }
 }

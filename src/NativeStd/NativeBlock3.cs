@@ -5,7 +5,7 @@ namespace NativeStd {
         /// refer to valid blocks.
         /// </summary>
         public static void CopyFrom( NativeBlock3* aTarget, NativeBlock3* aSource ) {
-            Module1.CopyNativeBlock3( aTarget, aSource );
+            Module1.AssignNativeObject( aTarget, aSource );
         }
     }
 }

@@ -8,12 +8,12 @@ namespace NativeStd
   internal struct NativeBuffer2
   {
     /// <summary>
-    /// Passes both buffer pointers to Module1.ajfm.
+    /// Passes both buffer pointers to Module1.SwapNative.
     /// </summary>
     [SpecialName]
     public static unsafe void Swap(NativeBuffer2* left, NativeBuffer2* right)
     {
-      Module1.ajfm(left, right);
+      Module1.SwapNative(left, right);
     }
   }
 }

@@ -11,12 +11,12 @@ namespace NativeStd {
 internal struct NativeForwardA
 {
 	/// <summary>
-	/// Copies the second object's state into the first through Module1.AssignMapAllocator.
+	/// Copies the second object's state into the first through Module1.AssignNativeObject.
 	/// </summary>
 	[SpecialName]
 	public static unsafe void Forward(NativeForwardA* aFirst, NativeForwardA* aSecond)
 	{
-		Module1.AssignMapAllocator(aFirst, aSecond);
+		Module1.AssignNativeObject(aFirst, aSecond);
 	}
 }
 

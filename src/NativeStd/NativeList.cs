@@ -8,12 +8,12 @@ namespace NativeStd
   internal struct NativeList
   {
     /// <summary>
-    /// Passes both list pointers to Module1.ajgu.
+    /// Passes both list pointers to Module1.SwapNative.
     /// </summary>
     [SpecialName]
     public static unsafe void Transfer(NativeList* left, NativeList* right)
     {
-      Module1.ajgu(left, right);
+      Module1.SwapNative(left, right);
     }
   }
 }

@@ -8,12 +8,12 @@ namespace NativeStd
   internal struct NativeMap
   {
     /// <summary>
-    /// Passes both map pointers to Module1.ajhc.
+    /// Passes both map pointers to Module1.SwapNative.
     /// </summary>
     [SpecialName]
     public static unsafe void Reorder(NativeMap* left, NativeMap* right)
     {
-      Module1.ajhc(left, right);
+      Module1.SwapNative(left, right);
     }
   }
 }

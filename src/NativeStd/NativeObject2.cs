@@ -6,13 +6,13 @@ namespace NativeStd
 	internal struct NativeObject2
 	{
 		/// <summary>
-		/// Copies the source object into the target through Module1.CopyNativeObject. Both pointers
+		/// Copies the source object into the target through Module1.AssignNativeObject. Both pointers
 		/// must be valid.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public static unsafe void CopyFrom(NativeObject2* aTarget, NativeObject2* aSource)
 		{
-			Module1.CopyNativeObject(aTarget, aSource);
+			Module1.AssignNativeObject(aTarget, aSource);
 		}
 	}
 }

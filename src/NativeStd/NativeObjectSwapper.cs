@@ -9,7 +9,7 @@ namespace NativeStd
 		/// </summary>
 		public unsafe static void Swap( NativeObjectSwapper* aFirst, NativeObjectSwapper* aSecond )
 		{
-			Module1.SwapNativeObjects( aFirst, aSecond );
+			Module1.SwapNative( aFirst, aSecond );
 		}
 	}
 }

@@ -8,12 +8,12 @@ namespace NativeStd
   internal struct NativeSet
   {
     /// <summary>
-    /// Passes both set pointers to Module1.ajhk.
+    /// Passes both set pointers to Module1.AssignNativeObject.
     /// </summary>
     [SpecialName]
     public static unsafe void Assign(NativeSet* left, NativeSet* right)
     {
-      Module1.ajhk(left, right);
+      Module1.AssignNativeObject(left, right);
     }
   }
 }

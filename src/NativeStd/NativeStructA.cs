@@ -17,7 +17,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void CopyStructA(NativeStructA* target, NativeStructA* source)
         {
-            Module1.AssignStructA(target, source);
+            Module1.AssignNativeObject(target, source);
         }
     }
 }

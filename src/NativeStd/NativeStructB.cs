@@ -17,7 +17,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void CopyStructB(NativeStructB* target, NativeStructB* source)
         {
-            Module1.AssignStructB(target, source);
+            Module1.AssignNativeObject(target, source);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace NativeStd
         public unsafe static void Assign(NativeValueQ* thisPtr, NativeValueQ* aOther)
         {
             // Copies aOther into thisPtr; both pointers must refer to live native values.
-            Module1.AssignDxqRef(thisPtr, aOther);
+            Module1.AssignNativeObject(thisPtr, aOther);
         }
     }
 }

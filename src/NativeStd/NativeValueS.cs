@@ -12,7 +12,7 @@ namespace NativeStd
         public unsafe static void Assign(NativeValueS* thisPtr, NativeValueS* aOther)
         {
             // Copies aOther into thisPtr; both pointers must refer to live native values.
-            Module1.AssignDxsRef(thisPtr, aOther);
+            Module1.AssignNativeObject(thisPtr, aOther);
         }
     }
 }

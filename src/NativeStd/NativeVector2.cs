@@ -8,12 +8,12 @@ namespace NativeStd
   internal struct NativeVector2
   {
     /// <summary>
-    /// Passes both vector pointers to Module1.ajgm.
+    /// Passes both vector pointers to Module1.SwapNative.
     /// </summary>
     [SpecialName]
     public static unsafe void Exchange(NativeVector2* left, NativeVector2* right)
     {
-      Module1.ajgm(left, right);
+      Module1.SwapNative(left, right);
     }
   }
 }

@@ -10,7 +10,7 @@ namespace bc
     internal abstract partial class DataDevice_t : Device_t
     {
         protected readonly DeviceHandle mPhysicalDevice;
-        protected readonly DatabaseHandle mGfiDatabase;
+        protected readonly Native.DatabaseHandle mGfiDatabase;
         protected readonly DataStoreHandle2 mDataStore;
         protected Timer mUpdateTimer;
         protected bool mPendingChanges;
@@ -68,7 +68,7 @@ namespace bc
 
         public override bool HasFolderDatabase => true;
 
-        public override unsafe Data2.Database_t* FolderDatabase => DatabaseHandle.op_PointerDereference(mGfiDatabase);
+        public override unsafe Data2.Database_t* FolderDatabase => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
 
         private unsafe bool KmlMergeAllowed(Database.Database_t* aDatabase)
         {
@@ -388,7 +388,7 @@ namespace bc
 
         public override Class_t Class => Device_t.Class_t.eData;
 
-        public unsafe Data2.Database_t* GfiDatabase() => DatabaseHandle.op_PointerDereference(mGfiDatabase);
+        public unsafe Data2.Database_t* GfiDatabase() => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
 
         public unsafe Database.Database_t* GdbDatabase() => Module1.ToGdbDatabase(mGfiDatabase.op_MemberSelection());
 

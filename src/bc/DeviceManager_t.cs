@@ -658,7 +658,7 @@ namespace NativeStd
 		[SpecialName]
 		public static unsafe void CopyAssign(NativeCopyAdapter* aLeft, NativeCopyAdapter* aRight)
 		{
-			Module1.NativeCopyAssign(aLeft, aRight);
+			Module1.AssignNativeObject(aLeft, aRight);
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace gdi
         [SpecialName]
         public static unsafe void CopyColor(Color_t* target, Color_t* source)
         {
-            Module1.AssignColor(target, source);
+            Module1.AssignNativeObject(target, source);
         }
     }
 }

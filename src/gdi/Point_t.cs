@@ -20,7 +20,7 @@ namespace gdi
         [SpecialName]
         public static unsafe void CopyPoint(Point_t* target, Point_t* source)
         {
-            Module1.AssignPoint(target, source);
+            Module1.AssignNativeObject(target, source);
         }
     }
 }

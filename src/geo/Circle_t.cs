@@ -18,7 +18,7 @@ namespace geo
 		/// </summary>
 		public static unsafe void CopyCircle(Circle_t* a, Circle_t* b)
 		{
-			Module1.CopyCircleImpl(a, b);
+			Module1.AssignNativeObject(a, b);
 		}
 	}
 }

@@ -17,7 +17,7 @@ internal struct ItemLabel_t
   /// code.
   /// </summary>
   [SpecialName]
-  public static unsafe void CopyFrom(ItemLabel_t* a, ItemLabel_t* b) => Module1.adjm(a, b);
+  public static unsafe void CopyFrom(ItemLabel_t* a, ItemLabel_t* b) => Module1.AssignNativeObject(a, b);
 
   [SpecialName]
   public static unsafe void ResetLabel(ItemLabel_t* a)

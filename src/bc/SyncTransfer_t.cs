@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace bc
+{
+    /// <summary>
+    /// Native SyncTransfer_t, reached only through pointers and Module1 helpers. Size covers
+    /// the furthest offset the code reads or writes through a pointer to it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 144)]
+    internal unsafe struct SyncTransfer_t
+    {
+    }
+}
