@@ -9,7 +9,7 @@ using gdi;
 using gdx;
 using geo;
 using Globals;
-using Interop;
+using msclr;
 using map;
 using NativeStd;
 

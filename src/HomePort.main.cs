@@ -683,8 +683,8 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe plt.PlotMarker* CopySeriesData(plt.PlotMarker* a, plt.PlotMarker* b)
     {
-        CopyConverter((plt.ConverterHolder*)a, (plt.ConverterHolder*)b);
-        AssignNativeString((NativeString*)((byte*)a + 96), (NativeString*)((byte*)b + 96));
+        AssignConverterHolderBase((plt.ConverterHolder*)a, (plt.ConverterHolder*)b);
+        CopyNativeStringValue((NativeString*)((byte*)a + 96), (NativeString*)((byte*)b + 96));
         *(int*)((byte*)a + 124) = *(int*)((byte*)b + 124);
         plt.PlotMarker* _Tmp = (plt.PlotMarker*)a;
         return _Tmp;

@@ -580,7 +580,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyPathRange(NativeStd.PathVector* _This, gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last)
     {
-        xjz(_First, _Last, &_This->Myval);
+        DestroyPathRangeScalar(_First, _Last, &_This->Myval, default(NativeStd._Scalar_ptr_iterator_tag));
     }
 
     internal static unsafe void DeallocatePathArray(NativeStd.NativeBlock* _Al, gdi.GraphicsPath_t** _Ptr, uint _Count)
@@ -616,7 +616,7 @@ internal partial class Module1
 
     internal static unsafe gdi.GraphicsPath_t** AllocatePathArray(NativeStd.NativeBlock* _This, uint _Count)
     {
-        gdi.GraphicsPath_t** _Ptr = xkd(_Count, null);
+        gdi.GraphicsPath_t** _Ptr = (gdi.GraphicsPath_t**)AllocateArray<uint>(_Count, null);
         return _Ptr;
     }
 
@@ -1031,7 +1031,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseRenderFailed(gdi.RenderFailed_t* p1)
     {
-        xmi((gdi.Exception_t*)p1);
+        ThrowException((Globals.Exception_t*)p1);
     }
 
     /// <summary>
@@ -1091,12 +1091,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The value is stored before xnx runs, so whatever xnx triggers already sees the new value.
+    /// The value is stored before SaveDwordSetting runs, so the registry gets the new value.
     /// </summary>
     internal static unsafe void SetValueAndNotify(win.atn* pType, int* aValue)
     {
         SetKaValue(pType, aValue);
-        xnx(pType);
+        SaveDwordSetting((Windows2.DwordSetting*)pType);
     }
 
     internal static unsafe void ReleaseAtq(NativeStd.atq* _This)
@@ -1131,7 +1131,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAtt(NativeStd.att* _This)
     {
-        xnu((NativeStd.atu*)_This);
+        ReleaseContainerBase((NativeStd._Container_base_aux*)_This);
     }
 
     /// <summary>
@@ -1192,6 +1192,6 @@ internal partial class Module1
 
     internal static unsafe void SetKaValue(win.atn* pType, int* aValue)
     {
-        xpx((Globals.BufferSlot*)((byte*)pType + 96), aValue);
+        AccessBufferSlot((Globals.BufferSlot*)((byte*)pType + 96), aValue);
     }
 }

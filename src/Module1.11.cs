@@ -113,8 +113,8 @@ internal partial class Module1 {
         return (sbyte*)((nint)_Pnode + 16);
     }
     
-    internal static unsafe Alerts.BaseStationEvent_t.UserAlert_t* NodeValue(NativeStd.AlertTree._Node* _Pnode) {
-        return (Alerts.BaseStationEvent_t.UserAlert_t*)((nint)_Pnode + 12);
+    internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* NodeValue(NativeStd.AlertTree._Node* _Pnode) {
+        return (ioa.BaseStationEvent_t.UserAlert_t*)((nint)_Pnode + 12);
     }
     
     /// <summary>
@@ -154,7 +154,7 @@ internal partial class Module1 {
     /// The allocator argument is unused. The count goes straight to RawAllocateTreeNode.
     /// </summary>
     internal static unsafe NativeStd.AlertTree._Node* AllocateNode(NativeStd.TreeNodeAllocator* _Al, uint _Count) {
-        NativeStd.AlertTree._Node* ptr = RawAllocateTreeNode(_Count, 0);
+        NativeStd.AlertTree._Node* ptr = AllocateArray<NativeStd.AlertTree._Node>(_Count, null);
         return ptr;
     }
     
@@ -284,7 +284,7 @@ internal partial class Module1 {
     /// Only 4 bytes of the value are copied. A wider UserAlert_t would need this line to change
     /// along with the offsets above.
     /// </summary>
-    internal static unsafe NativeStd.AlertTree._Node* InitNode(NativeStd.AlertTree._Node* self, NativeStd.AlertTree._Node* _Larg, NativeStd.AlertTree._Node* _Parg, NativeStd.AlertTree._Node* _Rarg, Alerts.BaseStationEvent_t.UserAlert_t* _Val, sbyte _Carg) {
+    internal static unsafe NativeStd.AlertTree._Node* InitNode(NativeStd.AlertTree._Node* self, NativeStd.AlertTree._Node* _Larg, NativeStd.AlertTree._Node* _Parg, NativeStd.AlertTree._Node* _Rarg, ioa.BaseStationEvent_t.UserAlert_t* _Val, sbyte _Carg) {
         ((NativeStd.AlertTree._Node**)self)[0] = _Larg;
         ((NativeStd.AlertTree._Node**)self)[1] = _Parg;
         ((NativeStd.AlertTree._Node**)self)[2] = _Rarg;
@@ -827,7 +827,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.multi_index.detail.NodeValueA* AllocNodeA(NativeStd.MoveAssignOperator* self, uint _Count) {
-        boost.multi_index.detail.NodeValueA* ptr = RawAllocateNodeA(_Count, 0);
+        boost.multi_index.detail.NodeValueA* ptr = AllocateArray<boost.multi_index.detail.NodeValueA>(_Count, null);
         return ptr;
     }
     
@@ -893,7 +893,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.multi_index.detail.NodeValueB* AllocNodeB(NativeStd.NodeAllocatorB* self, uint _Count) {
-        boost.multi_index.detail.NodeValueB* ptr = RawAllocateNodeB(_Count, 0);
+        boost.multi_index.detail.NodeValueB* ptr = AllocateArray<boost.multi_index.detail.NodeValueB>(_Count, null);
         return ptr;
     }
     
@@ -925,7 +925,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.multi_index.detail.NodeValueC* AllocNodeC(NativeStd.NodeAllocatorC* self, uint _Count) {
-        boost.multi_index.detail.NodeValueC* ptr = RawAllocateNodeC(_Count, 0);
+        boost.multi_index.detail.NodeValueC* ptr = AllocateArray<boost.multi_index.detail.NodeValueC>(_Count, null);
         return ptr;
     }
     
@@ -957,7 +957,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.multi_index.detail.NodeValueD* AllocNodeD(NativeStd.NodeAllocatorD* self, uint _Count) {
-        boost.multi_index.detail.NodeValueD* ptr = RawAllocateNodeD(_Count, 0);
+        boost.multi_index.detail.NodeValueD* ptr = AllocateArray<boost.multi_index.detail.NodeValueD>(_Count, null);
         return ptr;
     }
     
@@ -989,7 +989,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.multi_index.detail.NodeValueE* AllocNodeE(NativeStd.NodeAllocatorE* self, uint _Count) {
-        boost.multi_index.detail.NodeValueE* ptr = RawAllocateNodeE(_Count, 0);
+        boost.multi_index.detail.NodeValueE* ptr = AllocateArray<boost.multi_index.detail.NodeValueE>(_Count, null);
         return ptr;
     }
     

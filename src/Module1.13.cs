@@ -853,7 +853,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.awm._Node* AllocateHeadNode(NativeStd.axv* ptr, uint _Count)
 	{
-		NativeStd.awm._Node* result = Module1.yjr(_Count, 0);
+		NativeStd.awm._Node* result = AllocateArray<NativeStd.awm._Node>(_Count, null);
 		return result;
 	}
 
@@ -1060,10 +1060,10 @@ internal partial class Module1
 		}
 		else
 		{
-			// Requests above GetStringCapacity go to yjg instead of allocating.
+			// Requests above GetStringCapacity go to ThrowLengthError instead of allocating.
 			if (Module1.GetStringCapacity(ptr) < _Capacity)
 			{
-				Module1.yjg();
+				Module1.ThrowLengthError();
 			}
 			else
 			{

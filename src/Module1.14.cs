@@ -2,11 +2,11 @@ using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using bc;
-using Database;
+using gdb;
 using Globals;
-using Interop;
-using Materials;
-using Net2;
+using msclr;
+using mat;
+using net;
 using NativeStd;
 
 internal partial class Module1
@@ -166,7 +166,7 @@ internal partial class Module1
 	/// </summary>
 	internal static bool CanSendToGroup(DisplayGroup_t aGroup)
 	{
-		return aGroup.CanSendDataTo && !aGroup.DescendsFrom(GetCurrentSource().Group);
+		return aGroup.CanSendDataTo && !aGroup.DescendsFrom(GetFolderDatabase().Group);
 	}
 
 	internal static DisplayGroup_t PassThroughGroup(DisplayGroup_t aDefaultGroup)
@@ -176,7 +176,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseBrowserQueue(BrowserQueue* a)
 	{
-		DestroyBrowserList((BrowserList*)a);
+		TreeDestroy((BrowserList*)a, null);
 	}
 
 	/// <summary>
@@ -1040,7 +1040,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearVectorHolder(VectorHolder* a)
 	{
-		ClearVectorHolderBase((VectorHolderBase*)a);
+		ReleaseContainerBase((_Container_base_aux*)a);
 	}
 
 	internal static unsafe ContactIteratorRange* BeginContactContainer(ContactVector* a, ContactIteratorRange* b)

@@ -170,7 +170,7 @@ internal partial class Module1
 
     internal static unsafe void ClearBbhContainer(NativeStd.PlotInfoListNod* self)
     {
-        ClearPlotInfoListBase((NativeStd.PlotInfoListBase*)self);
+        ReleaseContainerBase((NativeStd._Container_base_aux*)self);
     }
 
     /// <summary>
@@ -571,7 +571,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.CopyrightList.const_iterator* ResetConstIterator(NativeStd.CopyrightList.const_iterator* it)
     {
-        InitCopyrightIteratorBase((NativeStd.CopyrightIteratorBase*)it);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)it);
         *((int*)((IntPtr) it + 4)) = 0;
         return it;
     }
@@ -706,7 +706,7 @@ internal partial class Module1
         // The path parts sit back to back in the struct as wide-character buffers: drive at 0 (6
         // bytes), directory at 6, base name at 518 and extension at 1030. Each of the last three
         // spans 512 bytes, which is 256 characters.
-        SplitPathParts(GetWideChars(aPath), (char*)self, (char*)((IntPtr) self + 6), (char*)((IntPtr) self + 518), (char*)((IntPtr) self + 1030));
+        SplitPathParts(GetNativeStringChars(aPath), (char*)self, (char*)((IntPtr) self + 6), (char*)((IntPtr) self + 518), (char*)((IntPtr) self + 1030));
         return self;
     }
     #endregion
@@ -857,7 +857,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteVectorBuffer(NativeStd.NativeRecord* self, uint flags)
     {
-        DestroyNativeRecord(self);
+        ClearVectorElements(self);
         if ((flags & 1U) != 0)
         {
             delete((void*)self);
@@ -869,7 +869,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteStringBuffer(NativeStd.NativeNode* self, uint flags)
     {
-        DestroyNativeNode(self);
+        TidyNativeString((NativeStd.NativeString*)self);
         if ((flags & 1U) != 0)
         {
             delete((void*)self);
@@ -881,7 +881,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBcgStorage(NativeStd.BlockStorage* self)
     {
-        ReleaseBlockStorageBase((NativeStd.BlockStorageBase*)self);
+        ReleaseContainerBase((NativeStd._Container_base_aux*)self);
     }
 
     /// <summary>

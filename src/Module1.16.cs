@@ -72,7 +72,7 @@ unsafe internal partial class Module1
 
     unsafe internal static geo.Polyline_t* AllocatePolylineBuffer(NativeStd.ValueSwapper* a, uint _Count)
     {
-        geo.Polyline_t* @return = zyx(_Count, null);
+        geo.Polyline_t* @return = AllocateArray<geo.Polyline_t>(_Count, null);
         return @return;
     }
 
@@ -144,7 +144,7 @@ unsafe internal partial class Module1
     //void std::allocator<geo::Polyline_t>::destroy(geo::Polyline_t*)
     unsafe internal static void DestroyElement(NativeStd.ValueSwapper* a, geo.Polyline_t* _Ptr)
     {
-        zze(_Ptr);
+        DestroyPolyline(_Ptr);
     }
 
     unsafe internal static geo.Polyline_t* GetIteratorPointer(NativeStd.IteratorBase* _It)
@@ -206,7 +206,7 @@ unsafe internal partial class Module1
 
     unsafe internal static NativeStd.VectorIterator3* ResetState(NativeStd.VectorIterator3* a)
     {
-        vwi((NativeStd.IteratorProxyBase*)a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
         *(void**)((byte*)a + 4) = null;
         return a;
     }
@@ -893,7 +893,7 @@ unsafe internal partial class Module1
 
     unsafe internal static NativeStd.axj._Node* AllocateNodes(NativeStd.NodeAllocator3* a, uint _Count)
     {
-        NativeStd.axj._Node* @return = aadv(_Count, null);
+        NativeStd.axj._Node* @return = AllocateArray<NativeStd.axj._Node>(_Count, null);
         return @return;
     }
 

@@ -114,24 +114,24 @@ internal partial class Module1
             var key = ((NativeStd.NativeString*)((IntPtr)exception + 76));
             return key;
     }
-    internal static unsafe Database.Name_t* ItemName(Data2.Item_t* item)
+    internal static unsafe Database.Name_t* ItemName(gfi.Item_t* item)
     {
             // The name is embedded at offset 8 of the item.
             var name = ((Database.Name_t*)((IntPtr)item + 8));
             return name;
     }
-    internal static unsafe Data2.List_t.ListType_t FeatureListTypeOf(Data2.List_t* list)
+    internal static unsafe gfi.List_t.ListType_t FeatureListTypeOf(gfi.List_t* list)
     {
             // The list type is stored as a 32-bit integer at offset 96 and is cast to the enum
             // without a range check. Values outside the enum pass through unchanged.
-            var listType = (Data2.List_t.ListType_t)(*(int*)((IntPtr)list + 96));
+            var listType = (gfi.List_t.ListType_t)(*(int*)((IntPtr)list + 96));
             return listType;
     }
     internal static unsafe geo.PosDescriptor_t* SetPositionKey(geo.PosDescriptor_t* descriptor, NativeStd.NativeString* aPosition)
     {
             // The descriptor begins with its position key string, so the descriptor pointer can be
             // treated as that string.
-            AssignNativeString(((NativeStd.NativeString*)descriptor), aPosition);
+            CopyNativeStringValue(((NativeStd.NativeString*)descriptor), aPosition);
             return descriptor;
     }
     internal static unsafe NativeStd.NativeString* PositionKeyOfDescriptor(geo.PosDescriptor_t* descriptor)
@@ -608,7 +608,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.KmlTreeNodes._Node* AllocateKmlNodes(NativeStd.KmlMapBase* map, uint _Count)
     {
-            var nodes = AllocateKmlNodeStorage(_Count, 0);
+            var nodes = AllocateArray<NativeStd.KmlTreeNodes._Node>(_Count, null);
             return nodes;
     }
     /// <summary>
@@ -770,7 +770,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.BlockTreeNodes._Node* AllocateBlockNodes(NativeStd.BlockAllocator* allocator, uint _Count)
     {
-            var nodes = AllocateBlockNodeStorage(_Count, 0);
+            var nodes = AllocateArray<NativeStd.BlockTreeNodes._Node>(_Count, null);
             return nodes;
     }
     internal static unsafe void DeallocateBlockNode(NativeStd.BlockAllocator* allocator, NativeStd.BlockTreeNodes._Node* _Ptr)

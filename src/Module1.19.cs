@@ -28,7 +28,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.MapTreeBase._Node* AllocateNodes(NativeStd.MapNodeAllocator* allocator, uint _Count)
     {
-        return AllocateRawNodes(_Count, null);
+        return AllocateArray<NativeStd.MapTreeBase._Node>(_Count, null);
     }
 
     internal static void ConstructNodeFromValue(NativeStd.MapValueAllocator* allocator, NativeStd.MapTreeBase._Node** _Ptr, NativeStd.MapTreeBase._Node** _Val)

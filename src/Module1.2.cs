@@ -179,7 +179,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static gdb.JnxTileId_t* AssignTileId(gdb.JnxTileId_t* aThis, gdb.JnxTileId_t* _Right)
 	{
-		AssignIlBuffer((NativeStd.IlBuffer*)aThis, (NativeStd.IlBuffer*)_Right);
+		CopyIlBufferValue((NativeStd.IlBuffer*)aThis, (NativeStd.IlBuffer*)_Right);
 		return aThis;
 	}
 
@@ -912,7 +912,7 @@ internal partial class Module1
 	/// <summary>
 	/// Rotates the tree left around _Wherenode: its right child takes its place. The child's left
 	/// subtree becomes _Wherenode's right subtree, and the parent's link, or the root if _Wherenode
-	/// was the root, is redirected. The head node's flag (tsj) is not 0, so a nonzero flag marks
+	/// was the root, is redirected. The head node's flag (GetMapNodeNil) is not 0, so a nonzero flag marks
 	/// the head, and no parent is set on it.
 	/// </summary>
 	internal unsafe static void EraseTreeNodeForward(NativeStd.MapContainer2* aThis, TreeNode* _Wherenode)
@@ -1126,7 +1126,7 @@ internal partial class Module1
 	/// <summary>
 	/// Always resets the begin, end and capacity pointers at offsets 12, 16 and 20 first, so the
 	/// buffer is empty even when nothing is allocated. Returns false only for a zero capacity. A
-	/// request above the maximum goes to tqz and still returns true if that call returns.
+	/// request above the maximum goes to ThrowLengthError and still returns true if that call returns.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ReserveBytes(NativeStd.ArrayBuffer* aThis, uint _Capacity)

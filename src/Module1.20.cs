@@ -324,7 +324,7 @@ internal partial class Module1
 	/// <summary>
 	/// All three pointers are cleared first, so after a zero request or the over-limit path the
 	/// vector is empty rather than left holding stale storage. The result is true whenever
-	/// _Capacity is nonzero, including after the abrn path.
+	/// _Capacity is nonzero, including after the ThrowLengthError path.
 	/// </summary>
 	internal static unsafe bool ReserveVector(NativeStd.VectorBase* aVector, uint _Capacity)
 	{
@@ -340,7 +340,7 @@ internal partial class Module1
 		{
 			if (GetVectorCapacity(aVector) < _Capacity)
 			{
-				abrn();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -458,7 +458,7 @@ internal partial class Module1
 
 	internal static unsafe bc.DataExporter_t** AllocateBlock(NativeStd.NativeCopyable* _This, uint _Count)
 	{
-		return absh(_Count, 0);
+		return (bc.DataExporter_t**)AllocateArray<uint>(_Count, null);
 	}
 
 	internal static unsafe NativeStd.IteratorBase2* SetIteratorPosition(NativeStd.IteratorBase2* _This, bc.DataExporter_t** _Ptr, NativeStd._Container_base_aux* _Pvector)
@@ -653,7 +653,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void ClearStreamState(NativeStd.StreamHolder* _This)
+	internal static unsafe void ClearStreamState(Globals.StreamHolder* _This)
 	{
 		wab((NativeStd.NodeList2*)_This);
 	}
@@ -844,7 +844,7 @@ internal partial class Module1
 		{
 			if (GetStylesheetCapacity(aVector) < _Capacity)
 			{
-				abxs();
+				ThrowLengthError();
 			}
 			else
 			{

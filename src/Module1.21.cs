@@ -164,7 +164,7 @@ internal partial class Module1
 
    internal static unsafe plg.Stylesheet_t* AllocateStylesheetBlock(NativeStd.NativeMovable* allocator, uint _Count)
    {
-      plg.Stylesheet_t* block = AllocateStylesheetArray(_Count, null);
+      plg.Stylesheet_t* block = AllocateArray<plg.Stylesheet_t>(_Count, null);
       return block;
    }
 
@@ -405,7 +405,7 @@ internal partial class Module1
 
    internal static unsafe doc.AppName_t* AssignAppName(doc.AppName_t* target, doc.AppName_t* source)
    {
-      AssignNativeString((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+      CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
       return target;
    }
 
@@ -949,7 +949,7 @@ internal partial class Module1
    /// </summary>
    internal static unsafe Gdiplus.Status LockBitmapBits(Gdiplus.Bitmap* bitmap, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
    {
-      Gdiplus.Status status = SetImageLastStatus((Gdiplus.Image*)bitmap, GdipBitmapLockBits(*(GpBitmap**)((nint)bitmap + 4), rect, flags, format, lockedBitmapData));
+      Gdiplus.Status status = SetImageLastStatus((Gdiplus.Image*)bitmap, GdipBitmapLockBits(*(Gdiplus.GpBitmap**)((nint)bitmap + 4), rect, flags, format, lockedBitmapData));
       return status;
    }
 
@@ -999,7 +999,7 @@ internal partial class Module1
    /// </summary>
    internal static unsafe void ResetExceptionSubIdValue(Globals.Exception_t* exception, NativeStd.IlBuffer* aSubId)
    {
-      AssignIlBuffer((NativeStd.IlBuffer*)((nint)exception + 104), aSubId);
+      CopyIlBufferValue((NativeStd.IlBuffer*)((nint)exception + 104), aSubId);
    }
 
    /// <summary>

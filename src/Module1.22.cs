@@ -112,7 +112,7 @@ internal static unsafe ClientHandle* SetHandleTarget (ClientHandle* self, Finder
 
 internal static unsafe void SetBitmapPointer (Globals.BitmapRef* self, Gdiplus.Bitmap* aPtr)
 {
-	AssignBitmapPointer((NativeStd.BitmapHolder*)self, aPtr);
+	AssignBitmapPointer((Globals.BitmapHolder*)self, aPtr);
 }
 
 /// <summary>
@@ -893,7 +893,7 @@ internal static unsafe BucketPair* AllocateBuckets (NativeStd.BucketAllocator* s
 {
 	BucketPair* buckets = null;
 
-	buckets = AllocateBucketPairs(_Count, 0);
+	buckets = AllocateArray<BucketPair>(_Count, null);
 	return buckets;
 }
 

@@ -726,7 +726,7 @@ internal partial class Module1 {
         }
         if ((GetMaxSize(this_) < _Capacity))
         {
-            ThrowLengthItemsTooLong();
+            ThrowLengthError();
         }
         else
         {
@@ -811,7 +811,7 @@ internal partial class Module1 {
         }
         if ((GetMaxSize(this_) < _Capacity))
         {
-            ThrowDurationItemsTooLong();
+            ThrowLengthError();
         }
         else
         {
@@ -890,7 +890,7 @@ internal partial class Module1 {
         }
         if ((GetMaxSize(this_) < _Capacity))
         {
-            ThrowDateItemsTooLong();
+            ThrowLengthError();
         }
         else
         {

@@ -858,7 +858,7 @@ internal partial class Module1
     // A capacity above the allocator maximum raises a length error instead of allocating.
     if (GetLabelVectorMaxSize(labels) < _Capacity)
     {
-      ThrowLabelLengthError();
+      ThrowLengthError();
     }
     else
     {

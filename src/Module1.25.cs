@@ -140,7 +140,7 @@ internal partial class Module1 {
   internal static unsafe mpl.ItemLabel_t* CopyLabel(mpl.ItemLabel_t* a, mpl.ItemLabel_t* b) {
     mpl.ItemLabel_t* c;
     *(int*)a = *(int*)b;
-    AssignNativeString((NativeStd.NativeString*)((nint)a + 4), (NativeStd.NativeString*)((nint)b + 4));
+    CopyNativeStringValue((NativeStd.NativeString*)((nint)a + 4), (NativeStd.NativeString*)((nint)b + 4));
     *(int*)((nint)a + 32) = *(int*)((nint)b + 32);
     c = a;
     return c;
@@ -352,7 +352,7 @@ internal partial class Module1 {
     return a;
   }
 
-  internal static unsafe void DetachObserver(Data2.Observer_t* a) {
+  internal static unsafe void DetachObserver(gfi.Observer_t* a) {
     DispatchObserver((Database.StdObserver_t*)a);
   }
 
@@ -368,7 +368,7 @@ internal partial class Module1 {
     byte b;
     // A group is marked as new only while the database reports no pending modification. The
     // display group is registered before listeners hear about the added folder.
-    if (!IsDatabaseModified(*(Data2.Database_t**)((nint)a + 4))) {
+    if (!IsDatabaseModified(*(gfi.Database_t**)((nint)a + 4))) {
       b = 1;
     } else {
       b = 0;
@@ -387,7 +387,7 @@ internal partial class Module1 {
     byte b;
     // Same rule as for folders: the display group gets registered before the list-added event is
     // raised.
-    if (!IsDatabaseModified(*(Data2.Database_t**)((nint)a + 4))) {
+    if (!IsDatabaseModified(*(gfi.Database_t**)((nint)a + 4))) {
       b = 1;
     } else {
       b = 0;
@@ -415,9 +415,9 @@ internal partial class Module1 {
     return b;
   }
 
-  internal static unsafe Data2.Database_t* GetDatabase(bc.FolderDatabaseImpl_t* a) {
-    Data2.Database_t* b;
-    b = *(Data2.Database_t**)((nint)a + 4);
+  internal static unsafe gfi.Database_t* GetDatabase(bc.FolderDatabaseImpl_t* a) {
+    gfi.Database_t* b;
+    b = *(gfi.Database_t**)((nint)a + 4);
     return b;
   }
 
@@ -466,10 +466,10 @@ internal partial class Module1 {
     return c;
   }
 
-  internal static unsafe Globals.RefHandle* AllocListType(Globals.RefHandle* a, Data2.List_t.ListType_t* aValue) {
-    Data2.List_t.ListType_t* b;
-    Data2.List_t.ListType_t* c;
-    b = (Data2.List_t.ListType_t*)@new(4u);
+  internal static unsafe Globals.RefHandle* AllocListType(Globals.RefHandle* a, gfi.List_t.ListType_t* aValue) {
+    gfi.List_t.ListType_t* b;
+    gfi.List_t.ListType_t* c;
+    b = (gfi.List_t.ListType_t*)@new(4u);
     // On a null allocation the holder is set to null instead of to a copy, so HasListType reports
     // false afterwards.
     if (b != null) {
@@ -478,7 +478,7 @@ internal partial class Module1 {
     } else {
       c = null;
     }
-    *(Data2.List_t.ListType_t**)a = c;
+    *(gfi.List_t.ListType_t**)a = c;
     return a;
   }
 
@@ -757,8 +757,8 @@ internal partial class Module1 {
     return b;
   }
 
-  internal static unsafe Data2.ItemId_t* GetItemIdValue(NativeStd.ItemList.ItemIterator* a) {
-    Data2.ItemId_t* b;
+  internal static unsafe gfi.ItemId_t* GetItemIdValue(NativeStd.ItemList.ItemIterator* a) {
+    gfi.ItemId_t* b;
     b = GetItemIteratorValue(a);
     return b;
   }

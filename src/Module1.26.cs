@@ -24,7 +24,7 @@ internal partial class Module1
     /// <summary>
     /// Writes the int into the first 4 bytes and the folder tag right after it at offset 4.
     /// </summary>
-    internal static unsafe ByteBuffer* WriteBufferHeader(ByteBuffer* buffer, int* _Val1, ValueHandle* _Val2)
+    internal static unsafe NativeStd.ByteBuffer* WriteBufferHeader(NativeStd.ByteBuffer* buffer, int* _Val1, ValueHandle* _Val2)
     {
         *(int*)buffer = *_Val1;
         CopyFolderTag((ValueHandle*)((byte*)buffer + 4), _Val2);
@@ -61,14 +61,14 @@ internal partial class Module1
     /// <summary>
     /// Reads one byte at offset 908 of the database; any nonzero value counts as modified.
     /// </summary>
-    internal static unsafe bool IsDatabaseModified(Data2.Database_t* database)
+    internal static unsafe bool IsDatabaseModified(gfi.Database_t* database)
     {
         return *((byte*)database + 908) != 0;
     }
 
-    internal static unsafe void ReleaseListItems(Data2.List_t* list)
+    internal static unsafe void ReleaseListItems(gfi.List_t* list)
     {
-        ReleaseItem((Data2.Item_t*)list);
+        ReleaseItem((gfi.Item_t*)list);
     }
 
     /// <summary>

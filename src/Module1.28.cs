@@ -12,15 +12,17 @@ using mstorcm1;
 using Native;
 using NativeStd;
 using xml;
+using Device_t = bc.Device_t;
 
 internal partial class Module1
 {
 
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
+    public static unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3)
+    {
+        System.Buffer.MemoryCopy(p2, p0, p1, p3);
+        return 0;
+    }
 
     internal static unsafe int GetAdventureIconIndex(gdx.Adventure_t* aAdventure, ImageList aFolderImageList, [MarshalAs(UnmanagedType.U1)] bool aIsSelected)
     {
@@ -186,7 +188,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSameConstIterator(TreeContainer2.const_iterator* a, TreeContainer2.const_iterator* _Right)
     {
-        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -369,7 +371,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void StepIteratorForward(TreeContainer2.const_iterator* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -718,7 +720,7 @@ internal partial class Module1
             // allocating.
             if (GetUintVectorCapacity(a) < _Capacity)
             {
-                ThrowUintVectorLengthError();
+                ThrowLengthError();
             }
             else
             {
@@ -805,7 +807,7 @@ internal partial class Module1
         {
             if (GetDeviceFileInterface(a) != null)
             {
-                DeleteDeviceFileInterface(GetDeviceFileInterface(a));
+                ReleaseReference(GetDeviceFileInterface(a));
             }
             *(DorlerenDeviceFileIntf_t**)((byte*)a + 4) = aPointee;
             ReleaseDeviceFileInterface(a);
@@ -848,7 +850,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TrackIteratorBase* IncrementTrackIterator(TrackIteratorBase* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -871,7 +873,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe gdb.TrackId_t* GetTrackIdFromConstIterator(TrackIdList.const_iterator* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -916,7 +918,7 @@ internal partial class Module1
         {
             if (GetTrackMaxCount(a) < _Capacity)
             {
-                ThrowTrackVectorLengthError();
+                ThrowLengthError();
             }
             else
             {
@@ -965,7 +967,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreTrackIteratorsEqual(TrackIteratorBase* a, TrackIteratorBase* _Right)
     {
-        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -988,7 +990,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetTrackIteratorDistance(TrackIteratorBase* a, TrackIteratorBase* _Right)
     {
-        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -1025,7 +1027,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TrackIteratorBase* AdvanceTrackIteratorChecked(TrackIteratorBase* a, int _Off)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

@@ -263,7 +263,7 @@ internal partial class Module1
         }
         // The owner is attached before the position is stored, so the position is only written
         // once the range check has passed.
-        AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
         *(int*)((byte*)iterator + 4) = (int)_Ptr;
         return iterator;
     }

@@ -83,7 +83,7 @@ internal unsafe partial class Module1
     internal static void DestroyDeviceUnlock(Database.JnxOverlayData_t.JnxDeviceUnlock_t* a)
     {
         {
-            DestroyArrayBuffer((NativeStd.ArrayBuffer*)((byte*)a + 52));
+            ResetScalarRange((NativeStd.ArrayBuffer*)((byte*)a + 52));
         }
     }
 

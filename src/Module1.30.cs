@@ -50,7 +50,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.NativeString* GetEntry(NativeStd.EntryVector* entries, uint _Pos)
 	{
-		if (_Pos >= vak(entries))
+		if (_Pos >= GetEntryCount(entries))
 			_invalid_parameter_noinfo();
 		NativeStd.NativeString* result = (NativeStd.NativeString*)(*(int*)((sbyte*)entries + 12L) + (int)unchecked(_Pos * 28u));
 		return result;
@@ -196,7 +196,7 @@ internal partial class Module1
 		// The comparisons are unsigned, so addresses above 2 GB order correctly.
 		if (_Pvector == null || (uint)(*(int*)((sbyte*)_Pvector + 12L)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((sbyte*)_Pvector + 16L)))
 			_invalid_parameter_noinfo();
-		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(gdb.GeocacheData_t.Log_t**)((sbyte*)iterator + 4L) = _Ptr;
 		return iterator;
 	}
@@ -290,7 +290,7 @@ internal partial class Module1
 		*(NativeStd.VisitTree._Node**)((sbyte*)iterator + 4L) = _Pnode;
 		if (_Plist == null)
 			_invalid_parameter_noinfo();
-		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
 		return iterator;
 	}
 
@@ -717,7 +717,7 @@ internal partial class Module1
 		if (aJobId == 0)
 		{
 			notification = new bc.GeocacheVisitsReporterNotification_t(0u, 0u);
-			ajac().Show(notification);
+			GetNotifier().Show(notification);
 		}
 	}
 
@@ -731,7 +731,7 @@ internal partial class Module1
 		if (*(int*)aJob == *(int*)((sbyte*)controller + 8L))
 		{
 			notification = new bc.GeocacheVisitsReporterNotification_t(*(uint*)((sbyte*)aJob + 28L), *(uint*)((sbyte*)aJob + 32L));
-			ajac().Show(notification);
+			GetNotifier().Show(notification);
 		}
 	}
 
@@ -1103,7 +1103,7 @@ internal partial class Module1
 		InitPointerVectorIteratorBase((NativeStd.PointerVectorIteratorBase*)iterator);
 		if (_Pvector == null || (uint)(*(int*)((sbyte*)_Pvector + 12L)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((sbyte*)_Pvector + 16L)))
 			_invalid_parameter_noinfo();
-		AdoptIterator((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(NativeStd.PointerVector2***)((sbyte*)iterator + 4L) = _Ptr;
 		return iterator;
 	}

@@ -103,7 +103,7 @@ unsafe partial class Module1
     internal static void ApplyPendingProductSelection(bc.MapDisplayCollectionImpl_t* a)
     {
         if (HasFlagSet((Globals.FlagState*)((byte*)a - 16 + 272))
-            && znj(GetProductDirectory(), (uint)(*(int*)yqt((Globals.FlagState*)((byte*)a - 16 + 272)))))
+            && ProductDirectoryHasProduct(GetProductDirectory(), (uint)(*(int*)yqt((Globals.FlagState*)((byte*)a - 16 + 272)))))
         {
             GetCollectionTarget((CollectionHandle*)((byte*)a - 16 + 260))
                 .SelectProduct((uint)(*(int*)yqt((Globals.FlagState*)((byte*)a - 16 + 272))), true);
@@ -392,7 +392,7 @@ unsafe partial class Module1
     internal static map.GeoProjectorIntf_t* GetScaleProjector(map.Scale_t* a)
     {
         map.GeoProjectorIntf_t* b;
-        b = ahpb((Globals.ProjectorStorage*)((byte*)a + 12));
+        b = GetGeoProjectorFromStorage((Globals.ProjectorStorage*)((byte*)a + 12));
         return b;
     }
 
@@ -464,7 +464,7 @@ unsafe partial class Module1
 
     internal static gdi.Size_t* InitializeCanvasSize(bc.PrintCanvas_t* a, gdi.Size_t* b)
     {
-        stm(b);
+        ZeroSize(b);
         return b;
     }
 
@@ -645,7 +645,7 @@ unsafe partial class Module1
         {
             // Requests above the allocator limit take the length-error path instead of allocating.
             if (GetTileCapacity(a) < _Capacity)
-                ahqi();
+                ThrowLengthError();
             else
             {
                 *(int*)((byte*)a + 12) = (int)AllocateTileDescriptors((NativeStd.TileAllocator*)((byte*)a + 8), _Capacity);
@@ -763,7 +763,7 @@ unsafe partial class Module1
         ResetIteratorCore((NativeStd.IteratorCore2*)a);
         if (_Pvector == null || (uint)*(int*)((byte*)_Pvector + 12) > (uint)_Ptr || !((uint)_Ptr <= (uint)*(int*)((byte*)_Pvector + 16)))
             _invalid_parameter_noinfo();
-        AdoptIterator((NativeStd._Iterator_base_aux*)a, _Pvector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)a, _Pvector);
         *(int*)((byte*)a + 4) = (int)_Ptr;
         return a;
     }
@@ -867,7 +867,7 @@ unsafe partial class Module1
     /// </summary>
     internal static void ReleaseTileDescriptorResources(map.TileDescriptor_t* a)
     {
-        awpd((NativeStd.NativeString*)((byte*)a + 64));
+        TidyNativeString((NativeStd.NativeString*)((byte*)a + 64));
     }
 
     internal static byte GetProductFlagByte(tdb.Product_t* a)
@@ -1073,7 +1073,7 @@ unsafe partial class Module1
         else
         {
             if (GetMaxSize(a) < _Capacity)
-                xjp();
+                ThrowLengthError();
             else
             {
                 *(int*)((byte*)a + 12) = (int)AllocatePathArray((NativeStd.NativeBlock*)((byte*)a + 8), _Capacity);

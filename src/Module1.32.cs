@@ -132,7 +132,7 @@ internal partial class Module1
     // When the check fails the user sees the same error dialog used for a failed start, owned by
     // the host's main window.
     if (!Module1.IsInstallerMissing())
-      System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetHostProcess().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+      System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
     else {
       try {
         process = new Process();
@@ -148,7 +148,7 @@ internal partial class Module1
         System.Diagnostics.ProcessStartInfo startInfo1 = process.StartInfo;
         // Every argument ends with a trailing space so the next one can be appended without a
         // separator check.
-        startInfo1.Arguments += "/ProductId " + Module1.GetProductField156(Module1.GetProductCatalog().CurrentProduct()) + " ";
+        startInfo1.Arguments += "/ProductId " + Module1.GetProductField156(Module1.GetMainForm().CurrentProduct()) + " ";
         if (aDevice != null) {
           // A device with a unit id is addressed by that id; only otherwise is it treated as
           // removable media addressed by its volume prefix.
@@ -172,7 +172,7 @@ internal partial class Module1
         process.Start();
       }
       catch (Win32Exception) {
-        System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetHostProcess().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+        System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
       }
     }
   }
@@ -318,7 +318,7 @@ internal partial class Module1
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsFlagSet (ProductData.Strings_t* a)
+  internal static unsafe bool IsFlagSet (tdb.Strings_t* a)
   {
     bool flag1 = *(sbyte*) a != (sbyte) 0;
     return flag1;
@@ -564,13 +564,13 @@ internal partial class Module1
     return flag1;
   }
 
-  internal static unsafe ProductData.SubRegionKey_t* GetNodeSubRegionKey (SubRegionKeyMapTree._Node* _Pnode)
+  internal static unsafe tdb.SubRegionKey_t* GetNodeSubRegionKey (SubRegionKeyMapTree._Node* _Pnode)
   {
-    ProductData.SubRegionKey_t* subRegionKeyPtr1 = Module1.GetValueSubRegionKey(Module1.GetNodeValueEw(_Pnode));
+    tdb.SubRegionKey_t* subRegionKeyPtr1 = Module1.GetValueSubRegionKey(Module1.GetNodeValueEw(_Pnode));
     return subRegionKeyPtr1;
   }
 
-  internal static unsafe SubRegionKeyMap.const_iterator* FindSubRegionIterator (SubRegionKeyMap* a, SubRegionKeyMap.const_iterator* b, ProductData.SubRegionKey_t* _Keyval)
+  internal static unsafe SubRegionKeyMap.const_iterator* FindSubRegionIterator (SubRegionKeyMap* a, SubRegionKeyMap.const_iterator* b, tdb.SubRegionKey_t* _Keyval)
   {
     Module1.SetEwIteratorNode(b, Module1.FindLowerBoundEw(a, _Keyval), a);
     SubRegionKeyMap.const_iterator* constIterator1 = b;
@@ -578,7 +578,7 @@ internal partial class Module1
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsSubRegionKeyLess (SubRegionKeyCompare* a, ProductData.SubRegionKey_t* _Left, ProductData.SubRegionKey_t* _Right)
+  internal static unsafe bool IsSubRegionKeyLess (SubRegionKeyCompare* a, tdb.SubRegionKey_t* _Left, tdb.SubRegionKey_t* _Right)
   {
     bool flag1 = Module1.IsSubRegionKeyOrdered(_Left, _Right);
     return flag1;
@@ -755,7 +755,7 @@ internal partial class Module1
     return valuePtr1;
   }
 
-  internal static unsafe SubRegionKeyMapTree._Node* FindLowerBoundEw (SubRegionKeyMap* a, ProductData.SubRegionKey_t* _Keyval)
+  internal static unsafe SubRegionKeyMapTree._Node* FindLowerBoundEw (SubRegionKeyMap* a, tdb.SubRegionKey_t* _Keyval)
   {
     // The root is the left slot of the head sentinel for this map layout, at offset 4 of the
     // sentinel.
@@ -773,9 +773,9 @@ internal partial class Module1
     return nodePtr3;
   }
 
-  internal static unsafe ProductData.SubRegionKey_t* GetValueSubRegionKey (SubRegionKeyMapValue* _Val)
+  internal static unsafe tdb.SubRegionKey_t* GetValueSubRegionKey (SubRegionKeyMapValue* _Val)
   {
-    ProductData.SubRegionKey_t* subRegionKeyPtr1 = (ProductData.SubRegionKey_t*) _Val;
+    tdb.SubRegionKey_t* subRegionKeyPtr1 = (tdb.SubRegionKey_t*) _Val;
     return subRegionKeyPtr1;
   }
 
@@ -907,7 +907,7 @@ internal partial class Module1
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsSubRegionKeyOrdered (ProductData.SubRegionKey_t* a, ProductData.SubRegionKey_t* rhs)
+  internal static unsafe bool IsSubRegionKeyOrdered (tdb.SubRegionKey_t* a, tdb.SubRegionKey_t* rhs)
   {
     int num1;
     // Orders by the first byte, then by the second byte when the first bytes match; equal pairs
@@ -1006,20 +1006,20 @@ internal partial class Module1
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsProductEnabled (ProductData.Product_t* a)
+  internal static unsafe bool IsProductEnabled (tdb.Product_t* a)
   {
     // The enabled flag is the byte at offset 272; any nonzero value counts as enabled.
     bool flag1 = (int) *(sbyte*) ((long) a + 272L) != 0;
     return flag1;
   }
 
-  internal static unsafe Globals.PointerSlot* GetProductInfo (ProductData.Product_t* a)
+  internal static unsafe Globals.PointerSlot* GetProductInfo (tdb.Product_t* a)
   {
     Globals.PointerSlot* slotPtr1 = (Globals.PointerSlot*) ((long) a + 136L);
     return slotPtr1;
   }
 
-  internal static unsafe Globals.ProductStatusNative* GetProductStatus (ProductData.Product_t* a)
+  internal static unsafe Globals.ProductStatusNative* GetProductStatus (tdb.Product_t* a)
   {
     Globals.ProductStatusNative* statusPtr1 = (Globals.ProductStatusNative*) ((long) a + 84L);
     return statusPtr1;

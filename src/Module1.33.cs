@@ -132,7 +132,7 @@ internal partial class Module1
     {
         bc.MapDevice_t mapDevice = (object)GetSelection().SelectedDisplayGroup() as bc.MapDevice_t;
         sbyte flag;
-        if (GetSelection().SelectedDisplayGroup().DescendsFrom(GetMapDevicesRoot().Group) && mapDevice != null && ProductDirectoryHasProduct(GetProductDirectory(), mapDevice.ProductId))
+        if (GetSelection().SelectedDisplayGroup().DescendsFrom(GetDeviceManager().Group) && mapDevice != null && ProductDirectoryHasProduct(GetProductDirectory(), mapDevice.ProductId))
         {
             flag = 1;
         }
@@ -924,7 +924,7 @@ internal partial class Module1
         gdi.Region_t* region = (gdi.Region_t*)(*(int*)self);
         if (region != null)
         {
-            DeleteRegion(region, (uint)((int)((uint)1)));
+            DestroyRegion(region, (uint)((int)((uint)1)));
         }
         *(int*)self = (int)((uint)0);
     }

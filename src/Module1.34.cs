@@ -240,7 +240,7 @@ static partial class Module1
 
         // The iterator is attached to its container before the position is stored, so later checks
         // through the iterator can reach the container's bounds.
-        AdoptIterator((NativeStd._Iterator_base_aux*)anIterator, aVector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)anIterator, aVector);
         *(Globals.DeviceBlock**)((byte*)anIterator + 4) = aPtr;
         return anIterator;
     }

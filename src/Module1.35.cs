@@ -12,7 +12,7 @@ internal partial class Module1 {
   internal static unsafe bool AreElementIteratorsEqual(NativeStd.ElementIterator *iterator, NativeStd.ElementIterator *_Right) {
     // Both iterators must belong to the same live container; comparing positions across containers
     // is rejected before the pointers at offset 4 are compared.
-    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
     {
       _invalid_parameter_noinfo();
     }
@@ -45,7 +45,7 @@ internal partial class Module1 {
   internal static unsafe bool IsTreeConstIteratorEqual(NativeStd.TreeContainer.const_iterator *iterator, NativeStd.TreeContainer.const_iterator *_Right) {
     // Same container rule as for element iterators: a detached iterator or one from another
     // container is rejected before the node pointers are compared.
-    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)(iterator), (NativeStd._Iterator_base_aux*)(_Right)))
     {
       _invalid_parameter_noinfo();
     }
@@ -253,7 +253,7 @@ internal partial class Module1 {
   /// </summary>
   internal static unsafe void EraseSecondaryTreeSubtree(NativeStd.SecondaryTreeContainer *tree, NativeStd.SecondaryTreeNodes._Node *_Rootnode) {
     NativeStd.SecondaryTreeNodes._Node *node = _Rootnode;
-    while (*GetSecondaryNodeColorPtr(node) == (sbyte)(0))
+    while (*GetSecondaryNodeIsNilPtr(node) == (sbyte)(0))
     {
       EraseSecondaryTreeSubtree(tree, (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(node)));
       node = (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(node));
@@ -266,7 +266,7 @@ internal partial class Module1 {
   internal static unsafe void RotateSecondaryNodeLeft(NativeStd.SecondaryTreeContainer *tree, NativeStd.SecondaryTreeNodes._Node *_Wherenode) {
     NativeStd.SecondaryTreeNodes._Node *pivot = (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(_Wherenode));
     *(int*)CastAkcNodeThirdLink(_Wherenode) = *(int*)CastAkcNodeLink(pivot);
-    if (*GetSecondaryNodeColorPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(pivot))) == (sbyte)(0))
+    if (*GetSecondaryNodeIsNilPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(pivot))) == (sbyte)(0))
     {
       *(int*)CastAkcNodeRightLink((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(pivot))) = (int)_Wherenode;
     }
@@ -293,7 +293,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.SecondaryTreeNodes._Node *FindSecondaryLeftmostNode(NativeStd.SecondaryTreeNodes._Node *_Pnode) {
-    while (*GetSecondaryNodeColorPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(_Pnode))) == (sbyte)(0))
+    while (*GetSecondaryNodeIsNilPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(_Pnode))) == (sbyte)(0))
     {
       _Pnode = (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(_Pnode));
     }
@@ -315,7 +315,7 @@ internal partial class Module1 {
   internal static unsafe void RotateSecondaryNodeRight(NativeStd.SecondaryTreeContainer *tree, NativeStd.SecondaryTreeNodes._Node *_Wherenode) {
     NativeStd.SecondaryTreeNodes._Node *pivot = (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(_Wherenode));
     *(int*)CastAkcNodeLink(_Wherenode) = *(int*)CastAkcNodeThirdLink(pivot);
-    if (*GetSecondaryNodeColorPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(pivot))) == (sbyte)(0))
+    if (*GetSecondaryNodeIsNilPtr((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(pivot))) == (sbyte)(0))
     {
       *(int*)CastAkcNodeRightLink((NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(pivot))) = (int)_Wherenode;
     }
@@ -374,7 +374,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void IncrementVectorConstIterator(NativeStd.AqsTree.const_iterator *iterator) {
-    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }
@@ -423,7 +423,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.ElementIterator *AdvanceElementIteratorByOffset(NativeStd.ElementIterator *iterator, int _Off) {
-    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }
@@ -482,7 +482,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void IncrementTreeIterator(NativeStd.TreeContainer.const_iterator *iterator) {
-    if (!HasContainer((NativeStd._Iterator_base_aux*)(iterator)))
+    if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
     }
@@ -1091,7 +1091,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void ResetSelectorFontDescription(plt.SelectorParam_t *param) {
-    ResetFontDescription((gdi.FontDescription_t*)((nint)(param) + 56));
+    DestroyFontDescription((gdi.FontDescription_t*)((nint)(param) + 56));
   }
 
   internal static unsafe void ResetSolidBackgroundCou(plt.SolidBackgroundParam_t *param) {

@@ -873,7 +873,7 @@ internal partial class Module1
 	internal unsafe static gdi.Point_t* GetRectLocation(gdi.Rect_t* a, gdi.Point_t* b)
 	{
 		// X is read from offset 0 and Y from offset 4 of the rect; width and height are ignored.
-		vnn(b, *(float*)a, *(float*)((byte*)a + (nint)4));
+		SetPointCoordinates(b, *(float*)a, *(float*)((byte*)a + (nint)4));
 		return b;
 	}
 

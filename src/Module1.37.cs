@@ -121,7 +121,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AdoptIterator((_Iterator_base_aux*) a, _Pvector);
+        AdoptContainer((_Iterator_base_aux*) a, _Pvector);
         a->_Ptr = _Ptr;
         return a;
     }
@@ -225,7 +225,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AdoptIterator((_Iterator_base_aux*) a, _Pvector);
+        AdoptContainer((_Iterator_base_aux*) a, _Pvector);
         a->_Ptr = _Ptr;
         return a;
     }
@@ -334,37 +334,37 @@ internal partial class Module1
     /// The head node's left link holds the leftmost node, which is the begin position. In an empty
     /// tree it is the head itself, so begin equals end.
     /// </summary>
-    internal static unsafe NodeTree.const_iterator* BeginConstIterator(NodeTree* _Plist, NodeTree.const_iterator* _Result)
+    internal static unsafe NativeStd.NodeTree.const_iterator* BeginConstIterator(NativeStd.NodeTree* _Plist, NativeStd.NodeTree.const_iterator* _Result)
     {
         InitConstIterator(_Result, *GetHeadNodeLink(_Plist), _Plist);
         return _Result;
     }
 
-    internal static unsafe NodeTree.const_iterator* EndConstIterator(NodeTree* _Plist, NodeTree.const_iterator* _Result)
+    internal static unsafe NativeStd.NodeTree.const_iterator* EndConstIterator(NativeStd.NodeTree* _Plist, NativeStd.NodeTree.const_iterator* _Result)
     {
         // The head sentinel serves as the end position.
         InitConstIterator(_Result, _Plist->_Myhead, _Plist);
         return _Result;
     }
 
-    internal static unsafe NodeTreeValue* GetConstIteratorItem(NodeTree.const_iterator* _Result)
+    internal static unsafe NodeTreeValue* GetConstIteratorItem(NativeStd.NodeTree.const_iterator* _Result)
     {
         return DereferenceConstIterator2(_Result);
     }
 
-    internal static unsafe NodeTree.const_iterator* IncrementConstIterator2(NodeTree.const_iterator* _Result)
+    internal static unsafe NativeStd.NodeTree.const_iterator* IncrementConstIterator2(NativeStd.NodeTree.const_iterator* _Result)
     {
         MoveToNextNode(_Result);
         return _Result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorNotEquals(NodeTree.const_iterator* a, NodeTree.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEquals(NativeStd.NodeTree.const_iterator* a, NativeStd.NodeTree.const_iterator* _Right)
     {
         return !ConstIteratorEquals(a, _Right);
     }
 
-    internal static unsafe NodeTreeBase._Node** GetHeadNodeLink(NodeTree* _Plist)
+    internal static unsafe NodeTreeBase._Node** GetHeadNodeLink(NativeStd.NodeTree* _Plist)
     {
         return GetNodeLeftLink4(_Plist->_Myhead);
     }
@@ -373,7 +373,7 @@ internal partial class Module1
     /// The node is stored before the null-container check, but a null container is still reported
     /// before the iterator is bound.
     /// </summary>
-    internal static unsafe NodeTree.const_iterator* InitConstIterator(NodeTree.const_iterator* a, NodeTreeBase._Node* _Pnode, NodeTree* _Plist)
+    internal static unsafe NativeStd.NodeTree.const_iterator* InitConstIterator(NativeStd.NodeTree.const_iterator* a, NodeTreeBase._Node* _Pnode, NativeStd.NodeTree* _Plist)
     {
         ResetConstIteratorBase((NodeTreeIteratorAux*) a);
         a->_Ptr = _Pnode;
@@ -381,7 +381,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AdoptIterator((_Iterator_base_aux*) a, (_Container_base_aux*) _Plist);
+        AdoptContainer((_Iterator_base_aux*) a, (_Container_base_aux*) _Plist);
         return a;
     }
 
@@ -389,13 +389,13 @@ internal partial class Module1
     /// Dereferencing the head sentinel, which is the end position, is reported as an invalid
     /// parameter.
     /// </summary>
-    internal static unsafe NodeTreeValue* DereferenceConstIterator2(NodeTree.const_iterator* _Right)
+    internal static unsafe NodeTreeValue* DereferenceConstIterator2(NativeStd.NodeTree.const_iterator* _Right)
     {
         if (!IsIteratorBound((_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
-        if (_Right->_Ptr == ((NodeTree*) GetIteratorContainer((_Iterator_base_aux*) _Right))->_Myhead)
+        if (_Right->_Ptr == ((NativeStd.NodeTree*) GetIteratorContainer((_Iterator_base_aux*) _Right))->_Myhead)
         {
             _invalid_parameter_noinfo();
         }
@@ -403,7 +403,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorEquals(NodeTree.const_iterator* a, NodeTree.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEquals(NativeStd.NodeTree.const_iterator* a, NativeStd.NodeTree.const_iterator* _Right)
     {
         if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
@@ -418,7 +418,7 @@ internal partial class Module1
     /// first parent reached from its left side is the successor. If the climb runs into the nil
     /// head instead, the iterator lands on end.
     /// </summary>
-    internal static unsafe void MoveToNextNode(NodeTree.const_iterator* a)
+    internal static unsafe void MoveToNextNode(NativeStd.NodeTree.const_iterator* a)
     {
         if (!IsIteratorBound((_Iterator_base_aux*) a))
         {
@@ -804,7 +804,7 @@ internal partial class Module1
         // A request above the allocator's maximum throws instead of allocating.
         if (GetMyCapacity(a) < _Capacity)
         {
-            ThrowBlockLengthError();
+            ThrowLengthError();
         }
         else
         {
@@ -881,7 +881,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AdoptIterator((_Iterator_base_aux*) _Result, (_Container_base_aux*) _Plist);
+        AdoptContainer((_Iterator_base_aux*) _Result, (_Container_base_aux*) _Plist);
         return _Result;
     }
 
@@ -999,7 +999,7 @@ internal partial class Module1
         }
         if (GetMaxElementCount(_Pvector) < _Capacity)
         {
-            ThrowDoubleLengthError();
+            ThrowLengthError();
         }
         else
         {
@@ -1053,7 +1053,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        AdoptIterator((_Iterator_base_aux*) a, _Pvector);
+        AdoptContainer((_Iterator_base_aux*) a, _Pvector);
         a->_Ptr = _Ptr;
         return a;
     }

@@ -42,10 +42,10 @@ using Gdiplus;
 			TreeNodeTraits._Node** link = (TreeNodeTraits._Node**)((byte*)_Pnode + 8);
 			return link;
 		}
-		internal static unsafe NodeTree.iterator* SetIteratorToListHead(NodeTree* tree, NodeTree.iterator* iterator)
+		internal static unsafe NativeStd.NodeTree.iterator* SetIteratorToListHead(NativeStd.NodeTree* tree, NativeStd.NodeTree.iterator* iterator)
 		{
 			SetIteratorNode(iterator, *GetDzHeadLink(tree), tree);
-			NodeTree.iterator* result = iterator;
+			NativeStd.NodeTree.iterator* result = iterator;
 			return result;
 		}
 		internal static unsafe TreeNodeTraits._Node* FindLeftmostNode4(TreeNodeTraits._Node* _Pnode)
@@ -106,7 +106,7 @@ using Gdiplus;
 		{
 			// Both iterators must belong to the same container, or the invalid-parameter handler
 			// runs before the subtraction.
-			if (!HasContainer((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
+			if (!IteratorHasContainer((_Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((_Iterator_base_aux*)iterator, (_Iterator_base_aux*)_Right))
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -128,9 +128,9 @@ using Gdiplus;
 			*(TrackLinePointBlock_t**)((byte*)iterator + 4) = _Ptr;
 			return iterator;
 		}
-		internal static unsafe NodeTree.iterator* SetIteratorNode(NodeTree.iterator* iterator, TreeNodeTraits._Node* _Pnode, NodeTree* _Plist)
+		internal static unsafe NativeStd.NodeTree.iterator* SetIteratorNode(NativeStd.NodeTree.iterator* iterator, TreeNodeTraits._Node* _Pnode, NativeStd.NodeTree* _Plist)
 		{
-			InitDzConstIterator((NodeTree.const_iterator*)iterator, _Pnode, _Plist);
+			InitDzConstIterator((NativeStd.NodeTree.const_iterator*)iterator, _Pnode, _Plist);
 			return iterator;
 		}
 		internal static unsafe StandardUnitHolder* InitializeDoubleIterator(StandardUnitHolder* iterator, double* _Ptr, _Container_base_aux* _Pvector)
@@ -176,7 +176,7 @@ using Gdiplus;
 			sbyte* flag = (sbyte*)((byte*)_Pnode + 24);
 			return flag;
 		}
-		internal static unsafe void RotateNodeLeft(NodeTree* tree, TreeNodeTraits._Node* _Wherenode)
+		internal static unsafe void RotateNodeLeft(NativeStd.NodeTree* tree, TreeNodeTraits._Node* _Wherenode)
 		{
 			// Left rotation. The pivot's left subtree moves under _Wherenode first, then the pivot
 			// takes _Wherenode's place under its parent. The last two assignments must come after
@@ -209,7 +209,7 @@ using Gdiplus;
 		/// <summary>
 		/// Mirror of RotateNodeLeft with left and right swapped. The same ordering rule applies.
 		/// </summary>
-		internal static unsafe void RotateNodeRight(NodeTree* tree, TreeNodeTraits._Node* _Wherenode)
+		internal static unsafe void RotateNodeRight(NativeStd.NodeTree* tree, TreeNodeTraits._Node* _Wherenode)
 		{
 			TreeNodeTraits._Node* pivot = *GetNodeLeftLink5(_Wherenode);
 			*GetNodeLeftLink5(_Wherenode) = *GetNodeRightLink5(pivot);
@@ -274,7 +274,7 @@ using Gdiplus;
 		}
 		internal static unsafe StandardUnitCore* OffsetIterator(StandardUnitCore* iterator, int _Off)
 		{
-			if (!HasContainer((_Iterator_base_aux*)iterator))
+			if (!IteratorHasContainer((_Iterator_base_aux*)iterator))
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -647,7 +647,7 @@ using Gdiplus;
 		}
 		internal static unsafe GeoProjectorIntf_t* GetProjector(Scale_t* scale)
 		{
-			GeoProjectorIntf_t* result = GetStoredProjector((ProjectorStorage*)((byte*)scale + 12));
+			GeoProjectorIntf_t* result = GetGeoProjectorFromStorage((ProjectorStorage*)((byte*)scale + 12));
 			return result;
 		}
 		internal static unsafe Bitmap* GetCanvasBitmap(PrintCanvasImageBase_t* canvas)
@@ -694,7 +694,7 @@ using Gdiplus;
 		}
 		internal static unsafe void ClearLayers(LayerSet* layers)
 		{
-			ClearLayerSet((LayerTree*)layers);
+			ClearLayerTree((LayerTree*)layers);
 		}
 		internal static unsafe DisplayLayerIntf_t* TakeDisplayLayer(LayerHolder* holder)
 		{

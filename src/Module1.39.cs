@@ -11,7 +11,7 @@ internal partial class Module1
     {
         // An iterator that is not attached to a container cannot be advanced, so it is reported as
         // an invalid parameter.
-        if (!HasContainer((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -214,25 +214,25 @@ internal partial class Module1
     /// Height is a float at byte offset 36. The flags are single bytes at 0, 1 and 4, each true
     /// when nonzero.
     /// </summary>
-    internal static unsafe float GetCopyrightInfoHeight(ProductData.Copyright_t.CopyrightInfo_t* a)
+    internal static unsafe float GetCopyrightInfoHeight(tdb.Copyright_t.CopyrightInfo_t* a)
     {
         float result = *(float*)((byte*)a + 36);
         return result;
     }
 
-    internal static unsafe bool IsCopyrightInfoVisible(ProductData.Copyright_t.CopyrightInfo_t* a)
+    internal static unsafe bool IsCopyrightInfoVisible(tdb.Copyright_t.CopyrightInfo_t* a)
     {
         bool result = *(byte*)a != 0;
         return result;
     }
 
-    internal static unsafe bool IsCopyrightInfoBorderShown(ProductData.Copyright_t.CopyrightInfo_t* a)
+    internal static unsafe bool IsCopyrightInfoBorderShown(tdb.Copyright_t.CopyrightInfo_t* a)
     {
         bool result = *((byte*)a + 1) != 0;
         return result;
     }
 
-    internal static unsafe bool IsCopyrightInfoShadowed(ProductData.Copyright_t.CopyrightInfo_t* a)
+    internal static unsafe bool IsCopyrightInfoShadowed(tdb.Copyright_t.CopyrightInfo_t* a)
     {
         bool result = *((byte*)a + 4) != 0;
         return result;
@@ -242,7 +242,7 @@ internal partial class Module1
     /// Returns the address of the slot at offset 148 inside the product, not its contents, so
     /// callers can read or replace it.
     /// </summary>
-    internal static unsafe Globals.PointerSlot* GetProductLicense(ProductData.Product_t* a)
+    internal static unsafe Globals.PointerSlot* GetProductLicense(tdb.Product_t* a)
     {
         Globals.PointerSlot* result = (Globals.PointerSlot*)((byte*)a + 148);
         return result;
@@ -380,7 +380,7 @@ internal partial class Module1
             // being allocated.
             if (GetVectorCapacity(a) < _Capacity)
             {
-                ReportVectorTooLong();
+                ThrowLengthError();
             }
             else
             {
@@ -513,7 +513,7 @@ internal partial class Module1
 
     internal static unsafe int SubtractIterators(NativeStd.RectIterator* a, NativeStd.RectIterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -554,7 +554,7 @@ internal partial class Module1
 
     internal static unsafe bool IsIteratorEqual(NativeStd.RectIterator* a, NativeStd.RectIterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -577,7 +577,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.RectIterator* AdvanceChecked(NativeStd.RectIterator* a, int _Off)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

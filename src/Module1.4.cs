@@ -10,7 +10,7 @@ internal partial class Module1
 	internal unsafe static bool AreTrackIdsEqual(Database.TrackId_t* lhs, Database.TrackId_t* rhs)
 	{
 		int state;
-		if (!IsTrackIdLessThan(lhs, rhs) && !IsTrackIdLessThan(rhs, lhs))
+		if (!TrackIdLessThan(lhs, rhs) && !TrackIdLessThan(rhs, lhs))
 		{
 			state = 1;
 		}
@@ -377,12 +377,12 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseBlockAllocatorBase(NativeStd.BlockAllocatorBase* allocator)
 	{
-		Module1.ReleaseBlockAllocatorCore((NativeStd.BlockAllocatorCore*)allocator);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)allocator);
 	}
 
 	internal unsafe static void ReleaseBlockAllocatorDerived(NativeStd.BlockAllocatorDerived* allocator)
 	{
-		Module1.ReleaseBlockAllocatorDerivedCore((NativeStd.BlockAllocatorDerivedCore*)allocator);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)allocator);
 	}
 
 	internal unsafe static void ReleaseTrackLinePointBlock(Database.TrackLinePointBlock_t* block)
@@ -462,7 +462,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseTrackLineSegment(Database.TrackLineSegment_t* segment)
 	{
-		Module1.DestroyTrackLinePointVector((NativeStd.BlockVector*)segment);
+		Module1.ClearTrackLinePointBlocks((NativeStd.BlockVector*)segment);
 	}
 
 	/// <summary>
@@ -531,7 +531,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseNameVectorBase(NativeStd.NameVectorCore* vector)
 	{
-		Module1.ReleaseNameVector((NativeStd.NameVectorBase*)vector);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)vector);
 	}
 
 	internal unsafe static void ReleaseNameString(NativeStd.NativeString* _Ptr)
@@ -586,7 +586,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseRouteTreeBase(NativeStd.RouteTreeBase* tree)
 	{
-		Module1.ReleaseNameStringBase((NativeStd.NameStringBase*)tree);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)tree);
 	}
 
 	internal unsafe static void ReleaseRouteTreeDerived(NativeStd.RouteTreeNodeBase* tree)
@@ -982,7 +982,7 @@ internal partial class Module1
 
 	internal unsafe static void ClearTreeDerived(NativeStd.TreeDerived* tree)
 	{
-		Module1.ClearTreeCore((NativeStd.TreeCore*)tree);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)tree);
 	}
 
 	internal unsafe static void NoOpReleasePosition(geo.Position_t* _Ptr)
@@ -1041,7 +1041,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleasePolylineBase(NativeStd.PolylineAllocatorBase* polyline)
 	{
-		Module1.ReleasePolylineCore((NativeStd.PolylineBase*)polyline);
+		Module1.ReleaseContainerBase((NativeStd._Container_base_aux*)polyline);
 	}
 
 	internal unsafe static void ReleasePolylineDerived(NativeStd.EnNodeBase* polyline)

@@ -301,7 +301,7 @@ internal partial class Module1
     {
         float* point = (float*)aPoint;
         float* size = (float*)aSize;
-        vnn(aResult, (float)((double)point[0] - (double)size[0]), (float)((double)point[1] - (double)size[1]));
+        SetPointCoordinates(aResult, (float)((double)point[0] - (double)size[0]), (float)((double)point[1] - (double)size[1]));
         return aResult;
     }
 
@@ -809,7 +809,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ValidatePrintPermission(ref string aErrorMessage, ref string aCaption)
     {
-        if (!aaxh(ahkq().ProductSelection()) || IsProductFlagged(ahkq().CurrentProduct()))
+        if (!aaxh(GetMainForm().ProductSelection()) || IsProductFlagged(GetMainForm().CurrentProduct()))
         {
             aCaption = GetResManager().GetString("Print Map");
             aErrorMessage = GetResManager().GetString("Map printing is restricted");

@@ -476,7 +476,7 @@ internal partial class Module1
         // byte size from overflowing.
         if (GetYSeriesCapacity(pVector) < _Capacity)
         {
-            ThrowYSeriesTooLong();
+            ThrowLengthError();
         }
         else
         {
@@ -541,7 +541,7 @@ internal partial class Module1
         // byte size from overflowing.
         if (GetDataSeriesCapacity(pVector) < _Capacity)
         {
-            ThrowDataSeriesTooLong();
+            ThrowLengthError();
         }
         else
         {
@@ -876,8 +876,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static gdi.FontDescription_t* AssignFontDescription(gdi.FontDescription_t* pFontDescription, gdi.FontDescription_t* pOther)
     {
-        AssignNativeString((NativeStd.NativeString*)pFontDescription, GetFontTypeface(pOther));
-        *(float*)((byte*)pFontDescription + 28) = GetFontRotationAngle(pOther);
+        CopyNativeStringValue((NativeStd.NativeString*)pFontDescription, GetFontFaceName(pOther));
+        *(float*)((byte*)pFontDescription + 28) = GetPointSize(pOther);
         return pFontDescription;
     }
 

@@ -1,24 +1,15 @@
 partial class Module1 {
-    [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint="??3@YAXPAX@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint="pow", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern double pow(double p0, double p1);
+    public static double pow(double p0, double p1) => System.Math.Pow(p0, p1);
     internal static unsafe NativeStd.ConverterIterator* GetConverterCursor(plt.ConverterHolder* self, NativeStd.ConverterIterator* iterator) {
         // Converter entries are kept in the vector that starts 4 bytes into the holder; every
         // converter accessor below reads through that offset.
-        GetCapacityQueryCursor((NativeStd.CapacityQuery*)((int)(self) + 4), iterator);
+        BeginConverter((NativeStd.CapacityQuery*)((int)(self) + 4), iterator);
         NativeStd.ConverterIterator* result = iterator;
         return result;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsConverterListEmpty(plt.ConverterHolder* self) {
-        bool value = IsCapacityQueryEmpty((NativeStd.CapacityQuery*)((int)(self) + 4));
+        bool value = IsConverterVectorEmpty((NativeStd.CapacityQuery*)((int)(self) + 4));
         return value;
     }
     internal static unsafe plt.ConverterDataType_t* GetConverterAt(plt.ConverterHolder* self, uint pos) {
@@ -26,7 +17,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe uint GetConverterCount(plt.ConverterHolder* self) {
-        uint value = GetCapacityQuerySize((NativeStd.CapacityQuery*)((int)(self) + 4));
+        uint value = ConverterCount((NativeStd.CapacityQuery*)((int)(self) + 4));
         return value;
     }
     /// <summary>
@@ -41,19 +32,19 @@ partial class Module1 {
         // still being read from Right.
         if ((self) != (_Right)) {
             // Assigning from an empty source just clears self and keeps its storage.
-            if ((GetCapacityQuerySize(_Right)) == 0) {
+            if ((ConverterCount(_Right)) == 0) {
                 ClearCapacityQuery(self);
-            } else if ((GetCapacityQuerySize(_Right)) <= (GetCapacityQuerySize(self))) {
+            } else if ((ConverterCount(_Right)) <= (ConverterCount(self))) {
                 // Shrinking or same-size case: assign over the first Right-count live slots, then
                 // destroy the surplus tail of self, so no element is left both constructed and
                 // past the new end.
                 plt.ConverterDataType_t* newLast = CopyConverterRange(*(plt.ConverterDataType_t**)((int)(_Right) + 12), *(plt.ConverterDataType_t**)((int)(_Right) + 16), *(plt.ConverterDataType_t**)((int)(self) + 12));
                 DestroyConverterRange(self, newLast, *(plt.ConverterDataType_t**)((int)(self) + 16));
-                *(plt.ConverterDataType_t**)((int)(self) + 16) = (plt.ConverterDataType_t*)((int)(*(plt.ConverterDataType_t**)((int)(self) + 12)) + (int)(GetCapacityQuerySize(_Right)) * 24);
-            } else if ((GetCapacityQuerySize(_Right)) <= (GetCapacityQueryCapacity(self))) {
+                *(plt.ConverterDataType_t**)((int)(self) + 16) = (plt.ConverterDataType_t*)((int)(*(plt.ConverterDataType_t**)((int)(self) + 12)) + (int)(ConverterCount(_Right)) * 24);
+            } else if ((ConverterCount(_Right)) <= (ConverterVectorCapacity(self))) {
                 // Growing within capacity: split marks how far into Right the already-live slots
                 // of self reach; with 2 live elements it is Right's begin + 48.
-                split = (plt.ConverterDataType_t*)((int)(*(plt.ConverterDataType_t**)((int)(_Right) + 12)) + (int)((GetCapacityQuerySize(self)) * 24));
+                split = (plt.ConverterDataType_t*)((int)(*(plt.ConverterDataType_t**)((int)(_Right) + 12)) + (int)((ConverterCount(self)) * 24));
                 // The first part of Right is copy-assigned onto elements that already exist in
                 // self.
                 CopyConverterRange(*(plt.ConverterDataType_t**)((int)(_Right) + 12), split, *(plt.ConverterDataType_t**)((int)(self) + 12));
@@ -65,11 +56,11 @@ partial class Module1 {
                     DestroyConverterRange(self, *(plt.ConverterDataType_t**)((int)(self) + 12), *(plt.ConverterDataType_t**)((int)(self) + 16));
                     // The block length in elements comes from the capacity-end pointer at +20
                     // minus begin at +12, divided by the 24-byte element size.
-                    DeallocateConverters((NativeStd.Capacity24*)((int)(self) + 8), *(plt.ConverterDataType_t**)((int)(self) + 12), (uint)(((int)(*(plt.ConverterDataType_t**)((int)(self) + 20)) - (int)(*(plt.ConverterDataType_t**)((int)(self) + 12))) / 24));
+                    FreeConverterBlock((NativeStd.Capacity24*)((int)(self) + 8), *(plt.ConverterDataType_t**)((int)(self) + 12), (uint)(((int)(*(plt.ConverterDataType_t**)((int)(self) + 20)) - (int)(*(plt.ConverterDataType_t**)((int)(self) + 12))) / 24));
                 }
                 // Elements are copied only if the reserve reports success; otherwise self is left
                 // without elements.
-                if (ReserveCapacityQuery(self, GetCapacityQuerySize(_Right))) {
+                if (BuyConverterStorage(self, ConverterCount(_Right))) {
                     *(plt.ConverterDataType_t**)((int)(self) + 16) = UninitializedCopyConverters(self, *(plt.ConverterDataType_t**)((int)(_Right) + 12), *(plt.ConverterDataType_t**)((int)(_Right) + 16), *(plt.ConverterDataType_t**)((int)(self) + 12));
                 }
             }
@@ -347,7 +338,7 @@ partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool PointerListIteratorNotEquals(NativeStd.PointerListIterator* self, NativeStd.PointerListIterator* _Right) {
         int flag;
-        if (!PointerListIteratorEquals(self, _Right)) {
+        if (!PointerIteratorsEqual(self, _Right)) {
             flag = 1;
         } else {
             flag = 0;
@@ -472,7 +463,7 @@ partial class Module1 {
     internal static unsafe void RenderPlot(plt.RenderablePlot* self, gdi.RenderIntf_t* renderer) {
     }
     internal static unsafe Globals.AreaPlotHolder* InitAreaPlotHolder(Globals.AreaPlotHolder* self, plt.AreaPlotParam_t* aPtr) {
-        InitAreaPlotPointer((NativeStd.AreaPlotPtr*)self, aPtr);
+        SetAreaPlotPointer((NativeStd.AreaPlotPtr*)self, aPtr);
         return self;
     }
     internal static unsafe plt.AreaPlotParam_t* GetAreaPlotParam(Globals.AreaPlotHolder* self) {

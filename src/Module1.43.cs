@@ -2,10 +2,6 @@ using System;
 
 internal partial class Module1
 {
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-
 	/// <summary>
 	/// Element capacity of the plot-handle buffer: bytes between the start pointer at +12 and the
 	/// capacity-end pointer at +20, shifted right by 2 because each element is a 4-byte pointer. A
@@ -200,7 +196,7 @@ internal partial class Module1
 			// the pointers stay null.
 			if (CapacityOfCapacityQuery(a) < _Capacity)
 			{
-				antc();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -482,7 +478,7 @@ internal partial class Module1
 		{
 			if (DepthPointMaxSize(a) < _Capacity)
 			{
-				anka();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -579,7 +575,7 @@ internal partial class Module1
 		{
 			if (CapacityViapointVector(a) < _Capacity)
 			{
-				anuc();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -725,7 +721,7 @@ internal partial class Module1
 		{
 			if (SymbolMaxSize(a) < _Capacity)
 			{
-				anld();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -818,7 +814,7 @@ internal partial class Module1
 		{
 			if (CapacityRouteSeriesVector(a) < _Capacity)
 			{
-				anuo();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -994,7 +990,7 @@ internal partial class Module1
 		{
 			if (CapacityAreaPlotVectorBase(a) < _Capacity)
 			{
-				anvd();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -1096,7 +1092,7 @@ internal partial class Module1
 		{
 			if (CapacityPlotInfoVector(a) < _Capacity)
 			{
-				anvn();
+				ThrowLengthError();
 			}
 			else
 			{

@@ -359,8 +359,8 @@ internal partial class Module1
 	{
 		if (left != _Right)
 		{
-			Module1.AssignNativeString((NativeStd.NativeString*)left, (NativeStd.NativeString*)_Right);
-			Module1.AssignNativeString((NativeStd.NativeString*)((byte*)left + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
+			Module1.CopyNativeStringValue((NativeStd.NativeString*)left, (NativeStd.NativeString*)_Right);
+			Module1.CopyNativeStringValue((NativeStd.NativeString*)((byte*)left + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
 		}
 	}
 

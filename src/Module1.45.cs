@@ -45,10 +45,10 @@ internal partial class Module1
         AssignConverterA((plt.ConverterA*)((byte*)a + 216), (plt.ConverterA*)((byte*)b + 216));
         CopySeriesData((plt.PlotMarker*)((byte*)a + 328), (plt.PlotMarker*)((byte*)b + 328));
         AssignConverterA((plt.ConverterA*)((byte*)a + 456), (plt.ConverterA*)((byte*)b + 456));
-        AssignGloHolder((Globals.HandleHolder*)((byte*)a + 568), (Globals.HandleHolder*)((byte*)b + 568));
-        AssignGloHolder((Globals.HandleHolder*)((byte*)a + 572), (Globals.HandleHolder*)((byte*)b + 572));
-        AssignGloHolder((Globals.HandleHolder*)((byte*)a + 576), (Globals.HandleHolder*)((byte*)b + 576));
-        AssignGloHolder((Globals.HandleHolder*)((byte*)a + 580), (Globals.HandleHolder*)((byte*)b + 580));
+        AssignHandleB((Globals.HandleHolder*)((byte*)a + 568), (Globals.HandleHolder*)((byte*)b + 568));
+        AssignHandleB((Globals.HandleHolder*)((byte*)a + 572), (Globals.HandleHolder*)((byte*)b + 572));
+        AssignHandleB((Globals.HandleHolder*)((byte*)a + 576), (Globals.HandleHolder*)((byte*)b + 576));
+        AssignHandleB((Globals.HandleHolder*)((byte*)a + 580), (Globals.HandleHolder*)((byte*)b + 580));
         *(byte*)((byte*)a + 584) = *(byte*)((byte*)b + 584);
         *(byte*)((byte*)a + 585) = *(byte*)((byte*)b + 585);
         // Returns the destination so calls can be chained like a native assignment operator.

@@ -9,6 +9,7 @@ using bc;
 using gdb;
 using Globals;
 using mpl;
+using ActiveData_t = gdb.ActiveData_t;
 
 internal partial class Module1
 {

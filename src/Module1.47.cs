@@ -491,19 +491,19 @@ internal partial class Module1
 
   internal static unsafe void SetDisplayProgress(RouteDisplayModal_t* aDisplay, uint aProgress)
   {
-    GetProgressDialog((Interop.ProgressDialogHost*)((byte*)aDisplay + 4)).SetProgress((int)aProgress);
+    GetHandleTarget((GcHandleHolder*)((byte*)aDisplay + 4)).SetProgress((int)aProgress);
   }
 
   internal static unsafe void SetDisplayItemText(RouteDisplayModal_t* aDisplay, NativeStd.NativeString* aName)
   {
-    GetProgressDialog((Interop.ProgressDialogHost*)((byte*)aDisplay + 4)).SetItemText(ToManagedString(aName));
+    GetHandleTarget((GcHandleHolder*)((byte*)aDisplay + 4)).SetItemText(ToManagedString(aName));
   }
 
   internal static unsafe void CompleteDisplay(RouteDisplayModal_t* aDisplay)
   {
     // Marks the dialog complete before closing it.
-    GetProgressDialog((Interop.ProgressDialogHost*)((byte*)aDisplay + 4)).SetComplete();
-    GetProgressDialog((Interop.ProgressDialogHost*)((byte*)aDisplay + 4)).Close();
+    GetHandleTarget((GcHandleHolder*)((byte*)aDisplay + 4)).SetComplete();
+    GetHandleTarget((GcHandleHolder*)((byte*)aDisplay + 4)).Close();
   }
 
   internal static unsafe void SetProgressDialog(Interop.ProgressDialogHost* aHost, ProgressDialog_t aNewDialog)

@@ -783,7 +783,7 @@ internal unsafe partial class Module1
 		checked
 		{
 			// The holder disposes the brush when the block exits, even if DrawString throws.
-			using (Native.BrushHolder2 brushHolder = new Native.BrushHolder2(new SolidBrush(aLabel.ForeColor)))
+			using (Native.BrushHolder brushHolder = new Native.BrushHolder(new SolidBrush(aLabel.ForeColor)))
 			{
 				aGraphics.DrawString(aLabel.Text, aLabel.Font, brushHolder.Get(), (RectangleF)aLabel.Bounds, StringFormat.GenericDefault);
 			}

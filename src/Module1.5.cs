@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Database;
+using gdb;
 using Globals;
-using Interop;
-using Materials;
+using msclr;
+using mat;
 using Native;
 using NativeStd;
 
@@ -613,7 +613,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasRoutePreferences([In] RoutePreferencesPtr* holder) => *(void**)holder != null;
+	internal static unsafe bool HasRoutePreferences([In] RoutePreferencesPtr* holder) => *(int*)holder != 0;
 
 	/// <summary>
 	/// Copies nothing: the interface part at offset 0 is left as it is in target.
@@ -666,7 +666,7 @@ internal partial class Module1
 		// If allocation returns null, the holder stays null and HasRoutePreferences keeps
 		// reporting false.
 		RoutePreferences_t* preferences = (RoutePreferences_t*)@new(80u);
-		*(RoutePreferences_t**)holder = ((preferences != null) ? CopyConstructRoutePreferences(preferences, aValue) : null);
+		*(int*)holder = (int)((preferences != null) ? CopyConstructRoutePreferences(preferences, aValue) : null);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

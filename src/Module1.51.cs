@@ -1,3 +1,4 @@
+using SonarSettingsListener_t = bc.SonarSettingsListener_t;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -882,17 +883,17 @@ internal unsafe partial class Module1
     /// The download events handle sits 8 bytes into the observer. All four Notify methods forward
     /// through it to the managed implementation.
     /// </summary>
-    internal static void NotifyFinishedDownload(cs.ThreadedBinaryDownloaderEventsObserver_t* a, Net2.Download_t* aDownload)
+    internal static void NotifyFinishedDownload(cs.ThreadedBinaryDownloaderEventsObserver_t* a, net.Download_t* aDownload)
     {
         ReadDownloadHandle((DownloadEventsHandle*)((byte*)a + 8)).OnFinishedDownload(aDownload);
     }
 
-    internal static void NotifyFinishedDownloadWithError(cs.ThreadedBinaryDownloaderEventsObserver_t* a, Net2.Download_t* aDownload, uint aErrorCode)
+    internal static void NotifyFinishedDownloadWithError(cs.ThreadedBinaryDownloaderEventsObserver_t* a, net.Download_t* aDownload, uint aErrorCode)
     {
         ReadDownloadHandle((DownloadEventsHandle*)((byte*)a + 8)).OnFinishedDownloadWithError(aDownload, aErrorCode);
     }
 
-    internal static void NotifyStartedDownload(cs.ThreadedBinaryDownloaderEventsObserver_t* a, Net2.Download_t* aDownload)
+    internal static void NotifyStartedDownload(cs.ThreadedBinaryDownloaderEventsObserver_t* a, net.Download_t* aDownload)
     {
         ReadDownloadHandle((DownloadEventsHandle*)((byte*)a + 8)).OnStartedDownload(aDownload);
     }
@@ -993,7 +994,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* DeleteStack(thr.Stack_t* a, uint b)
     {
-        DestroyStack(a);
+        ResetScalarRange((NativeStd.ArrayBuffer*)a);
         if ((b & 1u) != 0u)
         {
             delete(a);

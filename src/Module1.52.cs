@@ -1,3 +1,4 @@
+using UserWaypointFilter_t = bc.UserWaypointFilter_t;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -1147,7 +1148,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			gdb.Trackpoint_t* result = GetSequenceFirstPoint((NativeStd.SequenceNode*)a);
+			gdb.Trackpoint_t* result = SequenceFirstTrackpoint((NativeStd.SequenceNode*)a);
 			return result;
 		}
 	}
@@ -1193,7 +1194,7 @@ internal partial class Module1
 		checked
 		{
 			ReleaseEmptyTrack(a);
-			gdb.Trackpoint_t* result = GetSegmentFirstPoint(GetFirstSegment((NativeStd.ConditionSet*)checked(unchecked((nint)a + 1136))));
+			gdb.Trackpoint_t* result = GetSegmentFirstPoint(ConditionSetFirstSegment((NativeStd.ConditionSet*)checked(unchecked((nint)a + 1136))));
 			return result;
 		}
 	}

@@ -7,6 +7,7 @@ using Globals;
 using NativeStd;
 using boost.multi_index.detail;
 using ch;
+using Track_t = gdb.Track_t;
 
 internal partial class Module1
 {

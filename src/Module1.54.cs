@@ -295,7 +295,7 @@ internal unsafe partial class Module1
 
 	internal static void DestroyDuplicateTrack(bc.DuplicateTrack_t* exception)
 	{
-		awpf((Globals.Exception_t*)exception);
+		ThrowException((Globals.Exception_t*)exception);
 	}
 
 	internal static Globals.CoordinateSlot* GetTrackCoordinates(gdb.Track_t* track)
@@ -906,7 +906,7 @@ internal unsafe partial class Module1
 	{
 		// The area units setting lives at offset 116 of Units_t and is read through two lookups as
 		// an int enum value.
-		return (mat.AreaUnits_t)(*(int*)atki((win.cvr*)atkl((Globals.cvj*)((byte*)units + 116))));
+		return (mat.AreaUnits_t)(*(int*)atki((win.cvr*)GetCvjPointer((Globals.cvj*)((byte*)units + 116))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -928,7 +928,7 @@ internal unsafe partial class Module1
 	internal static mat.ElevationUnits_t GetElevationUnits(mat.Units_t* units)
 	{
 		// Elevation units sit at offset 108 of Units_t.
-		return (mat.ElevationUnits_t)(*(int*)atkp((win.cvs*)atks((Globals.cvh*)((byte*)units + 108))));
+		return (mat.ElevationUnits_t)(*(int*)atkp((win.cvs*)GetCvhPointer((Globals.cvh*)((byte*)units + 108))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -950,7 +950,7 @@ internal unsafe partial class Module1
 	internal static mat.LiquidVolumeUnits_t GetLiquidVolumeUnits(mat.Units_t* units)
 	{
 		// Liquid volume units sit at offset 128 of Units_t.
-		return (mat.LiquidVolumeUnits_t)(*(int*)atkw((win.cvt*)atkz((Globals.cvn*)((byte*)units + 128))));
+		return (mat.LiquidVolumeUnits_t)(*(int*)atkw((win.cvt*)GetCvnPointer((Globals.cvn*)((byte*)units + 128))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Materials.TemperatureUnits_t GetTemperatureUnits(Materials.Units_t* units)
     {
-        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)atld((Windows2.cvu*)atlg((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
+        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)atld((Windows2.cvu*)GetNativeSettingsPointer((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
         return temperatureUnits;
     }
 
@@ -44,7 +44,7 @@ internal partial class Module1
 
     internal static unsafe Materials.PressureUnits_t GetPressureUnits(Materials.Units_t* units)
     {
-        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)atlk((Windows2.cvv*)atln((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
+        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)atlk((Windows2.cvv*)GetPointerValueFrom((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
         return pressureUnits;
     }
 
@@ -891,13 +891,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Globals.CoordinateSlot* ComputeHeightAtPosition(af.HeightImpl_t* height, Globals.CoordinateSlot* aTrackTreeIXML, geo.Position_t* aPosition)
     {
-        ayld(aTrackTreeIXML, aPosition, ahkq().CurrentProduct(), ahkq().MapCache());
+        ayld(aTrackTreeIXML, aPosition, GetMainForm().CurrentProduct(), GetMainForm().MapCache());
         return aTrackTreeIXML;
     }
 
     internal static unsafe Globals.CoordinateSlot* ComputeHeightAtPositionAlt(af.HeightImpl_t* height, Globals.CoordinateSlot* aTrackTreeIXML, geo.Position_t* aPosition)
     {
-        ayfd(aTrackTreeIXML, aPosition, ahkq().CurrentProduct(), ahkq().MapCache());
+        ayfd(aTrackTreeIXML, aPosition, GetMainForm().CurrentProduct(), GetMainForm().MapCache());
         return aTrackTreeIXML;
     }
 

@@ -140,7 +140,7 @@ internal partial class Module1
 
     internal static unsafe gdb.Trackpoint_t* GetTrackpointFromSegment(gdb.TrackSegment_t* a)
     {
-        gdb.Trackpoint_t* result = bazw((NativeStd.SequenceNode*)a);
+        gdb.Trackpoint_t* result = SequenceFirstTrackpoint((NativeStd.SequenceNode*)a);
         return result;
     }
 
@@ -165,7 +165,7 @@ internal partial class Module1
 
     internal static unsafe void ThrowInvalidRoute(gdb.InvalidRoute_t* a)
     {
-        awpf((Globals.Exception_t*)a);
+        ThrowException((Globals.Exception_t*)a);
     }
 
     internal static unsafe void SetRouteLayoverTime(gdb.RouteWaypoint_t* a, Globals.TimeSpan_t* aLayoverTime)
@@ -537,7 +537,7 @@ internal partial class Module1
 
     internal static unsafe Globals.TimeSpan_t* SetTimeSpanSeconds(Globals.TimeSpan_t* a, System.TimeSpan aTimeSpan)
     {
-        vmw(a, aTimeSpan.TotalSeconds);
+        InitTimeSpan(a, aTimeSpan.TotalSeconds);
         Globals.TimeSpan_t* result = a;
         return result;
     }
@@ -1158,7 +1158,7 @@ internal partial class Module1
 
     internal static unsafe void ThrowDuplicateWaypoint(bc.DuplicateWaypoint_t* a)
     {
-        awpf((Globals.Exception_t*)a);
+        ThrowException((Globals.Exception_t*)a);
     }
 
     internal static unsafe NativeStd.NativeString* GetContactInfoVideoPtr(gdb.ContactInfo_t* a)

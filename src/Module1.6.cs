@@ -12,7 +12,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NativeStd.DateBase* SetIteratorPointer(NativeStd.DateBase* a, NativeStd.NativeString* _Ptr, NativeStd._Container_base_aux* _Pvector)
 	{
-		vbl((NativeStd.zn*)a);
+		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
 		if (_Pvector == null || *(NativeStd.NativeString**)((byte*)_Pvector + 12) > _Ptr || !(_Ptr <= *(NativeStd.NativeString**)((byte*)_Pvector + 16)))
 		{
 			_invalid_parameter_noinfo();
@@ -80,7 +80,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.NativeString* AllocateNodes(NativeStd.NameAllocator* a, uint _Count)
 	{
-		NativeStd.NativeString* ptr = vbx(_Count, 0);
+		NativeStd.NativeString* ptr = AllocateArray<NativeStd.NativeString>(_Count, null);
 		return ptr;
 	}
 
@@ -100,11 +100,11 @@ internal partial class Module1
 		{
 			return false;
 		}
-		// Requests above the allocator's maximum go to vbw instead of allocating. The pointers
+		// Requests above the allocator's maximum go to ThrowLengthError instead of allocating. The pointers
 		// stay zeroed, and the method still returns true on that path.
 		if (GetContainerMaxSize(a) < _Capacity)
 		{
-			vbw();
+			ThrowLengthError();
 		}
 		else
 		{
@@ -133,7 +133,7 @@ internal partial class Module1
 
 	internal static unsafe void ThrowProductNotFound(tdb.ProductDir_t.ProductNotFound_t* a)
 	{
-		awpf((Globals.Exception_t*)a);
+		ThrowException((Globals.Exception_t*)a);
 	}
 
 	/// <summary>
@@ -711,7 +711,7 @@ internal partial class Module1
 
 	internal static unsafe boost.acg* InitStringRange(boost.acg* a, NativeStd.NativeString* r, int unused)
 	{
-		vhr(a, r);
+		InitStringRange(a, r, default(boost.iterator_range_detail.range_tag));
 		boost.acg* result = a;
 		return result;
 	}
@@ -781,8 +781,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe boost.acg* InitStringRange(boost.acg* a, NativeStd.NativeString* r, boost.iterator_range_detail.range_tag unused)
 	{
-		vie((NativeStd.zy*)a, r);
-		vif((NativeStd.zy*)((byte*)a + 8), r);
+		awsg(r, (NativeStd.zy*)a);
+		awsf(r, (NativeStd.zy*)((byte*)a + 8));
 		return a;
 	}
 
@@ -1052,7 +1052,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.EnTree.const_iterator* GetTreeBegin(NativeStd.EnTree* a, NativeStd.EnTree.const_iterator* b)
 	{
-		ucs(b, *uef(a), a);
+		ConstructConstIterator(b, *TreeLeftmost(a), a);
 		NativeStd.EnTree.const_iterator* result = b;
 		return result;
 	}

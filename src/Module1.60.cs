@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static gdb.GeocacheData_t.Description_t* AssignDescription(gdb.GeocacheData_t.Description_t* aTarget, gdb.GeocacheData_t.Description_t* aSource)
     {
-        AssignNativeString((NativeStd.NativeString*)aTarget, (NativeStd.NativeString*)aSource);
+        CopyNativeStringValue((NativeStd.NativeString*)aTarget, (NativeStd.NativeString*)aSource);
         *(byte*)((nint)aTarget + 28) = *(byte*)((nint)aSource + 28);
         gdb.GeocacheData_t.Description_t* result = aTarget;
         return result;
@@ -246,12 +246,12 @@ internal unsafe partial class Module1
 
     internal static void SetType(gdb.GeocacheData_t* aData, NativeStd.NativeString* aType)
     {
-        AssignNativeString((NativeStd.NativeString*)((nint)aData + 80), aType);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)aData + 80), aType);
     }
 
     internal static void SetName(gdb.GeocacheData_t* aData, NativeStd.NativeString* aName)
     {
-        AssignNativeString((NativeStd.NativeString*)aData, aName);
+        CopyNativeStringValue((NativeStd.NativeString*)aData, aName);
     }
 
     internal static void SetTag(gdb.GeocacheData_t* aData, NativeStd.NativeString* aTag)
@@ -386,9 +386,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void InitializeDatabase(sql.DBManager_t* aManager, NativeStd.IlBuffer* aDatabaseName, int aLatestVersion, NativeStd.IlBuffer* aCriticalTableName)
     {
-        AssignIlBuffer((NativeStd.IlBuffer*)((nint)aManager + 16), aDatabaseName);
+        CopyIlBufferValue((NativeStd.IlBuffer*)((nint)aManager + 16), aDatabaseName);
         *(int*)((nint)aManager + 72) = aLatestVersion;
-        AssignIlBuffer((NativeStd.IlBuffer*)((nint)aManager + 44), aCriticalTableName);
+        CopyIlBufferValue((NativeStd.IlBuffer*)((nint)aManager + 44), aCriticalTableName);
     }
 
     internal static void ClearTransactionFlag(sql.DBManager_t* aManager)
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
     {
         while ((nint)_First != (nint)_Last)
         {
-            AssignIlBuffer(_First, _Val);
+            CopyIlBufferValue(_First, _Val);
             _First = (NativeStd.IlBuffer*)((nint)_First + 28);
         }
     }
@@ -829,7 +829,7 @@ internal unsafe partial class Module1
 
     internal static sql.Transaction_t* AssignTransaction(sql.Transaction_t* aTransaction, sql.Transaction_t* aOther)
     {
-        CopyIlBuffer((NativeStd.IlBuffer*)aTransaction, (NativeStd.IlBuffer*)aOther);
+        CopyIlBufferValue((NativeStd.IlBuffer*)aTransaction, (NativeStd.IlBuffer*)aOther);
         return aTransaction;
     }
 

@@ -10,43 +10,35 @@ internal partial class Module1
 {
 
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern double atan2(double p0, double p1);
+	public static double atan2(double p0, double p1) => Math.Atan2(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void UpdateAnnotationText(NativeString* p0);
-
-	internal unsafe static ProductData.InstallType_t GetInstallType(ProductData.Product_t* a)
+	internal unsafe static tdb.InstallType_t GetInstallType(tdb.Product_t* a)
 	{
 		// The install type is read from offset 144 of the product record, and the other getters
 		// use offsets 156, 160, 168 and 232. These offsets must match the native record layout.
-		ProductData.InstallType_t result = (ProductData.InstallType_t)(*(int*)((IntPtr)((void*)a) + 144));
+		tdb.InstallType_t result = (tdb.InstallType_t)(*(int*)((IntPtr)((void*)a) + 144));
 		return result;
 	}
 
-	internal unsafe static ProductData.Version_t* GetVersion(ProductData.Product_t* a)
+	internal unsafe static tdb.Version_t* GetVersion(tdb.Product_t* a)
 	{
-		ProductData.Version_t* result = (ProductData.Version_t*)((IntPtr)((void*)a) + 232);
+		tdb.Version_t* result = (tdb.Version_t*)((IntPtr)((void*)a) + 232);
 		return result;
 	}
 
-	internal unsafe static NativeString* GetProductString(ProductData.Product_t* a)
+	internal unsafe static NativeString* GetProductString(tdb.Product_t* a)
 	{
 		NativeString* result = (NativeString*)((IntPtr)((void*)a) + 168);
 		return result;
 	}
 
-	internal unsafe static ushort GetProductIdHighWord(ProductData.Product_t* a)
+	internal unsafe static ushort GetProductIdHighWord(tdb.Product_t* a)
 	{
 		ushort result = HighWord((uint)(*(int*)((IntPtr)((void*)a) + 156)));
 		return result;
 	}
 
-	internal unsafe static uint GetProductAttribute(ProductData.Product_t* a)
+	internal unsafe static uint GetProductAttribute(tdb.Product_t* a)
 	{
 		uint result = (uint)(*(int*)((IntPtr)((void*)a) + 160));
 		return result;
@@ -635,10 +627,10 @@ internal partial class Module1
 		}
 		else
 		{
-			// Requests above PointVectorMaxSize go to vsz instead of allocating.
+			// Requests above PointVectorMaxSize go to ThrowLengthError instead of allocating.
 			if (PointVectorMaxSize(a) < _Capacity)
 			{
-				vsz();
+				ThrowLengthError();
 			}
 			else
 			{
@@ -738,7 +730,7 @@ internal partial class Module1
 
 	internal unsafe static void TidyContainerBase(aeu* a)
 	{
-		vtl((aev*)a);
+		ReleaseContainerBase((_Container_base_aux*)a);
 	}
 
 	internal unsafe static gdi.BrushDescriptor_t* GetBrushPtr(ael* a)
@@ -771,7 +763,7 @@ internal partial class Module1
 
 	internal unsafe static gdi.Point_t* AllocatePoints(NativeStructA* a, uint _Count)
 	{
-		gdi.Point_t* result = vuo(_Count, null);
+		gdi.Point_t* result = AllocateArray<gdi.Point_t>(_Count, null);
 		return result;
 	}
 
@@ -1114,7 +1106,7 @@ internal partial class Module1
 
 	internal unsafe static geo.Position_t* GetPolylinePositionData(geo.Polyline_t* a)
 	{
-		geo.Position_t* result = vvt((PositionVector*)(void*)((IntPtr)((void*)a) + 4));
+		geo.Position_t* result = GetPositionData((PositionVector*)(void*)((IntPtr)((void*)a) + 4));
 		return result;
 	}
 

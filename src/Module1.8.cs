@@ -362,7 +362,7 @@ internal partial class Module1
         // Cancel is reset first, so only the prompts below decide the outcome, whatever earlier
         // handlers set.
         Form form = aFormHandle; aArgs.Cancel = false;
-        if (GetDeviceTransfers().HasPendingTransfersToDevice() != false)
+        if (GetDeviceManager().HasPendingTransfersToDevice() != false)
         {
             // The resource text holds literal backslash-n sequences, which are turned into real
             // line breaks before display.
@@ -373,7 +373,7 @@ internal partial class Module1
         }
         // The second prompt is shown only if the user did not already cancel at the first one.
         // This way at most one Cancel answer is needed to keep the form open.
-        if (((aArgs.Cancel == false)) && (GetTransferFeatures().HasPendingTransfers != false))
+        if (((aArgs.Cancel == false)) && (GetTransferManager().HasPendingTransfers != false))
         {
             // This prompt turns each escaped newline into a blank line and uses the form's own
             // caption as its title.
@@ -421,7 +421,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyFileOpenException([In] FileOpenException_t* a)
     {
-        DestroyFileException((FileException_t*)a);
+        ThrowException((Globals.Exception_t*)a);
     }
 
     internal unsafe static void ForwardSessionStarted([In, Out] OverlayFactoryClient_t* a, [MarshalAs(UnmanagedType.Interface), In] ServiceStatus_t aServiceStatus)
@@ -498,7 +498,7 @@ internal partial class Module1
 
     internal unsafe static void* DeleteArrayBuffer([In, Out] ArrayBuffer* a, uint b)
     {
-        DestructArrayBuffer(a);
+        ResetScalarRange(a);
         // Bit 0 of the flag decides whether the memory is freed after destruction. With 0 the
         // object is only destructed, and the caller keeps the storage.
         if ((b & 1) != 0)
@@ -509,7 +509,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyTreeHolder([In, Out] TreeHolder* a)
     {
-        DestroyTreeHeadHolder((TreeHeadHolder*)a);
+        ReleaseContainerBase((_Container_base_aux*)a);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -531,7 +531,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyListNodeBase([In, Out] ListNodeBase* a)
     {
-        DestroyListNodeCore((ListNodeCore*)a);
+        ReleaseContainerBase((_Container_base_aux*)a);
     }
 
     internal unsafe static NativeCopyAssigner* GetNodeListAllocator([In] NodeList2* a, [In, Out] NativeCopyAssigner* b)
@@ -636,7 +636,7 @@ internal partial class Module1
         // A request above the maximum throws instead of allocating.
         if (GetMaxFieldCount(a) < _Capacity)
         {
-            ThrowFieldLengthError();
+            ThrowLengthError();
         }
         else
         {
@@ -821,7 +821,7 @@ internal partial class Module1
 
     internal unsafe static MultipartFormPost_t.Field_t* AllocateFields([In, Out] NativeCopyConstructor* a, uint _Count)
     {
-        return AllocateFieldArray(_Count, null);
+        return AllocateArray<MultipartFormPost_t.Field_t>(_Count, null);
     }
 
     internal unsafe static sbyte* GetColorFlag([In, Out] TreeNodes._Node* _Pnode)
@@ -911,7 +911,7 @@ internal partial class Module1
 
     internal unsafe static FieldIteratorBase* InitFieldIteratorBase([In] FieldIteratorBase* a)
     {
-        InitFieldIteratorCore((FieldIteratorCore*)a);
+        InitIteratorBaseAux((_Iterator_base_aux*)a);
         return a;
     }
 }

@@ -341,7 +341,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeException(thr.Exception_t* exception)
     {
-        DisposeGlobalException((Globals.Exception_t*)exception);
+        ThrowException((Globals.Exception_t*)exception);
     }
 
     /// <summary>
@@ -545,7 +545,7 @@ internal partial class Module1
     /// The database's mutex is embedded at offset 936, so its lifetime is that of the database
     /// object.
     /// </summary>
-    internal static unsafe Windows2.Mutex_t* GetDatabaseMutex(Data2.AppDatabase_t* database)
+    internal static unsafe Windows2.Mutex_t* GetDatabaseMutex(gfi.AppDatabase_t* database)
     {
         return (Windows2.Mutex_t*)((byte*)database + 936);
     }
@@ -581,9 +581,9 @@ internal partial class Module1
         *(zip.ProgressMonitorIntf_t**)((byte*)file + 88) = progressMonitor;
     }
 
-    internal static unsafe void DisposeMultipartPost(Net2.MultipartFormPost_t* post)
+    internal static unsafe void DisposeMultipartPost(net.MultipartFormPost_t* post)
     {
-        DisposeMultipartCore((NativeStd.MultipartFormPostCore*)post);
+        TidyFields((NativeStd.MultipartFormPostCore*)post);
     }
 
     internal static unsafe void OnBeginZip(bf.ZipProgress_t* progress)
@@ -794,19 +794,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetMultipart(Globals.MultipartPostPtr* holder)
     {
-        Net2.MultipartFormPost_t* post = *(Net2.MultipartFormPost_t**)holder;
+        net.MultipartFormPost_t* post = *(net.MultipartFormPost_t**)holder;
         if (post != null)
         {
             DeleteMultipart(post, 1u);
         }
-        *(Net2.MultipartFormPost_t**)holder = null;
+        *(net.MultipartFormPost_t**)holder = null;
     }
 
     /// <summary>
     /// Same flag rule as the other delete wrappers: bit 1 frees the object after its contents are
     /// disposed.
     /// </summary>
-    internal static unsafe void* DeleteMultipart(Net2.MultipartFormPost_t* post, uint flags)
+    internal static unsafe void* DeleteMultipart(net.MultipartFormPost_t* post, uint flags)
     {
         DisposeMultipartPost(post);
         if ((flags & 1u) != 0u)

@@ -14,7 +14,7 @@ unsafe internal partial class Module1
     {
         for (int lOffset = 168; lOffset >= 0; lOffset -= 28)
         {
-            DestroyNativeString((NativeStd.NativeString*)((byte*)aCredentials + lOffset));
+            TidyNativeString((NativeStd.NativeString*)((byte*)aCredentials + lOffset));
         }
     }
 

@@ -9,16 +9,10 @@ unsafe internal partial class Module1
     // proxy keeps the container in its first word (GetContainerBase). A container keeps its proxy
     // in its own first word.
 
-    /// <summary>
-    /// Binds the iterator to the container: it takes the container's proxy. A null container
-    /// leaves the iterator unbound.
-    /// </summary>
-    internal static void AdoptIterator(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer)
-    {
-        *(int*)aIterator = aContainer == null ? 0 : *(int*)aContainer;
-    }
+    // Binding an iterator to a container is AdoptContainer (Module1.F3.Iterator.cs).
+    internal static void AdoptIterator(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer) => AdoptContainer(aIterator, aContainer);
 
-    internal static void ucr(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer) => AdoptIterator(aIterator, aContainer);
+    internal static void ucr(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer) => AdoptContainer(aIterator, aContainer);
 
     /// <summary>
     /// The container the iterator is bound to, or null for an unbound iterator.

@@ -1,22 +1,12 @@
-// Module1.F2.Strings.cs: the native wide string's characters, empty state and swap.
+// Module1.F2.Strings.cs: the native wide string's characters, empty state and swap, over the
+// string layout of Module1.F1.Strings.cs (StringChars, StringConstruct).
 
 unsafe internal partial class Module1
 {
-    // A native wide string (NativeStd.NativeString, 28 bytes) keeps its container proxy in its
-    // first word, then at offset 4 either its characters (capacity below 8) or a pointer to them,
-    // its length at offset 20 and its capacity at offset 24.
-
     /// <summary>
     /// The characters of the string, terminated by a zero character.
     /// </summary>
-    internal static char* GetNativeStringChars(NativeStd.NativeString* aString)
-    {
-        if (*(uint*)((byte*)aString + 24) < 8u)
-        {
-            return (char*)((byte*)aString + 4);
-        }
-        return *(char**)((byte*)aString + 4);
-    }
+    internal static char* GetNativeStringChars(NativeStd.NativeString* aString) => (char*)StringChars(aString, 2);
 
     internal static char* GetStringChars(NativeStd.NativeString* aString) => GetNativeStringChars(aString);
 
@@ -25,16 +15,13 @@ unsafe internal partial class Module1
     /// </summary>
     internal static NativeStd.NativeString* InitEmptyNativeString(NativeStd.NativeString* aString)
     {
-        *(int*)aString = 0;
-        *(char*)((byte*)aString + 4) = '\0';
-        *(uint*)((byte*)aString + 20) = 0u;
-        *(uint*)((byte*)aString + 24) = 7u;
+        StringConstruct(aString, 2);
         return aString;
     }
 
     /// <summary>
     /// Swaps the contents of two strings: characters (inline or not), length and capacity. Each
-    /// keeps its own proxy. A string swapped with itself is left alone.
+    /// keeps its own container word. A string swapped with itself is left alone.
     /// </summary>
     internal static void SwapNativeStrings(NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
     {
@@ -48,5 +35,27 @@ unsafe internal partial class Module1
             *(int*)((byte*)aLeft + lOffset) = *(int*)((byte*)aRight + lOffset);
             *(int*)((byte*)aRight + lOffset) = lSaved;
         }
+    }
+
+    /// <summary>
+    /// Two strings are equal when they hold the same characters.
+    /// </summary>
+    internal static bool awpr(NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
+    {
+        uint lLength = NativeStringLength(aLeft);
+        if (lLength != NativeStringLength(aRight))
+        {
+            return false;
+        }
+        char* lLeft = GetNativeStringChars(aLeft);
+        char* lRight = GetNativeStringChars(aRight);
+        for (uint i = 0; i < lLength; i++)
+        {
+            if (lLeft[i] != lRight[i])
+            {
+                return false;
+            }
+        }
+        return true;
     }
 }

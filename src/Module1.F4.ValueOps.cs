@@ -59,9 +59,9 @@ unsafe internal partial class Module1
         CopyBlock(aTarget, aSource, (uint)sizeof(geo.Circle_t));
     }
 
-    internal static void AssignNativeObject(bc.NativeCopyAdapter* aTarget, bc.NativeCopyAdapter* aSource)
+    internal static void AssignNativeObject(NativeStd.NativeCopyAdapter* aTarget, NativeStd.NativeCopyAdapter* aSource)
     {
-        CopyBlock(aTarget, aSource, (uint)sizeof(bc.NativeCopyAdapter));
+        CopyBlock(aTarget, aSource, (uint)sizeof(NativeStd.NativeCopyAdapter));
     }
 
     internal static void AssignNativeObject(NativeStd.NativeSet* aTarget, NativeStd.NativeSet* aSource)
@@ -193,7 +193,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void CopyListType(Globals.RefHandle* aThis, Globals.RefHandle* aOther)
     {
-        Data2.List_t.ListType_t* lValue = *(Data2.List_t.ListType_t**)aOther;
+        gfi.List_t.ListType_t* lValue = *(gfi.List_t.ListType_t**)aOther;
         if (lValue != null)
         {
             AllocListType(aThis, lValue);

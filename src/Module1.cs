@@ -131,7 +131,7 @@ partial class Module1 {
   /// returned either way.
   /// </summary>
   internal static unsafe void* DestroyStringBuffer(NativeStd.NativeString* a, uint b) {
-    awpd(a);
+    TidyNativeString(a);
     if ((b & 1u) != 0u) delete((void*)a);
     void* c = (void*)a;
     return c;
@@ -159,11 +159,11 @@ partial class Module1 {
   }
 
   internal static unsafe void ReleaseRegistryException(Windows2.RegException_t* a) {
-    awpf((Globals.Exception_t*)a);
+    ThrowException((Globals.Exception_t*)a);
   }
 
   internal static unsafe void ReleaseMiniDumpName(Windows2.MiniDump_t* a) {
-    awpd((NativeStd.NativeString*)((nint)a + 4));
+    TidyNativeString((NativeStd.NativeString*)((nint)a + 4));
   }
 
   /// <summary>
@@ -363,15 +363,15 @@ partial class Module1 {
   }
 
   internal static unsafe void RaiseDatumNameNotFound(geo.DatumNameNotFound_t* a) {
-    awpw((Globals.OutOfRange_t*)a);
+    ThrowException((Globals.Exception_t*)a);
   }
 
   internal static unsafe void RaiseGridNameNotFound(geo.GridNameNotFound_t* a) {
-    awpw((Globals.OutOfRange_t*)a);
+    ThrowException((Globals.Exception_t*)a);
   }
 
   internal static unsafe void RaiseHeadingNameNotFound(geo.HeadingNameNotFound_t* a) {
-    awpw((Globals.OutOfRange_t*)a);
+    ThrowException((Globals.Exception_t*)a);
   }
 
   /// <summary>
@@ -386,12 +386,12 @@ partial class Module1 {
 
   [SpecialName]
   internal static unsafe geo.PosDescriptor_t* AssignPosDescriptor(geo.PosDescriptor_t* a, geo.PosDescriptor_t* b) {
-    awox((NativeStd.NativeString*)a, (NativeStd.NativeString*)b);
+    CopyNativeStringValue((NativeStd.NativeString*)a, (NativeStd.NativeString*)b);
     return a;
   }
 
   internal static unsafe void ReleasePosDescriptor(geo.PosDescriptor_t* a) {
-    awpd((NativeStd.NativeString*)a);
+    TidyNativeString((NativeStd.NativeString*)a);
   }
 
   internal static unsafe geo.HeadingIntf_t* GetHeadingInterface(geo.Settings_t* a) {
@@ -568,7 +568,7 @@ partial class Module1 {
   }
 
   internal static unsafe void ReleaseRouteTrail(Database.RouteTrail_t* a) {
-    awpd((NativeStd.NativeString*)a);
+    TidyNativeString((NativeStd.NativeString*)a);
   }
 
   internal static unsafe void* DestroyRouteTrail(Database.RouteTrail_t* a, uint b) {

@@ -366,7 +366,7 @@ internal unsafe partial class Module1
 	/// The slot is found by moving back 116 bytes to the start of the enclosing object and forward
 	/// 120, a net shift of 4 bytes.
 	/// </summary>
-	internal static Globals.BufferSlot* GetSelectionEntry(Data2.Selection_t* a)
+	internal static Globals.BufferSlot* GetSelectionEntry(gfi.Selection_t* a)
 	{
 		Globals.BufferSlot* b = (Globals.BufferSlot*)((int)(a) - 116 + 120);
 		return b;

@@ -120,7 +120,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                ResetMultipart(target);
+                ResetMultipart((Globals.MultipartPostPtr*)target);
             }
         }
     }
@@ -179,10 +179,10 @@ internal unsafe partial class Module1
     {
         // Copies each member of a 100-byte field in member order: a string at 0, a pointer slot at
         // 28, strings at 32 and 60, pointer slots at 88 and 96, and a handle at 92.
-        AssignNativeString((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+        CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
         AssignIeReturn((Globals.PointerSlot*)((byte*)target + 28), (Globals.PointerSlot*)((byte*)source + 28));
-        AssignNativeString((NativeStd.NativeString*)((byte*)target + 32), (NativeStd.NativeString*)((byte*)source + 32));
-        AssignNativeString((NativeStd.NativeString*)((byte*)target + 60), (NativeStd.NativeString*)((byte*)source + 60));
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 32), (NativeStd.NativeString*)((byte*)source + 32));
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 60), (NativeStd.NativeString*)((byte*)source + 60));
         AssignIeReturn((Globals.PointerSlot*)((byte*)target + 88), (Globals.PointerSlot*)((byte*)source + 88));
         AssignHandleB((Globals.HandleHolder*)((byte*)target + 92), (Globals.HandleHolder*)((byte*)source + 92));
         AssignIeReturn((Globals.PointerSlot*)((byte*)target + 96), (Globals.PointerSlot*)((byte*)source + 96));
@@ -394,7 +394,7 @@ internal unsafe partial class Module1
 
     internal static void InsertKmlOverlayIntoDatabase(gdb.Database_t* aDatabase, gdb.KmlOverlayData_t* aOverlayData)
     {
-        InsertOverlay(GetKmlOverlayManager(), aDatabase, aOverlayData);
+        InsertOverlay(GetOverlayManagerSingleton(), aDatabase, aOverlayData);
     }
 
     internal static bc.OverlayManager_t GetOverlayManagerSingleton()

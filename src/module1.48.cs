@@ -694,7 +694,7 @@ internal partial class Module1
 	{
 		// The string is copied first, and then the two ints at offsets 28 and 32. The trail is
 		// laid out as a string followed by those two fields.
-		Module1.AssignString((NativeStd.NativeString*)self, (NativeStd.NativeString*)source);
+		Module1.CopyNativeStringValue((NativeStd.NativeString*)self, (NativeStd.NativeString*)source);
 		*(int*)((IntPtr)self + 28) = *(int*)((IntPtr)source + 28);
 		*(int*)((IntPtr)self + 32) = *(int*)((IntPtr)source + 32);
 		gdb.RouteTrail_t* result = self;
@@ -739,7 +739,7 @@ internal partial class Module1
 	}
 	internal static unsafe void SetRouteNotes(gdb.Route_t* self, NativeStd.NativeString* aNotes)
 	{
-		Module1.AssignString((NativeStd.NativeString*)((IntPtr)self + 76), aNotes);
+		Module1.CopyNativeStringValue((NativeStd.NativeString*)((IntPtr)self + 76), aNotes);
 	}
 	internal static unsafe Globals.FlaggedValue* ResetSettingsFlags(Globals.FlaggedValue* self)
 	{
@@ -762,7 +762,7 @@ internal partial class Module1
 	}
 	internal static unsafe NativeStd.ForeachSource* AssignTimeSpan(NativeStd.ForeachSource* self, NativeStd.ForeachSource* source)
 	{
-		Module1.AssignContainer((NativeStd.NativeContainer*)self, (NativeStd.NativeContainer*)source);
+		Module1.AssignNativeContainer((NativeStd.NativeContainer*)self, (NativeStd.NativeContainer*)source);
 		NativeStd.ForeachSource* result = self;
 		return result;
 	}

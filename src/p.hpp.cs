@@ -5,24 +5,14 @@ using System.Security;
 using ae;
 using bc;
 using boost.multi_index.detail;
-using Database;
+using gdb;
 using Globals;
-using Interop.delegate_map.@internal;
-using Materials;
+using msclr.delegate_map.@internal;
+using mat;
 using NativeStd;
 
 internal unsafe partial class Module1
 {
-    [DllImport("", 
-        EntryPoint="??3@YAXPAX@Z",
-        SetLastError=true,
-        CallingConvention=CallingConvention.Cdecl)]
-
-    [DllImport("", 
-        EntryPoint="-SampleBuild/SampleApp/SampleApp3_19/system_crt/src/minkernel/crts/ucrt/src/appcrt/misc/invalidarg.cpp?1_invalid_parameter_noinfo@@YAXXZ",
-        SetLastError=true,
-        CallingConvention=CallingConvention.Cdecl)]
-
     /// <summary>
     /// The observer's event sink sits 8 bytes into the native observer. Once ClearObserverTarget
     /// has run, GetHandleTarget returns null, so these notifications must not be raised after it.
@@ -116,7 +106,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyKdNode(NodeList* a)
     {
-        DestroyNodeList((NodeListBase*)a);
+        DestroyNodeList((NativeStd.NodeList*)a);
     }
 
     internal static void DestroyLinks(Links_t* a)
@@ -191,7 +181,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyKq(OwnedObjectPointer* a)
     {
-        DeleteKqPointer(a);
+        DeleteKqPointer((Globals.kq*)a);
     }
 
     /// <summary>
@@ -280,7 +270,7 @@ internal unsafe partial class Module1
 
     internal static EnTree.iterator* InitListIterator(WaypointMapHolder* a, EnTree.iterator* b)
     {
-        GetWaypointListStart((EnTree*)a, b);
+        GetWaypointFirstIterator((EnTree*)a, b);
         EnTree.iterator* c;
         c = b;
         return c;
@@ -299,7 +289,7 @@ internal unsafe partial class Module1
 
     internal static EnTree.iterator* InitListIteratorByKey(WaypointMapHolder* a, EnTree.iterator* b, WaypointId_t* aKey)
     {
-        FindWaypointIterator((EnTree*)a, b, aKey);
+        FindWaypointIterator((EnTree*)a, (EnTree.const_iterator*)b, aKey);
         EnTree.iterator* c;
         c = b;
         return c;
@@ -550,7 +540,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyAssignEkTree(RouteTree* a, RouteTree* _Right)
     {
-        *GetTreeRootLink(a) = CopyRouteSubtree(a, *GetTreeRootLink(_Right), *(RouteTree._Node**)((byte*)a + 24));
+        *GetTreeRootLink(a) = CopyRouteSubtree(a, *GetTreeRootLink(_Right), *(RouteTreeNodeBase._Node**)((byte*)a + 24));
         *(int*)((byte*)a + 28) = (int)GetElementCount(_Right);
         // A non-nil root means a non-empty tree, so the extreme links are recomputed from the
         // copied nodes. An empty copy points both links back at the head node.
@@ -561,8 +551,8 @@ internal unsafe partial class Module1
         }
         else
         {
-            *GetTreeRightLink(a) = *(RouteTree._Node**)((byte*)a + 24);
-            *GetTreeHeadLink(a) = *(RouteTree._Node**)((byte*)a + 24);
+            *GetTreeRightLink(a) = *(RouteTreeNodeBase._Node**)((byte*)a + 24);
+            *GetTreeHeadLink(a) = *(RouteTreeNodeBase._Node**)((byte*)a + 24);
         }
     }
 
@@ -960,7 +950,7 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
         RouteValue* b;
-        b = GetNodeValuePointer2(*(RouteList._Node**)((byte*)a + 4));
+        b = GetNodeValuePointer2(*(RouteListNodes._Node**)((byte*)a + 4));
         return b;
     }
 
@@ -978,7 +968,7 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
         TrackMapValue* b;
-        b = GetTrackValueSlot(*(LinkedSet._Node**)((byte*)a + 4));
+        b = GetTrackValueSlot(*(TreeNodes2._Node**)((byte*)a + 4));
         return b;
     }
 
@@ -996,7 +986,7 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
         KmlMapValue* b;
-        b = GetKmlKeySlot(*(KmlMap._Node**)((byte*)a + 4));
+        b = GetKmlKeySlot(*(KmlTreeNodeBase._Node**)((byte*)a + 4));
         return b;
     }
 
@@ -1014,7 +1004,7 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
         KeyedMapValue* b;
-        b = GetKeySlot(*(KeyedMap._Node**)((byte*)a + 4));
+        b = GetKeySlot(*(TreeNodeBase2._Node**)((byte*)a + 4));
         return b;
     }
 

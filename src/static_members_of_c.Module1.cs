@@ -120,7 +120,7 @@ internal partial class Module1
         if (GetApplicationFeatures().UpdateViaWebsite())
         {
             url = "http://updates.example/support/software/marine.html";
-            agpe(url);
+            OpenUrl(url);
         }
         else
         {
@@ -228,7 +228,7 @@ internal partial class Module1
             {
                 sourceDirectory = System.IO.Path.Combine(
                     path1: resourceDirectory,
-                    path2: aukg(aFileName));
+                    path2: GetHtmlFolderName(aFileName));
                 sourcePath = System.IO.Path.Combine(
                     path1: sourceDirectory,
                     path2: aFileName);
@@ -271,18 +271,18 @@ internal partial class Module1
 
     internal static unsafe void DisposeElementHolder(Globals.ElementPointerHolder* holder)
     {
-        aulm((NativeStd.ElementPointerStore*)holder);
+        DeleteElementPointer((NativeStd.ElementPointerStore*)holder);
     }
 
     internal static unsafe void InvokeScriptFunction(bc.WebView_t* webView, NativeStd.NativeString* aFunctionName, NativeStd.EntryVector* aParams)
     {
         uint index = default;
         object[] arguments = default;
-        // vak is called again on each pass of the loop; the array is sized from its first result.
-        arguments = new object[vak(aParams)];
-        for (index = 0; index < vak(aParams); ++index)
+        // GetEntryCount is called again on each pass of the loop; the array is sized from its first result.
+        arguments = new object[GetEntryCount(aParams)];
+        for (index = 0; index < GetEntryCount(aParams); ++index)
         {
-            arguments[(int)index] = ToManagedString(bayp(aParams, index));
+            arguments[(int)index] = ToManagedString(GetEntry(aParams, index));
         }
 
         // The browser handle lives at offset 12 of the native view; the function name and all
@@ -304,8 +304,8 @@ internal partial class Module1
         bool includeScripts = *(byte*)((nint)webView + 28) != 0;
         if (includeScripts)
         {
-            aukq("bc.JQuery_t");
-            aukq(GetStringValue((msclr.StringHolder*)((nint)webView + 24)));
+            PrepareHtmlScript("bc.JQuery_t");
+            PrepareHtmlScript(GetStringValue((msclr.StringHolder*)((nint)webView + 24)));
         }
 
         documentPath = GetHtmlDocumentPath(aHtmlDocumentFilePath);
@@ -332,7 +332,7 @@ internal partial class Module1
 
     internal static unsafe string GetHtmlCacheDirectory()
     {
-        string directory = System.IO.Path.Combine(ToManagedString(aynl()), "BC_html");
+        string directory = System.IO.Path.Combine(ToManagedString(GetAppDataDirectory()), "BC_html");
         return directory;
     }
 
@@ -349,7 +349,7 @@ internal partial class Module1
 
         directory = System.IO.Path.Combine(
             path1: directory,
-            path2: aukg(aFilename));
+            path2: GetHtmlFolderName(aFilename));
         if (!System.IO.Directory.Exists(directory))
         {
             System.IO.Directory.CreateDirectory(directory);
@@ -428,13 +428,13 @@ internal partial class Module1
 
     internal static unsafe msclr.StringHolder* SetStringValue(msclr.StringHolder* holder, string _ptr)
     {
-        afcu((ByteBuffer*)holder, _ptr);
+        StoreManagedString((ByteBuffer*)holder, _ptr);
         return holder;
     }
 
     internal static unsafe string GetStringValue(msclr.StringHolder* holder)
     {
-        string value = afcw((ByteBuffer*)holder);
+        string value = LoadManagedString((ByteBuffer*)holder);
         return value;
     }
 
@@ -453,7 +453,7 @@ internal partial class Module1
 
     internal static unsafe void ResetElementPointer(Globals.ElementPointerHolder* holder, gui.HtmlElementIntf_t* aPtr)
     {
-        aulz((NativeStd.ElementPointerStore*)holder, aPtr);
+        ResetElementPointerStore((NativeStd.ElementPointerStore*)holder, aPtr);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -536,7 +536,7 @@ internal partial class Module1
 
     internal static unsafe bool HasStringValue(msclr.StringHolder* holder)
     {
-        bool hasValue = afcw((ByteBuffer*)holder) != null;
+        bool hasValue = LoadManagedString((ByteBuffer*)holder) != null;
         return hasValue;
     }
 
@@ -564,12 +564,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseTimerHolder(Globals.TimerHolder* holder)
     {
-        aumk((NativeStd.CallbackTimerStore*)holder);
+        DeleteCallbackTimer((NativeStd.CallbackTimerStore*)holder);
     }
 
     internal static unsafe void ReleaseTimerInterfaceHolder(Globals.TimerInterfaceHolder* holder)
     {
-        aumg((NativeStd.TimerInterfaceStore*)holder);
+        DeleteTimerInterface((NativeStd.TimerInterfaceStore*)holder);
     }
 
     internal static unsafe Globals.TimerInterfaceHolder* AssignTimerInterface(Globals.TimerInterfaceHolder* holder, win.CallbackTimerIntf_t* aPtr)
@@ -654,16 +654,16 @@ internal partial class Module1
 
     internal static unsafe void ReleaseXsltException(Globals.XsltException_t* exception)
     {
-        awpf((Globals.Exception_t*)exception);
+        ThrowException((Globals.Exception_t*)exception);
     }
 
     internal static unsafe NativeStd.NodeList2.const_iterator* GetBeginNodeListIterator(NativeStd.NodeList2* list, NativeStd.NodeList2.const_iterator* iterator)
     {
-        // The begin iterator is built from the node that wbr returns, while the end uses the head
+        // The begin iterator is built from the node that GetNodeListLeftmost returns, while the end uses the head
         // pointer at +24.
-        wdj(
+        InitNodeListIterator(
             iterator,
-            *(int*)wbr(list),
+            *(int*)GetNodeListLeftmost(list),
             list);
         NativeStd.NodeList2.const_iterator* result = iterator;
         return result;
@@ -671,7 +671,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.NodeList2.const_iterator* GetEndNodeListIterator(NativeStd.NodeList2* list, NativeStd.NodeList2.const_iterator* iterator)
     {
-        wdj(
+        InitNodeListIterator(
             iterator,
             *(int*)((nint)list + 24),
             list);
@@ -681,13 +681,13 @@ internal partial class Module1
 
     internal static unsafe NativeStd.NodeRecord* GetNodeListIteratorRecord(NativeStd.NodeList2.const_iterator* iterator)
     {
-        NativeStd.NodeRecord* record = aiqa(iterator);
+        NativeStd.NodeRecord* record = GetNodeListRecord(iterator);
         return record;
     }
 
     internal static unsafe bool CopyFile(NativeStd.NativeString* aSourcePath, NativeStd.NativeString* aDestinationPath)
     {
-        bool copied = aynm(
+        bool copied = CopyNativeFile(
             aSourcePath,
             aDestinationPath);
         return copied;
@@ -799,7 +799,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.MapContainer.const_iterator* GetBeginNodeMapIterator(NativeStd.MapContainer* map, NativeStd.MapContainer.const_iterator* iterator)
     {
-        ausg(
+        InitCurrentPointIterator(
             iterator,
             *(int*)GetNodeHeadPointer(map),
             map);
@@ -809,7 +809,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.MapContainer.const_iterator* GetEndNodeMapIterator(NativeStd.MapContainer* map, NativeStd.MapContainer.const_iterator* iterator)
     {
-        ausg(
+        InitCurrentPointIterator(
             iterator,
             *(int*)((nint)map + 24),
             map);
@@ -826,7 +826,7 @@ internal partial class Module1
     internal static unsafe NativeStd.PointIterator* GetVectorBeginIterator(NativeStd.PointVector* vector, NativeStd.PointIterator* iterator)
     {
         // Begin is read from +12 and end from +16, the same fields that the size helpers use.
-        ausb(
+        InitPointIterator(
             iterator,
             *(int*)((nint)vector + 12),
             (NativeStd._Container_base_aux*)vector);
@@ -845,7 +845,7 @@ internal partial class Module1
     {
         // The deque stores its begin at +12 and its end at +16, like the vector, but with 512-byte
         // elements.
-        aurv(
+        InitSeriesIterator(
             iterator,
             *(int*)((nint)deque + 12),
             (NativeStd._Container_base_aux*)deque);
@@ -856,7 +856,7 @@ internal partial class Module1
     // Overloads 'GetDequeBeginIterator'
     internal static unsafe NativeStd.SeriesBlockIterator* GetDequeBeginIterator(NativeStd.SeriesDeque* deque, NativeStd.SeriesBlockIterator* iterator)
     {
-        aury(
+        InitSeriesIterator(
             iterator,
             *(int*)((nint)deque + 12),
             (NativeStd._Container_base_aux*)deque);
@@ -866,7 +866,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.SeriesIterator* GetDequeEndIterator(NativeStd.SeriesDeque* deque, NativeStd.SeriesIterator* iterator)
     {
-        aurv(
+        InitSeriesIterator(
             iterator,
             *(int*)((nint)deque + 16),
             (NativeStd._Container_base_aux*)deque);
@@ -877,7 +877,7 @@ internal partial class Module1
     // Overloads 'GetDequeEndIterator'
     internal static unsafe NativeStd.SeriesBlockIterator* GetDequeEndIterator(NativeStd.SeriesDeque* deque, NativeStd.SeriesBlockIterator* iterator)
     {
-        aury(
+        InitSeriesIterator(
             iterator,
             *(int*)((nint)deque + 16),
             (NativeStd._Container_base_aux*)deque);
@@ -895,7 +895,7 @@ internal partial class Module1
 
     internal static unsafe bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* GetSeriesAt(NativeStd.SeriesIterator* iterator)
     {
-        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* series = aurw(iterator);
+        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* series = GetSeriesElement(iterator);
         return series;
     }
 
@@ -908,7 +908,7 @@ internal partial class Module1
 
     internal static unsafe bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* GetIteratorSeries(NativeStd.SeriesBlockIterator* iterator)
     {
-        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* series = aurz(iterator);
+        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t* series = GetSeriesElement(iterator);
         return series;
     }
 
@@ -937,7 +937,7 @@ internal partial class Module1
     internal static unsafe bool IteratorNotEqual(NativeStd.SeriesBlockIterator* iterator, NativeStd.SeriesBlockIterator* _Right)
     {
         int notEqual = default;
-        if (!ausa(iterator, _Right))
+        if (!SeriesIteratorsEqual(iterator, _Right))
         {
             notEqual = 1;
         }
@@ -952,13 +952,13 @@ internal partial class Module1
 
     internal static unsafe bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* GetIteratorPoint(NativeStd.PointIterator* iterator)
     {
-        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* point = ausc(iterator);
+        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* point = GetPointElement(iterator);
         return point;
     }
 
     internal static unsafe bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* GetIteratorElement(NativeStd.PointBlockIterator2* iterator)
     {
-        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* point = ausd(iterator);
+        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* point = GetPointElement(iterator);
         return point;
     }
 
@@ -984,7 +984,7 @@ internal partial class Module1
     internal static unsafe bool IsPointIteratorDifferent(NativeStd.PointBlockIterator2* iterator, NativeStd.PointBlockIterator2* _Right)
     {
         int different = default;
-        if (!ausf(iterator, _Right))
+        if (!PointIteratorsEqual(iterator, _Right))
         {
             different = 1;
         }
@@ -999,13 +999,13 @@ internal partial class Module1
 
     internal static unsafe mpl.CurrentPoint_t* GetCurrentPointFromIterator(NativeStd.MapContainer.const_iterator* iterator)
     {
-        mpl.CurrentPoint_t* point = aush(iterator);
+        mpl.CurrentPoint_t* point = GetCurrentPointValue(iterator);
         return point;
     }
 
     internal static unsafe NativeStd.MapContainer.const_iterator* IncrementConstIterator4(NativeStd.MapContainer.const_iterator* iterator)
     {
-        ausj(iterator);
+        IncrementCurrentPointIterator(iterator);
         NativeStd.MapContainer.const_iterator* result = iterator;
         return result;
     }
@@ -1013,7 +1013,7 @@ internal partial class Module1
     internal static unsafe bool IsConstIteratorDifferent(NativeStd.MapContainer.const_iterator* iterator, NativeStd.MapContainer.const_iterator* _Right)
     {
         int different = default;
-        if (!ausi(iterator, _Right))
+        if (!CurrentPointIteratorsEqual(iterator, _Right))
         {
             different = 1;
         }
@@ -1028,18 +1028,18 @@ internal partial class Module1
 
     internal static unsafe void ReleaseDequeBuffer(NativeStd.DequeBufferHolder* holder)
     {
-        auri((NativeStd.DequeBuffer*)holder);
+        DestroySeriesVector((NativeStd.DequeBuffer*)holder);
     }
 
     internal static unsafe void ReleaseVectorBuffer(NativeStd.VectorBufferHolder* holder)
     {
-        aurt((NativeStd.VectorBuffer*)holder);
+        ClearVector((NativeStd.PointVector*)holder);
     }
 
     internal static unsafe NativeStd.MapNode._Node** GetNodeHeadPointer(NativeStd.MapContainer* map)
     {
         // The map head comes from the node at +24, which also serves as the end position.
-        NativeStd.MapNode._Node** head = ausp(*(int*)((nint)map + 24));
+        NativeStd.MapNode._Node** head = GetMapHeadLeftmost(*(int*)((nint)map + 24));
         return head;
     }
 
@@ -1063,7 +1063,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.PointIterator* GetVectorEndIterator(NativeStd.PointVector* vector, NativeStd.PointIterator* iterator)
     {
-        ausb(
+        InitPointIterator(
             iterator,
             *(int*)((nint)vector + 16),
             (NativeStd._Container_base_aux*)vector);
@@ -1081,7 +1081,7 @@ internal partial class Module1
 
     internal static unsafe uint GetStorageCapacity(NativeStd.PointVector* vector)
     {
-        uint capacity = ausw((NativeStd.AllocatorStore*)((nint)vector + 8));
+        uint capacity = GetPointMaxCount((NativeStd.AllocatorStore*)((nint)vector + 8));
         return capacity;
     }
 
@@ -1105,7 +1105,7 @@ internal partial class Module1
         {
             if (GetStorageCapacity(vector) < _Capacity)
             {
-                aurg();
+                ThrowLengthError();
             }
             else
             {
@@ -1128,7 +1128,7 @@ internal partial class Module1
         bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* _First,
         bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* _Last)
     {
-        autr(
+        DestroyPointRange(
             _First,
             _Last,
             (NativeStd.AllocatorStore*)((nint)vector + 8));
@@ -1165,7 +1165,7 @@ internal partial class Module1
     {
         // Count values are constructed in place starting at _Ptr. The returned pointer is one past
         // the last new element, _Ptr plus Count * 16 bytes.
-        auts(
+        FillPoints(
             _Ptr,
             _Count,
             _Val,
@@ -1200,9 +1200,7 @@ internal partial class Module1
         uint _Count)
     {
         // The storage request is made with a count of elements, not bytes.
-        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* storage = autt(
-            _Count,
-            0);
+        bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t* storage = AllocateArray(_Count, (bc.CurrentPredictionPlot_t.CurrentProfileSeries_t.Point_t*)null);
         return storage;
     }
 
@@ -1244,13 +1242,13 @@ internal partial class Module1
         {
             // If the request exceeds the allocator limit returned for this deque, no storage is
             // assigned and the pointers stay zero.
-            if (ausx(deque) < _Capacity)
+            if (GetSeriesMaxCount(deque) < _Capacity)
             {
-                auta();
+                ThrowLengthError();
             }
             else
             {
-                *(int*)((nint)deque + 12) = (int)autd(
+                *(int*)((nint)deque + 12) = (int)AllocateSeries(
                     (NativeStd.DequeAllocator*)((nint)deque + 8),
                     _Capacity);
                 *(int*)((nint)deque + 16) = *(int*)((nint)deque + 12);

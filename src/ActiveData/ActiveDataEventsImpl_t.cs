@@ -1,3 +1,4 @@
+using ActiveDataEventsObserver_t = ae.ActiveDataEventsObserver_t;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,5 @@
-using Native;
+using FindResult_t = bc.FindResult_t;
+using UnitsEvents_t = bc.UnitsEvents_t;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,10 +1,11 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct GcHandleSlot2
+[StructLayout(LayoutKind.Explicit, Size = 4)]
+internal unsafe partial struct GcHandleSlot2
 {
 }

@@ -1,10 +1,11 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 212)]
 internal struct TextEntityHandle
 {
 }

@@ -9,7 +9,7 @@ namespace Globals
     /// helpers.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 4), MiscellaneousBits(64), NativeCppClass, DebugInfoInPDB]
-    internal struct NativeRecord
+    internal partial struct NativeRecord
     {
         [SpecialName]
         public static unsafe void CopyFrom(NativeRecord* target, NativeRecord* source)

@@ -6,7 +6,7 @@ namespace Globals
   /// Size 4 matches a single 32-bit native pointer slot; the layout must not change.
   /// </summary>
   [StructLayout( LayoutKind.Sequential, Size = 4 )]
-  internal unsafe struct NativeResource
+  internal unsafe partial struct NativeResource
   {
     public static void CopyValue( NativeResource* aTarget, NativeResource* aSource )
     {

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 
-using Manifold.Interop;
-
 namespace IxsaniaBase
 {
 	/// <summary>
@@ -42,7 +40,7 @@ namespace IxsaniaBase
 			// The resource key is the format text itself, so its translation must keep {0}; with
 			// the text "{0} Degrees", a pitch of 45 shows "45 Degrees". A null result from
 			// GetString makes String.Format throw.
-			return String.Format( NowStuff.GetResourceManager().GetString( "{0} Degrees" ), mPitch );
+			return String.Format( Module1.GetResourceManager().GetString( "{0} Degrees" ), mPitch );
 		}
 	}
 }

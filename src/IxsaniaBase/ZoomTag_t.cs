@@ -1,8 +1,3 @@
-using mf = Manifold.Interop.Manifold;
-using m2 = Manifold.Interop.Vanilla.Navigate;
-
-using Manifold.Interop;
-
 namespace IxsaniaBase
 {
 	/// <summary>
@@ -24,7 +19,7 @@ namespace IxsaniaBase
 			mZoomLevel = aZoomLevel;
 			// The native string is converted once here and the pointer is not kept, so ToString
 			// and the combo box never touch unmanaged memory after construction.
-			mName = NowStuff.ToManagedString( aName );
+			mName = Module1.ToManagedString( aName );
 		}
 
 		/// <summary>

@@ -163,7 +163,7 @@ namespace Native
         /// Owns the native application database; the operators below let callers test whether one
         /// is held.
         /// </summary>
-        private unsafe Data2.AppDatabase_t* mPtr;
+        private unsafe gfi.AppDatabase_t* mPtr;
         private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

@@ -1,6 +1,6 @@
 namespace Native
 {
-    using Database;
+    using gdb;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

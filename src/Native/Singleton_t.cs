@@ -6,7 +6,7 @@ namespace Native
   /// Base of the program's singletons. The classes keep their constructors private, so the one
   /// instance is made here, on first use of Instance, through the non-public constructor.
   /// </summary>
-  internal class Singleton_t<T>
+  public class Singleton_t<T>
   {
     private static T mInstance;
     private static bool mCreated;

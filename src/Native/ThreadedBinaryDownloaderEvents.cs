@@ -75,7 +75,7 @@ namespace cs
                 this.mFinishedDownload = (bc.FinishedDownload_t)Delegate.Remove(this.mFinishedDownload, value);
             }
         }
-        protected virtual unsafe void raise_FinishedDownload(Net2.Download_t* value0)
+        protected virtual unsafe void raise_FinishedDownload(net.Download_t* value0)
         {
             bc.FinishedDownload_t finishedDownload = null;
 
@@ -101,7 +101,7 @@ namespace cs
                 this.mFinishedDownloadWithError = (bc.FinishedDownloadWithError_t)Delegate.Remove(this.mFinishedDownloadWithError, value);
             }
         }
-        protected virtual unsafe void raise_FinishedDownloadWithError(Net2.Download_t* value0, uint value1)
+        protected virtual unsafe void raise_FinishedDownloadWithError(net.Download_t* value0, uint value1)
         {
             bc.FinishedDownloadWithError_t finishedDownloadWithError = null;
 
@@ -126,7 +126,7 @@ namespace cs
                 this.mStartedDownload = (bc.StartedDownload_t)Delegate.Remove(this.mStartedDownload, value);
             }
         }
-        protected virtual unsafe void raise_StartedDownload(Net2.Download_t* value0)
+        protected virtual unsafe void raise_StartedDownload(net.Download_t* value0)
         {
             bc.StartedDownload_t startedDownload = null;
 
@@ -166,15 +166,15 @@ namespace cs
         /// The On methods are the entry points for download notifications, and each only raises the
         /// matching event.
         /// </summary>
-        public unsafe void OnFinishedDownload(Net2.Download_t* aDownload)
+        public unsafe void OnFinishedDownload(net.Download_t* aDownload)
         {
             this.raise_FinishedDownload(aDownload);
         }
-        public unsafe void OnFinishedDownloadWithError(Net2.Download_t* aDownload, uint aErrorCode)
+        public unsafe void OnFinishedDownloadWithError(net.Download_t* aDownload, uint aErrorCode)
         {
             this.raise_FinishedDownloadWithError(aDownload, aErrorCode);
         }
-        public unsafe void OnStartedDownload(Net2.Download_t* aDownload)
+        public unsafe void OnStartedDownload(net.Download_t* aDownload)
         {
             this.raise_StartedDownload(aDownload);
         }

@@ -12,7 +12,7 @@ namespace Native
     /// every instance.
     /// </summary>
     private static unsafe void* mcFinalizedPtr;
-    private unsafe Net2.ThreadedBinaryDownloader_t* mPtr;
+    private unsafe net.ThreadedBinaryDownloader_t* mPtr;
 
     /// <summary>Destructor called by destructor and finalizer.</summary>
     protected virtual void Dispose(bool aDisposing)
@@ -42,7 +42,7 @@ namespace Native
     /// <summary>
     /// The handle takes ownership of aPtr, so the caller must not free it.
     /// </summary>
-    public unsafe ThreadedBinaryDownloaderHandle(Net2.ThreadedBinaryDownloader_t* aPtr)
+    public unsafe ThreadedBinaryDownloaderHandle(net.ThreadedBinaryDownloader_t* aPtr)
     {
       mPtr = aPtr;
     }

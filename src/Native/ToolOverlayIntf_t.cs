@@ -6,6 +6,7 @@ using mat;
 using mpl;
 using snr;
 using NativeStd;
+using Region_t = geo.Region_t;
 
 using System.Drawing;
 

@@ -1,4 +1,4 @@
-using Database;
+using gdb;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -440,7 +440,7 @@ namespace bc
         
         public override unsafe void HideProperties()
         {
-            Module1.HidePropertiesPopup(Module1.GetPropertiesPopup());
+            Module1.HidePropertiesPopup(Module1.GetBalloonManagerInstance());
         }
         
         /// Returns the positiontag of this search result. For internal use only

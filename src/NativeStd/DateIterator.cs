@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,7 +7,7 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct DateIterator
     {
     }

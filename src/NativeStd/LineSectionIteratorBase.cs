@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,8 +7,8 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct LineSectionIteratorBase
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
+    internal unsafe partial struct LineSectionIteratorBase
     {
     }
 }

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,14 +7,14 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct NodeSet2
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal partial struct NodeSet2
     {
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct const_iterator
+        [StructLayout(LayoutKind.Explicit, Size = 8)]
+        internal unsafe partial struct const_iterator
         {
         }
     }

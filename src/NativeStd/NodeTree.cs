@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,29 +7,13 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct NodeTree
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal partial struct NodeTree
     {
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct Branch
-        {
-        }
-
-        [DebugInfoInPDB]
-        [MiscellaneousBits(64)]
-        [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 4)]
-        internal struct Node
-        {
-        }
-
-        [DebugInfoInPDB]
-        [MiscellaneousBits(64)]
-        [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        [StructLayout(LayoutKind.Sequential, Size = 20)]
         internal struct _Node
         {
         }
@@ -36,8 +21,8 @@ namespace NativeStd
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct const_iterator
+        [StructLayout(LayoutKind.Explicit, Size = 8)]
+        internal unsafe partial struct const_iterator
         {
         }
 

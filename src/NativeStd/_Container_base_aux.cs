@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,8 +7,8 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct _Container_base_aux
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal unsafe partial struct _Container_base_aux
     {
     }
 }

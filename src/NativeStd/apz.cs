@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -7,13 +8,13 @@ namespace NativeStd
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct apz
+    internal partial struct apz
     {
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct const_iterator
+        [StructLayout(LayoutKind.Explicit, Size = 8)]
+        internal unsafe partial struct const_iterator
         {
         }
 

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -7,13 +8,13 @@ namespace NativeStd
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct aqs
+    internal partial struct aqs
     {
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct _Node
+        [StructLayout(LayoutKind.Explicit, Size = 18)]
+        internal unsafe partial struct _Node
         {
         }
     }

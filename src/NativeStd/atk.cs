@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
@@ -6,13 +7,13 @@ namespace NativeStd
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 20)]
-    internal struct atk
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal unsafe partial struct atk
     {
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [StructLayout(LayoutKind.Sequential, Size = 18)]
         internal struct _Node
         {
         }
@@ -20,7 +21,7 @@ namespace NativeStd
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [StructLayout(LayoutKind.Sequential, Size = 12)]
         internal struct const_iterator
         {
         }

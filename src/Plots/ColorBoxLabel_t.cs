@@ -1,3 +1,4 @@
+using ProfilePlotBase_t = bc.ProfilePlotBase_t;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

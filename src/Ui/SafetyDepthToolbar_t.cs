@@ -1,3 +1,4 @@
+using DepthTag_t = bc.DepthTag_t;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;

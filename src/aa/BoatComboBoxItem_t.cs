@@ -1,3 +1,4 @@
+using BoatTag_t = bc.BoatTag_t;
 namespace aa
 {
     using System.Windows.Forms;

@@ -167,7 +167,7 @@ using System.Windows.Forms;
                                 if(test != null) {
                         // The selection is checked for validity before its product is read.
                         if(Module1.IsSelectionValid(Module1.GetMapDisplayCollection().MasterProductSelection())) {
-                        if(test.ProductId == Module1.GetProductField156(Module1.GetSelectionProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))) {
+                        if(test.ProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))) {
                             desired = true;
                         }
                     }

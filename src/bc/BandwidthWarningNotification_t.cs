@@ -4,7 +4,6 @@ namespace bc
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using ProductData;
 
     internal class BandwidthWarningNotification_t : Notification_t
     {

@@ -115,7 +115,7 @@ namespace bc
             this.ShowInTaskbar = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Text = string.Concat(Module1.ToManagedString(Module1.GetProductName(Module1.GetProductInfo())), " Beta");
+            this.Text = string.Concat(Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData())), " Beta");
             theMainLayout.ResumeLayout(false);
             theMainLayout.PerformLayout();
             theButtonsLayout.ResumeLayout(false);
@@ -137,7 +137,7 @@ namespace bc
             lLink = e.Link.LinkData as string;
             if (!string.IsNullOrEmpty(lLink))
             {
-                Module1.OpenLink(lLink);
+                Module1.OpenUrl(lLink);
             }
         }
 

@@ -1,5 +1,5 @@
 using System;
-using Geometry;
+using geo;
 using Native;
 
 namespace bc

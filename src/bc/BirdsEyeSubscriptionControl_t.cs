@@ -164,7 +164,7 @@ internal partial class BirdsEyeSubscriptionControl_t : UserControl
 
 	private void HandleLearnMoreClick(object sender, EventArgs e)
 	{
-		Module1.agpe(Module1.GetResManager2().GetString("SubscriptionLink"));
+		Module1.OpenUrl(Module1.GetResManager2().GetString("SubscriptionLink"));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -366,7 +366,7 @@ internal partial class BirdsEyeUnlockDialog_t : BaseAppForm_t {
       mPleaseWaitLayout.Visible = false;
       mSubscriptionLabel.Visible = true;
       // The format takes the application name as {0} and the device short name as {1}.
-      mSubscriptionLabel.Text = string.Format(Module1.GetResManager2().GetString("{0} failed to activate BirdsEye Imagery for {1}."), new object[] {Module1.ToManagedString(Module1.GetApplicationName(Module1.GetApplicationInfo())), mCurrentDevice.ShortName });
+      mSubscriptionLabel.Text = string.Format(Module1.GetResManager2().GetString("{0} failed to activate BirdsEye Imagery for {1}."), new object[] {Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData())), mCurrentDevice.ShortName });
       this.mCancel.Text = Module1.GetResManager2().GetString("Close");
    }
 

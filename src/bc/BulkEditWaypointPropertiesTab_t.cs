@@ -31,7 +31,7 @@ namespace bc
                 this.InitializeComponent();
                 // The symbol combo draws from the shared waypoint image list, so it must be
                 // initialized after InitializeComponent has created mSymbol.
-                Database.WaypointImages_t* waypointImages = Module1.GetWaypointImages(Module1.GetWaypointImagesSingleton());
+                Database.WaypointImages_t* waypointImages = Module1.GetWaypointImages(Module1.GetImageBroadcaster());
                 this.mSymbol.Initialize((gdi.DynamicImageList_t*)waypointImages, Module1.GetImages(waypointImages));
                 this.mToolTip.SetToolTip(this.mSymbol, String.Format(Module1.GetResManager2().GetString("Waypoint symbol tooltip"), Module1.GetResManager().GetString("map (lowercase)")));
                 // BeginUpdate and EndUpdate stop the combo from repainting once per added item.

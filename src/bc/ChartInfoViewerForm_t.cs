@@ -22,7 +22,7 @@ namespace bc
     {
     }
 
-    public virtual void AppendText(string aText, Mapping.TextEntity_t.Type_t aType) => Module1.ApplyTextEntityFormat(this.mChartInfoTextBox, aText, aType);
+    public virtual void AppendText(string aText, mpl.TextEntity_t.Type_t aType) => Module1.ApplyTextEntityFormat(this.mChartInfoTextBox, aText, aType);
 
     public virtual void AppendNameValuePairs(string aName, string aValue) => Module1.AppendLabeledValue(this.mChartInfoTextBox, aName, aValue);
 
@@ -86,7 +86,7 @@ namespace bc
       this.ResumeLayout(false);
     }
 
-    private void HandleLinkClicked(object sender, LinkClickedEventArgs e) => Module1.agpe(e.LinkText);
+    private void HandleLinkClicked(object sender, LinkClickedEventArgs e) => Module1.OpenUrl(e.LinkText);
 
     private void ScrollToTop()
     {

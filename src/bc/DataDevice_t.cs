@@ -24,13 +24,13 @@ namespace bc
         protected readonly JwHandle mQueuedJovls;
         protected readonly FolderDatabaseHandle2 mFolderDatabaseImpl;
         protected readonly NeHandle mGpiLocations;
-        public abstract Dorleren.DeviceType_t DeviceType();
+        public abstract gdx.DeviceType_t DeviceType();
         protected abstract void CreateTransferAlgorithm();
         protected abstract unsafe GpsDataTransfer_t* TransferAlgorithm();
 
         public virtual string SendLocation() => "";
 
-        public virtual Dorleren.UserDataTransferType_t UserDataTransferType() => default(Dorleren.UserDataTransferType_t);
+        public virtual gdx.UserDataTransferType_t UserDataTransferType() => default(gdx.UserDataTransferType_t);
 
         public virtual string AdventuresPath() => "";
 
@@ -68,7 +68,7 @@ namespace bc
 
         public override bool HasFolderDatabase => true;
 
-        public override unsafe Data2.Database_t* FolderDatabase => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
+        public override unsafe gfi.Database_t* FolderDatabase => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
 
         private unsafe bool KmlMergeAllowed(Database.Database_t* aDatabase)
         {
@@ -388,7 +388,7 @@ namespace bc
 
         public override Class_t Class => Device_t.Class_t.eData;
 
-        public unsafe Data2.Database_t* GfiDatabase() => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
+        public unsafe gfi.Database_t* GfiDatabase() => Native.DatabaseHandle.op_PointerDereference(mGfiDatabase);
 
         public unsafe Database.Database_t* GdbDatabase() => Module1.ToGdbDatabase(mGfiDatabase.op_MemberSelection());
 

@@ -31,7 +31,7 @@ namespace bc {
                     mGeoCache.Tag = FolderDataListCache_t.FilterType_t.eGeoCache;
                     // When open caching is unsupported the geocache button is hidden, but it still
                     // gets a Tag and its count is still updated.
-                    mGeoCache.Visible = Module1.GetPositionInterface ().SupportOpenCaching ();
+                    mGeoCache.Visible = Module1.GetApplicationFeatures ().SupportOpenCaching ();
                     mGeoTagPhoto.Tag = FolderDataListCache_t.FilterType_t.eGeotaggedPhoto;
                 }
 

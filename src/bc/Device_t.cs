@@ -60,21 +60,21 @@ namespace bc
 		};
 
 
-		public virtual bool SupportsSendingGeotaggedPhotos { get { return CapabilityExists(Dorleren.Capability_t.PID_GEOTAGGED_IMAGES_SEND); } }
-		public virtual bool SupportsReceivingGeotaggedPhotos { get { return CapabilityExists(Dorleren.Capability_t.PID_GEOTAGGED_IMAGES_RCV); } }
-		public virtual bool SupportsReceivingSonarRecordings { get { return CapabilityExists(Dorleren.Capability_t.PID_SONAR_LOG_RCV); } }
-		public virtual bool SupportsReceivingKmlOverlays { get { return CapabilityExists(Dorleren.Capability_t.PID_PAJ_OVERLAY_RCV); } }
-		public virtual bool SupportsReceivingJnxOverlays { get { return CapabilityExists(Dorleren.Capability_t.PID_JNX_OVERLAY_RCV); } }
-		public virtual bool SupportsLinkedPhotos { get { return CapabilityExists(Dorleren.Capability_t.PID_LINKED_IMAGES_RCV); } }
-		public virtual bool SupportsSendingTracks { get { return CapabilityExists(Dorleren.Capability_t.PID_TRK_TRANSFER_SEND); } }
+		public virtual bool SupportsSendingGeotaggedPhotos { get { return CapabilityExists(gdx.Capability_t.PID_GEOTAGGED_IMAGES_SEND); } }
+		public virtual bool SupportsReceivingGeotaggedPhotos { get { return CapabilityExists(gdx.Capability_t.PID_GEOTAGGED_IMAGES_RCV); } }
+		public virtual bool SupportsReceivingSonarRecordings { get { return CapabilityExists(gdx.Capability_t.PID_SONAR_LOG_RCV); } }
+		public virtual bool SupportsReceivingKmlOverlays { get { return CapabilityExists(gdx.Capability_t.PID_PAJ_OVERLAY_RCV); } }
+		public virtual bool SupportsReceivingJnxOverlays { get { return CapabilityExists(gdx.Capability_t.PID_JNX_OVERLAY_RCV); } }
+		public virtual bool SupportsLinkedPhotos { get { return CapabilityExists(gdx.Capability_t.PID_LINKED_IMAGES_RCV); } }
+		public virtual bool SupportsSendingTracks { get { return CapabilityExists(gdx.Capability_t.PID_TRK_TRANSFER_SEND); } }
 		/// <summary>
 		/// Either a detail map or a global map capability is enough.
 		/// </summary>
-		public virtual bool SupportsMapTransfer { get { return CapabilityExists(Dorleren.Capability_t.PID_DETAIL_MAP_TRANSFER) || CapabilityExists(Dorleren.Capability_t.PID_GLOBAL_MAP_TRANSFER); } }
-		public virtual bool SupportsReceiveAdventureLog { get { return CapabilityExists(Dorleren.Capability_t.PID_XML_TRANSFER); } }
-		public virtual bool SupportsReceiveGeocacheVisits { get { return CapabilityExists(Dorleren.Capability_t.PID_GPS_VISITS_RCV); } }
-		public virtual bool SupportsSendingWaypoints { get { return CapabilityExists(Dorleren.Capability_t.PID_WPT_SEND); } }
-		public virtual bool SupportsUserDataSync { get { return CapabilityExists(Dorleren.Capability_t.PID_UDATA_SYNC); } }
+		public virtual bool SupportsMapTransfer { get { return CapabilityExists(gdx.Capability_t.PID_DETAIL_MAP_TRANSFER) || CapabilityExists(gdx.Capability_t.PID_GLOBAL_MAP_TRANSFER); } }
+		public virtual bool SupportsReceiveAdventureLog { get { return CapabilityExists(gdx.Capability_t.PID_XML_TRANSFER); } }
+		public virtual bool SupportsReceiveGeocacheVisits { get { return CapabilityExists(gdx.Capability_t.PID_GPS_VISITS_RCV); } }
+		public virtual bool SupportsSendingWaypoints { get { return CapabilityExists(gdx.Capability_t.PID_WPT_SEND); } }
+		public virtual bool SupportsUserDataSync { get { return CapabilityExists(gdx.Capability_t.PID_UDATA_SYNC); } }
 		public virtual bool SupportsAdmFiles { get { return false; } }
 		public virtual bool SupportsAddingFolders { get { return false; } }
 

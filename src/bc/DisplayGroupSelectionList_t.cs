@@ -276,7 +276,7 @@ namespace bc
                 if (item != null)
                 {
                     baseItem = (bc.FolderListItem_t) item;
-                    if (baseItem.Glyph != bc.eDisplayGroupGlyph_t.None)
+                    if (baseItem.Glyph != RenderUtilItem_t.Glyph_t.eNone)
                     {
                         if (baseItem.GlyphBounds.Contains(e.Location))
                         {
@@ -320,7 +320,7 @@ namespace bc
             bool flag = false;
             listViewItem = this.GetItemAt(e.X, e.Y);
             baseItem = listViewItem as bc.FolderListItem_t;
-            if ((listViewItem != null) && (baseItem.Glyph != bc.eDisplayGroupGlyph_t.None))
+            if ((listViewItem != null) && (baseItem.Glyph != RenderUtilItem_t.Glyph_t.eNone))
             {
                 if (baseItem.GlyphBounds.Contains(e.Location))
                 {

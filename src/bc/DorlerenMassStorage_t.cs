@@ -79,9 +79,9 @@ namespace bc
 			return mPartNumber;
 		}
 
-		public override Dorleren.DeviceType_t DeviceType()
+		public override gdx.DeviceType_t DeviceType()
 		{
-			return Dorleren.DeviceType_t.MassStorage;
+			return gdx.DeviceType_t.MassStorage;
 		}
 
 		/// <summary>

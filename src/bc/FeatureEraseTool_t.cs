@@ -76,7 +76,7 @@ internal partial class FeatureEraseTool_t : PanningTool_t {
             if(mEraseSegment.Get () != null ) {
                lTarget = mTargets[lPanel];
                // Only the segment's two end points are passed on, not the points in between.
-               mFeatureErase.Erase (Module1.PolylineFront (mEraseSegment.op_MemberSelection()) ,Module1.PolylineBack (mEraseSegment.op_MemberSelection()) ,lTarget);
+               mFeatureErase.Erase (Module1.PolylineFirstPosition (mEraseSegment.op_MemberSelection()) ,Module1.PolylineBack (mEraseSegment.op_MemberSelection()) ,lTarget);
             }
             mDragging = false;
          }

@@ -62,7 +62,7 @@ namespace bc
 				this.mFeatureInsert.Finish();
 				this.mStarted = false;
 			}
-			Module1.ResetPositionHolder(this.mEndPosition.op_MemberSelection());
+			Module1.ClearPositionValue(this.mEndPosition.op_MemberSelection());
 			// Completes a deselect that was put off while drawing was in progress.
 			if (this.mPendingDeselect)
 			{
@@ -251,9 +251,9 @@ namespace bc
 					rubberBandIntf = toolTarget.Overlay.CreateRubberBand(aPosition, Color.Black);
 				}
 				// The end is anchored only when the stored end position has an anchor.
-				if (Module1.HasAnchor(this.mEndPosition.op_MemberSelection()))
+				if (Module1.HasPositionValue(this.mEndPosition.op_MemberSelection()))
 				{
-					rubberBandIntf.AnchorEnd(Module1.GetAnchor(this.mEndPosition.op_MemberSelection()));
+					rubberBandIntf.AnchorEnd(Module1.GetPositionValue(this.mEndPosition.op_MemberSelection()));
 				}
 				this.mRubberBands[panel] = rubberBandIntf;
 			}
@@ -280,9 +280,9 @@ namespace bc
 			this.mRubberPolylineControl = aControl;
 			Tool_t.ToolTarget_t toolTarget = this.mTargets[aControl];
 			this.mRubberPolyline = toolTarget.Overlay.CreateRubberPolyline(aPosition, Color.Black);
-			if (Module1.HasAnchor(this.mEndPosition.op_MemberSelection()))
+			if (Module1.HasPositionValue(this.mEndPosition.op_MemberSelection()))
 			{
-				this.mRubberPolyline.AnchorEnd(Module1.GetAnchor(this.mEndPosition.op_MemberSelection()));
+				this.mRubberPolyline.AnchorEnd(Module1.GetPositionValue(this.mEndPosition.op_MemberSelection()));
 			}
 		}
 

@@ -737,7 +737,7 @@ namespace bc
 				mDataCache = null;
 
 				// pull the current product from the device
-				if (Module1.HasProductSelection(Module1.GetMapDisplayCollection().ProductSelection()))
+				if (Module1.IsSelectionValid(Module1.GetMapDisplayCollection().ProductSelection()))
 				{
 					UInt32 productId = Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct());
 					aArgs.Result = ProductDataCacheFactory_t.CreateProductDataCache(productId, backgroundWorker);

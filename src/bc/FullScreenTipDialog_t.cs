@@ -21,7 +21,7 @@ namespace bc
 
                 this.Text = Module1.GetResManager2().GetString("Information");
                 // The resource key itself contains {0}, filled with the application name.
-                Label.Text = String.Format(Module1.GetResManager2().GetString("FullScreen ToolTips {0}"), Module1.ToManagedString(Module1.GetApplicationName(Module1.GetApplication())));
+                Label.Text = String.Format(Module1.GetResManager2().GetString("FullScreen ToolTips {0}"), Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData())));
 
                 // Construction is done.
 

@@ -183,7 +183,7 @@ namespace bc
 			theLink    = e.Link.LinkData as string;
 			if (!string.IsNullOrEmpty(theLink))
 			{
-				Module1.agpe(theLink);
+				Module1.OpenUrl(theLink);
 			}
 		}
 		void HandleMouseEnter(object aSender, EventArgs aEventArgs)

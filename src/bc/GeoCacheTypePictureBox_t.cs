@@ -44,7 +44,9 @@ namespace bc {
       this.SuspendLayout();
       {
       System.Drawing.Image image;
-      using (Native.ImageHolder icon = new Native.ImageHolder(mGeoCacheType))
+      Native.ImageHolder icon = null;
+      Module1.LoadCacheTypeImage(ref icon, mGeoCacheType);
+      using (icon)
       {
         image = icon.Release();
       }

@@ -1,7 +1,7 @@
 using System;
 using bp;
 using NativeStd;
-using Windows2;
+using win;
 
 namespace bc
 {

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Database;
+using gdb;
 
 #endregion
 namespace bc {
@@ -51,7 +51,7 @@ namespace bc {
 
         static public void Flush ()
         {
-            Module1.FlushTagMap (mTagMap);
+            Module1.DisposeAll (mTagMap);
         }
         
         void Cleanup ()

@@ -343,17 +343,17 @@ namespace bc
 
         void HandleAdventureLearnMoreClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().AdventuresUrl());
+            Module1.OpenUrl(Module1.GetApplicationFeatures().AdventuresUrl());
         }
 
         void HandleViewTutorialClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().TutorialVideosUrl());
+            Module1.OpenUrl(Module1.GetApplicationFeatures().TutorialVideosUrl());
         }
 
         void HandleViewHelpClicked(object sender, EventArgs e)
         {
-            Module1.GoToWebSiteL(Module1.GetApplicationFeatures().HelpUrl());
+            Module1.OpenUrl(Module1.GetApplicationFeatures().HelpUrl());
         }
 
         /// <summary>

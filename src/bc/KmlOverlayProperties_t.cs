@@ -62,9 +62,9 @@ namespace bc {
             // raised during construction.
             mPosition = CalculateBalloonPosition();
             mOverlay.DownloadChanged += new EventHandler(HandleDownloadChanged);
-            Module1.ahkq().Events().ScreenSizeChanged += new ScreenSizeHandler_t(HandleScreenSizeChanged);
-            Module1.ahkq().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
-            Module1.ahkq().Events().MapFinishedDrawing += new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
+            Module1.GetMainForm().Events().ScreenSizeChanged += new ScreenSizeHandler_t(HandleScreenSizeChanged);
+            Module1.GetMainForm().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
+            Module1.GetMainForm().Events().MapFinishedDrawing += new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
             // Run once here so the read-only state is right before any download change is
             // reported.
             HandleDownloadChanged(this, EventArgs.Empty);

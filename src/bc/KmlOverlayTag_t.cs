@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Database;
+using gdb;
 #endregion
 namespace bc {
     internal partial class KmlOverlayTag_t : NamedIntf_t, IDisposable {
@@ -65,7 +65,7 @@ namespace bc {
 
         public static void Flush ()
         {
-            Module1.FlushTagMap (mTagMap);
+            Module1.DisposeAll (mTagMap);
         }
         
         [return: MarshalAs(UnmanagedType.U1)]
@@ -311,7 +311,7 @@ namespace bc {
         /// </summary>
         unsafe void HandleOverlayProgressChanged (Database.KmlOverlayDataId_t* aKovlId, Database.KmlGroundOverlayId_t* aGovlId, int aProgress)
         {
-            if (Module1.KmlOverlayDataIdEquals (aKovlId, Native.OverlayDataIdHandle2.op_PointerDereference (mKmlOverlayId))) {
+            if (Module1.KmlOverlayIdEquals (aKovlId, Native.OverlayDataIdHandle2.op_PointerDereference (mKmlOverlayId))) {
                 if (aProgress != 100 && mDownloadState != DownloadState_t.eDownloadStarted) {
                     mDownloadState = DownloadState_t.eDownloadStarted;
                     OnDownloadChanged (EventArgs.Empty);

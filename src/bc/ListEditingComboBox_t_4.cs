@@ -218,7 +218,7 @@ void HandleOpenLinkClicked(object sender, System.EventArgs e) {
 
     // A failed open tints the box Tomato. HandleTextChanged clears the tint on the next text
     // change.
-    okayToClose = Module1.agpe(mLinks.EditText) ;
+    okayToClose = Module1.OpenUrl(mLinks.EditText) ;
 
     if (!okayToClose) {
         errorCol = Color.FromKnownColor(KnownColor.Tomato);
@@ -245,7 +245,7 @@ void HandleDragEnter(object aSender, DragEventArgs aArgs) {
         else if (aArgs.Data.GetDataPresent(DataFormats.StringFormat)) {
             item = (string)aArgs.Data.GetData(DataFormats.StringFormat);
 
-            url = Module1.agpf(item);
+            url = Module1.GetAsUri(item);
             if (url != null) {
                 aArgs.Effect = DragDropEffects.Link ;
             }
@@ -273,7 +273,7 @@ void HandleDragDrop(object aSender, DragEventArgs aArgs) {
     else if (aArgs.Data.GetDataPresent(DataFormats.StringFormat)) {
         item = (string)aArgs.Data.GetData(DataFormats.StringFormat);
         
-        url = Module1.agpf(item);
+        url = Module1.GetAsUri(item);
         if (url != null) {
             if (url.IsFile) {
                 // Drag something from the file system, keep it as a path

@@ -26,7 +26,7 @@ namespace bc
             {
                 InitializeComponent();
 
-                Text = Module1.ToManagedString(Module1.GetApplicationName(Module1.GetApplication()));
+                Text = Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData()));
                 // The localized description holds a {0} slot for the folder name, so the resource
                 // text must keep exactly that placeholder.
                 mDescription.Text = string.Format(mDescription.Text, mDestinationFolder.Name);

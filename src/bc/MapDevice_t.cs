@@ -38,7 +38,7 @@ namespace bc
         public unsafe void CardInstallSucceeded()
         {
             mIndexingNeeded = false;
-            if (Module1.ContainsProduct(Module1.GetProductDirectory(), mProductId))
+            if (Module1.ProductDirectoryHasProduct(Module1.GetProductDirectory(), mProductId))
             {
                 if (Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct()) == 133758977u)
                 {
@@ -84,7 +84,7 @@ namespace bc
             [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                return Module1.ContainsProduct(Module1.GetProductDirectory(), ProductId);
+                return Module1.ProductDirectoryHasProduct(Module1.GetProductDirectory(), ProductId);
             }
         }
 
@@ -205,7 +205,7 @@ namespace bc
             {
                 if (mProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection())))
                 {
-                    if (Module1.ContainsProduct(Module1.GetProductDirectory(), mPreviousProductId))
+                    if (Module1.ProductDirectoryHasProduct(Module1.GetProductDirectory(), mPreviousProductId))
                     {
                         Module1.GetMapDisplayCollection().SelectProduct(mPreviousProductId, true);
                     }

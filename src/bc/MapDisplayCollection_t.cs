@@ -24,7 +24,7 @@ namespace bc
             {
                 if (mInstance == null)
                 {
-                    msclr.SyncLock l = new msclr.SyncLock(mSyncLock);
+                    bc.SyncLock l = new bc.SyncLock(mSyncLock);
                     try
                     {
                         if (mInstance == null)

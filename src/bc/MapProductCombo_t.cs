@@ -24,7 +24,7 @@ namespace bc {
       foreach (object lItem in this.Items) {
         MapProductTag_t lMapProduct = lItem as MapProductTag_t;
 
-        if (lMapProduct != null && Module1.IsValidSelection(Module1.GetMapDisplayCollection().MasterProductSelection()) && lMapProduct.ProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))) {
+        if (lMapProduct != null && Module1.IsSelectionValid(Module1.GetMapDisplayCollection().MasterProductSelection()) && lMapProduct.ProductId == Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))) {
           this.SelectedItem = lMapProduct;
           break;
         }
@@ -58,7 +58,7 @@ namespace bc {
       MapProductTag_t lMapProduct = this.SelectedItem as MapProductTag_t;
     // The product is selected only when it differs from the current master selection. This stops
     // the sync done in MapProductChanged from re-selecting the same product.
-    if (lMapProduct != null && Module1.IsValidSelection(Module1.GetMapDisplayCollection().MasterProductSelection()) && lMapProduct.ProductId != Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))){
+    if (lMapProduct != null && Module1.IsSelectionValid(Module1.GetMapDisplayCollection().MasterProductSelection()) && lMapProduct.ProductId != Module1.GetProductField156(Module1.GetSelectedProduct(Module1.GetMapDisplayCollection().MasterProductSelection()))){
       Module1.GetMapDisplayCollection().SelectProduct(lMapProduct.ProductId);
     }
 }

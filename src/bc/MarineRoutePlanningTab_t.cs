@@ -373,10 +373,10 @@ namespace bc
         {
             ToolStripMenuItem item = null;
             item = new ToolStripMenuItem();
-            // Module1.kxr is a shared counter. Each menu item name gets a new number, so names
+            // Module1.MenuItemCount is a shared counter. Each menu item name gets a new number, so names
             // stay unique across all menus built with it.
-            Module1.kxr = (Module1.kxr + 1);
-            item.Name = string.Format("MenuItem_{0}", Module1.kxr);
+            Module1.MenuItemCount = (Module1.MenuItemCount + 1);
+            item.Name = string.Format("MenuItem_{0}", Module1.MenuItemCount);
             System.Drawing.Size itemSize = new System.Drawing.Size(127, 22);
             item.Size = itemSize;
             item.Text = aName;

@@ -139,7 +139,7 @@ namespace bc
 				// callers from each building an instance.
 				if (mInstance == null)
 				{
-					using (new Interop.SyncLock( mSyncLock ))
+					using (new bc.SyncLock( mSyncLock ))
 					{
 						if (mInstance == null)
 						{

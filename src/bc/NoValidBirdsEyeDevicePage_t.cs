@@ -107,7 +107,7 @@ namespace bc
          string aLinkAddress = e.Link.LinkData as string;         
          if (!string.IsNullOrEmpty(aLinkAddress))
          {
-            Module1.StartProcess(aLinkAddress);
+            Module1.OpenUrl(aLinkAddress);
          }
       }
 

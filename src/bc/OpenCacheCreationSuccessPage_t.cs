@@ -86,7 +86,7 @@ namespace bc
             lUrl = e.Link.LinkData as string;
             if( !string.IsNullOrEmpty( lUrl ) )
             {
-                Module1.LaunchProcess( lUrl );
+                Module1.OpenUrl( lUrl );
             }
         }
 

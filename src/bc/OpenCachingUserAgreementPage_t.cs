@@ -168,7 +168,7 @@ namespace bc
 
             if (!String.IsNullOrEmpty(aLink))
             {
-                Module1.InvokeLinkAsync(aLink);
+                Module1.OpenUrl(aLink);
             }
         }
 

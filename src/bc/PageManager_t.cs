@@ -918,7 +918,7 @@ namespace bc
 			// carry the new key when the event fires. Only the title is refreshed; the tabs are
 			// not rebuilt.
 			if ( Module1.GetActiveDataInstance().ActiveJnxOverlayDataIsKnown() == true &&
-				Module1.JnxOverlayDataIdsAreEqual( Module1.GetActiveDataInstance().ActiveJnxOverlayDataId(), aNewKey ) == true )
+				Module1.JnxOverlayIdEquals( Module1.GetActiveDataInstance().ActiveJnxOverlayDataId(), aNewKey ) == true )
 			{
 				UserDataName = JnxOverlayTag_t.Overlay( aNewKey ).Name;
 			}
@@ -927,7 +927,7 @@ namespace bc
 		unsafe void HandleKmlOverlayDataChangeKey( KmlOverlayDataId_t* aOldKey, KmlOverlayDataId_t* aNewKey )
 		{
 			if ( Module1.GetActiveDataInstance().ActiveKmlOverlayDataIsKnown() == true &&
-				Module1.KmlOverlayDataIdsAreEqual( Module1.GetActiveDataInstance().ActiveKmlOverlayDataId(), aNewKey ) == true )
+				Module1.KmlOverlayIdEquals( Module1.GetActiveDataInstance().ActiveKmlOverlayDataId(), aNewKey ) == true )
 			{
 				UserDataName = KmlOverlayTag_t.Overlay( aNewKey ).Name;
 			}

@@ -55,7 +55,7 @@ namespace bc
             CountTextPages();
         }
 
-        public void AppendText(string aText, Mapping.TextEntity_t.Type_t aType)
+        public void AppendText(string aText, mpl.TextEntity_t.Type_t aType)
         {
             Module1.ApplyTextEntityFormat(this, aText, aType);
             CountTextPages();
@@ -143,7 +143,7 @@ namespace bc
 
         protected override void OnLinkClicked(LinkClickedEventArgs e)
         {
-            Module1.OpenHyperlink(e.LinkText);
+            Module1.OpenUrl(e.LinkText);
             base.OnLinkClicked(e);
         }
 

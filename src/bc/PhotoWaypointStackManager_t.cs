@@ -1,6 +1,6 @@
 using System;
 using geo;
-using ProductData;
+using tdb;
 using helpers;
 
 
@@ -94,7 +94,7 @@ namespace bc
 			{
 				if (mInstance == null)
 				{
-					using (new Interop.SyncLock(mSyncLock))
+					using (new bc.SyncLock(mSyncLock))
 					{
 						if (mInstance == null)
 						{

@@ -646,7 +646,7 @@ namespace bc
             float iconLeft = left + layout.LeftBraceRect.Width;
 
             ImageHolder icon = null;
-            aLog.get_Icon(ref icon);
+            icon = aLog.Icon;
             try
             {
                 SizeF iconSize;
@@ -699,7 +699,7 @@ namespace bc
             Brush brush = Brushes.Black;
 
             ImageHolder icon = null;
-            aLog.get_Icon(ref icon);
+            icon = aLog.Icon;
             try
             {
                 if (icon.Get() != null)

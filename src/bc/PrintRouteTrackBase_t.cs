@@ -1,3 +1,4 @@
+using Selector_t = bc.PrintPagingSectionIntf_t.Selector_t;
 using System;
 using System.Collections.Generic;
 using System.Text;

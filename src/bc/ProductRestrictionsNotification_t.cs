@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using helpers;
-using ProductData;
 
 namespace bc
 {

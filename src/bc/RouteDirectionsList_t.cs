@@ -599,7 +599,7 @@ namespace bc
          // MousePosition is in screen coordinates, despite the name client_pt. Both the header
          // check and Show take that value.
          Point client_pt = MousePosition;
-         if (Module1.PointInHeaderRow(this, client_pt))
+         if (Module1.IsPointOverHeader(this, client_pt))
          {
             // Don't open the menu
             aArgs.Cancel = true;

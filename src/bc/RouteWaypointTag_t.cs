@@ -21,7 +21,7 @@ namespace bc
 				// Both checks are needed: the handle must hold a value and its flag must be set,
 				// otherwise the calculated time is shown.
 				if (mArrivalTime.Get() != null && Module1.IsQmFlagSet((Globals.NativeSlotBase*)mArrivalTime.op_MemberSelection()))
-				    time = Module1.stp((Globals.NativeSlotBase*)mArrivalTime.op_MemberSelection());
+				    time = Module1.GetSlotTime((Globals.NativeSlotBase*)mArrivalTime.op_MemberSelection());
 		        else
 		            time = Native.NativeCalculatedTimeHandle.op_PointerDereference(mCalculatedArrivalTime);
 		        return time;
@@ -37,7 +37,7 @@ namespace bc
 		    {
                 Globals.Time_t* time = null;
 				if (mDepartureTime.Get() != null && Module1.IsQmFlagSet((Globals.NativeSlotBase*)mDepartureTime.op_MemberSelection()))
-				    time = Module1.stp((Globals.NativeSlotBase*)mDepartureTime.op_MemberSelection());
+				    time = Module1.GetSlotTime((Globals.NativeSlotBase*)mDepartureTime.op_MemberSelection());
 		        else
 		            time = Native.NativeCalculatedTimeHandle.op_PointerDereference(mCalculatedDepartureTime);
 		        return time;

@@ -146,7 +146,7 @@ namespace bc
         {
             get {
                 if ((mInstance == null)) {
-                    using (Interop.SyncLock syncLock = new Interop.SyncLock(mSyncLock)) {
+                    using (bc.SyncLock syncLock = new bc.SyncLock(mSyncLock)) {
                         if ((mInstance == null)) {
                             mInstance = new SonarPlaybackController_t();
                         }

@@ -22,12 +22,12 @@ namespace bc
 				try {
 					InitializeComponent();
 
-					mCopyright.Text = Module1.ToManagedString( Module1.GetCopyrightNotice( Module1.GetProductInfo( ) ) );
+					mCopyright.Text = Module1.ToManagedString( Module1.GetCopyright( Module1.GetAppMetaData( ) ) );
 					BackgroundImage = Module1.GetResManager().Image( "SplashScreen" );
 					FollowParentMove = false;
 					StartPosition = FormStartPosition.Manual;
-					Screen aScreen = Module1.FindScreen();
-					Bounds = Module1.CreateScreenSplashBounds(aScreen, Size);
+					Screen aScreen = Module1.DialogScreen();
+					Bounds = Module1.CenterOnScreen(aScreen, Size);
 				}
 				catch {
 					base.Dispose( true );

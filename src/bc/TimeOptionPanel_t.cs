@@ -45,7 +45,7 @@ using System.Windows.Forms;
                 mUserTimeZoneCombo.SelectedIndex = 0;
             }
 
-            global::Module1.anvn(mUserTimeZoneCombo, AutoSizeMode.GrowAndShrink);
+            global::Module1.SetAutoSizeMode(mUserTimeZoneCombo, AutoSizeMode.GrowAndShrink);
 
             mUseApplicationToolbar.Checked = global::Module1.GetUserSettings().UseGlobalTimeControl();
         }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Native;
 
-using MathLib;
 
 namespace bc
 {

@@ -1,8 +1,8 @@
-using Database;
+using gdb;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Geometry;
+using geo;
 using Native;
 
 namespace bc

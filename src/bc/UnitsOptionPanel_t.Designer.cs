@@ -323,13 +323,13 @@ namespace bc
 			mVolumeCombo.DataBindings.Add("Enabled", mMeasurementOptions, "LiquidVolumeEnabled", false, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged);
 			mVolumeLabel.DataBindings.Add("Enabled", mMeasurementOptions, "LiquidVolumeEnabled", false, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged);
 			
-			Module1.InitializeCombo(mMeasurementSystemCombo);
-			Module1.InitializeCombo(mAreaCombo);
-			Module1.InitializeCombo(mDepthCombo);
-			Module1.InitializeCombo(mDistanceCombo);
-			Module1.InitializeCombo(mElevationCombo);
-			Module1.InitializeCombo(mTempCombo);
-			Module1.InitializeCombo(mVolumeCombo);
+			Module1.FitDropDownWidth(mMeasurementSystemCombo);
+			Module1.FitDropDownWidth(mAreaCombo);
+			Module1.FitDropDownWidth(mDepthCombo);
+			Module1.FitDropDownWidth(mDistanceCombo);
+			Module1.FitDropDownWidth(mElevationCombo);
+			Module1.FitDropDownWidth(mTempCombo);
+			Module1.FitDropDownWidth(mVolumeCombo);
 		}
 
 		#endregion

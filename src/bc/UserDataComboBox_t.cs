@@ -1,3 +1,4 @@
+using CustomDataGridView_t = l.CustomDataGridView_t;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -167,7 +167,7 @@ namespace bc
 			using ( Detach_t aDetach = new Detach_t( Module1.GetBalloonManagerInstance(), "SingletonBalloonRemoved", new BalloonsChangedHandler_t( HandleSingletonBalloonRemoved ) ) )
 			{
 				if (Module1.GetActiveDataInstance().ActiveKmlOverlayDataIsKnown()) {
-					if (mOverlayControl == null || Module1.GetBalloonManagerInstance().FindBalloon(mOverlayControl) == null || mOverlayControl.Overlay == null || Module1.AreOverlayIdsNotEqual(mOverlayControl.Overlay.Id, Module1.GetActiveDataInstance().ActiveKmlOverlayDataId())) {
+					if (mOverlayControl == null || Module1.GetBalloonManagerInstance().FindBalloon(mOverlayControl) == null || mOverlayControl.Overlay == null || Module1.KmlOverlayIdNotEquals(mOverlayControl.Overlay.Id, Module1.GetActiveDataInstance().ActiveKmlOverlayDataId())) {
 						RemoveExistingBalloon();
 						KmlOverlayTag_t overlay = KmlOverlayTag_t.Overlay(Module1.GetActiveDataInstance().ActiveKmlOverlayDataId());
 						mOverlayControl = new SimpleKmlOverlayProperties_t(overlay);
@@ -188,7 +188,7 @@ namespace bc
 			using ( Detach_t aDetach = new Detach_t( Module1.GetBalloonManagerInstance(), "SingletonBalloonRemoved", new BalloonsChangedHandler_t( HandleSingletonBalloonRemoved ) ) )
 			{
 				if (Module1.GetActiveDataInstance().ActiveJnxOverlayDataIsKnown()) {
-					if (mJnxControl == null || Module1.GetBalloonManagerInstance().FindBalloon(mJnxControl) == null || mJnxControl.JnxOverlay == null || Module1.AreOverlayIdsNotEqual(mJnxControl.JnxOverlay.Id, Module1.GetActiveDataInstance().ActiveJnxOverlayDataId())) {
+					if (mJnxControl == null || Module1.GetBalloonManagerInstance().FindBalloon(mJnxControl) == null || mJnxControl.JnxOverlay == null || Module1.JnxOverlayIdNotEquals(mJnxControl.JnxOverlay.Id, Module1.GetActiveDataInstance().ActiveJnxOverlayDataId())) {
 						RemoveExistingBalloon();
 						JnxOverlayTag_t overlay = JnxOverlayTag_t.Overlay(Module1.GetActiveDataInstance().ActiveJnxOverlayDataId());
 						mJnxControl = new SimpleJnxOverlayProperties_t(overlay);

@@ -78,10 +78,10 @@ namespace bc {
             mLonOriginText.Text = aString;
             // The remaining fields use plain culture-formatted ToString so that double.TryParse
             // can read them back.
-            mScaleFactorText.Text = Module1.GetUserGridK0(mUserGrid.op_MemberSelection()).ToString();
-            mFalseEastingText.Text = Module1.GetUserGridFalseEasting(mUserGrid.op_MemberSelection()).ToString();
+            mScaleFactorText.Text = Module1.GetGridK0(mUserGrid.op_MemberSelection()).ToString();
+            mFalseEastingText.Text = Module1.GetGridFalseEasting(mUserGrid.op_MemberSelection()).ToString();
 
-            mFalseNorthingText.Text = Module1.GetUserGridFalseNorthing(mUserGrid.op_MemberSelection()).ToString();
+            mFalseNorthingText.Text = Module1.GetGridFalseNorthing(mUserGrid.op_MemberSelection()).ToString();
         } // HandleFormLoad
         /// <summary>
         /// COPIES THE EDIT CONTROLS TO THE GRID.
@@ -115,8 +115,8 @@ namespace bc {
             } else {
                 // The current value is read before SetUserGridFalseNorthing replaces it, so
                 // mModified reflects a real difference.
-                mModified = mModified || ( Module1.GetUserGridFalseNorthing(mUserGrid.op_MemberSelection()) != aValue );
-                Module1.SetUserGridFalseNorthing(mUserGrid.op_MemberSelection(), aValue);
+                mModified = mModified || ( Module1.GetGridFalseNorthing(mUserGrid.op_MemberSelection()) != aValue );
+                Module1.SetGridFalseNorthing(mUserGrid.op_MemberSelection(), aValue);
                 // Removes any error shown by an earlier failed OK.
                 mNorthingError.Clear();
                 rValid = true;
@@ -133,8 +133,8 @@ namespace bc {
             } else {
                 // Compared before the set, with exact double equality, so re-entering the same
                 // value does not mark the grid modified.
-                mModified = mModified || ( Module1.GetUserGridFalseEasting(mUserGrid.op_MemberSelection()) != aValue );
-                Module1.SetUserGridFalseEasting(mUserGrid.op_MemberSelection(), aValue);
+                mModified = mModified || ( Module1.GetGridFalseEasting(mUserGrid.op_MemberSelection()) != aValue );
+                Module1.SetGridFalseEasting(mUserGrid.op_MemberSelection(), aValue);
                 mEastingError.Clear();
                 rValid = true;
             }

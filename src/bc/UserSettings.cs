@@ -61,7 +61,7 @@ namespace bc
 
 		public unsafe bool  UseLocalTimeZone()
 		{
-			return *(byte*)Api.GetWindowStateFlag((WindowState*)Api.GetRegistryHeader(Api.GetRegistry())) != 0;
+			return *(byte*)Api.GetWindowStateFlag((win.WindowState*)Api.GetRegistryHeader(Api.GetRegistry())) != 0;
 		}
 
 		public void  UseGlobalTimeControl(bool  aUseGlobalTimeControl)
@@ -151,9 +151,9 @@ namespace bc
 			id = tz.Id;
 
 			// see if there is an id saved off to use.
-			if (Api.IsOffset96Set((SessionState*)Api.GetRegistryNodeA(Api.GetRegistry())))
+			if (Api.IsOffset96Set((Windows2.SessionState*)Api.GetRegistryNodeA(Api.GetRegistry())))
 			{
-				id = Api.ToManagedString(Api.GetSessionStateValue((SessionState*)Api.GetRegistryNodeA(Api.GetRegistry())));
+				id = Api.ToManagedString(Api.GetSessionStateValue((Windows2.SessionState*)Api.GetRegistryNodeA(Api.GetRegistry())));
 			}
 
 			// now, try to load the tz based on the id.

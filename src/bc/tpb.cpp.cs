@@ -13,7 +13,7 @@ internal class MapProductTag_t
   public unsafe MapProductTag_t(Product_t* aProduct)
   {
     this.mId = Module1.GetProductField156(aProduct);
-    this.mName = Module1.ToManagedString(Module1.vkr(aProduct));
+    this.mName = Module1.ToManagedString(Module1.GetProductName(aProduct));
   }
 
   public uint ProductId

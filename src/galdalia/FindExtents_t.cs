@@ -1,3 +1,5 @@
+using FindExtentsEvents_t = bc.FindExtentsEvents_t;
+using FindExtentsImpl_t = bc.FindExtentsImpl_t;
 using galdalia;
 namespace galdalia {
     internal class FindExtents_t : clr.Singleton_t<FindExtents_t> {

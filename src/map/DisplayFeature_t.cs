@@ -14,18 +14,18 @@ namespace map
     [DebugInfoInPDB]
     [global::System.Runtime.CompilerServices.NativeCppClass]
     [global::System.Runtime.CompilerServices.UnsafeValueType]
-    internal struct DisplayFeature_t
+    internal partial struct DisplayFeature_t
     {
         [global::System.Runtime.CompilerServices.SpecialName]
         public static unsafe void MarshalCopy(DisplayFeature_t* a, DisplayFeature_t* b)
         {
-            Native.DisplayFeatureCopy(a, b);
+            Module1.DisplayFeatureCopy(a, b);
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
         public static unsafe void MarshalDestroy(DisplayFeature_t* a)
         {
-            Native.DisplayFeatureDestroy(a);
+            Module1.DisplayFeatureDestroy(a);
         }
     }
 }

@@ -1,9 +1,4 @@
 using System;
-using vg = Manifold.Interop.Vanilla.Geocode;
-using mf = Manifold.Interop.Manifold;
-using mat = Manifold.Interop.Vanilla.MapAddressTag;
-
-using Manifold.Interop;
 
 namespace mapfunc
 {

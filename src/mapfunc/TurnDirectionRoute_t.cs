@@ -1,9 +1,6 @@
 using bc;
 using System.Windows.Forms;
 using System.Drawing;
-using Wrappers;
-using mf = Manifold.Interop.Manifold;
-using Manifold.Interop;
 
 namespace mapfunc
 {
@@ -55,7 +52,7 @@ namespace mapfunc
 		{
 			// The image stays null until this is called, and PrintLine skips the icon while it is
 			// null.
-			mTurnImage = NowStuff.ToImage( aTurnImage );
+			mTurnImage = Module1.ToImage( aTurnImage );
 		}
 
 		public WaypointTag_t WaypointTag

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 
-using Manifold.Interop;
-
 namespace mapfunc
 {
 	/// <summary>
@@ -261,7 +259,7 @@ namespace mapfunc
 				{
 					string aFirstDescription = mListOfDirections[ 0 ].Description;
 					string aLastDescription = mListOfDirections[ mListOfDirections.Count - 1 ].Description;
-					string aDirectionsFromAToB = NowStuff.GetResourceManager().GetString("Directions from A to B");
+					string aDirectionsFromAToB = Module1.GetResourceManager().GetString("Directions from A to B");
 					string format = aDirectionsFromAToB;
                     // The resource text for the key receives the first description as {0} and the
                     // last as {1}.

@@ -10,7 +10,7 @@ namespace mpl
 [NativeCppClass]
 [DebugInfoInPDB]
 [UnsafeValueType]
-internal struct ItemLabel_t
+internal partial struct ItemLabel_t
 {
   /// <summary>
   /// Both arguments are raw pointers to native label storage; the copy itself is done by native

@@ -5,13 +5,11 @@ namespace plt
 {
 static unsafe internal partial class Module1
 {
-[System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-public extern static double sqrt(double p0);
+// The C runtime's sqrt and abs, from System.Math. abs takes the float differences that its
+// callers pass and, like the int import they went through, truncates them toward zero.
+public static double sqrt(double p0) => System.Math.Sqrt(p0);
 
-[System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity]
-public extern static int abs(int p0);
+public static int abs(float p0) => System.Math.Abs((int)p0);
 }
 static unsafe internal partial class Module1
 {
@@ -74,7 +72,7 @@ return b;
 }
 internal static unsafe Globals.DaqHandle* AssignHandleSource(Globals.DaqHandle* a, NativeStd.CqdElement* rhs)
 {
-amcv(a, rhs);
+AssignOwnedElement(a, rhs);
 var b = a;
 return b;
 }
@@ -96,7 +94,7 @@ internal static unsafe void SetStateFinished(plt.PlotObject* a)
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 internal static unsafe bool HitTestPoint(plt.PlotObject* a, gdi.Point_t* aPoint)
 {
-var b = vvx(*(int*)((byte*)a + 28), (Gdiplus.PointF*)(aPoint)) is not 0;
+var b = IsPointInRegion(*(int*)((byte*)a + 28), (Gdiplus.PointF*)(aPoint)) is not 0;
 return b;
 }
 internal static unsafe void ReleaseAllBuffers(plt.PlotObject* a)
@@ -116,7 +114,7 @@ if ((nint)(a) != (nint)(rhs))
 {
 // A source without a marker empties the target instead of copying into it.
 if (HasMarker(rhs))
-amcv(a, (NativeStd.CqdElement*)*(int*)(rhs));
+AssignOwnedElement(a, (NativeStd.CqdElement*)*(int*)(rhs));
 else
 ReleaseNativeHandle(a);
 }
@@ -163,7 +161,7 @@ internal static unsafe gdi.Color_t* SetColorWithAlpha(gdi.Color_t* a, gdi.Color_
 {
 // The red, green and blue channels come from aColor, and only the alpha is replaced. The result is
 // written into a and returned for chaining.
-vvv((Gdiplus.Color*)a, aAlpha, GetRed((Gdiplus.Color*)(aColor)), GetGreen((Gdiplus.Color*)(aColor)), GetBlue((Gdiplus.Color*)(aColor)));
+InitGdiplusColor((Gdiplus.Color*)a, aAlpha, GetRed((Gdiplus.Color*)(aColor)), GetGreen((Gdiplus.Color*)(aColor)), GetBlue((Gdiplus.Color*)(aColor)));
 return a;
 }
 internal static unsafe double ComputePointDistance2(gdi.Point_t* aPointA, gdi.Point_t* aPointB)
@@ -224,11 +222,11 @@ return b;
 }
 internal static unsafe void ClearPointerVector(NativeStd.ddg* a)
 {
-amhh((NativeStd.ddm*)(a));
+FreePointerVector((NativeStd.PointerVector3*)(a));
 }
 internal static unsafe void ClearPointerList(NativeStd.ddk* a)
 {
-amhr((NativeStd.ddo*)(a));
+FreePointerList((NativeStd.PointerList*)(a));
 }
 internal static unsafe uint GetPointerVectorCount(NativeStd.PointerVector3* a)
 {
@@ -261,9 +259,9 @@ if (_Capacity is 0)
 b = false;
 else
 {
-// Requests above the allocator maximum go to amhx instead of allocating.
+// Requests above the allocator maximum raise the length error instead of allocating.
 if (GetPointerVectorMaxSize(a) < _Capacity)
-amhx();
+ThrowLengthError();
 else
 {
 *(int*)((byte*)a + 12) = (int)AllocatePointerBuffer((NativeStd.PointerAllocator*)((byte*)a + 8), _Capacity);
@@ -287,7 +285,7 @@ DeallocatePointerBuffer((NativeStd.PointerAllocator*)((byte*)a + 8), (NativeStd.
 }
 internal static unsafe NativeStd.LinkedSet.const_iterator* FillPointerRange(NativeStd.PointerVector3* a, NativeStd.LinkedSet.const_iterator* _Ptr, uint _Count, NativeStd.LinkedSet.const_iterator* _Val)
 {
-amjb((NativeStd.LinkedSet.const_iterator*)(_Ptr), _Count, _Val, (NativeStd.PointerAllocator*)((byte*)a + 8));
+FillPlainElements(_Ptr, _Count, _Val, 8u);
 // The returned pointer is just past the filled slots. For example, 3 slots from 0x3000 give
 // 0x3018.
 var b = (NativeStd.LinkedSet.const_iterator*)((byte*)_Ptr + (int)(_Count * 8));
@@ -328,7 +326,7 @@ b = false;
 else
 {
 if (GetPointerListMaxSize(a) < _Capacity)
-amif();
+ThrowLengthError();
 else
 {
 *(int*)((byte*)a + 12) = (int)AllocatePointerListBuffer((NativeStd.PointerListAllocator*)((byte*)a + 8), _Capacity);
@@ -352,7 +350,7 @@ DeallocatePointerListBuffer((NativeStd.PointerListAllocator*)((byte*)a + 8), (Na
 }
 internal static unsafe NativeStd.RouteList.const_iterator* FillPointerListRange(NativeStd.PointerList* a, NativeStd.RouteList.const_iterator* _Ptr, uint _Count, NativeStd.RouteList.const_iterator* _Val)
 {
-amjc((NativeStd.RouteList.const_iterator*)(_Ptr), _Count, _Val, (NativeStd.PointerListAllocator*)((byte*)a + 8));
+FillPlainElements(_Ptr, _Count, _Val, 8u);
 var b = (NativeStd.RouteList.const_iterator*)((byte*)_Ptr + (int)(_Count * 8));
 return b;
 }
@@ -378,7 +376,7 @@ return b;
 }
 internal static unsafe void DestroyPointerVectorRange(NativeStd.PointerVector3* a, NativeStd.LinkedSet.const_iterator* _First, NativeStd.LinkedSet.const_iterator* _Last)
 {
-amjd((NativeStd.LinkedSet.const_iterator*)(_First), (NativeStd.LinkedSet.const_iterator*)(_Last), (NativeStd.PointerAllocator*)((byte*)a + 8));
+ConstructPointerRange(_First, _Last, (NativeStd.PointerAllocator*)((byte*)a + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
 }
 internal static unsafe void DeallocatePointerBuffer(NativeStd.PointerAllocator* a, NativeStd.LinkedSet.const_iterator* _Ptr, uint count)
 {
@@ -386,7 +384,7 @@ delete(_Ptr);
 }
 internal static unsafe NativeStd.LinkedSet.const_iterator* AllocatePointerBuffer(NativeStd.PointerAllocator* a, uint _Count)
 {
-var b = amji(_Count, 0);
+var b = (NativeStd.LinkedSet.const_iterator*)AllocateElements(_Count, 8u);
 return b;
 }
 internal static unsafe NativeStd.ddn* GetPointerListBegin(NativeStd.PointerList* a, NativeStd.ddn* b)
@@ -402,7 +400,7 @@ return b;
 }
 internal static unsafe void DestroyPointerListRange(NativeStd.PointerList* a, NativeStd.RouteList.const_iterator* _First, NativeStd.RouteList.const_iterator* _Last)
 {
-amjj((NativeStd.RouteList.const_iterator*)(_First), (NativeStd.RouteList.const_iterator*)(_Last), (NativeStd.PointerListAllocator*)((byte*)a + 8));
+ConstructPointerListRange(_First, _Last, (NativeStd.PointerListAllocator*)((byte*)a + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
 }
 internal static unsafe void DeallocatePointerListBuffer(NativeStd.PointerListAllocator* a, NativeStd.RouteList.const_iterator* _Ptr, uint count)
 {
@@ -410,7 +408,7 @@ delete(_Ptr);
 }
 internal static unsafe NativeStd.RouteList.const_iterator* AllocatePointerListBuffer(NativeStd.PointerListAllocator* a, uint _Count)
 {
-var b = amjo(_Count, 0);
+var b = (NativeStd.RouteList.const_iterator*)AllocateElements(_Count, 8u);
 return b;
 }
 internal static unsafe NativeStd.ddl* InitPointerIterator(NativeStd.ddl* a, NativeStd.LinkedSet.const_iterator* _Ptr, NativeStd._Container_base_aux* _Pvector)
@@ -534,7 +532,7 @@ return b;
 }
 internal static unsafe NativeStd.LinkedSet.const_iterator* InsertPointerRange(NativeStd.PointerVector3* a, NativeStd.LinkedSet.const_iterator* _First, NativeStd.LinkedSet.const_iterator* _Last, NativeStd.LinkedSet.const_iterator* _Ptr)
 {
-var b = amjt((NativeStd.LinkedSet.const_iterator*)(_First), (NativeStd.LinkedSet.const_iterator*)(_Last), (NativeStd.LinkedSet.const_iterator*)(_Ptr), (NativeStd.PointerAllocator*)((byte*)a + 8));
+var b = (NativeStd.LinkedSet.const_iterator*)CopyPlainElements(_First, _Last, _Ptr, 8u);
 return b;
 }
 internal static unsafe NativeStd.AllocatorHolder* GetPointerAllocatorRef(NativeStd.AllocatorHolder* a, NativeStd.PointerAllocator* b)
@@ -543,7 +541,7 @@ return a;
 }
 internal static unsafe NativeStd.RouteList.const_iterator* InsertPointerListRange(NativeStd.PointerList* a, NativeStd.RouteList.const_iterator* _First, NativeStd.RouteList.const_iterator* _Last, NativeStd.RouteList.const_iterator* _Ptr)
 {
-var b = amjz((NativeStd.RouteList.const_iterator*)(_First), (NativeStd.RouteList.const_iterator*)(_Last), (NativeStd.RouteList.const_iterator*)(_Ptr), (NativeStd.PointerListAllocator*)((byte*)a + 8));
+var b = (NativeStd.RouteList.const_iterator*)CopyPlainElements(_First, _Last, _Ptr, 8u);
 return b;
 }
 internal static unsafe NativeStd.AllocatorHolder* GetPointerListAllocatorRef(NativeStd.AllocatorHolder* a, NativeStd.PointerListAllocator* b)
@@ -614,7 +612,7 @@ return a;
 }
 internal static unsafe void ConstructPointerElement(NativeStd.PointerAllocator* a, NativeStd.LinkedSet.const_iterator* _Ptr, NativeStd.LinkedSet.const_iterator* _Val)
 {
-amkn((NativeStd.LinkedSet.const_iterator*)(_Ptr), (NativeStd.LinkedSet.const_iterator*)(_Val));
+CopyBlock(_Ptr, _Val, 8u);
 }
 internal static unsafe void DestroyPointerElement(NativeStd.PointerAllocator* a, NativeStd.LinkedSet.const_iterator* _Ptr)
 {
@@ -622,7 +620,7 @@ DestroyPointerTarget((NativeStd.LinkedSet.const_iterator*)(_Ptr));
 }
 internal static unsafe void ConstructPointerListElement(NativeStd.PointerListAllocator* a, NativeStd.RouteList.const_iterator* _Ptr, NativeStd.RouteList.const_iterator* _Val)
 {
-amkp((NativeStd.RouteList.const_iterator*)(_Ptr), (NativeStd.RouteList.const_iterator*)(_Val));
+CopyBlock(_Ptr, _Val, 8u);
 }
 internal static unsafe void DestroyPointerListElement(NativeStd.PointerListAllocator* a, NativeStd.RouteList.const_iterator* _Ptr)
 {
@@ -630,7 +628,7 @@ DestroyPointerListTarget((NativeStd.RouteList.const_iterator*)(_Ptr));
 }
 internal static unsafe NativeStd.LinkedSet.const_iterator* MovePointerRange(NativeStd.LinkedSet.const_iterator* _First, NativeStd.LinkedSet.const_iterator* _Last, NativeStd.LinkedSet.const_iterator* _Dest, NativeStd.PointerAllocator* _Al, NativeStd._Undefined_move_tag moveTag, NativeStd._Range_checked_iterator_tag checkedTag)
 {
-NativeStd.LinkedSet.const_iterator* a = amkr(_First, _Last, _Dest, _Al);
+NativeStd.LinkedSet.const_iterator* a = (NativeStd.LinkedSet.const_iterator*)CopyPlainElements(_First, _Last, _Dest, 8u);
 return a;
 }
 internal static unsafe NativeStd.LinkedSet.const_iterator* UnwrapPointerIteratorChecked(NativeStd.LinkedSet.const_iterator** _It, NativeStd._Unchanged_checked_iterator_base_type_tag tag)
@@ -640,7 +638,7 @@ return a;
 }
 internal static unsafe NativeStd.RouteList.const_iterator* MovePointerListRange(NativeStd.RouteList.const_iterator* _First, NativeStd.RouteList.const_iterator* _Last, NativeStd.RouteList.const_iterator* _Dest, NativeStd.PointerListAllocator* _Al, NativeStd._Undefined_move_tag moveTag, NativeStd._Range_checked_iterator_tag checkedTag)
 {
-NativeStd.RouteList.const_iterator* a = amkt(_First, _Last, _Dest, _Al);
+NativeStd.RouteList.const_iterator* a = (NativeStd.RouteList.const_iterator*)CopyPlainElements(_First, _Last, _Dest, 8u);
 return a;
 }
 internal static unsafe NativeStd.RouteList.const_iterator* UnwrapPointerListIteratorChecked(NativeStd.RouteList.const_iterator** _It, NativeStd._Unchanged_checked_iterator_base_type_tag tag)

@@ -34,7 +34,7 @@ namespace unl
             [global::System.Runtime.CompilerServices.SpecialName]
             public static unsafe void MarshalCopy(Node_t.UnlockedInfo_t* a, Node_t.UnlockedInfo_t* b)
             {
-                Native.UnlockedInfoCopy(a, b);
+                Module1.UnlockedInfoCopy(a, b);
             }
 
             /// <summary>
@@ -44,7 +44,7 @@ namespace unl
             [global::System.Runtime.CompilerServices.SpecialName]
             public static unsafe void MarshalDestroy(Node_t.UnlockedInfo_t* a)
             {
-                Native.UnlockedInfoDestroy(a);
+                Module1.UnlockedInfoDestroy(a);
             }
         }
     }

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Gdiplus
+{
+    // furthest access: +4, 8 bytes (Gdiplus.GpBrush*), in src/Module1.40.cs:32
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Brush { }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct ByteBuffer
+{
+}

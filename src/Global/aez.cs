@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+// used as afb (8 bytes) in src/Module1.7.cs:889
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+internal struct aez { }

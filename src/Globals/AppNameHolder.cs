@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +0, 8 bytes (doc.AppName_t*), in src/Module1.21.cs:434
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct AppNameHolder { }
+}

@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as NativeStd.PointerHolder3 (8 bytes) in src/Module1.50.cs:1005
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct DibCanvasHandle
+    {
+        // furthest access: +0, 8 bytes (Globals.DibCanvasHandle*), in src/Module1.7.cs:350
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        [NativeCppClass]
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        internal struct aec { }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +136, 1 byte (byte), in src/Module1.55.cs:919
+    [StructLayout(LayoutKind.Sequential, Size = 137)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct GlobalEntry { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +4, 8 bytes (jnx.Tile_t*), in src/Module1.34.cs:813
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct HashedNodeHolder { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as Globals.FlagHolder (9 bytes) in src/Module1.27.cs:389
+    [StructLayout(LayoutKind.Sequential, Size = 9)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct LayoverDuration { }
+}

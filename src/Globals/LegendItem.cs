@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +4, 32 bytes (aeq), in src/Module1.7.cs:556
+    [StructLayout(LayoutKind.Sequential, Size = 36)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct LegendItem { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +4, 1 byte (NativeStd.RouteNearestList), in src/Module1.52.cs:131
+    [StructLayout(LayoutKind.Sequential, Size = 5)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct NearestRoutes { }
+}

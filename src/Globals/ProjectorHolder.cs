@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as NativeStd.CoxCore (8 bytes) in src/Module1.41.cs:1051
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ProjectorHolder { }
+}

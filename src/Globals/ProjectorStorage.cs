@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as NativeStd.ProjectorHolder (4 bytes) in src/Module1.31.cs:627
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ProjectorStorage { }
+}

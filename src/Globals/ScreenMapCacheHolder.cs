@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as NativeStd.ScreenMapCachePtr (4 bytes) in src/Module1.33.cs:163
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ScreenMapCacheHolder { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // used as Globals.NativeSlotBase (5 bytes) in src/0x00400000+0x5b18d0.exe.cs:101
+    [StructLayout(LayoutKind.Sequential, Size = 5)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Vector2 { }
+}

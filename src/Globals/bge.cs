@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Globals
+{
+    // furthest access: +0, 8 bytes (void*), in src/Module1.34.cs:1091
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct bge { }
+}

@@ -1,0 +1,35 @@
+// Module1.F3.Tracks.cs: the track vectors' elements (track iterators of 20 bytes, track ids of
+// 64 bytes), named as Module1.53.cs names them.
+
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using bc;
+using gdb;
+using Globals;
+using NativeStd;
+using boost.multi_index.detail;
+using ch;
+
+unsafe internal partial class Module1
+{
+    // Track iterators (20 bytes) and track ids (64 bytes).
+    internal static void ConstructTrack(gdb.Track_t.iterator* _Ptr, gdb.Track_t.iterator* _Val) => CopyBlock(_Ptr, _Val, 20);
+    internal static gdb.Track_t.iterator* UninitializedCopyTracks(gdb.Track_t.iterator* _First, gdb.Track_t.iterator* _Last, gdb.Track_t.iterator* _Dest, NativeBlockA* _Al) =>
+        (gdb.Track_t.iterator*)CopyPlainElements(_First, _Last, _Dest, 20);
+    internal static gdb.Track_t.iterator* UninitializedMoveTracks(gdb.Track_t.iterator* _First, gdb.Track_t.iterator* _Last, gdb.Track_t.iterator* _Dest, NativeBlockA* _Al) =>
+        (gdb.Track_t.iterator*)CopyPlainElements(_First, _Last, _Dest, 20);
+    internal static void UninitializedFillTracks(gdb.Track_t.iterator* _First, uint _Count, gdb.Track_t.iterator* _Val, NativeBlockA* _Al) =>
+        FillPlainElements(_First, _Count, _Val, 20);
+    internal static TrackId_t* UninitializedCopyTrackIds(TrackId_t* _First, TrackId_t* _Last, TrackId_t* _Dest, SwapOperator* _Al) =>
+        (TrackId_t*)CopyPlainElements(_First, _Last, _Dest, 64);
+    internal static TrackId_t* UninitializedMoveTrackIds(TrackId_t* _First, TrackId_t* _Last, TrackId_t* _Dest, SwapOperator* _Al) =>
+        (TrackId_t*)CopyPlainElements(_First, _Last, _Dest, 64);
+    internal static void UninitializedFillTrackIds(TrackId_t* _First, uint _Count, TrackId_t* _Val, SwapOperator* _Al) =>
+        FillPlainElements(_First, _Count, _Val, 64);
+    internal static void SwapTrackIdValues(TrackId_t* _Left, TrackId_t* _Right) => SwapBlocks(_Left, _Right, 64);
+    internal static void DestroyTrackIdValue(TrackId_t* _Ptr)
+    {
+    }
+
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Windows.Forms;
+
+namespace bc
+{
+    /// <summary>
+    /// Moves what a view shows. A map view's controller holds the map's scale and geographic
+    /// projection, a sonar view's the sonar scale; tools ask which kind they have (a ruler or a
+    /// marquee needs a geographic projection, panning is for maps only). Each Move pans the map by
+    /// a quarter of the view's width or height in that direction.
+    /// </summary>
+    internal unsafe class ViewController_t
+    {
+        public ViewController_t( Control aView, map.GeoScaleIntf_t* aScale, map.GeoProjectorIntf_t* aProjector )
+        {
+            mView = aView;
+            mGeoScale = aScale;
+            mGeoProjector = aProjector;
+        }
+
+        public ViewController_t( Control aView, snr.SonarScale_t* aSonarScale )
+        {
+            mView = aView;
+            mSonarScale = aSonarScale;
+        }
+
+        public bool HasGeoProjector()
+        {
+            return mGeoProjector != null;
+        }
+
+        public bool HasSonarProjector()
+        {
+            return mSonarScale != null;
+        }
+
+        public void MoveUp()
+        {
+            Move( 0, -1 );
+        }
+
+        public void MoveDown()
+        {
+            Move( 0, 1 );
+        }
+
+        public void MoveLeft()
+        {
+            Move( -1, 0 );
+        }
+
+        public void MoveRight()
+        {
+            Move( 1, 0 );
+        }
+
+        public void MoveUpLeft()
+        {
+            Move( -1, -1 );
+        }
+
+        public void MoveUpRight()
+        {
+            Move( 1, -1 );
+        }
+
+        public void MoveDownLeft()
+        {
+            Move( -1, 1 );
+        }
+
+        public void MoveDownRight()
+        {
+            Move( 1, 1 );
+        }
+
+        /// <summary>
+        /// aStepX and aStepY are -1, 0 or 1: the direction in screen terms (y grows downwards).
+        /// A view without a geographic projection does not pan.
+        /// </summary>
+        private void Move( int aStepX, int aStepY )
+        {
+            if ( mGeoProjector == null )
+            {
+                return;
+            }
+            int lDeltaX = aStepX * Math.Max( 1, mView.ClientSize.Width / 4 );
+            int lDeltaY = aStepY * Math.Max( 1, mView.ClientSize.Height / 4 );
+            Module1.PanGeoProjection( mGeoProjector, mGeoScale, lDeltaX, lDeltaY );
+            mView.Invalidate();
+        }
+
+        private readonly Control mView;
+        private readonly map.GeoScaleIntf_t* mGeoScale;
+        private readonly map.GeoProjectorIntf_t* mGeoProjector;
+        private readonly snr.SonarScale_t* mSonarScale;
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost
+{
+    // used as boost.multi_index.detail.MultiIndexNodeRq (8 bytes) in src/Module1.generated.cs:868
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct JnxOverlayDataIdKey { }
+}

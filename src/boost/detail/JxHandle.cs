@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.detail
+{
+    // furthest access: +0, 4 bytes (int), in src/Module1.49.cs:272
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct JxHandle { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index
+{
+    // furthest access: +9, 8 bytes (boost.multi_index.detail.HeaderE), in src/module1.12.cs:478
+    [StructLayout(LayoutKind.Sequential, Size = 17)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ContainerE { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index.detail
+{
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueD*), in src/Module1.F4.ActiveData.cs:77
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct HeaderD { }
+}

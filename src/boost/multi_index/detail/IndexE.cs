@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index.detail
+{
+    // used as boost.multi_index.detail.HeaderE (8 bytes) in src/Module1.11.cs:750
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct IndexE { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index.detail
+{
+    // used as boost.multi_index.detail.NodeValueC (152 bytes) in src/Module1.26.cs:671
+    [StructLayout(LayoutKind.Sequential, Size = 152)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct NodeB { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index.detail
+{
+    // furthest access: +64, 16 bytes (boost.multi_index.detail.LinkB), in src/module1.12.cs:159
+    [StructLayout(LayoutKind.Sequential, Size = 80)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct NodeC { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.multi_index.detail
+{
+    // used as gdb.JnxOverlayDataId_t (60 bytes) in src/p.hpp.cs:909
+    [StructLayout(LayoutKind.Sequential, Size = 60)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct NodeHandlerE { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace doc
+{
+    // furthest access: +0, 4 bytes (uint), in src/module1.48.cs:931
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Info_t { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace fnd
+{
+    // furthest access: +380, 4 bytes (int), in src/static_members_of_c.Module1.cs:716
+    [StructLayout(LayoutKind.Sequential, Size = 384)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct YelpResult_t { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gcs
+{
+    // furthest access: +16, 4 bytes (Globals.PointerSlot), in src/Module1.15.cs:1105
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct FileListing_t { }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gcs
+{
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct OverlayFactoryClientIntf_t
+    {
+        internal enum CreditConsumptionStatus_t
+        {
+            eCreditConsumptionSuccess = 0,
+            eCreditConsumptionFailure = 1,
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gdb
+{
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ActiveData_t
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [NativeCppClass]
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        internal struct ActiveDataListener_t { }
+    }
+}

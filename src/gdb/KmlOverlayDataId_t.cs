@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gdb
+{
+    // furthest access: +4, 56 bytes (gdb.Name_t), in src/Module1.2.cs:411
+    [StructLayout(LayoutKind.Sequential, Size = 60)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct KmlOverlayDataId_t { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gdb
+{
+    // used as NativeStd.EntryVector (28 bytes) in src/p.hpp.cs:114
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Links_t { }
+}

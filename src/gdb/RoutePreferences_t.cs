@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gdb
+{
+    // allocated with new(80) in src/Module1.5.cs:668
+    [StructLayout(LayoutKind.Sequential, Size = 80)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct RoutePreferences_t { }
+}

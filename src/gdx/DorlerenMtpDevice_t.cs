@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace gdx
+{
+    // furthest access: +104, 28 bytes (NativeStd.NativeString), in src/Module1.29.cs:332
+    [StructLayout(LayoutKind.Sequential, Size = 132)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct DorlerenMtpDevice_t { }
+}

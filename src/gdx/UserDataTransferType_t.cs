@@ -1,0 +1,7 @@
+namespace gdx
+{
+    internal enum UserDataTransferType_t
+    {
+        udtLocalSync = 0,
+    }
+}

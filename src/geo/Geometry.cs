@@ -1,0 +1,2 @@
+// Some files name the geo namespace Geometry; both names reach the same types.
+global using Geometry = geo;

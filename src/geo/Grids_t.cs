@@ -1,0 +1,6 @@
+namespace geo
+{
+    internal enum Grids_t
+    {
+    }
+}

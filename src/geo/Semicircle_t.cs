@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace geo
+{
+    // furthest access: +0, 4 bytes (int), in src/module1.12.cs:1005
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Semicircle_t { }
+}

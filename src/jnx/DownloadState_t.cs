@@ -1,0 +1,6 @@
+namespace jnx
+{
+    internal enum DownloadState_t
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace map
+{
+    // furthest access: +151, 1 byte (sbyte), in src/Module1.40.cs:242
+    [StructLayout(LayoutKind.Sequential, Size = 152)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct GdbDisplayLayer_t { }
+}

@@ -1,0 +1,6 @@
+namespace map
+{
+    internal enum NavaidType_t
+    {
+    }
+}

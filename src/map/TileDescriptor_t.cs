@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace map
+{
+    // element stride 120 in src/Module1.31.cs:836
+    [StructLayout(LayoutKind.Sequential, Size = 120)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct TileDescriptor_t { }
+}

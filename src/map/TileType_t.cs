@@ -1,0 +1,6 @@
+namespace map
+{
+    internal enum TileType_t
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace mat
+{
+    internal enum DepthUnits_t
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace mat
+{
+    internal enum DistUnitsTypes_t
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace mat
+{
+    internal enum ElevationUnits_t
+    {
+    }
+}

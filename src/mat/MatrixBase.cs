@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace mat
+{
+    // used as NodeTree (12 bytes) in src/Module1.35.cs:664
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct MatrixBase { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace mat
+{
+    // furthest access: +136, 4 bytes (Globals.NativePointer), in src/Module1.55.cs:47
+    [StructLayout(LayoutKind.Sequential, Size = 140)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Units_t { }
+}

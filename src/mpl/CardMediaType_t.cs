@@ -1,0 +1,6 @@
+namespace mpl
+{
+    internal enum CardMediaType_t
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace net
+{
+    // used as NativeStd.MultipartFormPostCore (24 bytes) in src/Module1.8.cs:518
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct MultipartFormPost_t
+    {
+        // element stride 100 in src/Module1_.cs:291
+        [StructLayout(LayoutKind.Sequential, Size = 100)]
+        [NativeCppClass]
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        internal struct Field_t { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace net
+{
+    internal enum Phase_t
+    {
+    }
+}

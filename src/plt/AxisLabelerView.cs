@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace plt
+{
+    // used as plt.AxisLabeler (106 bytes) in src/Module1.42.cs:355
+    [StructLayout(LayoutKind.Sequential, Size = 106)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct AxisLabelerView { }
+}

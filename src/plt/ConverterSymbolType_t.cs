@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace plt
+{
+    // furthest access: +16, 4 bytes (int), in src/Module1.41.cs:870
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct ConverterSymbolType_t { }
+}

@@ -1,0 +1,6 @@
+namespace plt
+{
+    internal enum ConverterType_t
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace plt
+{
+    // furthest access: +88, 1 byte (sbyte), in src/Module1.42.cs:106
+    [StructLayout(LayoutKind.Sequential, Size = 89)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct CovHandle { }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace plt
+{
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct TrackPlotData
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [NativeCppClass]
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        internal struct PlotInfo_t { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace tdb
+{
+    internal enum InstallType_t
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace tdb
+{
+    // furthest access: +1, 1 byte (byte), in src/Module1.32.cs:915
+    [StructLayout(LayoutKind.Sequential, Size = 2)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct SubRegionKey_t { }
+}

@@ -1,0 +1,4 @@
+// Native namespace that first-commit files import; nothing in it is used yet.
+namespace trx
+{
+}

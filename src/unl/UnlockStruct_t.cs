@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace unl
+{
+    /// <summary>
+    /// Native UnlockStruct_t, reached only through pointers and Module1 helpers, which touch
+    /// none of its fields; Size holds its first 32-bit slot.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal unsafe struct UnlockStruct_t
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace win
+{
+    // used as win.Handle_t (8 bytes) in src/Module1.9.cs:541
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct Mutex_t { }
+}

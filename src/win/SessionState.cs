@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace win
+{
+    // furthest access: +96, 4 bytes (Globals.PointerSlot), in src/Module1.cs:33
+    [StructLayout(LayoutKind.Sequential, Size = 100)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct SessionState { }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace win
+{
+    // furthest access: +8, 28 bytes (NativeStd.NativeString), in src/Module1.20.cs:663
+    [StructLayout(LayoutKind.Sequential, Size = 36)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct SmartTempFile_t { }
+}

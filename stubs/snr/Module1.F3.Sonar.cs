@@ -1,0 +1,21 @@
+// Stands in for the native sonar engine's image animator and its display layer refresh (the
+// sonar playback code these sources don't hold). The stand-in animator has no frames and no
+// clients to drive, so activating it, detaching a client or refreshing a layer changes nothing,
+// and no table change concerns it.
+
+unsafe internal partial class Module1
+{
+    internal static void ActivateAnimator(snr.SonarImageAnimator_t* _This)
+    {
+    }
+
+    internal static void DetachAnimatorClient(snr.SonarImageAnimator_t* _This, snr.SonarImageAnimatorClientIntf_t* aClient)
+    {
+    }
+
+    internal static void RefreshLayer(snr.GdbDisplayLayer_t* _This)
+    {
+    }
+
+    internal static bool HasTableChanges(NativeStd.TableChangeSet* aChanges, uint aTable) => false;
+}
