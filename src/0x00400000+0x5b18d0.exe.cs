@@ -796,7 +796,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyNodeValue5(RequestTreeNodes._Node* node)
 	{
-		DestroyProgressRequest((ProgressRequest*)((byte*)node + 12));
+		FreeOwnedBuffer((ProgressRequest*)((byte*)node + 12));
 	}
 
 	/// <summary>
@@ -857,7 +857,7 @@ internal partial class Module1
 
 	internal unsafe static void DetachCloudProxy(CloudStorageManagerClient_t* client, CloudProxyHolder* holder)
 	{
-		DestroyCloudProxyHolder(holder);
+		ReleaseCloudProxy(holder);
 	}
 
 	internal unsafe static void NotifyNoRemoteDevicesFound(CloudStorageManagerClient_t* client)
@@ -987,7 +987,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DestroyVectorAndFree(NativeMapObject* vector, uint flags)
 	{
-		DestroyVector(vector);
+		ClearVector(vector);
 		if ((flags & 1U) != 0U)
 		{
 			delete(vector);

@@ -85,14 +85,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.KmlOverlayMap.const_iterator* ResetEqConstIterator(NativeStd.KmlOverlayMap.const_iterator* a)
     {
-        ResetKmlOverlayIteratorBase((NativeStd.KmlOverlayIteratorBase*) a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*) a);
         *(void**) ((byte*) a + 4) = null;
         return a;
     }
 
     internal static unsafe NativeStd.JnxOverlayMap.const_iterator* ResetErConstIterator(NativeStd.JnxOverlayMap.const_iterator* a)
     {
-        ResetJnxOverlayIteratorBase((NativeStd.JnxOverlayIteratorBase*) a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*) a);
         *(void**) ((byte*) a + 4) = null;
         return a;
     }
@@ -630,7 +630,7 @@ internal partial class Module1
         // The control must be attached at offset 72 before the transfer runs, so the transfer
         // reports into the control just prepared.
         SetGcTarget((ProgressHandle*) ((byte*) a + 72), ReadDataDeviceTarget((TransferHost*) ((byte*) a + 140)).ProgressControl);
-        RunGpsDataTransfer((bc.GpsDataTransfer_t*) a, aXferDirection);
+        afpc((bc.GpsDataTransfer_t*) a, aXferDirection);
     }
 
     /// <summary>
@@ -1088,7 +1088,7 @@ internal partial class Module1
 
     internal static unsafe void ResetBgzStorage(NativeStd.TrackIdStorageRoot* a)
     {
-        ResetTrackIdAllocator((NativeStd.TrackIdAllocator*) a);
+        ReleaseContainerBase((NativeStd._Container_base_aux*) a);
     }
 
     internal static unsafe gdb.WaypointId_t* GetWaypointIdFromNode(NativeStd.WaypointIdTree._Node* _Pnode)

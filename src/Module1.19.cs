@@ -231,7 +231,7 @@ internal unsafe partial class Module1
 
     internal static void ClearListTreeStorage(NativeStd.ListTreeStorage* storage)
     {
-        ClearListTreeValue((NativeStd.ListTreeValue*)storage);
+        ReleaseContainerBase((NativeStd._Container_base_aux*)storage);
     }
 
     internal static Database.TrackId_t* GetTrackIdFromNode(NativeStd.HashTableTree._Node* _Pnode)
@@ -843,7 +843,7 @@ internal unsafe partial class Module1
 
     internal static void ClearImportFileResult(bc.ImportFileResult_t* result)
     {
-        DestroyEntryVector((NativeStd.EntryVector*)((byte*)result + 4));
+        ClearNameStrings((NativeStd.EntryVector*)((byte*)result + 4));
     }
 
     /// <summary>

@@ -80,7 +80,7 @@ internal partial class Module1
 
 	internal static unsafe void ApplyRouteOptions(art.RoutePreferences_t* lhs)
 	{
-		uiq((gdb.RoutePreferences_t*)lhs);
+		DestroyRoutePreferences((gdb.RoutePreferences_t*)lhs);
 	}
 
 	/// <summary>
@@ -290,7 +290,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseVectorBase(NativeStd.VectorOwner* _Where)
 	{
-		abrc((NativeStd.VectorOwnerBase*)_Where);
+		ReleaseContainerBase((NativeStd._Container_base_aux*)_Where);
 	}
 
 	/// <summary>
@@ -655,7 +655,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearStreamState(Globals.StreamHolder* _This)
 	{
-		wab((NativeStd.NodeList2*)_This);
+		TreeDestroy((NativeStd.NodeList2*)_This, null);
 	}
 
 	internal static unsafe char* GetTempFileName(win.SmartTempFile_t* _This)
@@ -779,17 +779,17 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseBlockList(NativeStd.BlockListHolder* _Where)
 	{
-		abxb((NativeStd.BlockList2*)_Where);
+		ReleaseContainerBase((NativeStd._Container_base_aux*)_Where);
 	}
 
 	internal static unsafe void ReleaseListNode(NativeStd.ListNodeHolder2* _Where)
 	{
-		abxi((NativeStd.ListNode*)_Where);
+		ReleaseContainerBase((NativeStd._Container_base_aux*)_Where);
 	}
 
 	internal static unsafe uint GetMultiIndexCount(boost.multi_index.detail.HeaderA* _This)
 	{
-		return GetMultiIndexSizeA(tfe(_This));
+		return GetMultiIndexSizeA(PrimaryContainerOf(_This));
 	}
 
 	internal static unsafe uint GetOrderedCount(boost.multi_index.detail.HeaderB* _This)

@@ -151,7 +151,7 @@ internal partial class Module1
 
    internal static unsafe void DestroyStylesheetRange(NativeStd.BlockVectorBase* vector, plg.Stylesheet_t* _First, plg.Stylesheet_t* _Last)
    {
-      DestroyStylesheetElements(_First, _Last, (NativeStd.NativeMovable*)((nint)vector + 8));
+      DestroyStylesheetElements(_First, _Last, (NativeStd.NativeMovable*)((nint)vector + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
    }
 
    /// <summary>
@@ -183,7 +183,7 @@ internal partial class Module1
 
    internal static unsafe void DestroyConverterPluginRange(NativeStd.ListBase* list, plg.ConverterPlugin_t* _First, plg.ConverterPlugin_t* _Last)
    {
-      DestroyConverterPluginElements(_First, _Last, (NativeStd.ConverterPluginAllocator*)((nint)list + 8));
+      DestroyConverterPluginElements(_First, _Last, (NativeStd.ConverterPluginAllocator*)((nint)list + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
    }
 
    internal static unsafe void FreeConverterPluginBlock(NativeStd.ConverterPluginAllocator* allocator, plg.ConverterPlugin_t* _Ptr, uint count)
@@ -727,7 +727,7 @@ internal partial class Module1
       {
          if (HasPositionValue(rhs))
          {
-            SetPositionValue(holder, *(geo.Position_t**)rhs);
+            SetPositionValue(holder, (geo.Position_t*)*(uint*)rhs);
          }
          else
          {

@@ -326,7 +326,7 @@ internal partial class Module1
   internal static unsafe void InitNodeMapHead(NativeStd.NodeMap* map)
   {
     *(int*)((nint)map + 24) = (int)CreateNodeMapHead(map);
-    *GetNilFlagB((NativeStd.NodeTree._Node*)*(int*)((nint)map + 24)) = 1;
+    *GetNilFlagB((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*(int*)((nint)map + 24))) = 1;
     *(int*)GetLeftSlotB(map) = *(int*)((nint)map + 24);
     *(int*)GetHeadRightSlotB(map) = *(int*)((nint)map + 24);
     *(int*)GetRightSlotB(map) = *(int*)((nint)map + 24);
@@ -341,18 +341,18 @@ internal partial class Module1
   {
     NativeStd.NodeTree._Node* node = (NativeStd.NodeTree._Node*)*(int*)GetLeftSlotB(map);
     NativeStd.NodeTree._Node* bound = (NativeStd.NodeTree._Node*)*(int*)((nint)map + 24);
-    while (*GetNilFlagB(node) == 0)
+    while (*GetNilFlagB((NativeStd.MapTreeCore._Node*)node) == 0)
     {
       // A smaller key means the bound lies to the right. Otherwise this node is a candidate, and
       // the search goes left for an earlier one.
       if (IsIntLess((NativeStd.IntLess*)((nint)map + 8), GetNodeKey(node), _Keyval))
       {
-        node = (NativeStd.NodeTree._Node*)*(int*)GetRightOf(node);
+        node = (NativeStd.NodeTree._Node*)*(int*)GetRightOf((NativeStd.MapTreeCore._Node*)node);
       }
       else
       {
         bound = node;
-        node = (NativeStd.NodeTree._Node*)*(int*)GetLeftOf(node);
+        node = (NativeStd.NodeTree._Node*)*(int*)GetLeftOf((NativeStd.MapTreeCore._Node*)node);
       }
     }
     return bound;
@@ -409,10 +409,10 @@ internal partial class Module1
   {
     *(int*)HeaderLeftLink(map) = (int)CopyEntryMapNodes(map, (NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(_Right), (NativeStd.EntryTree._Node*)*(int*)((nint)map + 24));
     *(int*)((nint)map + 28) = (int)GetEntryMapSize(_Right);
-    if (*NilFieldOf((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map)) == 0)
+    if (*NilFieldOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map))) == 0)
     {
-      *(int*)RootLinkOf(map) = (int)FindMaximumNode((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map));
-      *(int*)HeaderRightLink(map) = (int)FindMinimumNode((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map));
+      *(int*)RootLinkOf(map) = (int)FindMaximumNode((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map)));
+      *(int*)HeaderRightLink(map) = (int)FindMinimumNode((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map)));
     }
     else
     {
@@ -428,7 +428,7 @@ internal partial class Module1
   internal static unsafe void InitEntryMapHead(NativeStd.EntryMap* map)
   {
     *(int*)((nint)map + 24) = (int)CreateEntryMapHead(map);
-    *NilFieldOf((NativeStd.EntryTree._Node*)*(int*)((nint)map + 24)) = 1;
+    *NilFieldOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*(int*)((nint)map + 24))) = 1;
     *(int*)HeaderLeftLink(map) = *(int*)((nint)map + 24);
     *(int*)RootLinkOf(map) = *(int*)((nint)map + 24);
     *(int*)HeaderRightLink(map) = *(int*)((nint)map + 24);
@@ -443,16 +443,16 @@ internal partial class Module1
   {
     NativeStd.EntryTree._Node* node = (NativeStd.EntryTree._Node*)*(int*)HeaderLeftLink(map);
     NativeStd.EntryTree._Node* bound = (NativeStd.EntryTree._Node*)*(int*)((nint)map + 24);
-    while (*NilFieldOf(node) == 0)
+    while (*NilFieldOf((NativeStd.TreeBase._Node*)node) == 0)
     {
       if (IsIntLess((NativeStd.IntLess*)((nint)map + 8), GetEntryNodeKey(node), _Keyval))
       {
-        node = (NativeStd.EntryTree._Node*)*(int*)RightLinkOf(node);
+        node = (NativeStd.EntryTree._Node*)*(int*)RightLinkOf((NativeStd.TreeBase._Node*)node);
       }
       else
       {
         bound = node;
-        node = (NativeStd.EntryTree._Node*)*(int*)LeftLinkOf(node);
+        node = (NativeStd.EntryTree._Node*)*(int*)LeftLinkOf((NativeStd.TreeBase._Node*)node);
       }
     }
     return bound;
@@ -491,15 +491,15 @@ internal partial class Module1
     if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     int* nodeSlot = (int*)((nint)iterator + 4);
-    if (*GetNilFlagB((NativeStd.NodeTree._Node*)*nodeSlot) != 0)
+    if (*GetNilFlagB((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*nodeSlot)) != 0)
     {
-      *nodeSlot = *(int*)GetRightOf((NativeStd.NodeTree._Node*)*nodeSlot);
-      if (*GetNilFlagB((NativeStd.NodeTree._Node*)*nodeSlot) != 0)
+      *nodeSlot = *(int*)GetRightOf((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*nodeSlot));
+      if (*GetNilFlagB((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*nodeSlot)) != 0)
         _invalid_parameter_noinfo();
     }
-    else if (*GetNilFlagB((NativeStd.NodeTree._Node*)*(int*)GetLeftOf((NativeStd.NodeTree._Node*)*nodeSlot)) == 0)
+    else if (*GetNilFlagB((NativeStd.MapTreeCore._Node*)*(int*)GetLeftOf((NativeStd.MapTreeCore._Node*)*nodeSlot)) == 0)
     {
-      *nodeSlot = (int)FindLeftmostB((NativeStd.NodeTree._Node*)*(int*)GetLeftOf((NativeStd.NodeTree._Node*)*nodeSlot));
+      *nodeSlot = (int)FindLeftmostB((NativeStd.MapTreeCore._Node*)*(int*)GetLeftOf((NativeStd.MapTreeCore._Node*)*nodeSlot));
     }
     else
     {
@@ -507,13 +507,13 @@ internal partial class Module1
       NativeStd.NodeTree._Node* parent;
       while (true)
       {
-        parent = (NativeStd.NodeTree._Node*)*(int*)GetParentOf((NativeStd.NodeTree._Node*)*nodeSlot);
-        if (*GetNilFlagB(parent) != 0 || *nodeSlot != *(int*)GetLeftOf(parent))
+        parent = (NativeStd.NodeTree._Node*)*(int*)GetParentOf((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*nodeSlot));
+        if (*GetNilFlagB((NativeStd.MapTreeCore._Node*)parent) != 0 || *nodeSlot != *(int*)GetLeftOf((NativeStd.MapTreeCore._Node*)parent))
           break;
         *nodeSlot = (int)parent;
       }
       // Ending on a nil node means there is no further position, so the step is rejected.
-      if (*GetNilFlagB((NativeStd.NodeTree._Node*)*nodeSlot) != 0)
+      if (*GetNilFlagB((NativeStd.MapTreeCore._Node*)((NativeStd.NodeTree._Node*)*nodeSlot)) != 0)
         _invalid_parameter_noinfo();
       else
         *nodeSlot = (int)parent;
@@ -542,15 +542,15 @@ internal partial class Module1
     if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
       _invalid_parameter_noinfo();
     int* nodeSlot = (int*)((nint)iterator + 4);
-    if (*NilFieldOf((NativeStd.EntryTree._Node*)*nodeSlot) != 0)
+    if (*NilFieldOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*nodeSlot)) != 0)
     {
-      *nodeSlot = *(int*)RightLinkOf((NativeStd.EntryTree._Node*)*nodeSlot);
-      if (*NilFieldOf((NativeStd.EntryTree._Node*)*nodeSlot) != 0)
+      *nodeSlot = *(int*)RightLinkOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*nodeSlot));
+      if (*NilFieldOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*nodeSlot)) != 0)
         _invalid_parameter_noinfo();
     }
-    else if (*NilFieldOf((NativeStd.EntryTree._Node*)*(int*)LeftLinkOf((NativeStd.EntryTree._Node*)*nodeSlot)) == 0)
+    else if (*NilFieldOf((NativeStd.TreeBase._Node*)*(int*)LeftLinkOf((NativeStd.TreeBase._Node*)*nodeSlot)) == 0)
     {
-      *nodeSlot = (int)FindMinimumNode((NativeStd.EntryTree._Node*)*(int*)LeftLinkOf((NativeStd.EntryTree._Node*)*nodeSlot));
+      *nodeSlot = (int)FindMinimumNode((NativeStd.TreeBase._Node*)*(int*)LeftLinkOf((NativeStd.TreeBase._Node*)*nodeSlot));
     }
     else
     {
@@ -558,13 +558,13 @@ internal partial class Module1
       NativeStd.EntryTree._Node* parent;
       while (true)
       {
-        parent = (NativeStd.EntryTree._Node*)*(int*)ParentLinkOf((NativeStd.EntryTree._Node*)*nodeSlot);
-        if (*NilFieldOf(parent) != 0 || *nodeSlot != *(int*)LeftLinkOf(parent))
+        parent = (NativeStd.EntryTree._Node*)*(int*)ParentLinkOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*nodeSlot));
+        if (*NilFieldOf((NativeStd.TreeBase._Node*)parent) != 0 || *nodeSlot != *(int*)LeftLinkOf((NativeStd.TreeBase._Node*)parent))
           break;
         *nodeSlot = (int)parent;
       }
       // Ending on a nil node means there is no further position, so the step is rejected.
-      if (*NilFieldOf((NativeStd.EntryTree._Node*)*nodeSlot) != 0)
+      if (*NilFieldOf((NativeStd.TreeBase._Node*)((NativeStd.EntryTree._Node*)*nodeSlot)) != 0)
         _invalid_parameter_noinfo();
       else
         *nodeSlot = (int)parent;

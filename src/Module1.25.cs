@@ -342,7 +342,7 @@ internal partial class Module1 {
     // exists, and the text is passed as a native character pointer.
     if (aControl.IsHandleCreated) {
       _Handle = aControl.Handle;
-      SendMessage((NativeWindowHandle*)_Handle.ToPointer(), 5891u, 0u, GetNativeStringChars(aText));
+      SendMessage((NativeWindowHandle*)_Handle.ToPointer(), 5891u, 0u, (int)(GetNativeStringChars(aText)));
     }
   }
 
@@ -454,7 +454,7 @@ internal partial class Module1 {
     NativeStd.ItemList.ItemIterator* c;
     // Begin is the node after the sentinel head at offset 20, and end is the head itself, so an
     // empty list yields begin equal to end.
-    InitItemIterator(b, *(int*)NodeToNodePointer(*(int*)((nint)a + 20)), a);
+    InitItemIterator(b, *(int*)NodeToNodePointer((NativeStd.NodeList._Node*)(*(int*)((nint)a + 20))), a);
     c = b;
     return c;
   }
@@ -488,14 +488,14 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedMap.iterator* BeginOrderedMap(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator(b, *(int*)GetMapLeftmost(a), a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(*(int*)GetMapLeftmost(a)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
 
   internal static unsafe NativeStd.OrderedMap.iterator* EndOrderedMap(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator(b, *(int*)((nint)a + 24), a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(*(int*)((nint)a + 24)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
@@ -616,7 +616,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe NativeStd.OrderedSet.const_iterator* IncrementSetConstIterator(NativeStd.OrderedSet.const_iterator* a) {
-    AdvanceSetConstIterator(a);
+    AdvanceSetConstIterator((NativeStd.SetContainer2.const_iterator*)a);
     NativeStd.OrderedSet.const_iterator* b = a;
     return b;
   }
@@ -772,7 +772,7 @@ internal partial class Module1 {
     if (*(int*)((nint)a + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 20)) {
       _invalid_parameter_noinfo();
     }
-    *(int*)((nint)a + 4) = *(int*)NodeToNodePointer(*(int*)((nint)a + 4));
+    *(int*)((nint)a + 4) = *(int*)NodeToNodePointer((NativeStd.NodeList._Node*)(*(int*)((nint)a + 4)));
     NativeStd.ItemList.ItemIterator* b = a;
     return b;
   }
@@ -850,7 +850,7 @@ internal partial class Module1 {
 
   internal static unsafe int* GetNodeValueField(NativeStd.LinkNodeE._Node* _Pnode) {
     int* a;
-    a = GetFolderIdPointer(GetMapNodeValue(_Pnode));
+    a = GetFolderIdPointer((NativeStd.FolderIdValue*)GetMapNodeValue((NativeStd.MapNodeBase._Node*)_Pnode));
     return a;
   }
 
@@ -868,7 +868,7 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedMap.iterator* FindOrderedMapIterator(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b, int* _Keyval) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator(b, LocateMapNode(a, _Keyval), a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(LocateMapNode(a, _Keyval)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
@@ -934,7 +934,7 @@ internal partial class Module1 {
 
   internal static unsafe int* GetSetNodeValueField(NativeStd.LinkNodeF._Node* _Pnode) {
     int* a;
-    a = GetFolderIdValuePointer(GetSetNodeValue(_Pnode));
+    a = GetFolderIdValuePointer((NativeStd.FolderIdValueBox*)GetSetNodeValue((NativeStd.axj._Node*)_Pnode));
     return a;
   }
 
@@ -971,7 +971,7 @@ internal partial class Module1 {
     while (*GetSetNodeColorField(_Pnode) == 0) {
       DestroyOrderedSetTree(a, *GetSetNodeRightLink(_Pnode));
       _Pnode = *GetSetNodeLeftLink(_Pnode);
-      DestroySetNodeValue((NativeStd.SetHeadRef*)((nint)a + 12), _Rootnode);
+      DestroySetNodeValue((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.axj._Node*)_Rootnode);
       DeallocateSetNode((NativeStd.SetHeadRef*)((nint)a + 12), _Rootnode, 1u);
       _Rootnode = _Pnode;
     }

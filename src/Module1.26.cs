@@ -323,7 +323,7 @@ internal partial class Module1
 
     internal static unsafe MultiIndexNodeRk* AssignWaypointLinkNode(IndexB* index, MultiIndexNodeRk* iterator)
     {
-        AttachNodeToRkIterator(index, iterator, GetHeaderRj(index));
+        AttachNodeToRkIterator(index, (NativeStd.IndexBIterator*)iterator, GetHeaderRj(index));
         return iterator;
     }
 

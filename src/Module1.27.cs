@@ -133,7 +133,7 @@ internal partial class Module1
     string str;
     // An unset time slot formats as an empty string, not as a zero time.
     if (Module1.IsQmFlagSet((NativeSlotBase*)aTime))
-      str = Module1.FormatTimeStamp(Module1.GetSlotTime((NativeSlotBase*)aTime));
+      str = Module1.FormatTimeStamp((Globals.Vector2*)(Module1.GetSlotTime((NativeSlotBase*)aTime)));
     else
       str = string.Empty;
     return str;
@@ -523,7 +523,7 @@ internal partial class Module1
   {
     // The field at offset 24 is the tree's head sentinel. Its right link is taken as the root,
     // following the native red-black tree layout.
-    DisplayModeTree._Node** nodePtr = Module1.GetSetRightLink(*(DisplayModeTree._Node**) ((byte*) a + 24));
+    DisplayModeTree._Node** nodePtr = Module1.GetSetRightLink((NativeStd.NodeSetBase._Node*)(*(DisplayModeTree._Node**) ((byte*) a + 24)));
     return nodePtr;
   }
 
@@ -536,13 +536,13 @@ internal partial class Module1
     DisplayModeTree._Node* nodePtr1 = *Module1.GetHeadNode(a);
     DisplayModeTree._Node* nodePtr2 = *(DisplayModeTree._Node**) ((byte*) a + 24);
     // A nonzero color flag marks the nil or sentinel node, which ends the descent.
-    while (*Module1.GetSetColorFlag(nodePtr1) == 0)
+    while (*Module1.GetSetColorFlag((NativeStd.NodeSetBase._Node*)nodePtr1) == 0)
     {
       // When the node is smaller than the key, the answer lies to the right. The link named Left
       // is followed here, so the link getter names must stay paired with this branch.
       if (Module1.IsDisplayModeLess((DisplayModeLess*) ((byte*) a + 8), Module1.GetNodeDisplayMode(nodePtr1), _Keyval))
       {
-        DisplayModeTree._Node** numPtr = (DisplayModeTree._Node**) Module1.GetSetLeftLink(nodePtr1);
+        DisplayModeTree._Node** numPtr = (DisplayModeTree._Node**) Module1.GetSetLeftLink((NativeStd.NodeSetBase._Node*)nodePtr1);
         nodePtr1 = *numPtr;
       }
       else
@@ -581,7 +581,7 @@ internal partial class Module1
 
   internal static unsafe DisplayMode_t* GetNodeDisplayMode(DisplayModeTree._Node* _Pnode)
   {
-    DisplayMode_t* displayModePtr = Module1.ToDisplayMode(Module1.GetSetValueAddress(_Pnode));
+    DisplayMode_t* displayModePtr = Module1.ToDisplayMode((NativeStd.DisplayModeValue*)Module1.GetSetValueAddress((NativeStd.NodeSetBase._Node*)_Pnode));
     return displayModePtr;
   }
 

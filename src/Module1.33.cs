@@ -25,7 +25,7 @@ internal partial class Module1
     internal static unsafe bool IsNotEqualEwIterator(NativeStd.EwTree.const_iterator* self, NativeStd.EwTree.const_iterator* _Right)
     {
         sbyte flag;
-        if (!AreEwIteratorsEqual(self, _Right))
+        if (!AreEwIteratorsEqual((NativeStd.SubRegionKeyMap.const_iterator*)self, (NativeStd.SubRegionKeyMap.const_iterator*)_Right))
         {
             flag = 1;
         }
@@ -261,7 +261,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)((*(int*)((byte*)self + 4))) <= (uint)((*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 12))))
+        if ((uint)((*(int*)((byte*)self + 4))) <= (uint)((*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 12))))
         {
             _invalid_parameter_noinfo();
         }
@@ -329,7 +329,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)((byte*)self + 4) = (*(int*)LfNextLink((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 4))));
-        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 20)))
+        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 20)))
         {
             _invalid_parameter_noinfo();
         }
@@ -348,8 +348,8 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((byte*)self + 4) = (*(int*)NextLinkOfMa((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 4))));
-        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 20)))
+        *(int*)((byte*)self + 4) = (*(int*)NextLinkOfMa((NativeStd.ma._Node*)((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 4)))));
+        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 20)))
         {
             _invalid_parameter_noinfo();
         }
@@ -385,7 +385,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.RouteNodeList.ItemIterator* ConstructFjIterator(NativeStd.RouteNodeList* self, NativeStd.RouteNodeList.ItemIterator* iterator)
     {
-        InitFjIterator(iterator, (NativeStd.RouteNodeListBase._Node*)(*(int*)PrevLinkOfMa((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 20)))), self);
+        InitFjIterator(iterator, (NativeStd.RouteNodeListBase._Node*)(*(int*)PrevLinkOfMa((NativeStd.ma._Node*)((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 20))))), self);
         NativeStd.RouteNodeList.ItemIterator* result = iterator;
         return result;
     }
@@ -395,11 +395,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 20)))
+        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 20)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((byte*)self + 4) = (*(int*)PrevLinkOfMa((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 4))));
+        *(int*)((byte*)self + 4) = (*(int*)PrevLinkOfMa((NativeStd.ma._Node*)((NativeStd.RouteNodeListBase._Node*)(*(int*)((byte*)self + 4)))));
         NativeStd.RouteNodeList.ItemIteratorBase* result = self;
         return result;
     }
@@ -436,7 +436,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        SetContainer((NativeStd._Iterator_base_aux*)self, (NativeStd._Container_base_aux*)_Plist);
+        SetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self), (NativeStd.NativeString*)((NativeStd._Container_base_aux*)_Plist));
         NativeStd.RouteNodeList.ItemIteratorBase* result = self;
         return result;
     }
@@ -462,7 +462,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 20)))
+        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 20)))
         {
             _invalid_parameter_noinfo();
         }
@@ -595,7 +595,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        SetContainer((NativeStd._Iterator_base_aux*)self, _Pvector);
+        SetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self), (NativeStd.NativeString*)_Pvector);
         *(int*)((byte*)self + 4) = (int)_Ptr;
         NativeStd.NativeIterator* result = self;
         return result;
@@ -650,7 +650,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)((*(int*)((byte*)self + 4))+_Off* ((int)((uint)12))) > (uint)((*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 16))) || (uint)((*(int*)((byte*)self + 4))+_Off* ((int)((uint)12))) < (uint)((*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 12))))
+        if ((uint)((*(int*)((byte*)self + 4))+_Off* ((int)((uint)12))) > (uint)((*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 16))) || (uint)((*(int*)((byte*)self + 4))+_Off* ((int)((uint)12))) < (uint)((*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 12))))
         {
             _invalid_parameter_noinfo();
         }
@@ -696,7 +696,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.KeyContainer.IteratorBase* ConstructRouteListIterator(NativeStd.KeyContainer* self, NativeStd.KeyContainer.IteratorBase* iterator)
     {
-        InitTrackMapIteratorBase(iterator, (NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 20)), self);
+        InitTrackMapIteratorBase(iterator, (NativeStd.KeyContainerNodes._Node*)((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 20))), self);
         NativeStd.KeyContainer.IteratorBase* result = iterator;
         return result;
     }
@@ -853,7 +853,7 @@ internal partial class Module1
     }
     internal static unsafe void RenderStationInfo(bc.MarineStationInfoDisplayLayer_t* self)
     {
-        ReleaseRendererHandle(GetHeldRenderer((Globals.RendererHolder*)((byte*)self + 16)));
+        ReleaseRendererHandle((map.MarineStationInfoRenderer_t*)(GetHeldRenderer((Globals.RendererHolder*)((byte*)self + 16))));
     }
     internal static unsafe Globals.RegionHolder* ResetAnmValue(Globals.RegionHolder* self)
     {
@@ -951,7 +951,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((NativeStd._Iterator_base_aux*)self) + 24)))
+        if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 24)))
         {
             _invalid_parameter_noinfo();
         }

@@ -116,14 +116,14 @@ internal partial class Module1 {
     NativeStd.TreeNodes._Node *node = _Rootnode;
     while (*GetTreeNodeColorPtr(node) == (sbyte)(0))
     {
-      EraseTreeSubtree(tree, (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(node)));
+      EraseTreeSubtree(tree, (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)node)));
       // The next node is read before the current one is destroyed and freed, because its links are
       // gone once it is released.
-      node = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(node));
+      node = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)node));
       // The allocator lives at offset 12 inside the container. The node's contents are destroyed
       // first, then its memory is freed as a single node.
       DestroyTreeNodeWithAllocator((NativeStd.TreeNodeAllocator*)((nint)(tree) + 12), _Rootnode);
-      DeallocateAkbNode((NativeStd.TreeNodeAllocator*)((nint)(tree) + 12), _Rootnode, (uint)(1));
+      DeallocateAkbNode((NativeStd.TreeNodeAllocator*)((nint)(tree) + 12), (NativeStd.TreeNodesC._Node*)_Rootnode, (uint)(1));
       _Rootnode = node;
     }
   }
@@ -134,25 +134,25 @@ internal partial class Module1 {
   /// from being rewritten.
   /// </summary>
   internal static unsafe void RotateTreeNodeLeft(NativeStd.TreeContainer *tree, NativeStd.TreeNodes._Node *_Wherenode) {
-    NativeStd.TreeNodes._Node *pivot = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(_Wherenode));
-    *(int*)CastAkbNodeThirdLink(_Wherenode) = *(int*)CastAkbNodeLink(pivot);
-    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(pivot))) == (sbyte)(0))
+    NativeStd.TreeNodes._Node *pivot = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)_Wherenode));
+    *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)_Wherenode) = *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot);
+    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot))) == (sbyte)(0))
     {
-      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(pivot))) = (int)_Wherenode;
+      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((Nativ)eStd.TreeNodesC._Node*)pivot)))) = (int)_Wherenode;
     }
 
-    *(int*)CastAkbNodeRightLink(pivot) = *(int*)CastAkbNodeRightLink(_Wherenode);
+    *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)pivot) = *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode);
     // When the rotated node is the one held in the tree's root slot, the root slot itself is
     // repointed; otherwise the parent's matching child link is.
     if ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
     {
-      if ((nint)(_Wherenode) != (nint)((uint)(*(int*)CastAkbNodeLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))))))
+      if ((nint)(_Wherenode) != (nint)(NativeStd.TreeNodesC._Node*)(((uint)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)C)astAkbNodeRightLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodesC._Node*)(_Wherenode)))))))
       {
-        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))) = (int)pivot;
+        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((Nativ)eStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._(NativeStd.TreeNodesC._Node*)(Node*)_Wherenode)))) = (int)pivot;
       }
       else
       {
-        *(int*)CastAkbNodeLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))) = (int)pivot;
+        *(int*)CastAkbNodeLink((Nati)veStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
       }
     }
     else
@@ -160,8 +160,8 @@ internal partial class Module1 {
       *(int*)GetTreeRightmostSlot(tree) = (int)pivot;
     }
 
-    *(int*)CastAkbNodeLink(pivot) = (int)_Wherenode;
-    *(int*)CastAkbNodeRightLink(_Wherenode) = (int)pivot;
+    *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot) = (int)_Wherenode;
+    *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode) = (int)pivot;
   }
 
   /// <summary>
@@ -169,9 +169,9 @@ internal partial class Module1 {
   /// the sentinel's links.
   /// </summary>
   internal static unsafe NativeStd.TreeNodes._Node *FindTreeLeftmostNode(NativeStd.TreeNodes._Node *_Pnode) {
-    while (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(_Pnode))) == (sbyte)(0))
+    while (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)_Pnode))) == (sbyte)(0))
     {
-      _Pnode = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(_Pnode));
+      _Pnode = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)_Pnode));
     }
 
     NativeStd.TreeNodes._Node *result = _Pnode;
@@ -182,9 +182,9 @@ internal partial class Module1 {
   /// Same walk as the leftmost search, but through the plain link.
   /// </summary>
   internal static unsafe NativeStd.TreeNodes._Node *FindTreeRightmostNode(NativeStd.TreeNodes._Node *_Pnode) {
-    while (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(_Pnode))) == (sbyte)(0))
+    while (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Pnode))) == (sbyte)(0))
     {
-      _Pnode = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(_Pnode));
+      _Pnode = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Pnode));
     }
 
     NativeStd.TreeNodes._Node *result = _Pnode;
@@ -196,12 +196,12 @@ internal partial class Module1 {
   /// boundary nodes.
   /// </summary>
   internal static unsafe NativeStd.TreeNodes._Node **GetTreeLeftmostSlot(NativeStd.TreeContainer *tree) {
-    NativeStd.TreeNodes._Node **slot = CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24)));
+    NativeStd.TreeNodes._Node **slot = CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24))));
     return slot;
   }
 
   internal static unsafe NativeStd.TreeNodes._Node **GetTreeRightmostSlot(NativeStd.TreeContainer *tree) {
-    NativeStd.TreeNodes._Node **slot = CastAkbNodeRightLink((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24)));
+    NativeStd.TreeNodes._Node **slot = CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24))));
     return slot;
   }
 
@@ -210,23 +210,23 @@ internal partial class Module1 {
   /// applies.
   /// </summary>
   internal static unsafe void RotateTreeNodeRight(NativeStd.TreeContainer *tree, NativeStd.TreeNodes._Node *_Wherenode) {
-    NativeStd.TreeNodes._Node *pivot = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink(_Wherenode));
-    *(int*)CastAkbNodeLink(_Wherenode) = *(int*)CastAkbNodeThirdLink(pivot);
-    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(pivot))) == (sbyte)(0))
+    NativeStd.TreeNodes._Node *pivot = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Wherenode));
+    *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Wherenode) = *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot);
+    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node(NativeStd.TreeNodesC._Node*)(*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot))) == (sbyte)(0))
     {
-      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink(pivot))) = (int)_Wherenode;
+   )   *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot)))) = (int)_Wherenode;
     }
 
-    *(int*)CastAkbNodeRightLink(pivot) = *(int*)CastAkbNodeRightLink(_Wherenode);
-    if ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
+    *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)pivot) = *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode);
+    if(NativeStd.TreeNodesC._Node*)( ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
     {
-      if ((nint)(_Wherenode) != (nint)((uint)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))))))
+      if ((nint)()_Wherenode) != (nint)((uint)(*(int*)CastAkbN(NativeStd.TreeNodesC._Node*)(odeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLin)k((NativeStd.TreeNodesC._Node*)_Wherenode)))))))
       {
-        *(int*)CastAkbNodeLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))) = (int)pivot;
+        *(int*)CastAkb(NativeStd.TreeNodesC._Node*)(NodeLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((N)ativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
       }
       else
       {
-        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink(_Wherenode))) = (int)pivot;
+        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
       }
     }
     else
@@ -234,8 +234,8 @@ internal partial class Module1 {
       *(int*)GetTreeRightmostSlot(tree) = (int)pivot;
     }
 
-    *(int*)CastAkbNodeThirdLink(pivot) = (int)_Wherenode;
-    *(int*)CastAkbNodeRightLink(_Wherenode) = (int)pivot;
+    *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot) = (int)_Wherenode;
+    *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode) = (int)pivot;
   }
 
   internal static unsafe void DestroyTreeNodeWithAllocator(NativeStd.TreeNodeAllocator *allocator, NativeStd.TreeNodes._Node *_Ptr) {
@@ -258,7 +258,7 @@ internal partial class Module1 {
       EraseSecondaryTreeSubtree(tree, (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeThirdLink(node)));
       node = (NativeStd.SecondaryTreeNodes._Node*)(*(int*)CastAkcNodeLink(node));
       DestroySecondaryNodeWithAllocator((NativeStd.SecondaryNodeAllocator*)((nint)(tree) + 12), _Rootnode);
-      DeallocateAkcNode((NativeStd.SecondaryNodeAllocator*)((nint)(tree) + 12), _Rootnode, (uint)(1));
+      DeallocateAkcNode((NativeStd.SecondaryNodeAllocator*)((nint)(tree) + 12), (NativeStd.TreeNodesD._Node*)_Rootnode, (uint)(1));
       _Rootnode = node;
     }
   }
@@ -383,16 +383,16 @@ internal partial class Module1 {
     // link, and if that is also nil the container is empty and stepping fails.
     if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
     {
-      *(int*)((nint)(iterator) + 4) = *(int*)NodeRightPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)));
+      *(int*)((nint)(iterator) + 4) = *(int*)NodeRightPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))));
       if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
       {
         _invalid_parameter_noinfo();
       }
 
     }
-    else if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))))) == 0)
+    else if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))))) == 0)
     {
-      *(int*)((nint)(iterator) + 4) = (int)FindAqsMinNode((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))));
+      *(int*)((nint)(iterator) + 4) = (int)FindAqsMinNode((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))))));
     }
     else
     {
@@ -401,8 +401,8 @@ internal partial class Module1 {
       // reached from the other side is the successor.
       while (true)
       {
-        parent = (NativeStd.AqsTreeNodes._Node*)(*(int*)NodeLeftPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))));
-        if (*NodeIsNilPointerAqs(parent) != 0 || *(int*)((nint)(iterator) + 4) != *(int*)NodeHeadPointerAqs(parent))
+        parent = (NativeStd.AqsTreeNodes._Node*)(*(int*)NodeLeftPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))));
+        if (*NodeIsNilPointerAqs(parent) != 0 || *(int*)((nint)(iterator) + 4) != *(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)parent))
         {
           break;
         }
@@ -493,9 +493,9 @@ internal partial class Module1 {
     {
       _invalid_parameter_noinfo();
     }
-    else if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4))))) == (sbyte)(0))
+    else if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))))) == (sbyte)(0))
     {
-      *(int*)((nint)(iterator) + 4) = (int)FindTreeRightmostNode((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))));
+      *(int*)((nint)(iterator) + 4) = (int)FindTreeRightmostNode((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4))))));
     }
     else
     {
@@ -504,8 +504,8 @@ internal partial class Module1 {
       // is the next node. If the climb stops at the sentinel, the iterator becomes the sentinel.
       while (true)
       {
-        parent = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4))));
-        if (*GetTreeNodeColorPtr(parent) != (sbyte)(0) || *(int*)((nint)(iterator) + 4) != *(int*)CastAkbNodeThirdLink(parent))
+        parent = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))));
+        if (*GetTreeNodeColorPtr(parent) != (sbyte)(0) || *(int*)((nint)(iterator) + 4) != *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)parent))
         {
           break;
         }
@@ -661,7 +661,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void DestroyMatrixBaseValue(mat.MatrixBase *matrix) {
-    DestroyNodeTree((NodeTree*)(matrix));
+    DestroyNodeTree((NativeStd.NodeTree*)((NodeTree*)(matrix)));
   }
 
   internal static unsafe void DestroyMatrixContainer(mat.MatrixContainer *container) {

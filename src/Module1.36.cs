@@ -165,18 +165,18 @@ internal partial class Module1
 	{
 		// Iteration ends when the current node equals the end node; the Track, Jnx and Kml
 		// variants below follow the same pattern.
-		bool result = AreWaypointNodesEqual(AsRouteNode(cur), AsRouteNode(end));
+		bool result = AreWaypointNodesEqual((boost.multi_index.detail.MultiIndexNodeRk*)(AsRouteNode(cur)), (boost.multi_index.detail.MultiIndexNodeRk*)(AsRouteNode(end)));
 		return result;
 	}
 
 	internal unsafe static void RouteForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csd* __unnamed001)
 	{
-		ClearWaypointLinkNode(AsRouteNode(cur));
+		ClearWaypointLinkNode((boost.multi_index.detail.MultiIndexNodeRk*)(AsRouteNode(cur)));
 	}
 
 	internal static unsafe gdb.RouteId_t* RouteForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csd* __unnamed001)
 	{
-		gdb.RouteId_t* result = GetRouteIdFromNode(AsRouteNode(cur));
+		gdb.RouteId_t* result = GetRouteIdFromNode((NativeStd.IndexBIterator*)(AsRouteNode(cur)));
 		return result;
 	}
 
@@ -653,13 +653,13 @@ internal partial class Module1
 		// Every container's index subobject starts at byte offset 9. All the Make and Assign
 		// helpers below rely on this same offset, so a layout change must update all of them
 		// together.
-		MakeSecondIndexIterator((boost.multi_index.detail.IndexB*)((byte*)c + (nint)9), a);
+		MakeSecondIndexIterator((boost.multi_index.detail.IndexB*)((byte*)c + (nint)9), (NativeStd.IndexBIterator*)a);
 		return a;
 	}
 
 	internal static unsafe boost.multi_index.detail.rk* AssignRouteIterator(boost.multi_index.detail.rk* a, boost.multi_index.ContainerB* c)
 	{
-		AssignWaypointLinkNode((boost.multi_index.detail.IndexB*)((byte*)c + (nint)9), a);
+		AssignWaypointLinkNode((boost.multi_index.detail.IndexB*)((byte*)c + (nint)9), (boost.multi_index.detail.MultiIndexNodeRk*)a);
 		return a;
 	}
 

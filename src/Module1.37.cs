@@ -34,7 +34,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(ListIteratorBase3* a, ListIteratorBase3* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -146,7 +146,7 @@ internal partial class Module1
 
     internal static unsafe ClickableIteratorAuxBase* ResetIteratorBase(ClickableIteratorAuxBase* a)
     {
-        InitIteratorAux((_Iterator_base_aux*) a);
+        InitIteratorAux((NativeStd.TreeIteratorBaseAux*)((_Iterator_base_aux*) a));
         return a;
     }
 
@@ -166,7 +166,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe LineSection_t** GetLineSectionPointer(LineSectionIteratorBase* a)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)))
         {
             _invalid_parameter_noinfo();
         }
@@ -185,7 +185,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe LineSectionIteratorBase* IncrementLineSectionBase(LineSectionIteratorBase* a)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)))
         {
             _invalid_parameter_noinfo();
         }
@@ -200,7 +200,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool LineSectionIteratorEquals(LineSectionIteratorBase* a, LineSectionIteratorBase* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -238,7 +238,7 @@ internal partial class Module1
 
     internal static unsafe LineSectionIteratorAuxBase* ResetLineSectionAuxBase(LineSectionIteratorAuxBase* a)
     {
-        InitIteratorAux((_Iterator_base_aux*) a);
+        InitIteratorAux((NativeStd.TreeIteratorBaseAux*)((_Iterator_base_aux*) a));
         return a;
     }
 
@@ -391,7 +391,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NodeTreeValue* DereferenceConstIterator2(NativeStd.NodeTree.const_iterator* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) _Right)))
         {
             _invalid_parameter_noinfo();
         }
@@ -405,7 +405,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ConstIteratorEquals(NativeStd.NodeTree.const_iterator* a, NativeStd.NodeTree.const_iterator* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -420,7 +420,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveToNextNode(NativeStd.NodeTree.const_iterator* a)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)))
         {
             _invalid_parameter_noinfo();
         }
@@ -459,7 +459,7 @@ internal partial class Module1
 
     internal static unsafe NodeTreeIteratorAuxBase* ResetConstIteratorAux(NodeTreeIteratorAuxBase* a)
     {
-        InitIteratorAux((_Iterator_base_aux*) a);
+        InitIteratorAux((NativeStd.TreeIteratorBaseAux*)((_Iterator_base_aux*) a));
         return a;
     }
 
@@ -709,7 +709,7 @@ internal partial class Module1
 
     internal static unsafe double* GetDoublePointer(StandardUnitCore* _It)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) _It))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) _It)))
         {
             _invalid_parameter_noinfo();
         }
@@ -722,7 +722,7 @@ internal partial class Module1
 
     internal static unsafe StandardUnitCore* AdvanceDoubleIterator(StandardUnitCore* _It)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) _It))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) _It)))
         {
             _invalid_parameter_noinfo();
         }
@@ -845,10 +845,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseDzTree(SortedTree* a, SortedTreeVal._Node* _Rootnode)
     {
-        for (SortedTreeVal._Node* _Pnode = _Rootnode; *GetNodeIsNilFlag4(_Pnode) == 0; _Rootnode = _Pnode)
+        for (SortedTreeVal._Node* _Pnode = _Rootnode; *GetNodeIsNilFlag4((NativeStd.TreeNodeTraits._Node*)_Pnode) == 0; _Rootnode = _Pnode)
         {
-            ReleaseDzTree(a, *GetNodeRightLink5(_Pnode));
-            _Pnode = *GetNodeLeftLink5(_Pnode);
+            ReleaseDzTree(a, (NativeStd.SortedTreeVal._Node*)*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)_Pnode));
+            _Pnode = *GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)_Pnode);
             DestroyNode(&a->_Mypair, _Rootnode);
             DeallocateNode(&a->_Mypair, _Rootnode, 1);
         }
@@ -856,12 +856,12 @@ internal partial class Module1
 
     internal static unsafe SortedTreeVal._Node** GetDzHeadLink(SortedTree* a)
     {
-        return GetNodeLeftLink5(a->_Myhead);
+        return GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
     }
 
     internal static unsafe SortedTreeVal._Node** GetDzTailLink(SortedTree* a)
     {
-        return GetNodeRightLink5(a->_Myhead);
+        return GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
     }
 
     /// <summary>
@@ -870,7 +870,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SortedTreeVal._Node** GetDzRootLink(SortedTree* a)
     {
-        return GetNodeParentLink3(a->_Myhead);
+        return GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
     }
 
     internal static unsafe SortedTree.const_iterator* InitDzConstIterator(SortedTree.const_iterator* _Result, SortedTreeVal._Node* _Pnode, SortedTree* _Plist)
@@ -888,7 +888,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DzConstIteratorEquals(SortedTree.const_iterator* a, SortedTree.const_iterator* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -900,25 +900,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveDzConstIteratorNext(SortedTree.const_iterator* a)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)))
         {
             _invalid_parameter_noinfo();
         }
-        if (*GetNodeIsNilFlag4(a->_Ptr) != 0)
+        if (*GetNodeIsNilFlag4((NativeStd.TreeNodeTraits._Node*)(a->_Ptr)) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetNodeIsNilFlag4(*GetNodeRightLink5(a->_Ptr)) == 0)
+        else if (*GetNodeIsNilFlag4(*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Ptr))) == 0)
         {
-            a->_Ptr = FindLeftmostNode4(*GetNodeRightLink5(a->_Ptr));
+            a->_Ptr = FindLeftmostNode4(*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Ptr)));
         }
         else
         {
             SortedTreeVal._Node* _Pnode;
             while (true)
             {
-                _Pnode = *GetNodeParentLink3(a->_Ptr);
-                if (*GetNodeIsNilFlag4(_Pnode) != 0 || a->_Ptr != *GetNodeRightLink5(_Pnode))
+                _Pnode = *GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Ptr));
+                if (*GetNodeIsNilFlag4((NativeStd.TreeNodeTraits._Node*)_Pnode) != 0 || a->_Ptr != *GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)_Pnode))
                 {
                     break;
                 }
@@ -1061,7 +1061,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DoubleIteratorEquals(StandardUnitCore* a, StandardUnitCore* _Right)
     {
-        if (!IsIteratorBound((_Iterator_base_aux*) a) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((_Iterator_base_aux*) a)) || !AreIteratorBasesEqual((_Iterator_base_aux*) a, (_Iterator_base_aux*) _Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -1082,13 +1082,13 @@ internal partial class Module1
 
     internal static unsafe SortedTreeIteratorAuxBase* ResetCxcBase(SortedTreeIteratorAuxBase* a)
     {
-        InitIteratorAux((_Iterator_base_aux*) a);
+        InitIteratorAux((NativeStd.TreeIteratorBaseAux*)((_Iterator_base_aux*) a));
         return a;
     }
 
     internal static unsafe DoubleIteratorAuxBase* ResetCxeBase(DoubleIteratorAuxBase* a)
     {
-        InitIteratorAux((_Iterator_base_aux*) a);
+        InitIteratorAux((NativeStd.TreeIteratorBaseAux*)((_Iterator_base_aux*) a));
         return a;
     }
 

@@ -44,7 +44,7 @@ using Gdiplus;
 		}
 		internal static unsafe NativeStd.NodeTree.iterator* SetIteratorToListHead(NativeStd.NodeTree* tree, NativeStd.NodeTree.iterator* iterator)
 		{
-			SetIteratorNode(iterator, *GetDzHeadLink(tree), tree);
+			SetIteratorNode(iterator, *GetDzHeadLink((NativeStd.SortedTree*)tree), tree);
 			NativeStd.NodeTree.iterator* result = iterator;
 			return result;
 		}
@@ -130,7 +130,7 @@ using Gdiplus;
 		}
 		internal static unsafe NativeStd.NodeTree.iterator* SetIteratorNode(NativeStd.NodeTree.iterator* iterator, TreeNodeTraits._Node* _Pnode, NativeStd.NodeTree* _Plist)
 		{
-			InitDzConstIterator((NativeStd.NodeTree.const_iterator*)iterator, _Pnode, _Plist);
+			InitDzConstIterator((NativeStd.SortedTree.const_iterator*)((NativeStd.NodeTree.const_iterator*)iterator), (NativeStd.SortedTreeVal._Node*)_Pnode, (NativeStd.SortedTree*)_Plist);
 			return iterator;
 		}
 		internal static unsafe StandardUnitHolder* InitializeDoubleIterator(StandardUnitHolder* iterator, double* _Ptr, _Container_base_aux* _Pvector)
@@ -151,7 +151,7 @@ using Gdiplus;
 		}
 		internal static unsafe CheckedIteratorBase* ResetIteratorBase(CheckedIteratorBase* iterator)
 		{
-			ResetIteratorBaseAux((_Iterator_base_aux*)iterator);
+			ResetIteratorBaseAux((NativeStd.IlIteratorBase*)((_Iterator_base_aux*)iterator));
 			return iterator;
 		}
 		internal static unsafe uint GetTrackPointMaxCount(BlockAllocator3* allocator)
@@ -191,9 +191,9 @@ using Gdiplus;
 			*GetNodeParentLink3(pivot) = *GetNodeParentLink3(_Wherenode);
 			// If _Wherenode is the root, the pivot becomes the root. Otherwise it replaces
 			// _Wherenode on whichever side of the parent held it.
-			if (_Wherenode == *GetDzRootLink(tree))
+			if (_Wherenode == *GetDzRootLink((NativeStd.SortedTree*)tree))
 			{
-				*GetDzRootLink(tree) = pivot;
+				*GetDzRootLink((NativeStd.SortedTree*)tree) = pivot;
 			}
 			else if (_Wherenode == *GetNodeLeftLink5(*GetNodeParentLink3(_Wherenode)))
 			{
@@ -218,9 +218,9 @@ using Gdiplus;
 				*GetNodeParentLink3(*GetNodeRightLink5(pivot)) = _Wherenode;
 			}
 			*GetNodeParentLink3(pivot) = *GetNodeParentLink3(_Wherenode);
-			if (_Wherenode == *GetDzRootLink(tree))
+			if (_Wherenode == *GetDzRootLink((NativeStd.SortedTree*)tree))
 			{
-				*GetDzRootLink(tree) = pivot;
+				*GetDzRootLink((NativeStd.SortedTree*)tree) = pivot;
 			}
 			else if (_Wherenode == *GetNodeRightLink5(*GetNodeParentLink3(_Wherenode)))
 			{
@@ -343,7 +343,7 @@ using Gdiplus;
 		}
 		internal static unsafe void ClearNodeValue(TreeNodeTraits._Node* node)
 		{
-			ResetCvcHolder((CvcHolder*)((byte*)node + 12));
+			ResetCvcHolder((NativeStd.PrimaryHolder*)((CvcHolder*)((byte*)node + 12)));
 		}
 		internal static unsafe _Nonscalar_ptr_iterator_tag GetNonscalarIteratorTag(Protocol_t** first, Protocol_t** last)
 		{
@@ -597,7 +597,7 @@ using Gdiplus;
 		}
 		internal static unsafe void DestroyRendererHandle(RendererHolder* holder)
 		{
-			ReleaseRendererPointer((RendererPointer*)holder);
+			ReleaseRendererPointer((Globals.RendererHolder*)((RendererPointer*)holder));
 		}
 		internal static unsafe void ApplyGraphicsSettings(PrintCanvasImageBase_t* canvas, Graphics* aGraphics)
 		{
@@ -889,7 +889,7 @@ using Gdiplus;
 		}
 		internal static unsafe void DestroyLayerSlot(LayerNodeSlotAllocator* allocator, LayerTreeNodes._Node** _Ptr)
 		{
-			ReleaseNodeSlot3(_Ptr);
+			ReleaseNodeSlot3((NativeStd.LayerTreeVal._Node**)_Ptr);
 		}
 		internal static unsafe LayerTree.const_iterator* ConstIteratorRef(LayerTree.const_iterator* iterator)
 		{
@@ -920,6 +920,6 @@ using Gdiplus;
 		}
 		internal static unsafe void DestroyLayerHeadNode(LayerNodeAllocator* allocator, LayerTreeNodes._Node* _Ptr)
 		{
-			DestroyTreeNode(_Ptr);
+			DestroyTreeNode((NativeStd.LayerTreeVal._Node*)_Ptr);
 		}
 	}

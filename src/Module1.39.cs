@@ -23,15 +23,15 @@ internal partial class Module1
         // is no element to step to.
         if (*IsNodeNil(*current) != 0)
         {
-            *current = *GetLeftNode(*current);
+            *current = *GetLeftNode((NativeStd.aav._Node*)(*current));
             if (*IsNodeNil(*current) != 0)
             {
                 _invalid_parameter_noinfo();
             }
         }
-        else if (*IsNodeNil(*GetRightNode(*current)) == 0)
+        else if (*IsNodeNil((NativeStd.LayerTreeVal._Node*)*GetRightNode((NativeStd.aav._Node*)*current)) == 0)
         {
-            *current = LeftmostTreeNode2(*GetRightNode(*current));
+            *current = LeftmostTreeNode2((NativeStd.LayerTreeVal._Node*)*GetRightNode((NativeStd.aav._Node*)*current));
         }
         else
         {
@@ -40,10 +40,10 @@ internal partial class Module1
             NativeStd.LayerTreeVal._Node* nextpos;
             while (true)
             {
-                nextpos = *GetParentNode(*current);
+                nextpos = *GetParentNode((NativeStd.aav._Node*)(*current));
                 // Stops at the nil head as well, so climbing from the rightmost node ends on the
                 // head, which is the end position.
-                if (*IsNodeNil(nextpos) != 0 || *current != *GetRightNode(nextpos))
+                if (*IsNodeNil(nextpos) != 0 || *current != *GetRightNode((NativeStd.aav._Node*)nextpos))
                     break;
                 *current = nextpos;
             }
@@ -80,9 +80,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.LayerTreeVal._Node* LeftmostTreeNode2(NativeStd.LayerTreeVal._Node* _Pnode)
     {
-        while (*IsNodeNil(*GetLeftNode(_Pnode)) == 0)
+        while (*IsNodeNil((NativeStd.LayerTreeVal._Node*)*GetLeftNode((NativeStd.aav._Node*)_Pnode)) == 0)
         {
-            _Pnode = *GetLeftNode(_Pnode);
+            _Pnode = *GetLeftNode((NativeStd.aav._Node*)_Pnode);
         }
 
         NativeStd.LayerTreeVal._Node* result = _Pnode;
@@ -842,7 +842,7 @@ internal partial class Module1
     {
         // The footer image holder sits at offset 60 in the layer and is drawn stretched to the
         // given rect.
-        DrawImageInRect(aGraphics, (Gdiplus.Image*)GetGdiImage(GetGdiImagePointer((Globals.ImageHolder*)((byte*)a + 60))), (Gdiplus.RectF*)aRect);
+        DrawImageInRect(aGraphics, (Gdiplus.Image*)GetGdiImage(GetGdiImagePointer((NativeStd.GdiImageAutoPtr*)((Globals.ImageHolder*)((byte*)a + 60)))), (Gdiplus.RectF*)aRect);
     }
 
     internal static unsafe Globals.FontHolder* BindFooterFont(Globals.FontHolder* a, Gdiplus.Font* aPtr)
@@ -874,7 +874,7 @@ internal partial class Module1
 
     internal static unsafe Globals.ImageHolder* BindImage(Globals.ImageHolder* a, gdi.GdiPlusImage_t* aPtr)
     {
-        SetGdiImagePointer((NativeStd.ImageAutoPtr*)a, aPtr);
+        SetGdiImagePointer((NativeStd.GdiImageAutoPtr*)((NativeStd.ImageAutoPtr*)a), aPtr);
         return a;
     }
 

@@ -10,7 +10,7 @@ internal partial class Module1
     internal unsafe static NativeStd.PlotInfoIterator2* AdvanceSeriesCursor(NativeStd.PlotInfoIterator2* pIterator)
     {
         // A cursor that is not bound to any container cannot be stepped.
-        if (!IsIteratorBound((NativeStd._Iterator_base_aux*)pIterator))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((NativeStd._Iterator_base_aux*)pIterator)))
         {
             _invalid_parameter_noinfo();
         }
@@ -54,7 +54,7 @@ internal partial class Module1
     {
         // Cursors can only be compared when the left one is bound and both share the same
         // container base. Comparing positions from different vectors would be meaningless.
-        if (!IsIteratorBound((NativeStd._Iterator_base_aux*)pLeft) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)pLeft, (NativeStd._Iterator_base_aux*)pRight))
+        if (!IsIteratorBound((NativeStd._Iterator_base_secure*)((NativeStd._Iterator_base_aux*)pLeft)) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)pLeft, (NativeStd._Iterator_base_aux*)pRight))
         {
             _invalid_parameter_noinfo();
         }
@@ -1120,7 +1120,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static NativeStd.ConverterIterator* AssignCpi(Plotting.ConverterHolder* pConverterBase, NativeStd.ConverterIterator* aIterator)
     {
-        AssignCapacityQuery((NativeStd.CapacityQuery*)((byte*)pConverterBase + 4), aIterator);
+        AssignCapacityQuery((NativeStd.CapacityQuery*)((byte*)pConverterBase + 4), (NativeStd.CapacityQuery*)aIterator);
         return aIterator;
     }
 }

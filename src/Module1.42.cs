@@ -226,7 +226,7 @@ partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreSymbolsEmpty(plt.ConverterBCore* self) {
-        bool value = IsSymbolVectorEmpty((NativeStd.ConverterSymbolVector*)((int)(self) + 4));
+        bool value = IsSymbolVectorEmpty((NativeStd.dah*)((NativeStd.ConverterSymbolVector*)((int)(self) + 4)));
         return value;
     }
     internal static unsafe plt.ConverterSymbolType_t* GetSymbolAt(plt.ConverterBCore* self, uint pos) {
@@ -773,7 +773,7 @@ partial class Module1 {
         return value;
     }
     internal static unsafe void ReleaseDaqHandle(Globals.DaqHandle* self) {
-        ReleaseNativeHandle(self);
+        ReleaseNativeHandle((Globals.NativeHandle2*)self);
     }
     internal static unsafe NativeStd.CqdElement* InitCqdElement(NativeStd.CqdElement* self, double* _Val1, double* _Val2) {
         *(double*)self = *_Val1;

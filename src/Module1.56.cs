@@ -549,7 +549,7 @@ internal partial class Module1
         // An offset of exactly zero gets the bare "GMT" label with no sign or digits.
         if (aUtcOffset == System.TimeSpan.Zero)
         {
-            result = awmb().GetString("GMT");
+            result = GetResManager2().GetString("GMT");
         }
         else
         {
@@ -560,11 +560,11 @@ internal partial class Module1
             {
                 // The format strings pass through the localization lookup, so a translation may
                 // change the text but must keep the {0} and {1} placeholders.
-                format = awmb().GetString("GMT+{0:00}:{1:00}");
+                format = GetResManager2().GetString("GMT+{0:00}:{1:00}");
             }
             else
             {
-                format = awmb().GetString("GMT-{0:00}:{1:00}");
+                format = GetResManager2().GetString("GMT-{0:00}:{1:00}");
             }
             // Only the Hours and Minutes parts are used, so days and seconds are dropped. An
             // offset of 1 day 2 hours would print as 02:00.
@@ -606,7 +606,7 @@ internal partial class Module1
     {
         // Writes the value as 8 raw bytes using registry value type 3, which is binary in the
         // Win32 registry API.
-        awrn(a, aName, 3u, (void*)aValue, 8u);
+        WriteRegistryValue((Windows2.RegKey_t*)a, aName, 3u, (void*)aValue, 8u);
     }
 
     internal static void ComputeQts()

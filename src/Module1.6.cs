@@ -232,7 +232,7 @@ internal partial class Module1
 	internal static void MoveToScreenContaining(Rectangle aScreenBoundsRect)
 	{
 		Screen screen = null;
-		if (!awte(awtf()))
+		if (!awte(GetUserDataEditor()))
 		{
 			return;
 		}

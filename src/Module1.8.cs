@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal unsafe static void SetRubberBandPosition([In] RubberBandImpl_t* a, [In] Position_t* aPosition)
     {
-        AssignPosition((GlobalStateUnit*)((byte*)a + 64), aPosition);
+        SetPositionValue((GlobalStateUnit*)((byte*)a + 64), aPosition);
         RefreshRubberBand(a);
     }
 

@@ -63,14 +63,6 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a position (latitude and longitude semicircles) in the state unit.
-    /// </summary>
-    internal static void AssignPosition(GlobalStateUnit* aUnit, Position_t* aPosition)
-    {
-        *(ulong*)aUnit = *(ulong*)aPosition;
-    }
-
-    /// <summary>
     /// Sets a point's x and y.
     /// </summary>
     internal static Point_t* SetPoint(Point_t* aPoint, float aX, float aY)

@@ -432,4 +432,28 @@ unsafe internal partial class Module1
         aInserted = true;
         return lNew;
     }
+
+    /// <summary>
+    /// lower_bound: the first node (value at +12) whose value is not ordered before aKey, or the
+    /// head when there is none.
+    /// </summary>
+    internal static byte* TreeLowerBound(void* aTree, byte* aKey, TreeKeyLess aLess)
+    {
+        byte* lHead = TreeHead(aTree);
+        byte* lNode = TreeParentOf(lHead);
+        byte* lBound = lHead;
+        while (lNode != lHead)
+        {
+            if (aLess(lNode + 12, aKey))
+            {
+                lNode = TreeRightOf(lNode);
+            }
+            else
+            {
+                lBound = lNode;
+                lNode = TreeLeftOf(lNode);
+            }
+        }
+        return lBound;
+    }
 }

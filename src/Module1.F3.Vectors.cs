@@ -90,16 +90,7 @@ unsafe internal partial class Module1
     // An owning pointer to a series head.
     internal static void InitHeadPointer(HeadPointer* _This, plt.SeriesHead* _Ptr) => *(plt.SeriesHead**)_This = _Ptr;
 
-    internal static void SetHeadPointer(HeadPointer* _This, plt.SeriesHead* _Ptr)
-    {
-        plt.SeriesHead* lOld = *(plt.SeriesHead**)_This;
-        if (lOld != _Ptr)
-        {
-            @delete(lOld);
-        }
-        *(plt.SeriesHead**)_This = _Ptr;
-    }
-
+    internal static void SetHeadPointer(HeadPointer* _This, plt.SeriesHead* _Ptr) => ResetOwnedPointer(_This, _Ptr);
     internal static void ResetHeadPointer(HeadPointer* _This) => SetHeadPointer(_This, null);
 
     // The base-class destructors of the depth containers free the iterator proxy.

@@ -289,4 +289,21 @@ unsafe internal partial class Module1
     /// The series vector's destructor frees its storage.
     /// </summary>
     internal static void DestroySeriesVector(NativeStd.DequeBuffer* aSeries) => FreePlainVector(aSeries);
+
+    /// <summary>
+    /// A zero-terminated UTF-8 string as a managed string; a null pointer gives the empty string.
+    /// </summary>
+    internal static string Utf8ToDotNetString(sbyte* aText)
+    {
+        if (aText == null)
+        {
+            return string.Empty;
+        }
+        int lLength = 0;
+        while (aText[lLength] != 0)
+        {
+            lLength++;
+        }
+        return new string(aText, 0, lLength, System.Text.Encoding.UTF8);
+    }
 }

@@ -116,7 +116,7 @@ partial class Module1 {
   }
 
   internal static unsafe void SetRegistryValue(Windows2.RegKey_t* a, NativeStd.NativeString* aName, NativeStd.NativeString* aString) {
-    awoy(a, aName, aString);
+    awsj((win.RegKey_t*)a, aName, aString);
   }
 
   internal static unsafe Globals.PointerSlot* AssignPointerSlot(Globals.PointerSlot* a, NativeStd.NativeString* rhs) {

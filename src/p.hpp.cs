@@ -111,7 +111,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyLinks(Links_t* a)
     {
-        DestroyEntryVector((EntryVector*)a);
+        ClearNameStrings((EntryVector*)a);
     }
 
     internal static void DestroyTrackLine(TrackLine_t* a)

@@ -41,7 +41,7 @@ internal partial class Module1
         System.Diagnostics.Process process = default;
         string fileName = default;
         // If this check is true, nothing is launched and the user only sees the error box.
-        if (awoq(aujp()))
+        if (awoq(GetWebUpdaterPath()))
         {
             System.Windows.Forms.MessageBox.Show(
                 owner: GetApplication().MainWindowHandle,
@@ -59,7 +59,7 @@ internal partial class Module1
                 process = new();
                 // The executable path comes from awor; a missing or bad file surfaces as a
                 // Win32Exception from Start and is caught below.
-                fileName = new(awor(aujp()));
+                fileName = new(awor(GetWebUpdaterPath()));
                 process.StartInfo.FileName = fileName;
                 // The unit id argument is added only when the device reports one, so otherwise the
                 // updater starts with no arguments.

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
+// furthest access: +0, 4 bytes (int), in src/Module1.14.cs:303
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
+// no offset is read or written through a pointer to it yet
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BrowserContainerC
     {
+        // furthest access: +12, 8 bytes (BrowserIntf_t.Listener_t*), in src/Module1.14.cs:545
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BulkFilter
     {
+        // furthest access: a RouteTagListHandle at +4, in src/Module1.5.cs:476
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

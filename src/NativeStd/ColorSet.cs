@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 8 bytes (ColorTree._Node*), in src/Module1.27.cs:610
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ColorSet
     {
+        // furthest access: +4, 8 bytes (ColorTree._Node*), in src/Module1.27.cs:668
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

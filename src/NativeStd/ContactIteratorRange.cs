@@ -4,10 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +4, 4 bytes (uint), in src/Module1.F1.Options.cs:70
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ContactIteratorRange
     {
     }

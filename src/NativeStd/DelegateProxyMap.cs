@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: a ProxyHandle at +4, in src/p.hpp.cs:439
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +20, 8 bytes (NativeStd.NativeString*), in src/Module1.6.cs:113
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

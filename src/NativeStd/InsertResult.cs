@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +4, 1 bytes (byte), in src/module1.12.cs:70
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

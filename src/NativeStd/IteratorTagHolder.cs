@@ -4,10 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +4, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:97
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct IteratorTagHolder
     {
     }

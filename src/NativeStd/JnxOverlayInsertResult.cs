@@ -4,10 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +8, 1 bytes (addr), in src/Module1.F1.OverlaySets.cs:145
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 9)]
     internal struct JnxOverlayInsertResult
     {
     }

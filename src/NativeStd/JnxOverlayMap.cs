@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +28, 4 bytes (int), in src/Module1.58.cs:649
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct JnxOverlayMap
     {
+        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:96
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,10 +20,11 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:151
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal struct iterator
         {
         }

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +20, 8 bytes (NativeStd.KeyContainer._Node*), in src/Module1.40.cs:597
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct KeyContainer
     {
+        // furthest access: +4, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.4.cs:85
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -26,6 +29,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

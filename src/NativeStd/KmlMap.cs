@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +28, 4 bytes (uint), in src/Module1.F1.Options.cs:172
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct KmlMap
     {
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 8 bytes (NativeStd.tv._Node*), in src/Module1.16.cs:798
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct KmlTreeNodes
     {
+        // furthest access: +12, 60 bytes (gdb.KmlOverlayDataId_t), in src/Module1.17.cs:308
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

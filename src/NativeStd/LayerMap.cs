@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LayerMap
     {
+        // furthest access: a LayerTree.iterator at +4, in src/Module1.38.cs:692
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

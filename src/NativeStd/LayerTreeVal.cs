@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LayerTreeVal
     {
+        // furthest access: +12, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.39.cs:71
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // explicit layout: the fields and their offsets are in LineSectionVector.Fields.cs
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

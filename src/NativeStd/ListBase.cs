@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +16, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.20.cs:744
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct ListBase
     {
+        // furthest access: +4, 8 bytes (NativeStd.ListBase._Node*), in src/Module1.45.cs:674
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

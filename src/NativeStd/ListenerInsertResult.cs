@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +8, 1 bytes (bool), in src/Module1.F3.TreeInsert.cs:74
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

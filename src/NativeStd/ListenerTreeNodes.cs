@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListenerTreeNodes
     {
+        // furthest access: +12, 8 bytes (bc.ProfileSelection_t.Listener_t*), in src/Module1.44.cs:829
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

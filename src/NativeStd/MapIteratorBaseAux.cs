@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapTree
     {
+        // furthest access: +4, 8 bytes (NativeStd.MapTreeBase._Node*), in src/Module1.19.cs:41
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 8 bytes (NativeContainer._Node*), in src/Module1.5.cs:939
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NativeContainer
     {
+        // furthest access: +12, 61 bytes (gdb.RouteId_t), in src/Module1.F1.Routes.cs:62
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 8 bytes (void*), in src/Module1.5.cs:965
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -26,6 +29,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeChainN
     {
+        // furthest access: +8, 8 bytes (snr.SonarDisplay_t*), in src/Module1.50.cs:613
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 4 bytes (int), in src/Module1.45.cs:688
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     internal struct NodeHeader2
     {
+        // furthest access: +4, 4 bytes (int), in src/Module1.45.cs:511
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -26,6 +29,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 1 bytes (addr), in src/Module1.generated.cs:92
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

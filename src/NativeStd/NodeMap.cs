@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +28, 4 bytes (int), in src/Module1.24.cs:333
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NodeMap
     {
+        // furthest access: +4, 8 bytes (NativeStd.MapTreeCore._Node*), in src/Module1.22.cs:1245
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

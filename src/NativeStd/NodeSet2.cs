@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // explicit layout: the fields and their offsets are in NodeSet2.Fields.cs
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal partial struct NodeSet2
     {
+        // explicit layout: the fields and their offsets are in NodeSet2.Fields.cs
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

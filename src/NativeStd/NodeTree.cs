@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // explicit layout: the fields and their offsets are in NodeTree.Fields.cs
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal partial struct NodeTree
     {
+        // furthest access: +12, 8 bytes (tdb.ProductSelectionListener_t*), in src/Module1.22.cs:508
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // explicit layout: the fields and their offsets are in NodeTree.Fields.cs
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -26,6 +29,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +0, 8 bytes (map.NearestResultIntf_t*), in src/Module1.25.cs:296
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

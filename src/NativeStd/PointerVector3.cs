@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +20, 4 bytes (int), in src/plt/Module1.cs:236
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +16, 8 bytes (NativeStd.PointerVector2**), in src/Module1.30.cs:998
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

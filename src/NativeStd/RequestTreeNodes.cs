@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RequestTreeNodes
     {
+        // furthest access: +21, 1 bytes (sbyte), in src/0x00400000+0x5b18d0.exe.cs:279
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

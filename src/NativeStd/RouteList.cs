@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.4.cs:149
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct RouteList
     {
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.4.cs:256
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

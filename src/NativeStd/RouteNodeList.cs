@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 4 bytes (int), in src/Module1.33.cs:375
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct RouteNodeList
     {
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:351
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,10 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +0, 8 bytes (snr.SonarScale_t*), in src/Module1.F3.Sonar.cs:15
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ScaleHandle
     {
     }

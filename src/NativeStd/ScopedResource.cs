@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +0, 4 bytes (uint), in src/Module1.F4.ActiveData.cs:285
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +8, 44 bytes (mat.MatrixContainer), in src/Module1.35.cs:652
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

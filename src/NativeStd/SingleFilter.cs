@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SingleFilter
     {
+        // furthest access: a RouteTagHandle at +4, in src/Module1.5.cs:580
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

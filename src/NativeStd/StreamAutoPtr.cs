@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +0, 8 bytes (bin.ostream*), in src/Module1.21.cs:449
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 8 bytes (TileTreeBase._Node*), in src/p.hpp.cs:572
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TileTree
     {
+        // furthest access: +4, 8 bytes (TileTreeBase._Node*), in src/Module1.F4.ActiveData.cs:229
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

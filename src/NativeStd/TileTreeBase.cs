@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TileTreeBase
     {
+        // allocated with @new(108u) in src/Module1.F4.ActiveData.cs:207
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +20, 4 bytes (int), in src/Module1.53.cs:1172
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

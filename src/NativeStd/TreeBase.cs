@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeBase
     {
+        // furthest access: +21, 1 bytes (addr), in src/Module1.23.cs:192
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeTraitsD
     {
+        // furthest access: +8, 8 bytes (NativeStd.TreeTraitsD._Node*), in src/Module1.9.cs:1075
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +8, 64 bytes (jnx.Layer_t), in src/Module1.35.cs:648
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +4, 4 bytes (int), in src/module1.48.cs:396
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,6 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +24, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.19.cs:343
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ahu
     {
+        // furthest access: +8, 5 bytes (gcs.ProviderResolutionOption_t), in src/Module1.59.cs:801
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +28, 4 bytes (uint), in src/Module1.F1.Paths.cs:237
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal unsafe partial struct atk
     {
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Paths.cs:229
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -18,6 +20,7 @@ namespace NativeStd
         {
         }
 
+        // furthest access: +4, 8 bytes (NativeStd.atk._Node*), in src/Module1.13.cs:557
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -26,6 +29,7 @@ namespace NativeStd
         {
         }
 
+        // no offset is read or written through a pointer to it yet
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

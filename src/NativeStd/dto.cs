@@ -4,10 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // furthest access: +20, 20 bytes (gdb.Track_t.iterator), in src/Module1.54.cs:355
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 33)]
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
     internal struct dto
     {
     }

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct dyg
     {
+        // furthest access: +8, 232 bytes (gcs.Provider_t), in src/Module1.59.cs:809
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct mj
     {
+        // furthest access: +8, 129 bytes (gdb.Trackpoint_t), in src/Module1.2.cs:302
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

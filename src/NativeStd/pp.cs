@@ -4,12 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
+    // no offset is read or written through a pointer to it yet
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct pp
     {
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.55.cs:697
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -99,7 +99,7 @@ internal partial class ActivityProfilesBulkRouteToolBar_t : ActivityProfilesTool
 
     // Only changes touching table 1 reapply the selection; the id is still computed for every
     // transaction.
-    if (Module1.ContainsTable(aTableChanges, 1u))
+    if (Module1.HasTableChanges(aTableChanges, 1u))
     {
       SetActivityProfileSelection(lProfileId);
     }

@@ -368,7 +368,7 @@ namespace bc
                 if (mPreviousCreditCount < mParentDialog.RemainingALaCarteSqKm())
                 {
                     mCreditsNeeded.Text = mParentDialog.CreditsNeededString();
-                    mStatusLabel.Text = string.Format(Module1.GetResManager2().GetString("{0} detected that you've activated some credits."), Module1.ToManagedString(Module1.awog(Module1.awoj())));
+                    mStatusLabel.Text = string.Format(Module1.GetResManager2().GetString("{0} detected that you've activated some credits."), Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData())));
                 }
                 // After 60000 ms of polling, automatic checks stop and the user must press the
                 // button to retry.

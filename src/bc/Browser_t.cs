@@ -37,7 +37,7 @@ unsafe struct Browser_t {
 			if (m_p_native_target == null)
 				throw new System.ArgumentNullException("Delegate call failed: Native sink was not attached or has already detached from the managed proxy (m_p_native_target == NULL). Hint: see if native sink was destructed or not constructed properly");
 
-			Module1.yyl(m_p_native_target, arg0, arg1);
+			Module1.OnBrowserNavigated(m_p_native_target, arg0, arg1);
 		}
 	}
 	#endregion

@@ -192,7 +192,7 @@ unsafe void HandleTransactionComplete(NativeStd.TableChangeSet* aTableChanges) {
     if (mSuspendUpdate) {
         mSuspendUpdate = false;
     }
-    else if (Module1.ugj(aTableChanges, 1)) {
+    else if (Module1.HasTableChanges(aTableChanges, 1)) {
         Redisplay();
     }
 }

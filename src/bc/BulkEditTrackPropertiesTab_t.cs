@@ -153,7 +153,7 @@ namespace bc
 			{
 				// Only a change set that includes table 2 rebuilds the panel; other database
 				// changes are ignored.
-				if (Module1.ContainsTableChange(aTableChanges, 2u))
+				if (Module1.HasTableChanges(aTableChanges, 2u))
 				{
 					this.Redisplay();
 					return;

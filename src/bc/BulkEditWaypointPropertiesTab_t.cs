@@ -1105,7 +1105,7 @@ namespace bc
             }
             else
             {
-                if (Module1.HasTableChanged(aTableChanges, 0))
+                if (Module1.HasTableChanges(aTableChanges, 0))
                 {
                     this.Redisplay();
                 }

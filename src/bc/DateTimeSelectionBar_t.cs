@@ -105,7 +105,7 @@ namespace bc
 		/// </summary>
 		public void SetUfcOffeset(ref glo.TimeSpan_t aUtcOffset)
 		{
-			TimeSpan utcOffset = clr.DateTimePicker_t.TimeSpanFromGlo(ref aUtcOffset);
+			TimeSpan utcOffset = DateTimePicker_t.TimeSpanFromGlo(ref aUtcOffset);
 			SetUfcOffeset(utcOffset);
 		}
 		/// <summary>

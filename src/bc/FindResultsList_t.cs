@@ -54,7 +54,7 @@ namespace bc
             null
             )
             {
-            Module1.awtf().CreateRouteFromNamedTrail( trail ) ;
+            Module1.GetUserDataEditor().CreateRouteFromNamedTrail( trail ) ;
             }
          }
       }
@@ -270,7 +270,7 @@ namespace bc
       // Creating waypoints needs permission to modify data and at least one selection.
       mCreateWptMenuItem.Visible =
          (
-         Module1.awtf().CanModifyData()
+         Module1.GetUserDataEditor().CanModifyData()
          &&
          (
          SelectedItems.Count
@@ -299,7 +299,7 @@ namespace bc
 
       mCreateRouteFromTrailMenuItem.Visible =
          (
-         Module1.awtf().CanModifyData()
+         Module1.GetUserDataEditor().CanModifyData()
          &&
          (
          haveASingleTrail
@@ -312,7 +312,7 @@ namespace bc
          haveASingleTrail
          )
          &&
-         Module1.awtf().CanAddNamedTrailToActiveRoute()
+         Module1.GetUserDataEditor().CanAddNamedTrailToActiveRoute()
          ) ;
 
       // Show and Print stay visible but are greyed out when nothing is selected.

@@ -68,7 +68,7 @@ namespace bc {
 		}
 		
 		private unsafe void Initialize(int aFolderId, gfi.Folder_t * aFolder, ProgressControl_t aProgressControl) {
-			mName            = Module1.ToManagedString(Module1.ToWideString(Module1.GetFolderName(aFolder)));
+			mName            = Module1.ToManagedString(Module1.GetNameString(Module1.GetFolderName(aFolder)));
 			mId              = aFolderId;
 			mIsSmartFolder   = Module1.GetFolderIsSmart(aFolder) != 0;
 			// An id of -1 is the only value that blocks renaming.

@@ -368,6 +368,15 @@ namespace bc
             this.mQuestionPanel.Visible = true;
         }
 
+        private void ReleaseManagedState()
+        {
+            mWorker.Dispose();
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         /// <summary>
         /// The base form is disposed even if ReleaseManagedState throws.
         /// </summary>

@@ -57,7 +57,7 @@ namespace bc {
             // never shrinks below its initial layout.
             Size size = mName.Size;
             mName.MinimumSize = size;
-            Module1.agkq(mName);
+            Module1.ShrinkToAutomaticWidth(mName);
             // The field is set directly rather than through Position, so no PositionChanged is
             // raised during construction.
             mPosition = CalculateBalloonPosition();

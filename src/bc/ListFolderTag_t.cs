@@ -158,7 +158,7 @@ namespace bc
 				}
 				else
 				{
-					ProgressControl_t progressControl = new ProgressControl_t(aUIEvents, (AbortIntf_t*)Module1.atjw(), (ProgressControl_t.Listener_t)this);
+					ProgressControl_t progressControl = new ProgressControl_t(aUIEvents, (AbortIntf_t*)Module1.GetNoAbortHandler(), (ProgressControl_t.Listener_t)this);
 					base.ProgressControl = progressControl;
 					base.ProgressControl.ValueChanged += new ProgressHandler_t(this.HandleProgressValueChanged);
 				}
@@ -266,7 +266,7 @@ namespace bc
 			}
 			else
 			{
-				base.SetParent(Module1.admv(this.mFolderDatabase, aParentId));
+				base.SetParent(Module1.FindFolderDisplayGroup(this.mFolderDatabase, aParentId));
 				return;
 			}
 		}

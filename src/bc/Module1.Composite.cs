@@ -41,14 +41,14 @@ namespace bc
         public unsafe override void SendData()
         {
             base.PrepareSyncSending();
-            bool flag = Module1.xcv(this.mSendingUserData.op_MemberSelection());
+            bool flag = Module1.IsVectorEmpty(this.mSendingUserData.op_MemberSelection());
             if (flag)
             {
                 this.FinishedSending();
             }
             else
             {
-                Module1.xcb(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mSendingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), gdx.XferDirection_t.Send, true);
+                Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mSendingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), gdx.XferDirection_t.Send, true);
             }
         }
         /// <summary>
@@ -101,7 +101,7 @@ namespace bc
             }
             else
             {
-                bool flag2 = Module1.xcv(this.mReceivingUserData.op_MemberSelection());
+                bool flag2 = Module1.IsVectorEmpty(this.mReceivingUserData.op_MemberSelection());
                 if (flag2)
                 {
                     // FinishedReceiving is queued on the main window's thread instead of being
@@ -113,7 +113,7 @@ namespace bc
                 {
                     gdx.XferDirection_t aDirection = gdx.XferDirection_t.Receive;
                     bool aSync = false;
-                    Module1.xcb(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mReceivingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), aDirection, aSync);
+                    Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mReceivingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), aDirection, aSync);
                 }
             }
         }

@@ -24,6 +24,60 @@ namespace bc {
       private readonly Native.SafeBitmapHandle mBitmap;
 
       /// <summary>
+      /// Shows fully opaque over aOwner and keeps its offset from the owner when the owner moves
+      /// (while FollowParentMove is set).
+      /// </summary>
+      public SimpleLayeredForm_t(Form aOwner)
+      {
+         mBitmap = new Native.SafeBitmapHandle();
+         mAlpha = 255;
+         Owner = aOwner;
+         aOwner.LocationChanged += HandleOwnerLocationChanged;
+         LocationChanged += HandleThisLocationChanged;
+      }
+
+      /// <summary>
+      /// Draws the form, background and controls, into the form's bitmap and repaints it.
+      /// </summary>
+      private void Render()
+      {
+         if (Width > 0 && Height > 0)
+         {
+            Bitmap lBitmap = new Bitmap(Width, Height, PixelFormat.Format32bppArgb);
+            DrawToBitmap(lBitmap, new Rectangle(Point.Empty, Size));
+            mBitmap.Reset(lBitmap);
+            Invalidate(true);
+         }
+      }
+
+      /// <summary>
+      /// Applies Alpha to the whole form; while hidden, the blend waits until it is shown.
+      /// </summary>
+      private void UpdateBlending()
+      {
+         if (!Visible)
+         {
+            mUpdateOnVisibleChanged = true;
+            return;
+         }
+         Opacity = mAlpha / 255.0;
+      }
+
+      private void UpdatePosition()
+      {
+         Update();
+      }
+
+      private void Cleanup()
+      {
+         if (Owner != null)
+         {
+            Owner.LocationChanged -= HandleOwnerLocationChanged;
+         }
+         LocationChanged -= HandleThisLocationChanged;
+      }
+
+      /// <summary>
       /// Moves the form without the move being taken as a user drag, so the stored offset from the
       /// owner is kept.
       /// </summary>

@@ -21,7 +21,7 @@ namespace bc
 
 			// The subscription lasts for the object's lifetime. Starting sonar playback ends any
 			// rubber banding in progress.
-			Module1.GetManagedAnimator(Module1.GetPlaybackController().SonarImageAnimator).SonarImageAnimatorStarted += HandleAnimatorStarted;
+			Module1.GetPlaybackController().SonarImageAnimator.SonarImageAnimatorStarted += HandleAnimatorStarted;
 		}
 
 		public virtual void Deselect()

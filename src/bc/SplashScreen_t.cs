@@ -102,6 +102,12 @@ namespace bc
 			}
 		}
 
+		private void ReleaseResources() {
+			if ( components != null ) {
+				components.Dispose();
+			}
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>

@@ -16,7 +16,7 @@ namespace bc
             public unsafe Transfer_t(string aDestinationFilePath)
             {
                 mDestinationFilePath = aDestinationFilePath;
-                mProgress = new Native.ProgressControl_t(Module1.atjw(), Module1.athy());
+                mProgress = new Native.ProgressControl_t(Module1.GetNoAbortHandler(), Module1.GetNoProgressListener());
             }
 
             public Native.ProgressControl_t Progress

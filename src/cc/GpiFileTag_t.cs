@@ -1,6 +1,5 @@
 using System;
 using Native;
-using poi;
 
 namespace cc
 {

@@ -76,4 +76,12 @@ unsafe internal partial class Module1
     {
         ReleaseReference(aWorker);
     }
+
+    /// <summary>
+    /// A background task's destructor: its thread-side state belongs to the messaging library,
+    /// which holds none here.
+    /// </summary>
+    internal static void DisposeBackgroundTask(bc.BackgroundTask_t.Task_t* aTask)
+    {
+    }
 }

@@ -1,0 +1,30 @@
+using System;
+
+namespace bc
+{
+    /// <summary>
+    /// A device whose software is being updated. The update dialog tells it when the user cancels;
+    /// the transfer that runs the update watches Cancelled (or the UserCancelled event) and stops.
+    /// </summary>
+    internal class UpdateDevice_t
+    {
+        public event EventHandler UserCancelled;
+
+        public bool Cancelled
+        {
+            get { return mCancelled; }
+        }
+
+        public void HandleUserCancelled()
+        {
+            mCancelled = true;
+            EventHandler lHandler = UserCancelled;
+            if ( lHandler != null )
+            {
+                lHandler( this, EventArgs.Empty );
+            }
+        }
+
+        private bool mCancelled;
+    }
+}

@@ -1,4 +1,0 @@
-// Native namespace that first-commit files import; nothing in it is used yet.
-namespace poi
-{
-}

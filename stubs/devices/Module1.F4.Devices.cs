@@ -1,0 +1,242 @@
+// Stands in for the native device engine: the device registry, the card map indexing and GPI file
+// workers, the transfer algorithms that talk to GPS units, memory cards and base stations, the
+// device software updates (the web updater and the update records) and the custom POI (GPI) file
+// manager. It keeps what the program hands it (registered devices, queued work, enabled files)
+// and gives it back; no device protocol runs here, so no transfer moves data, no base station
+// answers and no update or POI file is found.
+
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+unsafe internal partial class Module1
+{
+    // ---- the device registry ----
+
+    static readonly List<bc.Device_t> sRegisteredDevices = new List<bc.Device_t>();
+    static readonly List<bc.BaseStationGps_t> sRegisteredBaseStations = new List<bc.BaseStationGps_t>();
+
+    internal static void RegisterDevice(bc.Device_t aDevice)
+    {
+        lock (sRegisteredDevices)
+        {
+            if (!sRegisteredDevices.Contains(aDevice))
+            {
+                sRegisteredDevices.Add(aDevice);
+            }
+        }
+    }
+
+    internal static void RegisterBaseStation(bc.BaseStationGps_t aBaseStation)
+    {
+        lock (sRegisteredBaseStations)
+        {
+            if (!sRegisteredBaseStations.Contains(aBaseStation))
+            {
+                sRegisteredBaseStations.Add(aBaseStation);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The engine watches a new device group for the device's data; nothing is watched here.
+    /// </summary>
+    internal static void OnDeviceGroupCreated(bc.Device_t aDevice)
+    {
+    }
+
+    static readonly List<bc.MapDevice_t> sCardMapIndexingQueue = new List<bc.MapDevice_t>();
+    static readonly List<bc.DataDevice_t> sGpiFileTransferQueue = new List<bc.DataDevice_t>();
+
+    /// <summary>
+    /// Queues a card for map indexing; the indexing worker of the engine does not run here, so
+    /// the card stays queued.
+    /// </summary>
+    internal static void QueueCardMapIndexing(bc.CardInstall_t* aWorker, bc.MapDevice_t aDevice)
+    {
+        lock (sCardMapIndexingQueue)
+        {
+            sCardMapIndexingQueue.Add(aDevice);
+        }
+    }
+
+    internal static void QueueGpiFileTransfer(bc.GpiFileTransfer_t* aWorker, bc.DataDevice_t aDevice)
+    {
+        lock (sGpiFileTransferQueue)
+        {
+            sGpiFileTransferQueue.Add(aDevice);
+        }
+    }
+
+    /// <summary>
+    /// The device a shared device pointer refers to: the pointer in its first word.
+    /// </summary>
+    internal static gdx.Device_t* GetDevice(Globals.DeviceBlock* aBlock) => *(gdx.Device_t**)aBlock;
+
+    /// <summary>
+    /// The item a shared GPI file pointer refers to: the pointer in its first word.
+    /// </summary>
+    internal static Native.GpiFileManagerItem_t* GetManagerItem(Globals.NativeGpiFile* aFile) => *(Native.GpiFileManagerItem_t**)aFile;
+
+    // ---- transfers ----
+
+    /// <summary>
+    /// No abort handler: a progress control made with it cannot be aborted from the engine side.
+    /// </summary>
+    internal static Native.AbortIntf_t* GetNoAbortHandler() => null;
+
+    internal static Native.ProgressControl_t.Listener_t GetNoProgressListener() => null;
+
+    /// <summary>
+    /// Starts a transfer between the program's data and a device. No device protocol runs here,
+    /// so nothing is transferred.
+    /// </summary>
+    internal static void StartTransfer<TDirection>(void* aAlgorithm, void* aData, TDirection aDirection, bool aFlag)
+    {
+    }
+
+    internal static void StartSyncTransfer<TDirection>(void* aAlgorithm, void* aData, TDirection aDirection, bool aFlag)
+    {
+    }
+
+    internal static void StartSyncTransfer<TDirection>(void* aAlgorithm, void* aData, void* aAdvancedInfo, TDirection aDirection, bool aFlag)
+    {
+    }
+
+    /// <summary>
+    /// The transfer end point of a device database is the database itself.
+    /// </summary>
+    internal static gdb.Database_t* ToTransferEndpoint(gfi.Database_t* aDatabase) => ToGdbDatabase(aDatabase);
+
+    /// <summary>
+    /// The geographic database inside a device's file database. The engine's file databases hold
+    /// none here.
+    /// </summary>
+    internal static gdb.Database_t* ToGdbDatabase(gfi.Database_t* aDatabase) => null;
+
+    /// <summary>
+    /// Whether the database holds geotagged photos; the engine reads no photo data here.
+    /// </summary>
+    internal static bool HasGeoTaggedPhotos(gdb.Database_t* aDatabase) => false;
+
+    // ---- base stations ----
+
+    internal static void RequestBaseStationData(bsm.BaseStationClient_t* aClient, NativeStd.NativeString* aDeviceId)
+    {
+    }
+
+    internal static void CancelBaseStationRequests(bsm.BaseStationClient_t* aClient)
+    {
+    }
+
+    // ---- device software updates ----
+
+    static NativeStd.NativeString* sWebUpdaterPath;
+
+    /// <summary>
+    /// The path of the installed web updater; none is installed here, so the path is empty.
+    /// </summary>
+    internal static NativeStd.NativeString* GetWebUpdaterPath()
+    {
+        return NewManagedNativeString(ref sWebUpdaterPath, string.Empty);
+    }
+
+    // An update record holds its application information, which holds the release notes as a
+    // UTF-8 string; the records come from the update service, which is not reached here, and carry
+    // no notes.
+
+    internal static void* upd_GetUpdateAppInfo(upd.UnitFirmwareUpdate_t* aUpdate) => aUpdate;
+
+    internal static void* upd_GetAppInfo(void* aUpdateAppInfo) => aUpdateAppInfo;
+
+    internal static sbyte* upd_GetAppInfoReleaseNotes(void* aAppInfo) => null;
+
+    internal static bool upd_IsStringValid(sbyte* aString) => aString != null;
+
+    internal static sbyte* upd_GetStringValue(sbyte* aString) => aString;
+
+    // ---- the custom POI (GPI) file manager ----
+
+    sealed class GpiFileManagerState
+    {
+        public readonly HashSet<string> mDisabledFiles = new HashSet<string>();
+        public NativeStd.GpiFileItemList* mItems;
+        public NativeStd.UniqueGpiFileItemList* mUniqueItems;
+    }
+
+    static readonly Dictionary<IntPtr, GpiFileManagerState> sGpiFileManagers = new Dictionary<IntPtr, GpiFileManagerState>();
+
+    static GpiFileManagerState GpiFileManagerStateOf(bc.GpiFileManagerImpl_t* aManager)
+    {
+        lock (sGpiFileManagers)
+        {
+            GpiFileManagerState lState;
+            if (!sGpiFileManagers.TryGetValue((IntPtr)aManager, out lState))
+            {
+                lState = new GpiFileManagerState();
+                // Empty lists: a zeroed container holds no element.
+                lState.mItems = (NativeStd.GpiFileItemList*)NewZeroedBlock((uint)Math.Max(sizeof(NativeStd.GpiFileItemList), 32));
+                lState.mUniqueItems = (NativeStd.UniqueGpiFileItemList*)NewZeroedBlock((uint)Math.Max(sizeof(NativeStd.UniqueGpiFileItemList), 32));
+                sGpiFileManagers.Add((IntPtr)aManager, lState);
+            }
+            return lState;
+        }
+    }
+
+    internal static NativeStd.GpiFileItemList* GetGpiFileItems(bc.GpiFileManagerImpl_t* aManager) => GpiFileManagerStateOf(aManager).mItems;
+
+    internal static NativeStd.UniqueGpiFileItemList* GetUniqueGpiFileItems(bc.GpiFileManagerImpl_t* aManager) => GpiFileManagerStateOf(aManager).mUniqueItems;
+
+    internal static void EnableGpiFile(bc.GpiFileManagerImpl_t* aManager, NativeStd.NativeString* aItemId)
+    {
+        GpiFileManagerStateOf(aManager).mDisabledFiles.Remove(ToManagedString(aItemId));
+    }
+
+    internal static void DisableGpiFile(bc.GpiFileManagerImpl_t* aManager, NativeStd.NativeString* aItemId)
+    {
+        GpiFileManagerStateOf(aManager).mDisabledFiles.Add(ToManagedString(aItemId));
+    }
+
+    /// <summary>
+    /// Forgets the files of a device; the manager holds none here.
+    /// </summary>
+    internal static void RemoveGpiFiles(bc.GpiFileManagerImpl_t* aManager, bc.UniqueDeviceId_t* aDeviceId)
+    {
+    }
+
+    internal static bc.GpiFileManagerEvents_t GetGpiFileManagerEvents(bc.GpiFileManagerImpl_t* aManager)
+    {
+        return Native.Singleton_t<bc.GpiFileManagerEvents_t>.Instance;
+    }
+
+    static tdb.Copyright_t.CopyrightInfo_t* sEmptyGpiFileInfo;
+
+    /// <summary>
+    /// The copyright information of a GPI file; the engine reads no file here, so it is empty.
+    /// </summary>
+    internal static tdb.Copyright_t.CopyrightInfo_t* GetGpiFileInfo(Native.GpiFileManagerItem_t* aItem)
+    {
+        if (sEmptyGpiFileInfo == null)
+        {
+            sEmptyGpiFileInfo = (tdb.Copyright_t.CopyrightInfo_t*)NewZeroedBlock((uint)Math.Max(sizeof(tdb.Copyright_t.CopyrightInfo_t), 36));
+            InitEmptyNativeString(GetCopyrightText(sEmptyGpiFileInfo));
+        }
+        return sEmptyGpiFileInfo;
+    }
+
+    // ---- the fields of a GPI search result (a point of a custom POI file) ----
+
+    static NativeStd.NativeString* sEmptyGpiField;
+
+    static NativeStd.NativeString* EmptyGpiField() => NewManagedNativeString(ref sEmptyGpiField, string.Empty);
+
+    internal static NativeStd.NativeString* GetPhone2(void* aResult) => EmptyGpiField();
+
+    internal static NativeStd.NativeString* GetFax(void* aResult) => EmptyGpiField();
+
+    internal static NativeStd.NativeString* GetEmail(void* aResult) => EmptyGpiField();
+
+    internal static NativeStd.NativeString* GetHomepage(void* aResult) => EmptyGpiField();
+
+    internal static NativeStd.NativeString* GetExtraInfo(void* aResult) => EmptyGpiField();
+}
