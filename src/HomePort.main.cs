@@ -1,6 +1,10 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using NativeStd;
+using ListenerTree = NativeStd.ListenerTreeNodes;
+using TrackpointList = NativeStd.mj;
+using SegmentList = NativeStd.lg;
+using TzIteratorBase = NativeStd.SequenceIteratorCore;
 
 internal partial class Module1 {
     internal static unsafe void ClearTree(TreeMap2* a)
@@ -265,7 +269,7 @@ internal partial class Module1 {
     
     internal static unsafe ListenerTree._Node* AllocateHead(NodeAllocator* a, uint _Count)
     {
-        ListenerTree._Node* _Tmp = (ListenerTree._Node*)AllocateNodes(_Count, null);
+        ListenerTree._Node* _Tmp = AllocateArray(_Count, (ListenerTree._Node*)null);
         return _Tmp;
     }
     
@@ -455,7 +459,7 @@ internal partial class Module1 {
     internal static unsafe ConditionSet.ConditionSetNode* SegmentBegin(ConditionSet* a, ConditionSet.ConditionSetNode* b)
     {
         MakeConditionIterator((ConditionSet.ConditionSetNode*)b,
-            (SegmentList._Node*)*(int*)LgHeadLink((SegmentList._Node*)*(int*)((byte*)a + 20)), a);
+            (ConditionNodeBase._Node*)*(int*)LgHeadLink((SegmentList._Node*)*(int*)((byte*)a + 20)), a);
         ConditionSet.ConditionSetNode* _Ret = (ConditionSet.ConditionSetNode*)b;
         return _Ret;
     }
@@ -861,7 +865,7 @@ internal partial class Module1 {
     internal static unsafe bool ElementNotEqual(PointerIterator* a, PointerIterator* _Right)
     {
         bool _Bool1;
-        _Bool1 = !PointerIteratorsEqual((PointerIterator*)a, _Right);
+        _Bool1 = !PointerIteratorsEqual((PointerListIterator*)a, (PointerListIterator*)_Right);
         bool _Ret = _Bool1;
         return _Ret;
     }

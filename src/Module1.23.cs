@@ -4,15 +4,6 @@ using System.Runtime.InteropServices;
 internal partial class Module1 {
 	
 	/// Return Type: void
-	///__formal: void*
-	[DllImportAttribute("ucrtbased.dll", EntryPoint="??3@YAXPEAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-
-	/// Return Type: void
-	[DllImportAttribute("ucrtbased.dll", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-	[System.Security.SuppressUnmanagedCodeSecurity()]
-
-	/// Return Type: void
 	///p0: fnd::Manager_t*
 	[System.Security.SuppressUnmanagedCodeSecurity()]
 	public static unsafe extern  void DestroyManager(fnd.Manager_t* p0) ;

@@ -231,7 +231,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.NodeMap.iterator* LowerBoundB(NativeStd.NodeMap* map, NativeStd.NodeMap.iterator* result, int* _Keyval)
   {
-    InitIteratorB(result, LowerBoundNodeB(map, _Keyval), map);
+    InitIteratorB((NativeStd.TreeMapB.iterator*)result, (NativeStd.TreeTraitsB._Node*)(LowerBoundNodeB(map, _Keyval)), (NativeStd.TreeMapB*)map);
     return result;
   }
 
@@ -263,7 +263,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.EntryMap.iterator* LowerBound(NativeStd.EntryMap* map, NativeStd.EntryMap.iterator* result, int* _Keyval)
   {
-    InitIterator(result, LowerBoundNode(map, _Keyval), map);
+    InitIterator((NativeStd.TreeMap2.const_iterator*)result, (NativeStd.ListenerTree._Node*)(LowerBoundNode(map, _Keyval)), (NativeStd.TreeMap2*)map);
     return result;
   }
 
@@ -301,7 +301,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyAreas(NativeStd.AreaVector* areas, mpl.Area_t* _First, mpl.Area_t* _Last)
   {
-    DestroyAreaRange(_First, _Last, (NativeStd.AreaAllocator*)((nint)areas + 8));
+    DestroyAreaRange(_First, _Last, (NativeStd.AreaAllocator*)((nint)areas + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
   }
 
   internal static unsafe void DeallocateAreas(NativeStd.AreaAllocator* allocator, mpl.Area_t* _Ptr, uint count)
@@ -916,7 +916,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyLabels(NativeStd.LabelVector* labels, mpl.ItemLabel_t* _First, mpl.ItemLabel_t* _Last)
   {
-    DestroyLabelRange(_First, _Last, (NativeStd.LabelAllocator*)((nint)labels + 8));
+    DestroyLabelRange(_First, _Last, (NativeStd.LabelAllocator*)((nint)labels + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
   }
 
   internal static unsafe void DeallocateLabels(NativeStd.LabelAllocator* allocator, mpl.ItemLabel_t* _Ptr, uint count)

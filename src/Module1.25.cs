@@ -512,14 +512,14 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedSet.iterator* BeginOrderedSet(NativeStd.OrderedSet* a, NativeStd.OrderedSet.iterator* b) {
     NativeStd.OrderedSet.iterator* c;
-    InitSetIterator(b, *(int*)GetSetHeadLeft(a), a);
+    InitSetIterator((NativeStd.SetContainer.SetIterator*)b, (NativeStd.NodeChainN._Node*)(*(int*)GetSetHeadLeft(a)), (NativeStd.SetContainer*)a);
     c = b;
     return c;
   }
 
   internal static unsafe NativeStd.OrderedSet.iterator* EndOrderedSet(NativeStd.OrderedSet* a, NativeStd.OrderedSet.iterator* b) {
     NativeStd.OrderedSet.iterator* c;
-    InitSetIterator(b, *(int*)((nint)a + 24), a);
+    InitSetIterator((NativeStd.SetContainer.SetIterator*)b, (NativeStd.NodeChainN._Node*)(*(int*)((nint)a + 24)), (NativeStd.SetContainer*)a);
     c = b;
     return c;
   }
@@ -891,7 +891,7 @@ internal partial class Module1 {
       // The current node is destroyed only after its left child has been read into the walk
       // pointer, so no freed memory gets read.
       DestroyMapNodeValue((NativeStd.RootHeadA*)((nint)a + 12), _Rootnode);
-      DeallocateMapNode((NativeStd.RootHeadA*)((nint)a + 12), _Rootnode, 1u);
+      DeallocateMapNode((NativeStd.axv*)((NativeStd.RootHeadA*)((nint)a + 12)), (NativeStd.awm._Node*)_Rootnode, 1u);
       _Rootnode = _Pnode;
     }
   }
@@ -952,7 +952,7 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedSet.iterator* FindOrderedSetIterator(NativeStd.OrderedSet* a, NativeStd.OrderedSet.iterator* b, int* _Keyval) {
     NativeStd.OrderedSet.iterator* c;
-    InitSetIterator(b, LocateSetNode(a, _Keyval), a);
+    InitSetIterator((NativeStd.SetContainer.SetIterator*)b, (NativeStd.NodeChainN._Node*)(LocateSetNode(a, _Keyval)), (NativeStd.SetContainer*)a);
     c = b;
     return c;
   }
@@ -972,7 +972,7 @@ internal partial class Module1 {
       DestroyOrderedSetTree(a, *GetSetNodeRightLink(_Pnode));
       _Pnode = *GetSetNodeLeftLink(_Pnode);
       DestroySetNodeValue((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.axj._Node*)_Rootnode);
-      DeallocateSetNode((NativeStd.SetHeadRef*)((nint)a + 12), _Rootnode, 1u);
+      DeallocateSetNode((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.axj._Node*)_Rootnode, 1u);
       _Rootnode = _Pnode;
     }
   }

@@ -179,7 +179,7 @@ internal partial class Module1
     /// Tags are tested in a fixed order and the first match wins, so each item adds exactly one
     /// entry to the selection.
     /// </summary>
-    internal static void InsertTaggedItem(ListViewItem aItem)
+    internal static unsafe void InsertTaggedItem(ListViewItem aItem)
     {
         bc.RouteTag_t route = aItem.Tag as bc.RouteTag_t;
         if (route != null)
@@ -220,7 +220,7 @@ internal partial class Module1
     /// Mirrors InsertTaggedItem; items whose tag matches none of the five types leave the selection
     /// unchanged.
     /// </summary>
-    internal static void EraseTaggedItem(ListViewItem aItem)
+    internal static unsafe void EraseTaggedItem(ListViewItem aItem)
     {
         bc.RouteTag_t route = aItem.Tag as bc.RouteTag_t;
         if (route != null)
@@ -379,7 +379,7 @@ internal partial class Module1
 
     internal static unsafe Database.WaypointId_t* GetWaypointIdFromNode(boost.WaypointView* view)
     {
-        return GetWaypointIdFromNode((IndexA*)view);
+        return GetWaypointIdFromNode((NativeStd.IndexAIterator*)(IndexA*)view);
     }
 
     internal static unsafe MultiIndexNodeRo* ClearKmlLinkNode(MultiIndexNodeRo* node)

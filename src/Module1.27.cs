@@ -21,11 +21,6 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   public static extern unsafe bool IsFqLess(NativeString* p0, NativeString* p1);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  [return: MarshalAs(UnmanagedType.U1)]
-  public static extern unsafe bool IsNativeTimeLess(Time_t* p0, Time_t* p1);
-
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsSameRmNode(MultiIndexNodeRm* x, MultiIndexNodeRm* y)
   {
@@ -523,7 +518,7 @@ internal partial class Module1
   {
     // The field at offset 24 is the tree's head sentinel. Its right link is taken as the root,
     // following the native red-black tree layout.
-    DisplayModeTree._Node** nodePtr = Module1.GetSetRightLink((NativeStd.NodeSetBase._Node*)(*(DisplayModeTree._Node**) ((byte*) a + 24)));
+    DisplayModeTree._Node** nodePtr = (NativeStd.DisplayModeTree._Node**)(Module1.GetSetRightLink((NativeStd.NodeSetBase._Node*)(*(DisplayModeTree._Node**) ((byte*) a + 24))));
     return nodePtr;
   }
 
@@ -550,7 +545,7 @@ internal partial class Module1
         // This node is not less than the key, so it is remembered as a candidate, and the search
         // continues among smaller keys.
         nodePtr2 = nodePtr1;
-        DisplayModeTree._Node** numPtr = (DisplayModeTree._Node**) Module1.GetSetHeadLink(nodePtr1);
+        DisplayModeTree._Node** numPtr = (DisplayModeTree._Node**) Module1.GetSetHeadLink((NativeStd.NodeSetBase._Node*)nodePtr1);
         nodePtr1 = *numPtr;
       }
     }
@@ -560,7 +555,7 @@ internal partial class Module1
 
   internal static unsafe DisplayModeSet.const_iterator* FindLowerBoundIterator(DisplayModeSet* a, DisplayModeSet.const_iterator* b, DisplayMode_t* _Keyval)
   {
-    Module1.InitSetIterator(b, Module1.FindLowerBound(a, _Keyval), a);
+    Module1.InitSetIterator((NativeStd.SetContainer.SetIterator*)b, (NativeStd.NodeChainN._Node*)(Module1.FindLowerBound(a, _Keyval)), (NativeStd.SetContainer*)a);
     DisplayModeSet.const_iterator* constIteratorPtr = b;
     return constIteratorPtr;
   }

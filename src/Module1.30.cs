@@ -1261,6 +1261,6 @@ internal partial class Module1
 
 	internal static unsafe void DestroyGlobalStateHandle(NativeStd.GlobalStateHandle* handle)
 	{
-		wgv((Globals.GlobalStateUnit*)handle);
+		DestroyGlobalStateUnit((Globals.GlobalStateUnit*)handle);
 	}
 }

@@ -132,7 +132,7 @@ internal partial class Module1
     // When the check fails the user sees the same error dialog used for a failed start, owned by
     // the host's main window.
     if (!Module1.IsInstallerMissing())
-      System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+      System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle.Handle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
     else {
       try {
         process = new Process();
@@ -172,7 +172,7 @@ internal partial class Module1
         process.Start();
       }
       catch (Win32Exception) {
-        System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+        System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Control.FromHandle(Module1.GetApplication().MainWindowHandle.Handle), string.Format(Module1.GetResManager2().GetString("Error launching {0}.").Replace("\\n", "\n"), (object) "MapInstall"), Module1.GetResManager2().GetString("Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
       }
     }
   }
@@ -206,7 +206,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe NativeStd.GenericList.const_iterator* ResetIterator (NativeStd.GenericList.const_iterator* a)
   {
-    Module1.ResetIteratorBase((NativeStd.GenericListIteratorBase*) a);
+    Module1.ResetIteratorBase((NativeStd.TreeIteratorBase*)((NativeStd.GenericListIteratorBase*) a));
     *(int*) ((long) a + 4L) = 0;
     return a;
   }
@@ -714,7 +714,7 @@ internal partial class Module1
 
   internal static unsafe PlainCodeSetIteratorBase* ResetBaseIterator (PlainCodeSetIteratorBase* a)
   {
-    Module1.ResetIteratorAux((_Iterator_base_aux*) a);
+    Module1.ResetIteratorAux((NativeStd.TreeIteratorAux*)((_Iterator_base_aux*) a));
     return a;
   }
 
@@ -928,7 +928,7 @@ internal partial class Module1
 
   internal static unsafe SubRegionKeyIteratorBase* ResetEwBaseIterator (SubRegionKeyIteratorBase* a)
   {
-    Module1.ResetIteratorAux((_Iterator_base_aux*) a);
+    Module1.ResetIteratorAux((NativeStd.TreeIteratorAux*)((_Iterator_base_aux*) a));
     return a;
   }
 
@@ -956,7 +956,7 @@ internal partial class Module1
 
   internal static unsafe ByteKeyIteratorBase* ResetEvBaseIterator (ByteKeyIteratorBase* a)
   {
-    Module1.ResetIteratorAux((_Iterator_base_aux*) a);
+    Module1.ResetIteratorAux((NativeStd.TreeIteratorAux*)((_Iterator_base_aux*) a));
     return a;
   }
 

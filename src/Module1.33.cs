@@ -318,7 +318,7 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.KeyContainer.RouteIteratorHandle* ConstructRouteIterator(NativeStd.KeyContainer* self, NativeStd.KeyContainer.RouteIteratorHandle* iterator)
     {
-        InitTrackMapIterator(iterator, (NativeStd.KeyContainerBase._Node*)(*(int*)LfHeadLink((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 20)))), self);
+        InitTrackMapIterator(iterator, (NativeStd.KeyContainerNodes._Node*)((NativeStd.KeyContainerBase._Node*)(*(int*)LfHeadLink((NativeStd.lf._Node*)((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 20)))))), self);
         NativeStd.KeyContainer.RouteIteratorHandle* result = iterator;
         return result;
     }
@@ -328,7 +328,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((byte*)self + 4) = (*(int*)LfNextLink((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 4))));
+        *(int*)((byte*)self + 4) = (*(int*)LfNextLink((NativeStd.lf._Node*)((NativeStd.KeyContainerBase._Node*)(*(int*)((byte*)self + 4)))));
         if ((*(int*)((byte*)self + 4)) == (*(int*)((byte*)GetContainer((gdb.GeocacheData_t*)((NativeStd._Iterator_base_aux*)self)) + 20)))
         {
             _invalid_parameter_noinfo();
@@ -914,7 +914,7 @@ internal partial class Module1
     {
         if (*(int*)((byte*)self + 16) != (int)((uint)0))
         {
-            DeallocatePoints((Globals.PointAllocator*)((byte*)self + 4), (mpl.Point_t**)((byte*)self + 16), (int*)((byte*)self + 12));
+            DeallocatePoints((NativeStd.NativeStructA*)((byte*)self + 4), *(gdi.Point_t**)((byte*)self + 16), (uint)*(int*)((byte*)self + 12));
         }
         Globals.PointBuffer* result = self;
         return result;

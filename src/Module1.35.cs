@@ -138,7 +138,7 @@ internal partial class Module1 {
     *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)_Wherenode) = *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot);
     if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot))) == (sbyte)(0))
     {
-      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((Nativ)eStd.TreeNodesC._Node*)pivot)))) = (int)_Wherenode;
+      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)pivot))) = (int)_Wherenode;
     }
 
     *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)pivot) = *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode);
@@ -146,13 +146,13 @@ internal partial class Module1 {
     // repointed; otherwise the parent's matching child link is.
     if ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
     {
-      if ((nint)(_Wherenode) != (nint)(NativeStd.TreeNodesC._Node*)(((uint)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)C)astAkbNodeRightLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodesC._Node*)(_Wherenode)))))))
+      if ((nint)(_Wherenode) != (nint)((uint)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))))))
       {
-        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((Nativ)eStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._(NativeStd.TreeNodesC._Node*)(Node*)_Wherenode)))) = (int)pivot;
+        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))) = (int)pivot;
       }
       else
       {
-        *(int*)CastAkbNodeLink((Nati)veStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
+        *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))) = (int)pivot;
       }
     }
     else
@@ -196,12 +196,12 @@ internal partial class Module1 {
   /// boundary nodes.
   /// </summary>
   internal static unsafe NativeStd.TreeNodes._Node **GetTreeLeftmostSlot(NativeStd.TreeContainer *tree) {
-    NativeStd.TreeNodes._Node **slot = CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24))));
+    NativeStd.TreeNodes._Node **slot = (NativeStd.TreeNodes._Node**)(CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24)))));
     return slot;
   }
 
   internal static unsafe NativeStd.TreeNodes._Node **GetTreeRightmostSlot(NativeStd.TreeContainer *tree) {
-    NativeStd.TreeNodes._Node **slot = CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24))));
+    NativeStd.TreeNodes._Node **slot = (NativeStd.TreeNodes._Node**)(CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)((nint)(tree) + 24)))));
     return slot;
   }
 
@@ -212,21 +212,21 @@ internal partial class Module1 {
   internal static unsafe void RotateTreeNodeRight(NativeStd.TreeContainer *tree, NativeStd.TreeNodes._Node *_Wherenode) {
     NativeStd.TreeNodes._Node *pivot = (NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Wherenode));
     *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)_Wherenode) = *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot);
-    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node(NativeStd.TreeNodesC._Node*)(*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot))) == (sbyte)(0))
+    if (*GetTreeNodeColorPtr((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot))) == (sbyte)(0))
     {
-   )   *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot)))) = (int)_Wherenode;
+      *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)pivot))) = (int)_Wherenode;
     }
 
     *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)pivot) = *(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode);
-    if(NativeStd.TreeNodesC._Node*)( ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
+    if ((nint)(_Wherenode) != (nint)((uint)(*(int*)GetTreeRightmostSlot(tree))))
     {
-      if ((nint)()_Wherenode) != (nint)((uint)(*(int*)CastAkbN(NativeStd.TreeNodesC._Node*)(odeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLin)k((NativeStd.TreeNodesC._Node*)_Wherenode)))))))
+      if ((nint)(_Wherenode) != (nint)((uint)(*(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))))))
       {
-        *(int*)CastAkb(NativeStd.TreeNodesC._Node*)(NodeLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((N)ativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
+        *(int*)CastAkbNodeLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))) = (int)pivot;
       }
       else
       {
-        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)((NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode)))) = (int)pivot;
+        *(int*)CastAkbNodeThirdLink((NativeStd.TreeNodesC._Node*)(NativeStd.TreeNodes._Node*)(*(int*)CastAkbNodeRightLink((NativeStd.TreeNodesC._Node*)_Wherenode))) = (int)pivot;
       }
     }
     else

@@ -485,7 +485,7 @@ internal partial class Module1
 
     internal static unsafe NodeTreeValue* GetNodeValue(NodeTreeBase._Node* _Pnode)
     {
-        return &_Pnode->_Myval;
+        return (NativeStd.NodeTreeValue*)(&_Pnode->_Myval);
     }
 
     /// <summary>
@@ -833,7 +833,7 @@ internal partial class Module1
 
     internal static unsafe SortedTree.iterator* GetDzIterator(SortedTree* _Pvector, SortedTree.iterator* _Result)
     {
-        SetIteratorNode(_Result, _Pvector->_Myhead, _Pvector);
+        SetIteratorNode((NativeStd.KeyedMap.const_iterator*)_Result, (NativeStd.TreeNodeBase2._Node*)(_Pvector->_Myhead), (NativeStd.KeyedMap*)_Pvector);
         return _Result;
     }
 
@@ -848,20 +848,20 @@ internal partial class Module1
         for (SortedTreeVal._Node* _Pnode = _Rootnode; *GetNodeIsNilFlag4((NativeStd.TreeNodeTraits._Node*)_Pnode) == 0; _Rootnode = _Pnode)
         {
             ReleaseDzTree(a, (NativeStd.SortedTreeVal._Node*)*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)_Pnode));
-            _Pnode = *GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)_Pnode);
-            DestroyNode(&a->_Mypair, _Rootnode);
-            DeallocateNode(&a->_Mypair, _Rootnode, 1);
+            _Pnode = (NativeStd.SortedTreeVal._Node*)(*GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)_Pnode));
+            DestroyNode(&a->_Mypair, (NativeStd.TreeNodeTraits._Node*)_Rootnode);
+            DeallocateNode((NativeStd.NodeAllocator4*)(&a->_Mypair), (NativeStd.BrowserContainerC._Node*)_Rootnode, 1);
         }
     }
 
     internal static unsafe SortedTreeVal._Node** GetDzHeadLink(SortedTree* a)
     {
-        return GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
+        return (NativeStd.SortedTreeVal._Node**)(GetNodeLeftLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead)));
     }
 
     internal static unsafe SortedTreeVal._Node** GetDzTailLink(SortedTree* a)
     {
-        return GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
+        return (NativeStd.SortedTreeVal._Node**)(GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Myhead)));
     }
 
     /// <summary>
@@ -870,7 +870,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SortedTreeVal._Node** GetDzRootLink(SortedTree* a)
     {
-        return GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Myhead));
+        return (NativeStd.SortedTreeVal._Node**)(GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Myhead)));
     }
 
     internal static unsafe SortedTree.const_iterator* InitDzConstIterator(SortedTree.const_iterator* _Result, SortedTreeVal._Node* _Pnode, SortedTree* _Plist)
@@ -910,14 +910,14 @@ internal partial class Module1
         }
         else if (*GetNodeIsNilFlag4(*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Ptr))) == 0)
         {
-            a->_Ptr = FindLeftmostNode4(*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Ptr)));
+            a->_Ptr = (NativeStd.SortedTreeVal._Node*)(FindLeftmostNode4(*GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)(a->_Ptr))));
         }
         else
         {
             SortedTreeVal._Node* _Pnode;
             while (true)
             {
-                _Pnode = *GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Ptr));
+                _Pnode = (NativeStd.SortedTreeVal._Node*)(*GetNodeParentLink3((NativeStd.TreeNodeTraits._Node*)(a->_Ptr)));
                 if (*GetNodeIsNilFlag4((NativeStd.TreeNodeTraits._Node*)_Pnode) != 0 || a->_Ptr != *GetNodeRightLink5((NativeStd.TreeNodeTraits._Node*)_Pnode))
                 {
                     break;

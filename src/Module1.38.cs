@@ -44,7 +44,7 @@ using Gdiplus;
 		}
 		internal static unsafe NativeStd.NodeTree.iterator* SetIteratorToListHead(NativeStd.NodeTree* tree, NativeStd.NodeTree.iterator* iterator)
 		{
-			SetIteratorNode(iterator, *GetDzHeadLink((NativeStd.SortedTree*)tree), tree);
+			SetIteratorNode((NativeStd.KeyedMap.const_iterator*)iterator, (NativeStd.TreeNodeBase2._Node*)(*GetDzHeadLink((NativeStd.SortedTree*)tree)), (NativeStd.KeyedMap*)tree);
 			NativeStd.NodeTree.iterator* result = iterator;
 			return result;
 		}
@@ -193,7 +193,7 @@ using Gdiplus;
 			// _Wherenode on whichever side of the parent held it.
 			if (_Wherenode == *GetDzRootLink((NativeStd.SortedTree*)tree))
 			{
-				*GetDzRootLink((NativeStd.SortedTree*)tree) = pivot;
+				*GetDzRootLink((NativeStd.SortedTree*)tree) = (NativeStd.SortedTreeVal._Node*)pivot;
 			}
 			else if (_Wherenode == *GetNodeLeftLink5(*GetNodeParentLink3(_Wherenode)))
 			{
@@ -220,7 +220,7 @@ using Gdiplus;
 			*GetNodeParentLink3(pivot) = *GetNodeParentLink3(_Wherenode);
 			if (_Wherenode == *GetDzRootLink((NativeStd.SortedTree*)tree))
 			{
-				*GetDzRootLink((NativeStd.SortedTree*)tree) = pivot;
+				*GetDzRootLink((NativeStd.SortedTree*)tree) = (NativeStd.SortedTreeVal._Node*)pivot;
 			}
 			else if (_Wherenode == *GetNodeRightLink5(*GetNodeParentLink3(_Wherenode)))
 			{

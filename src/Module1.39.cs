@@ -23,7 +23,7 @@ internal partial class Module1
         // is no element to step to.
         if (*IsNodeNil(*current) != 0)
         {
-            *current = *GetLeftNode((NativeStd.aav._Node*)(*current));
+            *current = (NativeStd.LayerTreeVal._Node*)(*GetLeftNode((NativeStd.aav._Node*)(*current)));
             if (*IsNodeNil(*current) != 0)
             {
                 _invalid_parameter_noinfo();
@@ -40,7 +40,7 @@ internal partial class Module1
             NativeStd.LayerTreeVal._Node* nextpos;
             while (true)
             {
-                nextpos = *GetParentNode((NativeStd.aav._Node*)(*current));
+                nextpos = (NativeStd.LayerTreeVal._Node*)(*GetParentNode((NativeStd.aav._Node*)(*current)));
                 // Stops at the nil head as well, so climbing from the rightmost node ends on the
                 // head, which is the end position.
                 if (*IsNodeNil(nextpos) != 0 || *current != *GetRightNode((NativeStd.aav._Node*)nextpos))
@@ -82,7 +82,7 @@ internal partial class Module1
     {
         while (*IsNodeNil((NativeStd.LayerTreeVal._Node*)*GetLeftNode((NativeStd.aav._Node*)_Pnode)) == 0)
         {
-            _Pnode = *GetLeftNode((NativeStd.aav._Node*)_Pnode);
+            _Pnode = (NativeStd.LayerTreeVal._Node*)(*GetLeftNode((NativeStd.aav._Node*)_Pnode));
         }
 
         NativeStd.LayerTreeVal._Node* result = _Pnode;
@@ -396,7 +396,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRectRange(NativeStd.RectContainer* a, gdi.Rect_t* _First, gdi.Rect_t* _Last)
     {
-        DestroyRectRangeLoop(_First, _Last, (NativeStd.NativeSlot3*)((byte*)a + 8));
+        DestroyRectRangeLoop(_First, _Last, (NativeStd.NativeSlot3*)((byte*)a + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
@@ -571,7 +571,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.SecureIteratorBase* InitDebugIterator(NativeStd.SecureIteratorBase* a)
     {
-        InitIteratorBase((NativeStd._Iterator_base_aux*)a);
+        InitIteratorBase((NativeStd.aie*)((NativeStd._Iterator_base_aux*)a));
         return a;
     }
 

@@ -595,7 +595,7 @@ internal partial class Module1
     internal static unsafe NativeStd.KeyContainer.IteratorBase* InitKeyGroup(NativeStd.KeyContainer* container, NativeStd.KeyContainer.IteratorBase* iterator)
     {
         NativeStd.KeyContainer._Node* head = *(NativeStd.KeyContainer._Node**)((byte*)container + 20);
-        InitTrackMapIteratorBase(iterator, *(NativeStd.KeyContainer._Node**)LfHeadLink(head), container);
+        InitTrackMapIteratorBase(iterator, (NativeStd.KeyContainerNodes._Node*)(*(NativeStd.KeyContainer._Node**)LfHeadLink((NativeStd.lf._Node*)head)), container);
         return iterator;
     }
 

@@ -71,7 +71,7 @@ internal partial class Module1
 
     internal unsafe static NativeStd.CursorBase* ResetCursorBase(NativeStd.CursorBase* pIterator)
     {
-        ResetIteratorBase((NativeStd._Iterator_base_aux*)pIterator);
+        ResetIteratorBase((NativeStd.TreeIteratorBase*)((NativeStd._Iterator_base_aux*)pIterator));
         return pIterator;
     }
 

@@ -13,14 +13,12 @@ using _Node = NativeStd.ListBase._Node;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyNativeString(NativeStd.NativeString* p0);
 
 
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double fabs(double p0);

@@ -13,14 +13,12 @@ using ActiveData_t = gdb.ActiveData_t;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void DestroyIlBuffer(NativeStd.IlBuffer* p0);
 
 
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* memset(void* p0, int p1, uint p2);

@@ -111,4 +111,24 @@ unsafe internal partial class Module1
     internal static Globals.Time_t* GetFlagTime(Globals.FlagHolder* aValue) => (Globals.Time_t*)aValue;
 
     internal static Globals.Time_t* GetSlotTime(Globals.NativeSlotBase* aValue) => (Globals.Time_t*)aValue;
+
+    /// <summary>
+    /// Destroys the plot info elements of [aFirst, aLast) in place (their memory stays).
+    /// </summary>
+    internal static void DestroyRange(PlotInfoElement* aFirst, PlotInfoElement* aLast, NativeStringRef* aAllocator)
+    {
+        for (; aFirst != aLast; aFirst = (PlotInfoElement*)((byte*)aFirst + 56))
+        {
+            DestroyValue(aFirst);
+        }
+    }
+
+    /// <summary>
+    /// A database item's own destructor: its name (two strings, at 8 and 36) is freed.
+    /// </summary>
+    internal static void ReleaseItem(gfi.Item_t* aItem)
+    {
+        TidyNativeString((NativeStd.NativeString*)((byte*)aItem + 36));
+        TidyNativeString((NativeStd.NativeString*)((byte*)aItem + 8));
+    }
 }

@@ -109,4 +109,10 @@ unsafe internal partial class Module1
         *(int*)((byte*)aTree + 28) = 0;
         ReleaseTreeRoot((TreeRootBase*)aTree);
     }
+
+    /// <summary>
+    /// An XML file type (32 bytes) is its name string and its type word; its destructor frees the
+    /// name.
+    /// </summary>
+    internal static void DestroyXmlFileTypeBase(XmlFileTypeBase* aFileType) => TidyNativeString((NativeStd.NativeString*)aFileType);
 }

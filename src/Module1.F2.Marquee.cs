@@ -82,4 +82,20 @@ unsafe internal partial class Module1
     internal static void ReleaseTertiaryStore(TertiaryStore* aStore) => FreeContainerProxy(aStore);
 
     internal static void ReleaseCwoBase(SortedTreePtr* aTree) => FreeContainerProxy(aTree);
+
+    /// <summary>
+    /// The marquee's referenced member (its pointer in the first word of the slot) is released.
+    /// </summary>
+    internal static void akmw(bc.PersistentMarqueeImpl_t* aSlot)
+    {
+        if (*(int*)aSlot != 0)
+        {
+            ReleaseReference(*(int*)aSlot);
+        }
+    }
+
+    /// <summary>
+    /// The line section adapter's vector base: the vector's proxy is freed.
+    /// </summary>
+    internal static void DestroyLineSectionAdapterBase(LineSectionAdapterBase* aAdapter) => FreeContainerProxy(aAdapter);
 }

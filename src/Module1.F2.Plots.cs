@@ -2,7 +2,7 @@
 // bytes, plot interface and series pointers of 4, y and data series of 36, depth points of 16,
 // via points of 32, route series of 568, area plot parameters of 44, plot infos of 12: plain
 // values, which own nothing), their iterators, and the plots' owning pointers (the object in the
-// first word).
+// first word; DeleteOwned, in Module1.F1.Media.cs, deletes it).
 
 using bc;
 
@@ -17,11 +17,6 @@ unsafe internal partial class Module1
             @delete(*(void**)aHolder);
         }
         *(void**)aHolder = aObject;
-    }
-
-    static void DeleteOwnedObject(void* aHolder)
-    {
-        @delete(*(void**)aHolder);
     }
 
     internal static plt.GraphParam_t* GetGraphParamPointer(NativeStd.GraphParamPtr* aPointer) => *(plt.GraphParam_t**)aPointer;
@@ -50,7 +45,7 @@ unsafe internal partial class Module1
 
     internal static void SetCoxCore(NativeStd.CoxCore* aHolder, Plotting.ProjectorIntf_t* aProjector) => ResetOwnedPointer(aHolder, aProjector);
 
-    internal static void ReleaseCoxCore(NativeStd.CoxCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void ReleaseCoxCore(NativeStd.CoxCore* aHolder) => DeleteOwned(aHolder);
 
     internal static Plotting.CovHandle* GetCowCore(NativeStd.CowCore* aHolder) => *(Plotting.CovHandle**)aHolder;
 
@@ -58,7 +53,7 @@ unsafe internal partial class Module1
 
     internal static void SetCowCore(NativeStd.CowCore* aHolder, Plotting.CovHandle* aAxis) => ResetOwnedPointer(aHolder, aAxis);
 
-    internal static void ReleaseCowCore(NativeStd.CowCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void ReleaseCowCore(NativeStd.CowCore* aHolder) => DeleteOwned(aHolder);
 
     internal static void SetBackgroundHolder(NativeStd.BackgroundHolder* aHolder, Plotting.BackgroundIntf_t* aBackground) => ResetOwnedPointer(aHolder, aBackground);
 
@@ -72,9 +67,9 @@ unsafe internal partial class Module1
 
     internal static void SetPlotIntfPointer(NativeStd.DfbCore* aHolder, plt.PlotIntf_t* aPlot) => ResetOwnedPointer(aHolder, aPlot);
 
-    internal static void ReleaseDfbCore(NativeStd.DfbCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void ReleaseDfbCore(NativeStd.DfbCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void ReleaseAreaPlotPtr(NativeStd.AreaPlotPtr* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void ReleaseAreaPlotPtr(NativeStd.AreaPlotPtr* aHolder) => DeleteOwned(aHolder);
 
     internal static void SetLayerIntfPointer(NativeStd.LayerIntfHolder* aHolder, gdi.LayerIntf_t* aLayer) => *(gdi.LayerIntf_t**)aHolder = aLayer;
 
@@ -89,31 +84,31 @@ unsafe internal partial class Module1
 
     internal static void ResetLayerIntfPointer(NativeStd.LayerIntfHolder* aHolder, gdi.LayerIntf_t* aLayer) => ResetOwnedPointer(aHolder, aLayer);
 
-    internal static void DestroyScaleCore(NativeStd.CozCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyScaleCore(NativeStd.CozCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyBackgroundHolder(NativeStd.BackgroundHolder* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyBackgroundHolder(NativeStd.BackgroundHolder* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroySelectorHolder(NativeStd.SelectorIntfHolder* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroySelectorHolder(NativeStd.SelectorIntfHolder* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyTickMarkHolder(NativeStd.TickMarkHolder* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyTickMarkHolder(NativeStd.TickMarkHolder* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyDasHolder(NativeStd.DasHolder* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyDasHolder(NativeStd.DasHolder* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderACore(NativeStd.ResourceHolderACore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderACore(NativeStd.ResourceHolderACore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderBCore(NativeStd.ResourceHolderBCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderBCore(NativeStd.ResourceHolderBCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderCCore(NativeStd.ResourceHolderCCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderCCore(NativeStd.ResourceHolderCCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderDCore(NativeStd.ResourceHolderDCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderDCore(NativeStd.ResourceHolderDCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderECore(NativeStd.ResourceHolderECore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderECore(NativeStd.ResourceHolderECore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderFCore(NativeStd.ResourceHolderFCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderFCore(NativeStd.ResourceHolderFCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void DestroyResourceHolderGCore(NativeStd.ResourceHolderGCore* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void DestroyResourceHolderGCore(NativeStd.ResourceHolderGCore* aHolder) => DeleteOwned(aHolder);
 
-    internal static void ReleaseSmartClipVector(NativeStd.SmartClipHolder* aHolder) => DeleteOwnedObject(aHolder);
+    internal static void ReleaseSmartClipVector(NativeStd.SmartClipHolder* aHolder) => DeleteOwned(aHolder);
 
     internal static void ReleaseYSeriesCore(NativeStd.YSeriesCore* aVector) => FreeContainerProxy(aVector);
 

@@ -30,17 +30,17 @@ unsafe internal partial class Module1
     internal static double rph = 180.0 / Math.PI, rpm = 180.0 / Math.PI, rpy = 180.0 / Math.PI, rsb = 180.0 / Math.PI,
         qcg = 180.0 / Math.PI, qfv = 180.0 / Math.PI;
 
-    // The earth's circumference, 2 pi r with the WGS 84 equatorial radius, and its length per
-    // degree (circumference / 360).
+    // The circle's length in semicircles, 2 pi r with r the semicircles per radian, and its length
+    // per degree (length / 360).
     internal static double rsf = Math.PI, rsq = Math.PI, rth = Math.PI, rtt = Math.PI, ruf = Math.PI, ruq = Math.PI, rvb = Math.PI, rvm = Math.PI;
-    internal static double rsg = 6378137.0, rsr = 6378137.0, rti = 6378137.0, rtu = 6378137.0, rug = 6378137.0, rur = 6378137.0,
-        rvc = 6378137.0, rvn = 6378137.0;
+    internal static double rsg = (4294967296.0 / (2.0 * Math.PI)), rsr = (4294967296.0 / (2.0 * Math.PI)), rti = (4294967296.0 / (2.0 * Math.PI)), rtu = (4294967296.0 / (2.0 * Math.PI)), rug = (4294967296.0 / (2.0 * Math.PI)), rur = (4294967296.0 / (2.0 * Math.PI)),
+        rvc = (4294967296.0 / (2.0 * Math.PI)), rvn = (4294967296.0 / (2.0 * Math.PI));
     internal static double rsj = 360.0, rsu = 360.0, rtl = 360.0, rtx = 360.0, ruj = 360.0, ruu = 360.0, rvf = 360.0, rvq = 360.0;
-    internal static double rsh = 2.0 * Math.PI * 6378137.0, rss = 2.0 * Math.PI * 6378137.0, rtj = 2.0 * Math.PI * 6378137.0,
-        rtv = 2.0 * Math.PI * 6378137.0, ruh = 2.0 * Math.PI * 6378137.0, rus = 2.0 * Math.PI * 6378137.0,
-        rvd = 2.0 * Math.PI * 6378137.0, rvo = 2.0 * Math.PI * 6378137.0;
-    internal static double rsk = 2.0 * Math.PI * 6378137.0 / 360.0, rsv = 2.0 * Math.PI * 6378137.0 / 360.0,
-        rtm = 2.0 * Math.PI * 6378137.0 / 360.0, rty = 2.0 * Math.PI * 6378137.0 / 360.0,
-        ruk = 2.0 * Math.PI * 6378137.0 / 360.0, ruv = 2.0 * Math.PI * 6378137.0 / 360.0,
-        rvg = 2.0 * Math.PI * 6378137.0 / 360.0, rvr = 2.0 * Math.PI * 6378137.0 / 360.0;
+    internal static double rsh = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)), rss = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)), rtj = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)),
+        rtv = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)), ruh = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)), rus = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)),
+        rvd = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)), rvo = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI));
+    internal static double rsk = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0, rsv = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0,
+        rtm = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0, rty = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0,
+        ruk = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0, ruv = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0,
+        rvg = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0, rvr = 2.0 * Math.PI * (4294967296.0 / (2.0 * Math.PI)) / 360.0;
 }

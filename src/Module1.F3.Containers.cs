@@ -123,4 +123,7 @@ unsafe internal partial class Module1
         ZeroBlock(_This, 20);
         *(byte*)_This = 1;
     }
+
+    /// <summary>++ of an iterator of the overlay data map (a tree).</summary>
+    internal static void AdvanceVectorConstIterator(NativeStd.OverlayDataMap.const_iterator* _This) => TreeIteratorIncrement(_This);
 }

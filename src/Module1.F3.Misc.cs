@@ -358,7 +358,7 @@ unsafe internal partial class Module1
     internal static uint GetCodePage() => (uint)System.Text.Encoding.Default.CodePage;
 
     /// <summary>The managed id of the calling thread.</summary>
-    internal static int GetCurrentThreadId() => System.Threading.Thread.CurrentThread.ManagedThreadId;
+    internal static uint GetCurrentThreadId() => (uint)System.Threading.Thread.CurrentThread.ManagedThreadId;
 
     /// <summary>
     /// No extra entropy is mixed into the data protection of stored strings.
@@ -382,4 +382,9 @@ unsafe internal partial class Module1
     }
 
     static bc.ProfileSelection_t* sProfileSelection;
+
+    /// <summary>
+    /// Copies an adventure (84 bytes), which the program handles as a plain record.
+    /// </summary>
+    internal static void ahkq(gdx.Adventure_t* aDestination, gdx.Adventure_t* aSource) => CopyBlock(aDestination, aSource, 84);
 }

@@ -73,7 +73,13 @@ unsafe internal partial class Module1
     }
 
     /// <summary>push_back of a copy of aLink onto a route's links.</summary>
-    internal static void PushLink(gdb.Links_t* _This, NativeStd.NativeString* aLink)
+    internal static void PushLink(gdb.Links_t* _This, NativeStd.NativeString* aLink) => PushBackString(_This, aLink);
+
+    /// <summary>A geocache's tags (a vector of wide strings) take a copy of aTag at their end.</summary>
+    internal static void InsertEntry(NativeStd.EntryVector* _This, NativeStd.NativeString* aTag) => PushBackString(_This, aTag);
+
+    /// <summary>push_back of a copy of aString onto a vector of wide strings (28 bytes each).</summary>
+    static void PushBackString(void* _This, NativeStd.NativeString* aString)
     {
         byte* lFirst = (byte*)*(int*)((byte*)_This + 12);
         byte* lLast = (byte*)*(int*)((byte*)_This + 16);
@@ -91,7 +97,7 @@ unsafe internal partial class Module1
             *(int*)((byte*)_This + 20) = (int)(lOwn + lCapacity * 28);
         }
         InitEmptyNativeString((NativeStd.NativeString*)lLast);
-        CopyNativeStringValue((NativeStd.NativeString*)lLast, aLink);
+        CopyNativeStringValue((NativeStd.NativeString*)lLast, aString);
         *(int*)((byte*)_This + 16) = (int)(lLast + 28);
     }
 

@@ -32,4 +32,14 @@ unsafe internal partial class Module1
     {
     }
 
+
+    /// <summary>A track iterator (20 bytes) made as a copy of another, as a pair's members are.</summary>
+    internal static void ResetTrackIterator(gdb.Track_t.iterator* _This, gdb.Track_t.iterator* _Val) => CopyBlock(_This, _Val, 20);
+
+    /// <summary>Assigning an unchecked multi-index iterator copies the node it holds.</summary>
+    internal static void CopyUncheckedIterator(boost.multi_index.detail.MultiIndexNodeRm* _This, boost.multi_index.detail.MultiIndexNodeRm* _It, _Unchanged_checked_iterator_base_type_tag __unnamed002) =>
+        *(int*)_This = *(int*)_It;
+
+    /// <summary>Constructs a node pointer in place as a copy of another.</summary>
+    internal static void ConstructNodePtr(NodeList._Node** _Ptr, NodeList._Node** _Val) => *_Ptr = *_Val;
 }

@@ -118,7 +118,7 @@ unsafe internal partial class Module1
         (TreeNodes._Node*)CopyTreeSubtree(_Tree, (byte*)_Rootnode, (byte*)_Wherenode, TreeNodesSize, TreeNodesNil);
 
     internal static RequestTreeNodes._Node* BuildHeadNode(RequestTree* _Tree) => (RequestTreeNodes._Node*)BuyTreeHeadNode(RequestNodeSize, RequestNodeNil);
-    internal static ListenerTree._Node* BuyHeadNode(TreeMap2* _Tree) => (ListenerTree._Node*)BuyTreeHeadNode(ListenerNodeSize, ListenerNodeNil);
+    internal static ListenerTreeNodes._Node* BuyHeadNode(TreeMap2* _Tree) => (ListenerTreeNodes._Node*)BuyTreeHeadNode(ListenerNodeSize, ListenerNodeNil);
     internal static BrowserContainerC._Node* BuyHeadNode(BrowserList* _Tree) => (BrowserContainerC._Node*)BuyTreeHeadNode(BrowserNodeSize, BrowserNodeNil);
     internal static TreeNodes._Node* BuyHeadNode(NodeList2* _Tree) => (TreeNodes._Node*)BuyTreeHeadNode(TreeNodesSize, TreeNodesNil);
     internal static NativeStd.OverlayDataTree._Node* BuyMapHeadNode(NativeStd.OverlayDataMap* _Tree) =>

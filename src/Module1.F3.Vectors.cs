@@ -43,6 +43,10 @@ unsafe internal partial class Module1
         (bc.ProfileTrackPlot_t.TrackProfileSeries_t*)VectorIteratorValue(_This);
     internal static bool SeriesIteratorsEqual(SeriesIterator* _This, SeriesIterator* _Right) => TreeIteratorsEqual(_This, _Right);
 
+    // A vector of set iterators.
+    internal static void SetPointerIteratorState(PointerIterator* _This, LinkedSet.const_iterator* _Ptr, _Container_base_aux* _Pvector) =>
+        InitVectorIteratorAt(_This, _Ptr, _Pvector);
+
     // Tide profile series, their depth points and tide points.
     internal static void InitProfileIterator(ProfileIterator* _This, bc.TidePredictionPlot_t.TideProfileSeries_t* _Ptr, _Container_base_aux* _Pvector) =>
         InitVectorIteratorAt(_This, _Ptr, _Pvector);

@@ -17,13 +17,17 @@ using NativeStd;
 
 unsafe internal partial class Module1
 {
-    // ---- id references: a pointer slot at offset 0 that holds a copy of the id, or null ----
+    // ---- id references: a pointer slot at offset 0 that holds a copy of the id, or null. An id is
+    // a key (no data), its name (two native strings, at offsets 4 and 32) and, from offset 60,
+    // the plain fields of its kind ----
 
     static void ResetIdRef(void* aRef)
     {
-        void* lId = (void*)*(uint*)aRef;
+        byte* lId = (byte*)*(uint*)aRef;
         if (lId != null)
         {
+            TidyNativeString((NativeString*)(lId + 4));
+            TidyNativeString((NativeString*)(lId + 32));
             @delete(lId);
         }
         *(uint*)aRef = 0;
@@ -31,13 +35,20 @@ unsafe internal partial class Module1
 
     static void StoreIdCopy(void* aRef, void* aId, uint aSize)
     {
-        void* lId = (void*)*(uint*)aRef;
+        byte* lId = (byte*)*(uint*)aRef;
         if (lId == null)
         {
-            lId = @new(aSize);
+            lId = (byte*)NewZeroedBlock(aSize);
+            InitEmptyNativeString((NativeString*)(lId + 4));
+            InitEmptyNativeString((NativeString*)(lId + 32));
             *(uint*)aRef = (uint)lId;
         }
-        CopyBlock(lId, aId, aSize);
+        CopyNativeStringValue((NativeString*)(lId + 4), (NativeString*)((byte*)aId + 4));
+        CopyNativeStringValue((NativeString*)(lId + 32), (NativeString*)((byte*)aId + 32));
+        if (aSize > 60)
+        {
+            CopyBlock(lId + 60, (byte*)aId + 60, aSize - 60);
+        }
     }
 
     internal static void ResetRouteIdRef(RouteIdRef* a) => ResetIdRef(a);

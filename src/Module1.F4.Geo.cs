@@ -84,14 +84,12 @@ unsafe internal partial class Module1
 
     internal static void EraseFromJnxOverlayMap(NativeStd.JnxOverlayMap* aSet, Database.JnxOverlayDataId_t* aId)
     {
-        uint lSize = (uint)sizeof(Database.JnxOverlayDataId_t);
-        TreeEraseKey(aSet, aId, lSize, 12 + (int)lSize + 1);
+        TreeEraseKey(aSet, aValue => JnxOverlayIdEquals((Database.JnxOverlayDataId_t*)aValue, aId), 12 + sizeof(Database.JnxOverlayDataId_t) + 1);
     }
 
     internal static void EraseFromKmlOverlayMap(NativeStd.KmlOverlayMap* aSet, Database.KmlOverlayDataId_t* aId)
     {
-        uint lSize = (uint)sizeof(Database.KmlOverlayDataId_t);
-        TreeEraseKey(aSet, aId, lSize, 12 + (int)lSize + 1);
+        TreeEraseKey(aSet, aValue => KmlOverlayIdEquals((Database.KmlOverlayDataId_t*)aValue, aId), 12 + sizeof(Database.KmlOverlayDataId_t) + 1);
     }
 
     /// <summary>

@@ -18,10 +18,12 @@ unsafe internal partial class Module1
 
     static void SetEraseRight(byte* aNode, byte* aValue) => *(byte**)(aNode + 8) = aValue;
 
+    internal delegate bool TreeValueMatch(byte* aValue);
+
     /// <summary>
-    /// Erases the element whose first aKeySize bytes equal aKey, if the tree holds one.
+    /// Erases the first element (in order) whose value aMatch accepts, if the tree holds one.
     /// </summary>
-    internal static void TreeEraseKey(void* aTree, void* aKey, uint aKeySize, int aNil)
+    internal static void TreeEraseKey(void* aTree, TreeValueMatch aMatch, int aNil)
     {
         byte* lHead = *(byte**)((byte*)aTree + 24);
         if (lHead == null)
@@ -30,24 +32,12 @@ unsafe internal partial class Module1
         }
         for (byte* lNode = EraseLeft(lHead); !IsTreeNil(lNode, aNil); lNode = TreeEraseSuccessor(lNode, aNil))
         {
-            if (BlocksEqual(lNode + 12, (byte*)aKey, aKeySize))
+            if (aMatch(lNode + 12))
             {
                 TreeEraseNode(aTree, lNode, aNil);
                 return;
             }
         }
-    }
-
-    static bool BlocksEqual(byte* aLeft, byte* aRight, uint aSize)
-    {
-        for (uint i = 0; i < aSize; i++)
-        {
-            if (aLeft[i] != aRight[i])
-            {
-                return false;
-            }
-        }
-        return true;
     }
 
     static byte* TreeEraseSuccessor(byte* aNode, int aNil)
@@ -139,8 +129,9 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// _Tree::erase(iterator): unlinks aErased, rebalances the tree, frees the node (its value owns
-    /// nothing) and lowers the count.
+    /// _Tree::erase(iterator): unlinks aErased, rebalances the tree, frees the node and lowers the
+    /// count. The value's name strings (an id: strings at value offsets 4 and 32) are released with
+    /// the node.
     /// </summary>
     static void TreeEraseNode(void* aTree, byte* aErased, int aNil)
     {
@@ -307,6 +298,8 @@ unsafe internal partial class Module1
             *(sbyte*)(lFix + lColor) = Black;
         }
 
+        TidyNativeString((NativeStd.NativeString*)(aErased + 12 + 4));
+        TidyNativeString((NativeStd.NativeString*)(aErased + 12 + 32));
         @delete(aErased);
         int* lCount = (int*)((byte*)aTree + 28);
         if (*lCount > 0)

@@ -972,7 +972,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.IteratorBaseCore* ResetCoeIterator(NativeStd.IteratorBaseCore* iterator)
     {
-        InitIteratorBase((NativeStd._Iterator_base_aux*)iterator);
+        ClearIteratorProxy((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
 

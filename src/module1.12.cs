@@ -146,7 +146,7 @@ internal partial class Module1
 	
 	internal static unsafe global::boost.multi_index.detail.NodeC* FindHeaderOfNode(global::boost.multi_index.detail.IndexHeadA* a)
 	{
-		global::boost.multi_index.detail.NodeC* b = (global::boost.multi_index.detail.NodeC*)HeaderNodeA((global::boost.multi_index.detail.HeaderA*)a);
+		global::boost.multi_index.detail.NodeC* b = (global::boost.multi_index.detail.NodeC*)GetHeaderValueA((global::boost.multi_index.detail.HeaderA*)a);
 		return b;
 	}
 	
@@ -223,7 +223,7 @@ internal partial class Module1
 	
 	internal static unsafe global::boost.multi_index.detail.NodeA* FindSecondaryHeader(global::boost.multi_index.detail.IndexHeadB* a)
 	{
-		global::boost.multi_index.detail.NodeA* b = (global::boost.multi_index.detail.NodeA*)HeaderNodeB((global::boost.multi_index.detail.HeaderB*)a);
+		global::boost.multi_index.detail.NodeA* b = (global::boost.multi_index.detail.NodeA*)GetHeaderValueB((global::boost.multi_index.detail.HeaderB*)a);
 		return b;
 	}
 	
@@ -319,7 +319,7 @@ internal partial class Module1
 	
 	internal static unsafe global::boost.multi_index.detail.NodeB* FindTertiaryHeader(global::boost.multi_index.detail.IndexHeadC* a)
 	{
-		global::boost.multi_index.detail.NodeB* b = (global::boost.multi_index.detail.NodeB*)HeaderNodeC((global::boost.multi_index.detail.HeaderC*)a);
+		global::boost.multi_index.detail.NodeB* b = (global::boost.multi_index.detail.NodeB*)GetHeaderValueC((global::boost.multi_index.detail.HeaderC*)a);
 		return b;
 	}
 	
@@ -401,7 +401,7 @@ internal partial class Module1
 	
 	internal static unsafe global::boost.multi_index.detail.LinkNode* FindQuaternaryHeader(global::boost.multi_index.detail.IndexBase* a)
 	{
-		global::boost.multi_index.detail.LinkNode* b = (global::boost.multi_index.detail.LinkNode*)HeaderNodeD((global::boost.multi_index.detail.HeaderD*)a);
+		global::boost.multi_index.detail.LinkNode* b = (global::boost.multi_index.detail.LinkNode*)GetHeaderValueD((global::boost.multi_index.detail.HeaderD*)a);
 		return b;
 	}
 	
@@ -481,7 +481,7 @@ internal partial class Module1
 	
 	internal static unsafe global::boost.multi_index.detail.NodeE* FindQuinaryHeader(global::boost.multi_index.detail.IndexHeadE* a)
 	{
-		global::boost.multi_index.detail.NodeE* b = (global::boost.multi_index.detail.NodeE*)HeaderNodeE((global::boost.multi_index.detail.HeaderE*)a);
+		global::boost.multi_index.detail.NodeE* b = (global::boost.multi_index.detail.NodeE*)GetHeaderValueE((global::boost.multi_index.detail.HeaderE*)a);
 		return b;
 	}
 	

@@ -100,7 +100,7 @@ internal partial class Module1
 	}
 	internal static unsafe void DestroyPointRange(NativeStd.PointVector* self, map.Point_t* _First, map.Point_t* _Last)
 	{
-		Module1.DestroyPointElements(_First, _Last, (NativeStd.PointAllocator*)((IntPtr)self + 8));
+		Module1.DestroyPointElements(_First, _Last, (NativeStd.PointAllocator*)((IntPtr)self + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
 	}
 	internal static unsafe void FreePointBuffer(NativeStd.PointAllocator* self, map.Point_t* _Ptr, uint count)
 	{
@@ -369,7 +369,7 @@ internal partial class Module1
 	}
 	internal static unsafe void DestroyWaypointRange(NativeStd.WaypointVector* self, gdb.RouteWaypoint_t* _First, gdb.RouteWaypoint_t* _Last)
 	{
-		Module1.DestroyWaypointElements(_First, _Last, (NativeStd.NativeValue3*)((IntPtr)self + 8));
+		Module1.DestroyWaypointElements(_First, _Last, (NativeStd.NativeValue3*)((IntPtr)self + 8), default(NativeStd._Nonscalar_ptr_iterator_tag));
 	}
 	internal static unsafe void FreeWaypointBuffer(NativeStd.NativeValue3* self, gdb.RouteWaypoint_t* _Ptr, uint count)
 	{

@@ -4,8 +4,8 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.40.cs:515
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    // furthest access: +0, 8 bytes (int*), in src/Module1.F3.Misc.cs:80
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]

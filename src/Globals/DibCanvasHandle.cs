@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.PointerHolder3 (8 bytes) in src/Module1.50.cs:1005
+    // furthest access: +0, 8 bytes (gdi.DibSection_t*), in src/Module1.F3.Misc.cs:349
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,8 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    // furthest access: +0, 8 bytes (Native.GpiFileManagerItem_t*), in stubs/devices/Module1.F4.Devices.cs:79
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]

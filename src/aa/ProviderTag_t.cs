@@ -7,8 +7,8 @@ namespace aa {
 		/// touch the pointer.
 		/// </summary>
 		public unsafe ProviderTag_t(gcs.Provider_t* aProvider) {
-			mName = Module1.sxj(Module1.awbi(aProvider));
-			mId = Module1.awfg(aProvider);
+			mName = Module1.ToManagedString(Module1.ToProviderBase(aProvider));
+			mId = Module1.ReadProviderFlags(aProvider);
 		}
 		public ushort Id {
 			get {

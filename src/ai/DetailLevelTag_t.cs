@@ -12,7 +12,7 @@ namespace ai
 			mDetailLevel = aDetailLevel;
 			// The name is converted once here, so ToString always returns the same string without
 			// rereading the native pointer.
-			mName = Module1.ahou(aName);
+			mName = Module1.ToManagedString((NativeStd.NativeString*)aName);
 		}
 
 		public int DetailLevel

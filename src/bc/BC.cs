@@ -61,7 +61,7 @@ using System.Windows.Forms;
 
                 {
                 Native.ImageHolder holder = default(Native.ImageHolder);
-                Module1.GetRatingImage(ref holder, mRating);
+                Module1.GetStarRatingImage(ref holder, mRating);
                 try
                 {
                     // Release hands the image to Image, and the finally disposes the holder even

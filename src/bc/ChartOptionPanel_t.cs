@@ -320,7 +320,7 @@ namespace bc
 		private unsafe void HandleUnitsUpdated()
 		{
 			/* Update safety contour report units */
-			var theAppPrefs = Module1.GetAppPreferences();
+			var theAppPrefs = Module1.GetUnitsSettings();
 			mDepthUnits = Module1.GetDepthUnits(theAppPrefs);
 			UpdateSafetyContourTextBox();
 		}

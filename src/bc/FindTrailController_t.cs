@@ -7,7 +7,7 @@ using fnd;
 using geo;
 using std;
 using occ;
-using glo;
+using Globals;
 
 namespace bc {
 	/// <summary>

@@ -23,7 +23,7 @@ namespace bc
 		public GpiFileDataResultContactsControl_t()
 		{
 			InitializeComponent();
-			Module1.agpc(mOuterLayout);
+			Module1.StretchFlowPanelRows(mOuterLayout);
 		}
 
 		public void Display(string aStreet,

@@ -24,7 +24,7 @@ namespace bc
 			mPositionTag = aPosition;
 
 			InitializeComponent();
-			Module1.agpc(mFlowPanel);
+			Module1.StretchFlowPanelRows(mFlowPanel);
 			mPosition.ReadOnly = true;
 
 			Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);

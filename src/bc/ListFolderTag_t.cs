@@ -286,7 +286,7 @@ namespace bc
 			if (*aListFolderId == this.mId)
 			{
 				gfi.Folder_t* folder_t;
-				folder_t = Module1.axmn(Module1.GetDatabase(this.mFolderDatabase), aListFolderId);
+				folder_t = Module1.FindFolder(Module1.GetDatabase(this.mFolderDatabase), aListFolderId);
 				this.mName = Module1.ToManagedString(Module1.GetNameString(Module1.ItemName((gfi.Item_t*)folder_t)));
 
                 // Siblings are re-sorted because the order depends on the new name. A detached

@@ -340,7 +340,7 @@ namespace bc
 			if (*aListId == this.mId)
 			{
 				gfi.List_t* list_t;
-				list_t = Module1.axfc(Module1.GetDatabase(this.mFolderDatabase), aListId);
+				list_t = Module1.FindFolderList(Module1.GetDatabase(this.mFolderDatabase), aListId);
 				this.mName = Module1.ToManagedString(Module1.GetNameString(Module1.ItemName((gfi.Item_t*)list_t)));
 
                 // The parent's children are re-sorted because CompareTo orders lists by name.

@@ -414,11 +414,11 @@ internal partial class MarineDataPropertiesPage_t : ClearableTabPage_t
     {
         // Only tracks that pass one of these two checks get an editor. A track that passes neither
         // leaves the panel unchanged, so the previous item's editor stays visible.
-        if (Module1.aicu(aTrk.Id))
+        if (Module1.IsPlainTrack(aTrk.Id))
         {
             ShowTrackTab(aTrk, ref mTrackProperties);
         }
-        else if (Module1.abnz(aTrk.Id))
+        else if (Module1.IsSonarTrack(aTrk.Id))
         {
             ShowSonarTab(aTrk, ref mSonarProperties);
         }

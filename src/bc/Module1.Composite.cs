@@ -211,7 +211,7 @@ namespace gdx
         [SpecialName]
         public unsafe static void MarshalDestroy(Adventure_t* aAdventure)
         {
-            Module1.ahkp(aAdventure);
+            Module1.DestroyDeviceAdventure(aAdventure);
         }
     }
 }
@@ -533,7 +533,7 @@ namespace bp
         public unsafe ZoomTag_t(uint aZoomLevel, std.gb* aName)
         {
             this.mZoomLevel = aZoomLevel;
-            this.mName = Module1.udm(aName);
+            this.mName = Module1.ToManagedString((NativeStd.NativeString*)aName);
         }
         public uint ZoomLevel
         {
@@ -694,9 +694,9 @@ namespace bv
         /// </summary>
         public unsafe YDataComboBoxItem_t(bc.ProfilePlotBase_t.YSeriesInfo_t* aYSeriesInfo)
         {
-            this.mYSeriesType = (int)Module1.aqkn(aYSeriesInfo);
-            this.mName = Module1.udm(Module1.aqko(aYSeriesInfo));
-            Color color = Color.FromArgb((int)Module1.aqlf((Gdiplus.Color*)Module1.aqkp(aYSeriesInfo)), (int)Module1.aqcr((Gdiplus.Color*)Module1.aqkp(aYSeriesInfo)), (int)Module1.aqcp((Gdiplus.Color*)Module1.aqkp(aYSeriesInfo)), (int)Module1.aqcn((Gdiplus.Color*)Module1.aqkp(aYSeriesInfo)));
+            this.mYSeriesType = (int)plt.Module1.GetYSeriesType(aYSeriesInfo);
+            this.mName = Module1.ToManagedString(plt.Module1.GetYSeriesValues(aYSeriesInfo));
+            Color color = Color.FromArgb((int)plt.Module1.GetAlpha((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetRed((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetGreen((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetBlue((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)));
             this.mColor = color;
         }
         public override string ToString()

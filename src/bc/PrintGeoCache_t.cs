@@ -580,7 +580,7 @@ namespace bc
                 // The image is rebuilt on every draw at device pixel size, from its size in inches
                 // times DPI, so it stays sharp on both screen and printer.
                 ImageHolder ratingsImage = null;
-                Module1.CreateRatingsImage(ref ratingsImage, mGeoCacheTag.Terrain, mGeoCacheTag.Difficulty, mGeoCacheTag.Size, mGeoCacheTag.Awesomeness,
+                Module1.CreateBullsEyeImage(ref ratingsImage, mGeoCacheTag.Terrain, mGeoCacheTag.Difficulty, mGeoCacheTag.Size, mGeoCacheTag.Awesomeness,
                     (float)(mRatingsImageSize.Width * (double)aGraphics.DpiX), (float)(mRatingsImageSize.Height * (double)aGraphics.DpiY));
                 try
                 {

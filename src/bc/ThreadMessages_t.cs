@@ -24,7 +24,7 @@ namespace bc
 		#region Based Methods
 
 		/// <summary>
-		/// Messages with this id are passed to Module1.bfnu and consumed. All other messages
+		/// Messages with this id are passed to the thread messaging server and consumed. All other messages
 		/// continue to normal dispatch.
 		/// </summary>
 		public virtual bool PreFilterMessage (ref Message aMessage)

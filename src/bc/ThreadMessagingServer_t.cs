@@ -32,7 +32,7 @@ namespace bc
         {
             // Passed by reference, so changes the native side makes to the message reach the
             // caller.
-            Module1.bfpy(this.mImpl, ref aMessage);
+            Module1.ProcessThreadMessage(this.mImpl, ref aMessage);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace bc
         /// </summary>
         public unsafe void RegisterProgress(ProgressIntf_t aProgress)
         {
-            Module1.bfpz(this.mImpl, aProgress);
+            Module1.RegisterThreadProgress(this.mImpl, aProgress);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace bc
         /// </summary>
         public unsafe void UnregisterProgress()
         {
-            Module1.bfqa(this.mImpl);
+            Module1.UnregisterThreadProgress(this.mImpl);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace bc
         /// </summary>
         public unsafe void Shutdown()
         {
-            Module1.bfqb(this.mImpl);
+            Module1.ShutdownThreadMessaging(this.mImpl);
         }
 
         /// <summary>

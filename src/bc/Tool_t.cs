@@ -42,6 +42,11 @@ namespace bc
                 get { return mController; }
             }
 
+            public map.NearestSearchIntf_t* NearestSearch
+            {
+                get { return mNearestSearch; }
+            }
+
             private readonly Panel mControl;
             private readonly Native.ToolOverlayIntf_t mOverlay;
             private readonly ViewController_t mController;

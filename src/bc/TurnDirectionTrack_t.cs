@@ -16,15 +16,15 @@ namespace bc
 		{
 			mNumber			= aNumber;
 
-			mTime				= Module1.bhmr (aItr);
-			mAltitude		= Module1.bhms (aItr);
-			mDepth			= Module1.bhmt (aItr);
-			mTemperature	= Module1.bhmu (aItr);
-			mLegLength		= Module1.bhmv (aItr, aTrack);
-			mLegTime			= Module1.bhmw (aItr, aTrack);
-			mLegSpeed		= Module1.bhmx (aItr, aTrack);
-			mLegCourse		= Module1.bhmy (aItr, aTrack);
-			mPosition		= Module1.bhmz (aItr);
+			mTime				= Module1.GetTurnPointTime (aItr);
+			mAltitude		= Module1.GetTurnPointAltitude (aItr);
+			mDepth			= Module1.GetTurnPointDepth (aItr);
+			mTemperature	= Module1.GetTurnPointTemperature (aItr);
+			mLegLength		= Module1.GetTurnPointLegLength (aItr, aTrack);
+			mLegTime			= Module1.GetTurnPointLegTime (aItr, aTrack);
+			mLegSpeed		= Module1.GetTurnPointLegSpeed (aItr, aTrack);
+			mLegCourse		= Module1.GetTurnPointLegCourse (aItr, aTrack);
+			mPosition		= Module1.GetTurnPointPosition (aItr);
 		}
 
 		#endregion Public Methods

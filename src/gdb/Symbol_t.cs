@@ -1,12 +1,7 @@
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using Microsoft.VisualC;
-
 namespace gdb
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
-    [NativeCppClass]
-    [DebugInfoInPDB]
-    [MiscellaneousBits(64)]
-    internal struct Symbol_t { }
+    /// <summary>A waypoint symbol id; the waypoint keeps it in the 32-bit slot at byte 100.</summary>
+    internal enum Symbol_t
+    {
+    }
 }

@@ -4,7 +4,8 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    // furthest access: +0, 4 bytes (int), in src/Module1.F1.Exporters.cs:117
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]

@@ -8,5 +8,6 @@ namespace gdx
         MassStorageAdventure = 3,
         MTP_DATA = 4,
         dtMarineDrive = 5,
+        MassStorage = 6,
     }
 }

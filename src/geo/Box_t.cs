@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +12, 8 bytes (geo.Position_t), in src/module1.12.cs:1037
+    // allocated with new(20) in stubs/map/Module1.F3.Map.cs:39
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -11,11 +11,9 @@ namespace ioa
     [MiscellaneousBits(64)]
     internal struct BaseStationEvent_t
     {
-        // furthest access: +0, 4 bytes (int), in src/Module1.11.cs:291
-        [StructLayout(LayoutKind.Sequential, Size = 4)]
-        [NativeCppClass]
-        [DebugInfoInPDB]
-        [MiscellaneousBits(64)]
-        internal struct UserAlert_t { }
+        /// <summary>Kind of a base station alert; a 4-byte value (Module1.InitNode copies 4 bytes).</summary>
+        internal enum UserAlert_t
+        {
+        }
     }
 }

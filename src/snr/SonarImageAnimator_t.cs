@@ -4,8 +4,8 @@ using Microsoft.VisualC;
 
 namespace snr
 {
-    // furthest access: +12, 4 bytes (int), in src/Module1.50.cs:318
-    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    // furthest access: +52, 16 bytes (bc.CallbackTimer_t), in src/Module1.F4.Animators.cs:20
+    [StructLayout(LayoutKind.Sequential, Size = 68)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]

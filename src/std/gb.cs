@@ -4,7 +4,8 @@ using Microsoft.VisualC;
 
 namespace std
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    // used as NativeStd.NativeString (28 bytes) in src/bc/Module1.Composite.cs:536
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]

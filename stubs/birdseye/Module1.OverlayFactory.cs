@@ -169,4 +169,23 @@ unsafe internal partial class Module1
     {
         return false;
     }
+
+    /// <summary>
+    /// The infos of the overlays in a JNX file, which the engine reads when it validates the
+    /// file: their keys (the file versions), one 32-bit value each. Validation does not run here,
+    /// so the list is empty and every index is past its end.
+    /// </summary>
+    internal static uint* GetVectorElement(NativeStd.OverlayInfoVector* aInfos, uint aIndex)
+    {
+        uint* lBegin = *(uint**)((byte*)aInfos + 12);
+        uint* lEnd = *(uint**)((byte*)aInfos + 16);
+        if (lBegin == null || aIndex >= (uint)(lEnd - lBegin))
+        {
+            _invalid_parameter_noinfo();
+            return null;
+        }
+        return lBegin + aIndex;
+    }
+
+    internal static uint GetInfoKey(uint* aInfo) => aInfo == null ? 0u : *aInfo;
 }

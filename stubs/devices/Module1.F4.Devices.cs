@@ -239,4 +239,33 @@ unsafe internal partial class Module1
     internal static NativeStd.NativeString* GetHomepage(void* aResult) => EmptyGpiField();
 
     internal static NativeStd.NativeString* GetExtraInfo(void* aResult) => EmptyGpiField();
+
+    /// <summary>
+    /// The free space on a device, as the user reads it; the device engine reports no storage
+    /// here, so the text is empty.
+    /// </summary>
+    internal static string CreateFreespaceString(bc.Device_t aDevice) => string.Empty;
+
+    /// <summary>
+    /// Installing the selected map products on a device is the map installer's work, which is not
+    /// part of these sources: nothing is installed.
+    /// </summary>
+    internal static void InstallSelectedMaps()
+    {
+    }
+
+    /// <summary>
+    /// A native exception's crash dump, written by the engine's crash handler; none is written here.
+    /// </summary>
+    internal static bool HasMiniDumpFile(Globals.ExceptionBase_t* aException) => false;
+
+    internal static NativeStd.NativeString* GetMiniDumpFileName(Globals.ExceptionBase_t* aException) => EmptyGpiField();
+
+    /// <summary>
+    /// A symbol's bitmap, drawn by the engine from its image item; none is drawn here, so the
+    /// handle stays empty.
+    /// </summary>
+    internal static void CreateSymbolBitmap(ref Native.SafeBitmapHandle aBitmap, void* aImageItem, int aMaxHeight)
+    {
+    }
 }

@@ -1,4 +1,5 @@
-// Native namespace that first-commit files import; nothing in it is used yet.
+// A namespace that first-commit files import but take nothing from; declared empty so that
+// their using directives resolve.
 namespace gui.ActionForm
 {
 }

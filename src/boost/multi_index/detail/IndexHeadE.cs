@@ -9,5 +9,13 @@ namespace boost.multi_index.detail
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
-    internal struct IndexHeadE { }
+    internal struct IndexHeadE
+    {
+        // furthest access: +0, 4 bytes (int), in src/Module1.26.cs:860
+        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        [NativeCppClass]
+        [DebugInfoInPDB]
+        [MiscellaneousBits(64)]
+        internal struct link_info { }
+    }
 }

@@ -2,11 +2,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-namespace glo
+namespace Globals
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
-    internal struct TimeSpan_t { }
+    internal struct TrailResult_t { }
 }
