@@ -67,11 +67,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xea(*NodeRightPointerAqs((NativeStd.aqs._Node*)a->Ptr)) == 0)
+        else if (*xea(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))) == 0)
         {
             // With a real right subtree, the next node is the one xee returns for that subtree,
             // and no climb is needed.
-            a->Ptr = xee(*NodeRightPointerAqs((NativeStd.aqs._Node*)a->Ptr));
+            a->Ptr = xee(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)));
         }
         else
         {
@@ -81,8 +81,8 @@ internal partial class Module1
             NativeStd.aqs._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqs((NativeStd.aqs._Node*)a->Ptr);
-                if (*xea(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs(_P))
+                _P = *NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.aqs._Node*)a->Ptr));
+                if (*xea(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
                 {
                     break;
                 }
@@ -109,17 +109,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xek(*NodeRightPointerAqt((NativeStd.aqt._Node*)a->Ptr)) == 0)
+        else if (*xek(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xeo(*NodeRightPointerAqt((NativeStd.aqt._Node*)a->Ptr));
+            a->Ptr = xeo(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.aqt._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqt((NativeStd.aqt._Node*)a->Ptr);
-                if (*xek(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt(_P))
+                _P = *NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr));
+                if (*xek(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
                 {
                     break;
                 }
@@ -146,17 +146,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xeu(*NodeRightPointerAqu((NativeStd.aqu._Node*)a->Ptr)) == 0)
+        else if (*xeu(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xey(*NodeRightPointerAqu((NativeStd.aqu._Node*)a->Ptr));
+            a->Ptr = xey(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.aqu._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqu((NativeStd.aqu._Node*)a->Ptr);
-                if (*xeu(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu(_P))
+                _P = *NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr));
+                if (*xeu(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
                 {
                     break;
                 }
@@ -183,17 +183,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xfe(*NodeRightPointerAqv((NativeStd.aqv._Node*)a->Ptr)) == 0)
+        else if (*xfe(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xfi(*NodeRightPointerAqv((NativeStd.aqv._Node*)a->Ptr));
+            a->Ptr = xfi(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.aqv._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqv((NativeStd.aqv._Node*)a->Ptr);
-                if (*xfe(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv(_P))
+                _P = *NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr));
+                if (*xfe(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
                 {
                     break;
                 }
@@ -220,17 +220,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xfo(*NodeRightPointerAqw((NativeStd.aqw._Node*)a->Ptr)) == 0)
+        else if (*xfo(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xfs(*NodeRightPointerAqw((NativeStd.aqw._Node*)a->Ptr));
+            a->Ptr = xfs(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.aqw._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqw((NativeStd.aqw._Node*)a->Ptr);
-                if (*xfo(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw(_P))
+                _P = *NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr));
+                if (*xfo(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
                 {
                     break;
                 }

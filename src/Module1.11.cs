@@ -770,7 +770,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.tuples.TupleBaseA* InitTupleBaseA(boost.tuples.TupleBaseA* self) {
-        ValidateTupleA((boost.tuples.TupleCoreA*)self);
+        ValidateTupleA((global::boost.tuples.TupleListA*)((boost.tuples.TupleCoreA*)self));
         return self;
     }
     
@@ -780,7 +780,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.tuples.TupleBaseB* InitTupleBaseB(boost.tuples.TupleBaseB* self) {
-        AdvanceTupleD((boost.tuples.TupleCoreB*)self);
+        AdvanceTupleD((global::boost.tuples.TupleListB*)((boost.tuples.TupleCoreB*)self));
         return self;
     }
     
@@ -790,7 +790,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.tuples.TupleBaseC* InitTupleBaseC(boost.tuples.TupleBaseC* self) {
-        AdvanceTupleF((boost.tuples.TupleCoreC*)self);
+        AdvanceTupleF((global::boost.tuples.TupleListC*)((boost.tuples.TupleCoreC*)self));
         return self;
     }
     
@@ -800,7 +800,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.tuples.TupleBaseD* InitTupleBaseD(boost.tuples.TupleBaseD* self) {
-        AdvanceTupleH((boost.tuples.TupleCoreD*)self);
+        AdvanceTupleH((global::boost.tuples.TupleListD*)((boost.tuples.TupleCoreD*)self));
         return self;
     }
     
@@ -810,7 +810,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe boost.tuples.TupleBaseE* InitTupleBaseE(boost.tuples.TupleBaseE* self) {
-        AdvanceTupleJ((boost.tuples.TupleCoreE*)self);
+        AdvanceTupleJ((global::boost.tuples.TupleListE*)((boost.tuples.TupleCoreE*)self));
         return self;
     }
     

@@ -356,7 +356,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearContainerD(BrowserContainerD* a)
 	{
-		ClearContainerE((BrowserContainerE*)a);
+		ReleaseContainerBase((_Container_base_aux*)a);
 	}
 
 	/// <summary>
@@ -750,7 +750,7 @@ internal partial class Module1
 
 	internal static unsafe ListIteratorAux* ResetListIteratorAux(ListIteratorAux* a)
 	{
-		InitIteratorBase((_Iterator_base_aux*)a);
+		InitIteratorBaseAux((_Iterator_base_aux*)a);
 		return a;
 	}
 

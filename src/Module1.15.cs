@@ -267,7 +267,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodeValue(NativeStd.PlotInfoListNod._Node* self)
     {
-        DestroyPlotInfoElement((NativeStd.PlotInfoElement*)((IntPtr) self + 8));
+        DestroyPlotInfoElement((global::plt.TrackPlotData.PlotInfo_t*)((NativeStd.PlotInfoElement*)((IntPtr) self + 8)));
     }
 
     #endregion
@@ -411,7 +411,7 @@ internal partial class Module1
 
         // The node at offset 24 of the owning container is its head sentinel. Dereferencing an
         // iterator that points at it is rejected, because the head carries no value.
-        if (*((NativeStd.ChartViewportTree._Node**)((IntPtr) it + 4)) == *((NativeStd.ChartViewportTree._Node**)((IntPtr) GetContainer((NativeStd._Iterator_base_aux*)it) + 24)))
+        if (*((NativeStd.ChartViewportTree._Node**)((IntPtr) it + 4)) == *((NativeStd.ChartViewportTree._Node**)((IntPtr) GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24)))
         {
             _invalid_parameter_noinfo();
         }
@@ -578,7 +578,7 @@ internal partial class Module1
 
     internal static unsafe tdb.Copyright_t.CopyrightInfo_t* GetCopyrightInfo2(NativeStd.CopyrightList.const_iterator* it)
     {
-        tdb.Copyright_t.CopyrightInfo_t* result = GetCopyrightInfo(it);
+        tdb.Copyright_t.CopyrightInfo_t* result = GetCopyrightInfo((global::NativeStd.eu.const_iterator*)(it));
         return result;
     }
 
@@ -682,7 +682,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEqualsEu(NativeStd.CopyrightList.const_iterator* it, NativeStd.CopyrightList.const_iterator* _Right)
     {
-        bool result = !EqualCopyrightIterators(it, _Right);
+        bool result = !EqualCopyrightIterators((global::NativeStd.eu.const_iterator*)(it), (global::NativeStd.eu.const_iterator*)(_Right));
         return result;
     }
 

@@ -393,7 +393,7 @@ unsafe internal partial class Module1
     {
         *(void**)a = null;
         ResetIteratorHandle((NativeStd.KeyContainer.RouteIteratorHandle*)((byte*)a + 4));
-        ResetItemIterator((NativeStd.fh.ItemIterator*)((byte*)a + 16));
+        ResetItemIterator((global::NativeStd.ItemContainer.ItemIterator*)((NativeStd.fh.ItemIterator*)((byte*)a + 16)));
         return a;
     }
 
@@ -797,13 +797,13 @@ unsafe internal partial class Module1
         }
         NativeStd.tv._Node** node = (NativeStd.tv._Node**)((byte*)a + 4);
         // A nonzero flag marks a nil (sentinel) node. Incrementing from the end is rejected.
-        if (*GetKmlFlag(*node) != 0)
+        if (*GetKmlFlag((global::NativeStd.KmlTreeNodeBase._Node*)(*node)) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetKmlFlag(*GetKmlRightLink(*node)) == 0)
+        else if (*GetKmlFlag(*GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node))) == 0)
         {
-            *node = FindLeftmostNode(*GetKmlRightLink(*node));
+            *node = FindLeftmostNode(*GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node)));
         }
         else
         {
@@ -812,8 +812,8 @@ unsafe internal partial class Module1
             // reached from a left side, or the sentinel, is the successor.
             while (true)
             {
-                parent = *GetKmlHeadLink(*node);
-                if (*GetKmlFlag(parent) != 0 || *node != *GetKmlRightLink(parent))
+                parent = *GetKmlHeadLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node));
+                if (*GetKmlFlag((global::NativeStd.KmlTreeNodeBase._Node*)(parent)) != 0 || *node != *GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(parent)))
                 {
                     break;
                 }
@@ -855,9 +855,9 @@ unsafe internal partial class Module1
     {
         // The walk descends left links until the next left child is a nil node. The node it stops
         // on is the minimum of the subtree.
-        while (*GetKmlFlag(*GetKmlLeftLink(_Pnode)) == 0)
+        while (*GetKmlFlag(*GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(_Pnode))) == 0)
         {
-            _Pnode = *GetKmlLeftLink(_Pnode);
+            _Pnode = *GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(_Pnode));
         }
         return _Pnode;
     }
@@ -931,7 +931,7 @@ unsafe internal partial class Module1
     unsafe internal static NativeStd.tv._Node** GetHeadPointer(NativeStd.KmlMap* a)
     {
         // The head sentinel is at offset 24, and its left link leads to the leftmost (begin) node.
-        NativeStd.tv._Node** @return = GetKmlLeftLink(*(NativeStd.tv._Node**)((byte*)a + 24));
+        NativeStd.tv._Node** @return = GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(*(NativeStd.tv._Node**)((byte*)a + 24)));
         return @return;
     }
 }

@@ -102,25 +102,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.KmlOverlayMap.iterator* AssignEqIterator(NativeStd.KmlOverlayMap.iterator* a, NativeStd.KmlOverlayDataIdSet* c)
     {
-        InitKmlOverlayEnd((NativeStd.KmlOverlayMap*) c, a);
+        InitKmlOverlayEnd((NativeStd.KmlOverlayMap*) c, (global::NativeStd.KmlOverlayMap.const_iterator*)(a));
         return a;
     }
 
     internal static unsafe NativeStd.KmlOverlayMap.iterator* RelinkEqIterator(NativeStd.KmlOverlayMap.iterator* a, NativeStd.KmlOverlayDataIdSet* c)
     {
-        InitKmlOverlayBegin((NativeStd.KmlOverlayMap*) c, a);
+        InitKmlOverlayBegin((NativeStd.KmlOverlayMap*) c, (global::NativeStd.KmlOverlayMap.const_iterator*)(a));
         return a;
     }
 
     internal static unsafe NativeStd.JnxOverlayMap.iterator* AssignErIterator(NativeStd.JnxOverlayMap.iterator* a, NativeStd.JnxOverlayDataIdSet* c)
     {
-        InitJnxOverlayEnd((NativeStd.JnxOverlayMap*) c, a);
+        InitJnxOverlayEnd((NativeStd.JnxOverlayMap*) c, (global::NativeStd.JnxOverlayMap.const_iterator*)(a));
         return a;
     }
 
     internal static unsafe NativeStd.JnxOverlayMap.iterator* RelinkErIterator(NativeStd.JnxOverlayMap.iterator* a, NativeStd.JnxOverlayDataIdSet* c)
     {
-        InitJnxOverlayBegin((NativeStd.JnxOverlayMap*) c, a);
+        InitJnxOverlayBegin((NativeStd.JnxOverlayMap*) c, (global::NativeStd.JnxOverlayMap.const_iterator*)(a));
         return a;
     }
 
@@ -295,7 +295,7 @@ internal partial class Module1
         if (*(void**) ((byte*) a + 4) == *(void**) ((byte*) GetIteratorContainer((NativeStd._Iterator_base_aux*) a) + 24)) {
             _invalid_parameter_noinfo();
         }
-        gdb.KmlGroundOverlayId_t* tVar5 = GetKmlGroundOverlayId(*(NativeStd.RouteTree._Node**) ((byte*) a + 4));
+        gdb.KmlGroundOverlayId_t* tVar5 = GetKmlGroundOverlayId((global::NativeStd.RouteTreeNodeBase._Node*)(*(NativeStd.RouteTree._Node**) ((byte*) a + 4)));
         return tVar5;
     }
 
@@ -435,7 +435,7 @@ internal partial class Module1
     internal static unsafe NativeStd.RouteTree.const_iterator* FindEkIteratorFirst(NativeStd.RouteTree* a, NativeStd.RouteTree.const_iterator* b)
     {
         // Starts from the head node at offset 24 of the tree.
-        InitTreeConstIterator(b, *(NativeStd.RouteTree._Node**) ((byte*) a + 24), a);
+        InitTreeConstIterator((global::NativeStd.TreeContainer.const_iterator*)(b), (global::NativeStd.TreeNodes._Node*)(*(NativeStd.RouteTree._Node**) ((byte*) a + 24)), (global::NativeStd.TreeContainer*)(a));
         return b;
     }
 
@@ -499,7 +499,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.BlockListIteratorRoot* ResetIteratorBase(NativeStd.BlockListIteratorRoot* a)
     {
-        InitIteratorBase((NativeStd._Iterator_base_aux*) a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*) a);
         return a;
     }
 
@@ -768,7 +768,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.CheckedIteratorRoot* ResetVectorIterator(NativeStd.CheckedIteratorRoot* a)
     {
-        InitIteratorBase((NativeStd._Iterator_base_aux*) a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*) a);
         return a;
     }
 
@@ -942,7 +942,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.ValueTreeIteratorRoot* ResetBgsIterator(NativeStd.ValueTreeIteratorRoot* a)
     {
-        InitIteratorBase((NativeStd._Iterator_base_aux*) a);
+        InitIteratorBaseAux((NativeStd._Iterator_base_aux*) a);
         return a;
     }
 

@@ -16,8 +16,8 @@ internal unsafe partial class Module1
         *GetMapParentLink(pivot) = *GetMapParentLink(_Wherenode);
         // The parent slot that pointed at _Wherenode must now point at pivot. This is either the
         // tree's root link or whichever child link of the parent held it.
-        if (_Wherenode == *GetMapRootLink(tree))
-            *GetMapRootLink(tree) = pivot;
+        if (_Wherenode == *GetMapRootLink((global::NativeStd.MapContainer2*)(tree)))
+            *GetMapRootLink((global::NativeStd.MapContainer2*)(tree)) = pivot;
         else if (_Wherenode == *GetMapRightLink(*GetMapParentLink(_Wherenode)))
             *GetMapRightLink(*GetMapParentLink(_Wherenode)) = pivot;
         else

@@ -241,13 +241,13 @@ internal partial class Module1
 
    internal static unsafe NativeStd.ConverterIteratorBase* ResetConverterIteratorBase(NativeStd.ConverterIteratorBase* iterator)
    {
-      InitIteratorBase((NativeStd._Iterator_base_aux*)iterator);
+      InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
       return iterator;
    }
 
    internal static unsafe NativeStd.StylesheetIteratorBase* ResetStylesheetIteratorBase(NativeStd.StylesheetIteratorBase* iterator)
    {
-      InitIteratorBase((NativeStd._Iterator_base_aux*)iterator);
+      InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
       return iterator;
    }
 
@@ -1227,7 +1227,7 @@ internal partial class Module1
    /// </summary>
    internal static unsafe void ResetPrintCanvasImage(bc.PrintCanvasImageBase_t* canvas)
    {
-      SetBitmapPointer((Globals.BitmapHolder*)((nint)canvas + 4), null);
+      SetBitmapPointer((global::Globals.BitmapRef*)((Globals.BitmapHolder*)((nint)canvas + 4)), null);
    }
 
    /// <summary>

@@ -183,7 +183,7 @@ internal static unsafe NodeLinkA* LinkNode (IndexA* self, NodeLinkA* node)
 {
 	NodeLinkA* result = null;
 
-	AttachNodeToRhIterator(self, node, GetHeaderNode(self));
+	AttachNodeToRhIterator(self, (global::NativeStd.IndexAIterator*)(node), GetHeaderNode(self));
 	result = node;
 	return result;
 }
@@ -213,7 +213,7 @@ internal static unsafe void RelinkNodes (IndexA* self, IndexA* x, IndexMap* map)
 	// and the back link of the current clone, so both directions stay in step.
 	do
 	{
-		next = GetNodeFromLinkRy((HeaderLink*)*(int*)GetLinkSlot(original));
+		next = GetNodeFromLinkRy((global::boost.multi_index.detail.LinkNode*)((HeaderLink*)*(int*)GetLinkSlot(original)));
 		copy = FindClonedNode(map, next);
 		*(int*)GetLinkSlot(previousCopy) = (int)ToLink(copy);
 		*(int*)GetPriorLinkSlot(copy) = (int)ToLink(previousCopy);
@@ -438,7 +438,7 @@ internal static unsafe NodeLinkA* InitNodeLink (NodeLinkA* self)
 [return: MarshalAs(UnmanagedType.U1)]
 internal static unsafe bool IsDifferentNode (NodeLinkA* x, NodeLinkA* y)
 {
-	return !SameAddress(x, y);
+	return !SameAddress((global::boost.multi_index.detail.NodeHolder*)(x), (global::boost.multi_index.detail.NodeHolder*)(y));
 }
 
 /// <summary>
@@ -477,7 +477,7 @@ internal static unsafe boost.multi_index.detail.IndexHeadA* AssignNodeHeader (bo
 
 internal static unsafe void DestroyRange (NativeStd.CityInfoVector* self, fnd.CityInfo_t* _First, fnd.CityInfo_t* _Last)
 {
-	DestroyCityRange(_First, _Last, &*(NativeStd.CityInfoAllocator*)((nint)self + 8L));
+	DestroyCityRange(_First, _Last, (global::NativeStd.CityAllocator*)(&*(NativeStd.CityInfoAllocator*)((nint)self + 8L)), default(NativeStd._Nonscalar_ptr_iterator_tag));
 }
 
 internal static unsafe void FreeBlock (NativeStd.CityInfoAllocator* self, fnd.CityInfo_t* _Ptr, uint count)
@@ -700,7 +700,7 @@ internal static unsafe NodeC* GetFirstValueNode (IndexHeadA* self)
 {
 	NodeC* node = null;
 
-	node = NodeFromLinkSlot((LinkSlotA*)*(int*)RightLinkOfNode(FindHeaderOfNode(self)));
+	node = NodeFromLinkSlot((global::boost.multi_index.detail.LinkA*)((LinkSlotA*)*(int*)RightLinkOfNode(FindHeaderOfNode(self))));
 	return node;
 }
 
@@ -789,7 +789,7 @@ internal static unsafe NativeStd.NodeTree._Node* AllocateHeads (NativeStd.NodeIt
 {
 	NativeStd.NodeTree._Node* nodes = null;
 
-	nodes = AllocateTreeNodes(_Count, 0);
+	nodes = AllocateArray<NativeStd.NodeTree._Node>(_Count, null);
 	return nodes;
 }
 
@@ -946,7 +946,7 @@ internal static unsafe void FreeNodeB (NativeStd.MapNodeAllocator* self, NativeS
 
 internal static unsafe void DestroyHead (NativeStd.MapNodeSlotAllocator* self, NativeStd.MapTreeCore._Node** _Ptr)
 {
-	ReleaseNodeSlot(_Ptr);
+	ReleaseNodeSlot((global::NativeStd.NodeList._Node**)(_Ptr));
 }
 
 /// <summary>

@@ -302,7 +302,7 @@ internal partial class Module1 {
 
     internal static unsafe NativeStd.IteratorBaseHolder *ResetIteratorBase(NativeStd.IteratorBaseHolder *this_)
     {
-      InitIteratorBase((NativeStd._Iterator_base_aux*) this_);
+      InitIteratorBaseAux((NativeStd._Iterator_base_aux*) this_);
       return this_;
     }
 

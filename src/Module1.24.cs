@@ -263,7 +263,7 @@ internal partial class Module1
 
   internal static unsafe NativeStd.EntryMap.iterator* LowerBound(NativeStd.EntryMap* map, NativeStd.EntryMap.iterator* result, int* _Keyval)
   {
-    InitIterator((NativeStd.TreeMap2.const_iterator*)result, (NativeStd.ListenerTree._Node*)(LowerBoundNode(map, _Keyval)), (NativeStd.TreeMap2*)map);
+    InitIterator((NativeStd.TreeMap2.const_iterator*)result, (NativeStd.ListenerTreeNodes._Node*)(LowerBoundNode(map, _Keyval)), (NativeStd.TreeMap2*)map);
     return result;
   }
 

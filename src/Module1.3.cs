@@ -477,7 +477,7 @@ internal unsafe partial class Module1
     internal static NativeStd.KeyedIteratorBase* ResetIteratorBase(NativeStd.KeyedIteratorBase* a)
     {
         {
-            ClearIteratorBase((NativeStd._Iterator_base_aux*)a);
+            InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
             return a;
         }
     }
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
     internal static NativeStd.KmlIteratorBase* ResetKmlIteratorBase(NativeStd.KmlIteratorBase* a)
     {
         {
-            ClearIteratorBase((NativeStd._Iterator_base_aux*)a);
+            InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
             return a;
         }
     }
@@ -1019,7 +1019,7 @@ internal unsafe partial class Module1
     internal static NativeStd.SequenceIteratorBase* ResetIteratorBaseTz(NativeStd.SequenceIteratorBase* a)
     {
         {
-            ClearIteratorBase((NativeStd._Iterator_base_aux*)a);
+            InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
             return a;
         }
     }
@@ -1056,7 +1056,7 @@ internal unsafe partial class Module1
     internal static NativeStd.ConditionIteratorBase* ResetIteratorBaseUc(NativeStd.ConditionIteratorBase* a)
     {
         {
-            ClearIteratorBase((NativeStd._Iterator_base_aux*)a);
+            InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
             return a;
         }
     }

@@ -66,27 +66,27 @@ internal partial class Module1
         if (a != _Right)
         {
             // Copying an empty source only clears the target and keeps its storage.
-            if (SizeOf(_Right) == 0u)
+            if (SizeOf((NativeStd.DepthVector*)_Right) == 0u)
             {
                 ClearDepthPoints(a);
             }
-            else if (SizeOf(_Right) <= SizeOf(a))
+            else if (SizeOf((NativeStd.DepthVector*)_Right) <= SizeOf((NativeStd.DepthVector*)a))
             {
                 // The source is no longer than the target: overwrite the front, destroy the
                 // surplus tail, and set last to first plus size times 16. For example, 3 source
                 // points over 5 existing ones set last to first plus 48.
                 DepthPoint_t* _Ptr = CopyDepthPointRange((DepthPoint_t*)*(int*)((byte*)_Right + 12), (DepthPoint_t*)*(int*)((byte*)_Right + 16), (DepthPoint_t*)*(int*)((byte*)a + 12));
-                DestroyDepthRange(a, _Ptr, (DepthPoint_t*)*(int*)((byte*)a + 16));
-                *(int*)((byte*)a + 16) = *(int*)((byte*)a + 12) + (int)SizeOf(_Right) * 16;
+                DestroyDepthRange((NativeStd.DepthVector*)a, _Ptr, (DepthPoint_t*)*(int*)((byte*)a + 16));
+                *(int*)((byte*)a + 16) = *(int*)((byte*)a + 12) + (int)SizeOf((NativeStd.DepthVector*)_Right) * 16;
             }
-            else if (SizeOf(_Right) <= Capacity(a))
+            else if (SizeOf((NativeStd.DepthVector*)_Right) <= Capacity((NativeStd.DepthVector*)a))
             {
                 // The source is longer than the target but fits in capacity. The first SizeOf(a)
                 // source elements are assigned over live elements, and the rest are constructed in
                 // the uninitialized tail. For example, with a target of size 2 and a source of 5,
                 // source points 0 and 1 are assigned, and points 2 to 4 are constructed at the
                 // target's old last.
-                DepthPoint_t* _Last = (DepthPoint_t*)(*(int*)((byte*)_Right + 12) + (int)(SizeOf(a) * 16u));
+                DepthPoint_t* _Last = (DepthPoint_t*)(*(int*)((byte*)_Right + 12) + (int)(SizeOf((NativeStd.DepthVector*)a) * 16u));
                 CopyDepthPointRange((DepthPoint_t*)*(int*)((byte*)_Right + 12), _Last, (DepthPoint_t*)*(int*)((byte*)a + 12));
                 *(int*)((byte*)a + 16) = (int)FillDepthPointRange(a, _Last, (DepthPoint_t*)*(int*)((byte*)_Right + 16), (DepthPoint_t*)*(int*)((byte*)a + 16));
             }
@@ -97,12 +97,12 @@ internal partial class Module1
                 // capacity in 16-byte elements.
                 if (*(int*)((byte*)a + 12) != 0)
                 {
-                    DestroyDepthRange(a, (DepthPoint_t*)*(int*)((byte*)a + 12), (DepthPoint_t*)*(int*)((byte*)a + 16));
+                    DestroyDepthRange((NativeStd.DepthVector*)a, (DepthPoint_t*)*(int*)((byte*)a + 12), (DepthPoint_t*)*(int*)((byte*)a + 16));
                     DeallocateDepthPoints((NativeStd.DepthPointAllocator*)((byte*)a + 8), (DepthPoint_t*)*(int*)((byte*)a + 12), (uint)(*(int*)((byte*)a + 20) - *(int*)((byte*)a + 12) >> 4));
                 }
                 // Elements are only constructed if the reservation succeeded; otherwise last is
                 // left unchanged.
-                if (ReserveDepths(a, SizeOf(_Right)))
+                if (ReserveDepths((NativeStd.DepthVector*)a, SizeOf((NativeStd.DepthVector*)_Right)))
                 {
                     *(int*)((byte*)a + 16) = (int)FillDepthPointRange(a, (DepthPoint_t*)*(int*)((byte*)_Right + 12), (DepthPoint_t*)*(int*)((byte*)_Right + 16), (DepthPoint_t*)*(int*)((byte*)a + 12));
                 }
@@ -265,7 +265,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Globals.TimeSpan_t* AssignAbsoluteTimeSpan(Globals.TimeSpan_t* a, Globals.TimeSpan_t* aTimeSpan)
     {
-        SetTimeSpanValue(a, fabs(*(double*)aTimeSpan));
+        InitTimeSpan(a, fabs(*(double*)aTimeSpan));
         return a;
     }
 
@@ -551,7 +551,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseListBase(NativeStd.ListBase* a)
     {
-        ReleaseNameVectorBase((NativeStd.NameVectorBase*)a);
+        ReleaseNameVectorBase((NativeStd.NameVectorCore*)a);
     }
 
     /// <summary>

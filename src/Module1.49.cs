@@ -329,11 +329,11 @@ internal unsafe partial class Module1
 			if (!CompareWaypointKeys(comp, ReturnWaypointId((boost.multi_index.detail.WaypointKeyBase*)key, ToWaypointId((boost.multi_index.detail.NodeHandlerA*)top)), x))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.NodeLink*)*(int*)LeftLinkOfNode(top));
+				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.LinkA*)*(int*)LeftLinkOfNode(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.NodeLink*)*(int*)RightLinkOfNode(top));
+				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.LinkA*)*(int*)RightLinkOfNode(top));
 			}
 		}
 		return y;
@@ -351,11 +351,11 @@ internal unsafe partial class Module1
 			if (CompareWaypointKeys(comp, x, ReturnWaypointId((boost.multi_index.detail.WaypointKeyBase*)key, ToWaypointId((boost.multi_index.detail.NodeHandlerA*)top))))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.NodeLink*)*(int*)LeftLinkOfNode(top));
+				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.LinkA*)*(int*)LeftLinkOfNode(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.NodeLink*)*(int*)RightLinkOfNode(top));
+				top = (boost.multi_index.detail.NodeC*)NodeFromLinkSlot((boost.multi_index.detail.LinkA*)*(int*)RightLinkOfNode(top));
 			}
 		}
 		return y;
@@ -369,14 +369,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (!IsRouteIdLess(comp, ReturnRouteIdNoIndex((boost.multi_index.detail.RouteKeyBase*)key, CastToRouteId((boost.multi_index.detail.NodeHandlerB*)top)), x))
+			if (!IsRouteIdLess(comp, ReturnRouteIdNoIndex((NativeStd.KeyExtractorB*)key, CastToRouteId((boost.multi_index.detail.NodeHandlerB*)top)), x))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)SecondaryLeftLink(top));
+				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)SecondaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)SecondaryRightLink(top));
+				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)SecondaryRightLink(top));
 			}
 		}
 		return y;
@@ -390,14 +390,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (IsRouteIdLess(comp, x, ReturnRouteIdNoIndex((boost.multi_index.detail.RouteKeyBase*)key, CastToRouteId((boost.multi_index.detail.NodeHandlerB*)top))))
+			if (IsRouteIdLess(comp, x, ReturnRouteIdNoIndex((NativeStd.KeyExtractorB*)key, CastToRouteId((boost.multi_index.detail.NodeHandlerB*)top))))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)SecondaryLeftLink(top));
+				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)SecondaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)SecondaryRightLink(top));
+				top = (boost.multi_index.detail.NodeA*)GetRouteNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)SecondaryRightLink(top));
 			}
 		}
 		return y;
@@ -411,14 +411,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (!CompareTrackKeys(comp, ReturnTrackIdNoIndex((boost.multi_index.detail.TrackKeyBase*)key, CastToTrackId((boost.multi_index.detail.NodeHandlerC*)top)), x))
+			if (!CompareTrackKeys(comp, ReturnTrackIdNoIndex((NativeStd.KeyExtractorC*)key, CastToTrackId((boost.multi_index.detail.NodeHandlerC*)top)), x))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)TertiaryLeftLink((boost.multi_index.detail.NodeB*)top));
+				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)TertiaryLeftLink((boost.multi_index.detail.NodeB*)top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)TertiaryRightLink((boost.multi_index.detail.NodeB*)top));
+				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)TertiaryRightLink((boost.multi_index.detail.NodeB*)top));
 			}
 		}
 		return y;
@@ -432,14 +432,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (CompareTrackKeys(comp, x, ReturnTrackIdNoIndex((boost.multi_index.detail.TrackKeyBase*)key, CastToTrackId((boost.multi_index.detail.NodeHandlerC*)top))))
+			if (CompareTrackKeys(comp, x, ReturnTrackIdNoIndex((NativeStd.KeyExtractorC*)key, CastToTrackId((boost.multi_index.detail.NodeHandlerC*)top))))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)TertiaryLeftLink((boost.multi_index.detail.NodeB*)top));
+				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)TertiaryLeftLink((boost.multi_index.detail.NodeB*)top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)TertiaryRightLink((boost.multi_index.detail.NodeB*)top));
+				top = (boost.multi_index.detail.NodeB*)GetTrackNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)TertiaryRightLink((boost.multi_index.detail.NodeB*)top));
 			}
 		}
 		return y;
@@ -453,14 +453,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (!CompareKmlKeys(comp, ReturnKmlIdNoIndex((boost.multi_index.detail.KmlKeyBase*)key, CastToKmlOverlayDataId((boost.multi_index.detail.NodeHandlerD*)top)), x))
+			if (!CompareKmlKeys(comp, ReturnKmlIdNoIndex((NativeStd.KeyExtractorD*)key, CastToKmlOverlayDataId((boost.multi_index.detail.NodeHandlerD*)top)), x))
 			{
 				y = top;
-				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuaternaryLeftLink(top));
+				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuaternaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuaternaryRightLink(top));
+				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuaternaryRightLink(top));
 			}
 		}
 		return y;
@@ -474,14 +474,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (CompareKmlKeys(comp, x, ReturnKmlIdNoIndex((boost.multi_index.detail.KmlKeyBase*)key, CastToKmlOverlayDataId((boost.multi_index.detail.NodeHandlerD*)top))))
+			if (CompareKmlKeys(comp, x, ReturnKmlIdNoIndex((NativeStd.KeyExtractorD*)key, CastToKmlOverlayDataId((boost.multi_index.detail.NodeHandlerD*)top))))
 			{
 				y = top;
-				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuaternaryLeftLink(top));
+				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuaternaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuaternaryRightLink(top));
+				top = (boost.multi_index.detail.LinkNode*)GetKmlNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuaternaryRightLink(top));
 			}
 		}
 		return y;
@@ -495,14 +495,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (!CompareKeys(comp, ReturnJnxIdNoIndex((boost.multi_index.detail.JnxKeyBase*)key, CastToJnxOverlayDataId((boost.multi_index.detail.NodeHandlerE*)top)), x))
+			if (!CompareKeys(comp, ReturnJnxIdNoIndex((NativeStd.KeyExtractorE*)key, CastToJnxOverlayDataId((boost.multi_index.detail.NodeHandlerE*)top)), x))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuinaryLeftLink(top));
+				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuinaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuinaryRightLink(top));
+				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuinaryRightLink(top));
 			}
 		}
 		return y;
@@ -516,14 +516,14 @@ internal unsafe partial class Module1
 	{
 		while (top != null)
 		{
-			if (CompareKeys(comp, x, ReturnJnxIdNoIndex((boost.multi_index.detail.JnxKeyBase*)key, CastToJnxOverlayDataId((boost.multi_index.detail.NodeHandlerE*)top))))
+			if (CompareKeys(comp, x, ReturnJnxIdNoIndex((NativeStd.KeyExtractorE*)key, CastToJnxOverlayDataId((boost.multi_index.detail.NodeHandlerE*)top))))
 			{
 				y = top;
-				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuinaryLeftLink(top));
+				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuinaryLeftLink(top));
 			}
 			else
 			{
-				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.NodeLink*)*(int*)QuinaryRightLink(top));
+				top = (boost.multi_index.detail.NodeE*)GetJnxNodeFromLink((boost.multi_index.detail.LinkA*)*(int*)QuinaryRightLink(top));
 			}
 		}
 		return y;

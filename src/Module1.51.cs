@@ -92,7 +92,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyElements(Os.BufferView* a, sbyte* _First, sbyte* _Last)
     {
-        DestroyRange(_First, _Last, &a->_Alval);
+        DestroyRange(_First, _Last, &a->_Alval, default(Os._Scalar_ptr_iterator_tag));
     }
 
     /// <summary>
@@ -303,7 +303,7 @@ internal unsafe partial class Module1
 
     internal static Os.IteratorBase4* ToIteratorBase(Os.IteratorBase4* a)
     {
-        InitIteratorBase((Os._Iterator_base_aux*)a);
+        ClearIteratorProxy((Os._Iterator_base_aux*)a);
         return a;
     }
 
@@ -759,7 +759,7 @@ internal unsafe partial class Module1
 
     internal static Os.VectorIteratorBase2* ToVectorIteratorBase(Os.VectorIteratorBase2* a)
     {
-        InitIteratorBase((Os._Iterator_base_aux*)a);
+        ClearIteratorProxy((Os._Iterator_base_aux*)a);
         return a;
     }
 

@@ -1107,7 +1107,7 @@ internal partial class Module1
 			{
 				_invalid_parameter_noinfo();
 			}
-			*(int*)((nint)a + 4) = *(int*)RightLinkOf2(unchecked(*(int*)((nint)a + 4)));
+			*(int*)((nint)a + 4) = *(int*)RightLinkOf2((NativeStd.mj._Node*)unchecked(*(int*)((nint)a + 4)));
 			// Arriving at the container's offset-20 node after the step counts as running past the
 			// end. The check runs after the move, so the iterator is already updated when the
 			// report fires.
@@ -1138,7 +1138,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			InitTrackRange(b, *(int*)((nint)a + 20), a);
+			InitTrackRange(b, (NativeStd.mj._Node*)*(int*)((nint)a + 20), a);
 			NativeStd.SequenceNode.SequenceNodeCursor* result = b;
 			return result;
 		}
@@ -1165,7 +1165,7 @@ internal partial class Module1
 			{
 				_invalid_parameter_noinfo();
 			}
-			*(int*)((nint)a + 4) = *(int*)LgNextLink(unchecked(*(int*)((nint)a + 4)));
+			*(int*)((nint)a + 4) = *(int*)LgNextLink((NativeStd.lg._Node*)unchecked(*(int*)((nint)a + 4)));
 			if (*(int*)((nint)a + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 20))
 			{
 				_invalid_parameter_noinfo();
@@ -1231,7 +1231,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			ResetIteratorUc((NativeStd.ListIteratorBase*)a);
+			ResetIteratorUc((NativeStd.ConditionIteratorCore*)a);
 			*(int*)((nint)a + 4) = 0;
 			return a;
 		}
@@ -1256,7 +1256,7 @@ internal partial class Module1
 		{
 			*(int*)a = 0;
 			ResetSegmentIterator((NativeStd.ConditionSet.ConditionSetNode*)checked(unchecked((nint)a + 4)));
-			ResetConditionIteratorBase((NativeStd.SequenceNode.SequenceNodeCursor*)checked(unchecked((nint)a + 12)));
+			ResetConditionIteratorBase((NativeStd.SequenceNode.SequenceNodeConstLink*)checked(unchecked((nint)a + 12)));
 			return a;
 		}
 	}
@@ -1487,7 +1487,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			ConstructTrackIdIterator(b, (gdb.TrackId_t*)(*(int*)((nint)a + 12)), (NativeStd._Container_base_aux*)a);
+			ConstructTrackIdIterator((NativeStd.TrackIdVectorIterator*)b, (gdb.TrackId_t*)(*(int*)((nint)a + 12)), (NativeStd._Container_base_aux*)a);
 			NativeStd.TrackIdIterator* result = b;
 			return result;
 		}
@@ -1500,7 +1500,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			ConstructTrackIdIterator(b, (gdb.TrackId_t*)(*(int*)((nint)a + 16)), (NativeStd._Container_base_aux*)a);
+			ConstructTrackIdIterator((NativeStd.TrackIdVectorIterator*)b, (gdb.TrackId_t*)(*(int*)((nint)a + 16)), (NativeStd._Container_base_aux*)a);
 			NativeStd.TrackIdIterator* result = b;
 			return result;
 		}

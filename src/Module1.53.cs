@@ -457,7 +457,7 @@ internal static unsafe TrackIdIteratorBase* ResetIterator(TrackIdIteratorBase* i
 
 internal static unsafe TrackIdIteratorBaseAux* ResetIteratorBase(TrackIdIteratorBaseAux* iterator)
 {
-    InitIteratorBase((_Iterator_base_aux*)iterator);
+    ClearIteratorProxy((_Iterator_base_aux*)iterator);
 
     return iterator;
 }
@@ -536,7 +536,7 @@ internal static unsafe TrackIteratorBase* ResetTrackIteratorBase(TrackIteratorBa
 
 internal static unsafe TrackIteratorBaseAux* ResetBaseIterator(TrackIteratorBaseAux* iterator)
 {
-   InitIteratorBase((_Iterator_base_aux*)iterator);
+   ClearIteratorProxy((_Iterator_base_aux*)iterator);
 
    return iterator;
 }

@@ -558,7 +558,7 @@ internal partial class Module1
 		// of a date.
 		if (Module1.IsQmFlagSet((Globals.NativeSlotBase*)aExpirationDate))
 		{
-			DateTime dateTime = Module1.ToDateTime(Module1.GetSlotTime((Globals.NativeSlotBase*)aExpirationDate));
+			DateTime dateTime = Module1.TimeToDateTime(Module1.GetSlotTime((Globals.NativeSlotBase*)aExpirationDate));
 			// ToShortDateString formats with the current culture, so the text differs between
 			// machines.
 			result = (dateTime).ToShortDateString();

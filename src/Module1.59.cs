@@ -28,7 +28,7 @@ internal partial class Module1
         // is used instead.
         if (IsQmFlagSet((Globals.NativeSlotBase*)aExpirationDate))
         {
-            System.DateTime date = ToDateTime(GetSlotTime((Globals.NativeSlotBase*)aExpirationDate));
+            System.DateTime date = TimeToDateTime(GetSlotTime((Globals.NativeSlotBase*)aExpirationDate));
             // The short date pattern of the current culture is used.
             text = date.ToShortDateString();
         }

@@ -178,7 +178,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.DescriptionIteratorBase* ResetIteratorBase(NativeStd.DescriptionIteratorBase* aIterator)
     {
-        ClearIteratorBaseAux((NativeStd._Iterator_base_aux*)aIterator);
+        ClearIteratorProxy((NativeStd._Iterator_base_aux*)aIterator);
         return aIterator;
     }
 
@@ -690,7 +690,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.IlIteratorBase* ResetIteratorBaseAux(NativeStd.IlIteratorBase* aIterator)
     {
-        ClearIteratorBaseAux((NativeStd._Iterator_base_aux*)aIterator);
+        ClearIteratorProxy((NativeStd._Iterator_base_aux*)aIterator);
         return aIterator;
     }
 

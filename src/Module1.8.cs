@@ -71,7 +71,7 @@ internal partial class Module1
         }
         // Stepping past end is rejected. An iterator already at last (offset 16 of the container)
         // cannot be incremented.
-        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 16))
+        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -88,7 +88,7 @@ internal partial class Module1
         // The move must stay within [first, last] of the owning container, read at offsets 12 and
         // 16. Landing exactly on last (end) is allowed. Elements are 8 bytes, so an offset of 3
         // moves the pointer 24 bytes. A negative offset comes from RetreatVectorIterator.
-        if (((uint)(*(int*)((byte*)a + 4) + _Off * 8) > *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 16)) || ((uint)(*(int*)((byte*)a + 4) + _Off * 8) < *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 12)))
+        if (((uint)(*(int*)((byte*)a + 4) + _Off * 8) > *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 16)) || ((uint)(*(int*)((byte*)a + 4) + _Off * 8) < *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 12)))
         {
             _invalid_parameter_noinfo();
         }
@@ -121,7 +121,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         // An end iterator must not be dereferenced, so the pointer has to be strictly below last.
-        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 16))
+        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -130,7 +130,7 @@ internal partial class Module1
 
     internal unsafe static IteratorProxy* InitIteratorProxy([In, Out] IteratorProxy* a)
     {
-        InitIteratorBase((_Iterator_base_aux*)a);
+        InitIteratorBaseAux((_Iterator_base_aux*)a);
         return a;
     }
 
@@ -202,7 +202,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         // An end iterator must not be dereferenced; the position has to be strictly below last.
-        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 16))
+        if (*(uint*)((byte*)a + 4) >= *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -234,7 +234,7 @@ internal partial class Module1
 
     internal unsafe static SonarIteratorBase* InitSonarIteratorBase([In, Out] SonarIteratorBase* a)
     {
-        InitIteratorBase((_Iterator_base_aux*)a);
+        InitIteratorBaseAux((_Iterator_base_aux*)a);
         return a;
     }
 
@@ -246,7 +246,7 @@ internal partial class Module1
         }
         // Same bounds rule as AdvanceVectorIterator, but sonar elements are 12 bytes, so an offset
         // of 2 moves 24 bytes.
-        if (((uint)(*(int*)((byte*)a + 4) + _Off * 12) > *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 16)) || ((uint)(*(int*)((byte*)a + 4) + _Off * 12) < *(uint*)((byte*)GetContainer((_Iterator_base_aux*)a) + 12)))
+        if (((uint)(*(int*)((byte*)a + 4) + _Off * 12) > *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 16)) || ((uint)(*(int*)((byte*)a + 4) + _Off * 12) < *(uint*)((byte*)GetIteratorContainer((_Iterator_base_aux*)a) + 12)))
         {
             _invalid_parameter_noinfo();
         }
@@ -772,7 +772,7 @@ internal partial class Module1
     
     internal unsafe static void DestroyNodeLink([In] NodeLinkAllocator* a, [In] TreeNodes._Node** _Ptr)
     {
-        DestroyNodePointer(_Ptr);
+        DestroyNodePointer((global::NativeStd.EnNodeBase._Node**)(_Ptr));
     }
 
     internal unsafe static uint GetCompactSize([In] TreeContainerCompact* a)
@@ -864,7 +864,7 @@ internal partial class Module1
 
     internal unsafe static void ConstructNodeLink([In] NodeLinkAllocator* a, [In] TreeNodes._Node** _Ptr, [In] TreeNodes._Node** _Val)
     {
-        ConstructNodePointer(_Ptr, _Val);
+        ConstructNodePointer((global::NativeStd.NodeList._Node**)(_Ptr), (global::NativeStd.NodeList._Node**)(_Val));
     }
 
     internal unsafe static uint GetAllocatorMaxFieldCount([In] NativeCopyConstructor* a)

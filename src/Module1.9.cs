@@ -357,7 +357,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         byte* moved = *(byte**)((byte*)iterator + 4) + offset;
-        byte* container = (byte*)GetContainer((NativeStd._Iterator_base_aux*)iterator);
+        byte* container = (byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator);
         if (moved > *(byte**)(container + 16) || moved < *(byte**)(container + 12))
         {
             _invalid_parameter_noinfo();
@@ -983,7 +983,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRef(NativeStd.NodeConstructor* constructor, NativeStd.TreeTraitsA._Node** node)
     {
-        ReleaseNodeHeadA(node);
+        ReleaseNodeHeadA((global::NativeStd.aqs._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsB._Node** NodeHeadPointerAqt(NativeStd.TreeTraitsB._Node* node)
@@ -1020,7 +1020,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArl(NativeStd.NodeConstructorB* constructor, NativeStd.TreeTraitsB._Node** node)
     {
-        ReleaseNodeHeadB(node);
+        ReleaseNodeHeadB((global::NativeStd.aqt._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsC._Node** NodeHeadPointerAqu(NativeStd.TreeTraitsC._Node* node)
@@ -1057,7 +1057,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArn(NativeStd.NodeConstructorC* constructor, NativeStd.TreeTraitsC._Node** node)
     {
-        ReleaseNodeHeadC(node);
+        ReleaseNodeHeadC((global::NativeStd.aqu._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsD._Node** NodeHeadPointerAqv(NativeStd.TreeTraitsD._Node* node)
@@ -1094,7 +1094,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArp(NativeStd.NodeConstructorD* constructor, NativeStd.TreeTraitsD._Node** node)
     {
-        ReleaseNodeHeadD(node);
+        ReleaseNodeHeadD((global::NativeStd.aqv._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsE._Node** NodeHeadPointerAqw(NativeStd.TreeTraitsE._Node* node)
@@ -1131,7 +1131,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArr(NativeStd.NodeConstructorE* constructor, NativeStd.TreeTraitsE._Node** node)
     {
-        ReleaseNodeHeadE(node);
+        ReleaseNodeHeadE((global::NativeStd.aqw._Node**)(node));
     }
 
     internal static unsafe void ClearOverlayRange(NativeStd.ChangeAllocator* changes, map.OverlayChangeInfo_t* first, map.OverlayChangeInfo_t* last)

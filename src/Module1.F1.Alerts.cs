@@ -45,6 +45,23 @@ unsafe internal partial class Module1
         return (boost.multi_index.detail.SequencedLink**)((byte*)aLink + 4);
     }
 
+    /// <summary>
+    /// The prior link of a sequenced link block (its first word).
+    /// </summary>
+    internal static boost.multi_index.detail.SequencedLink** LinkFromNode(boost.multi_index.detail.SequencedLink* aLink)
+    {
+        return (boost.multi_index.detail.SequencedLink**)aLink;
+    }
+
+    /// <summary>
+    /// Joins the two neighbours of x to each other, taking x out of its list (x keeps its links).
+    /// </summary>
+    internal static void SwapLinks(boost.multi_index.detail.SequencedLink* x)
+    {
+        *NextLink(*LinkFromNode(x)) = *NextLink(x);
+        *LinkFromNode(*NextLink(x)) = *LinkFromNode(x);
+    }
+
     internal static boost.multi_index.detail.SequencedNode** NextLinkOf(boost.multi_index.detail.SequencedNode* aLink)
     {
         return (boost.multi_index.detail.SequencedNode**)((byte*)aLink + 4);

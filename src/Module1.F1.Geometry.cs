@@ -38,4 +38,17 @@ unsafe internal partial class Module1
         }
         return (geo.Position_t*)lFirst;
     }
+
+    /// <summary>
+    /// The position aPosition moved by the difference aDifference (latitude and longitude
+    /// differences in semicircles), written to aResult; semicircles wrap round.
+    /// </summary>
+    internal static geo.Position_t* OffsetPosition(geo.Position_t* aResult, geo.Posdiff_t* aDifference, geo.Position_t* aPosition)
+    {
+        uint lLatitude = *(uint*)aPosition + *(uint*)aDifference;
+        uint lLongitude = *((uint*)aPosition + 1) + *((uint*)aDifference + 1);
+        *(uint*)aResult = lLatitude;
+        *((uint*)aResult + 1) = lLongitude;
+        return aResult;
+    }
 }

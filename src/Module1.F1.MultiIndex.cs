@@ -547,13 +547,13 @@ unsafe internal partial class Module1
 
     internal static void InitLinkSlot(NodeValueA** aSlot) => *(uint*)aSlot = 0;
 
-    internal static HeaderLink** ResolveHeaderLink(HeaderLink* aLink) => (HeaderLink**)aLink;
+    internal static NativeStd.HeaderLink** ResolveHeaderLink(NativeStd.HeaderLink* aLink) => (NativeStd.HeaderLink**)aLink;
 
     /// <summary>
     /// The copy of aNode: the copied header for the original header, otherwise the entry whose
     /// original is aNode (the entries are sorted by original).
     /// </summary>
-    internal static NodeValueA* FindClonedNode(IndexMap* aMap, NodeValueA* aNode)
+    internal static NodeValueA* FindClonedNode(NativeStd.IndexMap* aMap, NodeValueA* aNode)
     {
         byte* lMap = (byte*)aMap;
         if ((uint)aNode == *(uint*)(lMap + 24))
@@ -578,7 +578,7 @@ unsafe internal partial class Module1
         return (NodeValueA*)lEntries[lLow * 2 + 1];
     }
 
-    static byte* ClonedLink(IndexMap* aMap, byte* aLink, int aOffset)
+    static byte* ClonedLink(NativeStd.IndexMap* aMap, byte* aLink, int aOffset)
     {
         if (aLink == null)
         {
@@ -592,7 +592,7 @@ unsafe internal partial class Module1
     /// copies of its parent and children and its colour; the header gets the copies of the root,
     /// leftmost and rightmost nodes.
     /// </summary>
-    internal static void CopyIndexHeader(IndexHeadA* aSelf, IndexHeadA* aOther, IndexMap* aMap)
+    internal static void CopyIndexHeader(IndexHeadA* aSelf, IndexHeadA* aOther, NativeStd.IndexMap* aMap)
     {
         const int lOffset = 64;
         byte* lOtherHeader = (byte*)GetHeaderValueA((HeaderA*)aOther) + lOffset;

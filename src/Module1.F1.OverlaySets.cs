@@ -39,6 +39,14 @@ unsafe internal partial class Module1
 
     internal static uint* KmlNodeRightLink(IntPtr aNode) => (uint*)(Low32(aNode) + 8);
 
+    internal static sbyte* KmlNodeIsNilFlag(NativeStd.KmlTreeNodes._Node* aNode) => KmlNodeIsNilFlag((IntPtr)aNode);
+
+    internal static uint* KmlNodeLeftLink(NativeStd.KmlTreeNodes._Node* aNode) => KmlNodeLeftLink((IntPtr)aNode);
+
+    internal static uint* KmlNodeParentLink(NativeStd.KmlTreeNodes._Node* aNode) => KmlNodeParentLink((IntPtr)aNode);
+
+    internal static uint* KmlNodeRightLink(NativeStd.KmlTreeNodes._Node* aNode) => KmlNodeRightLink((IntPtr)aNode);
+
     internal static uint* KmlOverlayRootLink(NativeStd.KmlOverlayMap* aMap) => (uint*)(TreeHead(aMap) + 4);
 
     internal static uint* KmlOverlayLeftmostLink(NativeStd.KmlOverlayMap* aMap) => (uint*)TreeHead(aMap);
@@ -59,6 +67,12 @@ unsafe internal partial class Module1
     }
 
     internal static NativeStd.KmlOverlayMap.const_iterator* SetKmlOverlayIteratorNode(NativeStd.KmlOverlayMap.const_iterator* aIterator, NativeStd.KmlTreeNodes._Node* aNode, NativeStd.KmlOverlayMap* aMap)
+    {
+        TreeIteratorAt(aIterator, aNode, aMap);
+        return aIterator;
+    }
+
+    internal static NativeStd.KmlOverlayMap.iterator* SetKmlOverlayIteratorNode(NativeStd.KmlOverlayMap.iterator* aIterator, NativeStd.KmlTreeNodes._Node* aNode, NativeStd.KmlOverlayMap* aMap)
     {
         TreeIteratorAt(aIterator, aNode, aMap);
         return aIterator;

@@ -225,6 +225,28 @@ unsafe internal partial class Module1
     {
     }
 
+    // The same nodes as the five maps of Module1.9.cs name them.
+
+    internal static sbyte* xea(NativeStd.TreeTraitsA._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsA._Node* xee(NativeStd.TreeTraitsA._Node* aNode) => (NativeStd.TreeTraitsA._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xek(NativeStd.TreeTraitsB._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsB._Node* xeo(NativeStd.TreeTraitsB._Node* aNode) => (NativeStd.TreeTraitsB._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xeu(NativeStd.TreeTraitsC._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsC._Node* xey(NativeStd.TreeTraitsC._Node* aNode) => (NativeStd.TreeTraitsC._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xfe(NativeStd.TreeTraitsD._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsD._Node* xfi(NativeStd.TreeTraitsD._Node* aNode) => (NativeStd.TreeTraitsD._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xfo(NativeStd.TreeTraitsE._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsE._Node* xfs(NativeStd.TreeTraitsE._Node* aNode) => (NativeStd.TreeTraitsE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
     // The atk tree.
     internal static sbyte* xoa(NativeStd.atk._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 

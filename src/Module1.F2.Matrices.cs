@@ -85,4 +85,25 @@ unsafe internal partial class Module1
         DestroyMatrixContainer(aContainer);
         DestroyContainerBaseC((NativeStd.ContainerBaseC*)aContainer);
     }
+
+    // The tile caches' holders keep a referenced tile (or tile info) after their table pointer;
+    // their destructors release that reference.
+
+    internal static void DestroyValueHolder(Globals.ValueHolder* aHolder)
+    {
+        void* lPointee = *(void**)((byte*)aHolder + 4);
+        if (lPointee != null)
+        {
+            ReleaseReference(lPointee);
+        }
+    }
+
+    internal static void DestroyHashedNodeHolder(Globals.HashedNodeHolder* aHolder)
+    {
+        void* lPointee = *(void**)((byte*)aHolder + 4);
+        if (lPointee != null)
+        {
+            ReleaseReference(lPointee);
+        }
+    }
 }

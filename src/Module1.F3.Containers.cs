@@ -126,4 +126,12 @@ unsafe internal partial class Module1
 
     /// <summary>++ of an iterator of the overlay data map (a tree).</summary>
     internal static void AdvanceVectorConstIterator(NativeStd.OverlayDataMap.const_iterator* _This) => TreeIteratorIncrement(_This);
+
+    // The overlay data map: a map from JNX overlay ids to overlay change records (value 36 bytes
+    // from offset 12, color at 48, nil at 49, like the maps of Module1.57.cs).
+    internal static sbyte* GetNodeIsNilFlag(NativeStd.OverlayDataTree._Node* _Pnode) => (sbyte*)((byte*)_Pnode + OverlayDataNodeNil);
+    internal static NativeStd.OverlayDataTree._Node** NodeHeadPointerAqs(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)_Pnode;
+    internal static NativeStd.OverlayDataTree._Node** NodeRightPointerAqs(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)((byte*)_Pnode + 8);
+    internal static void InitMapIterator(NativeStd.OverlayDataMap.iterator* _This, NativeStd.OverlayDataTree._Node* _Pnode, NativeStd.OverlayDataMap* _Plist) =>
+        TreeIteratorAt(_This, _Pnode, _Plist);
 }

@@ -341,6 +341,65 @@ unsafe internal partial class Module1
     internal static void DestroyDequeAlloc(OverlayDequeAlloc* _This) => ReleaseContainerProxy(_This);
     internal static void DestroyDequeAlloc(JnxOverlayDequeAlloc* _This) => ReleaseContainerProxy(_This);
 
+    /// <summary>
+    /// Checked dereference of a deque iterator (proxy at 0, element offset at 4): the offset must
+    /// lie in [begin, begin + size) of its deque.
+    /// </summary>
+    static void** PointerDequeIteratorValue(void* aIterator)
+    {
+        if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
+        {
+            _invalid_parameter_noinfo();
+        }
+        byte* lDeque = (byte*)GetIteratorContainer((_Iterator_base_aux*)aIterator);
+        uint lOffset = *(uint*)((byte*)aIterator + 4);
+        uint lBegin = *(uint*)(lDeque + 24);
+        if (lOffset < lBegin || lOffset >= lBegin + *(uint*)(lDeque + 28))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int* lMap = *(int**)(lDeque + 16);
+        void** lBlock = (void**)lMap[(lOffset / 4) % *(uint*)(lDeque + 20)];
+        return lBlock + lOffset % 4;
+    }
+
+    internal static map.WaypointNearestResult_t** DereferenceConstIterator(WaypointDequeConstIterator* _This) => (map.WaypointNearestResult_t**)PointerDequeIteratorValue(_This);
+    internal static map.RouteNearestResult_t** DereferenceConstIterator(RouteDequeConstIterator* _This) => (map.RouteNearestResult_t**)PointerDequeIteratorValue(_This);
+    internal static map.TrackNearestResult_t** DereferenceConstIterator(TrackDequeConstIterator* _This) => (map.TrackNearestResult_t**)PointerDequeIteratorValue(_This);
+    internal static map.OverlayNearestResult_t** DereferenceConstIterator(OverlayDequeConstIterator* _This) => (map.OverlayNearestResult_t**)PointerDequeIteratorValue(_This);
+    internal static map.JnxOverlayNearestResult_t** DereferenceConstIterator(JnxOverlayDequeConstIterator* _This) => (map.JnxOverlayNearestResult_t**)PointerDequeIteratorValue(_This);
+
+    /// <summary>The deque's destructor: its blocks and map are freed, then its base is destroyed.</summary>
+    internal static void DestroyNearestDeque(WaypointNearestDeque* _This)
+    {
+        ClearPointerDeque(_This);
+        DestroyDequeVal((WaypointDequeVal*)_This);
+    }
+
+    internal static void DestroyNearestDeque(RouteNearestDeque* _This)
+    {
+        ClearPointerDeque(_This);
+        DestroyDequeVal((RouteDequeVal*)_This);
+    }
+
+    internal static void DestroyNearestDeque(TrackNearestDeque* _This)
+    {
+        ClearPointerDeque(_This);
+        DestroyDequeVal((TrackDequeVal*)_This);
+    }
+
+    internal static void DestroyNearestDeque(OverlayNearestDeque* _This)
+    {
+        ClearPointerDeque(_This);
+        DestroyDequeVal((OverlayDequeVal*)_This);
+    }
+
+    internal static void DestroyNearestDeque(JnxOverlayNearestDeque* _This)
+    {
+        ClearPointerDeque(_This);
+        DestroyDequeVal((JnxOverlayDequeVal*)_This);
+    }
+
     /// <summary>push_back of a point onto the rubber polyline's points (8 bytes each).</summary>
     internal static void AppendPolylinePoint(Globals.GlobalStateUnit* _This, geo.Position_t* aPosition) =>
         PushBackPlainElement(_This, aPosition, 8, uint.MaxValue / 8);
@@ -387,4 +446,25 @@ unsafe internal partial class Module1
     /// Copies an adventure (84 bytes), which the program handles as a plain record.
     /// </summary>
     internal static void ahkq(gdx.Adventure_t* aDestination, gdx.Adventure_t* aSource) => CopyBlock(aDestination, aSource, 84);
+
+    /// <summary>
+    /// The position of a checked wide-character iterator (proxy at 0, character pointer at 4),
+    /// which must be bound to its string.
+    /// </summary>
+    internal static char* GetCheckedIteratorPointer(CheckedIterator* _This)
+    {
+        if (!IteratorHasContainer((_Iterator_base_aux*)_This))
+        {
+            _invalid_parameter_noinfo();
+        }
+        return *(char**)((byte*)_This + 4);
+    }
+
+    /// <summary>A list of observer pointers is destroyed: its nodes and head are freed.</summary>
+    internal static void ClearListContainer(ListContainer2* _This) => DestroyListNodes(_This);
+
+    /// <summary>The base of a multi-index container's storage releases nothing more.</summary>
+    internal static void ReleaseStorage(ReleaseLevelE* _This)
+    {
+    }
 }

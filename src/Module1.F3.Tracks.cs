@@ -42,4 +42,7 @@ unsafe internal partial class Module1
 
     /// <summary>Constructs a node pointer in place as a copy of another.</summary>
     internal static void ConstructNodePtr(NodeList._Node** _Ptr, NodeList._Node** _Val) => *_Ptr = *_Val;
+
+    /// <summary>Assigns a track id (64 bytes, handled as a plain record).</summary>
+    internal static void AssignTrackId(TrackId_t* _Dest, TrackId_t* _Val) => CopyBlock(_Dest, _Val, 64);
 }

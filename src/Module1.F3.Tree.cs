@@ -17,7 +17,7 @@ unsafe internal partial class Module1
     const int RequestNodeNil = 21, RequestNodeSize = 24;
     const int ListenerNodeNil = 17, ListenerNodeSize = 20;
     const int BrowserNodeNil = 17, BrowserNodeSize = 20;
-    const int OverlayDataNodeNil = 21, OverlayDataNodeSize = 24;
+    const int OverlayDataNodeNil = 49, OverlayDataNodeSize = 52;
 
     /// <summary>
     /// _Buynode for a head sentinel: one zeroed node colored black (1) and not yet flagged nil;

@@ -22,14 +22,27 @@ unsafe internal partial class Module1
         return sGeoSettings;
     }
 
+    // A units option: the pointer to the user's value at offset 96 (null while unset), the
+    // default value at 100 (104 for an 8-byte value); see OptionValue.
+    const uint UnitsOptionSize = 112;
+    const int UnitsFirstOption = 104, UnitsLastOption = 140;
+
     /// <summary>
-    /// The units the user measures in, at their zero values until set.
+    /// The units the user measures in. Units_t refers to one option per quantity through the
+    /// pointers at offsets 104 to 140 (distance 104, elevation 108, depth 112, area 116,
+    /// temperature 120, liquid volume 128, pressure 136); each option starts unset, at its zero
+    /// default, until the user's choice is stored.
     /// </summary>
     internal static mat.Units_t* GetUnitsSettings()
     {
         if (sUnitsSettings == null)
         {
-            sUnitsSettings = (mat.Units_t*)NewZeroedBlock((uint)Math.Max(sizeof(mat.Units_t), 128));
+            byte* lUnits = (byte*)NewZeroedBlock((uint)Math.Max(sizeof(mat.Units_t), UnitsLastOption + 4));
+            for (int lSlot = UnitsFirstOption; lSlot <= UnitsLastOption; lSlot += 4)
+            {
+                *(uint*)(lUnits + lSlot) = (uint)NewZeroedBlock(UnitsOptionSize);
+            }
+            sUnitsSettings = (mat.Units_t*)lUnits;
         }
         return sUnitsSettings;
     }

@@ -755,7 +755,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseSoNodeSlot(NativeStd.TreeNodesAAllocator* allocator, NativeStd.TreeNodesA._Node** _Ptr)
     {
-        ReleaseSoNodeSlot(_Ptr);
+        ReleaseSoNodeSlot((NativeStd.SlotNodes._Node**)_Ptr);
     }
 
     internal static uint GetVectorCapacity(NativeStd.ChangeAllocator* vector)
@@ -805,7 +805,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseAknNode(NativeStd.ListNodePointerAllocator* allocator, NativeStd.ListNodesB._Node** _Ptr)
     {
-        ReleaseValueNodeSlot(_Ptr);
+        ReleaseValueNodeSlot((NativeStd.ValueNodes._Node**)_Ptr);
     }
 
     internal static NativeStd.TreeNodesC._Node** CastAkbNodeLink(NativeStd.TreeNodesC._Node* _Pnode)
@@ -825,13 +825,13 @@ internal unsafe partial class Module1
 
     internal static NativeStd.TreeContainer.iterator* InitAjjIteratorHead(NativeStd.TreeContainer* container, NativeStd.TreeContainer.iterator* iterator)
     {
-        InitTreeIterator(iterator, *GetAjjHeadLink(container), container);
+        InitTreeIterator(iterator, (NativeStd.TreeNodes._Node*)(*GetAjjHeadLink(container)), container);
         return iterator;
     }
 
     internal static NativeStd.TreeContainer.iterator* InitAjjIteratorEnd(NativeStd.TreeContainer* container, NativeStd.TreeContainer.iterator* iterator)
     {
-        InitTreeIterator(iterator, *(NativeStd.TreeNodesC._Node**)((byte*)container + 24), container);
+        InitTreeIterator(iterator, (NativeStd.TreeNodes._Node*)(*(NativeStd.TreeNodesC._Node**)((byte*)container + 24)), container);
         return iterator;
     }
 
@@ -842,18 +842,18 @@ internal unsafe partial class Module1
 
     internal static void ReleaseAkbNodeLink(NativeStd.TreeNodePointerAllocator* allocator, NativeStd.TreeNodesC._Node** _Ptr)
     {
-        ReleaseTreeNodeSlot(_Ptr);
+        ReleaseTreeNodeSlot((NativeStd.TreeNodes._Node**)_Ptr);
     }
 
     internal static NativeStd.SecondaryTreeContainer.iterator* InitListIteratorHead(NativeStd.SecondaryTreeContainer* container, NativeStd.SecondaryTreeContainer.iterator* iterator)
     {
-        InitSecondaryTreeIterator(iterator, *GetSecondaryHeadLink(container), container);
+        InitSecondaryTreeIterator(iterator, (NativeStd.SecondaryTreeNodes._Node*)(*GetSecondaryHeadLink(container)), container);
         return iterator;
     }
 
     internal static NativeStd.SecondaryTreeContainer.iterator* InitListIteratorEnd(NativeStd.SecondaryTreeContainer* container, NativeStd.SecondaryTreeContainer.iterator* iterator)
     {
-        InitSecondaryTreeIterator(iterator, *(NativeStd.TreeNodesD._Node**)((byte*)container + 24), container);
+        InitSecondaryTreeIterator(iterator, (NativeStd.SecondaryTreeNodes._Node*)(*(NativeStd.TreeNodesD._Node**)((byte*)container + 24)), container);
         return iterator;
     }
 
@@ -864,7 +864,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseAkcNodeLink(NativeStd.SecondaryNodePointerAllocator* allocator, NativeStd.TreeNodesD._Node** _Ptr)
     {
-        ReleaseSecondaryNodeSlot(_Ptr);
+        ReleaseSecondaryNodeSlot((NativeStd.SecondaryTreeNodes._Node**)_Ptr);
     }
 
     internal static gdb.JnxOverlayDataId_t* GetMapNodeKey(NativeStd.OverlayDataTree._Node* _Pnode)
@@ -986,7 +986,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyAkaNode(NativeStd.ListNodeAllocator* allocator, NativeStd.ListNodesB._Node* _Ptr)
     {
-        DestroyAndFreeValueNode(_Ptr);
+        DestroyAndFreeValueNode((NativeStd.ValueNodes._Node*)_Ptr);
     }
 
     internal static void ResetAjjContainer(NativeStd.TreeContainer* container)
@@ -995,10 +995,10 @@ internal unsafe partial class Module1
         // The whole tree is erased from the slot read here; then the head is made rightmost, head
         // link and leftmost again with a count of 0, matching an empty tree.
         EraseTreeSubtree(container, *GetTreeRightmostSlot(container));
-        *GetTreeRightmostSlot(container) = *head;
+        *GetTreeRightmostSlot(container) = (NativeStd.TreeNodes._Node*)*head;
         *(int*)((byte*)container + 28) = 0;
         *GetAjjHeadLink(container) = *head;
-        *GetTreeLeftmostSlot(container) = *head;
+        *GetTreeLeftmostSlot(container) = (NativeStd.TreeNodes._Node*)*head;
     }
 
     internal static NativeStd.TreeNodesC._Node** GetAjjHeadLink(NativeStd.TreeContainer* container)
@@ -1012,10 +1012,10 @@ internal unsafe partial class Module1
         // Same reset as the other tree: erase everything, then point all three head slots back at
         // the sentinel and zero the count at offset 28.
         EraseSecondaryTreeSubtree(container, *GetSecondaryRightmostSlot(container));
-        *GetSecondaryRightmostSlot(container) = *head;
+        *GetSecondaryRightmostSlot(container) = (NativeStd.SecondaryTreeNodes._Node*)*head;
         *(int*)((byte*)container + 28) = 0;
         *GetSecondaryHeadLink(container) = *head;
-        *GetSecondaryLeftmostSlot(container) = *head;
+        *GetSecondaryLeftmostSlot(container) = (NativeStd.SecondaryTreeNodes._Node*)*head;
     }
 
     internal static NativeStd.OverlayDataEntry* GetMapNodeValueAddress(NativeStd.OverlayDataTree._Node* _Pnode)

@@ -110,7 +110,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::boost.multi_index.detail.NodeHandlerA* SetNodeValue(global::boost.multi_index.detail.HeaderA* a, global::gdb.WaypointId_t* v, global::boost.multi_index.detail.NodeHandlerA* x)
 	{
-		ConstructWaypointNode((void*)ToWaypointId(x), v);
+		ConstructWaypointNode((global::boost.multi_index.detail.IndexC*)((void*)ToWaypointId(x)), v);
 		global::boost.multi_index.detail.NodeHandlerA* b = x;
 		return b;
 	}
@@ -1151,7 +1151,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::NativeStd.TreeMap.const_iterator* BeginIterator(global::NativeStd.TreeMap* a, global::NativeStd.TreeMap.const_iterator* b)
 	{
-		InitIterator(b, (global::NativeStd.TreeMap._Node*)(*(int*)GetHeadLink(a)), a);
+		InitIterator((global::NativeStd.TreeMap2.const_iterator*)(b), (global::NativeStd.ListenerTreeNodes._Node*)((global::NativeStd.TreeMap._Node*)(*(int*)GetHeadLink(a))), (global::NativeStd.TreeMap2*)(a));
 		global::NativeStd.TreeMap.const_iterator* c = b;
 		return c;
 	}
@@ -1161,7 +1161,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::NativeStd.TreeMap.const_iterator* EndIterator(global::NativeStd.TreeMap* a, global::NativeStd.TreeMap.const_iterator* b)
 	{
-		InitIterator(b, (global::NativeStd.TreeMap._Node*)(*(int*)((nint)a + 24)), a);
+		InitIterator((global::NativeStd.TreeMap2.const_iterator*)(b), (global::NativeStd.ListenerTreeNodes._Node*)((global::NativeStd.TreeMap._Node*)(*(int*)((nint)a + 24))), (global::NativeStd.TreeMap2*)(a));
 		global::NativeStd.TreeMap.const_iterator* c = b;
 		return c;
 	}

@@ -1,3 +1,4 @@
+using ActiveDataEventsImpl_t = ActiveData.ActiveDataEventsImpl_t;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

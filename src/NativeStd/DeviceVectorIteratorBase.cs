@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.34.cs:115
+    // furthest access: +12, 8 bytes (Globals.DeviceBlock*), in src/Module1.F3.Misc.cs:275
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct DeviceVectorIteratorBase
     {
     }

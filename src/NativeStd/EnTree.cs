@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.2.cs:768
+    // furthest access: +24, 8 bytes (NativeStd.EnNodeBase._Node*), in src/Module1.F1.Trees.cs:54
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

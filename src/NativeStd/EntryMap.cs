@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.24.cs:411
+    // furthest access: +28, 4 bytes (int), in src/Module1.F2.Maps.cs:46
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

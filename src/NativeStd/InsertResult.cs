@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 1 bytes (byte), in src/module1.12.cs:70
+    // furthest access: +8, 1 bytes (addr), in src/Module1.F1.MultiIndex.cs:720
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 5)]
+    [StructLayout(LayoutKind.Sequential, Size = 9)]
     internal struct InsertResult
     {
     }

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct ListBase
     {
-        // furthest access: +4, 8 bytes (NativeStd.ListBase._Node*), in src/Module1.45.cs:674
+        // furthest access: +4, 8 bytes (NativeStd.ListBase._Node*), in src/Module1.45.cs:672
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct NodeList
     {
-        // furthest access: +12, 1 bytes (addr), in src/Module1.23.cs:68
+        // furthest access: +12, 1 bytes (addr), in src/Module1.23.cs:59
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // no offset is read or written through a pointer to it yet
+    // furthest access: +16, 8 bytes (uint*), in stubs/birdseye/Module1.OverlayFactory.cs:181
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct OverlayInfoVector
     {
     }

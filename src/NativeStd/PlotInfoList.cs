@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct PlotInfoList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.46.cs:97
+        // furthest access: +4, 4 bytes (int), in src/Module1.46.cs:95
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

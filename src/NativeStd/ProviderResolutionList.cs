@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.59.cs:58
+    // furthest access: +20, 8 bytes (NativeStd.ahu._Node*), in src/Module1.58.cs:786
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TileTree
     {
-        // furthest access: +4, 8 bytes (TileTreeBase._Node*), in src/Module1.F4.ActiveData.cs:229
+        // furthest access: +4, 8 bytes (TileTreeBase._Node*), in src/Module1.F4.ActiveData.cs:240
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeContainerCompact
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Forms.cs:92
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Forms.cs:84
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.43.cs:552
+    // furthest access: +16, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*), in src/Module1.42.cs:162
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

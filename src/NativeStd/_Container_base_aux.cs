@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.19.cs:343
+    // furthest access: +24, 8 bytes (void*), in src/Module1.18.cs:295
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

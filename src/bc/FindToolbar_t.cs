@@ -274,6 +274,14 @@ namespace bc
 			this.WaitMessageVisibleChanged(aSender, aArgs);
 	}
 	
+	/// <summary>
+	/// The focus that the constructor asks for takes only once the text combo has its window.
+	/// </summary>
+	private void HandleComboBoxHandleCreated(object aSender, EventArgs aArgs)
+	{
+		this.mFindTextCombo.Focus();
+	}
+
 	private void HandleCloseButtonClick(object aSender, EventArgs aArgs)
 	{
 		// Closing goes through the manager's visibility flag rather than hiding the strip

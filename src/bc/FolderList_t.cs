@@ -414,7 +414,7 @@ namespace bc
                 //-------------------------
                 // Toggle the collapse/expand.
                 //-------------------------
-                if (item.Glyph != Properties_Resources.None)
+                if (item.Glyph != RenderUtilItem_t.Glyph_t.eNone)
                 {
                     if (item.GlyphBounds.Contains(e.Location) == true)
                     {
@@ -522,7 +522,7 @@ namespace bc
                 //---------------------------
                 // Handle hit-test for glyph button.
                 //---------------------------
-                if ((listViewItem != null) && (item.Glyph != Properties_Resources.None))
+                if ((listViewItem != null) && (item.Glyph != RenderUtilItem_t.Glyph_t.eNone))
                 {
                     if (item.GlyphBounds.Contains(e.Location) == true)
                     {

@@ -16,6 +16,24 @@ namespace bc
 		#region Module_t Members
 
 		/// <summary>
+		/// The KML overlays are read from the folder database when they are first shown: the
+		/// check drops every overlay tag left from an earlier read, so each overlay is built anew
+		/// from its stored data.
+		/// </summary>
+		public override void Run( BackgroundWorker aWorker )
+		{
+			try
+			{
+				KmlOverlayTag_t.Flush();
+				SetAllOk();
+			}
+			catch ( System.Exception e )
+			{
+				SetFixableError( e.Message );
+			}
+		}
+
+		/// <summary>
 		/// Nothing to restore for KML data, so Fix returns without doing any work.
 		/// </summary>
 		public override void Fix( BackgroundWorker aWorker )

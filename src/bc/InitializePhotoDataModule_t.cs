@@ -15,6 +15,23 @@ namespace bc
 		#region Module_t Members
 
 		/// <summary>
+		/// The geotagged photos are shown in stacks on the map: the check brings up the manager of
+		/// those stacks, which must come up before the map shows any photo.
+		/// </summary>
+		public override void Run( BackgroundWorker aWorker )
+		{
+			try
+			{
+				Module1.GetPhotoWaypointStackManager();
+				SetAllOk();
+			}
+			catch ( System.Exception e )
+			{
+				SetFixableError( e.Message );
+			}
+		}
+
+		/// <summary>
 		/// Nothing to restore for photo data, so Fix returns without doing any work.
 		/// </summary>
 		public override void Fix( BackgroundWorker aWorker )

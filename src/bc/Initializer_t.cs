@@ -290,6 +290,23 @@ namespace bc
 
 		#region Module_t Members
 		/// <summary>
+		/// Opens the folder database; one that cannot be opened is reported as a problem that
+		/// restoring the database may fix.
+		/// </summary>
+		public override void Run( BackgroundWorker aWorker )
+		{
+			try
+			{
+				Module1.GetFolderDatabase().Initialize();
+				SetAllOk();
+			}
+			catch ( Exception e )
+			{
+				SetFixableError( e.Message );
+			}
+		}
+
+		/// <summary>
 		/// Repairs the folder database by restoring it through the native layer.
 		/// </summary>
 		public override unsafe void Fix( BackgroundWorker aWorker )

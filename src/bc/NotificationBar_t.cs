@@ -149,6 +149,13 @@ namespace bc {
 			}
 		}
 
+		/// <summary>
+		/// Takes the shown notification out; the child controls go with the panel.
+		/// </summary>
+		private void ReleaseResources() {
+			Cleanup();
+		}
+
 		protected override void Dispose( bool disposing ) {
 			if ( disposing ) {
 				try {

@@ -20,11 +20,11 @@ namespace bc
 
         private unsafe RouteTag_t( gdb.RouteId_t* aId )
         {
-            // The tag keeps its own copy of the id: the caller's id may live in memory that the
-            // database reuses.
-            uint lSize = (uint)sizeof( gdb.RouteId_t );
-            mId = (gdb.RouteId_t*)Module1.@new( lSize );
-            Buffer.MemoryCopy( aId, mId, lSize, lSize );
+            // The tag keeps its own copy of the id (names included) in an id reference: the
+            // caller's id may live in memory that the database reuses.
+            mIdRef = (NativeStd.RouteIdRef*)Module1.@new( 4u );
+            *(uint*)mIdRef = 0;
+            Module1.StoreRouteId( mIdRef, aId );
             mName = string.Empty;
             mNotes = string.Empty;
             mLinks = new List<string>();
@@ -39,7 +39,7 @@ namespace bc
 
         public unsafe gdb.RouteId_t* Id
         {
-            get { return mId; }
+            get { return mIdRef != null ? (gdb.RouteId_t*)*(uint*)mIdRef : null; }
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace bc
         /// </summary>
         public unsafe void SaveAsAutoRoute()
         {
-            Module1.SaveAutoRoute( mId, mViaPoints );
+            Module1.SaveAutoRoute( Id, mViaPoints );
         }
 
         /// <summary>
@@ -258,9 +258,9 @@ namespace bc
         /// </summary>
         private unsafe void SaveInternal()
         {
-            if ( !mReceivingUpdate && mId != null )
+            if ( !mReceivingUpdate && Id != null )
             {
-                Module1.SaveRoute( mId, mName, mNotes, mLinks, mProfileId );
+                Module1.SaveRoute( Id, mName, mNotes, mLinks, mProfileId );
             }
         }
 
@@ -273,13 +273,19 @@ namespace bc
         }
 
         /// <summary>
-        /// The key is the id's bytes in hexadecimal, so equal ids share one tag.
+        /// The key is the id's content as Module1.StoreRouteId copies it: the two name strings at
+        /// offsets 4 and 32 and the plain fields from offset 60, in hexadecimal; equal ids share
+        /// one tag.
         /// </summary>
         private static unsafe string IdToKey( gdb.RouteId_t* aId )
         {
+            StringBuilder lKey = new StringBuilder();
+            lKey.Append( Module1.ToManagedString( (NativeStd.NativeString*)( (byte*)aId + 4 ) ) );
+            lKey.Append( '\u0001' );
+            lKey.Append( Module1.ToManagedString( (NativeStd.NativeString*)( (byte*)aId + 32 ) ) );
+            lKey.Append( '\u0001' );
             int lSize = sizeof( gdb.RouteId_t );
-            StringBuilder lKey = new StringBuilder( lSize * 2 );
-            for ( int i = 0; i < lSize; i++ )
+            for ( int i = 60; i < lSize; i++ )
             {
                 lKey.Append( ( (byte*)aId )[ i ].ToString( "x2" ) );
             }
@@ -288,10 +294,11 @@ namespace bc
 
         protected virtual unsafe void Dispose( bool aDisposing )
         {
-            if ( mId != null )
+            if ( mIdRef != null )
             {
-                Module1.@delete( mId );
-                mId = null;
+                Module1.ResetRouteIdRef( mIdRef );
+                Module1.@delete( mIdRef );
+                mIdRef = null;
             }
         }
 
@@ -301,7 +308,7 @@ namespace bc
             GC.SuppressFinalize( this );
         }
 
-        private unsafe gdb.RouteId_t* mId;
+        private unsafe NativeStd.RouteIdRef* mIdRef;
         private string mName;
         private string mNotes;
         private List<string> mLinks;

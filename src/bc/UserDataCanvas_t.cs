@@ -9,5 +9,19 @@ namespace bc
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     internal unsafe struct UserDataCanvas_t
     {
+        /// <summary>
+        /// The managed end of the native object's event hookups (the C++/CLI delegate map): it
+        /// keeps the native object, and the delegates the object hooks to managed events point at
+        /// this proxy.
+        /// </summary>
+        internal class delegate_proxy_type
+        {
+            public delegate_proxy_type( UserDataCanvas_t* aNativeTarget )
+            {
+                mNativeTarget = aNativeTarget;
+            }
+
+            private readonly UserDataCanvas_t* mNativeTarget;
+        }
     }
 }

@@ -56,8 +56,6 @@ unsafe internal partial class Module1
     /// </summary>
     internal static bool ProductDirectoryHasProduct(tdb.ProductDir_t* aDirectory, uint aProductId) => false;
 
-    internal static bool znj(tdb.ProductDir_t* aDirectory, uint aProductId) => ProductDirectoryHasProduct(aDirectory, aProductId);
-
     /// <summary>
     /// The engine applies a layer's filters to its tiles; there are no tiles to filter here.
     /// </summary>

@@ -206,7 +206,7 @@ unsafe internal partial class Module1
     {
         if (sDisplaySettings == null)
         {
-            sDisplaySettings = (map.DisplaySettings_t*)NewZeroedBlock((uint)Math.Max(sizeof(map.DisplaySettings_t), 1292));
+            sDisplaySettings = (map.DisplaySettings_t*)NewZeroedBlock((uint)Math.Max(sizeof(map.DisplaySettings_t), 1400));
         }
         return sDisplaySettings;
     }
