@@ -67,11 +67,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xea(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))) == 0)
+        else if (*xea((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)))) == 0)
         {
             // With a real right subtree, the next node is the one xee returns for that subtree,
             // and no climb is needed.
-            a->Ptr = xee(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)));
+            a->Ptr = xee((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))));
         }
         else
         {
@@ -81,7 +81,7 @@ internal partial class Module1
             NativeStd.aqs._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.aqs._Node*)a->Ptr));
+                _P = (global::NativeStd.aqs._Node*)(*NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.aqs._Node*)a->Ptr)));
                 if (*xea(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
                 {
                     break;
@@ -118,7 +118,7 @@ internal partial class Module1
             NativeStd.aqt._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr));
+                _P = (global::NativeStd.aqt._Node*)(*NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
                 if (*xek(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
                 {
                     break;
@@ -155,7 +155,7 @@ internal partial class Module1
             NativeStd.aqu._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr));
+                _P = (global::NativeStd.aqu._Node*)(*NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
                 if (*xeu(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
                 {
                     break;
@@ -192,7 +192,7 @@ internal partial class Module1
             NativeStd.aqv._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr));
+                _P = (global::NativeStd.aqv._Node*)(*NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
                 if (*xfe(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
                 {
                     break;
@@ -229,7 +229,7 @@ internal partial class Module1
             NativeStd.aqw._Node* _P;
             do
             {
-                _P = *NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr));
+                _P = (global::NativeStd.aqw._Node*)(*NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
                 if (*xfo(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
                 {
                     break;

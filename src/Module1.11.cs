@@ -592,7 +592,7 @@ internal partial class Module1 {
     /// state the DeleteAllNodes loops end on.
     /// </summary>
     internal static unsafe void EmptyInitializeA(boost.multi_index.detail.IndexA* self) {
-        boost.multi_index.detail.SequencedLink** ptr = GetLinkSlot(GetHeaderNode(self));
+        boost.multi_index.detail.SequencedLink** ptr = (global::boost.multi_index.detail.SequencedLink**)(GetLinkSlot(GetHeaderNode(self)));
         *ptr = LinkOfNodeA(GetHeaderNode(self));
         *PriorLinkA(GetHeaderNode(self)) = *ptr;
     }
@@ -645,7 +645,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void EmptyInitializeB(boost.multi_index.detail.IndexB* self) {
-        boost.multi_index.detail.SequencedLink** ptr = GetLinkSlotRk(GetHeaderRj(self));
+        boost.multi_index.detail.SequencedLink** ptr = (global::boost.multi_index.detail.SequencedLink**)(GetLinkSlotRk(GetHeaderRj(self)));
         *ptr = LinkOfNodeB(GetHeaderRj(self));
         *PriorLinkB(GetHeaderRj(self)) = *ptr;
     }
@@ -681,7 +681,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void EmptyInitializeC(boost.multi_index.detail.IndexC* self) {
-        boost.multi_index.detail.SequencedLink** ptr = GetLinkSlotRm(GetHeaderRl(self));
+        boost.multi_index.detail.SequencedLink** ptr = (global::boost.multi_index.detail.SequencedLink**)(GetLinkSlotRm(GetHeaderRl(self)));
         *ptr = LinkOfNodeC(GetHeaderRl(self));
         *PriorLinkC(GetHeaderRl(self)) = *ptr;
     }
@@ -717,7 +717,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void EmptyInitializeD(boost.multi_index.detail.IndexD* self) {
-        boost.multi_index.detail.SequencedLink** ptr = GetLinkSlotRo(GetHeaderRn(self));
+        boost.multi_index.detail.SequencedLink** ptr = (global::boost.multi_index.detail.SequencedLink**)(GetLinkSlotRo(GetHeaderRn(self)));
         *ptr = LinkOfNodeD(GetHeaderRn(self));
         *PriorLinkD(GetHeaderRn(self)) = *ptr;
     }
@@ -753,7 +753,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void EmptyInitializeE(boost.multi_index.detail.IndexE* self) {
-        boost.multi_index.detail.SequencedLink** ptr = GetLinkSlotRq(GetHeaderRp(self));
+        boost.multi_index.detail.SequencedLink** ptr = (global::boost.multi_index.detail.SequencedLink**)(GetLinkSlotRq(GetHeaderRp(self)));
         *ptr = LinkOfNodeE(GetHeaderRp(self));
         *PriorLinkE(GetHeaderRp(self)) = *ptr;
     }

@@ -803,7 +803,7 @@ unsafe internal partial class Module1
         }
         else if (*GetKmlFlag(*GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node))) == 0)
         {
-            *node = FindLeftmostNode(*GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node)));
+            *node = FindLeftmostNode((global::NativeStd.tv._Node*)(*GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node))));
         }
         else
         {
@@ -812,7 +812,7 @@ unsafe internal partial class Module1
             // reached from a left side, or the sentinel, is the successor.
             while (true)
             {
-                parent = *GetKmlHeadLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node));
+                parent = (global::NativeStd.tv._Node*)(*GetKmlHeadLink((global::NativeStd.KmlTreeNodeBase._Node*)(*node)));
                 if (*GetKmlFlag((global::NativeStd.KmlTreeNodeBase._Node*)(parent)) != 0 || *node != *GetKmlRightLink((global::NativeStd.KmlTreeNodeBase._Node*)(parent)))
                 {
                     break;
@@ -857,7 +857,7 @@ unsafe internal partial class Module1
         // on is the minimum of the subtree.
         while (*GetKmlFlag(*GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(_Pnode))) == 0)
         {
-            _Pnode = *GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(_Pnode));
+            _Pnode = (global::NativeStd.tv._Node*)(*GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(_Pnode)));
         }
         return _Pnode;
     }
@@ -931,7 +931,7 @@ unsafe internal partial class Module1
     unsafe internal static NativeStd.tv._Node** GetHeadPointer(NativeStd.KmlMap* a)
     {
         // The head sentinel is at offset 24, and its left link leads to the leftmost (begin) node.
-        NativeStd.tv._Node** @return = GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(*(NativeStd.tv._Node**)((byte*)a + 24)));
+        NativeStd.tv._Node** @return = (global::NativeStd.tv._Node**)(GetKmlLeftLink((global::NativeStd.KmlTreeNodeBase._Node*)(*(NativeStd.tv._Node**)((byte*)a + 24))));
         return @return;
     }
 }

@@ -8,7 +8,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.KmlMap.const_iterator* InitTreeSetIterator(NativeStd.KmlMap* map, NativeStd.KmlMap.const_iterator* it)
     {
-            SetKmlIteratorNode(it, *(int*)GetHeadPointer(map), map);
+            SetKmlIteratorNode(it, (global::NativeStd.KmlTreeNodeBase._Node*)(*(int*)GetHeadPointer(map)), map);
             var result = it;
             return result;
     }
@@ -32,9 +32,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.TreeNodes2._Node* LeftmostTreeNode(NativeStd.TreeNodes2._Node* _Pnode)
     {
-            while (*(sbyte*)GetTrackNodeFlag(*(IntPtr*)GetTrackLeftLink(_Pnode)) == 0)
+            while (*(sbyte*)GetTrackNodeFlag((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)GetTrackLeftLink(_Pnode))) == 0)
             {
-                _Pnode = *(IntPtr*)GetTrackLeftLink(_Pnode);
+                _Pnode = (global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)GetTrackLeftLink(_Pnode));
             }
             var leftmost = _Pnode;
             return leftmost;
@@ -49,13 +49,13 @@ internal partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(sbyte*)GetTrackNodeFlag(*(IntPtr*)(((IntPtr)it + 4).ToPointer())) != 0)
+            if (*(sbyte*)GetTrackNodeFlag((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))) != 0)
             {
                 _invalid_parameter_noinfo();
             }
-            else if (*(sbyte*)GetTrackNodeFlag(*(IntPtr*)GetTrackRightLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()))) == 0)
+            else if (*(sbyte*)GetTrackNodeFlag((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)GetTrackRightLink((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))))) == 0)
             {
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = LeftmostTreeNode(*(IntPtr*)GetTrackRightLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer())));
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = LeftmostTreeNode((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)GetTrackRightLink((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer())))));
             }
             else
             {
@@ -65,14 +65,14 @@ internal partial class Module1
                 NativeStd.TreeNodes2._Node* parent;
                 while (true)
                 {
-                    parent = *(IntPtr*)GetTrackHeadLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()));
-                    if (*(sbyte*)GetTrackNodeFlag(parent) != 0 || *(IntPtr*)(((IntPtr)it + 4).ToPointer()) != *(IntPtr*)GetTrackRightLink(parent))
+                    parent = (global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)GetTrackHeadLink((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))));
+                    if (*(sbyte*)GetTrackNodeFlag(parent) != 0 || *(Ptr32*)(((IntPtr)it + 4).ToPointer()) != *(Ptr32*)GetTrackRightLink(parent))
                     {
                         break;
                     }
-                    *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                    *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
                 }
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
             }
     }
     internal static unsafe NativeStd.LinkedSet.const_iterator* AdvanceLinkedSetIteratorChain(NativeStd.LinkedSet.const_iterator* it)
@@ -85,12 +85,12 @@ internal partial class Module1
     {
             // The set's head node is stored at offset 24. Its left link gives the starting node
             // for iteration.
-            var head = GetTrackLeftLink(*(IntPtr*)(((IntPtr)set + 24).ToPointer()));
+            var head = GetTrackLeftLink((global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)(((IntPtr)set + 24).ToPointer())));
             return head;
     }
     internal static unsafe NativeStd.LinkedSet.const_iterator* InitLinkedSetIterator(NativeStd.LinkedSet* set, NativeStd.LinkedSet.const_iterator* it)
     {
-            SetTrackIteratorNode(it, *(IntPtr*)LinkedSetHead(set), set);
+            SetTrackIteratorNode(it, (global::NativeStd.TreeNodes2._Node*)(*(Ptr32*)LinkedSetHead(set)), set);
             var result = it;
             return result;
     }
@@ -258,11 +258,11 @@ internal partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
+            if (*(Ptr32*)(((IntPtr)it + 4).ToPointer()) == *(Ptr32*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
             {
                 _invalid_parameter_noinfo();
             }
-            var id = KmlOverlayDataIdField((NativeStd.KmlTreeNodes._Node*)(*(IntPtr*)(((IntPtr)it + 4).ToPointer())).ToPointer());
+            var id = KmlOverlayDataIdField((NativeStd.KmlTreeNodes._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer())).ToPointer());
             return id;
     }
     internal static unsafe NativeStd.KmlOverlayDataIdSet* ForeachKmlCursor(boost.foreach_detail_.KmlForeachWrapper* wrapper)
@@ -350,11 +350,11 @@ internal partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(IntPtr*)(((IntPtr)it + 4).ToPointer()) == *(IntPtr*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
+            if (*(Ptr32*)(((IntPtr)it + 4).ToPointer()) == *(Ptr32*)(((IntPtr)GetIteratorContainer((NativeStd._Iterator_base_aux*)it) + 24).ToPointer()))
             {
                 _invalid_parameter_noinfo();
             }
-            var entry = GetNodeValueAddress(*(IntPtr*)(((IntPtr)it + 4).ToPointer()));
+            var entry = GetNodeValueAddress((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer())));
             return entry;
     }
     /// <summary>
@@ -367,13 +367,13 @@ internal partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)(((IntPtr)it + 4).ToPointer())) != 0)
+            if (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))) != 0)
             {
                 _invalid_parameter_noinfo();
             }
-            else if (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)GetNodeLeftLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()))) == 0)
+            else if (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))))) == 0)
             {
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = LeftmostBlockNode(*(IntPtr*)GetNodeLeftLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer())));
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = LeftmostBlockNode((global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer())))));
             }
             else
             {
@@ -384,14 +384,14 @@ internal partial class Module1
                 NativeStd.BlockTreeNodes._Node* parent;
                 while (true)
                 {
-                    parent = *(IntPtr*)GetNodeRightLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()));
-                    if (*(sbyte*)GetNodeIsNilFlag(parent) != 0 || *(IntPtr*)(((IntPtr)it + 4).ToPointer()) != *(IntPtr*)GetNodeLeftLink(parent))
+                    parent = (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))));
+                    if (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(parent)) != 0 || *(Ptr32*)(((IntPtr)it + 4).ToPointer()) != *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(parent)))
                     {
                         break;
                     }
-                    *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                    *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
                 }
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
             }
     }
     internal static unsafe NativeStd.KmlOverlayMap.iterator* StepKmlOverlayIterator(NativeStd.KmlOverlayMap.iterator* it)
@@ -410,14 +410,14 @@ internal partial class Module1
     {
             // The iterator is bound to the node behind the root link. In an empty list this is the
             // head itself.
-            InitBlockIteratorAt(it, *(IntPtr*)GetTreeRootLink(list), list);
+            InitBlockIteratorAt(it, (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetTreeRootLink(list)), list);
             var result = it;
             return result;
     }
     internal static unsafe NativeStd.BlockList.iterator* InitBlockListBegin(NativeStd.BlockList* list, NativeStd.BlockList.iterator* it)
     {
             // The head at offset 24 is the node this iterator starts from.
-            InitBlockIteratorAt(it, (NativeStd.BlockTreeNodes._Node*)(*(IntPtr*)(((IntPtr)list + 24).ToPointer())).ToPointer(), list);
+            InitBlockIteratorAt(it, (NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)(((IntPtr)list + 24).ToPointer())).ToPointer(), list);
             var result = it;
             return result;
     }
@@ -429,12 +429,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetBlockList(NativeStd.BlockList* list)
     {
-            *(IntPtr*)(((IntPtr)list + 24).ToPointer()) = BuyBlockListHead(list);
-            *(sbyte*)GetNodeIsNilFlag(*(IntPtr*)(((IntPtr)list + 24).ToPointer())) = 1;
-            *(IntPtr*)GetTreeHeadLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
-            *(IntPtr*)GetTreeRootLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
-            *(IntPtr*)BlockListTailLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
-            *(IntPtr*)(((IntPtr)list + 28).ToPointer()) = IntPtr.Zero;
+            *(Ptr32*)(((IntPtr)list + 24).ToPointer()) = BuyBlockListHead(list);
+            *(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)(((IntPtr)list + 24).ToPointer()))) = 1;
+            *(Ptr32*)GetTreeHeadLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
+            *(Ptr32*)GetTreeRootLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
+            *(Ptr32*)BlockListTailLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
+            *(Ptr32*)(((IntPtr)list + 28).ToPointer()) = IntPtr.Zero;
     }
     /// <summary>
     /// The same descent as LeftmostTreeNode, but it follows GetNodeRootLink, the link this block
@@ -442,9 +442,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.BlockTreeNodes._Node* LeftmostBlockNode(NativeStd.BlockTreeNodes._Node* _Pnode)
     {
-            while (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)GetNodeRootLink(_Pnode)) == 0)
+            while (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(_Pnode)))) == 0)
             {
-                _Pnode = *(IntPtr*)GetNodeRootLink(_Pnode);
+                _Pnode = (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(_Pnode)));
             }
             var leftmost = _Pnode;
             return leftmost;
@@ -477,12 +477,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetKmlOverlayMap(NativeStd.KmlOverlayMap* map)
     {
-            *(IntPtr*)(((IntPtr)map + 24).ToPointer()) = BuyKmlOverlayHead(map);
-            *(sbyte*)KmlNodeIsNilFlag(*(IntPtr*)(((IntPtr)map + 24).ToPointer())) = 1;
-            *(IntPtr*)KmlOverlayRootLink(map) = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
-            *(IntPtr*)KmlOverlayLeftmostLink(map) = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
-            *(IntPtr*)KmlOverlayRightmostLink(map) = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
-            *(IntPtr*)(((IntPtr)map + 28).ToPointer()) = IntPtr.Zero;
+            *(Ptr32*)(((IntPtr)map + 24).ToPointer()) = BuyKmlOverlayHead(map);
+            *(sbyte*)KmlNodeIsNilFlag(*(Ptr32*)(((IntPtr)map + 24).ToPointer())) = 1;
+            *(Ptr32*)KmlOverlayRootLink(map) = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
+            *(Ptr32*)KmlOverlayLeftmostLink(map) = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
+            *(Ptr32*)KmlOverlayRightmostLink(map) = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
+            *(Ptr32*)(((IntPtr)map + 28).ToPointer()) = IntPtr.Zero;
     }
     /// <summary>
     /// This is a lower-bound search. It returns the first node whose key the comparator does not
@@ -494,26 +494,26 @@ internal partial class Module1
     {
             // The walk starts at the root and stops on reaching a nil-flagged node, which marks a
             // missing child.
-            var node = *(IntPtr*)KmlOverlayRootLink(map);
-            var bound = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
+            var node = *(Ptr32*)KmlOverlayRootLink(map);
+            var bound = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
             while (*(sbyte*)KmlNodeIsNilFlag(node) == 0)
             {
                 // When the node's key sorts before the searched key, the answer lies in the right
                 // subtree and this node is not a candidate.
-                if (CompareKmlKeys((NativeStd.KmlMapCompare*)((IntPtr)map + 8), KmlOverlayDataIdOfNode(node), _Keyval))
+                if (CompareKmlKeys((NativeStd.KmlMapCompare*)((IntPtr)map + 8), KmlOverlayDataIdOfNode((global::NativeStd.KmlTreeNodes._Node*)(node)), _Keyval))
                 {
-                    node = *(IntPtr*)KmlNodeRightLink(node);
+                    node = *(Ptr32*)KmlNodeRightLink(node);
                 }
                 else
                 {
                     // This node is a candidate. A smaller one may still exist further left, so the
                     // search keeps going instead of returning.
                     bound = node;
-                    node = *(IntPtr*)KmlNodeLeftLink(node);
+                    node = *(Ptr32*)KmlNodeLeftLink(node);
                 }
             }
             var result = bound;
-            return result;
+            return (global::NativeStd.KmlTreeNodes._Node*)(result);
     }
     /// <summary>
     /// This is the same lower-bound walk as LowerBoundKmlOverlay, over JNX overlay identifiers. It
@@ -521,22 +521,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.JnxTreeNodes._Node* LowerBoundJnxOverlay(NativeStd.JnxOverlayMap* map, Database.JnxOverlayDataId_t* _Keyval)
     {
-            var node = *(IntPtr*)JnxOverlayRootLink(map);
-            var bound = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
+            var node = *(Ptr32*)JnxOverlayRootLink(map);
+            var bound = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
             while (*(sbyte*)JnxNodeIsNilFlag(node) == 0)
             {
                 if (CompareKeys((NativeStd.KeyedMapCompare*)((IntPtr)map + 8), GetSetNodeValue2(node), _Keyval))
                 {
-                    node = *(IntPtr*)JnxNodeRightLink(node);
+                    node = *(Ptr32*)JnxNodeRightLink(node);
                 }
                 else
                 {
                     bound = node;
-                    node = *(IntPtr*)JnxNodeLeftLink(node);
+                    node = *(Ptr32*)JnxNodeLeftLink(node);
                 }
             }
             var result = bound;
-            return result;
+            return (global::NativeStd.JnxTreeNodes._Node*)(result);
     }
     internal static unsafe NativeStd.KmlOverlayMap.const_iterator* StepKmlOverlayConstIterator(NativeStd.KmlOverlayMap.const_iterator* it)
     {
@@ -550,22 +550,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.UintTreeNodes._Node* LowerBoundUintMap(NativeStd.TreeContainerCompact* map, uint* _Keyval)
     {
-            var node = *(IntPtr*)UintMapRootLink(map);
-            var bound = *(IntPtr*)(((IntPtr)map + 24).ToPointer());
+            var node = *(Ptr32*)UintMapRootLink(map);
+            var bound = *(Ptr32*)(((IntPtr)map + 24).ToPointer());
             while (*(sbyte*)UintNodeIsNilFlag(node) == 0)
             {
                 if (CompareUintKeys((NativeStd.MapComparer*)((IntPtr)map + 8), UintNodeKey(node), _Keyval))
                 {
-                    node = *(IntPtr*)UintNodeRightLink(node);
+                    node = *(Ptr32*)UintNodeRightLink(node);
                 }
                 else
                 {
                     bound = node;
-                    node = *(IntPtr*)UintNodeLeftLink(node);
+                    node = *(Ptr32*)UintNodeLeftLink(node);
                 }
             }
             var result = bound;
-            return result;
+            return (global::NativeStd.UintTreeNodes._Node*)(result);
     }
     /// <summary>
     /// Returns a fixed maximum element count and ignores the operator. The else branch is reached
@@ -594,17 +594,17 @@ internal partial class Module1
     {
             // Destruction must come first. Resetting the root link before this would lose the only
             // path to the nodes, and they would never be freed.
-            DestroyBlockSubtree(list, *(IntPtr*)GetTreeHeadLink(list));
-            *(IntPtr*)GetTreeHeadLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
-            *(IntPtr*)(((IntPtr)list + 28).ToPointer()) = IntPtr.Zero;
-            *(IntPtr*)GetTreeRootLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
-            *(IntPtr*)BlockListTailLink(list) = *(IntPtr*)(((IntPtr)list + 24).ToPointer());
+            DestroyBlockSubtree(list, (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetTreeHeadLink(list)));
+            *(Ptr32*)GetTreeHeadLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
+            *(Ptr32*)(((IntPtr)list + 28).ToPointer()) = IntPtr.Zero;
+            *(Ptr32*)GetTreeRootLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
+            *(Ptr32*)BlockListTailLink(list) = *(Ptr32*)(((IntPtr)list + 24).ToPointer());
     }
     internal static unsafe NativeStd.BlockTreeNodes._Node** BlockListTailLink(NativeStd.BlockList* list)
     {
             // The tail link is the head's GetNodeLeftLink slot.
-            var tail = GetNodeLeftLink(*(IntPtr*)(((IntPtr)list + 24).ToPointer()));
-            return tail;
+            var tail = GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)(((IntPtr)list + 24).ToPointer())));
+            return (global::NativeStd.BlockTreeNodes._Node**)(tail);
     }
     internal static unsafe NativeStd.KmlTreeNodes._Node* AllocateKmlNodes(NativeStd.KmlMapBase* map, uint _Count)
     {
@@ -625,17 +625,17 @@ internal partial class Module1
             {
                 _invalid_parameter_noinfo();
             }
-            if (*(sbyte*)KmlNodeIsNilFlag(*(IntPtr*)(((IntPtr)it + 4).ToPointer())) != 0)
+            if (*(sbyte*)KmlNodeIsNilFlag(*(Ptr32*)(((IntPtr)it + 4).ToPointer())) != 0)
             {
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = *(IntPtr*)KmlNodeRightLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()));
-                if (*(sbyte*)KmlNodeIsNilFlag(*(IntPtr*)(((IntPtr)it + 4).ToPointer())) != 0)
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = *(Ptr32*)KmlNodeRightLink(*(Ptr32*)(((IntPtr)it + 4).ToPointer()));
+                if (*(sbyte*)KmlNodeIsNilFlag(*(Ptr32*)(((IntPtr)it + 4).ToPointer())) != 0)
                 {
                     _invalid_parameter_noinfo();
                 }
             }
-            else if (*(sbyte*)KmlNodeIsNilFlag(*(IntPtr*)KmlNodeLeftLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()))) == 0)
+            else if (*(sbyte*)KmlNodeIsNilFlag(*(Ptr32*)KmlNodeLeftLink(*(Ptr32*)(((IntPtr)it + 4).ToPointer()))) == 0)
             {
-                *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = KmlRightmostNode(*(IntPtr*)KmlNodeLeftLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer())));
+                *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = KmlRightmostNode(*(Ptr32*)KmlNodeLeftLink(*(Ptr32*)(((IntPtr)it + 4).ToPointer())));
             }
             else
             {
@@ -644,28 +644,28 @@ internal partial class Module1
                 NativeStd.KmlTreeNodes._Node* parent;
                 while (true)
                 {
-                    parent = *(IntPtr*)KmlNodeParentLink(*(IntPtr*)(((IntPtr)it + 4).ToPointer()));
-                    if (*(sbyte*)KmlNodeIsNilFlag(parent) != 0 || *(IntPtr*)(((IntPtr)it + 4).ToPointer()) != *(IntPtr*)KmlNodeLeftLink(parent))
+                    parent = (global::NativeStd.KmlTreeNodes._Node*)(*(Ptr32*)KmlNodeParentLink(*(Ptr32*)(((IntPtr)it + 4).ToPointer())));
+                    if (*(sbyte*)KmlNodeIsNilFlag(parent) != 0 || *(Ptr32*)(((IntPtr)it + 4).ToPointer()) != *(Ptr32*)KmlNodeLeftLink(parent))
                     {
                         break;
                     }
-                    *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                    *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
                 }
                 // Climbing out onto the nil head means the iterator was already at the first
                 // element, and there is no predecessor.
-                if (*(sbyte*)KmlNodeIsNilFlag(*(IntPtr*)(((IntPtr)it + 4).ToPointer())) != 0)
+                if (*(sbyte*)KmlNodeIsNilFlag(*(Ptr32*)(((IntPtr)it + 4).ToPointer())) != 0)
                 {
                     _invalid_parameter_noinfo();
                 }
                 else
                 {
-                    *(IntPtr*)(((IntPtr)it + 4).ToPointer()) = parent;
+                    *(Ptr32*)(((IntPtr)it + 4).ToPointer()) = parent;
                 }
             }
     }
     internal static unsafe NativeStd.BlockList.iterator* InitBlockIteratorAt(NativeStd.BlockList.iterator* it, NativeStd.BlockTreeNodes._Node* _Pnode, NativeStd.BlockList* _Plist)
     {
-            BindIteratorToNode(((NativeStd.BlockList.const_iterator*)it), _Pnode, _Plist);
+            BindIteratorToNode(((NativeStd.BlockList.const_iterator*)it), (global::NativeStd.GroundOverlayTree._Node*)(_Pnode), _Plist);
             return it;
     }
     /// <summary>
@@ -683,12 +683,12 @@ internal partial class Module1
     internal static unsafe void DestroyBlockSubtree(NativeStd.BlockList* list, NativeStd.BlockTreeNodes._Node* _Rootnode)
     {
             var next = _Rootnode;
-            while (*(sbyte*)GetNodeIsNilFlag(next) == 0)
+            while (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(next)) == 0)
             {
-                DestroyBlockSubtree(list, *(IntPtr*)GetNodeLeftLink(next));
+                DestroyBlockSubtree(list, (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(next))));
                 // The next link must be read before the node is released, because the node's
                 // memory is not valid afterwards.
-                next = *(IntPtr*)GetNodeRootLink(next);
+                next = (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(next)));
                 // The entry is destroyed before the node is freed. DeallocateBlockNode passes flag
                 // 0, so it does not release the memory itself; FreeBlockNode does that.
                 DeallocateBlockNode(((NativeStd.BlockAllocator*)((IntPtr)list + 12)), _Rootnode);
@@ -703,39 +703,39 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void RotateBlockLeft(NativeStd.BlockList* list, NativeStd.BlockTreeNodes._Node* _Wherenode)
     {
-            var pivot = *(IntPtr*)GetNodeLeftLink(_Wherenode);
-            *(IntPtr*)GetNodeLeftLink(_Wherenode) = *(IntPtr*)GetNodeRootLink(pivot);
-            if (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)GetNodeRootLink(pivot)) == 0)
+            var pivot = *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode));
+            *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)) = *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(pivot));
+            if (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)))) == 0)
             {
-                *(IntPtr*)GetNodeRightLink(*(IntPtr*)GetNodeRootLink(pivot)) = _Wherenode;
+                *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)))) = _Wherenode;
             }
-            *(IntPtr*)GetNodeRightLink(pivot) = *(IntPtr*)GetNodeRightLink(_Wherenode);
+            *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)) = *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode));
             // If _Wherenode was the tree root, recorded in the list's head link, the pivot becomes
             // the new root. Otherwise, whichever child slot of the old parent held _Wherenode is
             // updated.
             if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetTreeHeadLink(list))))
             {
-                *(IntPtr*)GetTreeHeadLink(list) = pivot;
+                *(Ptr32*)GetTreeHeadLink(list) = pivot;
             }
-            else if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetNodeRootLink(*(IntPtr*)GetNodeRightLink(_Wherenode)))))
+            else if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))))))
             {
-                *(IntPtr*)GetNodeRootLink(*(IntPtr*)GetNodeRightLink(_Wherenode)) = pivot;
+                *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))) = pivot;
             }
             else
             {
-                *(IntPtr*)GetNodeLeftLink(*(IntPtr*)GetNodeRightLink(_Wherenode)) = pivot;
+                *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))) = pivot;
             }
-            *(IntPtr*)GetNodeRootLink(pivot) = _Wherenode;
-            *(IntPtr*)GetNodeRightLink(_Wherenode) = pivot;
+            *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)) = _Wherenode;
+            *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)) = pivot;
     }
     /// <summary>
     /// The mirror descent, following GetNodeLeftLink until the next node is nil-flagged.
     /// </summary>
     internal static unsafe NativeStd.BlockTreeNodes._Node* RightmostBlockNode(NativeStd.BlockTreeNodes._Node* _Pnode)
     {
-            while (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)GetNodeLeftLink(_Pnode)) == 0)
+            while (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(_Pnode)))) == 0)
             {
-                _Pnode = *(IntPtr*)GetNodeLeftLink(_Pnode);
+                _Pnode = (global::NativeStd.BlockTreeNodes._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(_Pnode)));
             }
             var rightmost = _Pnode;
             return rightmost;
@@ -746,27 +746,27 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void RotateBlockRight(NativeStd.BlockList* list, NativeStd.BlockTreeNodes._Node* _Wherenode)
     {
-            var pivot = *(IntPtr*)GetNodeRootLink(_Wherenode);
-            *(IntPtr*)GetNodeRootLink(_Wherenode) = *(IntPtr*)GetNodeLeftLink(pivot);
-            if (*(sbyte*)GetNodeIsNilFlag(*(IntPtr*)GetNodeLeftLink(pivot)) == 0)
+            var pivot = *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode));
+            *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)) = *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(pivot));
+            if (*(sbyte*)GetNodeIsNilFlag((global::NativeStd.OverlayDataTree._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)))) == 0)
             {
-                *(IntPtr*)GetNodeRightLink(*(IntPtr*)GetNodeLeftLink(pivot)) = _Wherenode;
+                *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)))) = _Wherenode;
             }
-            *(IntPtr*)GetNodeRightLink(pivot) = *(IntPtr*)GetNodeRightLink(_Wherenode);
+            *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)) = *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode));
             if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetTreeHeadLink(list))))
             {
-                *(IntPtr*)GetTreeHeadLink(list) = pivot;
+                *(Ptr32*)GetTreeHeadLink(list) = pivot;
             }
-            else if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetNodeLeftLink(*(IntPtr*)GetNodeRightLink(_Wherenode)))))
+            else if ((IntPtr)_Wherenode == (IntPtr)((uint)(*(int*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))))))
             {
-                *(IntPtr*)GetNodeLeftLink(*(IntPtr*)GetNodeRightLink(_Wherenode)) = pivot;
+                *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))) = pivot;
             }
             else
             {
-                *(IntPtr*)GetNodeRootLink(*(IntPtr*)GetNodeRightLink(_Wherenode)) = pivot;
+                *(Ptr32*)GetNodeRootLink((global::NativeStd.GroundOverlayTree._Node*)(*(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)))) = pivot;
             }
-            *(IntPtr*)GetNodeLeftLink(pivot) = _Wherenode;
-            *(IntPtr*)GetNodeRightLink(_Wherenode) = pivot;
+            *(Ptr32*)GetNodeLeftLink((global::NativeStd.GroundOverlayTree._Node*)(pivot)) = _Wherenode;
+            *(Ptr32*)GetNodeRightLink((global::NativeStd.GroundOverlayTree._Node*)(_Wherenode)) = pivot;
     }
     internal static unsafe NativeStd.BlockTreeNodes._Node* AllocateBlockNodes(NativeStd.BlockAllocator* allocator, uint _Count)
     {
@@ -978,7 +978,7 @@ internal partial class Module1
             slot = ((NativeStd.BlockTreeNodes._Node**)PlacementAllocate(4U, location));
             if (slot != null)
             {
-                *(IntPtr*)slot = *(IntPtr*)_Val;
+                *(Ptr32*)slot = *(Ptr32*)_Val;
             }
     }
     internal static unsafe NativeStd.KmlMapBase* ReturnKmlMapBase(NativeStd.KmlMapBase* map, NativeStd.ExchangeOperator* other)
@@ -992,7 +992,7 @@ internal partial class Module1
             slot = ((NativeStd.KmlTreeNodes._Node**)PlacementAllocate(4U, location));
             if (slot != null)
             {
-                *(IntPtr*)slot = *(IntPtr*)_Val;
+                *(Ptr32*)slot = *(Ptr32*)_Val;
             }
     }
     internal static unsafe NativeStd.AllocatorHolder* ReturnHeapTraits(NativeStd.AllocatorHolder* holder, NativeStd.NativePointerOps* other)
@@ -1041,12 +1041,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe boost.foreach_detail_.KmlForeachCursorType* InitKmlForeachCursor(boost.foreach_detail_.KmlForeachCursorType* cursor, NativeStd.KmlOverlayDataIdSet** t)
     {
-            *(IntPtr*)cursor = *(IntPtr*)t;
+            *(Ptr32*)cursor = *(Ptr32*)t;
             return cursor;
     }
     internal static unsafe boost.foreach_detail_.JnxForeachCursorType* InitJnxForeachCursor(boost.foreach_detail_.JnxForeachCursorType* cursor, NativeStd.JnxOverlayDataIdSet** t)
     {
-            *(IntPtr*)cursor = *(IntPtr*)t;
+            *(Ptr32*)cursor = *(Ptr32*)t;
             return cursor;
     }
     internal static unsafe NativeStd.KmlOverlayMap.const_iterator* CheckedKmlConstIterator(NativeStd.KmlOverlayMap.const_iterator* it, NativeStd.KmlOverlayMap.const_iterator* _It)

@@ -17,7 +17,7 @@ internal unsafe partial class Module1
         // The parent slot that pointed at _Wherenode must now point at pivot. This is either the
         // tree's root link or whichever child link of the parent held it.
         if (_Wherenode == *GetMapRootLink((global::NativeStd.MapContainer2*)(tree)))
-            *GetMapRootLink((global::NativeStd.MapContainer2*)(tree)) = pivot;
+            *GetMapRootLink((global::NativeStd.MapContainer2*)(tree)) = (global::NativeStd.MapNodeBase._Node*)(pivot);
         else if (_Wherenode == *GetMapRightLink(*GetMapParentLink(_Wherenode)))
             *GetMapRightLink(*GetMapParentLink(_Wherenode)) = pivot;
         else

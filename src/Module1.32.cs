@@ -148,7 +148,7 @@ internal partial class Module1
         System.Diagnostics.ProcessStartInfo startInfo1 = process.StartInfo;
         // Every argument ends with a trailing space so the next one can be appended without a
         // separator check.
-        startInfo1.Arguments += "/ProductId " + Module1.GetProductField156(Module1.GetMainForm().CurrentProduct()) + " ";
+        startInfo1.Arguments += "/ProductId " + Module1.GetProductField156(Module1.GetMapDisplayCollection().CurrentProduct()) + " ";
         if (aDevice != null) {
           // A device with a unit id is addressed by that id; only otherwise is it treated as
           // removable media addressed by its volume prefix.

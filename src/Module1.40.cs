@@ -809,7 +809,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ValidatePrintPermission(ref string aErrorMessage, ref string aCaption)
     {
-        if (!aaxh(GetMainForm().ProductSelection()) || IsProductFlagged(GetMainForm().CurrentProduct()))
+        if (!aaxh(GetMapDisplayCollection().ProductSelection()) || IsProductFlagged(GetMapDisplayCollection().CurrentProduct()))
         {
             aCaption = GetResManager().GetString("Print Map");
             aErrorMessage = GetResManager().GetString("Map printing is restricted");

@@ -527,7 +527,7 @@ internal partial class Module1
 	{
 		// The byte at offset 12 chooses the source. When it is non-zero the point comes from the
 		// segment iterator at offset 4; otherwise it comes from the node iterator at offset 16.
-		return (*((byte*)iterator + 12) != 0) ? ((gdb.RoutePointIntf_t*)Module1.GetSegmentFromIterator((NativeStd.KeyContainer.IteratorBase*)((byte*)iterator + 4))) : ((gdb.RoutePointIntf_t*)Module1.GetRouteNodeFromFi((NativeStd.ItemList.ItemIteratorBase*)((byte*)iterator + 16)));
+		return (*((byte*)iterator + 12) != 0) ? ((gdb.RoutePointIntf_t*)Module1.GetSegmentFromIterator((NativeStd.KeyContainer.IteratorBase*)((byte*)iterator + 4))) : ((gdb.RoutePointIntf_t*)Module1.GetRouteNodeFromFi((NativeStd.RouteNodeList.ItemIteratorBase*)((byte*)iterator + 16)));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -540,13 +540,13 @@ internal partial class Module1
 	{
 		// The list head is 20 bytes in. Begin is the node reached through the head's link, and end
 		// is the head itself.
-		Module1.InitFiIterator(iterator, *(NativeStd.ItemList._Node**)Module1.PrevLinkOfMa(*(NativeStd.ItemList._Node**)((byte*)list + 20)), list);
+		Module1.InitFiIterator((NativeStd.RouteNodeList.ItemIteratorBase*)iterator, (NativeStd.RouteNodeListBase._Node*)*(NativeStd.ItemList._Node**)Module1.PrevLinkOfMa((NativeStd.ma._Node*)(*(NativeStd.ItemList._Node**)((byte*)list + 20))), (NativeStd.RouteNodeList*)list);
 		return iterator;
 	}
 
 	internal static unsafe NativeStd.ItemList.ItemIteratorBase* InitRouteIteratorEnd(NativeStd.ItemList* list, NativeStd.ItemList.ItemIteratorBase* iterator)
 	{
-		Module1.InitFiIterator(iterator, *(NativeStd.ItemList._Node**)((byte*)list + 20), list);
+		Module1.InitFiIterator((NativeStd.RouteNodeList.ItemIteratorBase*)iterator, (NativeStd.RouteNodeListBase._Node*)(*(NativeStd.ItemList._Node**)((byte*)list + 20)), (NativeStd.RouteNodeList*)list);
 		return iterator;
 	}
 

@@ -65,7 +65,7 @@ internal partial class Module1
 	{
 		// Starts from the node linked from the node stored at offset 20 of the list, while
 		// InitIteratorFromFirst starts at that stored node itself.
-		InitIteratorNode(iterator, (NativeStd.PlotInfoListNodes._Node*)*(int*)GetHeadLinkPtr((NativeStd.PlotInfoListNodes._Node*)*(int*)((nint)list + 20)), list);
+		InitIteratorNode(iterator, (NativeStd.PlotInfoListNodes._Node*)*(int*)GetHeadLinkPtr((NativeStd.PlotInfoListNod._Node*)*(int*)((nint)list + 20)), list);
 		NativeStd.PlotInfoList.ListIterator* result = iterator;
 		return result;
 	}
@@ -97,7 +97,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 
-		*(int*)((nint)iterator + 4) = *(int*)GetHeadLinkPtr((NativeStd.PlotInfoListNodes._Node*)*(int*)((nint)iterator + 4));
+		*(int*)((nint)iterator + 4) = *(int*)GetHeadLinkPtr((NativeStd.PlotInfoListNod._Node*)*(int*)((nint)iterator + 4));
 		NativeStd.PlotInfoList.ListIterator* result = iterator;
 		return result;
 	}
@@ -517,12 +517,12 @@ internal partial class Module1
 
 	internal static unsafe void AdvanceForeachC(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackIdTypeTag* tag)
 	{
-		IncrementTrackIdIterator(ConstIteratorFromCursorC(cur));
+		IncrementTrackIdIterator((NativeStd.bgu.iterator*)ConstIteratorFromCursorC(cur));
 	}
 
 	internal static unsafe gdb.TrackId_t* GetForeachTrackId(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackIdTypeTag* tag)
 	{
-		gdb.TrackId_t* result = GetTrackIdFromConstIterator(ConstIteratorFromCursorC(cur));
+		gdb.TrackId_t* result = GetTrackIdFromConstIterator((NativeStd.TrackIdList.const_iterator*)ConstIteratorFromCursorC(cur));
 		return result;
 	}
 

@@ -657,7 +657,7 @@ internal partial class Module1
 
   internal static unsafe Globals.LayoverDuration* AddTimeSpanTo(Globals.LayoverDuration* aDuration, Globals.TimeSpan_t* rhs)
   {
-    AddTimeSpan((Globals.FlagHolder*)aDuration, rhs); Globals.LayoverDuration* v = aDuration; return v;
+    AddTimeSpan((Globals.TimeSpan_t*)aDuration, rhs); Globals.LayoverDuration* v = aDuration; return v;
   }
 
   internal static void UpdateEllipseRatio()
@@ -837,7 +837,7 @@ internal partial class Module1
   internal static unsafe bool IsFlagValueEqual(Globals.NativeFlag2* aFlag, Globals.NativeFlag2* rhs)
   {
     if (HasOwnedPointer(aFlag) && HasOwnedPointer(rhs))
-      return *(byte*)GetOwnedPointer(aFlag) == *(byte*)GetOwnedPointer(rhs);
+      return *(byte*)GetOwnedPointer((Globals.RegionAutoPtr*)aFlag) == *(byte*)GetOwnedPointer((Globals.RegionAutoPtr*)rhs);
     return HasOwnedPointer(aFlag) == HasOwnedPointer(rhs);
   }
 

@@ -30,7 +30,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                a->_Myfirst = AllocateBytes(&a->_Alval, _Capacity);
+                a->_Myfirst = (sbyte*)AllocateBytes(&a->_Alval, _Capacity);
                 a->_Mylast = a->_Myfirst;
                 a->_Myend = a->_Myfirst + _Capacity;
             }
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyElements(Os.BufferView* a, sbyte* _First, sbyte* _Last)
     {
-        DestroyRange(_First, _Last, &a->_Alval, default(Os._Scalar_ptr_iterator_tag));
+        DestroyRange(_First, _Last, (Os.JiHandle*)&a->_Alval, default(Os._Scalar_ptr_iterator_tag));
     }
 
     /// <summary>

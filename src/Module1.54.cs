@@ -630,7 +630,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.bgu.iterator* iterator)
 	{
-		return GetTrackIdFromConstIterator((NativeStd.bgu.const_iterator*)iterator);
+		return GetTrackIdFromConstIterator((NativeStd.TrackIdList.const_iterator*)iterator);
 	}
 
 	internal static NativeStd.bgu.iterator* IncrementTrackIdIterator(NativeStd.bgu.iterator* iterator)

@@ -891,13 +891,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Globals.CoordinateSlot* ComputeHeightAtPosition(af.HeightImpl_t* height, Globals.CoordinateSlot* aTrackTreeIXML, geo.Position_t* aPosition)
     {
-        ayld(aTrackTreeIXML, aPosition, GetMainForm().CurrentProduct(), GetMainForm().MapCache());
+        ayld(aTrackTreeIXML, aPosition, GetMapDisplayCollection().CurrentProduct(), GetMapDisplayCollection().MapCache());
         return aTrackTreeIXML;
     }
 
     internal static unsafe Globals.CoordinateSlot* ComputeHeightAtPositionAlt(af.HeightImpl_t* height, Globals.CoordinateSlot* aTrackTreeIXML, geo.Position_t* aPosition)
     {
-        ayfd(aTrackTreeIXML, aPosition, GetMainForm().CurrentProduct(), GetMainForm().MapCache());
+        ayfd(aTrackTreeIXML, aPosition, GetMapDisplayCollection().CurrentProduct(), GetMapDisplayCollection().MapCache());
         return aTrackTreeIXML;
     }
 

@@ -19,7 +19,7 @@ internal partial class Module1
 
     internal static unsafe gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.bgu.const_iterator* a)
     {
-        gdb.TrackId_t* result = GetTrackIdFromConstIterator(a);
+        gdb.TrackId_t* result = GetTrackIdFromConstIterator((NativeStd.TrackIdList.const_iterator*)a);
         return result;
     }
 
@@ -109,7 +109,7 @@ internal partial class Module1
 
     internal static unsafe gdb.KmlOverlayDataId_t* GetKmlOverlayIdFromNode(boost.multi_index.detail.IndexIteratorNode* a)
     {
-        gdb.KmlOverlayDataId_t* result = CastToKmlOverlayDataId(*(int*)a);
+        gdb.KmlOverlayDataId_t* result = CastToKmlOverlayDataId((boost.multi_index.detail.NodeHandlerD*)*(int*)a);
         return result;
     }
 
@@ -121,7 +121,7 @@ internal partial class Module1
 
     internal static unsafe gdb.JnxOverlayDataId_t* GetJnxOverlayIdFromNode(boost.multi_index.detail.IndexNode* a)
     {
-        gdb.JnxOverlayDataId_t* result = CastToJnxOverlayDataId(*(int*)a);
+        gdb.JnxOverlayDataId_t* result = CastToJnxOverlayDataId((boost.multi_index.detail.NodeHandlerE*)*(int*)a);
         return result;
     }
 
@@ -133,7 +133,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.SequenceNode.SequenceNodeLink* InitSequenceNode(NativeStd.SequenceNode* a, NativeStd.SequenceNode.SequenceNodeLink* b)
     {
-        InitTrackIterator(b, *(int*)((nint)a + 20), a);
+        InitTrackIterator(b, (NativeStd.mj._Node*)*(int*)((nint)a + 20), a);
         NativeStd.SequenceNode.SequenceNodeLink* result = b;
         return result;
     }
@@ -789,7 +789,7 @@ internal partial class Module1
     {
         // The slot is zeroed after delete so that a second release does not free the same pointer
         // again.
-        delete(*(int*)a);
+        delete((void*)*(int*)a);
         *(int*)a = 0;
     }
 
@@ -1034,7 +1034,7 @@ internal partial class Module1
 
     internal static unsafe gdb.RouteId_t* GetRouteIdFromOrdered(boost.multi_index.detail.NodeRefA* a)
     {
-        gdb.RouteId_t* result = CastToRouteId(*(int*)a);
+        gdb.RouteId_t* result = CastToRouteId((boost.multi_index.detail.NodeHandlerB*)*(int*)a);
         return result;
     }
 

@@ -98,7 +98,7 @@ unsafe internal partial class Module1
         FillPlainElements(_First, _Count, _Val, 16);
     internal static bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t* UninitializedMoveDepthPoints(bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t* _First, bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t* _Last, bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t* _Dest, NativeStd.DepthPointAllocator* _Al) =>
         (bc.ProfileTrackPlot_t.TrackProfileSeries_t.DepthPoint_t*)CopyPlainElements(_First, _Last, _Dest, 16);
-    internal static void ConstructPlotInfoElement(plt.TrackPlotData.PlotInfo_t* _Ptr, plt.TrackPlotData.PlotInfo_t* _Val) => CopyBlock(_Ptr, _Val, (uint)sizeof(plt.TrackPlotData.PlotInfo_t));
+    internal static void ConstructPlotInfoElement(plt.TrackPlotData.PlotInfo_t* _Ptr, plt.TrackPlotData.PlotInfo_t* _Val) => CopyBlock(_Ptr, _Val, 12);
     internal static plt.TrackPlotData.PlotInfo_t* UninitializedMovePlotInfos(plt.TrackPlotData.PlotInfo_t* _First, plt.TrackPlotData.PlotInfo_t* _Last, plt.TrackPlotData.PlotInfo_t* _Dest, NativeStd.PlotInfoAllocator* _Al) =>
         (plt.TrackPlotData.PlotInfo_t*)CopyPlainElements(_First, _Last, _Dest, 1);
 

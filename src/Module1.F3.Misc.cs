@@ -467,4 +467,20 @@ unsafe internal partial class Module1
     internal static void ReleaseStorage(ReleaseLevelE* _This)
     {
     }
+
+    /// <summary>The time an optional time holds (its value at offset 0).</summary>
+    internal static Globals.Time_t* GetTimeValue(Globals.FlagHolder* _This) => (Globals.Time_t*)_This;
+
+    // An iterator (container proxy, then position) made on a bare position, bound to no container.
+    internal static void ResetConstTrackIterator(Database.Track_t.const_iterator* _This, gdb.Trackpoint_t* _Ptr)
+    {
+        ClearIteratorProxy((_Iterator_base_aux*)_This);
+        *(int*)((byte*)_This + 4) = (int)_Ptr;
+    }
+
+    internal static void ResetConstRouteIterator(Database.Route_t.const_iterator* _This, gdb.RouteWaypoint_t* _Ptr)
+    {
+        ClearIteratorProxy((_Iterator_base_aux*)_This);
+        *(int*)((byte*)_This + 4) = (int)_Ptr;
+    }
 }

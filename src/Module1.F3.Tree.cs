@@ -7,9 +7,9 @@ using NativeStd;
 unsafe internal partial class Module1
 {
     // Nil-byte offsets (the color byte is just before) and node sizes of the trees used here.
-    const int JnxNodeNil = 17, JnxNodeSize = 20;         // set of JNX overlay ids
+    const int JnxNodeNil = 73, JnxNodeSize = 76;         // set of JNX overlay ids (60-byte ids)
     const int UintNodeNil = 17, UintNodeSize = 20;       // set of 32-bit keys
-    const int TrackIdNodeNil = 17, TrackIdNodeSize = 20; // set of track ids
+    const int TrackIdNodeNil = 77, TrackIdNodeSize = 80; // set of track ids (64-byte ids)
     const int MapNodeNil = 49, MapNodeSize = 52;
     const int SetNodeNil = 81, SetNodeSize = 84;
     const int MapNodeBaseNil = 93, MapNodeBaseSize = 96;
@@ -58,14 +58,30 @@ unsafe internal partial class Module1
     internal static int uvc(int _Pnode) => (int)TreeMinNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
     internal static int uus(int _Pnode) => (int)TreeMaxNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
     internal static int avox(NativeStd.JnxOverlayMap* _Tree, int _Rootnode, int _Wherenode) =>
-        (int)CopyTreeSubtree(_Tree, (byte*)_Rootnode, (byte*)_Wherenode, JnxNodeSize, JnxNodeNil);
+        (int)TreeCopySubtree((byte*)_Rootnode, (byte*)*(uint*)((byte*)_Rootnode + 4), (byte*)_Wherenode, TreeHead(_Tree), JnxNodeSize, JnxNodeNil - 1,
+            (aTarget, aSource) => ConstructJnxOverlayId(aTarget + 12, aSource + 12));
+
+    // A JNX overlay id (60 bytes): its key at 0, then its name as two wide strings at 4 and 32.
+    static void ConstructJnxOverlayId(byte* aTarget, byte* aSource)
+    {
+        ZeroBlock(aTarget, 60);
+        InitEmptyNativeString((NativeString*)(aTarget + 4));
+        InitEmptyNativeString((NativeString*)(aTarget + 32));
+        AssignJnxOverlayDataId((gdb.JnxOverlayDataId_t*)aTarget, (gdb.JnxOverlayDataId_t*)aSource);
+    }
+
+    static void DestroyJnxOverlayIdNode(byte* aNode)
+    {
+        TidyNativeString((NativeString*)(aNode + 12 + 4));
+        TidyNativeString((NativeString*)(aNode + 12 + 32));
+    }
 
     /// <summary>operator= of the set: a copy of _Right replaces the contents, unless both are one.</summary>
     internal static void ysw(NativeStd.JnxOverlayMap* _Tree, NativeStd.JnxOverlayMap* _Right)
     {
         if (_Tree != _Right)
         {
-            TreeClear(_Tree, null);
+            TreeClear(_Tree, DestroyJnxOverlayIdNode);
             CopyTreeFrom(_Tree, _Right);
         }
     }

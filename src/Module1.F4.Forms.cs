@@ -355,4 +355,12 @@ unsafe internal partial class Module1
     {
         return Clipboard.ContainsData(TrackPointsClipboardFormat);
     }
+
+    /// <summary>
+    /// The column showing the names, or null when the list shows none.
+    /// </summary>
+    internal static ColumnHeader FindNameColumnHeader(ListView.ColumnHeaderCollection aColumns)
+    {
+        return FindColumnHeader(aColumns, bc.FolderDataListHeader_t.ColumnType_t.eName, -1);
+    }
 }

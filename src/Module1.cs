@@ -230,7 +230,7 @@ partial class Module1 {
   }
 
   internal static unsafe void FreeHandleSlot(Globals.Counter* a) {
-    delete(*(int*)a);
+    delete((void*)*(int*)a);
     *(int*)a = 0;
   }
 
@@ -319,7 +319,7 @@ partial class Module1 {
   }
 
   internal static unsafe void FreeBufferSlot(Globals.BufferSlot* a) {
-    delete(*(int*)a);
+    delete((void*)*(int*)a);
     *(int*)a = 0;
   }
 
@@ -660,7 +660,7 @@ partial class Module1 {
   }
 
   internal static unsafe void FreeOwnedPointer(Globals.NativeFlag2* a) {
-    delete(*(int*)a);
+    delete((void*)*(int*)a);
     *(int*)a = 0;
   }
 

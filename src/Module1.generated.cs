@@ -641,7 +641,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static boost.multi_index.detail.MultiIndexNodeRi* ConstructRouteNode(boost.multi_index.detail.IndexA* a, boost.multi_index.detail.MultiIndexNodeRi* b)
 	{
-		LinkRouteNodeAt(a, b, GetNodeFromLinkRy(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlot(GetHeaderNode(a))));
+		LinkRouteNodeAt(a, b, GetNodeFromLinkRy((boost.multi_index.detail.LinkNode*)(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlot(GetHeaderNode(a)))));
 		boost.multi_index.detail.MultiIndexNodeRi* c = b;
 		return c;
 	}
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
 
 	internal static boost.multi_index.detail.MultiIndexNodeRk* ConstructTrackNode(boost.multi_index.detail.IndexB* a, boost.multi_index.detail.MultiIndexNodeRk* b)
 	{
-		LinkWaypointNodeAt(a, b, GetNodeFromLinkRk(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRk(GetHeaderRj(a))));
+		LinkWaypointNodeAt(a, b, GetNodeFromLinkRk((boost.multi_index.detail.LinkNode*)(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRk(GetHeaderRj(a)))));
 		boost.multi_index.detail.MultiIndexNodeRk* c = b;
 		return c;
 	}
@@ -665,7 +665,7 @@ internal unsafe partial class Module1
 
 	internal static boost.multi_index.detail.MultiIndexNodeRm* ConstructWaypointNode(boost.multi_index.detail.IndexC* a, boost.multi_index.detail.MultiIndexNodeRm* b)
 	{
-		LinkTrackNodeAt(a, b, GetNodeFromLinkRm(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRm(GetHeaderRl(a))));
+		LinkTrackNodeAt(a, b, GetNodeFromLinkRm((boost.multi_index.detail.LinkNode*)(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRm(GetHeaderRl(a)))));
 		boost.multi_index.detail.MultiIndexNodeRm* c = b;
 		return c;
 	}
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
 
 	internal static boost.multi_index.detail.MultiIndexNodeRo* ConstructKmlOverlayNode(boost.multi_index.detail.IndexD* a, boost.multi_index.detail.MultiIndexNodeRo* b)
 	{
-		LinkKmlNodeAt(a, b, GetNodeFromLinkRo(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRo(GetHeaderRn(a))));
+		LinkKmlNodeAt(a, b, GetNodeFromLinkRo((boost.multi_index.detail.LinkNode*)(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRo(GetHeaderRn(a)))));
 		boost.multi_index.detail.MultiIndexNodeRo* c = b;
 		return c;
 	}
@@ -689,7 +689,7 @@ internal unsafe partial class Module1
 
 	internal static boost.multi_index.detail.MultiIndexNodeRq* ConstructJnxOverlayNode(boost.multi_index.detail.IndexE* a, boost.multi_index.detail.MultiIndexNodeRq* b)
 	{
-		LinkJnxNodeAt(a, b, GetNodeFromLinkRq(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRq(GetHeaderRp(a))));
+		LinkJnxNodeAt(a, b, GetNodeFromLinkRq((boost.multi_index.detail.LinkNode*)(*(boost.multi_index.detail.OrderedNodeLink**)GetLinkSlotRq(GetHeaderRp(a)))));
 		boost.multi_index.detail.MultiIndexNodeRq* c = b;
 		return c;
 	}
@@ -851,7 +851,7 @@ internal unsafe partial class Module1
 
 	internal static Database.RouteId_t* GetRouteIdPtr(boost.RouteIdKey* a)
 	{
-		Database.RouteId_t* b = GetRouteIdFromNode((boost.multi_index.detail.MultiIndexNodeRk*)(a));
+		Database.RouteId_t* b = GetRouteIdFromNode((NativeStd.IndexBIterator*)(a));
 
 		return b;
 	}

@@ -26,7 +26,7 @@ internal partial class Module1
 	internal static unsafe void DeleteAndReset(Globals.PcSlot* self)
 	{
 		// The slot is zeroed after deletion so a second delete or reset sees 0.
-		delete(*(int*)self);
+		delete((void*)*(int*)self);
 		*(int*)self = 0;
 	}
 	internal static unsafe geo.Region_t* GetOwnedPointer(Globals.RegionAutoPtr* self)

@@ -273,9 +273,47 @@ namespace bc
                 Module1.GetAnimator().Repeat();
             }
         }
+
+        /// <summary>
+        /// A user seek moves the animation to the distance of the thumb.
+        /// </summary>
+        private void HandleSeekChanged(object sender, EventArgs e)
+        {
+            Module1.GetAnimator().Seek(mSeek.Value);
+        }
+
+        unsafe private void HandleSpeedMultiplierChanged(object sender, EventArgs e)
+        {
+            av.SpeedTag_t speed = mSpeedMultiplier.SelectedItem as av.SpeedTag_t;
+            if (speed != null)
+            {
+                double multiplier = speed.Multiplier;
+                Module1.GetAnimator().SpeedMultiplier(&multiplier);
+            }
+        }
         #endregion
 
         #region IDisposable Members
+
+        /// <summary>
+        /// Removes the subscriptions made by the constructor, or the shared animator keeps this
+        /// toolbar alive, and releases the designer's components.
+        /// </summary>
+        unsafe private void ReleaseComponents()
+        {
+            Module1.GetAnimator().PositionUpdated -= new AnimatorPositionHandler_t(this.PositionChanged);
+            Module1.GetAnimator().OneShotSelected -= new AnimatorHandler_t(this.OneShotSelected);
+            Module1.GetAnimator().Paused -= new AnimatorHandler_t(this.Paused);
+            Module1.GetAnimator().RepeatSelected -= new AnimatorHandler_t(this.RepeatSelected);
+            Module1.GetAnimator().Started -= new AnimatorDistanceHandler_t(this.Started);
+            Module1.GetAnimator().StartDisabled -= new AnimatorHandler_t(this.StartDisabled);
+            Module1.GetAnimator().StartEnabled -= new AnimatorHandler_t(this.StartEnabled);
+            Module1.GetAnimator().Stopped -= new AnimatorHandler_t(this.Stopped);
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
 
         protected override void Dispose(bool disposing)
         {

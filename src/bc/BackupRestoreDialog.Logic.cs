@@ -69,6 +69,103 @@ namespace bc
 		#endregion Protected Methods
 
 		/// <summary>
+		/// The job of aMode runs on a background worker once the dialog is shown; aFilePath is the
+		/// backup file written or read (unused by eRestorePreviousVersion).
+		/// </summary>
+		public BackupRestoreDialog_t(Form aOwner, Mode_t aMode, string aFilePath)
+			: base(aOwner)
+		{
+			bool lCompleted = false;
+			try
+			{
+				mMode = aMode;
+				mFilePath = aFilePath;
+				components = new Container();
+				InitializeComponent();
+
+				mWorker = new BackgroundWorker();
+				mWorker.WorkerReportsProgress = true;
+				mWorker.WorkerSupportsCancellation = true;
+				mWorker.ProgressChanged += HandleWorkerProgressChanged;
+				switch (mMode)
+				{
+					case Mode_t.eBackup:
+						Text = Module1.GetResManager2().GetString("Backup");
+						mWorker.DoWork += StartBackup;
+						mWorker.RunWorkerCompleted += HandleBackupCompleted;
+						break;
+					case Mode_t.eRestore:
+						Text = Module1.GetResManager2().GetString("Restore");
+						mWorker.DoWork += StartRestore;
+						mWorker.RunWorkerCompleted += HandleRestoreCompleted;
+						break;
+					default:
+						Text = Module1.GetResManager2().GetString("Restore");
+						mWorker.DoWork += StartRestorePreviousVersion;
+						mWorker.RunWorkerCompleted += HandleRestorePreviousVersionCompleted;
+						break;
+				}
+				mLogo.Image = System.Drawing.SystemIcons.Information.ToBitmap();
+				mStatus.Text = Module1.GetResManager2().GetString("Please wait...");
+				mOKButton.Visible = false;
+				lCompleted = true;
+			}
+			finally
+			{
+				if (!lCompleted)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The backup counterpart of HandleRestoreCompleted.
+		/// </summary>
+		private void HandleBackupCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			mWorker.DoWork -= StartBackup;
+			mWorker.ProgressChanged -= HandleWorkerProgressChanged;
+			mWorker.RunWorkerCompleted -= HandleBackupCompleted;
+
+			mProgressBar.Visible = false;
+			mOKButton.Visible = true;
+			mCancelButton.Visible = false;
+
+			bool bSuccess = !e.Cancelled && e.Error == null;
+
+			if (e.Cancelled)
+			{
+				mLogo.Image = System.Drawing.SystemIcons.Error.ToBitmap();
+				mStatus.Text = Module1.GetResManager2().GetString("Backup has been cancelled");
+			}
+			else if (e.Error != null)
+			{
+				mLogo.Image = System.Drawing.SystemIcons.Error.ToBitmap();
+				mStatus.Text = Module1.GetResManager2().GetString("Backup Unsuccessful") + "\n" + e.Error.Message;
+			}
+			else
+			{
+				Close();
+			}
+
+			OnPostProcess(bSuccess);
+		}
+
+		private void InternalDestroy()
+		{
+			if (mWorker != null)
+			{
+				mWorker.Dispose();
+				mWorker = null;
+			}
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
+		/// <summary>
 		/// InternalDestroy runs only on explicit dispose; the finally makes sure base disposal
 		/// still happens if it throws.
 		/// </summary>

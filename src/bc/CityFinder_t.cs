@@ -27,6 +27,18 @@ namespace bc
 			} 
 		}
 		
+		/// <summary>
+		/// Releases the attached implementation, if any.
+		/// </summary>
+		private void ReleaseManagedResources()
+		{
+			if (mImpl != null)
+			{
+				Module1.@delete(mImpl);
+				mImpl = null;
+			}
+		}
+
 		protected virtual void Dispose(bool disposing)
 		{
 			// Nothing is released on the finalizer path.

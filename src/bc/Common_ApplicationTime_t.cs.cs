@@ -23,6 +23,7 @@ namespace bc
 
 		public DateTime UtcTime
 		{
+			get { return mUtcTime; }
 			set
 			{
 				// Setting while unknown always marks the time known and notifies, even when the

@@ -70,6 +70,25 @@ namespace bc
 		}
 
 
+		/// <summary>
+		/// The picture is this control's own (released from its holder by Display); the tool tip
+		/// belongs to the owner and only loses this control's hint.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if (mToolTip != null)
+			{
+				mToolTip.SetToolTip(this, null);
+				mToolTip = null;
+			}
+			if (Image != null)
+			{
+				System.Drawing.Image lImage = Image;
+				Image = null;
+				lImage.Dispose();
+			}
+		}
+
 		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)

@@ -395,9 +395,31 @@ namespace bc
 		{
 			HandleAppTimeChanged();
 		}
+		/// <summary>
+		/// The picker's value changed: the step buttons follow the new value and the handlers get
+		/// the picked time as UTC.
+		/// </summary>
+		private unsafe void HandleDateTimeChanged(object aSender, EventArgs aArgs)
+		{
+			UpdateButtonsState();
+			glo.Time_t utcTime = default(glo.Time_t);
+			mDateTimePicker.GetGloUtc(&utcTime);
+			RaiseTimeChanged(ref utcTime);
+		}
+		private static string StringFromTimeSpan(TimeSpan aUtcOffset)
+		{
+			return Module1.FormatUtcOffset(aUtcOffset);
+		}
 		#endregion delegates
 
 		#region IDisposable implementation
+
+		private void ReleaseManagedResources()
+		{
+			// The app-wide time and settings objects would otherwise keep this bar alive.
+			UnregisterHandlers();
+			mToolTip.Dispose();
+		}
 
 		protected override void Dispose(bool aDisposing)
 		{

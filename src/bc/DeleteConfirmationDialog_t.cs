@@ -42,6 +42,29 @@ namespace bc
         }
 
         /// <summary>
+        /// The question fits the mode; a warning follows for BirdsEye imagery and for sonar
+        /// recordings among the items. A dialog that warns of those keeps no "do not show again"
+        /// box, so such a delete is always confirmed.
+        /// </summary>
+        private void Initialize(bool aShowJnxWarning, bool aShowSonarWarning)
+        {
+            Text = Module1.GetResManager2().GetString("Delete");
+            string lText = (mMode == Mode_t.eDisplayGroupDelete)
+                ? Module1.GetResManager2().GetString("Are you sure you want to delete the selected folder or list?")
+                : Module1.GetResManager2().GetString("Are you sure you want to delete the selected items?");
+            if (aShowJnxWarning)
+            {
+                lText += "\n\n" + Module1.GetResManager2().GetString("BirdsEye imagery that is deleted must be downloaded again to be used.");
+            }
+            if (aShowSonarWarning)
+            {
+                lText += "\n\n" + Module1.GetResManager2().GetString("Sonar recordings that are deleted cannot be restored.");
+            }
+            Label.Text = lText;
+            DoNotShowAgainCheckBox.Visible = !(aShowJnxWarning || aShowSonarWarning);
+        }
+
+        /// <summary>
         /// Returns false for any mode value not handled in the switch.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]

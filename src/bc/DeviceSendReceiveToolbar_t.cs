@@ -88,6 +88,16 @@ namespace bc {
 			mSendDisplayGroupToDeviceButton.Text = string.Format(Module1.GetResManager2().GetString("Send {0} to Device..."), selected_group.Name);
 		}
 
+		/// <summary>
+		/// Removes the selection subscription made by Initialize and releases the components.
+		/// </summary>
+		private void Destruct() {
+			Module1.GetSelection().Events().DisplayGroupSelectionChanged -= HandleDisplayGroupSelectionChanged;
+			if (components != null) {
+				components.Dispose();
+			}
+		}
+
         protected override void Dispose(bool disposing)
         {
 			if (disposing) {

@@ -393,6 +393,24 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Deletes the font handle picked or built by the font button, and the tool tip and
+		/// designer components.
+		/// </summary>
+		private unsafe void ReleaseResources()
+		{
+			if (mHfont != IntPtr.Zero)
+			{
+				Module1.DeleteObject((HFONT__*)((IntPtr)mHfont).ToPointer());
+				mHfont = IntPtr.Zero;
+			}
+			mToolTip.Dispose();
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)

@@ -326,6 +326,29 @@ namespace bc
 		#region Dispose
 
 		/// <summary>
+		/// Removes the controller notifications that Initialize registered, then releases the
+		/// designer's components.
+		/// </summary>
+		private void DestroyManaged()
+		{
+			if( mController != null )
+			{
+				mController.ActionTypeChanged -= HandleActionTypeChanged;
+				mController.CreateFeatureTypeChanged -= HandleCreateFeatureTypeChanged;
+				mController.CreateToolEnabledChanged -= HandleCreateToolEnabledChanged;
+				mController.DivideToolEnabledChanged -= HandleDivideToolEnabledChanged;
+				mController.EraseToolEnabledChanged -= HandleEraseToolEnabledChanged;
+				mController.InsertToolEnabledChanged -= HandleInsertToolEnabledChanged;
+				mController.MovePointToolEnabledChanged -= HandleMovePointToolEnabledChanged;
+				mController = null;
+			}
+			if( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool aIsManaged )

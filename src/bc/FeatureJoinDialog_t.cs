@@ -337,6 +337,17 @@ namespace bc
         //-----------------------------------------------------------------
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502")]
+        /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void Destroy()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             if (disposing)

@@ -72,6 +72,31 @@ internal partial class FilesListView_t : ListView
 
 
       /// <summary>
+      /// A row with the image of aImage, which the tag takes over (aImage is left empty).
+      /// </summary>
+      public ItemImageTag_t( ListViewItem aItem, Native.ImageHolder aImage )
+      {
+         mItem = aItem;
+         mImage = new Native.ImageHolder( aImage );
+      }
+
+      /// <summary>
+      /// A row with no image yet.
+      /// </summary>
+      public ItemImageTag_t( ListViewItem aItem )
+      {
+         mItem = aItem;
+         mImage = new Native.ImageHolder();
+      }
+
+      /// <summary>
+      /// The tag owns nothing managed besides its image, which Dispose releases.
+      /// </summary>
+      private void DisposeManagedResources()
+      {
+      }
+
+      /// <summary>
       /// The image holder is disposed in the finally block so it is released even when
       /// DisposeManagedResources throws. Nothing is done when disposing is false.
       /// </summary>
@@ -515,6 +540,27 @@ internal partial class FilesListView_t : ListView
 
 
    /// <summary>
+   /// Stops the thumbnail worker and disposes the item tags, the image list and the components.
+   /// </summary>
+   private void DisposeManagedResources()
+   {
+      mImageCreator.DoWork -= new DoWorkEventHandler( HandleImageCreateStarting );
+      mImageCreator.ProgressChanged -= new ProgressChangedEventHandler( HandleImageCreateProgressChanged );
+      mImageCreator.RunWorkerCompleted -= new RunWorkerCompletedEventHandler( HandleImageCreateCompleted );
+      if ( mImageCreator.IsBusy )
+      {
+         mImageCreator.CancelAsync();
+      }
+      mImageCreator.Dispose();
+
+      Items.Clear();
+      Module1.DisposeAndClearList( mItemTags );
+      mLargeImageList.Dispose();
+      mComponents.Dispose();
+   }
+
+
+   /// <summary>
    /// When disposing is false, managed members are left alone and only the base is disposed.
    /// </summary>
    protected override void Dispose( [ MarshalAs( UnmanagedType.I1 ) ] bool disposing )
@@ -648,6 +694,28 @@ internal partial class FilesListView_t : ListView
    }
 
 
+   /// <summary>
+   /// A row for a linked file that is not there: it shows the file's name and the icon of its
+   /// extension.
+   /// </summary>
+   private ItemImageTag_t CreateInvalidFileItem( System.IO.FileInfo theInfo )
+   {
+      ItemImageTag_t item = null;
+      ListViewItem   lvi = null;
+      Image          imageForItem = null;
+
+      lvi = new ListViewItem( theInfo.Name, -1 );
+      lvi.Tag = theInfo.FullName;
+      lvi.ToolTipText = theInfo.FullName;
+
+      item = new ItemImageTag_t( lvi );
+      lvi.ImageIndex = GetIconImage( theInfo.Extension, ref imageForItem );
+      item.Image = imageForItem;
+      item.IconExtension = theInfo.Extension;
+      return ( item );
+   }
+
+
    private ItemImageTag_t CreateWebLinkItem( System.Uri theWebLink )
    {
       ListViewItem   item = null;
@@ -720,6 +788,32 @@ internal partial class FilesListView_t : ListView
       if ( uri != null )
       {
          result = CreateWebLinkItem( uri );
+      }
+      return ( result );
+   }
+
+
+   /// <summary>
+   /// Asks the user for a file to link, starting at aDefaultFile; null when the user cancels.
+   /// </summary>
+   private ItemImageTag_t GetFileItem( string aDefaultFile )
+   {
+      ItemImageTag_t result = null;
+      FileInfo       info = null;
+
+      using ( OpenFileDialog dialog = new OpenFileDialog() )
+      {
+         dialog.Title = Module1.GetResManager2().GetString( "Add new file link" );
+         dialog.CheckFileExists = false;
+         if ( ! string.IsNullOrEmpty( aDefaultFile ) )
+         {
+            dialog.FileName = aDefaultFile;
+         }
+         if ( dialog.ShowDialog( FindForm() ) == DialogResult.OK )
+         {
+            info = new FileInfo( dialog.FileName );
+            result = info.Exists ? CreateValidFileItem( info ) : CreateInvalidFileItem( info );
+         }
       }
       return ( result );
    }
@@ -810,6 +904,36 @@ internal partial class FilesListView_t : ListView
    {
       Uri result = GetWebLinkUri( string.Empty );
       return ( result );
+   }
+
+
+   /// <summary>
+   /// Puts the tag's image into the image list and points the row at it. A row that shows the icon
+   /// of an extension shares one entry per extension; a row with no image keeps the default icon.
+   /// </summary>
+   private void ResolveTagImage( ItemImageTag_t theItem )
+   {
+      int index;
+
+      if ( theItem.IsIcon )
+      {
+         if ( ! mIconDictionary.TryGetValue( theItem.IconExtension, out index ) || index == -1 )
+         {
+            if ( theItem.Image == null )
+            {
+               return;
+            }
+            mLargeImageList.Images.Add( theItem.Image );
+            index = mLargeImageList.Images.Count - 1;
+            mIconDictionary[ theItem.IconExtension ] = index;
+         }
+         theItem.ListViewItem.ImageIndex = index;
+      }
+      else if ( theItem.Image != null )
+      {
+         mLargeImageList.Images.Add( theItem.Image );
+         theItem.ListViewItem.ImageIndex = mLargeImageList.Images.Count - 1;
+      }
    }
 
 

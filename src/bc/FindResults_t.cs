@@ -171,6 +171,14 @@ namespace bc
 		#endregion Class Member Declarations
 
 		//--------------------------------------------------------------
+		/// <summary>
+		/// Disposes the results the list holds.
+		/// </summary>
+		private void DestroyResults()
+		{
+			Module1.DisposeAndClearList<FindResult_t>(mResults);
+		}
+
 		protected virtual void Dispose(
 			bool aDisposing)
 		{

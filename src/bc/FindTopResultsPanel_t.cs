@@ -264,6 +264,17 @@ namespace bc
             this.raise_MoreResultsClick(aSender, aArgs);
         }
         /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void ReleaseComponents()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// On explicit disposal, components are released first, and base disposal runs even if that
         /// release throws. From a finalizer, only the base runs, because managed members may
         /// already be gone.

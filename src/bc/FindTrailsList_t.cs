@@ -38,6 +38,17 @@ namespace bc {
 			this.ResumeLayout(false);
 		}
 
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void OnDispose()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
 			if (disposing) {
 				try {

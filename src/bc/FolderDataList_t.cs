@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using Native;
 using boost.multi_index.detail;
+// The program's native helpers, named here by a short name.
+using gpsu = Module1;
 
 namespace bc
 {
@@ -255,7 +257,7 @@ namespace bc
 
   protected override void OnDrawSubItem(DrawListViewSubItemEventArgs aArgs)
     {
-    gpsu.DrawTextInSubItem(aArgs);
+    gpsu.DrawSubItem(aArgs);
     base.OnDrawSubItem(aArgs);
     }
 
@@ -1110,7 +1112,7 @@ namespace bc
 
         mAdvancedRecalculateRouteMenuItem.Enabled = gpsu.GetUserDataEditor().RecalculateRouteEnabled();
 
-        mAdvancedRecalculateRouteMenuItem.Visible = gpsu.GetUserInfo().AllowRouteRecalc();
+        mAdvancedRecalculateRouteMenuItem.Visible = gpsu.GetApplicationFeatures().AllowRouteRecalc();
 
         mContextMenu.Items.Add(mAdvancedMenuItem);
         }
@@ -1403,7 +1405,7 @@ namespace bc
 
     // A right-click on the column header shows the header menu instead, and the item menu is
     // cancelled.
-    if (gpsu.IsPointOnColumnHeader(this, MousePoint))
+    if (gpsu.IsPointOverHeader(this, MousePoint))
       {
       e.Cancel = true;
 
@@ -1735,7 +1737,7 @@ namespace bc
 
   private void HandleAnimateClicked(object sender, EventArgs e)
     {
-    gpsu.GetTrackPlayback().Start();
+    gpsu.GetAnimator().Start();
     }
 
   private void HandleShowOnMapClicked(object sender, EventArgs e)

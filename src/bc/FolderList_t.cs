@@ -2849,6 +2849,249 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Builds the context menu for the selected group: each command is listed only when the
+        /// group allows it. With no group selected, or nothing to offer, the menu stays closed.
+        /// </summary>
+        private void HandleMenuOpening(object sender, CancelEventArgs e)
+        {
+            DisplayGroup_t group = null;
+            Device_t device = null;
+            Search_t search = null;
+            ListFolderTag_t listFolder = null;
+            ToolStripMenuItem item = null;
+
+            mContextMenu.Items.Clear();
+
+            if (mSelectedItem == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            group = (DisplayGroup_t)mSelectedItem.Tag;
+            device = group as Device_t;
+            search = group as Search_t;
+            listFolder = group as ListFolderTag_t;
+
+            if (group.HasPropertiesDialog == true)
+            {
+                AddMenuItem(mOpen, "Open");
+                if (mContextMenuBoldFont == null)
+                {
+                    mContextMenuBoldFont = new Font(mContextMenu.Font, FontStyle.Bold);
+                }
+                mOpen.Font = mContextMenuBoldFont;
+            }
+
+            if (group.CanCollapse == true && group.Children.Count > 0)
+            {
+                if (group.Collapsed == true)
+                {
+                    AddMenuItem(mExpand, "Expand");
+                }
+                else
+                {
+                    AddMenuItem(mCollapse, "Collapse");
+                }
+            }
+
+            if ((device != null && device.ProgressControl != null) || (search != null && search.ProgressControl != null))
+            {
+                AddMenuItem(mCancel, "Cancel");
+            }
+
+            if (search != null)
+            {
+                AddMenuItem(mRefreshSearch, "Refresh");
+            }
+
+            if (group.CanCreateChild == true)
+            {
+                AddMenuSeparator();
+                item = new ToolStripMenuItem(Module1.GetResManager2().GetString("New List"));
+                item.Tag = group;
+                item.Click += new EventHandler(HandleAddListClicked);
+                mContextMenu.Items.Add(item);
+                if (group is ListTag_t || listFolder != null)
+                {
+                    item = new ToolStripMenuItem(Module1.GetResManager2().GetString("New List Folder"));
+                    item.Tag = group;
+                    item.Click += new EventHandler(HandleAddListFolderClicked);
+                    mContextMenu.Items.Add(item);
+                }
+            }
+
+            AddMenuSeparator();
+            if (group.CanCut == true)
+            {
+                AddMenuItem(mCut, "Cut");
+            }
+            if (group.CanCopy == true)
+            {
+                AddMenuItem(mCopy, "Copy");
+            }
+            if (group.CanImportData == true)
+            {
+                AddMenuItem(mPaste, "Paste");
+            }
+            if (group.CanDuplicate == true)
+            {
+                AddMenuItem(mDuplicate, "Duplicate");
+            }
+            if (group.CanDelete == true)
+            {
+                AddMenuItem(mDelete, "Delete");
+            }
+            if (group.CanRemove == true)
+            {
+                AddMenuItem(mRemove, "Remove");
+            }
+            if (group.CanRename == true)
+            {
+                AddMenuItem(mRename, "Rename");
+            }
+
+            AddMenuSeparator();
+            if (group.IsGroup == false)
+            {
+                AddMenuItem(mSendTo, "Send To...");
+            }
+            if (group.CanCut == true)
+            {
+                AddMenuItem(mMoveTo, "Move To...");
+            }
+            if (group.CanExportData == true)
+            {
+                AddMenuItem(mExport, "Export...");
+            }
+            if (group.IsGroup == false)
+            {
+                AddMenuItem(mShowOnMapMenuItem, "Show on Map");
+                AddMenuItem(mViewInGoogleEarthMenuItem, "View in Google Earth");
+                AddMenuItem(mCreateBirdsEyeImageryMenuItem, "Create BirdsEye Imagery...");
+            }
+            if (listFolder != null && Module1.GetApplicationFeatures().SupportTripPlanner())
+            {
+                AddMenuItem(mOpenTrip, "Open Trip");
+            }
+
+            if (device != null)
+            {
+                AddMenuSeparator();
+                if (device is MapDevice_t)
+                {
+                    AddMenuItem(mInstallMaps, "Install Maps...");
+                }
+                if (device is CloudStorageDevice_t)
+                {
+                    AddMenuItem(mSyncCloudStorage, "Sync");
+                }
+                if (device is BaseStationGps_t)
+                {
+                    mSaveBaseStationContacts.Checked = Module1.GetUserSettings().ApplicationOptions.SaveBaseStationContacts;
+                    AddMenuItem(mSaveBaseStationContacts, "Save Contacts");
+                }
+                AddMenuItem(mUpdateDevice, "Update Device Software...");
+                if (device is RemovableMedia_t)
+                {
+                    AddMenuItem(mEject, "Eject");
+                }
+            }
+
+            // No separator is left at either end.
+            while (mContextMenu.Items.Count > 0 && mContextMenu.Items[mContextMenu.Items.Count - 1] is ToolStripSeparator)
+            {
+                mContextMenu.Items.RemoveAt(mContextMenu.Items.Count - 1);
+            }
+            while (mContextMenu.Items.Count > 0 && mContextMenu.Items[0] is ToolStripSeparator)
+            {
+                mContextMenu.Items.RemoveAt(0);
+            }
+
+            if (mContextMenu.Items.Count == 0)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private void AddMenuItem(ToolStripMenuItem aItem, string aText)
+        {
+            aItem.Text = Module1.GetResManager2().GetString(aText);
+            mContextMenu.Items.Add(aItem);
+        }
+
+        private void AddMenuSeparator()
+        {
+            if (mContextMenu.Items.Count > 0 && !(mContextMenu.Items[mContextMenu.Items.Count - 1] is ToolStripSeparator))
+            {
+                mContextMenu.Items.Add(new ToolStripSeparator());
+            }
+        }
+
+        /// <summary>
+        /// Takes the selected device out of the library.
+        /// </summary>
+        private void HandleEjectClicked(object sender, EventArgs e)
+        {
+            Device_t device = null;
+
+            device = Module1.GetSelection().SelectedDisplayGroup() as Device_t;
+
+            if (device != null)
+            {
+                Module1.GetDeviceManager().RemoveDevice(device);
+            }
+        }
+
+        private void HandleRefreshSearchClicked(object sender, EventArgs e)
+        {
+            Search_t search = null;
+
+            search = Module1.GetSelection().SelectedDisplayGroup() as Search_t;
+
+            if (search != null)
+            {
+                search.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// A device that reports progress as a group shows it on the row of its group.
+        /// </summary>
+        private ListViewItem DeviceGroup(Device_t aDevice)
+        {
+            return mItemsDictionary[aDevice.Parent.Id];
+        }
+
+        /// <summary>
+        /// A rename asked for by the program (a new list or folder) selects the group's row and
+        /// opens its name for editing at once, even while a click has label editing suspended.
+        /// </summary>
+        private void HandleDisplayGroupBeginRename(DisplayGroup_t aDisplayGroup)
+        {
+            FolderListItem_t item = null;
+
+            if (mItemsDictionary.ContainsKey(aDisplayGroup.Id) == false)
+            {
+                return;
+            }
+
+            Module1.GetSelection().SelectDisplayGroup(aDisplayGroup.Id);
+            item = mItemsDictionary[aDisplayGroup.Id];
+            EnsureVisible(item);
+
+            mIgnoreSuspendLabelEditTimer = true;
+            try
+            {
+                item.BeginEdit();
+            }
+            finally
+            {
+                mIgnoreSuspendLabelEditTimer = false;
+            }
+        }
+
         private void HandleSyncCloudStorageClicked(object a, EventArgs b)
         {
             CloudStorageDevice_t device = null;

@@ -224,6 +224,17 @@ namespace bc
 			aUpDown.Select(0, aUpDown.Text.Length);
 		}
 
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(global::System.Boolean A_0)
 		{
 			if (A_0)

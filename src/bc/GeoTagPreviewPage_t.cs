@@ -118,6 +118,17 @@ namespace bc
 			PerformLayout();
 		}
 
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(global::System.Boolean A_0)
 		{
 			if (A_0)

@@ -80,6 +80,18 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Stops following the geographic settings and disposes the components the designer made.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

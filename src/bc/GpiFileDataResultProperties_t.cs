@@ -130,6 +130,17 @@ namespace bc
 		}
 		#endregion
 
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -169,6 +169,17 @@ namespace bc
         }
 
         /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void ReleaseControlResources()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Control resources are released before the base disposal, and the finally block makes
         /// sure the base still runs if that release throws.
         /// </summary>

@@ -71,6 +71,17 @@ namespace bc
 
         }
 
+        /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void ReleaseDialogResources()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose(bool aBoolean)
         {
             if (aBoolean)

@@ -49,6 +49,19 @@ namespace bc
 			this.ResumeLayout( false );
 		}
 		
+		/// <summary>
+		/// Releases the import worker.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if ( mImportWorker != null )
+			{
+				mImportWorker.DoWork -= HandleImportFileStart;
+				mImportWorker.RunWorkerCompleted -= HandleImportFileComplete;
+				mImportWorker.Dispose();
+			}
+		}
+
 		protected override void Dispose( bool aDisposing )
 		{
 			if (aDisposing)

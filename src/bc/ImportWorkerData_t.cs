@@ -16,6 +16,14 @@ namespace bc
 		public readonly Native.ImportDataHandle mImportData;
 
 		/// <summary>
+		/// Releases the managed part: the worker data owns nothing besides its import data.
+		/// </summary>
+		private void DestroyManaged()
+		{
+			// The import data is released by Dispose itself; nothing else is owned.
+		}
+
+		/// <summary>
 		/// A finalizer call does nothing here, because the native data may depend on objects
 		/// already collected.
 		/// </summary>

@@ -379,6 +379,17 @@ namespace bc
         }
 
         /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void ReleaseManagedState()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         protected override void Dispose(bool disposing)

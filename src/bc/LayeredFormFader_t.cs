@@ -98,6 +98,20 @@ namespace bc {
          }
       }
 
+      /// <summary>
+      /// Stops the fade and releases its timer.
+      /// </summary>
+      private void Cleanup()
+      {
+          if ( mTimer != null )
+          {
+              mTimer.Stop();
+              mTimer.Elapsed -= new ElapsedEventHandler(HandleTimerTick);
+              mTimer.Dispose();
+              mTimer = null;
+          }
+      }
+
       protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
       {
          if (aDisposing)

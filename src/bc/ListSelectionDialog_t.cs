@@ -255,6 +255,17 @@ namespace bc
         }
 
         /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void FreeResources()
+        {
+            if ( components != null )
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Managed resources are freed only on explicit disposal; base disposal runs even if
         /// freeing throws.
         /// </summary>

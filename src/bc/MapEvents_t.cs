@@ -114,6 +114,18 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Deletes the native observer that forwards the map's events here.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			if ( mObserver != null )
+			{
+				Module1.@delete( mObserver );
+				mObserver = null;
+			}
+		}
+
+		/// <summary>
 		/// Cleanup happens only on explicit disposal. The finalizer path does nothing here.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

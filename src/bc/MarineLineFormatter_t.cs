@@ -145,6 +145,14 @@ namespace bc
       #region IDisposable Members
 
       /// <summary>
+      /// Releases what the formatter owns besides its fonts: nothing.
+      /// </summary>
+      private void OnDispose()
+      {
+          // The fonts are released by Dispose itself; nothing else is owned.
+      }
+
+      /// <summary>
       /// Nested finally blocks make sure each font is released even if OnDispose or an earlier font
       /// disposal throws.
       /// </summary>

@@ -41,7 +41,7 @@ namespace bc
         public unsafe override void SendData()
         {
             base.PrepareSyncSending();
-            bool flag = Module1.IsVectorEmpty(this.mSendingUserData.op_MemberSelection());
+            bool flag = Module1.IsDataStoreEmpty(this.mSendingUserData.op_MemberSelection());
             if (flag)
             {
                 this.FinishedSending();
@@ -101,7 +101,7 @@ namespace bc
             }
             else
             {
-                bool flag2 = Module1.IsVectorEmpty(this.mReceivingUserData.op_MemberSelection());
+                bool flag2 = Module1.IsDataStoreEmpty(this.mReceivingUserData.op_MemberSelection());
                 if (flag2)
                 {
                     // FinishedReceiving is queued on the main window's thread instead of being
@@ -696,7 +696,7 @@ namespace bv
         {
             this.mYSeriesType = (int)plt.Module1.GetYSeriesType(aYSeriesInfo);
             this.mName = Module1.ToManagedString(plt.Module1.GetYSeriesValues(aYSeriesInfo));
-            Color color = Color.FromArgb((int)plt.Module1.GetAlpha((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetRed((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetGreen((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetBlue((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)));
+            Color color = Color.FromArgb((int)Module1.ReadColorAlpha((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetRed((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetGreen((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)), (int)plt.Module1.GetBlue((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)));
             this.mColor = color;
         }
         public override string ToString()

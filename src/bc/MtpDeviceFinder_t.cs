@@ -106,6 +106,32 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Runs the search on the worker thread. The portable-device interface that lists MTP
+        /// storages is Windows only, so under Mono the search finds none: every storage known
+        /// from an earlier search is reported removed.
+        /// </summary>
+        private void HandleWorkerStart(object aSender, System.ComponentModel.DoWorkEventArgs aArgs)
+        {
+            if (mWorker.CancellationPending)
+            {
+                aArgs.Cancel = true;
+                return;
+            }
+
+            mRemovedPnpStorageIds.UnionWith(mPnpStorageIds);
+            mPnpStorageIds.Clear();
+        }
+
+        /// <summary>
+        /// Stops any search and releases the worker.
+        /// </summary>
+        private void Destruct()
+        {
+            Shutdown();
+            mWorker.Dispose();
+        }
+
         protected virtual void Dispose(bool aIsManagedCodeDisposing)
         {
             if (aIsManagedCodeDisposing)

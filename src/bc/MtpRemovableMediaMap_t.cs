@@ -9,6 +9,14 @@ namespace bc
         private bool mInvalidDorlerenDeviceXML;
 
         /// <summary>
+        /// Releases what the map media owns beyond its base: it owns nothing more.
+        /// </summary>
+        private void DisposeResources()
+        {
+            // The ids are plain strings: nothing more to release.
+        }
+
+        /// <summary>
         /// The finally block makes the base dispose run even when DisposeResources throws.
         /// </summary>
         unsafe protected override void Dispose(bool aDisposing)

@@ -8,6 +8,14 @@ namespace bc
         private string mStorageId;
 
         /// <summary>
+        /// Releases what the media owns beyond its base: it owns nothing more.
+        /// </summary>
+        private void DisposeResources()
+        {
+            // The ids are plain strings: nothing more to release.
+        }
+
+        /// <summary>
         /// Resources are released only on an explicit Dispose; the base class is still disposed
         /// even if that release throws.
         /// </summary>

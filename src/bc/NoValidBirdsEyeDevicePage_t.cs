@@ -111,6 +111,17 @@ namespace bc
          }
       }
 
+      /// <summary>
+      /// Disposes the components the designer made.
+      /// </summary>
+      private void ReleaseResources()
+      {
+          if ( components != null )
+          {
+              components.Dispose();
+          }
+      }
+
       protected override void Dispose( bool disposing )
       {
          if ( disposing )

@@ -284,6 +284,16 @@ namespace bc
         }
 
         /// <summary>
+        /// Unhooks the link list; the child controls go with the page.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            this.mUserData.ItemSelectionChanged -= new ListViewItemSelectionChangedEventHandler(this.HandleFileListSelectionChanged);
+            this.mUserData.ListChanged -= new EventHandler(this.HandleLinkListChanged);
+            this.mUserData.FileLinkAdded -= new EventHandler(this.HandleLinkListFileLinkAdded);
+        }
+
+        /// <summary>
         /// Child components are disposed only on an explicit Dispose, and the base is always
         /// disposed even if that throws.
         /// </summary>
@@ -368,6 +378,16 @@ namespace bc
             // Visibility follows the item count, so Open hides again when the last link is
             // removed.
             this.mOpenButton.Visible = (this.mUserData.Items.Count > 0);
+        }
+
+        /// <summary>
+        /// Occurs when a file link is added to the bound data: the list of links changed.
+        /// </summary>
+        private void HandleLinkListFileLinkAdded(
+            Object aSender,
+            EventArgs aArgs)
+        {
+            HandleLinkListChanged(aSender, aArgs);
         }
 
         #endregion

@@ -203,6 +203,20 @@ namespace bc
       }
     }
 
+    /// <summary>
+    /// Stops following the overlay cache and disposes it.
+    /// </summary>
+    private void ReleaseManagedResources()
+    {
+        if ( mCache != null )
+        {
+            mCache.BeforeDisplayCacheChange -= new DisplayCacheChangedHandler(this.HandleBeforeDisplayCacheChange);
+            mCache.DisplayCacheChanged -= new DisplayCacheChangedHandler(this.HandleDisplayCacheChanged);
+            mCache.Dispose();
+            mCache = null;
+        }
+    }
+
     protected override void Dispose(bool aDisposing)
     {
       if (!aDisposing)

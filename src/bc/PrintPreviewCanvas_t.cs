@@ -9,5 +9,16 @@ namespace bc
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     internal unsafe struct PrintPreviewCanvas_t
     {
+        /// <summary>
+        /// The page layout changed, so the canvas draws its part of the page again; forwards to
+        /// the print canvas renderer.
+        /// </summary>
+        public void PageLayoutChanged()
+        {
+            fixed ( PrintPreviewCanvas_t* lThis = &this )
+            {
+                Module1.PrintCanvasPageLayoutChanged( lThis );
+            }
+        }
     }
 }

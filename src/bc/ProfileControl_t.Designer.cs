@@ -65,7 +65,7 @@ namespace bc
         
         public unsafe NativeStd.YSeriesVector* YSeriesInfos()
         {
-            NativeStd.YSeriesVector* ySeries = Module1.GetYSeriesVector(mProfilePlot.op_MemberSelection());            
+            NativeStd.YSeriesVector* ySeries = plt.Module1.GetYSeriesVector(mProfilePlot.op_MemberSelection());            
             return ySeries;
         }
 

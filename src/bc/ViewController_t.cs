@@ -34,6 +34,19 @@ namespace bc
             return mSonarScale != null;
         }
 
+        /// <summary>
+        /// Writes the geographic position under aPoint (view pixels) to aPosition; false for a
+        /// view without a geographic projection.
+        /// </summary>
+        public bool PositionAt( System.Drawing.Point aPoint, geo.Position_t* aPosition )
+        {
+            if ( mGeoProjector == null )
+            {
+                return false;
+            }
+            return Module1.ProjectScreenPoint( mGeoProjector, aPoint.X, aPoint.Y, aPosition );
+        }
+
         public void MoveUp()
         {
             Move( 0, -1 );

@@ -99,6 +99,18 @@ namespace bc
         #endregion
 
 
+        /// <summary>
+        /// The waypoint of the selected row, or null with no selection. Every row is a point
+        /// (waypoint, geocache or geotagged photo), so each key is a waypoint id.
+        /// </summary>
+        public unsafe WaypointTag_t SelectedWaypointTag()
+        {
+            if (SelectedIndices.Count == 0)
+                return null;
+            FolderDataListCache_t.KeyTag_t key = mCache.CurrentCache.Keys[SelectedIndices[0]];
+            return WaypointTag_t.Waypoint((Database.WaypointId_t*)key.Key);
+        }
+
 		#region Overrides
         /// <summary>
         /// Inherits documentation

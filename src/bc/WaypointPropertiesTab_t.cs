@@ -33,6 +33,22 @@ namespace bc
         private Label mDateCreatedLabel;
         private ToolTip mToolTip;
 
+        public WaypointPropertiesTab_t()
+        {
+            // If anything below throws, the half-built control is disposed, because the caller
+            // never receives it.
+            try
+            {
+                InitializeComponent();
+                Initialize();
+            }
+            catch
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
         /// <summary>
         /// Binds the unit-aware and address fields to the waypoint and subscribes to unit changes.
         /// HideProperties undoes each step, so any field bound here must also be cleared there.

@@ -14,14 +14,14 @@ namespace bw
         {
             // The native color is read one channel at a time and passed in alpha, red, green, blue
             // order, as Color.FromArgb expects.
-            mColor = Color.FromArgb(Module1.ReadColorAlpha((Gdiplus.Color*)Module1.GetDataSeriesColor(aDataSeriesInfo)),
-                Module1.GetRed((Gdiplus.Color*)Module1.GetDataSeriesColor(aDataSeriesInfo)),
-                Module1.GetGreen((Gdiplus.Color*)Module1.GetDataSeriesColor(aDataSeriesInfo)),
-                Module1.GetBlue((Gdiplus.Color*)Module1.GetDataSeriesColor(aDataSeriesInfo)));
+            mColor = Color.FromArgb(Module1.ReadColorAlpha((Gdiplus.Color*)plt.Module1.GetDataSeriesColor(aDataSeriesInfo)),
+                plt.Module1.GetRed((Gdiplus.Color*)plt.Module1.GetDataSeriesColor(aDataSeriesInfo)),
+                plt.Module1.GetGreen((Gdiplus.Color*)plt.Module1.GetDataSeriesColor(aDataSeriesInfo)),
+                plt.Module1.GetBlue((Gdiplus.Color*)plt.Module1.GetDataSeriesColor(aDataSeriesInfo)));
             bool success = false;
             try
             {
-                this.Text = Module1.ToManagedString(Module1.GetDataSeriesValues(aDataSeriesInfo));
+                this.Text = Module1.ToManagedString(plt.Module1.GetDataSeriesValues(aDataSeriesInfo));
                 Padding margin = new Padding(20, 5, 3, 3);
                 this.Margin = margin;
                 Size sz = PreferredSize;
@@ -45,7 +45,7 @@ namespace bw
             base.OnPaint(e);
             Rectangle paintRect = new Rectangle(0, 0, Width, Height);
             Color color = ForeColor;
-            Module1.DrawLegendEntry(e.Graphics, paintRect, mColor, this.Text, color, Font);
+            plt.Module1.DrawLegendEntry(e.Graphics, paintRect, mColor, this.Text, color, Font);
         }
     }
 }

@@ -25,13 +25,13 @@ namespace bw
         }
         public unsafe YDataComboBoxItem_t(ProfilePlotBase_t.YSeriesInfo_t* aYSeriesInfo)
         {
-            mYSeriesType = (int)Module1.GetYSeriesType(aYSeriesInfo);
+            mYSeriesType = (int)plt.Module1.GetYSeriesType(aYSeriesInfo);
             
-            mName = Module1.ToManagedString(Module1.GetYSeriesValues(aYSeriesInfo));
-            Color color = Color.FromArgb(Module1.ReadColorAlpha((Gdiplus.Color*)Module1.GetYSeriesColor(aYSeriesInfo)),
-                Module1.GetRed((Gdiplus.Color*)Module1.GetYSeriesColor(aYSeriesInfo)),
-                Module1.GetGreen((Gdiplus.Color*)Module1.GetYSeriesColor(aYSeriesInfo)),
-                Module1.GetBlue((Gdiplus.Color*)Module1.GetYSeriesColor(aYSeriesInfo)));
+            mName = Module1.ToManagedString(plt.Module1.GetYSeriesValues(aYSeriesInfo));
+            Color color = Color.FromArgb(Module1.ReadColorAlpha((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)),
+                plt.Module1.GetRed((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)),
+                plt.Module1.GetGreen((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)),
+                plt.Module1.GetBlue((Gdiplus.Color*)plt.Module1.GetYSeriesColor(aYSeriesInfo)));
             mColor = color;
         }
 

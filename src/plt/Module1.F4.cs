@@ -44,10 +44,5 @@ static unsafe internal partial class Module1
         }
         return lResult;
     }
-
-    /// <summary>
-    /// The alpha channel of a packed ARGB color: bits 24-31 (see ExtractBlue).
-    /// </summary>
-    internal static byte GetAlpha(Gdiplus.Color* aColor) => (byte)((uint)*(int*)aColor >> 24);
 }
 } // namespace plt

@@ -729,7 +729,7 @@ using var h = new Native.StringFormatHolder(new System.Drawing.StringFormat());
 b = h;
 // The line is centered vertically, and the anchor y is the row's middle, so the text sits centered
 // on the row.
-b.op_MemberSelection().LineAlignment = System.Drawing.StringAlignment.Center;
+b.Get().LineAlignment = System.Drawing.StringAlignment.Center;
 using var i = new Native.BrushHolder(new System.Drawing.SolidBrush(aTextColor));
 {
 c = i;

@@ -83,4 +83,18 @@ unsafe internal partial class Module1
     internal static void DestroyDeviceAdventure(gdx.Adventure_t* aAdventure)
     {
     }
+
+    /// <summary>
+    /// The library's lists and folders that hold aItem (a waypoint, route, track or overlay tag).
+    /// The folder database keeps the membership of its lists; the stand-in's holds none.
+    /// </summary>
+    internal static System.Collections.Generic.List<bc.DisplayGroup_t> GroupsReferencing(object aItem)
+    {
+        return new System.Collections.Generic.List<bc.DisplayGroup_t>();
+    }
+
+    /// <summary>
+    /// Whether a data store holds no data to send or receive; the engine's stores hold none here.
+    /// </summary>
+    internal static bool IsDataStoreEmpty(bc.DataStore_t* aStore) => true;
 }

@@ -46,4 +46,16 @@ unsafe internal partial class Module1
     internal static void SaveAutoRoute(gdb.RouteId_t* aId, List<bc.RouteWaypointTag_t> aViaPoints)
     {
     }
+
+    /// <summary>
+    /// Creates a route through the points of a drawn line and makes it the active route; no
+    /// route is stored here, so none is created.
+    /// </summary>
+    internal static bool CreateRouteFromPolyline(geo.Polyline_t* aPolyline) => false;
+
+    /// <summary>
+    /// Adds the points of a drawn line to the end of the active route; there is no stored active
+    /// route here.
+    /// </summary>
+    internal static bool AppendPolylineToActiveRoute(geo.Polyline_t* aPolyline) => false;
 }

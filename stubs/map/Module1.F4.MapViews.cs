@@ -34,4 +34,26 @@ unsafe internal partial class Module1
     {
         return null;
     }
+
+    /// <summary>
+    /// The position under a point of the view; the engine's projection is not here.
+    /// </summary>
+    internal static bool ProjectScreenPoint(map.GeoProjectorIntf_t* aProjector, int aX, int aY, geo.Position_t* aPosition) => false;
+
+    // The print canvases: the map renderer draws the printed page and its minimap; it draws no
+    // map here, so there is nothing to redraw and no zoom to change.
+
+    internal static void PrintCanvasPageLayoutChanged(bc.PrintPreviewCanvas_t* aCanvas)
+    {
+    }
+
+    internal static bool PrintMinimapCanZoomIn(bc.PrintCanvasMinimapImage_t* aMinimap) => false;
+
+    internal static bool PrintMinimapCanZoomOut(bc.PrintCanvasMinimapImage_t* aMinimap) => false;
+
+    internal static uint PrintMinimapZoomLevel(bc.PrintCanvasMinimapImage_t* aMinimap) => 0u;
+
+    internal static void PrintMinimapZoom(bc.PrintCanvasMinimapImage_t* aMinimap, bool aZoomIn)
+    {
+    }
 }

@@ -1,0 +1,81 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace bc
+{
+    /// <summary>
+    /// Shows the options dialog of the user settings: the general, display, units, time, device
+    /// and chart panels, each editing the application options. A Show…Panel call opens the dialog
+    /// on that panel. The sources hold no panels of their own for software updates and activity
+    /// profiles; those calls open the dialog on the general panel and the device panel, where
+    /// the related settings are.
+    /// </summary>
+    internal unsafe class UserSettingsImpl_t
+    {
+        public UserSettingsImpl_t( Form aOwner, ApplicationOptions_t aOptions, upd.SoftwareUpdateManager_t* aSoftwareUpdateManager )
+        {
+            mOwner = aOwner;
+            mOptions = aOptions;
+            mSoftwareUpdateManager = aSoftwareUpdateManager;
+        }
+
+        public void ShowDialog()
+        {
+            Show( Panel_t.eGeneral );
+        }
+
+        public void ShowUnitsPanel()
+        {
+            Show( Panel_t.eUnits );
+        }
+
+        public void ShowUpdateOptionPanel()
+        {
+            Show( Panel_t.eGeneral );
+        }
+
+        public void ShowActivityProfilesPanel()
+        {
+            Show( Panel_t.eDevice );
+        }
+
+        public void ShowActivityProfilesPanel( int aProfileId )
+        {
+            Show( Panel_t.eDevice );
+        }
+
+        private enum Panel_t
+        {
+            eGeneral,
+            eUnits,
+            eDevice
+        }
+
+        /// <summary>
+        /// The dialog opens on the first panel added, so the asked-for panel goes first.
+        /// </summary>
+        private void Show( Panel_t aFirst )
+        {
+            using ( OptionsForm_t lForm = new OptionsForm_t() )
+            {
+                OptionPanel_t lGeneral = new GeneralOptionPanel_t( mOptions );
+                OptionPanel_t lUnits = new UnitsOptionPanel_t();
+                OptionPanel_t lDevice = new DeviceOptionPanel_t();
+                OptionPanel_t lFirst = aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral );
+                lForm.AddPanel( lFirst );
+                foreach ( OptionPanel_t lPanel in new OptionPanel_t[] { lGeneral, new DisplayOptionPanel_t(), lUnits, new TimeOptionPanel_t(), lDevice, new ChartOptionPanel_t() } )
+                {
+                    if ( lPanel != lFirst )
+                    {
+                        lForm.AddPanel( lPanel );
+                    }
+                }
+                lForm.ShowDialog( mOwner );
+            }
+        }
+
+        private readonly Form mOwner;
+        private readonly ApplicationOptions_t mOptions;
+        private readonly upd.SoftwareUpdateManager_t* mSoftwareUpdateManager;
+    }
+}
