@@ -415,7 +415,7 @@ internal partial class Module1
 
   internal static Native.ResManagerBase_t GetResManager()
   {
-    return Native.Singleton_t<ResManagerImpl_t>.Instance;
+    return Native.Singleton_t<Native.ResManagerImpl_t>.Instance;
   }
 
   internal static unsafe void ProcessClipText(Windows2.OWClipText_t* aClipText)

@@ -9,6 +9,102 @@ namespace bc
 {
 	internal abstract partial class DisplayGroup_t : ProgressControl_t.Listener_t, System.IComparable<DisplayGroup_t>, System.IDisposable
 	{
+		/// <summary>
+		/// A group starts with no parent and no children; its database events are raised by the
+		/// observer of its data store.
+		/// </summary>
+		protected DisplayGroup_t()
+		{
+			mChildren = new List<DisplayGroup_t>();
+			mDatabaseEvents = new DatabaseEventsImpl_t();
+			mDatabaseObserver = new DatabaseObserver();
+		}
+
+		/// <summary>
+		/// The change notifications of the data in this group.
+		/// </summary>
+		public DatabaseEvents_t DatabaseEvents => mDatabaseEvents;
+
+		/// <summary>
+		/// The folder database of the group; null unless HasFolderDatabase.
+		/// </summary>
+		public virtual unsafe gfi.Database_t* FolderDatabase => null;
+
+		public virtual bool CanAddData
+		{
+		[return: MarshalAs(UnmanagedType.U1)]
+			get => CanCreateData;
+		}
+
+		/// <summary>
+		/// A group that can hold children makes one with this name; the base group holds none and
+		/// returns null.
+		/// </summary>
+		public virtual DisplayGroup_t CreateChild(string aName) => null;
+
+		public virtual DisplayGroup_t CreateChild() => CreateChild(string.Empty);
+
+		/// <summary>
+		/// Removing or deleting a group detaches it from its parent and tells the listeners,
+		/// which drop it; groups that own stored data override these.
+		/// </summary>
+		public virtual void Remove()
+		{
+			SetParent(null);
+			BroadcastDeleted();
+		}
+
+		public virtual void Delete()
+		{
+			SetParent(null);
+			BroadcastDeleted();
+		}
+
+		/// <summary>
+		/// Groups whose name can change (CanRename) override this; the base name is fixed.
+		/// </summary>
+		public virtual void Rename(string aNewName)
+		{
+		}
+
+		/// <summary>
+		/// Groups that can be duplicated (CanDuplicate) override this.
+		/// </summary>
+		public virtual void Duplicate()
+		{
+		}
+
+		/// <summary>
+		/// The children of aSource move into this group.
+		/// </summary>
+		public virtual void Merge(DisplayGroup_t aSource)
+		{
+			foreach (DisplayGroup_t lChild in aSource.Children.ToArray())
+			{
+				lChild.SetParent(this);
+			}
+		}
+
+		/// <summary>
+		/// Drops every subscriber of the group's own events.
+		/// </summary>
+		private void DestroyListeners()
+		{
+			ReceiveFinished = null;
+			ReceiveFinishedWithError = null;
+			SendPending = null;
+			SendCancelled = null;
+			SendFinished = null;
+			SendFinishedWithError = null;
+			BeginRename = null;
+			Renamed = null;
+			Updated = null;
+			Deleted = null;
+			Moved = null;
+			CollapsedChanged = null;
+			ReadyStateChanged = null;
+		}
+
 		public abstract string Name
 		{
 			get;

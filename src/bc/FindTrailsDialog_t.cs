@@ -159,6 +159,24 @@ namespace bc {
 			Close();
 		}
 
+		/// <summary>
+		/// OK is offered only while exactly one trail is selected.
+		/// </summary>
+		void HandleSelectedIndexChanged(object sender, EventArgs e) {
+			mOkButton.Enabled = HasSelectedTrail;
+		}
+
+		/// <summary>
+		/// Stops following the trail search, once.
+		/// </summary>
+		void OnDispose() {
+			if (!mHasShutdown) {
+				Managed.FindTrailController.NewSearchStarting -= HandleSearchStarting;
+				Managed.FindTrailController.NewSearchCompleted -= HandleSearchComplete;
+				mHasShutdown = true;
+			}
+		}
+
 		void HandleOkClicked(object sender, EventArgs e) {
 			DialogResult = DialogResult.OK;
 			Close();

@@ -39,10 +39,11 @@ namespace bc {
 		}
 
 		/// <summary>
-		/// Disposes the components the designer made.
+		/// Stops following the trail search and disposes the components the designer made.
 		/// </summary>
 		private void OnDispose()
 		{
+			Managed.FindTrailController.ResultsChanged -= HandleResultsChanged;
 			if ( components != null )
 			{
 				components.Dispose();

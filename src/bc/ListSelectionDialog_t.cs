@@ -240,6 +240,38 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Takes the chosen list, or makes the new one in the destination folder, and closes the
+        /// dialog. A new name the folder refuses is reported and the dialog stays open.
+        /// </summary>
+        private void HandleOKButtonClick(object sender, EventArgs e)
+        {
+            if (mExistingListButton.Checked)
+            {
+                ComboBoxItem_t lItem = mExistingListCombo.SelectedItem as ComboBoxItem_t;
+                if (lItem == null)
+                {
+                    return;
+                }
+                mDisplayGroup = lItem.mList;
+            }
+            else
+            {
+                string lName = mNewListTextBox.Text.Trim();
+                string lError = Module1.GetResManager2().GetString("Please enter a name for the new list.");
+                if (lName.Length == 0 || !mDestinationFolder.CanRenameTo(lName, ref lError))
+                {
+                    MessageBox.Show(this, lError, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    mNewListTextBox.Focus();
+                    return;
+                }
+                mDisplayGroup = mDestinationFolder.CreateList(true, lName);
+            }
+
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
         private void HandleExistingListOptionClick(object sender, EventArgs e)
         {
             // Check the existing options radio when the user clicks the group or the combo box.

@@ -27,6 +27,17 @@ namespace bc
     private Container components;
 
     /// <summary>
+    /// The options dialog over the user's application options; the panels are added after.
+    /// </summary>
+    public OptionsForm_t()
+    {
+      this.mOptions = Module1.GetUserSettings().ApplicationOptions;
+      this.mOptionButtons = new Dictionary<string, Button>();
+      this.mOptionPanels = new Dictionary<string, OptionPanel_t>();
+      this.InitializeComponent();
+    }
+
+    /// <summary>
     /// Registers a panel and its category button, both keyed by the panel's Text. A duplicate Text
     /// throws from Dictionary.Add before any button is created.
     /// </summary>
@@ -217,6 +228,25 @@ namespace bc
       this.mButtonsTable.ResumeLayout(false);
       this.ResumeLayout(false);
       this.PerformLayout();
+    }
+
+    /// <summary>
+    /// Closing with OK hands the options to every panel; a panel that finds a value it cannot take
+    /// cancels the close and is shown.
+    /// </summary>
+    private void HandleFormClosing(object sender, FormClosingEventArgs e)
+    {
+      if (this.DialogResult != DialogResult.OK)
+        return;
+      foreach (KeyValuePair<string, OptionPanel_t> panel in this.mOptionPanels)
+      {
+        panel.Value.UpdateAppOptions(this.mOptions, (CancelEventArgs) e);
+        if (e.Cancel)
+        {
+          this.SwitchPanel(this.mSelectedKey, panel.Key);
+          return;
+        }
+      }
     }
 
     private void HandleButtonMouseEnter(object sender, EventArgs e)

@@ -141,6 +141,18 @@ namespace bc
         }
 
         /// <summary>
+        /// Puts the list's three columns in the order the rows fill them: image, name, draw
+        /// order.
+        /// </summary>
+        public void SetColumns(ListView.ColumnHeaderCollection aColumns)
+        {
+            aColumns.Clear();
+            aColumns.Add(String.Empty, 24);
+            aColumns.Add(Module1.GetResManager2().GetString("Name"), 200);
+            aColumns.Add(Module1.GetResManager2().GetString("Draw Order"), 80);
+        }
+
+        /// <summary>
         /// An index at or above Count returns null. A negative index is not checked and goes
         /// directly to the SortedList.
         /// </summary>

@@ -22,6 +22,22 @@ namespace bc
 		private readonly Native.BoundingBoxHandle mBoundingBox;
 		private bool mCanZoomToBox;
 
+		/// <summary>The page layout the map is printed with.</summary>
+		public PrintMapLayout_t MapLayout
+		{
+			get { return mMapLayout; }
+		}
+
+		/// <summary>
+		/// Lays the pages out again after the paper, margins or page count changed, and drops the
+		/// rendered images so they are drawn for the new layout.
+		/// </summary>
+		public void RefreshLayout()
+		{
+			mMapLayout.Refresh(mPrintProperties);
+			this.MapLayoutHasChanged();
+		}
+
 		/// <summary>
 		/// Drops the map and minimap canvas images and the managed copy of the map, so each is
 		/// rebuilt on next use.
