@@ -132,7 +132,7 @@ unsafe internal partial class Module1
             case 0x40u: lIcon = MessageBoxIcon.Information; break;
             default: lIcon = MessageBoxIcon.None; break;
         }
-        DialogResult lResult = MessageBox.Show(ToManagedString(aText), Application.ProductName, lButtons, lIcon);
+        DialogResult lResult = MessageBox.Show(NativeStringText(aText), Application.ProductName, lButtons, lIcon);
         switch (lResult)
         {
             case DialogResult.OK: return 1;

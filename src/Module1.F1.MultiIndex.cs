@@ -4,10 +4,12 @@
 // null for no child) and the sequenced link block (prior, next). The ordered links sit at +64 and
 // the sequenced links at +76 in the waypoint, route and track nodes, at +60 and +72 in the
 // overlay nodes. Links point at link blocks, not at nodes. Each container keeps its node count at
-// +12, and its index 9 bytes in.
+// +12, and its index 9 bytes in. Inserting goes through OrderedUniqueInsert of
+// Module1.F2.MultiIndex.cs; erasing is here.
 
 using System;
 using boost.multi_index.detail;
+using NativeStd;
 
 unsafe internal partial class Module1
 {
@@ -47,28 +49,6 @@ unsafe internal partial class Module1
             aLink = OrdRight(aLink);
         }
         return aLink;
-    }
-
-    static void OrdDecrement(ref byte* aLink)
-    {
-        if (OrdColor(aLink) == OrderedRed && OrdParent(OrdParent(aLink)) == aLink)
-        {
-            aLink = OrdRight(aLink);
-        }
-        else if (OrdLeft(aLink) != null)
-        {
-            aLink = OrdMaximum(OrdLeft(aLink));
-        }
-        else
-        {
-            byte* lParent = OrdParent(aLink);
-            while (aLink == OrdLeft(lParent))
-            {
-                aLink = lParent;
-                lParent = OrdParent(lParent);
-            }
-            aLink = lParent;
-        }
     }
 
     // The root is the header's parent; the header keeps its own colour.
@@ -120,125 +100,6 @@ unsafe internal partial class Module1
         }
         OrdSetRight(lPivot, aLink);
         OrdSetParent(aLink, lPivot);
-    }
-
-    static void OrdRebalance(byte* aLink, byte* aHeader)
-    {
-        OrdSetColor(aLink, OrderedRed);
-        while (aLink != OrdParent(aHeader) && OrdColor(OrdParent(aLink)) == OrderedRed)
-        {
-            byte* lParent = OrdParent(aLink);
-            byte* lGrand = OrdParent(lParent);
-            if (lParent == OrdLeft(lGrand))
-            {
-                byte* lUncle = OrdRight(lGrand);
-                if (lUncle != null && OrdColor(lUncle) == OrderedRed)
-                {
-                    OrdSetColor(lParent, OrderedBlack);
-                    OrdSetColor(lUncle, OrderedBlack);
-                    OrdSetColor(lGrand, OrderedRed);
-                    aLink = lGrand;
-                }
-                else
-                {
-                    if (aLink == OrdRight(lParent))
-                    {
-                        aLink = lParent;
-                        OrdRotateLeft(aLink, aHeader);
-                    }
-                    OrdSetColor(OrdParent(aLink), OrderedBlack);
-                    OrdSetColor(OrdParent(OrdParent(aLink)), OrderedRed);
-                    OrdRotateRight(OrdParent(OrdParent(aLink)), aHeader);
-                }
-            }
-            else
-            {
-                byte* lUncle = OrdLeft(lGrand);
-                if (lUncle != null && OrdColor(lUncle) == OrderedRed)
-                {
-                    OrdSetColor(lParent, OrderedBlack);
-                    OrdSetColor(lUncle, OrderedBlack);
-                    OrdSetColor(lGrand, OrderedRed);
-                    aLink = lGrand;
-                }
-                else
-                {
-                    if (aLink == OrdLeft(lParent))
-                    {
-                        aLink = lParent;
-                        OrdRotateRight(aLink, aHeader);
-                    }
-                    OrdSetColor(OrdParent(aLink), OrderedBlack);
-                    OrdSetColor(OrdParent(OrdParent(aLink)), OrderedRed);
-                    OrdRotateLeft(OrdParent(OrdParent(aLink)), aHeader);
-                }
-            }
-        }
-        OrdSetColor(OrdParent(aHeader), OrderedBlack);
-    }
-
-    static void OrdLink(byte* aLink, bool aLeft, byte* aPosition, byte* aHeader)
-    {
-        if (aLeft)
-        {
-            OrdSetLeft(aPosition, aLink);
-            if (aPosition == aHeader)
-            {
-                OrdSetParent(aHeader, aLink);
-                OrdSetRight(aHeader, aLink);
-            }
-            else if (aPosition == OrdLeft(aHeader))
-            {
-                OrdSetLeft(aHeader, aLink);
-            }
-        }
-        else
-        {
-            OrdSetRight(aPosition, aLink);
-            if (aPosition == OrdRight(aHeader))
-            {
-                OrdSetRight(aHeader, aLink);
-            }
-        }
-        *(uint*)aLink = (uint)aPosition;
-        OrdSetLeft(aLink, null);
-        OrdSetRight(aLink, null);
-        OrdRebalance(aLink, aHeader);
-    }
-
-    /// <summary>
-    /// Links the node aNode (ordered links at aOffset) into the ordered unique index whose header
-    /// node is aHeader, under the key aKey. Returns aNode, or the node that already holds an
-    /// equivalent key (aNode then stays unlinked).
-    /// </summary>
-    internal static byte* OrderedInsertUnique(byte* aHeader, int aOffset, byte* aKey, byte* aNode, TreeKeyLess aLess)
-    {
-        byte* lHeader = aHeader + aOffset;
-        byte* lWhere = lHeader;
-        byte* lTry = OrdParent(lHeader);
-        bool lLeft = true;
-        while (lTry != null)
-        {
-            lWhere = lTry;
-            lLeft = aLess(aKey, lTry - aOffset);
-            lTry = lLeft ? OrdLeft(lTry) : OrdRight(lTry);
-        }
-        byte* lPrevious = lWhere;
-        if (lLeft)
-        {
-            if (lWhere == OrdLeft(lHeader))
-            {
-                OrdLink(aNode + aOffset, true, lWhere, lHeader);
-                return aNode;
-            }
-            OrdDecrement(ref lPrevious);
-        }
-        if (aLess(lPrevious - aOffset, aKey))
-        {
-            OrdLink(aNode + aOffset, lLeft, lWhere, lHeader);
-            return aNode;
-        }
-        return lPrevious - aOffset;
     }
 
     /// <summary>
@@ -454,14 +315,19 @@ unsafe internal partial class Module1
     internal static void ExtractEntryE(boost.multi_index.ContainerE* aContainer, NodeValueE* aNode) =>
         ExtractEntry(aContainer, (byte*)GetHeaderValueE((HeaderE*)((byte*)aContainer + 9)), (byte*)aNode, 60, 72);
 
+    static bool WaypointKeyLess(void* aLeft, void* aRight) => WaypointIdLessThan((gdb.WaypointId_t*)aLeft, (gdb.WaypointId_t*)aRight);
+
+    // The waypoint node holds its id already (InsertIntoContainer builds it first).
+    static void KeepWaypointKey(void* aIndex, void* aKey, byte* aNode)
+    {
+    }
+
     /// <summary>
     /// Links x into the waypoint index under the id v; returns x, or the node holding an equal id.
     /// </summary>
     internal static NodeC* LinkIntoIndex(IndexHeadA* aIndex, gdb.WaypointId_t* aKey, NodeC* aNode)
     {
-        byte* lHeader = (byte*)GetHeaderValueA((HeaderA*)aIndex);
-        return (NodeC*)OrderedInsertUnique(lHeader, 64, (byte*)aKey, (byte*)aNode,
-            (lLeft, lRight) => WaypointIdLessThan((gdb.WaypointId_t*)lLeft, (gdb.WaypointId_t*)lRight));
+        return (NodeC*)OrderedUniqueInsert((byte*)GetHeaderValueA((HeaderA*)aIndex), 64, aKey, (byte*)aNode, &WaypointKeyLess, &KeepWaypointKey, aIndex);
     }
 
     /// <summary>

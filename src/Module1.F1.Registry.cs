@@ -9,7 +9,7 @@ unsafe internal partial class Module1
 {
     static string RegistryKeyPath(void* aKey)
     {
-        string lPath = ToManagedString((NativeStd.NativeString*)((byte*)aKey + 36));
+        string lPath = NativeStringText((NativeStd.NativeString*)((byte*)aKey + 36));
         return string.IsNullOrEmpty(lPath) ? "Software\\HomePort" : lPath;
     }
 
@@ -20,7 +20,7 @@ unsafe internal partial class Module1
     {
         using (RegistryKey lKey = Registry.CurrentUser.CreateSubKey(RegistryKeyPath(aKey)))
         {
-            lKey.SetValue(ToManagedString(aName), ToManagedString(aString), RegistryValueKind.String);
+            lKey.SetValue(NativeStringText(aName), NativeStringText(aString), RegistryValueKind.String);
         }
     }
 
@@ -34,7 +34,7 @@ unsafe internal partial class Module1
         {
             if (aType == 4u && aSize == 4u)
             {
-                lKey.SetValue(ToManagedString(aName), *(int*)aData, RegistryValueKind.DWord);
+                lKey.SetValue(NativeStringText(aName), *(int*)aData, RegistryValueKind.DWord);
                 return;
             }
             byte[] lBytes = new byte[aSize];
@@ -42,7 +42,7 @@ unsafe internal partial class Module1
             {
                 lBytes[i] = ((byte*)aData)[i];
             }
-            lKey.SetValue(ToManagedString(aName), lBytes, RegistryValueKind.Binary);
+            lKey.SetValue(NativeStringText(aName), lBytes, RegistryValueKind.Binary);
         }
     }
 
@@ -53,7 +53,7 @@ unsafe internal partial class Module1
     {
         using (RegistryKey lKey = Registry.CurrentUser.OpenSubKey(RegistryKeyPath(aKey)))
         {
-            object lValue = lKey?.GetValue(ToManagedString(aName));
+            object lValue = lKey?.GetValue(NativeStringText(aName));
             if (lValue is int lNumber && aSize >= 4u)
             {
                 *(int*)aData = lNumber;

@@ -108,6 +108,14 @@ unsafe internal partial class Module1
 
     // std::wstring
 
+    /// <summary>
+    /// The string's text as a managed string.
+    /// </summary>
+    internal static string NativeStringText(NativeStd.NativeString* aString)
+    {
+        return new string((char*)StringChars(aString, 2), 0, (int)*(uint*)((byte*)aString + StringSizeOffset));
+    }
+
     internal static uint NativeStringLength(NativeStd.NativeString* aString)
     {
         return *(uint*)((byte*)aString + StringSizeOffset);

@@ -49,6 +49,36 @@ namespace Native
         {
             this.Reset(null);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(iou.Notifier_t* aPtr)
+        {
+            iou.Notifier_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((iou.Notifier_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((iou.Notifier_t*)mcFinalizedPtr);
+        }
     }
 
     internal partial class SoftwareUpdateObserverHandle2 : System.IDisposable
@@ -85,6 +115,36 @@ namespace Native
         {
             this.Reset(null);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.SoftwareUpdateObserver_t* aPtr)
+        {
+            bc.SoftwareUpdateObserver_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((bc.SoftwareUpdateObserver_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((bc.SoftwareUpdateObserver_t*)mcFinalizedPtr);
+        }
     }
 
     internal partial class BpwHandle : System.IDisposable
@@ -120,6 +180,36 @@ namespace Native
         {
             this.Reset(null);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.ViewportState* aPtr)
+        {
+            bc.ViewportState* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((bc.ViewportState*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((bc.ViewportState*)mcFinalizedPtr);
+        }
     }
 
     internal partial class BpxHandle : System.IDisposable
@@ -154,6 +244,36 @@ namespace Native
         public unsafe void Reset()
         {
             this.Reset(null);
+        }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.LayerState* aPtr)
+        {
+            bc.LayerState* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((bc.LayerState*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((bc.LayerState*)mcFinalizedPtr);
         }
     }
 
@@ -210,6 +330,36 @@ namespace Native
             bool result = (this.mPtr == null);
             return result;
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(gfi.AppDatabase_t* aPtr)
+        {
+            gfi.AppDatabase_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((gfi.AppDatabase_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((gfi.AppDatabase_t*)mcFinalizedPtr);
+        }
     }
 
     internal partial class UnlockWindowHandle : System.IDisposable
@@ -239,6 +389,36 @@ namespace Native
         public unsafe UnlockWindowHandle()
         {
             this.mPtr = null;
+        }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.UnlockWindowHandler_t* aPtr)
+        {
+            bc.UnlockWindowHandler_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((bc.UnlockWindowHandler_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((bc.UnlockWindowHandler_t*)mcFinalizedPtr);
         }
     }
 }

@@ -56,5 +56,35 @@ public unsafe DatabaseHandle()
 {
 	mPtr = null;
 }
+
+	/// <summary>
+	/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+	/// mark (mcFinalizedPtr) is never deleted.
+	/// </summary>
+	public unsafe void Reset(gfi.Database_t* aPtr)
+	{
+		gfi.Database_t* lOld = mPtr;
+		mPtr = aPtr;
+		if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+		{
+			Module1.@delete(lOld);
+		}
+	}
+
+	/// <summary>
+	/// Explicit dispose: deletes the held object and leaves the handle empty.
+	/// </summary>
+	private unsafe void OnDispose()
+	{
+		Reset((gfi.Database_t*)null);
+	}
+
+	/// <summary>
+	/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+	/// </summary>
+	private unsafe void OnFinalize()
+	{
+		Reset((gfi.Database_t*)mcFinalizedPtr);
+	}
 }
 }

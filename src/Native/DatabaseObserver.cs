@@ -45,5 +45,35 @@ namespace Native
             // Starts without a native observer pointer.
             mPtr = default(Database.Observer_t*);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(Database.Observer_t* aPtr)
+        {
+            Database.Observer_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ayxy()
+        {
+            Reset((Database.Observer_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void ayxz()
+        {
+            Reset((Database.Observer_t*)mcFinalizedPtr);
+        }
     }
 }

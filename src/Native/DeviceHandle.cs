@@ -83,5 +83,34 @@ public unsafe DeviceHandle(UsbGpsPointerHandle rhs)
 	mPtr = (gdx.Device_t*)rhs.Get();
 	Init();
 }
+
+	/// <summary>
+	/// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+	/// </summary>
+	public unsafe void Reset(gdx.Device_t* aPtr)
+	{
+		gdx.Device_t* lOld = mPtr;
+		mPtr = aPtr;
+		if (lOld != aPtr && lOld != null)
+		{
+			Module1.@delete(lOld);
+		}
+	}
+
+	/// <summary>
+	/// Explicit dispose: deletes the held object and leaves the handle empty.
+	/// </summary>
+	private unsafe void OnDispose()
+	{
+		Reset((gdx.Device_t*)null);
+	}
+
+	/// <summary>
+	/// Finalizer: deletes the held object and leaves the handle empty.
+	/// </summary>
+	private unsafe void OnFinalize()
+	{
+		Reset((gdx.Device_t*)null);
+	}
 }
 }

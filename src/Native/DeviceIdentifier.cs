@@ -48,5 +48,35 @@ namespace Native
 		{
 			mPtr = null;
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(NativeStd.NativeString* aPtr)
+		{
+			NativeStd.NativeString* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			Reset((NativeStd.NativeString*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DisposeUnmanaged()
+		{
+			Reset((NativeStd.NativeString*)mcFinalizedPtr);
+		}
 	}
 }

@@ -73,5 +73,35 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr;
 
 		private unsafe DibSection_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(DibSection_t* aPtr)
+		{
+			DibSection_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedResources()
+		{
+			Reset((DibSection_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseUnmanagedResources()
+		{
+			Reset((DibSection_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -42,5 +42,35 @@ namespace Native
             // handed to the constructor.
             mcFinalizedPtr = (void*)(-1);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.EndPoints_t* aPtr)
+        {
+            bc.EndPoints_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+            Reset((bc.EndPoints_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FreeHandle()
+        {
+            Reset((bc.EndPoints_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -54,5 +54,35 @@ namespace Native
       }
       return Interop._detail_class._safe_false;
     }
+
+    /// <summary>
+    /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+    /// mark (mcFinalizedPtr) is never deleted.
+    /// </summary>
+    public unsafe void Reset(NativeStd.IlBuffer* aPtr)
+    {
+      NativeStd.IlBuffer* lOld = mPtr;
+      mPtr = aPtr;
+      if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+      {
+        Module1.@delete(lOld);
+      }
+    }
+
+    /// <summary>
+    /// Explicit dispose: deletes the held object and leaves the handle empty.
+    /// </summary>
+    private unsafe void ReleaseOnDispose()
+    {
+      Reset((NativeStd.IlBuffer*)null);
+    }
+
+    /// <summary>
+    /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+    /// </summary>
+    private unsafe void ReleaseOnFinalize()
+    {
+      Reset((NativeStd.IlBuffer*)mcFinalizedPtr);
+    }
   }
 }

@@ -50,5 +50,35 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr;
 
 		private unsafe File_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(File_t* aPtr)
+		{
+			File_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedResources()
+		{
+			Reset((File_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseUnmanagedResources()
+		{
+			Reset((File_t*)mcFinalizedPtr);
+		}
 	}
 }

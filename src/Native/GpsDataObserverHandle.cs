@@ -54,5 +54,35 @@ namespace Native
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.GpsDataObserver_t* aPtr)
+        {
+            bc.GpsDataObserver_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Destruct()
+        {
+            Reset((bc.GpsDataObserver_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+            Reset((bc.GpsDataObserver_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -68,5 +68,35 @@ namespace Native
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.ImportData_t* aPtr)
+		{
+			bc.ImportData_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyManaged()
+		{
+			Reset((bc.ImportData_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DestroyUnmanaged()
+		{
+			Reset((bc.ImportData_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -59,5 +59,34 @@ namespace Native
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+        /// </summary>
+        public unsafe void Reset(gdx.InvalidDorlerenMtpDevice_t* aPtr)
+        {
+            gdx.InvalidDorlerenMtpDevice_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseOnDispose()
+        {
+            Reset((gdx.InvalidDorlerenMtpDevice_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseOnFinalize()
+        {
+            Reset((gdx.InvalidDorlerenMtpDevice_t*)null);
+        }
     }
 }

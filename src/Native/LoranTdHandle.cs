@@ -40,5 +40,35 @@ namespace Native
          // Once the native data is freed, the finalizer must not run again.
          GC.SuppressFinalize(this);
       }
+
+      /// <summary>
+      /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+      /// mark (mcFinalizedPtr) is never deleted.
+      /// </summary>
+      public unsafe void Reset(LoranTD_t* aPtr)
+      {
+         LoranTD_t* lOld = mPtr;
+         mPtr = aPtr;
+         if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+         {
+            Module1.@delete(lOld);
+         }
+      }
+
+      /// <summary>
+      /// Explicit dispose: deletes the held object and leaves the handle empty.
+      /// </summary>
+      private unsafe void destructor()
+      {
+         Reset((LoranTD_t*)null);
+      }
+
+      /// <summary>
+      /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+      /// </summary>
+      private unsafe void finalizer()
+      {
+         Reset((LoranTD_t*)mcFinalizedPtr);
+      }
    }
 }

@@ -91,5 +91,34 @@ namespace Native
         {
             aView = new NativeHandleView(this);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+        /// </summary>
+        public unsafe void Reset(gdx.MtpRemovableMedia_t* aPtr)
+        {
+            gdx.MtpRemovableMedia_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseOnDispose()
+        {
+            Reset((gdx.MtpRemovableMedia_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseOnFinalize()
+        {
+            Reset((gdx.MtpRemovableMedia_t*)null);
+        }
     }
 }

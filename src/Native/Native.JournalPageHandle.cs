@@ -65,5 +65,35 @@ namespace Native
             returnValue = t;
             return returnValue;
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(sql.JournalPage_t* aPtr)
+        {
+            sql.JournalPage_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Free()
+        {
+            Reset((sql.JournalPage_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((sql.JournalPage_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -45,5 +45,34 @@ namespace Native
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+        /// </summary>
+        public unsafe void Reset(GpiFileManagerItem_t* aPtr)
+        {
+            GpiFileManagerItem_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Free()
+        {
+            Reset((GpiFileManagerItem_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((GpiFileManagerItem_t*)null);
+        }
     }
 }

@@ -80,5 +80,35 @@ namespace Native
 			bool result = (mPtr == null);
 			return result;
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(NativeStd.NativeRecord* aPtr)
+		{
+			NativeStd.NativeRecord* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedResources()
+		{
+			Reset((NativeStd.NativeRecord*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseNativeResources()
+		{
+			Reset((NativeStd.NativeRecord*)mcFinalizedPtr);
+		}
 	}
 }

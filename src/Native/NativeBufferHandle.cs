@@ -42,6 +42,35 @@ namespace Native {
 			Reset(0);
 		}
 
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.MapProductMenuObserverNative* aPtr)
+		{
+			bc.MapProductMenuObserverNative* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void Destroy()
+		{
+			Reset((bc.MapProductMenuObserverNative*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeNative()
+		{
+			Reset((bc.MapProductMenuObserverNative*)mcFinalizedPtr);
+		}
 	}
 
 }

@@ -87,6 +87,20 @@ namespace Native {
 		private static void* mcFinalizedPtr;
 		private mpl.TideCurrentStationIntf_t* mPtr;
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(mpl.TideCurrentStationIntf_t* aPtr)
+		{
+			mpl.TideCurrentStationIntf_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
 	}
 
 	internal unsafe partial class NativeUtcOffsetHandle2 : IDisposable {
@@ -132,6 +146,20 @@ namespace Native {
 		private static void* mcFinalizedPtr;
 		private cel.TideUserUtcOffset_t* mPtr;
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(cel.TideUserUtcOffset_t* aPtr)
+		{
+			cel.TideUserUtcOffset_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
 	}
 }
 
@@ -270,6 +298,20 @@ namespace Native {
 		private static void* mcFinalizedPtr;
 		private cel.CurrentStats_t* mPtr;
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(cel.CurrentStats_t* aPtr)
+		{
+			cel.CurrentStats_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
 	}
 }
 
@@ -376,6 +418,20 @@ namespace Native {
 		private static void* mcFinalizedPtr;
 		private bc.ProfileObserver_t* mPtr;
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.ProfileObserver_t* aPtr)
+		{
+			bc.ProfileObserver_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
 	}
 }
 namespace bc {
@@ -750,6 +806,20 @@ namespace Native {
 		private static void* mcFinalizedPtr;
 		private gdi.Color_t* mPtr;
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(gdi.Color_t* aPtr)
+		{
+			gdi.Color_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
 	}
 }
 

@@ -43,5 +43,35 @@ namespace Native
 		{
 			Reset(null);
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bsm.BaseStationClient_t* aPtr)
+		{
+			bsm.BaseStationClient_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			Reset((bsm.BaseStationClient_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DisposeUnmanaged()
+		{
+			Reset((bsm.BaseStationClient_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -94,5 +94,34 @@ namespace Native
 			this.mPtr = Module1.GetConflictsProxy(p);
 			Init();
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+		/// </summary>
+		public unsafe void Reset(gdx.DorlerenCloudConflictsProxy_t* aPtr)
+		{
+			gdx.DorlerenCloudConflictsProxy_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedResources()
+		{
+			Reset((gdx.DorlerenCloudConflictsProxy_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseNativeResources()
+		{
+			Reset((gdx.DorlerenCloudConflictsProxy_t*)null);
+		}
 	}
 }

@@ -56,5 +56,35 @@ namespace Native
 			Dispose ( true );
 			System.GC.SuppressFinalize( this );
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(DBManager_t* aPtr)
+		{
+			DBManager_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyPointer()
+		{
+			Reset((DBManager_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizePointer()
+		{
+			Reset((DBManager_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -39,4 +39,34 @@ internal partial class NativeHandle2 : IDisposable
       Dispose(true);
       GC.SuppressFinalize(this);
    }
+
+   /// <summary>
+   /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+   /// mark (mcFinalizedPtr) is never deleted.
+   /// </summary>
+   public unsafe void Reset(NativeStd.NativeMapObject* aPtr)
+   {
+      NativeStd.NativeMapObject* lOld = mPtr;
+      mPtr = aPtr;
+      if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+      {
+         Module1.@delete(lOld);
+      }
+   }
+
+   /// <summary>
+   /// Explicit dispose: deletes the held object and leaves the handle empty.
+   /// </summary>
+   private unsafe void azqw()
+   {
+      Reset((NativeStd.NativeMapObject*)null);
+   }
+
+   /// <summary>
+   /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+   /// </summary>
+   private unsafe void azqx()
+   {
+      Reset((NativeStd.NativeMapObject*)mcFinalizedPtr);
+   }
 } // Native.NativeHandle2

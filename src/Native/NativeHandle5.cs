@@ -47,5 +47,35 @@ namespace Native
 		{
 			mcFinalizedPtr = (void*)(-1);
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(NativePhotoCollection* aPtr)
+		{
+			NativePhotoCollection* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseResources()
+		{
+			Reset((NativePhotoCollection*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeNative()
+		{
+			Reset((NativePhotoCollection*)mcFinalizedPtr);
+		}
 	}
 }

@@ -51,5 +51,35 @@ namespace Native
 			// Explicit disposal already released the handle, so the finalizer is suppressed.
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(NativeHandle* aPtr)
+		{
+			NativeHandle* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyHandle()
+		{
+			Reset((NativeHandle*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeHandle()
+		{
+			Reset((NativeHandle*)mcFinalizedPtr);
+		}
 	} // class NativeHandleOwner2
 } // namespace Native

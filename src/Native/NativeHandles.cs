@@ -49,6 +49,35 @@ this.Reset(0);
 }
 
 
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.CardInstall_t* aPtr)
+        {
+                bc.CardInstall_t* lOld = mPtr;
+                mPtr = aPtr;
+                if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+                {
+                        Module1.@delete(lOld);
+                }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+                Reset((bc.CardInstall_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+                Reset((bc.CardInstall_t*)mcFinalizedPtr);
+        }
 }
 
 
@@ -85,6 +114,35 @@ this.Reset(0);
 }
 
 
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.GpiFileTransfer_t* aPtr)
+        {
+                bc.GpiFileTransfer_t* lOld = mPtr;
+                mPtr = aPtr;
+                if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+                {
+                        Module1.@delete(lOld);
+                }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyHandle()
+        {
+                Reset((bc.GpiFileTransfer_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+                Reset((bc.GpiFileTransfer_t*)mcFinalizedPtr);
+        }
 }
 
 

@@ -47,5 +47,35 @@ namespace Native
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(Globals.Locale_t* aPtr)
+		{
+			Globals.Locale_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedResources()
+		{
+			Reset((Globals.Locale_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseNativeResources()
+		{
+			Reset((Globals.Locale_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -58,5 +58,35 @@ namespace Native
         {
             Dispose(false);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(snr.AnnotatedSonarRubberBand_t* aPtr)
+        {
+            snr.AnnotatedSonarRubberBand_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Destroy()
+        {
+            Reset((snr.AnnotatedSonarRubberBand_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            Reset((snr.AnnotatedSonarRubberBand_t*)mcFinalizedPtr);
+        }
     }
 }

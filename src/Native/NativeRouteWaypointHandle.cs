@@ -55,6 +55,36 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe gdb.RouteWaypoint_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(gdb.RouteWaypoint_t* aPtr)
+		{
+			gdb.RouteWaypoint_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			Reset((gdb.RouteWaypoint_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeNative()
+		{
+			Reset((gdb.RouteWaypoint_t*)mcFinalizedPtr);
+		}
 	}
 
 	internal partial class NativeWaypointIdHandle : IDisposable
@@ -102,6 +132,36 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe gdb.WaypointId_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(gdb.WaypointId_t* aPtr)
+		{
+			gdb.WaypointId_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			Reset((gdb.WaypointId_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeNative()
+		{
+			Reset((gdb.WaypointId_t*)mcFinalizedPtr);
+		}
 	}
 
 	internal partial class NativeFullTankHandle : IDisposable
@@ -133,6 +193,36 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe Globals.NativeFlag2* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(Globals.NativeFlag2* aPtr)
+        {
+               Globals.NativeFlag2* lOld = mPtr;
+               mPtr = aPtr;
+               if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+               {
+                      Module1.@delete(lOld);
+               }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+               Reset((Globals.NativeFlag2*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+               Reset((Globals.NativeFlag2*)mcFinalizedPtr);
+        }
 	}
 
 	internal partial class NativeTimeHandle : IDisposable
@@ -164,6 +254,36 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe Globals.Vector2* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(Globals.Vector2* aPtr)
+        {
+               Globals.Vector2* lOld = mPtr;
+               mPtr = aPtr;
+               if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+               {
+                      Module1.@delete(lOld);
+               }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+               Reset((Globals.Vector2*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+               Reset((Globals.Vector2*)mcFinalizedPtr);
+        }
 	}
 
 	internal partial class NativeProfileIdHandle : IDisposable
@@ -195,5 +315,35 @@ namespace Native
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe Globals.NativeProfileId* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(Globals.NativeProfileId* aPtr)
+        {
+               Globals.NativeProfileId* lOld = mPtr;
+               mPtr = aPtr;
+               if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+               {
+                      Module1.@delete(lOld);
+               }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+               Reset((Globals.NativeProfileId*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+               Reset((Globals.NativeProfileId*)mcFinalizedPtr);
+        }
 	}
 }

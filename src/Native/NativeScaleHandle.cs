@@ -51,5 +51,34 @@ namespace Native
 			this.Reset(null);
 		}
 
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(map.Scale_t* aPtr)
+		{
+			map.Scale_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DisposeHandle()
+		{
+			Reset((map.Scale_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizeHandle()
+		{
+			Reset((map.Scale_t*)mcFinalizedPtr);
+		}
 	}
 }

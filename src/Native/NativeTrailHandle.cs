@@ -39,4 +39,34 @@ internal partial class NativeTrailHandle : IDisposable
       Dispose(true);
       GC.SuppressFinalize(this);
    }
+
+   /// <summary>
+   /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+   /// mark (mcFinalizedPtr) is never deleted.
+   /// </summary>
+   public unsafe void Reset(Trail_t* aPtr)
+   {
+      Trail_t* lOld = mPtr;
+      mPtr = aPtr;
+      if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+      {
+         Module1.@delete(lOld);
+      }
+   }
+
+   /// <summary>
+   /// Explicit dispose: deletes the held object and leaves the handle empty.
+   /// </summary>
+   private unsafe void azqz()
+   {
+      Reset((Trail_t*)null);
+   }
+
+   /// <summary>
+   /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+   /// </summary>
+   private unsafe void azra()
+   {
+      Reset((Trail_t*)mcFinalizedPtr);
+   }
 } // Native.NativeTrailHandle

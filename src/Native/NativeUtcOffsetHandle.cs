@@ -39,5 +39,35 @@ namespace Native
             // All bits set marks a finalized pointer, which keeps it distinct from null.
             mcFinalizedPtr = (void*)(-1);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(cel.CelestialUserUtcOffset_t* aPtr)
+        {
+            cel.CelestialUserUtcOffset_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DestroyPointer()
+        {
+            Reset((cel.CelestialUserUtcOffset_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizePointer()
+        {
+            Reset((cel.CelestialUserUtcOffset_t*)mcFinalizedPtr);
+        }
     }
 }

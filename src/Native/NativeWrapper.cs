@@ -46,5 +46,35 @@ namespace Native
 			// explicit Dispose.
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(cel.TideStats_t* aPtr)
+		{
+			cel.TideStats_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseManagedState()
+		{
+			Reset((cel.TideStats_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseNativeState()
+		{
+			Reset((cel.TideStats_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -71,5 +71,35 @@ namespace Native
 		{
 			mPtr = null;
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(gdb.Database_t* aPtr)
+		{
+			gdb.Database_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			Reset((gdb.Database_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DisposeUnmanaged()
+		{
+			Reset((gdb.Database_t*)mcFinalizedPtr);
+		}
 	}
 }

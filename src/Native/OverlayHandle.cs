@@ -50,5 +50,35 @@ namespace Native
 		}
 
 		private map.Overlay_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(map.Overlay_t* aPtr)
+		{
+			map.Overlay_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void OnDispose()
+		{
+			Reset((map.Overlay_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void OnFinalize()
+		{
+			Reset((map.Overlay_t*)mcFinalizedPtr);
+		}
 	}
 }

@@ -42,5 +42,34 @@ internal unsafe partial class PolylineHandle : IDisposable {
       Reset (null);
    }
 
+   /// <summary>
+   /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+   /// mark (mcFinalizedPtr) is never deleted.
+   /// </summary>
+   public unsafe void Reset(geo.Polyline_t* aPtr)
+   {
+      geo.Polyline_t* lOld = mPtr;
+      mPtr = aPtr;
+      if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+      {
+         Module1.@delete(lOld);
+      }
+   }
+
+   /// <summary>
+   /// Explicit dispose: deletes the held object and leaves the handle empty.
+   /// </summary>
+   private unsafe void Destroy()
+   {
+      Reset((geo.Polyline_t*)null);
+   }
+
+   /// <summary>
+   /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+   /// </summary>
+   private unsafe void FinalizeHandle()
+   {
+      Reset((geo.Polyline_t*)mcFinalizedPtr);
+   }
 }
 }

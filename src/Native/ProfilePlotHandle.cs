@@ -66,5 +66,35 @@ namespace Native
       {
          Dispose(false);
       }
+
+      /// <summary>
+      /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+      /// mark (mcFinalizedPtr) is never deleted.
+      /// </summary>
+      public unsafe void Reset(bc.ProfilePlotBase_t* aPtr)
+      {
+         bc.ProfilePlotBase_t* lOld = mPtr;
+         mPtr = aPtr;
+         if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+         {
+            Module1.@delete(lOld);
+         }
+      }
+
+      /// <summary>
+      /// Explicit dispose: deletes the held object and leaves the handle empty.
+      /// </summary>
+      private unsafe void OnDispose()
+      {
+         Reset((bc.ProfilePlotBase_t*)null);
+      }
+
+      /// <summary>
+      /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+      /// </summary>
+      private unsafe void OnFinalize()
+      {
+         Reset((bc.ProfilePlotBase_t*)mcFinalizedPtr);
+      }
    }
 }

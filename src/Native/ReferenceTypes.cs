@@ -59,6 +59,36 @@ namespace Native
         {
             Reset(null);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.MapObject* aPtr)
+        {
+            bc.MapObject* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void OnDispose()
+        {
+            Reset((bc.MapObject*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void OnFinalize()
+        {
+            Reset((bc.MapObject*)mcFinalizedPtr);
+        }
     }
 
     internal partial class NativeFindManagerPointerHolder : IDisposable
@@ -111,6 +141,36 @@ namespace Native
             bool returnValue = (mPtr == null);
             return returnValue;
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.FindManager_t* aPtr)
+        {
+            bc.FindManager_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void OnDispose()
+        {
+            Reset((bc.FindManager_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void OnFinalize()
+        {
+            Reset((bc.FindManager_t*)mcFinalizedPtr);
+        }
     }
 
     internal partial class NativeFindManagerListenerPointerHolder : IDisposable
@@ -154,6 +214,36 @@ namespace Native
         public unsafe void Reset()
         {
             Reset(null);
+        }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.FindManagerListener_t* aPtr)
+        {
+            bc.FindManagerListener_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void OnDispose()
+        {
+            Reset((bc.FindManagerListener_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void OnFinalize()
+        {
+            Reset((bc.FindManagerListener_t*)mcFinalizedPtr);
         }
     }
 
@@ -218,6 +308,35 @@ namespace Native
             {
                 Module1.AddReference(&mPtr->mRefCounter);
             }
+        }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+        /// </summary>
+        public unsafe void Reset(gdb.Database_t* aPtr)
+        {
+            gdb.Database_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void OnDispose()
+        {
+            Reset((gdb.Database_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void OnFinalize()
+        {
+            Reset((gdb.Database_t*)null);
         }
     }
 }

@@ -47,5 +47,35 @@ namespace Native
 
         private static void* mcFinalizedPtr;
         private bsm.ContactSnapshot_t* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bsm.ContactSnapshot_t* aPtr)
+        {
+            bsm.ContactSnapshot_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DisposeHandle()
+        {
+            Reset((bsm.ContactSnapshot_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((bsm.ContactSnapshot_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -39,5 +39,35 @@ namespace Native
 
         private static void* mcFinalizedPtr;
         private Windows2.RegKey_t* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(Windows2.RegKey_t* aPtr)
+        {
+            Windows2.RegKey_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DisposeHandle()
+        {
+            Reset((Windows2.RegKey_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((Windows2.RegKey_t*)mcFinalizedPtr);
+        }
     }
 }

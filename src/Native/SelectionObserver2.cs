@@ -51,5 +51,35 @@ namespace Native
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.NativeObject* aPtr)
+		{
+			bc.NativeObject* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void ReleaseResources()
+		{
+			Reset((bc.NativeObject*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			Reset((bc.NativeObject*)mcFinalizedPtr);
+		}
 	}
 }

@@ -49,6 +49,36 @@ namespace Native
 			// Releases the current pointer and leaves the handle holding null.
 			Reset(null);
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(gcs.OverlayFactory_t* aPtr)
+		{
+			gcs.OverlayFactory_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyPointer()
+		{
+			Reset((gcs.OverlayFactory_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizePointer()
+		{
+			Reset((gcs.OverlayFactory_t*)mcFinalizedPtr);
+		}
 	}
 }
 namespace Native
@@ -89,6 +119,36 @@ namespace Native
 		public void Reset()
 		{
 			Reset(null);
+		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.OverlayFactoryClient_t* aPtr)
+		{
+			bc.OverlayFactoryClient_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyPointer()
+		{
+			Reset((bc.OverlayFactoryClient_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizePointer()
+		{
+			Reset((bc.OverlayFactoryClient_t*)mcFinalizedPtr);
 		}
 	}
 }
@@ -173,6 +233,36 @@ namespace Native
 		public OverlayDataIdHandle()
 		{
 			mPtr = null;
+		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(Database.JnxOverlayDataId_t* aPtr)
+		{
+			Database.JnxOverlayDataId_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestroyPointer()
+		{
+			Reset((Database.JnxOverlayDataId_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void FinalizePointer()
+		{
+			Reset((Database.JnxOverlayDataId_t*)mcFinalizedPtr);
 		}
 	}
 }

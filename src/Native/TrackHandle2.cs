@@ -59,5 +59,35 @@ namespace Native
         private unsafe static void* mcFinalizedPtr;
 
         private unsafe TrackId_t* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(TrackId_t* aPtr)
+        {
+            TrackId_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Destroy()
+        {
+            Reset((TrackId_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+            Reset((TrackId_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -45,6 +45,20 @@ namespace Native
         }
         
         public unsafe void Reset() {Reset(0);}
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(fnd.ResultIntf_t* aPtr)
+        {
+            fnd.ResultIntf_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
     }
 }
 namespace bc

@@ -39,5 +39,35 @@ namespace Native
 
 #endregion
  		public   unsafe    void    Reset (  )    {  Reset (  null  );}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.UpdateObserver_t* aPtr)
+		{
+				bc.UpdateObserver_t* lOld = mPtr;
+				mPtr = aPtr;
+				if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+				{
+						Module1.@delete(lOld);
+				}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void Disposing()
+		{
+				Reset((bc.UpdateObserver_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void TryDisposing()
+		{
+				Reset((bc.UpdateObserver_t*)mcFinalizedPtr);
+		}
 }
 }

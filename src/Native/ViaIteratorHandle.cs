@@ -41,5 +41,34 @@ internal unsafe partial class ViaIteratorHandle : IDisposable {
       Reset (null);
    }
 
+   /// <summary>
+   /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+   /// mark (mcFinalizedPtr) is never deleted.
+   /// </summary>
+   public unsafe void Reset(gdb.Route_t.via_iterator* aPtr)
+   {
+      gdb.Route_t.via_iterator* lOld = mPtr;
+      mPtr = aPtr;
+      if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+      {
+         Module1.@delete(lOld);
+      }
+   }
+
+   /// <summary>
+   /// Explicit dispose: deletes the held object and leaves the handle empty.
+   /// </summary>
+   private unsafe void Destroy()
+   {
+      Reset((gdb.Route_t.via_iterator*)null);
+   }
+
+   /// <summary>
+   /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+   /// </summary>
+   private unsafe void FinalizeHandle()
+   {
+      Reset((gdb.Route_t.via_iterator*)mcFinalizedPtr);
+   }
 }
 }

@@ -28,5 +28,35 @@ public unsafe XjHandle(NativeStd.StdObjectXj* p)
 {
 	mPtr = p;
 }
+
+	/// <summary>
+	/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+	/// mark (mcFinalizedPtr) is never deleted.
+	/// </summary>
+	public unsafe void Reset(NativeStd.StdObjectXj* aPtr)
+	{
+		NativeStd.StdObjectXj* lOld = mPtr;
+		mPtr = aPtr;
+		if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+		{
+			Module1.@delete(lOld);
+		}
+	}
+
+	/// <summary>
+	/// Explicit dispose: deletes the held object and leaves the handle empty.
+	/// </summary>
+	private unsafe void OnDispose()
+	{
+		Reset((NativeStd.StdObjectXj*)null);
+	}
+
+	/// <summary>
+	/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+	/// </summary>
+	private unsafe void OnFinalize()
+	{
+		Reset((NativeStd.StdObjectXj*)mcFinalizedPtr);
+	}
 }
 }

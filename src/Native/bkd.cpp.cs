@@ -88,5 +88,34 @@ internal partial class NativeRef : IDisposable
     this.mPtr = aPtr;
     this.Init();
   }
+
+  /// <summary>
+  /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+  /// </summary>
+  public unsafe void Reset(DorlerenMassStorage_t* aPtr)
+  {
+    DorlerenMassStorage_t* lOld = mPtr;
+    mPtr = aPtr;
+    if (lOld != aPtr && lOld != null)
+    {
+      Module1.@delete(lOld);
+    }
+  }
+
+  /// <summary>
+  /// Explicit dispose: deletes the held object and leaves the handle empty.
+  /// </summary>
+  private unsafe void azvb()
+  {
+    Reset((DorlerenMassStorage_t*)null);
+  }
+
+  /// <summary>
+  /// Finalizer: deletes the held object and leaves the handle empty.
+  /// </summary>
+  private unsafe void azvc()
+  {
+    Reset((DorlerenMassStorage_t*)null);
+  }
 }
 }

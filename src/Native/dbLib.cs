@@ -59,6 +59,35 @@ namespace Native {
 				}
 			}
 		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+		/// </summary>
+		public unsafe void Reset(gdx.UsbGps_t* aPtr)
+		{
+			gdx.UsbGps_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void Destruct()
+		{
+			Reset((gdx.UsbGps_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void FinalDestruct()
+		{
+			Reset((gdx.UsbGps_t*)null);
+		}
 	}
 	partial class DataCardProgrammerHandle : IDisposable {
 		private unsafe DataCardProgrammer_t* mPtr;
@@ -111,6 +140,35 @@ namespace Native {
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+		/// </summary>
+		public unsafe void Reset(DataCardProgrammer_t* aPtr)
+		{
+			DataCardProgrammer_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void Destruct()
+		{
+			Reset((DataCardProgrammer_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void FinalDestruct()
+		{
+			Reset((DataCardProgrammer_t*)null);
 		}
 	}
 }

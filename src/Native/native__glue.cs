@@ -46,6 +46,36 @@ namespace Native
 
 		private static unsafe void* mcFinalizedPtr;
 		private unsafe NativeStd.NativeObject* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(NativeStd.NativeObject* aPtr)
+		{
+			NativeStd.NativeObject* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestructNative()
+		{
+			Reset((NativeStd.NativeObject*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DisownNative()
+		{
+			Reset((NativeStd.NativeObject*)mcFinalizedPtr);
+		}
 	}
 
 	internal partial class UniqueDeviceIdHandle : IDisposable
@@ -89,5 +119,35 @@ namespace Native
 
 		private static unsafe void* mcFinalizedPtr;
 		private unsafe Windows2.UniqueDeviceId_t* mPtr;
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(Windows2.UniqueDeviceId_t* aPtr)
+		{
+			Windows2.UniqueDeviceId_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void DestructNative()
+		{
+			Reset((Windows2.UniqueDeviceId_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void DisownNative()
+		{
+			Reset((Windows2.UniqueDeviceId_t*)mcFinalizedPtr);
+		}
 	}
 }

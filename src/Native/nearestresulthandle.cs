@@ -48,5 +48,35 @@ namespace Native
 
         private static void* mcFinalizedPtr;
         private map.NearestResultIntf_t* mPtr;
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(map.NearestResultIntf_t* aPtr)
+        {
+            map.NearestResultIntf_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void Destroy()
+        {
+            Reset((map.NearestResultIntf_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeHandle()
+        {
+            Reset((map.NearestResultIntf_t*)mcFinalizedPtr);
+        }
     }
 }

@@ -59,6 +59,35 @@ namespace Native
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead.
+        /// </summary>
+        public unsafe void Reset(gdx.DorlerenDeviceFileIntf_t* aPtr)
+        {
+            gdx.DorlerenDeviceFileIntf_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DisposeNative()
+        {
+            Reset((gdx.DorlerenDeviceFileIntf_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+            Reset((gdx.DorlerenDeviceFileIntf_t*)null);
+        }
     }
 
     internal partial class DeviceAdvLogPublisherHandle : IDisposable
@@ -105,6 +134,36 @@ namespace Native
         {
             Reset(null);
         }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(adv.DeviceAdvLogPublisher_t* aPtr)
+        {
+            adv.DeviceAdvLogPublisher_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DisposeNative()
+        {
+            Reset((adv.DeviceAdvLogPublisher_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+            Reset((adv.DeviceAdvLogPublisher_t*)mcFinalizedPtr);
+        }
     }
 
     internal partial class GeocacheVisitsHandle : IDisposable
@@ -149,6 +208,36 @@ namespace Native
         public unsafe void Reset()
         {
             Reset(null);
+        }
+
+        /// <summary>
+        /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+        /// mark (mcFinalizedPtr) is never deleted.
+        /// </summary>
+        public unsafe void Reset(bc.GeocacheVisitsController_t* aPtr)
+        {
+            bc.GeocacheVisitsController_t* lOld = mPtr;
+            mPtr = aPtr;
+            if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+            {
+                Module1.@delete(lOld);
+            }
+        }
+
+        /// <summary>
+        /// Explicit dispose: deletes the held object and leaves the handle empty.
+        /// </summary>
+        private unsafe void DisposeNative()
+        {
+            Reset((bc.GeocacheVisitsController_t*)null);
+        }
+
+        /// <summary>
+        /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+        /// </summary>
+        private unsafe void FinalizeNative()
+        {
+            Reset((bc.GeocacheVisitsController_t*)mcFinalizedPtr);
         }
     }
 }

@@ -11,11 +11,11 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct CapabilitySet
     {
-        // no offset is read or written through a pointer to it yet
+        // furthest access: +12, 4 bytes (int), in src/bc/Device_t.cs:107
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [StructLayout(LayoutKind.Sequential, Size = 16)]
         internal struct _Node
         {
         }

@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/0x00400000+0x5b18d0.exe.cs:90
+    // furthest access: +4, 8 bytes (char*), in src/Module1.F3.Misc.cs:460
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CheckedIterator
     {
     }

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ItemList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.25.cs:772
+        // furthest access: +4, 4 bytes (int), in src/Module1.F2.FolderDatabase.cs:249
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:151
+        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:165
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.KeyContainer._Node*), in src/Module1.40.cs:597
+    // furthest access: +20, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.4.cs:105
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

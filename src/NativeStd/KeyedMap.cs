@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeNodeBase2._Node*), in src/Module1.F1.Trees.cs:12
+    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1111
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

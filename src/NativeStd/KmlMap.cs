@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.KmlTreeNodeBase._Node*), in src/Module1.F1.Trees.cs:26
+    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1093
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.KmlTreeNodeBase._Node*), in src/Module1.3.cs:722
+        // furthest access: +4, 8 bytes (NativeStd.tv._Node*), in src/Module1.16.cs:798
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:97
+        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:111
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

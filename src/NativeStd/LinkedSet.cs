@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeNodes2._Node*), in src/Module1.F1.Trees.cs:40
+    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1129
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.20.cs:744
+    // furthest access: +16, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.21.cs:74
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.MapNode._Node*), in src/Module1.57.cs:81
+    // furthest access: +28, 4 bytes (int), in src/static_members_of_c.Module1.cs:822
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.2.cs:867
+    // furthest access: +28, 4 bytes (int), in src/Module1.3.cs:186
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

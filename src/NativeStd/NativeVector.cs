@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.47.cs:579
+    // furthest access: +20, 4 bytes (int), in src/Module1.33.cs:518
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.25.cs:532
+    // furthest access: +24, 8 bytes (void*), in src/Module1.F2.FolderDatabase.cs:220
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

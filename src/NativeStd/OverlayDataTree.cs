@@ -11,11 +11,11 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct OverlayDataTree
     {
-        // furthest access: a NativeStd.OverlayDataEntry at +12, in src/Module1_.cs:1023
+        // furthest access: +49, 1 bytes (sbyte), in src/Module1.F3.Containers.cs:132
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 12)]
+        [StructLayout(LayoutKind.Sequential, Size = 50)]
         internal struct _Node
         {
         }

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/p.hpp.cs:1025
+    // allocated with @new(4u) in src/bc/RouteTag_t.cs:25
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.F1.Trees.cs:96
+    // furthest access: +24, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.4.cs:149
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

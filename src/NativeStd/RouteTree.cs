@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.2.cs:471
+    // furthest access: +24, 8 bytes (NativeStd.RouteTree._Node*), in src/Module1.18.cs:438
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ScreenMapList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.F2.Routes.cs:98
+        // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:954
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

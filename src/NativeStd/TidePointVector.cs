@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.58.cs:239
+    // furthest access: +16, 8 bytes (mpl.TidePoint_t*), in src/Module1.57.cs:983
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

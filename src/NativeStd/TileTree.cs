@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (TileTreeBase._Node*), in src/p.hpp.cs:572
+    // furthest access: +24, 8 bytes (TileTreeBase._Node*), in src/p.hpp.cs:573
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

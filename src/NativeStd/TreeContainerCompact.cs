@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (uint), in src/Module1.F3.Tree.cs:92
+    // furthest access: +28, 4 bytes (uint), in src/Module1.F3.Tree.cs:108
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

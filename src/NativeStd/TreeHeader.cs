@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.13.cs:443
+    // furthest access: +24, 8 bytes (void*), in src/Module1.16.cs:871
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

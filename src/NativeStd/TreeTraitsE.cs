@@ -11,11 +11,11 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeTraitsE
     {
-        // furthest access: +8, 8 bytes (NativeStd.TreeTraitsE._Node*), in src/Module1.9.cs:1112
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Paths.cs:246
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 16)]
+        [StructLayout(LayoutKind.Sequential, Size = 18)]
         internal struct _Node
         {
         }

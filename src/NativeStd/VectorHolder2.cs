@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Globals.ExporterVector*), in src/Module1.20.cs:391
+    // furthest access: +0, 8 bytes (Globals.ExporterVector*), in src/Module1.21.cs:61
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

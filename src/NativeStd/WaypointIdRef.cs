@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // no offset is read or written through a pointer to it yet
+    // furthest access: +0, 4 bytes (uint), in src/bc/ActiveDataBase_t.cs:57
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
     internal struct WaypointIdRef
     {
     }

@@ -11,11 +11,11 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct WaypointIdTree
     {
-        // no offset is read or written through a pointer to it yet
+        // furthest access: +12, 64 bytes (gdb.WaypointId_t), in src/Module1.F1.Overloads.cs:33
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 1)]
+        [StructLayout(LayoutKind.Sequential, Size = 76)]
         internal struct _Node
         {
         }

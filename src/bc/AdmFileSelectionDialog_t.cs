@@ -6,12 +6,12 @@ namespace bc
 {
 	/// <summary>
 	/// Asks where data sent to a device with ADM file support goes: into one of the ADM files
-	/// already on the device, or into a new one. The new file's name starts as DefaultName. After
+	/// already in the device's group, or into a new one. The new file's name starts as DefaultName. After
 	/// OK, DisplayGroup holds the chosen file, which for a new file has just been created.
 	/// </summary>
 	internal class AdmFileSelectionDialog_t : BaseAppForm_t
 	{
-		private readonly DeviceManager_t mManager;
+		private readonly GroupTag_t mGroup;
 		private DisplayGroup_t mDisplayGroup;
 
 		private RadioButton mExistingRadio;
@@ -21,9 +21,9 @@ namespace bc
 		private Button mOKButton;
 		private Button mCancelButton;
 
-		public AdmFileSelectionDialog_t(Form aOwner, DeviceManager_t aManager) : base(aOwner)
+		public AdmFileSelectionDialog_t(Form aOwner, GroupTag_t aGroup) : base(aOwner)
 		{
-			mManager = aManager;
+			mGroup = aGroup;
 			bool lSucceeded = false;
 			try
 			{
@@ -57,10 +57,9 @@ namespace bc
 		{
 			mFileList.BeginUpdate();
 			mFileList.Items.Clear();
-			DataDevice_t device = mManager != null ? mManager.Device : null;
-			if (device != null && device.Children != null)
+			if (mGroup != null && mGroup.Children != null)
 			{
-				foreach (DisplayGroup_t child in device.Children)
+				foreach (DisplayGroup_t child in mGroup.Children)
 				{
 					if (child.IsGroup)
 						mFileList.Items.Add(child);
@@ -101,15 +100,14 @@ namespace bc
 			}
 			else
 			{
-				DataDevice_t device = mManager.Device;
 				string name = mNameText.Text.Trim();
 				string error = null;
-				if (!device.CanRenameTo(name, ref error))
+				if (!mGroup.CanRenameTo(name, ref error))
 				{
 					MessageBox.Show(this, error, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
-				mDisplayGroup = device.CreateChild(name);
+				mDisplayGroup = mGroup.CreateChild(name);
 			}
 
 			if (mDisplayGroup != null)

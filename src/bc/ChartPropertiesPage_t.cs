@@ -36,6 +36,19 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Shows the chart card: its name and the device it is on. The product's copyrights and
+		/// restrictions come from the map product's own data, which this card does not carry, so
+		/// those stay empty.
+		/// </summary>
+		public void Display(MapDevice_t aDevice)
+		{
+			mProductNameLabel.Text = aDevice.Name;
+			mLocationLabel.Text = aDevice.DeviceName;
+			mCopyrightsLabel.Text = string.Empty;
+			mRestrictionsList.Items.Clear();
+		}
+
 		public virtual void HideProperties()
 		{
 		}

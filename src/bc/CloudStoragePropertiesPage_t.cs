@@ -46,6 +46,32 @@ namespace bc
         }
 
         /// <summary>
+        /// Shows the device's name and whether it is connected (the signed-in icon and the user's
+        /// address); the service reports no usage or sync times here, so those stay empty.
+        /// </summary>
+        private void RefreshData()
+        {
+            if (mDevice == null)
+            {
+                return;
+            }
+            mName.Text = mDevice.Name;
+            // Images 3 and 1 of the list are the signed-in and signed-out icons.
+            mLoggedInIcon.Image = mImageList.Images.Count > 3 ? mImageList.Images[mDevice.Connected ? 3 : 1] : null;
+            mUserInfo.Text = mDevice.Connected ? Module1.GetUserSettings().ApplicationOptions.UserEmail : Module1.GetResManager2().GetString("Not signed in");
+            mSyncStatus.Text = Module1.GetResManager2().GetString(mDevice.Connected ? "Connected" : "Not connected");
+        }
+
+        private void DisposeComponents()
+        {
+            HideProperties();
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Detaches both handlers so a hidden page is not refreshed and does not keep the device
         /// referenced.
         /// </summary>

@@ -27,6 +27,78 @@ namespace bc
 		private readonly Native.CardInstallHandle mCardMapWorker;
 		private readonly Native.GpiFileTransferHandle mGpiFileWorker;
 
+		/// <summary>
+		/// The manager starts with no devices; its root group holds the device groups. Removable
+		/// drives are found by the timer search; MTP portable devices need the Windows portable
+		/// device service and are not searched (the MTP finder stays null). The card map and GPI
+		/// workers are the engine's and start empty.
+		/// </summary>
+		private DeviceManager_t()
+		{
+			mGroups = new Dictionary<string, DisplayGroup_t>();
+			mDevices = new List<Device_t>();
+			mFileDevices = new List<Device_t>();
+			mUsbGpsDevices = new Dictionary<string, Device_t>();
+			mTimerDevices = new List<Device_t>();
+			mMtpDevices = new List<Device_t>();
+			mMapsFromFile = new List<string>();
+			mBaseMapsFromFile = new List<string>();
+			mTimer = new Timer();
+			mTimerDeviceFinder = new TimerDeviceFinder_t();
+			mMtpDeviceFinder = null;
+			mCardMapWorker = new Native.CardInstallHandle(null);
+			mGpiFileWorker = new Native.GpiFileTransferHandle();
+			mGroup = new GroupTag_t(Module1.GetResManager2().GetString("Devices"));
+		}
+
+		/// <summary>
+		/// All devices whose DeviceId is aDeviceId (the units of one model).
+		/// </summary>
+		public List<Device_t> DevicesWithDeviceId(string aDeviceId)
+		{
+			return mDevices.FindAll(delegate(Device_t aDevice) { return aDevice.DeviceId == aDeviceId; });
+		}
+
+		/// <summary>
+		/// The counterpart of OnDeviceArrived: the device leaves the device list and the display
+		/// (its group goes too once it holds no device), then DeviceRemoved is raised.
+		/// </summary>
+		protected void OnDeviceRemoved(Device_t aDevice)
+		{
+			mDevices.Remove(aDevice);
+			DisplayGroup_t group = aDevice.Parent;
+			aDevice.DeviceBeingRemoved();
+			if (group != null && group != mGroup && group.Children.Count == 0 && mGroups.ContainsKey(aDevice.DeviceId) && mGroups[aDevice.DeviceId] == group)
+			{
+				mGroups.Remove(aDevice.DeviceId);
+				group.Remove();
+			}
+			EventHandler handler = DeviceRemoved;
+			if (handler != null)
+			{
+				handler(aDevice, new EventArgs());
+			}
+		}
+
+		/// <summary>
+		/// A volume arrived or went away (WM_DEVICECHANGE): the drives are searched again at once
+		/// (a search already running is not started twice).
+		/// </summary>
+		private void HandleDeviceArrival(void* aBroadcastHeader)
+		{
+			SearchNow();
+		}
+
+		private void HandleDeviceRemoval(void* aBroadcastHeader)
+		{
+			SearchNow();
+		}
+
+		private void SearchNow()
+		{
+			HandleTimerTick(this, EventArgs.Empty);
+		}
+
 		public event EventHandler DeviceArrived;
 
 		public event EventHandler DeviceRemoved;

@@ -78,12 +78,34 @@ namespace bc
 		public virtual bool SupportsAdmFiles { get { return false; } }
 		public virtual bool SupportsAddingFolders { get { return false; } }
 
-		public virtual unsafe NativeStd.NativeObject* Capabilities { get { return Native.NativeHandle4.op_PointerDereference(mCapabilities); } }
+		public virtual unsafe NativeStd.NativeObject* Capabilities { get { return Native.NativeHandle4.op_PointerDereference(mCapabilities); } set { mCapabilities.Reset(value); } }
 		public virtual unsafe Windows2.UniqueDeviceId_t* UniqueDeviceId { get { return Native.UniqueDeviceIdHandle.op_PointerDereference(mUniqueDeviceId); } }
 		public virtual Boolean HasUnitId { get { return false; } }
 		public virtual Boolean HasPartNumber { get { return false; } }
 		public virtual Boolean HasSoftwareVersion { get { return false; } }
 		public virtual Boolean HasVolumePrefix { get { return false; } }
+
+		/// <summary>
+		/// The unit facts below are read only where the matching Has... property is true; a
+		/// device without them answers nothing (0 or an empty text).
+		/// </summary>
+		public virtual String VolumePrefix { get { return String.Empty; } }
+		public virtual UInt32 UnitId() { return 0; }
+		public virtual UInt16 SoftwareVersion() { return 0; }
+		public virtual String PartNumber() { return String.Empty; }
+
+		/// <summary>
+		/// Whether the device's capability set (a std::set of capability values, nodes holding the
+		/// value at +12, the head at +24) holds aCapability. A device without capabilities has none.
+		/// </summary>
+		protected unsafe Boolean CapabilityExists(gdx.Capability_t aCapability)
+		{
+			NativeStd.CapabilitySet* lSet = (NativeStd.CapabilitySet*)Capabilities;
+			if (lSet == null)
+				return false;
+			NativeStd.CapabilitySet._Node* lNode = Module1.FindCapabilityLowerBound(lSet, &aCapability);
+			return (byte*)lNode != Module1.TreeHead(lSet) && *(int*)((byte*)lNode + 12) == (int)aCapability;
+		}
 		
 		public override String Name { get { return Label; } }
 

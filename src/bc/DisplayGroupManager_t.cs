@@ -201,6 +201,73 @@ namespace bc
       }
 
       /// <summary>
+      /// Registers a group (a root when it has no parent) and relays its notifications as the
+      /// manager's DisplayGroup... events until it is deleted; aUserAdded tells listeners whether
+      /// the user made it. A group already registered is left as it is.
+      /// </summary>
+      public void AddDisplayGroup(DisplayGroup_t aDisplayGroup, bool aUserAdded)
+      {
+         if (aDisplayGroup == null || mGroups.ContainsKey(aDisplayGroup.Id))
+            return;
+
+         mGroups.Add(aDisplayGroup.Id, aDisplayGroup);
+         if (aDisplayGroup.Parent == null)
+            mRoots.Add(aDisplayGroup);
+
+         aDisplayGroup.BeginRename += raise_DisplayGroupBeginRename;
+         aDisplayGroup.Renamed += raise_DisplayGroupRenamed;
+         aDisplayGroup.Updated += raise_DisplayGroupUpdated;
+         aDisplayGroup.Moved += raise_DisplayGroupMoved;
+         aDisplayGroup.CollapsedChanged += raise_DisplayGroupCollapsedChanged;
+         aDisplayGroup.ReadyStateChanged += raise_DisplayGroupReadyStateChanged;
+         aDisplayGroup.Deleted += HandleDisplayGroupDeleted;
+
+         raise_DisplayGroupAdded(aDisplayGroup, aUserAdded);
+      }
+
+      /// <summary>
+      /// A deleted group leaves the registry, stops being relayed, and listeners are told.
+      /// </summary>
+      private void HandleDisplayGroupDeleted(DisplayGroup_t aDisplayGroup)
+      {
+         if (!mGroups.Remove(aDisplayGroup.Id))
+            return;
+         mRoots.Remove(aDisplayGroup);
+
+         aDisplayGroup.BeginRename -= raise_DisplayGroupBeginRename;
+         aDisplayGroup.Renamed -= raise_DisplayGroupRenamed;
+         aDisplayGroup.Updated -= raise_DisplayGroupUpdated;
+         aDisplayGroup.Moved -= raise_DisplayGroupMoved;
+         aDisplayGroup.CollapsedChanged -= raise_DisplayGroupCollapsedChanged;
+         aDisplayGroup.ReadyStateChanged -= raise_DisplayGroupReadyStateChanged;
+         aDisplayGroup.Deleted -= HandleDisplayGroupDeleted;
+
+         raise_DisplayGroupRemoved(aDisplayGroup);
+      }
+
+      /// <summary>
+      /// The counterpart of SaveDialogProperties: the window takes the size stored for the shown
+      /// data type, the stored position and the stored state.
+      /// </summary>
+      private void UpdateDialogProperties()
+      {
+         if (mDialog == null)
+            return;
+
+         switch (mCurrentDataType)
+         {
+            case DataType_t.eAdventure:
+               mDialog.Size = mOptions.AdventurePropertiesDialogSize;
+               break;
+            case DataType_t.eChart:
+               mDialog.Size = mOptions.ChartPropertiesDialogSize;
+               break;
+         }
+         mDialog.Location = mOptions.PropertiesDialogPosition;
+         mDialog.WindowState = mOptions.PropertiesDialogWindowState;
+      }
+
+      /// <summary>
       /// Each group is placed by Module1.InsertGroupInOrder. The scratch dictionary is handed to
       /// every call, so work done for one insertion can be seen by the next.
       /// </summary>

@@ -66,6 +66,13 @@ namespace bc {
 		/// empty when this is called.
 		/// </summary>
 		protected abstract void AddInvalidGroups();
+		/// <summary>
+		/// Ends the subscriptions made in the constructor; the list belongs to its owner.
+		/// </summary>
+		private void Destruct() {
+			Unregister();
+			mList = null;
+		}
 		protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				Destruct();

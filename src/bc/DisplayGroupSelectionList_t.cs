@@ -1007,6 +1007,21 @@ namespace bc
         }
 
         /// <summary>
+        /// The timers and images belong to components; the items and the id map are dropped.
+        /// </summary>
+        private void DisposeManagedResources()
+        {
+            this.mMouseHoverItem = null;
+            this.mSelectedItem = null;
+            this.mItemsDictionary.Clear();
+            this.mIgnoreList.Clear();
+            if (this.components != null)
+            {
+                this.components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Managed resources are released before the base ListView disposes its handle, even if
         /// that release throws.
         /// </summary>

@@ -15,6 +15,7 @@ namespace bc
 		/// </summary>
 		protected DisplayGroup_t()
 		{
+			groupId = Guid.NewGuid();
 			mChildren = new List<DisplayGroup_t>();
 			mDatabaseEvents = new DatabaseEventsImpl_t();
 			mDatabaseObserver = new DatabaseObserver();

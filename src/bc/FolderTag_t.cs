@@ -60,7 +60,7 @@ namespace bc {
 		/// Disposes the progress control only if it implements IDisposable, then drops it, so
 		/// ProgressControl is null afterwards.
 		/// </summary>
-		public virtual void UIEventsCompleted() {
+		public virtual void UIEventsCompleted(ProgressControl_t aProgress) {
 			if (mProgressControl is IDisposable)
 				((IDisposable)mProgressControl).Dispose();
 			

@@ -196,6 +196,17 @@ namespace bc
 		{
 			InitLogs();
 		}
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void baej()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

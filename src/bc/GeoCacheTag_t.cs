@@ -240,6 +240,14 @@ namespace bc
         }
 
         /// <summary>
+        /// The logs of the cache; null while it has none.
+        /// </summary>
+        public List<Log_t> Logs
+        {
+            get { return mLogs; }
+        }
+
+        /// <summary>
         /// False both when there are no logs at all and when the log list is empty.
         /// </summary>
         public bool HasLogs

@@ -180,6 +180,46 @@ namespace bc
          mLonOriginText.Text = lValue;
       }
       /// <summary>
+      /// Reads the longitude as the dialog shows it ("W81.5000", "E0.0000") or as a signed number
+      /// of degrees, west negative. A value that is no longitude from -180 to 180 is marked on the
+      /// text box and refused; a good one is kept, and Modified tells whether it changed.
+      /// </summary>
+      private bool ValidateLon0()
+      {
+         string lText = mLonOriginText.Text.Trim();
+         double lSign = 1.0;
+         double lValue;
+
+         if (lText.Length > 0 && (char.ToUpperInvariant(lText[0]) == 'W' || char.ToUpperInvariant(lText[0]) == 'E'))
+         {
+            lSign = (char.ToUpperInvariant(lText[0]) == 'W') ? -1.0 : 1.0;
+            lText = lText.Substring(1).Trim();
+         }
+
+         if (!double.TryParse(lText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out lValue) &&
+             !double.TryParse(lText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lValue))
+         {
+            mLonError.SetError(mLonOriginText, Module1.GetResManager2().GetString("Please enter a longitude between W180 and E180."));
+            return false;
+         }
+
+         lValue *= lSign;
+         if (lValue < -180.0 || lValue > 180.0)
+         {
+            mLonError.SetError(mLonOriginText, Module1.GetResManager2().GetString("Please enter a longitude between W180 and E180."));
+            return false;
+         }
+
+         mLonError.SetError(mLonOriginText, string.Empty);
+         if (lValue != mLon0)
+         {
+            mLon0 = lValue;
+            mModified = true;
+         }
+         return true;
+      }
+
+      /// <summary>
       /// Closing with OK is cancelled while the longitude fails validation, so the dialog stays
       /// open. Closing any other way never validates.
       /// </summary>

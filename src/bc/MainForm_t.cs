@@ -36,6 +36,46 @@ namespace bc
 			get { return this; }
 		}
 
+		/// <summary>
+		/// The map's events: screen size, scale and drawing.
+		/// </summary>
+		public MapEvents_t Events()
+		{
+			return Module1.GetMapDisplayCollection().Events();
+		}
+
+		public void HandleSoftwareUpdateAvailable( bool aIsAutoDownloading )
+		{
+			ShowSoftwareUpdateDialog( aIsAutoDownloading
+				? SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareUpdateDownloading
+				: SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareUpdateAvailable );
+		}
+
+		public void HandleSoftwareUpdateDownloaded()
+		{
+			ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareDownloadAvailable );
+		}
+
+		/// <summary>
+		/// The automatic check found nothing new: nothing to tell the user.
+		/// </summary>
+		public void HandleNoSoftwareUpdateAvailable()
+		{
+		}
+
+		public void HandleSoftwareUpdateError()
+		{
+			MessageBox.Show( this, Module1.GetResManager2().GetString( "Error" ), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand );
+		}
+
+		private void ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t aType )
+		{
+			using ( SoftwareUpdateDialog_t lDialog = new SoftwareUpdateDialog_t( aType ) )
+			{
+				lDialog.ShowDialog( this );
+			}
+		}
+
 		private void InitializeComponent()
 		{
 			mMenuBar = new MenuStrip();

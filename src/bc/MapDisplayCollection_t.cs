@@ -46,6 +46,54 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// The one collection (see Instance): its native part, its map events and the timer that
+        /// locks out product changes for a second after each one.
+        /// </summary>
+        private unsafe MapDisplayCollection_t()
+        {
+            mImpl = (MapDisplayCollectionImpl_t*)Module1.NewZeroedBlock((uint)sizeof(MapDisplayCollectionImpl_t));
+            mEvents = new av.MapEventsImpl_t((map.DisplayIntf_t*)null);
+            mDenyProductChangeTimer = new System.Windows.Forms.Timer();
+            mDenyProductChangeTimer.Interval = 1000;
+            mDenyProductChangeTimer.Tick += new EventHandler(HandleDenyProductChangeTimerTick);
+        }
+
+        /// <summary>
+        /// The product the displays show; null while none is selected.
+        /// </summary>
+        public unsafe tdb.Product_t* CurrentProduct()
+        {
+            return Module1.GetSelectedProduct(ProductSelection());
+        }
+
+        /// <summary>
+        /// Puts the product into the displays' selection. aForce applies it even when it is the
+        /// product already shown. A product that cannot be selected is reported unless forced.
+        /// </summary>
+        public unsafe void SelectProduct(uint aProductId, bool aForce)
+        {
+            if (!Module1.MapDisplayCollectionImpl_SelectProduct(mImpl, aProductId, aForce) && !aForce)
+            {
+                HandleProductChangeError(Module1.GetResManager2().GetString("The map product could not be selected."));
+            }
+        }
+
+        /// <summary>
+        /// Releases the timer, the events and the native part.
+        /// </summary>
+        private unsafe void DestroyCollection()
+        {
+            mDenyProductChangeTimer.Tick -= new EventHandler(HandleDenyProductChangeTimerTick);
+            mDenyProductChangeTimer.Dispose();
+            mEvents.Dispose();
+            if (mImpl != null)
+            {
+                Module1.@delete(mImpl);
+                mImpl = null;
+            }
+        }
+
         public unsafe map.MapCache_t* MapCache()
         {
             return Module1.DisplayCollection_MapCache((map.DisplayCollection_t*)mImpl);

@@ -114,12 +114,35 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Deletes the native observer that forwards the map's events here.
+		/// Makes the native observer through which the display's scale, size and drawing events
+		/// reach these events: it holds a handle to this object 8 bytes in (Module1.Notify*).
+		/// </summary>
+		protected unsafe MapEvents_t(map.DisplayIntf_t* aDisplay)
+		{
+			mObserver = (MapEventsObserver_t*)Module1.NewZeroedBlock((uint)sizeof(MapEventsObserver_t));
+			Module1.AllocateMapEventsHandle((NativeStd.MapEventsHandle*)((byte*)mObserver + 8), this);
+		}
+
+		/// <summary>
+		/// Stops the observer from reaching this object: its handle is released, so the object
+		/// can be collected.
+		/// </summary>
+		public unsafe void Shutdown()
+		{
+			if ( mObserver != null && *(int*)((byte*)mObserver + 8) != 0 )
+			{
+				Module1.FreeMapEventsHandle((NativeStd.MapEventsHandle*)((byte*)mObserver + 8));
+			}
+		}
+
+		/// <summary>
+		/// Releases the observer's handle and deletes the native observer.
 		/// </summary>
 		private unsafe void DisposeManaged()
 		{
 			if ( mObserver != null )
 			{
+				Shutdown();
 				Module1.@delete( mObserver );
 				mObserver = null;
 			}

@@ -94,6 +94,35 @@ namespace bc
 			DisplayMode(icon, aDisplayMode);
 		}
 
+
+		/// <summary>
+		/// Shows aIcon (none when null) and only the buttons of aDisplayMode. Enter takes the first
+		/// of OK and Yes that is shown, Escape the Cancel button, or No when there is no Cancel.
+		/// </summary>
+		public void DisplayMode(Icon aIcon, MessageBoxButtons aDisplayMode)
+		{
+			mIcon.Image = (aIcon != null) ? aIcon.ToBitmap() : null;
+			mIcon.Visible = (aIcon != null);
+
+			mOKButton.Visible = (aDisplayMode == MessageBoxButtons.OK || aDisplayMode == MessageBoxButtons.OKCancel);
+			mYesButton.Visible = (aDisplayMode == MessageBoxButtons.YesNo || aDisplayMode == MessageBoxButtons.YesNoCancel);
+			mNoButton.Visible = mYesButton.Visible;
+			mCancelButton.Visible = (aDisplayMode == MessageBoxButtons.OKCancel || aDisplayMode == MessageBoxButtons.YesNoCancel);
+
+			AcceptButton = mOKButton.Visible ? mOKButton : (mYesButton.Visible ? mYesButton : null);
+			CancelButton = mCancelButton.Visible ? mCancelButton : (mNoButton.Visible ? mNoButton : null);
+		}
+
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void ControlDestroyedHandler()
+		{
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
 		
 public Label Label
 {

@@ -710,7 +710,102 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// The counterpart of SaveDialogProperties: the dialog takes the size saved for the kind of
+		/// data it now shows, the shared position and the window state.
+		/// </summary>
+		void UpdateDialogProperties()
+		{
+			if ( mDialog == null || mCurrentDataType == DataType_t.eNone )
+			{
+				return;
+			}
+
+			ApplicationOptions_t	options	= Module1.GetUserSettings().ApplicationOptions;
+			Size						size		= mDialog.Size;
+
+			switch ( mCurrentDataType )
+			{
+				case DataType_t.eWaypoint:			size = options.WaypointPropertiesDialogSize;			break;
+				case DataType_t.eVideoWaypoint:	size = options.VideoWaypointPropertiesDialogSize;	break;
+				case DataType_t.eAnnotation:		size = options.AnnotationPropertiesDialogSize;		break;
+				case DataType_t.eGeoTaggedPhoto:	size = options.GeoTagPhotoPropertiesDialogSize;		break;
+				case DataType_t.eGeoCache:			size = options.GeoCachePropertiesDialogSize;			break;
+				case DataType_t.eTrack:				size = options.TrackPropertiesDialogSize;				break;
+				case DataType_t.eRoute:				size = options.RoutePropertiesDialogSize;				break;
+				case DataType_t.Kml:					size = options.KmlPropertiesDialogSize;				break;
+				case DataType_t.Jnx:					size = options.JnxPropertiesDialogSize;				break;
+				case DataType_t.eBulkWaypoint:		size = options.BulkWaypointPropertiesDialogSize;		break;
+				case DataType_t.eBulkTrack:			size = options.BulkTrackPropertiesDialogSize;			break;
+				case DataType_t.eBulkRoute:			size = options.BulkRoutePropertiesDialogSize;			break;
+				case DataType_t.eBulkOverlay:		size = options.BulkOverlayPropertiesDialogSize;		break;
+				case DataType_t.eSonar:				size = options.SonarPropertiesDialogSize;				break;
+			}
+
+			if ( mDialog.WindowState == FormWindowState.Normal && !size.IsEmpty )
+			{
+				mDialog.Size = size;
+			}
+
+			mDialog.Location		= options.PropertiesDialogPosition;
+			mDialog.WindowState	= options.PropertiesDialogWindowState;
+		}
+
 		#region event handling
+		unsafe void ActiveTrackChanged()
+		{
+			mSuspendUpdate = true;
+			SaveDialogProperties();
+			TrackTag_t tag = null;
+			List<TabPage> pages = null;
+
+			if ( Module1.GetActiveDataInstance().ActiveTrackIsKnown() == true )
+			{
+				tag = TrackTag_t.Track( Module1.GetActiveDataInstance().ActiveTrackId() );
+
+				UserDataName = tag.Name;
+
+				pages = new List<TabPage>();
+				pages.Add( mDataPropertiesPage );
+				pages.Add( mProfilePage );
+				pages.Add( mNotesPage );
+
+				mDataPropertiesPage.Display( tag );
+				mNotesPage.Bind( tag );
+
+				// As for routes, the References tab is only for local user data.
+				if ( Module1.GetSelection().SelectedDisplayGroup().DescendsFrom( Module1.GetFolderDatabase().Group ) == true )
+				{
+					pages.Add( mTagPage );
+					mTagPage.Bind( tag );
+				}
+
+				plt.Module1.GetController().Display( tag );
+
+				DisplayTabPages( pages );
+				mCurrentDataType = DataType_t.eTrack;
+
+				UpdateDialogProperties();
+			}
+			mSuspendUpdate = false;
+		}
+
+		/// <summary>
+		/// A single item reaches the pages through the active data events; a selection emptied
+		/// leaves nothing to show, so the pages are cleared.
+		/// </summary>
+		void HandleSelectionChanged()
+		{
+			if ( mSuspendUpdate == false && Module1.GetSelection().Empty() == true )
+			{
+				SaveDialogProperties();
+				plt.Module1.GetController().Clear();
+				DisplayTabPages( null );
+				UserDataName = string.Empty;
+				mCurrentDataType = DataType_t.eNone;
+			}
+		}
+
 		unsafe void ActiveRouteChanged()
 		{
 			mSuspendUpdate = true;
@@ -753,7 +848,7 @@ namespace bc
 				mRouteTimeViewPage.Display( plan );
 				mRouteFuelViewPage.Display( plan );
 					
-				Module1.GetController().Display( tag );
+				plt.Module1.GetController().Display( tag );
 				
 				DisplayTabPages( pages );
 				// The data type is set after the tabs change and before UpdateDialogProperties,

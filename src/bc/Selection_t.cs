@@ -113,7 +113,7 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   {
     if (!mSuspended)
     {
-      Module1.SelectByTag(this.mImpl, aKey);
+      Module1.SelectById(this.mImpl, aKey);
     }
   }
 
@@ -121,7 +121,7 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   {
     if (!mSuspended)
     {
-      Module1.SelectByTag(this.mImpl, aKey);
+      Module1.SelectById(this.mImpl, aKey);
     }
   }
 
@@ -129,7 +129,7 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   {
     if (!mSuspended)
     {
-      Module1.SelectByTag(this.mImpl, aKey);
+      Module1.SelectById(this.mImpl, aKey);
     }
   }
 
@@ -137,7 +137,7 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   {
     if (!mSuspended)
     {
-      Module1.SelectByTag(this.mImpl, aKey);
+      Module1.SelectById(this.mImpl, aKey);
     }
   }
 
@@ -145,9 +145,98 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   {
     if (!mSuspended)
     {
-      Module1.SelectByTag(this.mImpl, aKey);
+      Module1.SelectById(this.mImpl, aKey);
     }
   }
+
+  /// <summary>
+  /// Empties the selection of user data and display group.
+  /// </summary>
+  public unsafe void Clear()
+  {
+    Module1.ClearSelection(mImpl);
+  }
+
+  // The selected items are kept in the native selection at the start of the implementation,
+  // one multi-index container per kind; each container's index is 9 bytes in.
+
+  public unsafe boost.multi_index.ContainerA* Wpts()
+  {
+    return Module1.GetWaypointIndex((Database.Selection_t*)mImpl);
+  }
+
+  public unsafe boost.multi_index.ContainerC* Rtes()
+  {
+    return Module1.GetRouteIndex((Database.Selection_t*)mImpl);
+  }
+
+  public unsafe boost.multi_index.ContainerB* Trks()
+  {
+    return Module1.GetTrackIndex((Database.Selection_t*)mImpl);
+  }
+
+  public unsafe boost.multi_index.ContainerD* Kovls()
+  {
+    return Module1.GetKmlOverlayIndex((Database.Selection_t*)mImpl);
+  }
+
+  public unsafe boost.multi_index.ContainerE* Jovls()
+  {
+    return Module1.GetJnxOverlayIndex((Database.Selection_t*)mImpl);
+  }
+
+  /// <summary>
+  /// The number of selected items of every kind.
+  /// </summary>
+  public unsafe uint size()
+  {
+    return Module1.GetIndexCountA((boost.multi_index.detail.IndexA*)((byte*)Wpts() + 9))
+      + Module1.GetIndexCountB((boost.multi_index.detail.IndexB*)((byte*)Rtes() + 9))
+      + Module1.GetIndexCountC((boost.multi_index.detail.IndexC*)((byte*)Trks() + 9))
+      + Module1.GetIndexCountD((boost.multi_index.detail.IndexD*)((byte*)Kovls() + 9))
+      + Module1.GetIndexCountE((boost.multi_index.detail.IndexE*)((byte*)Jovls() + 9));
+  }
+
+  public bool Empty()
+  {
+    return size() == 0;
+  }
+
+  /// <summary>
+  /// The native selection as the interface the map's render dataset reads it through.
+  /// </summary>
+  public unsafe SelectionIntf_t* SelectionIntf()
+  {
+    return (SelectionIntf_t*)mImpl;
+  }
+
+  /// <summary>
+  /// The database of the selected display group, which the selection picks from.
+  /// </summary>
+  public unsafe gdb.Database_t* DisplayDatabase()
+  {
+    return Module1.GetSelectionDisplayDatabase(mImpl);
+  }
+
+  /// <summary>
+  /// A line for the status bar: how many items are selected.
+  /// </summary>
+  public string StatusString()
+  {
+    uint lCount = size();
+    return lCount == 0 ? string.Empty : string.Format(Module1.GetResManager2().GetString(lCount == 1 ? "{0} item selected" : "{0} items selected"), lCount);
+  }
+
+  public unsafe void WaypointInsert(gdb.WaypointId_t* aKey) { Module1.SelectionInsert(mImpl, aKey); }
+  public unsafe void RouteInsert(gdb.RouteId_t* aKey) { Module1.SelectionInsert(mImpl, aKey); }
+  public unsafe void TrackInsert(gdb.TrackId_t* aKey) { Module1.SelectionInsert(mImpl, aKey); }
+  public unsafe void KmlOverlayDataInsert(gdb.KmlOverlayDataId_t* aKey) { Module1.SelectionInsert(mImpl, aKey); }
+  public unsafe void JnxOverlayDataInsert(gdb.JnxOverlayDataId_t* aKey) { Module1.SelectionInsert(mImpl, aKey); }
+  public unsafe void WaypointErase(gdb.WaypointId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
+  public unsafe void RouteErase(gdb.RouteId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
+  public unsafe void TrackErase(gdb.TrackId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
+  public unsafe void KmlOverlayDataErase(gdb.KmlOverlayDataId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
+  public unsafe void JnxOverlayDataErase(gdb.JnxOverlayDataId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
 
   private unsafe SelectionImpl_t* mImpl;
   private bool mSuspended;

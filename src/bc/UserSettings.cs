@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Api = global::Module1;
 
 namespace bc
 {
@@ -61,7 +62,7 @@ namespace bc
 
 		public unsafe bool  UseLocalTimeZone()
 		{
-			return *(byte*)Api.GetWindowStateFlag((win.WindowState*)Api.GetRegistryHeader(Api.GetRegistry())) != 0;
+			return *(byte*)Api.GetWindowStateValue((win.WindowState*)Api.GetRegistryHeader(Api.GetRegistry())) != 0;
 		}
 
 		public void  UseGlobalTimeControl(bool  aUseGlobalTimeControl)
@@ -361,6 +362,11 @@ namespace bc
 		public void  ShowUnitsPanel()
 		{
 			mImpl.ShowUnitsPanel();
+		}
+
+		public void  ShowTimeOptionPanel()
+		{
+			mImpl.ShowTimeOptionPanel();
 		}
 
 		public void  OnScreenControlViewMode(OnscreenControl_t.ViewMode_t  aViewMode)

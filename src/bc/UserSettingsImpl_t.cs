@@ -29,6 +29,11 @@ namespace bc
             Show( Panel_t.eUnits );
         }
 
+        public void ShowTimeOptionPanel()
+        {
+            Show( Panel_t.eTime );
+        }
+
         public void ShowUpdateOptionPanel()
         {
             Show( Panel_t.eGeneral );
@@ -48,6 +53,7 @@ namespace bc
         {
             eGeneral,
             eUnits,
+            eTime,
             eDevice
         }
 
@@ -60,10 +66,11 @@ namespace bc
             {
                 OptionPanel_t lGeneral = new GeneralOptionPanel_t( mOptions );
                 OptionPanel_t lUnits = new UnitsOptionPanel_t();
+                OptionPanel_t lTime = new TimeOptionPanel_t();
                 OptionPanel_t lDevice = new DeviceOptionPanel_t();
-                OptionPanel_t lFirst = aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral );
+                OptionPanel_t lFirst = aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eTime ? lTime : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral ) );
                 lForm.AddPanel( lFirst );
-                foreach ( OptionPanel_t lPanel in new OptionPanel_t[] { lGeneral, new DisplayOptionPanel_t(), lUnits, new TimeOptionPanel_t(), lDevice, new ChartOptionPanel_t() } )
+                foreach ( OptionPanel_t lPanel in new OptionPanel_t[] { lGeneral, new DisplayOptionPanel_t(), lUnits, lTime, lDevice, new ChartOptionPanel_t() } )
                 {
                     if ( lPanel != lFirst )
                     {

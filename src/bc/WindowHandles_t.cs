@@ -32,6 +32,21 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// The main form is not owned here: only the reference to it is let go.
+		/// </summary>
+		private void ReleaseManaged()
+		{
+			mMainFormHandle = null;
+		}
+
+		/// <summary>
+		/// Nothing unmanaged is held.
+		/// </summary>
+		private void ReleaseUnmanaged()
+		{
+		}
+
 		public void Dispose()
 		{
 			Dispose(true);

@@ -81,7 +81,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void PlaceOnGrid(geo.Grid_t* aGrid, geo.Position_t* aPosition, geo.PosDescriptor_t* aDescriptor, int aFormat)
     {
-        string lText = ToManagedString((NativeStd.NativeString*)aDescriptor);
+        string lText = NativeStringText((NativeStd.NativeString*)aDescriptor);
         MatchCollection lMatches = sAnglePattern.Matches(lText ?? string.Empty);
         Match lLatitudeMatch = null;
         Match lLongitudeMatch = null;
