@@ -75,5 +75,21 @@ namespace Native
 		{
 			Reset((GlobalStateUnit*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe GlobalStateUnit* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe GlobalStateUnit* op_PointerDereference(AfgHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

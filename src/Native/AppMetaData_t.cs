@@ -25,7 +25,7 @@ namespace Native
 		/// </summary>
 		public static unsafe win.Version_t* Version(win.Version_t* aVersion)
 		{
-			Module1.CopyVersion(aVersion, Module1.GetVersion(Module1.GetAppMetaData()));
+			Module1.CopyVersion(aVersion, (win.Version_t*)Module1.GetVersion(Module1.GetAppMetaData()));
 			return aVersion;
 		}
 

@@ -82,5 +82,21 @@ public unsafe bc.DatabaseDataStore_t* Release()
 	{
 		Reset((bc.DatabaseDataStore_t*)mcFinalizedPtr);
 	}
+
+	/// <summary>
+	/// The held pointer; null when the handle is empty.
+	/// </summary>
+	public unsafe bc.DatabaseDataStore_t* Get()
+	{
+		return mPtr;
+	}
+
+	/// <summary>
+	/// The held pointer of aHandle (operator*).
+	/// </summary>
+	public static unsafe bc.DatabaseDataStore_t* op_PointerDereference(DataStoreHandle2 aHandle)
+	{
+		return aHandle.mPtr;
+	}
 }
 }

@@ -80,5 +80,21 @@ namespace Native
         {
             Reset((bc.DataTransfer_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe bc.DataTransfer_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe bc.DataTransfer_t* op_PointerDereference(DataTransferHandle aHandle)
+        {
+            return aHandle.mPtr;
+        }
     }
 }

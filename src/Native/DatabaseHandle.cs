@@ -86,5 +86,21 @@ public unsafe DatabaseHandle()
 	{
 		Reset((gfi.Database_t*)mcFinalizedPtr);
 	}
+
+	/// <summary>
+	/// The held pointer, for member access (operator->).
+	/// </summary>
+	public unsafe gfi.Database_t* op_MemberSelection()
+	{
+		return mPtr;
+	}
+
+	/// <summary>
+	/// The held pointer of aHandle (operator*).
+	/// </summary>
+	public static unsafe gfi.Database_t* op_PointerDereference(DatabaseHandle aHandle)
+	{
+		return aHandle.mPtr;
+	}
 }
 }

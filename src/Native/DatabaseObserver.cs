@@ -32,7 +32,7 @@ namespace Native
 
         public unsafe void Reset()
         {
-            Reset(0);
+            Reset(null);
         }
 
         static unsafe DatabaseObserver()

@@ -78,5 +78,21 @@ namespace Native
 		{
 			Reset((NativeStd.NativeString*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe NativeStd.NativeString* Get()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe NativeStd.NativeString* op_PointerDereference(DeviceIdentifier aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

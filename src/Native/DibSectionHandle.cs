@@ -103,5 +103,13 @@ namespace Native
 		{
 			Reset((DibSection_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe DibSection_t* op_PointerDereference(DibSectionHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

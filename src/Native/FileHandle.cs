@@ -80,5 +80,13 @@ namespace Native
 		{
 			Reset((File_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe File_t* op_PointerDereference(FileHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -76,5 +76,29 @@ namespace Native
         public FontHandle()
         {
         }
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void OnDispose()
+        {
+            Reset((Font)null);
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void OnFinalize()
+        {
+            mHandle = null;
+        }
+
+        /// <summary>
+        /// The held object, for member access (operator->).
+        /// </summary>
+        public Font op_MemberSelection()
+        {
+            return mHandle;
+        }
     }
 }

@@ -77,5 +77,21 @@ namespace Native
             // Returns the true or false marker depending on whether a path is held.
             return mHandle != null ? Interop._detail_class._safe_true : Interop._detail_class._safe_false;
         }
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void ReleaseManaged()
+        {
+            Reset((GraphicsPath)null);
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void ReleaseUnmanaged()
+        {
+            mHandle = null;
+        }
     }
 }

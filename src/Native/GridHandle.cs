@@ -71,5 +71,13 @@ namespace Native {
         {
             Reset((geo.UserGrid_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe geo.UserGrid_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
     }
 }

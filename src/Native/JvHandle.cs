@@ -58,5 +58,13 @@ public unsafe JvHandle(NativeStd.KmlOverlayDataIdSet* p)
 	{
 		Reset((NativeStd.KmlOverlayDataIdSet*)mcFinalizedPtr);
 	}
+
+	/// <summary>
+	/// The held pointer, for member access (operator->).
+	/// </summary>
+	public unsafe NativeStd.KmlOverlayDataIdSet* op_MemberSelection()
+	{
+		return mPtr;
+	}
 }
 }

@@ -58,5 +58,13 @@ public unsafe JwHandle(NativeStd.JnxOverlayDataIdSet* p)
 	{
 		Reset((NativeStd.JnxOverlayDataIdSet*)mcFinalizedPtr);
 	}
+
+	/// <summary>
+	/// The held pointer, for member access (operator->).
+	/// </summary>
+	public unsafe NativeStd.JnxOverlayDataIdSet* op_MemberSelection()
+	{
+		return mPtr;
+	}
 }
 }

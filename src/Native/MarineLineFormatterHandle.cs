@@ -60,5 +60,29 @@ namespace Native
       {
          Dispose(false);
       }
+
+      /// <summary>
+      /// Explicit dispose: disposes the held object and leaves the holder empty.
+      /// </summary>
+      private void OnDispose()
+      {
+         Reset((bc.MarineLineFormatter_t)null);
+      }
+
+      /// <summary>
+      /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+      /// </summary>
+      private void OnFinalize()
+      {
+         mHandle = null;
+      }
+
+      /// <summary>
+      /// The held object, for member access (operator->).
+      /// </summary>
+      public bc.MarineLineFormatter_t op_MemberSelection()
+      {
+         return mHandle;
+      }
    }
 }

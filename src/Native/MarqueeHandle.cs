@@ -79,5 +79,13 @@ namespace Native
 		{
 			Reset((bc.MarqueeImpl_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe bc.MarqueeImpl_t* Get()
+		{
+			return mPtr;
+		}
 	}
 }

@@ -95,5 +95,13 @@ namespace Native
         {
             Reset((sql.JournalPage_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe sql.JournalPage_t* Get()
+        {
+            return mPtr;
+        }
     }
 }

@@ -74,5 +74,13 @@ namespace Native
         {
             Reset((GpiFileManagerItem_t*)null);
         }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe GpiFileManagerItem_t* op_PointerDereference(NativeItemHandle aHandle)
+        {
+            return aHandle.mPtr;
+        }
     }
 }

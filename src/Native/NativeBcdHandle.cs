@@ -110,5 +110,21 @@ namespace Native
 		{
 			Reset((NativeStd.NativeRecord*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe NativeStd.NativeRecord* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe NativeStd.NativeRecord* op_PointerDereference(NativeBcdHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -81,5 +81,13 @@ namespace Native
 		{
 			Reset((bc.PrintCanvasMapImage_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe bc.PrintCanvasMapImage_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }

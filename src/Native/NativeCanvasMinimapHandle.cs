@@ -81,5 +81,13 @@ namespace Native
 		{
 			Reset((bc.PrintCanvasMinimapImage_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe bc.PrintCanvasMinimapImage_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }

@@ -101,6 +101,14 @@ namespace Native {
 				Module1.@delete(lOld);
 			}
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe mpl.TideCurrentStationIntf_t* op_PointerDereference(NativeStationHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 
 	internal unsafe partial class NativeUtcOffsetHandle2 : IDisposable {
@@ -159,6 +167,14 @@ namespace Native {
 			{
 				Module1.@delete(lOld);
 			}
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe cel.TideUserUtcOffset_t* op_PointerDereference(NativeUtcOffsetHandle2 aHandle)
+		{
+			return aHandle.mPtr;
 		}
 	}
 }
@@ -311,6 +327,14 @@ namespace Native {
 			{
 				Module1.@delete(lOld);
 			}
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe cel.CurrentStats_t* op_PointerDereference(NativeStatsHandle aHandle)
+		{
+			return aHandle.mPtr;
 		}
 	}
 }

@@ -73,5 +73,13 @@ namespace Native
 		{
 			Reset((bsm.BaseStationClient_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe bsm.BaseStationClient_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }

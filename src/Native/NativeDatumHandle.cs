@@ -67,5 +67,13 @@ namespace Native
 		{
 			Reset((geo.UserDatum_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe geo.UserDatum_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }

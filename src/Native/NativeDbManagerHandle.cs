@@ -86,5 +86,13 @@ namespace Native
 		{
 			Reset((DBManager_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe DBManager_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }

@@ -83,5 +83,13 @@ namespace Native
         {
             Reset((gdb.LineIntf_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe gdb.LineIntf_t* Get()
+        {
+            return mPtr;
+        }
     }
 }

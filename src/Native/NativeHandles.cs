@@ -45,7 +45,7 @@ this.mPtr = p;
 
 public unsafe void Reset()
 {
-this.Reset(0);
+this.Reset(null);
 }
 
 
@@ -77,6 +77,14 @@ this.Reset(0);
         private unsafe void FinalizeHandle()
         {
                 Reset((bc.CardInstall_t*)mcFinalizedPtr);
+        }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe bc.CardInstall_t* op_MemberSelection()
+        {
+                return mPtr;
         }
 }
 
@@ -110,7 +118,7 @@ this.mPtr = (bc.GpiFileTransfer_t*)0;
 
 public unsafe void Reset()
 {
-this.Reset(0);
+this.Reset(null);
 }
 
 
@@ -142,6 +150,22 @@ this.Reset(0);
         private unsafe void FinalizeHandle()
         {
                 Reset((bc.GpiFileTransfer_t*)mcFinalizedPtr);
+        }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe bc.GpiFileTransfer_t* Get()
+        {
+                return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe bc.GpiFileTransfer_t* op_MemberSelection()
+        {
+                return mPtr;
         }
 }
 

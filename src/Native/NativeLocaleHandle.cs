@@ -77,5 +77,13 @@ namespace Native
 		{
 			Reset((Globals.Locale_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe Globals.Locale_t* op_PointerDereference(NativeLocaleHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

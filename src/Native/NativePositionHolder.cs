@@ -78,5 +78,13 @@ namespace Native
 		{
 			Reset((geo.Position_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe geo.Position_t* op_PointerDereference(NativePositionHolder aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -86,5 +86,21 @@ namespace Native
 		{
 			Reset((gdi.Rect_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe gdi.Rect_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe gdi.Rect_t* op_PointerDereference(NativeRectHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -88,5 +88,13 @@ namespace Native
         {
             Reset((snr.AnnotatedSonarRubberBand_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe snr.AnnotatedSonarRubberBand_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
     }
 }

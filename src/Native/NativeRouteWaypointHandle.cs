@@ -116,9 +116,9 @@ namespace Native
             GC.SuppressFinalize(this);
         }
 
-		public void Reset()
+		public unsafe void Reset()
 		{
-			Reset(0);
+			Reset(null);
 		}
 
 		/// <summary>
@@ -162,6 +162,14 @@ namespace Native
 		{
 			Reset((gdb.WaypointId_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe gdb.WaypointId_t* op_PointerDereference(NativeWaypointIdHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 
 	internal partial class NativeFullTankHandle : IDisposable
@@ -180,9 +188,9 @@ namespace Native
             GC.SuppressFinalize(this);
         }
 
-		public void Reset()
+		public unsafe void Reset()
 		{
-			Reset(0);
+			Reset(null);
 		}
 
 		public unsafe NativeFullTankHandle(Globals.NativeFlag2* p)
@@ -241,9 +249,9 @@ namespace Native
             GC.SuppressFinalize(this);
         }
 
-		public void Reset()
+		public unsafe void Reset()
 		{
-			Reset(0);
+			Reset(null);
 		}
 
 		public unsafe NativeTimeHandle(Globals.Vector2* p)
@@ -284,6 +292,22 @@ namespace Native
         {
                Reset((Globals.Vector2*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe Globals.Vector2* Get()
+        {
+               return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe Globals.Vector2* op_MemberSelection()
+        {
+               return mPtr;
+        }
 	}
 
 	internal partial class NativeProfileIdHandle : IDisposable
@@ -302,9 +326,9 @@ namespace Native
             GC.SuppressFinalize(this);
         }
 
-		public void Reset()
+		public unsafe void Reset()
 		{
-			Reset(0);
+			Reset(null);
 		}
 
 		public unsafe NativeProfileIdHandle(Globals.NativeProfileId* p)

@@ -78,5 +78,29 @@ namespace Native
     {
       Reset((bc.SonarDisplay_t*)mcFinalizedPtr);
     }
+
+    /// <summary>
+    /// The held pointer; null when the handle is empty.
+    /// </summary>
+    public unsafe bc.SonarDisplay_t* Get()
+    {
+      return mPtr;
+    }
+
+    /// <summary>
+    /// The held pointer, for member access (operator->).
+    /// </summary>
+    public unsafe bc.SonarDisplay_t* op_MemberSelection()
+    {
+      return mPtr;
+    }
+
+    /// <summary>
+    /// The held pointer of aHandle (operator*).
+    /// </summary>
+    public static unsafe bc.SonarDisplay_t* op_PointerDereference(NativeSonarDisplayHandle aHandle)
+    {
+      return aHandle.mPtr;
+    }
   }
 }

@@ -84,5 +84,21 @@ namespace Native
 		{
 			Reset((bc.SyncTransfer_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe bc.SyncTransfer_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe bc.SyncTransfer_t* op_PointerDereference(NativeSyncHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -68,5 +68,21 @@ namespace Native {
 		{
 			Reset((bc.NonsyncTransfer_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe bc.NonsyncTransfer_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe bc.NonsyncTransfer_t* op_PointerDereference(NativeTransferHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

@@ -76,5 +76,13 @@ namespace Native
 		{
 			Reset((cel.TideStats_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe cel.TideStats_t* op_PointerDereference(NativeWrapper aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

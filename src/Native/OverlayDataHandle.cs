@@ -85,5 +85,21 @@ namespace Native
         {
             Reset((Database.JnxOverlayData_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe Database.JnxOverlayData_t* Get()
+        {
+            return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe Database.JnxOverlayData_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
     }
 }

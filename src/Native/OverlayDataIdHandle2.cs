@@ -94,5 +94,13 @@ namespace Native
     {
       Reset((Database.KmlOverlayDataId_t*)mcFinalizedPtr);
     }
+
+    /// <summary>
+    /// The held pointer of aHandle (operator*).
+    /// </summary>
+    public static unsafe Database.KmlOverlayDataId_t* op_PointerDereference(OverlayDataIdHandle2 aHandle)
+    {
+      return aHandle.mPtr;
+    }
   }
 }

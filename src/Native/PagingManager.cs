@@ -53,5 +53,21 @@ namespace Native
         }
 
         private bc.PrintPagingManager_t mHandle;
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void Destroy()
+        {
+            Reset((bc.PrintPagingManager_t)null);
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void FinalizeHandle()
+        {
+            mHandle = null;
+        }
     }
 }

@@ -51,5 +51,21 @@ namespace Native
       this.Dispose(true);
       GC.SuppressFinalize((object) this);
     }
+
+    /// <summary>
+    /// Explicit dispose: disposes the held object and leaves the holder empty.
+    /// </summary>
+    private void bakr()
+    {
+      Reset((Pen)null);
+    }
+
+    /// <summary>
+    /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+    /// </summary>
+    private void baks()
+    {
+      mHandle = null;
+    }
   }
 }

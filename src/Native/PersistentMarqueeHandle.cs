@@ -75,5 +75,13 @@ namespace Native
 		{
 			Reset((bc.PersistentMarqueeImpl_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe bc.PersistentMarqueeImpl_t* Get()
+		{
+			return mPtr;
+		}
 	}
 }

@@ -71,5 +71,21 @@ internal unsafe partial class PolylineHandle : IDisposable {
    {
       Reset((geo.Polyline_t*)mcFinalizedPtr);
    }
+
+   /// <summary>
+   /// The held pointer; null when the handle is empty.
+   /// </summary>
+   public unsafe geo.Polyline_t* Get()
+   {
+      return mPtr;
+   }
+
+   /// <summary>
+   /// The held pointer, for member access (operator->).
+   /// </summary>
+   public unsafe geo.Polyline_t* op_MemberSelection()
+   {
+      return mPtr;
+   }
 }
 }

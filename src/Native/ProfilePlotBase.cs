@@ -50,6 +50,26 @@ namespace Native
             System.GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void DisposeHandle()
+        {
+            if (mHandle != null)
+            {
+                mHandle.Dispose();
+                mHandle = null;
+            }
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void FinalizeHandle()
+        {
+            mHandle = null;
+        }
     }
 
     internal partial class StringFormatHolder : IDisposable
@@ -93,6 +113,26 @@ namespace Native
             System.GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void DisposeHandle()
+        {
+            if (mHandle != null)
+            {
+                mHandle.Dispose();
+                mHandle = null;
+            }
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void FinalizeHandle()
+        {
+            mHandle = null;
+        }
     }
     #endregion
 }

@@ -96,5 +96,21 @@ namespace Native
       {
          Reset((bc.ProfilePlotBase_t*)mcFinalizedPtr);
       }
+
+      /// <summary>
+      /// The held pointer; null when the handle is empty.
+      /// </summary>
+      public unsafe bc.ProfilePlotBase_t* Get()
+      {
+         return mPtr;
+      }
+
+      /// <summary>
+      /// The held pointer, for member access (operator->).
+      /// </summary>
+      public unsafe bc.ProfilePlotBase_t* op_MemberSelection()
+      {
+         return mPtr;
+      }
    }
 }

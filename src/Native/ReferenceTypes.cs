@@ -171,6 +171,14 @@ namespace Native
         {
             Reset((bc.FindManager_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe bc.FindManager_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
     }
 
     internal partial class NativeFindManagerListenerPointerHolder : IDisposable

@@ -100,5 +100,13 @@ namespace Native
         {
             Reset((RouteId_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe RouteId_t* Get()
+        {
+            return mPtr;
+        }
     }
 }

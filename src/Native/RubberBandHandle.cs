@@ -79,5 +79,13 @@ namespace Native
 		{
 			Reset((bc.RubberBandImpl_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe bc.RubberBandImpl_t* Get()
+		{
+			return mPtr;
+		}
 	}
 }

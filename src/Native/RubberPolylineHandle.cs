@@ -81,5 +81,13 @@ namespace Native
 		{
 			Reset((bc.RubberPolylineImpl_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe bc.RubberPolylineImpl_t* Get()
+		{
+			return mPtr;
+		}
 	}
 }

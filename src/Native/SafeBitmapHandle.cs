@@ -102,5 +102,29 @@ namespace Native
         }
 
         private Bitmap mHandle;
+
+        /// <summary>
+        /// Explicit dispose: disposes the held object and leaves the holder empty.
+        /// </summary>
+        private void DisposeHandle()
+        {
+            Reset((Bitmap)null);
+        }
+
+        /// <summary>
+        /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+        /// </summary>
+        private void FinalizeHandle()
+        {
+            mHandle = null;
+        }
+
+        /// <summary>
+        /// The held object, for member access (operator->).
+        /// </summary>
+        public Bitmap op_MemberSelection()
+        {
+            return mHandle;
+        }
     }
 }

@@ -77,5 +77,13 @@ namespace Native
         {
             Reset((bsm.ContactSnapshot_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe bsm.ContactSnapshot_t* op_PointerDereference(SafeContactSnapshotHandle aHandle)
+        {
+            return aHandle.mPtr;
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace Native {
    		}
 
    	public unsafe void Reset() {
-			Reset(0);
+			Reset(null);
 		}
 
 		/// <summary>

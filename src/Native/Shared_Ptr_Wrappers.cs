@@ -79,6 +79,14 @@ namespace Native
 		{
 			Reset((gcs.OverlayFactory_t*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe gcs.OverlayFactory_t* op_MemberSelection()
+		{
+			return mPtr;
+		}
 	}
 }
 namespace Native
@@ -149,6 +157,14 @@ namespace Native
 		private unsafe void FinalizePointer()
 		{
 			Reset((bc.OverlayFactoryClient_t*)mcFinalizedPtr);
+		}
+
+		/// <summary>
+		/// The held pointer; null when the handle is empty.
+		/// </summary>
+		public unsafe bc.OverlayFactoryClient_t* Get()
+		{
+			return mPtr;
 		}
 	}
 }
@@ -263,6 +279,14 @@ namespace Native
 		private unsafe void FinalizePointer()
 		{
 			Reset((Database.JnxOverlayDataId_t*)mcFinalizedPtr);
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe Database.JnxOverlayDataId_t* op_PointerDereference(OverlayDataIdHandle aHandle)
+		{
+			return aHandle.mPtr;
 		}
 	}
 }

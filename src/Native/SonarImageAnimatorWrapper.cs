@@ -82,5 +82,29 @@ namespace Native
         {
             Reset((bc.SonarImageAnimator_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe bc.SonarImageAnimator_t* Get()
+        {
+            return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe bc.SonarImageAnimator_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe bc.SonarImageAnimator_t* op_PointerDereference(SonarImageAnimatorWrapper aHandle)
+        {
+            return aHandle.mPtr;
+        }
     }
 }

@@ -80,5 +80,21 @@ namespace Native
 		{
 			Reset((OverlayInfoVector*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer, for member access (operator->).
+		/// </summary>
+		public unsafe OverlayInfoVector* op_MemberSelection()
+		{
+			return mPtr;
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe OverlayInfoVector* op_PointerDereference(StandardHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }

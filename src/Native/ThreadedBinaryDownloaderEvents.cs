@@ -230,6 +230,18 @@ namespace cs
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+        /// <summary>
+        /// The relay's destructor: drops every subscriber, so no download notification reaches
+        /// them once the relay is disposed.
+        /// </summary>
+        private void Destruct()
+        {
+            this.mFinishedDownload = null;
+            this.mFinishedDownloadWithError = null;
+            this.mStartedDownload = null;
+            this.mCancelledDownloads = null;
+        }
+
         public unsafe void OnCancelledDownloads(NativeStd.DownloadList* aDownloads)
         {
             this.raise_CancelledDownloads(aDownloads);

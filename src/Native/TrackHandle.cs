@@ -72,5 +72,13 @@ namespace Native
         {
             Reset((Database.Track_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe Database.Track_t* op_MemberSelection()
+        {
+            return mPtr;
+        }
     }
 }

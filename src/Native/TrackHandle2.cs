@@ -89,5 +89,13 @@ namespace Native
         {
             Reset((TrackId_t*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe TrackId_t* op_PointerDereference(TrackHandle2 aHandle)
+        {
+            return aHandle.mPtr;
+        }
     }
 }

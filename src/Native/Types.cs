@@ -21,7 +21,7 @@ namespace Native
             }
             else
             {
-                Reset(-((int)1));
+                Reset((fnd.ResultIntf_t*)mcFinalizedPtr);
             }
         }
         public void Dispose()
@@ -44,7 +44,7 @@ namespace Native
             this.mPtr = p;
         }
         
-        public unsafe void Reset() {Reset(0);}
+        public unsafe void Reset() {Reset(null);}
 
         /// <summary>
         /// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
@@ -58,6 +58,22 @@ namespace Native
             {
                 Module1.@delete(lOld);
             }
+        }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe fnd.ResultIntf_t* Get()
+        {
+            return mPtr;
+        }
+
+        /// <summary>
+        /// The held pointer of aHandle (operator*).
+        /// </summary>
+        public static unsafe fnd.ResultIntf_t* op_PointerDereference(NativeResultHandle aHandle)
+        {
+            return aHandle.mPtr;
         }
     }
 }

@@ -58,5 +58,13 @@ public unsafe XjHandle(NativeStd.StdObjectXj* p)
 	{
 		Reset((NativeStd.StdObjectXj*)mcFinalizedPtr);
 	}
+
+	/// <summary>
+	/// The held pointer of aHandle (operator*).
+	/// </summary>
+	public static unsafe NativeStd.StdObjectXj* op_PointerDereference(XjHandle aHandle)
+	{
+		return aHandle.mPtr;
+	}
 }
 }

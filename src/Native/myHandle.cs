@@ -63,5 +63,21 @@ namespace Native
 			mHandle = aHandle;
 		}
 		#endregion
+
+		/// <summary>
+		/// Explicit dispose: disposes the held object and leaves the holder empty.
+		/// </summary>
+		private void Destroy()
+		{
+			Reset((System.Drawing.Icon)null);
+		}
+
+		/// <summary>
+		/// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
+		/// </summary>
+		private void ReleaseUnmanaged()
+		{
+			mHandle = null;
+		}
 	}
 }

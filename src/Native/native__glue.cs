@@ -76,6 +76,14 @@ namespace Native
 		{
 			Reset((NativeStd.NativeObject*)mcFinalizedPtr);
 		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe NativeStd.NativeObject* op_PointerDereference(NativeHandle4 aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 
 	internal partial class UniqueDeviceIdHandle : IDisposable
@@ -148,6 +156,14 @@ namespace Native
 		private unsafe void DisownNative()
 		{
 			Reset((Windows2.UniqueDeviceId_t*)mcFinalizedPtr);
+		}
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe Windows2.UniqueDeviceId_t* op_PointerDereference(UniqueDeviceIdHandle aHandle)
+		{
+			return aHandle.mPtr;
 		}
 	}
 }

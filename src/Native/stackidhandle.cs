@@ -70,5 +70,13 @@ namespace Native
         {
             Reset((uint*)mcFinalizedPtr);
         }
+
+        /// <summary>
+        /// The held pointer; null when the handle is empty.
+        /// </summary>
+        public unsafe uint* Get()
+        {
+            return mPtr;
+        }
     }
 }

@@ -249,6 +249,14 @@ namespace Native
 		private unsafe global::bc.DataStore_t* mPtr;
 
 		private static unsafe void* mcFinalizedPtr;
+
+		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe bc.DataStore_t* op_PointerDereference(DataStoreHandle aHandle)
+		{
+			return aHandle.mPtr;
+		}
 	}
 }
 

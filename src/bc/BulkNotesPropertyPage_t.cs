@@ -162,6 +162,29 @@ namespace bc
             HandleDescriptionChanged();
         }
 
+        /// <summary>
+        /// Commits the text to every waypoint of the selection, unless it is still the value shown
+        /// on entry (the common text, or the "<Multiple>" placeholder) or the page is read-only.
+        /// </summary>
+        private void HandleDescriptionChanged()
+        {
+            if (mWaypoints == null || mDescription.ReadOnly)
+            {
+                return;
+            }
+            string text = mDescription.Text;
+            if (text == mDefaultDescription || (mHasMultiDescription && (text == mMultiValueStr || string.IsNullOrEmpty(text))))
+            {
+                return;
+            }
+            foreach (WaypointTag_t waypoint in mWaypoints)
+            {
+                waypoint.Description = text;
+            }
+            mDefaultDescription = text;
+            mHasMultiDescription = false;
+        }
+
         #endregion Event Handlers
 
         #region Initialization
@@ -229,6 +252,16 @@ namespace bc
         }
 
         #endregion Initialization
+
+        private void ReleaseComponents()
+        {
+            Unregister();
+            mWaypoints = null;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
 
         protected override void Dispose(bool disposing)
         {

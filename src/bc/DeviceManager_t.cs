@@ -52,6 +52,14 @@ namespace bc
 		}
 
 		/// <summary>
+		/// The device shown under aDisplayId, or null when none is connected.
+		/// </summary>
+		public Device_t Device(string aDisplayId)
+		{
+			return mDevices.Find(delegate(Device_t aDevice) { return aDevice.DisplayId == aDisplayId; });
+		}
+
+		/// <summary>
 		/// All devices whose DeviceId is aDeviceId (the units of one model).
 		/// </summary>
 		public List<Device_t> DevicesWithDeviceId(string aDeviceId)
@@ -742,7 +750,7 @@ namespace NativeStd
 		[SpecialName]
 		public static unsafe void MoveAssign(NativeMoveAdapter* aLeft, NativeMoveAdapter* aRight)
 		{
-			Module1.IdentityYgPointer(aLeft, aRight);
+			Module1.IdentityYgPointer(aLeft);
 		}
 	}
 }

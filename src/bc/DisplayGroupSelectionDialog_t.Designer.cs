@@ -115,6 +115,34 @@ namespace bc
 		{
 			Close();
 		}
+		/// <summary>
+		/// Carries out the dialog's job with the chosen group: the selected group moves under it,
+		/// a copy of the selected group's data goes into it, or the selected data goes into it.
+		/// </summary>
+		private void HandleOkClicked(object sender, EventArgs e)
+		{
+			ListViewItem lItem = mSelectLocationList.SelectedItem();
+			if (lItem == null)
+			{
+				return;
+			}
+			DisplayGroup_t lTarget = (DisplayGroup_t)lItem.Tag;
+			DisplayGroup_t lSelected = Module1.GetSelection().SelectedDisplayGroup();
+			switch (mMode)
+			{
+				case Mode_t.eMoveGroupToGroup:
+					Module1.GetUserDataEditor().MoveGroup(lSelected, lTarget);
+					break;
+				case Mode_t.eSendGroupToGroup:
+					Module1.GetUserDataEditor().SendGroup(lSelected, lTarget);
+					break;
+				case Mode_t.eSendDataToGroup:
+					Module1.GetUserDataEditor().SendSelectionToGroup(lTarget);
+					break;
+			}
+			DialogResult = DialogResult.OK;
+			Close();
+		}
 		private void HandleSelectedIndexChanged(object sender, EventArgs e)
 		{ 
 			mOkButton.Enabled = (mSelectLocationList.SelectedItem() != null);
@@ -129,6 +157,11 @@ namespace bc
 			{
 				try
 				{
+					if (mController != null)
+					{
+						mController.Dispose();
+						mController = null;
+					}
 				}
 				finally
 				{

@@ -487,6 +487,73 @@ namespace bc
             eFinish
         }
 
+        /// <summary>
+        /// Shows the captured form on the overlay at the overlay's present size: the portable
+        /// form of redrawing a layered window's bitmap.
+        /// </summary>
+        private void UpdateBlending()
+        {
+            if (mOverlayForm == null || mBitmap == null)
+            {
+                return;
+            }
+
+            Size lSize = mOverlayForm.Size;
+            if (lSize.Width <= 0 || lSize.Height <= 0)
+            {
+                return;
+            }
+
+            if (mScaledBitmap == null || mScaledSize != lSize)
+            {
+                Bitmap lScaled = new Bitmap(mBitmap, lSize);
+                mOverlayForm.BackgroundImage = lScaled;
+                if (mScaledBitmap != null)
+                {
+                    mScaledBitmap.Dispose();
+                }
+                mScaledBitmap = lScaled;
+                mScaledSize = lSize;
+            }
+            mOverlayForm.Invalidate();
+        }
+
+        /// <summary>
+        /// Stops the timers and releases the overlay and the captured bitmaps.
+        /// </summary>
+        private void FreeResources()
+        {
+            if (mFadeTimer != null)
+            {
+                mFadeTimer.Enabled = false;
+                mFadeTimer.Tick -= new EventHandler(this.HandleFadeTimerTick);
+                mFadeTimer.Dispose();
+                mFadeTimer = null;
+            }
+            if (mAnimationTimer != null)
+            {
+                mAnimationTimer.Enabled = false;
+                mAnimationTimer.Tick -= new EventHandler(this.HandleAnimationTimerTick);
+                mAnimationTimer.Dispose();
+                mAnimationTimer = null;
+            }
+            if (mOverlayForm != null)
+            {
+                mOverlayForm.Dispose();
+                mOverlayForm = null;
+            }
+            if (mScaledBitmap != null)
+            {
+                mScaledBitmap.Dispose();
+                mScaledBitmap = null;
+            }
+            if (mBitmap != null)
+            {
+                mBitmap.Dispose();
+                mBitmap = null;
+            }
+        }
+
         protected virtual void Dispose(Boolean aDisposing)
         {
             if (aDisposing)

@@ -45,6 +45,22 @@ namespace bc {
          mNumberOfStepsLeft = 0;
       }
 
+      /// <summary>
+      /// Fades aLayeredForm from its present alpha to the end alpha in steps of the timer
+      /// interval.
+      /// </summary>
+      public void Start(SimpleLayeredForm_t aLayeredForm)
+      {
+         mLayeredForm = aLayeredForm;
+         mStartAlpha = aLayeredForm.Alpha;
+         mNumberOfStepsLeft = Math.Max(1, mTimeInMs / mTimerInterval);
+         mStep = (mEndAlpha - mStartAlpha) / (double)mNumberOfStepsLeft;
+         mStepSum = 0.0;
+         mTimer.Interval = mTimerInterval;
+         mTimer.Elapsed += new ElapsedEventHandler(HandleTimerTick);
+         mTimer.Start();
+      }
+
       public event EventHandler FadeComplete {
          [MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
          add {

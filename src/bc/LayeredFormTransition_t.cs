@@ -211,6 +211,80 @@ namespace bc {
          }
       }
 
+      /// <summary>
+      /// Starts the current state: fade in, move in timer steps, wait, fade out, then report the
+      /// transition complete. A missing fader skips its state.
+      /// </summary>
+      private void RunState()
+      {
+         switch (mCurrentState)
+         {
+            case TransitionStates_t.eFadeIn:
+               if (mFadeIn != null)
+               {
+                  mFadeIn.FadeComplete += new EventHandler(HandleFadeInComplete);
+                  mFadeIn.Start(mLayeredForm);
+               }
+               else
+               {
+                  mCurrentState = TransitionStates_t.eTransition;
+                  RunState();
+               }
+               break;
+
+            case TransitionStates_t.eTransition:
+               mNumSteps = Math.Max(1, mTransitionTimeInMs / mTimerInterval);
+               mNumberOfStepsLeft = mNumSteps;
+               OnStart();
+               mTimer.Interval = mTimerInterval;
+               mTimer.Elapsed += new ElapsedEventHandler(HandleTimerTick);
+               mTimer.Start();
+               break;
+
+            case TransitionStates_t.eWait:
+               mTimer.Interval = Math.Max(1, mWaitTimeInMs);
+               mTimer.Elapsed += new ElapsedEventHandler(HandleWaitTimerTick);
+               mTimer.Start();
+               break;
+
+            case TransitionStates_t.eFadeOut:
+               if (mFadeOut != null)
+               {
+                  mFadeOut.FadeComplete += new EventHandler(HandleFadeOutComplete);
+                  mFadeOut.Start(mLayeredForm);
+               }
+               else
+               {
+                  mCurrentState = TransitionStates_t.eFinished;
+                  RunState();
+               }
+               break;
+
+            default:
+               raise_TransitionComplete(this, EventArgs.Empty);
+               break;
+         }
+      }
+
+      /// <summary>
+      /// Stops the timer and lets go of the faders.
+      /// </summary>
+      private void Cleanup()
+      {
+         mTimer.Stop();
+         mTimer.Elapsed -= new ElapsedEventHandler(HandleTimerTick);
+         mTimer.Elapsed -= new ElapsedEventHandler(HandleWaitTimerTick);
+         mTimer.Dispose();
+         if (mFadeIn != null)
+         {
+            mFadeIn.FadeComplete -= new EventHandler(HandleFadeInComplete);
+         }
+         if (mFadeOut != null)
+         {
+            mFadeOut.FadeComplete -= new EventHandler(HandleFadeOutComplete);
+         }
+      }
+
       protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
       {
          if (aDisposing)

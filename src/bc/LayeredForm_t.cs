@@ -94,6 +94,18 @@ namespace bc {
          }
       }
 
+      /// <summary>
+      /// Disposes the background form unless its closing already did.
+      /// </summary>
+      private void Cleanup()
+      {
+         if (mBackground != null && !mBackground.IsDisposed)
+         {
+            mBackground.Dispose();
+         }
+         mBackground = null;
+      }
+
       protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
       {
          if (aDisposing)
@@ -115,6 +127,62 @@ namespace bc {
 
       private partial class Background_t : Form
       {
+         /// <summary>
+         /// The borderless window under aForeground that shows aBitmap (taken over) blended at the
+         /// foreground's alpha. It follows the foreground's load, size, alpha and closing.
+         /// </summary>
+         public Background_t(LayeredForm_t aForeground, Native.SafeBitmapHandle aBitmap)
+         {
+            mForeground = aForeground;
+            mBitmap = new Native.SafeBitmapHandle(aBitmap);
+            mScaledBitmap = new Native.SafeBitmapHandle();
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = mForeground.Location;
+            Size = mForeground.Size;
+            mForeground.Load += new EventHandler(HandleForegroundLoad);
+            mForeground.FormClosing += new FormClosingEventHandler(HandleForegroundClosing);
+            mForeground.AlphaChanged += new EventHandler(HandleForegroundAlphaChanged);
+            mForeground.SizeChanged += new EventHandler(HandleForegroundSizeChanged);
+         }
+
+         /// <summary>
+         /// Shows the bitmap stretched to the window and the whole window at the foreground's
+         /// alpha: the portable form of a per-pixel layered window.
+         /// </summary>
+         private void UpdateBlending()
+         {
+            Bitmap lSource = mBitmap.Get();
+            if (lSource != null && Width > 0 && Height > 0)
+            {
+               Bitmap lScaled = new Bitmap(Width, Height, PixelFormat.Format32bppArgb);
+               using (Graphics lGraphics = Graphics.FromImage(lScaled))
+               {
+                  lGraphics.DrawImage(lSource, new Rectangle(0, 0, Width, Height));
+               }
+               BackgroundImage = lScaled;
+               mScaledBitmap.Reset(lScaled);
+            }
+            Location = mForeground.Location;
+            Opacity = mForeground.Alpha / 255.0;
+         }
+
+         /// <summary>
+         /// Stops following the foreground.
+         /// </summary>
+         private void Cleanup()
+         {
+            if (mForeground != null)
+            {
+               mForeground.Load -= new EventHandler(HandleForegroundLoad);
+               mForeground.FormClosing -= new FormClosingEventHandler(HandleForegroundClosing);
+               mForeground.AlphaChanged -= new EventHandler(HandleForegroundAlphaChanged);
+               mForeground.SizeChanged -= new EventHandler(HandleForegroundSizeChanged);
+               mForeground = null;
+            }
+         }
+
          private const int WS_EX_LAYERED = 0x80000;
 
          private LayeredForm_t mForeground;

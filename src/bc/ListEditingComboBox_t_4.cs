@@ -206,6 +206,18 @@ void HandleAddSelected() {
     }
 }
 
+/// <summary>
+/// Browsing picks a file to link: its path becomes the entry's text.
+/// </summary>
+void HandleLinkBrowse() {
+    using (OpenFileDialog dialog = new OpenFileDialog()) {
+        dialog.CheckFileExists = true;
+        if (dialog.ShowDialog(FindForm()) == DialogResult.OK) {
+            mLinks.EditText = dialog.FileName;
+        }
+    }
+}
+
 void HandleLinkChanged() {
     mOpenLink.Enabled = mLinks.ValidEntry() ;
 

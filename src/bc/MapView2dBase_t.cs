@@ -98,14 +98,14 @@ namespace bc
 
         public override MarqueeIntf_t CreateMarquee(Point aStartPoint, Point aEndPoint)
         {
-            Marquee_t marquee = new Marquee_t(this, this, aStartPoint);
+            clr.Marquee_t marquee = new clr.Marquee_t(this, this, aStartPoint);
             marquee.Update(aEndPoint);
             return marquee;
         }
 
         public override MarqueeIntf_t CreateMarquee(Point aPoint)
         {
-            return new Marquee_t(this, this, aPoint);
+            return new clr.Marquee_t(this, this, aPoint);
         }
 
         public override RubberBandIntf_t CreateRubberBand(geo.Position_t* aStartPos, int aLineWidth)

@@ -452,6 +452,73 @@ namespace bc
 
 		#endregion
 
+		//******************************************************************************
+		// RepositionForm
+		//  
+		/// <summary>
+		/// Keeps the tray in the bottom-right corner of the parent control, on screen.
+		/// </summary>
+		private void RepositionForm()
+		{
+			if (mParentControl == null || mParentControl.IsDisposed)
+			{
+				return;
+			}
+
+			Rectangle lParentBounds = mParentControl.RectangleToScreen(mParentControl.ClientRectangle);
+			Location = new Point(lParentBounds.Right - Width, lParentBounds.Bottom - Height);
+		}
+
+		//******************************************************************************
+		// DisplayMessage
+		//  
+		/// <summary>
+		/// Shows aMessage in a balloon over the tray button.
+		/// </summary>
+		private void DisplayMessage(MinimizedFormTrayButton_t aButton, string aMessage)
+		{
+			if (!string.IsNullOrEmpty(aMessage) && aButton.Visible)
+			{
+				mMessageBalloonToolTip.Show(aMessage, aButton, aButton.Width / 2, aButton.Height / 2, 5000);
+			}
+		}
+
+		//******************************************************************************
+		// DisposeComponents
+		//  
+		/// <summary>
+		/// Stops following the parent and the notifier and releases the animators and tooltips.
+		/// </summary>
+		private void DisposeComponents()
+		{
+			if (mParentControl != null)
+			{
+				mParentControl.LocationChanged -= HandleParentMoved;
+				mParentControl.SizeChanged -= HandleParentMoved;
+			}
+			if (Owner != null)
+			{
+				Owner.LocationChanged -= HandleParentMoved;
+				Owner.SizeChanged -= HandleParentMoved;
+			}
+			if (mAnimator != null)
+			{
+				Module1.GetNotifier().TrayChanged -= HandleTrayChanged;
+				mAnimator.Dispose();
+				mAnimator = null;
+			}
+			if (mMinimizingAnimator != null)
+			{
+				mMinimizingAnimator.Dispose();
+				mMinimizingAnimator = null;
+			}
+			mMessageBalloonToolTip.Dispose();
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		#region Define virtual functions for behavior that is common to windows implementing this interface
 		//******************************************************************************
 		// Dispose

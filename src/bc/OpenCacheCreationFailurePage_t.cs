@@ -44,6 +44,16 @@ namespace bc
 		}// ctor
       #endregion
 
+      /// <summary>
+      /// Tells the user that the geocache was not created and that Back leads to its data again.
+      /// </summary>
+      private void Initialize()
+      {
+         mIcon.Image = System.Drawing.SystemIcons.Error.ToBitmap();
+         mPageHeaderLabel.Text = Module1.GetResManager2().GetString( "The geocache could not be created." );
+         mPageCaptionLabel.Text = Module1.GetResManager2().GetString( "Click Back to check the geocache and send it again." );
+      }
+
       #region Public Methods
       public override void SetDefaultState()
       {

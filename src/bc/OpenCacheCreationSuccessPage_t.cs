@@ -33,6 +33,18 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Tells the user that the geocache was created; the link leads to it online when the
+        /// service gave its address.
+        /// </summary>
+        private void Initialize()
+        {
+            this.mIcon.Image = System.Drawing.SystemIcons.Information.ToBitmap();
+            this.mPageHeaderLabel.Text = Module1.GetResManager2().GetString( "The geocache was created." );
+            this.mPageCaptionLabel.Text = Module1.GetResManager2().GetString( "It is not published until you edit and publish it online." );
+            this.mEditAndPublishCacheLink.Text = Module1.GetResManager2().GetString( "Edit and publish the geocache online" );
+        }
+
         ///<remarks>Properties</remarks>
         
         public override void SetDefaultState()

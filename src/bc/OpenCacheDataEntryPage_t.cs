@@ -184,6 +184,56 @@ namespace bc
         }
         
         /// <summary>
+        /// Sets the warning shown while the name or the type is missing.
+        /// </summary>
+        protected void InitializeControlTextFromResources()
+        {
+            this.mIncompleteInfoWarning = Module1.GetResManager2().GetString( "Please enter a name and choose a type for the geocache." );
+        }
+
+        /// <summary>
+        /// The new geocache starts with the name of the waypoint it is made from.
+        /// </summary>
+        protected void InitializeFormGeocacheData()
+        {
+            WaypointTag_t lWaypoint = this.mParentDialog.WaypointTag;
+            if( lWaypoint != null )
+            {
+                this.mCacheNameTextBox.Text = lWaypoint.Name;
+                this.mGeocacheNameString = lWaypoint.Name;
+            }
+        }
+
+        /// <summary>
+        /// Shows where the geocache lies: the position of its waypoint, which cannot be edited
+        /// here.
+        /// </summary>
+        private unsafe void UpdateCoordinatesTextBox()
+        {
+            WaypointTag_t lWaypoint = this.mParentDialog.WaypointTag;
+            PositionTag_t lPosition = ( lWaypoint != null ) ? lWaypoint.Position : null;
+            if( lPosition == null || !lPosition.IsValid )
+            {
+                this.mCoordinatesTextBox.Text = string.Empty;
+                return;
+            }
+            // A position is latitude then longitude, in semicircles.
+            geo.Position_t lNative;
+            ( ( int* )&lNative )[ 0 ] = lPosition.Latitude;
+            ( ( int* )&lNative )[ 1 ] = lPosition.Longitude;
+            this.mCoordinatesTextBox.Text = Module1.PositionText( &lNative );
+        }
+
+        /// <summary>
+        /// Keeps the chosen type's name, which is what the page hands on.
+        /// </summary>
+        private void HandleCacheTypeChanged( object sender, EventArgs e )
+        {
+            object lItem = this.mCacheTypeComboBox.SelectedItem;
+            this.mGeocacheTypeString = ( lItem != null ) ? lItem.ToString() : string.Empty;
+        }
+
+        /// <summary>
         /// Adds cache types 0 to 3, leaving out the waypoint type, and preselects the traditional
         /// type so a type is always chosen by default.
         /// </summary>

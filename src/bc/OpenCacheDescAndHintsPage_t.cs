@@ -179,6 +179,17 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Labels the fields and sets the warning shown when the description is missing.
+		/// </summary>
+		protected void InitializeControlTextFromResources()
+		{
+			mDescriptionLabel.Text = Module1.GetResManager2().GetString( "Description" );
+			mHintLabel.Text = Module1.GetResManager2().GetString( "Hint" );
+			mTagsLabel.Text = Module1.GetResManager2().GetString( "Tags" );
+			mIncompleteInfoWarning = Module1.GetResManager2().GetString( "Please enter a description of the geocache." );
+		}
+
+		/// <summary>
 		///	Initialize geocache description
 		///	From existing description in the case of updating an existing cache
 		/// </summary>

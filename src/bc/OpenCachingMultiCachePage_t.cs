@@ -217,6 +217,14 @@ namespace bc
 		}
 		#endregion
 
+		/// <summary>
+		/// Sets the warning shown while the list holds no geocache.
+		/// </summary>
+		private void Initialize()
+		{
+			mIncompleteInfoWarning = Module1.GetResManager2().GetString( "Please add at least one geocache to the list." );
+		}
+
 		//------------------------------------------------------------------
         // Are there more than 0 caches in the list?
 		//------------------------------------------------------------------

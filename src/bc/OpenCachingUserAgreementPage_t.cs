@@ -144,6 +144,26 @@ namespace bc
         ////////////////////////////////////////////////////////////////////////
         
         /// <summary>
+        /// Sets the warning shown while a confirmation is missing; the labels come from the
+        /// page's resources.
+        /// </summary>
+        private void InitializeControlTextFromResources()
+        {
+            mIncompleteInfoWarning = Module1.GetResManager2().GetString("Please confirm all of the statements before you continue.");
+        }
+
+        /// <summary>
+        /// The geocache code is asked for only when the user owns the cache on another site, so
+        /// the box starts as the checkbox says and empty.
+        /// </summary>
+        private void InitializeOtherSiteInfo()
+        {
+            mGeocacheCode = String.Empty;
+            mGeocacheCodeTextBox.Text = String.Empty;
+            mGeocacheCodeTextBox.Enabled = mOtherSiteOwnershipCheckBox.Checked;
+        }
+
+        /// <summary>
         /// Handler for checked changed event for this dialog's other site ownership checkbox
         /// </summary>
         private void HandleOtherSiteOwnershipCheckedChanged(Object sender, EventArgs e)

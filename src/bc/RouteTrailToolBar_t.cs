@@ -114,6 +114,48 @@ namespace bc
 				e.Cancel = true;
 		}
 
+		/// <summary>
+		/// Shows the route's named trail on the first item; a route with no trail hides that item
+		/// and its separator, cannot be cleared, and a click on the button finds trails instead.
+		/// </summary>
+		protected virtual void HandleTrailChanged(object sender, EventArgs e)
+		{
+			string trail = mRouteTag != null ? mRouteTag.TrailName : string.Empty;
+			bool hasTrail = !string.IsNullOrEmpty(trail);
+
+			if (mToolStripDropDown.DropDownItems.Count == 4)
+			{
+				mToolStripDropDown.DropDownItems[0].Text = trail;
+				mToolStripDropDown.DropDownItems[0].Visible = hasTrail;
+				mToolStripDropDown.DropDownItems[1].Visible = hasTrail;
+				mToolStripDropDown.DropDownItems[2].Enabled = hasTrail;
+			}
+			mToolStripDropDown.Text = hasTrail ? trail : string.Empty;
+			mLaunchFindOnClick = !hasTrail;
+		}
+
+		protected virtual void HandleTrailClearClicked(object sender, EventArgs e)
+		{
+			if (mRouteTag != null)
+			{
+				mRouteTag.ClearTrail();
+			}
+		}
+
+		/// <summary>
+		/// Lets go of the route and the handlers hooked in the constructor.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			HideTrailOptions();
+			mToolStripDropDown.Click -= HandleToolStripClicked;
+			mToolStripDropDown.DropDown.Opening -= HandleToolStripOpening;
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		private void InitializeComponent()
 		{
             ComponentResourceManager resources = new ComponentResourceManager(typeof(RouteTrailToolBar_t));

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using Global = global::Module1;
 
 namespace bc
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Global = global::Module1;
 
 namespace bc
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Native;
+using Global = global::Module1;
 
 namespace bc
 {

@@ -84,6 +84,13 @@ namespace bc {
 			}
 		}
 
+		/// <summary>
+		/// Unhooks what Initialize hooked.
+		/// </summary>
+		private void ReleaseResources() {
+			Module1.GetFindControllerInstance().SupportedTypesChanged -= new System.EventHandler( this.HandleSupportedTypesChanged );
+		}
+
 		protected override void Dispose( bool disposing ) {
 			if ( disposing ) {
 				try {

@@ -341,6 +341,20 @@ namespace bc {
 			mMovePointMenuItem.Enabled = mController.MovePointToolEnabled;
 		}
 
+		/// <summary>
+		/// Unhooks what Initialize hooked on the drawing tool controller.
+		/// </summary>
+		private void ReleaseResources() {
+			if ( mController != null ) {
+				mController.CreateToolEnabledChanged -= new DrawingToolsHandler_t(HandleCreateToolEnabledChanged);
+				mController.DivideToolEnabledChanged -= new DrawingToolsHandler_t(HandleDivideToolEnabledChanged);
+				mController.EraseToolEnabledChanged -= new DrawingToolsHandler_t(HandleEraseToolEnabledChanged);
+				mController.InsertToolEnabledChanged -= new DrawingToolsHandler_t(HandleInsertToolEnabledChanged);
+				mController.MovePointToolEnabledChanged -= new DrawingToolsHandler_t(HandleMovePointToolEnabledChanged);
+				mController = null;
+			}
+		}
+
 		protected override void Dispose( bool disposing ) {
 			if ( disposing ) {
 				try {

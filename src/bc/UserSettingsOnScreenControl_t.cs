@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Global = global::Module1;
 
 namespace bc
 {

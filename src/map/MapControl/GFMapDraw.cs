@@ -20,14 +20,14 @@ namespace Map.MapControl
 
     internal partial class FolderDataListCache_t : IDisposable
     {
-        private class TrackKey_t : KeyTag_t
+        private class TrackKey_t : bc.FolderDataListCache_t.KeyTag_t
         {
             /// <summary>
             /// The track id is passed on as a generic key pointer, and eTrack records its real
             /// kind. U1 marshals the bool as one byte.
             /// </summary>
             public unsafe TrackKey_t(gdb.TrackId_t* aName, [MarshalAs(UnmanagedType.U1)] bool isFromDb)
-                : base((gdb.Key_t*)aName, FolderDataListCache_t.KeyType_t.eTrack)
+                : base((gdb.Key_t*)aName, bc.FolderDataListCache_t.KeyType_t.eTrack)
             {
             }
         }
