@@ -541,7 +541,7 @@ internal partial class Module1
 	/// A rect stores two minimum ints at offsets 0 and 4 and two maximum ints at offsets 8 and 12;
 	/// all four are set to 0.
 	/// </summary>
-	internal unsafe static void ResetRectBounds(od* aThis, od.Rect* a_rect)
+	internal unsafe static void ResetRectBounds(NativeStd.WaypointRTree* aThis, od.Rect* a_rect)
 	{
 		int num = 0;
 		while (num < 2)
@@ -557,7 +557,7 @@ internal partial class Module1
 	/// minimum fill, and marks each of the a_maxRects entries as unassigned (-1) with a zero at
 	/// offset 44. a_maxRects must not exceed the space reserved for those arrays.
 	/// </summary>
-	internal unsafe static void InitPartitionVars(od* aThis, od.PartitionVars* a_parVars, int a_maxRects, int a_minFill)
+	internal unsafe static void InitPartitionVars(NativeStd.WaypointRTree* aThis, od.PartitionVars* a_parVars, int a_maxRects, int a_minFill)
 	{
 		*(int*)((byte*)a_parVars + 84) = 0;
 		*(int*)((byte*)a_parVars + 80) = 0;
@@ -657,7 +657,7 @@ internal partial class Module1
 	/// squared half-diagonal, and scales by the factor at offset 16 of aThis. Example: a 2x4 rect
 	/// gives (4 + 16) * 0.25 = 5 times that factor.
 	/// </summary>
-	internal unsafe static double ComputeRectCost(od* aThis, od.Rect* a_rect)
+	internal unsafe static double ComputeRectCost(NativeStd.WaypointRTree* aThis, od.Rect* a_rect)
 	{
 		double num = 0.0;
 		int num2 = 0;
@@ -674,7 +674,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static double GetRectCost(od* aThis, od.Rect* a_rect)
+	internal unsafe static double GetRectCost(NativeStd.WaypointRTree* aThis, od.Rect* a_rect)
 	{
 		double num = ComputeRectCost(aThis, a_rect);
 		return num;
@@ -684,7 +684,7 @@ internal partial class Module1
 	/// Entries assigned 0 go to node A and entries assigned 1 go to node B; entries still at -1 are
 	/// skipped. Branches are 28 bytes apart, starting at offset 136.
 	/// </summary>
-	internal unsafe static void AssignBranchesToNodes(od* aThis, od.Node* a_nodeA, od.Node* a_nodeB, od.PartitionVars* a_parVars)
+	internal unsafe static void AssignBranchesToNodes(NativeStd.WaypointRTree* aThis, od.Node* a_nodeA, od.Node* a_nodeB, od.PartitionVars* a_parVars)
 	{
 		int num = 0;
 		while (num < *(int*)((byte*)a_parVars + 36))

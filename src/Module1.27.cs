@@ -777,7 +777,7 @@ internal partial class Module1
 
   internal static unsafe Folder_t.FolderType_t GetFolderType(Folder_t* a)
   {
-    Folder_t.FolderType_t folderType = (Folder_t.FolderType_t) *(int*) ((byte*) a + 128);
+    Folder_t.FolderType_t folderType = (Folder_t.FolderType_t) (*(int*) ((byte*) a + 128));
     return folderType;
   }
 
@@ -824,7 +824,7 @@ internal partial class Module1
           }
           index = aFolderImageList.Images.IndexOfKey("Colorado.png");
           break;
-        case Device_t.IconType_t.eUsbGps:
+        case Device_t.IconType_t.UsbGps:
           index = aFolderImageList.Images.IndexOfKey("Rhino.png");
           break;
         case Device_t.IconType_t.eRemovable:
@@ -833,7 +833,7 @@ internal partial class Module1
         case Device_t.IconType_t.eDataCardProgrammer:
           index = aFolderImageList.Images.IndexOfKey("DataCardProgrammer.png");
           break;
-        case Device_t.IconType_t.eNuvi:
+        case Device_t.IconType_t.CarDevice:
           index = aFolderImageList.Images.IndexOfKey("Nuvi.png");
           break;
         case Device_t.IconType_t.eColorado:
@@ -848,7 +848,7 @@ internal partial class Module1
         case Device_t.IconType_t.eOregon:
           index = aFolderImageList.Images.IndexOfKey("Oregon.png");
           break;
-        case Device_t.IconType_t.eZumo:
+        case Device_t.IconType_t.Motorbike:
           index = aFolderImageList.Images.IndexOfKey("Zumo.png");
           break;
       }

@@ -574,13 +574,13 @@ internal partial class Module1
                 result = Device_t.IconType_t.eChartplotter;
                 break;
             case DorlerenXmlDevice_t.DeviceModelType_t.eNuvi:
-                result = Device_t.IconType_t.eNuvi;
+                result = Device_t.IconType_t.CarDevice;
                 break;
             case DorlerenXmlDevice_t.DeviceModelType_t.eOregon:
                 result = Device_t.IconType_t.eOregon;
                 break;
             case DorlerenXmlDevice_t.DeviceModelType_t.eZumo:
-                result = Device_t.IconType_t.eZumo;
+                result = Device_t.IconType_t.Motorbike;
                 break;
             case DorlerenXmlDevice_t.DeviceModelType_t.eRecHandheld:
                 result = Device_t.IconType_t.eRecHandheld;

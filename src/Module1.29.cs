@@ -347,11 +347,11 @@ internal partial class Module1
             break;
             case 1: icon = bc.Device_t.IconType_t.eChartplotter;
             break;
-            case 3: icon = bc.Device_t.IconType_t.eNuvi;
+            case 3: icon = bc.Device_t.IconType_t.CarDevice;
             break;
             case 5: icon = bc.Device_t.IconType_t.eColorado;
             break;
-            case 6: icon = bc.Device_t.IconType_t.eZumo;
+            case 6: icon = bc.Device_t.IconType_t.Motorbike;
             break;
             case 7: icon = bc.Device_t.IconType_t.eRecHandheld;
             break;

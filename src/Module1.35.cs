@@ -698,7 +698,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void DestroyMatrixBaseStorage(mat.MatrixBase *matrix) {
-    ReleaseNodeTree((NodeTree*)(matrix));
+    DestroyNodeTree((NativeStd.NodeTree*)((NodeTree*)(matrix)));
   }
 
   internal static unsafe NativeStd.HashedContainer.iterator *InitHashedBeginIterator(NativeStd.HashedContainer *container, NativeStd.HashedContainer.iterator *iterator) {

@@ -123,7 +123,7 @@ partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsYSeriesEmpty(NativeStd.YSeriesVector* self) {
         int flag;
-        if ((GetYSeriesCount(self)) == 0) {
+        if ((plt.Module1.GetYSeriesCount(self)) == 0) {
             flag = 1;
         } else {
             flag = 0;
@@ -301,12 +301,12 @@ partial class Module1 {
         return value;
     }
     internal static unsafe NativeStd.PointerListIterator* GetPointerListBegin(NativeStd.PointerList* self, NativeStd.PointerListIterator* iterator) {
-        SetPointerListIteratorState(iterator, *(NativeStd.RouteList.const_iterator**)((int)(self) + 12), (NativeStd._Container_base_aux*)self);
+        plt.Module1.SetPointerListIteratorState(iterator, *(NativeStd.RouteList.const_iterator**)((int)(self) + 12), (NativeStd._Container_base_aux*)self);
         NativeStd.PointerListIterator* result = iterator;
         return result;
     }
     internal static unsafe NativeStd.PointerListIterator* GetPointerListEnd(NativeStd.PointerList* self, NativeStd.PointerListIterator* iterator) {
-        SetPointerListIteratorState(iterator, *(NativeStd.RouteList.const_iterator**)((int)(self) + 16), (NativeStd._Container_base_aux*)self);
+        plt.Module1.SetPointerListIteratorState(iterator, *(NativeStd.RouteList.const_iterator**)((int)(self) + 16), (NativeStd._Container_base_aux*)self);
         NativeStd.PointerListIterator* result = iterator;
         return result;
     }
@@ -487,7 +487,7 @@ partial class Module1 {
         return result;
     }
     internal static unsafe bc.ProfilePlotBase_t.DataSeriesInfo_t* GetCurrentDataSeries(NativeStd.PlotInfoIterator2* self) {
-        bc.ProfilePlotBase_t.DataSeriesInfo_t* value = GetDataSeriesAt(self);
+        bc.ProfilePlotBase_t.DataSeriesInfo_t* value = plt.Module1.GetDataSeriesAt(self);
         return value;
     }
     internal static unsafe plt.AreaPlotParam_t* DereferenceAreaPlotIterator(NativeStd.AreaPlotVector* self) {

@@ -109,7 +109,7 @@ internal partial class Module1
     // Needed for drop-down list boxes
     DrawDropDownArrow(aGraphics, ref leftHandSide, aItem);
 
-    if (aItem.BranchStyle != TreeViewLineStyles.None)
+    if (aItem.BranchStyle != RenderUtilItem_t.BranchStyle_t.eNone)
     {
       DrawBranchLine(aGraphics, ref leftHandSide, aItem);
     }

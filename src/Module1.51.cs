@@ -468,7 +468,7 @@ internal unsafe partial class Module1
         {
             if (HasEvents(a))
             {
-                System.IDisposable b = ReadHandleTarget((GcHandleSlot2*)a);
+                System.IDisposable b = ReadHandleTarget((GcHandleSlot2*)a) as System.IDisposable;
                 int c;
                 if (b != null)
                 {

@@ -63,7 +63,7 @@ unsafe internal partial class Module1
     /// slots start at +8. Returns false when the branch fitted; the nodes the partition fills
     /// always have room, a full node would need a split.
     /// </summary>
-    internal static bool tow(od* aThis, od.Branch* a_branch, od.Node* a_node, od.Node** a_newNode)
+    internal static bool tow(NativeStd.WaypointRTree* aThis, od.Branch* a_branch, od.Node* a_node, od.Node** a_newNode)
     {
         int lCount = *(int*)a_node;
         if (lCount >= 8)

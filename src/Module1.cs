@@ -450,7 +450,7 @@ partial class Module1 {
   internal static unsafe void ResetRoutePlan(Interop.GcHandleSlot* a, bc.ActiveRoutePlan_t _new_ptr) {
     if ((object)ResolveGcHandleTarget((GcHandle*)a) != (object)_new_ptr) {
       if (HasRoutePlan(a)) {
-        System.IDisposable b = ResolveGcHandleTarget((GcHandle*)a);
+        System.IDisposable b = ResolveGcHandleTarget((GcHandle*)a) as System.IDisposable;
         int c;
         if (b != null) {
           b.Dispose();

@@ -1190,6 +1190,12 @@ internal partial class Module1
 		bool b = c != 0;
 		return b;
 	}
+
+	/// <summary>
+	/// The same folded function as the TreeMap one: the collection's element count sits at offset 28 too.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsEmpty(global::NativeStd.NativeCollectionView* a) => IsEmpty((global::NativeStd.TreeMap*)a);
 	
 	internal static unsafe global::NativeStd.NodeValue* ToNodeBase(global::NativeStd.TreeMap.const_iterator* a)
 	{

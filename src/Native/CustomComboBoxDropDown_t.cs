@@ -175,6 +175,29 @@ namespace Native
 		private Form mForm;
 		private Timer mTimer;
 
+		/// <summary>
+		/// Unhooks the combo box and the control, and disposes the timer and the popup form that
+		/// this instance made (the form disposes the control it hosts).
+		/// </summary>
+		private void ReleaseResources()
+		{
+			mTimer.Enabled = false;
+			mTimer.Tick -= HandleTimerTick;
+			mTimer.Dispose();
+			if (mComboBox != null)
+			{
+				mComboBox.DropDown -= HandleComboDropDown;
+			}
+			if (mControl != null)
+			{
+				mControl.Click -= HandleControlClick;
+				mControl.KeyDown -= HandleControlKeyDown;
+				mControl.LostFocus -= HandleControlLostFocus;
+				mControl.VisibleChanged -= HandleControlVisibilityChanged;
+			}
+			mForm.Dispose();
+		}
+
 		#region IDisposable Members
 
 		protected virtual void Dispose(bool aDisposing)

@@ -62,6 +62,26 @@ namespace Native
         }
 
         /// <summary>
+        /// Gets the UTC time value represented by this control: the shown wall time less the offset
+        /// </summary>
+        public DateTime Utc
+        {
+            get
+            {
+                return DateTime.SpecifyKind(this.Value - this.mUtcOffset, DateTimeKind.Utc);
+            }
+        }
+
+        /// <summary>
+        /// Sets the time on this control from UTC time and the offset from UTC to show it in
+        /// </summary>
+        public void SetTime(DateTime aUtcTime, TimeSpan aUtcOffset)
+        {
+            this.mUtcOffset = aUtcOffset;
+            this.Value = DateTime.SpecifyKind(aUtcTime + aUtcOffset, DateTimeKind.Unspecified);
+        }
+
+        /// <summary>
         /// Default Constructor
         /// </summary>
         public DateTimePicker_t()

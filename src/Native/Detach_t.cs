@@ -8,6 +8,30 @@ internal partial class Detach_t : IDisposable
     private DetachRequest_t mRequest;
 
     /// <summary>
+    /// Detaches aHandler from the event named aEventName of aObject until this instance is
+    /// disposed; the request is listed in sRequestsList meanwhile.
+    /// </summary>
+    public Detach_t(System.Object aObject, String aEventName, Delegate aHandler)
+    {
+        mRequest = new DetachRequest_t(aObject, aEventName, aHandler);
+        mRequest.RemoveEventHandler();
+        sRequestsList.Add(mRequest);
+    }
+
+    /// <summary>
+    /// Attaches the handler again, unless CancelReattach was called.
+    /// </summary>
+    private void DisposeManaged()
+    {
+        if (mRequest != null)
+        {
+            sRequestsList.Remove(mRequest);
+            mRequest.AddEventHandler();
+            mRequest = null;
+        }
+    }
+
+    /// <summary>
     /// Drops the pending request so it is never re-added; after this call mRequest is null, so a
     /// second call removes nothing.
     /// </summary>

@@ -29,6 +29,14 @@ namespace Native
 			GC.SuppressFinalize(this);
 		}
 		
+		/// <summary>
+		/// The interface's own destructor: it holds nothing but mRegion, which Dispose releases
+		/// after it; derived classes tear down their own parts in their Dispose.
+		/// </summary>
+		private void OnDispose()
+		{
+		}
+
 		protected readonly RegionHandle mRegion;
 	}
 }

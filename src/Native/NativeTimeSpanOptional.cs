@@ -33,6 +33,27 @@ namespace Native
             return lIsKnown;
         }
 
+        /// <summary>
+        /// Copies *aValue in: in place when known, otherwise into new storage that this instance
+        /// owns, as NativeInt32Optional does.
+        /// </summary>
+        public unsafe void Value(Globals.TimeSpan_t* aValue)
+        {
+            if (IsKnown())
+            {
+                *mValue = *aValue;
+            }
+            else
+            {
+                Globals.TimeSpan_t* lValue = (Globals.TimeSpan_t*)Module1.@new((uint)sizeof(Globals.TimeSpan_t));
+                if (lValue != null)
+                {
+                    *lValue = *aValue;
+                }
+                mValue = lValue;
+            }
+        }
+
         public unsafe void MakeUnknown()
         {
             // Nulled after delete so a second call or Dispose does not free twice.

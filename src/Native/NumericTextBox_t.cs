@@ -249,6 +249,45 @@ base.OnValidating(e);
 }
 
 
+/// <summary>
+/// Reads the typed text: a number within [Minimum, Maximum], or an empty text when AllowEmpty
+/// (read as 0), becomes the value (raising ValueChanged when it changes) and true is returned;
+/// otherwise the value stays and false is returned. The text itself is left as typed.
+/// </summary>
+bool CustomValidation()
+{
+decimal lValue = 0;
+if (this.Text.Length == 0)
+{
+if (!this.mAllowEmpty)
+{
+return false;
+}
+}
+else if (!decimal.TryParse(this.Text, NumberStyles.Number, NumberFormatInfo.CurrentInfo, out lValue))
+{
+return false;
+}
+
+lValue = decimal.Round(lValue, this.DecimalPlaces);
+if (lValue < this.Minimum || lValue > this.Maximum)
+{
+return false;
+}
+
+if (lValue != this.mValue)
+{
+this.mValue = lValue;
+var handler = this.ValueChanged;
+if (handler != null)
+{
+handler(this, System.EventArgs.Empty);
+}
+}
+return true;
+}
+
+
 void InvalidInputWarning()
 {
 if (mToolTip != null)

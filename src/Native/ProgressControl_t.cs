@@ -9,7 +9,7 @@ namespace Native
     /// Windows Forms timers. When finished it waits for the highlight pass and the duration
     /// interval, then tells the listener.
     /// </summary>
-    public class ProgressControl_t : IDisposable
+    public partial class ProgressControl_t : IDisposable
     {
         public interface Listener_t
         {
@@ -150,7 +150,7 @@ namespace Native
         /// Timers must exist before Register and Reset, which touch them. The control is attached
         /// last, so UIEvents only ever sees a reset control.
         /// </summary>
-        public unsafe ProgressControl_t(UIEvents_t aUIEvents, AbortIntf_t* aAbortHandler, Listener_t aListener)
+        internal unsafe ProgressControl_t(UIEvents_t aUIEvents, AbortIntf_t* aAbortHandler, Listener_t aListener)
         {
             mUIEvents = aUIEvents;
             mAbortHandler = aAbortHandler;
@@ -163,7 +163,7 @@ namespace Native
             mUIEvents.AttachProgressControl(this, aListener);
         }
 
-        public unsafe ProgressControl_t(AbortIntf_t* aAbortHandler, Listener_t aListener)
+        internal unsafe ProgressControl_t(AbortIntf_t* aAbortHandler, Listener_t aListener)
         {
             mUIEvents = null;
             mAbortHandler = aAbortHandler;
@@ -490,7 +490,7 @@ namespace Native
             mIsShowingMessage = true;
         }
 
-        public unsafe void ShowMessage(NativeStd.NativeString* aMessage)
+        internal unsafe void ShowMessage(NativeStd.NativeString* aMessage)
         {
             ShowMessage(Module1.ToManagedString(aMessage));
         }
@@ -501,7 +501,7 @@ namespace Native
             mIsShowingMessage = false;
         }
 
-        public unsafe void ShowStatus(NativeStd.NativeString* aMessage)
+        internal unsafe void ShowStatus(NativeStd.NativeString* aMessage)
         {
             ShowStatus(Module1.ToManagedString(aMessage));
         }

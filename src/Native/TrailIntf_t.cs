@@ -22,6 +22,13 @@ internal abstract partial class TrailIntf_t : IDisposable
          }
       }
    }
+   /// <summary>
+   /// The interface's own destructor: it holds nothing but mSegments, which Dispose releases
+   /// after it; derived classes tear down their own parts in their Dispose.
+   /// </summary>
+   private void azqy()
+   {
+   }
    public void Dispose ()
    {
       Dispose(true);

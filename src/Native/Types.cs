@@ -11,7 +11,7 @@ namespace Native
     {
         private static unsafe void* mcFinalizedPtr;
         private unsafe fnd.ResultIntf_t* mPtr;
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
         {
             // An explicit dispose resets to the empty state, while the finalizer path resets to
             // -1, the same all-ones value as mcFinalizedPtr.
@@ -336,7 +336,7 @@ namespace bc
         /// an earlier one throws: image reset, image holder, image item, and finally the result
         /// handle.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
         {
             if (dummy)
             {

@@ -199,6 +199,28 @@ namespace bc
             mSaveButton.Enabled = (byte)num != 0;
         }
 
+        /// <summary>
+        /// Drops the name and position bindings and the handler, then the designer components.
+        /// </summary>
+        private void Destroy()
+        {
+            mAnnotationTextBox.TextChanged -= HandleAnnotationTextBoxTextChanged;
+            if (mNameBinding != null)
+            {
+                mNameTextbox.DataBindings.Remove(mNameBinding);
+                mNameBinding = null;
+            }
+            if (mPositionBinding != null)
+            {
+                mPositionTextBox.DataBindings.Remove(mPositionBinding);
+                mPositionBinding = null;
+            }
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

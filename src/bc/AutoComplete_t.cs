@@ -79,7 +79,7 @@ namespace bc
 			mTextBox = aTextBox;
 			mTextBox.TextChanged += new EventHandler(HandleTextBoxUpdate);
 
-			mList = new SuggestionList_t(VancouverUnmanaged.HandleToWindow(BootstrapUnmanaged.MainWindowHandle()));
+			mList = new SuggestionList_t(Module1.GetApplication().MainWindowHandle);
 			mList.SelectedItemClicked += new EventHandler(HandleSelectedItemClicked);
 			mList.SelectedIndexChanged += new EventHandler(HandleSelectedIndexChanged);
 		}
@@ -175,6 +175,28 @@ namespace bc
 			// One-shot: the timer is stopped before the search so it fires once per pause.
 			mTimer.Enabled = false;
 			RequestItems();
+		}
+
+		/// <summary>
+		/// Detaches from the text box and releases the suggestion list and the timer.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			mTimer.Enabled = false;
+			mTimer.Tick -= new EventHandler(HandleTimerTick);
+			mTimer.Dispose();
+			if (mTextBox != null)
+			{
+				mTextBox.TextChanged -= new EventHandler(HandleTextBoxUpdate);
+				mTextBox = null;
+			}
+			if (mList != null)
+			{
+				mList.SelectedItemClicked -= new EventHandler(HandleSelectedItemClicked);
+				mList.SelectedIndexChanged -= new EventHandler(HandleSelectedIndexChanged);
+				mList.Dispose();
+				mList = null;
+			}
 		}
 
 		protected virtual void Dispose(bool aDisposing)

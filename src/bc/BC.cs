@@ -119,6 +119,26 @@ using System.Windows.Forms;
         }
         private System.ComponentModel.ComponentResourceManager mResources = new System.ComponentModel.ComponentResourceManager(typeof(RatingPictureBox_t));
         private string mRating = "0";
+        /// <summary>
+        /// The star picture is this control's own; the tool tip belongs to the owner and only
+        /// loses this control's hint.
+        /// </summary>
+        private void ReleaseComponents()
+        {
+            MouseEnter -= new EventHandler(HandleMouseEnter);
+            MouseLeave -= new EventHandler(HandleMouseLeave);
+            if (mToolTip != null)
+            {
+                mToolTip.SetToolTip(this, null);
+                mToolTip = null;
+            }
+            if (Image != null)
+            {
+                System.Drawing.Image image = Image;
+                Image = null;
+                image.Dispose();
+            }
+        }
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             try {

@@ -127,6 +127,37 @@ namespace bc
             this.PerformLayout();
         }
 
+        /// <summary>
+        /// The follow modes, in the order of FollowMode_t (the index is the mode), starting at
+        /// the contacts list's current mode.
+        /// </summary>
+        private void Initialize()
+        {
+            mFollowModeComboBox.Items.Clear();
+            mFollowModeComboBox.Items.Add(Module1.GetResManager2().GetString("Follow None"));
+            mFollowModeComboBox.Items.Add(Module1.GetResManager2().GetString("Follow Selected"));
+            mFollowModeComboBox.Items.Add(Module1.GetResManager2().GetString("Follow Both"));
+            mFollowModeComboBox.Items.Add(Module1.GetResManager2().GetString("Follow Base Station"));
+            mFollowModeComboBox.SelectedIndex = (int)mContacts.FollowMode;
+        }
+
+        /// <summary>
+        /// Ends the subscriptions of the constructor, then the designer components.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            Module1.GetSelection().Events().DisplayGroupSelectionChanged -= HandleSelectedDisplayGroupChanged;
+            if (mCurrentBaseStationGps != null)
+            {
+                mCurrentBaseStationGps.ContactsUpdated -= HandleContactsUpdated;
+                mCurrentBaseStationGps = null;
+            }
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         unsafe void HandleContactsUpdated(NativeStd.ContactSnapshotList* aAddedContacts, NativeStd.ContactSnapshotList* aRemovedContacts)
         {
             mContacts.UpdateContacts(aAddedContacts, aRemovedContacts);

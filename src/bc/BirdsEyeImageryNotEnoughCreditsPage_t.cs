@@ -157,6 +157,14 @@ namespace bc
             PerformLayout();
         }
 
+        private void DisposeComponents()
+        {
+           if ( components != null )
+           {
+              components.Dispose();
+           }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

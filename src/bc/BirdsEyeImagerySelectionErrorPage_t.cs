@@ -81,6 +81,14 @@ namespace bc
          PerformLayout();
       }
 
+      private void ReleaseResources()
+      {
+         if ( components != null )
+         {
+            components.Dispose();
+         }
+      }
+
       /// <summary>
       /// ReleaseResources runs only on explicit disposal, and the finally block makes sure base
       /// disposal still happens if it throws.

@@ -117,6 +117,14 @@ namespace bc
       }
 
      
+      private void ReleaseResources()
+      {
+         if ( components != null )
+         {
+            components.Dispose();
+         }
+      }
+
       protected override void Dispose( bool disposing )
       {
          if ( disposing )

@@ -13,6 +13,38 @@ internal class DeviceOptionPanel_t : OptionPanel_t
   private RadioButton mGpxFormat;
   private RadioButton mAdmFormat;
 
+  /// <summary>
+  /// Shows the user's device options: automatic switching to a map device's maps, and whether
+  /// data on removable media is written as GPX files or as ADM files.
+  /// </summary>
+  public DeviceOptionPanel_t()
+  {
+    bool constructed = false;
+    try
+    {
+      this.InitializeComponent();
+      ApplicationOptions_t options = Module1.GetUserSettings().ApplicationOptions;
+      this.mAutoMapSwitchCheck.Checked = options.SwitchToMapDeviceAutomatically;
+      this.mGpxFormat.Checked = options.RemovableMediaTransferMode == ApplicationOptions_t.RemovableMediaTransferMode_t.eGpx;
+      this.mAdmFormat.Checked = !this.mGpxFormat.Checked;
+      constructed = true;
+    }
+    finally
+    {
+      if (!constructed)
+        base.Dispose(true);
+    }
+  }
+
+  /// <summary>
+  /// Writes the panel's choices into aOptions; nothing here can be invalid.
+  /// </summary>
+  public override void UpdateAppOptions(ApplicationOptions_t aOptions, CancelEventArgs e)
+  {
+    aOptions.SwitchToMapDeviceAutomatically = this.mAutoMapSwitchCheck.Checked;
+    aOptions.RemovableMediaTransferMode = this.mGpxFormat.Checked ? ApplicationOptions_t.RemovableMediaTransferMode_t.eGpx : ApplicationOptions_t.RemovableMediaTransferMode_t.eAdm;
+  }
+
   public override string Description => Module1.GetResManager2().GetString("Change device options");
 
   public override Image Icon => Module1.GetResManager().Image("DeviceOptionPanelIcon");

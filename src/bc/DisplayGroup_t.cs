@@ -570,6 +570,14 @@ namespace bc
 			mProgressControl = null;
 		}
 
+		/// <summary>
+		/// Asks the views to let the user type a name for this group (a new group starts so).
+		/// </summary>
+		public void PromptForRename()
+		{
+			BroadcastBeginRename();
+		}
+
 		protected void BroadcastBeginRename()
 		{
 			raise_BeginRename(this);

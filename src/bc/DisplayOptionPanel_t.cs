@@ -69,6 +69,52 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Writes the sliders back to the map display settings they were read from (the track
+		/// width slider from the symbol scale, the route width slider from the label scale, as the
+		/// constructor reads them), and the chosen font to the map label font.
+		/// </summary>
+		public override unsafe void UpdateAppOptions(ApplicationOptions_t aOptions, CancelEventArgs e)
+		{
+			Module1.SetRenderingQuality(Module1.GetDisplaySettings(), (map.DisplaySettings_t.RenderingQuality_t)mQuality.Value);
+			Module1.SetLabelQuantity(Module1.GetDisplaySettings(), (map.DisplaySettings_t.LabelQuantity_t)mLabelQuantity.Value);
+			Module1.SetIconSize(Module1.GetDisplaySettings(), (map.DisplaySettings_t.IconSize_t)mIconSize.Value);
+			Module1.SetSymbolScale(Module1.GetDisplaySettings(), (float)mTrackWidth.Value);
+			Module1.SetLabelScale(Module1.GetDisplaySettings(), (float)mRouteWidth.Value);
+			if (mHfont != IntPtr.Zero)
+			{
+				using (Font font = Font.FromHfont(mHfont))
+				{
+					LogFont_t logFont = new LogFont_t();
+					font.ToLogFont(logFont);
+					Marshal.StructureToPtr(logFont, (IntPtr)Module1.GetLogFont(Module1.GetFontSettings()), false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The Win32 LOGFONTW (92 bytes) that the map label font settings hold.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		private class LogFont_t
+		{
+			public int lfHeight;
+			public int lfWidth;
+			public int lfEscapement;
+			public int lfOrientation;
+			public int lfWeight;
+			public byte lfItalic;
+			public byte lfUnderline;
+			public byte lfStrikeOut;
+			public byte lfCharSet;
+			public byte lfOutPrecision;
+			public byte lfClipPrecision;
+			public byte lfQuality;
+			public byte lfPitchAndFamily;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+			public string lfFaceName;
+		}
+
 		public override string Description
 		{
 			get

@@ -12,6 +12,22 @@ namespace bc
 
         private readonly NativeDbManagerHandle mDatabase;
 
+        /// <summary>
+        /// A user file the manager could not open leaves it without a database: that is the
+        /// problem Fix repairs.
+        /// </summary>
+        public override unsafe void Run(System.ComponentModel.BackgroundWorker aBackgroundWorker)
+        {
+            if (mDatabase == null || mDatabase.op_MemberSelection() == null)
+            {
+                SetFixableError(Module1.GetResManager2().GetString("The user database could not be opened."));
+            }
+            else
+            {
+                SetAllOk();
+            }
+        }
+
         public override unsafe void Fix(System.ComponentModel.BackgroundWorker aBackgroundWorker)
         {
             Module1.InitializeSqliteDatabase_UserFile(mDatabase.op_MemberSelection());

@@ -151,6 +151,87 @@ internal partial class JnxOverlayTag_t : NamedIntf_t, IDisposable
 		mTagMap.Clear();
 	}
 
+	/// <summary>
+	/// A tag for the overlay data with the id. It keeps its own copy of the id; the overlay's
+	/// other data comes in through HandleJnxOverlayDataUpdate.
+	/// </summary>
+	private unsafe JnxOverlayTag_t(JnxOverlayDataId_t* aJnxOverlayId)
+	{
+		JnxOverlayDataId_t* lId = (JnxOverlayDataId_t*)Module1.NewZeroedBlock((uint)sizeof(JnxOverlayDataId_t));
+		Module1.AssignJnxOverlayDataId(lId, aJnxOverlayId);
+		mJnxOverlayId = new OverlayDataIdHandle(lId);
+		mBoundingBox = new BoundingBoxHandle();
+		mName = IdToKey(aJnxOverlayId);
+		mDetailLevelString = string.Empty;
+		mDownloadDateString = string.Empty;
+		mDownloadStatusString = string.Empty;
+		mProviderName = string.Empty;
+		mEnabled = true;
+	}
+
+	/// <summary>
+	/// Overlay data ids are told apart by their name (Module1.JnxOverlayIdEquals), so the name is
+	/// the key.
+	/// </summary>
+	private static unsafe string IdToKey(JnxOverlayDataId_t* aJnxOverlayId)
+	{
+		return Module1.ToManagedString(Module1.GetNameString((Name_t*)((byte*)aJnxOverlayId + 4)));
+	}
+
+	private static unsafe JnxOverlayTag_t CreateTag(JnxOverlayDataId_t* aJnxOverlayId, string aKey)
+	{
+		JnxOverlayTag_t lTag = new JnxOverlayTag_t(aJnxOverlayId);
+		mTagMap.Add(aKey, lTag);
+		return lTag;
+	}
+
+	/// <summary>
+	/// Takes what the stored overlay data says: its download state (+276) and its tile counts,
+	/// total (+300), completed (+304) and failed (+308). A changed state raises DownloadChanged,
+	/// changed counts ProgressChanged; nothing is saved back while the update runs.
+	/// </summary>
+	private unsafe void jovl_update(JnxOverlayDataId_t* aId, JnxOverlayData_t* aValue)
+	{
+		JnxOverlayData_t.DownloadState_t lState = (JnxOverlayData_t.DownloadState_t)(*(int*)((byte*)aValue + 276));
+		int lTotal = *(int*)((byte*)aValue + 300);
+		int lCompleted = *(int*)((byte*)aValue + 304);
+		int lFailed = *(int*)((byte*)aValue + 308);
+		bool lStateChanged = (lState != mDownloadState);
+		bool lCountsChanged = (lTotal != mTileCount || lCompleted != mCompletedTileCount || lFailed != mFailedTileCount);
+
+		mReceivingUpdate = true;
+		try
+		{
+			mDownloadState = lState;
+			mTileCount = lTotal;
+			mCompletedTileCount = lCompleted;
+			mFailedTileCount = lFailed;
+			if (lStateChanged)
+			{
+				OnDownloadChanged(EventArgs.Empty);
+			}
+			if (lCountsChanged)
+			{
+				OnProgressChanged();
+			}
+		}
+		finally
+		{
+			mReceivingUpdate = false;
+		}
+	}
+
+	/// <summary>
+	/// Marks the tag changed, unless the change came from the stored data itself.
+	/// </summary>
+	private void SaveInternal()
+	{
+		if (!mReceivingUpdate)
+		{
+			mHasChanged = true;
+		}
+	}
+
 	private void Cleanup()
 	{
 		mJnxOverlayId.Reset();

@@ -67,6 +67,70 @@ namespace bc {
         {
             Module1.DisposeAll (mTagMap);
         }
+
+        /// <summary>
+        /// A tag for the overlay data with the id. It keeps its own copy of the id; the overlay's
+        /// other data comes in through HandleKmlOverlayDataUpdate.
+        /// </summary>
+        unsafe KmlOverlayTag_t (Database.KmlOverlayDataId_t* aKmlOverlayId)
+        {
+            Database.KmlOverlayDataId_t* lId = (Database.KmlOverlayDataId_t*)Module1.NewZeroedBlock ((uint)sizeof (Database.KmlOverlayDataId_t));
+            Module1.AssignKmlOverlayDataId (lId, aKmlOverlayId);
+            mKmlOverlayId = new Native.OverlayDataIdHandle2 (lId);
+            mName = IdToKey (aKmlOverlayId);
+            mDownloadDateString = string.Empty;
+            mEnabled = true;
+        }
+
+        /// <summary>
+        /// Overlay data ids are told apart by their name (Module1.KmlOverlayIdEquals), so the name
+        /// is the key.
+        /// </summary>
+        static unsafe string IdToKey (Database.KmlOverlayDataId_t* aKmlOverlayId)
+        {
+            return Module1.ToManagedString (Module1.GetNameString ((Database.Name_t*)((byte*)aKmlOverlayId + 4)));
+        }
+
+        static unsafe KmlOverlayTag_t CreateTag (Database.KmlOverlayDataId_t* aKmlOverlayId, string aKey)
+        {
+            KmlOverlayTag_t lTag = new KmlOverlayTag_t (aKmlOverlayId);
+            mTagMap.Add (aKey, lTag);
+            return lTag;
+        }
+
+        /// <summary>
+        /// Takes what the stored overlay data says: its ground overlay count and whether it is
+        /// shown. Nothing is saved back while the update runs.
+        /// </summary>
+        unsafe void kovl_update (Database.KmlOverlayDataId_t* aId, Database.KmlOverlayData_t* aValue)
+        {
+            mReceivingUpdate = true;
+            try {
+                mGroundOverlayCount = (int)Module1.GetOverlayDataCount (aValue);
+                mEnabled = Module1.IsKmlOverlayVisible (aValue);
+            } finally {
+                mReceivingUpdate = false;
+            }
+            raise_DownloadChanged (this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Marks the tag changed, unless the change came from the stored data itself.
+        /// </summary>
+        void SaveInternal ()
+        {
+            if (!mReceivingUpdate) {
+                mHasChanged = true;
+            }
+        }
+
+        /// <summary>
+        /// The tag holds nothing but its id, which Dispose releases.
+        /// </summary>
+        void Cleanup ()
+        {
+            mHasChanged = false;
+        }
         
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsDownloadQueued ()

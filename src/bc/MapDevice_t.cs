@@ -236,6 +236,14 @@ namespace bc
         #region Protected Methods
 
         /// <summary>
+        /// A card that goes away takes its map with it: the selection returns from its product.
+        /// </summary>
+        private void ReleaseMapResources()
+        {
+            UnloadMapProduct();
+        }
+
+        /// <summary>
         /// The nested finally blocks make sure each native handle is disposed even if an earlier
         /// release throws. Base dispose runs before the handles are freed.
         /// </summary>

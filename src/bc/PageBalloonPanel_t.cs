@@ -391,6 +391,24 @@ namespace bc
 
 
 
+        /// <summary>
+        /// Unhooks the paging controls and disposes the designer's components.
+        /// </summary>
+        private void DisposeManaged()
+        {
+            if (mPagingControls != null)
+            {
+                foreach (PagingControlIntf_t lPagingControl in mPagingControls)
+                {
+                    lPagingControl.NumberOfPagesChanged -= new EventHandler(HandleNumPagesChanged);
+                }
+            }
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             // Managed resources are released before the base dispose, and the finally block makes

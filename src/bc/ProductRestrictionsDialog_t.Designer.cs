@@ -41,6 +41,19 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// One line per limitation of the product.
+        /// </summary>
+        private unsafe void AddProductRestrictions(tdb.Product_t* aProduct)
+        {
+            mRestrictionsList.BeginUpdate();
+            foreach (string lRestriction in Module1.GetProductRestrictionTexts(aProduct))
+            {
+                mRestrictionsList.Items.Add(lRestriction);
+            }
+            mRestrictionsList.EndUpdate();
+        }
+
         protected override void Dispose(bool disposing)
         {
             try

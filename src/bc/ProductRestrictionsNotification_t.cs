@@ -16,10 +16,12 @@ namespace bc
 		/// is no longer needed.
 		/// </summary>
 		private uint               mProductId;
+		private unsafe Product_t*  mProduct;
 
 		unsafe public ProductRestrictionsNotification_t( Product_t* aProduct ) : base()
 		{
 			mProductId = Module1.GetProductField156(aProduct);
+			mProduct = aProduct;
 
 			// The message names the product's data license file.
 			Message = string.Format(Module1.GetResManager2().GetString("{0} has certain limitations. Click here for options..."), Module1.ToManagedString(Module1.GetDataLicenseFilename(aProduct)));
@@ -85,6 +87,18 @@ namespace bc
 			// now on, then close the notice.
 			Module1.SetShowProductRestrictions(Module1.GetProductRestrictionsDbTable(), mProductId, false);
 			raise_Closing(this, EventArgs.Empty);
+		}
+
+		//******************************************************************************
+		// HandleShowDetailsClick
+		//  
+		unsafe private void HandleShowDetailsClick(object sender, EventArgs e)
+		{
+			// The dialog lists the product's limitations.
+			using (ProductRestrictionsDialog_t lDialog = new ProductRestrictionsDialog_t(Module1.GetMainForm(), mProduct))
+			{
+				lDialog.ShowDialog();
+			}
 		}
 
 		#endregion

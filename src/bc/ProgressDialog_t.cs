@@ -155,6 +155,17 @@ namespace bc
 		#endregion
 
 		/// <summary>
+		/// Until SetComplete the button cancels; its caption says so when the dialog shows.
+		/// </summary>
+		private void HandleFormLoad(object sender, EventArgs e)
+		{
+			if (!mIsComplete)
+			{
+				mAbortButton.Text = Module1.GetResManager2().GetString("Cancel");
+			}
+		}
+
+		/// <summary>
 		/// Runs on every close, however it starts, and replaces any DialogResult already set, so
 		/// the result depends only on mIsComplete.
 		/// </summary>

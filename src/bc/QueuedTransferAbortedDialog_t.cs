@@ -45,6 +45,30 @@ namespace bc {
             }
         }
         
+
+        /// <summary>
+        /// Lists the overlays by name: the KML overlays, then the BirdsEye overlays, each set in
+        /// its own order. The id sets are the program's native sets (Module1.F1.TreeWalk.cs): an
+        /// id is 12 bytes into its node.
+        /// </summary>
+        unsafe void AddItems(NativeStd.KmlOverlayDataIdSet* aKovls, NativeStd.JnxOverlayDataIdSet* aJovls)
+        {
+            mItemList.BeginUpdate();
+            if (aKovls != null) {
+                byte* lHead = Module1.TreeHead(aKovls);
+                for (byte* lNode = (byte*)*(uint*)lHead; lNode != lHead; lNode = Module1.TreeNextNode(lNode, lHead)) {
+                    mItemList.Items.Add(KmlOverlayTag_t.Overlay((Database.KmlOverlayDataId_t*)(lNode + 12)).Name);
+                }
+            }
+            if (aJovls != null) {
+                byte* lHead = Module1.TreeHead(aJovls);
+                for (byte* lNode = (byte*)*(uint*)lHead; lNode != lHead; lNode = Module1.TreeNextNode(lNode, lHead)) {
+                    mItemList.Items.Add(JnxOverlayTag_t.Overlay((gdb.JnxOverlayDataId_t*)(lNode + 12)).Name);
+                }
+            }
+            mItemList.EndUpdate();
+        }
+
         void Cleanup ()
         {
             if (components != null) {

@@ -185,6 +185,15 @@ namespace bc
         }
 
         /// <summary>
+        /// The item owns no managed resources of its own: it lets go of what it refers to.
+        /// </summary>
+        private void ReleaseResources()
+        {
+            mPosition = null;
+            mTag = null;
+        }
+
+        /// <summary>
         /// Disposes only when called with true; a finalizer path passes false and touches nothing,
         /// since the members may already be finalized. ReleaseResources runs first, and the finally
         /// block still disposes the image holder if it throws.

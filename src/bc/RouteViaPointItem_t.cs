@@ -238,6 +238,15 @@ namespace bc
         }
 
         /// <summary>
+        /// The item owns no managed resources of its own: it lets go of what it refers to.
+        /// </summary>
+        private void ReleaseResources()
+        {
+            mPosition = null;
+            mTripDataStringPortionList = null;
+        }
+
+        /// <summary>
         /// The nested finally blocks make each step run even if an earlier one throws.
         /// ReleaseResources runs first, then the image holder, and the native waypoint id last.
         /// With false nothing is released, because on the finalizer path the managed members must

@@ -32,6 +32,21 @@ namespace bc
 			}
 		}
 		
+		/// <summary>
+		/// Takes the indicator off the map: the overlay is let go (disposed, when it holds
+		/// resources) and the control forgotten.
+		/// </summary>
+		private void DestroyIndicator()
+		{
+			IDisposable lOverlay = mOverlay as IDisposable;
+			mOverlay = null;
+			mOverlayControl = null;
+			if (lOverlay != null)
+			{
+				lOverlay.Dispose();
+			}
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);

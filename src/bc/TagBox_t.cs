@@ -190,6 +190,14 @@ namespace bc
 		}
 
 
+		/// <summary>
+		/// Unhooks every tag, as Clear does.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			Clear();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -46,6 +46,14 @@ namespace bc
 
 		#region Based Overrides
 
+		/// <summary>
+		/// Takes the filter off the thread's message loop.
+		/// </summary>
+		private void blfi ()
+		{
+			Application.RemoveMessageFilter (this);
+		}
+
 		// Clean up any resources being used.
 		protected virtual void Dispose (bool aDisposing)
 		{

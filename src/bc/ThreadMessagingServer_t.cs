@@ -15,6 +15,28 @@ namespace bc
         private unsafe ThreadMessagingServerImpl_t* mImpl;
 
         /// <summary>
+        /// Made once, through Singleton_t: the native server state comes from Module1.@new.
+        /// </summary>
+        private unsafe ThreadMessagingServer_t()
+        {
+            mImpl = (ThreadMessagingServerImpl_t*)Module1.@new((uint)sizeof(ThreadMessagingServerImpl_t));
+            *(int*)mImpl = 0;
+        }
+
+        /// <summary>
+        /// Shuts the native server down and frees it; a second call finds nothing to free.
+        /// </summary>
+        private unsafe void blbg()
+        {
+            if (mImpl != null)
+            {
+                Module1.ShutdownThreadMessaging(mImpl);
+                Module1.@delete(mImpl);
+                mImpl = null;
+            }
+        }
+
+        /// <summary>
         /// Native C++ code.
         /// </summary>
         private void Destroy()

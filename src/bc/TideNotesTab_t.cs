@@ -266,6 +266,18 @@ namespace bc
 
 
         /// <summary>
+        /// Unhooks the notes box and disposes the designer's components.
+        /// </summary>
+        private void ReleaseComponents()
+        {
+            mNotesTextBox.NumberOfPagesChanged -= this.HandleNumPagesChanged;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         protected override void Dispose(bool disposing)

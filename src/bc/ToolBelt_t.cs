@@ -988,6 +988,60 @@ namespace bc
 			Module1.GetUserDataEditor().GeoTagPhotos();
 		}
 
+		/// <summary>
+		/// Creates a waypoint at the point clicked, with the waypoint tool, as the measurement and
+		/// route items start their tools at the click.
+		/// </summary>
+		private void HandleCreateWaypointClicked(object sender, EventArgs e)
+		{
+			if (mRightClickData == null)
+				return;
+
+			Module1.GetToolBelt().ForceSelect(ToolType_t.eWaypointCreate);
+			RightClickData_t rightClickData = (RightClickData_t)mRightClickData;
+			WaypointCreateTool_t tool = (WaypointCreateTool_t)Module1.GetToolBelt().GetTool(ToolType_t.eWaypointCreate);
+			tool.CreateWaypoint(rightClickData.mControl, rightClickData.mMouseEvent);
+			mRightClickData = null;
+		}
+
+		/// <summary>
+		/// Finds the places nearest to the point clicked on the map.
+		/// </summary>
+		private unsafe void HandleFindNearestPlacesClicked(object sender, EventArgs e)
+		{
+			if (mRightClickData == null)
+				return;
+
+			RightClickData_t rightClickData = (RightClickData_t)mRightClickData;
+			MapViewIntf_t mapView = ((object)rightClickData.mControl) as MapViewIntf_t;
+			geo.Position_t position;
+			if (mapView != null
+				&& Module1.ProjectScreenPoint(mapView.Projector(), rightClickData.mMouseEvent.X, rightClickData.mMouseEvent.Y, &position))
+			{
+				Module1.GetFindControllerInstance().FindNear(new FindFilter_t(SearchType_t.ePoint), &position);
+			}
+			mRightClickData = null;
+		}
+
+		/// <summary>
+		/// Reports an error in the map at the point clicked.
+		/// </summary>
+		private unsafe void HandleSendMapErrorMenuItemClicked(object sender, EventArgs e)
+		{
+			if (mRightClickData == null)
+				return;
+
+			RightClickData_t rightClickData = (RightClickData_t)mRightClickData;
+			MapViewIntf_t mapView = ((object)rightClickData.mControl) as MapViewIntf_t;
+			geo.Position_t position;
+			if (mapView != null
+				&& Module1.ProjectScreenPoint(mapView.Projector(), rightClickData.mMouseEvent.X, rightClickData.mMouseEvent.Y, &position))
+			{
+				Module1.ReportMapError(&position);
+			}
+			mRightClickData = null;
+		}
+
 		#endregion
 	}
 }

@@ -104,7 +104,7 @@ namespace bc
             }
         }
 
-        public override void UIEventsCompleted(Native.ProgressControl_t aProgress)
+        public void UIEventsCompleted(Native.ProgressControl_t aProgress)
         {
             Transfer_t lToRemove = null;
 

@@ -52,6 +52,30 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// A left click that does not pan creates a waypoint where it landed.
+        /// </summary>
+        private void HandleMouseClick(object sender, MouseEventArgs e)
+        {
+            Panel panel = (Panel)sender;
+            if (e.Button == MouseButtons.Left && !IsInhibited(panel))
+            {
+                CreateWaypoint(panel, e);
+            }
+        }
+
+        /// <summary>
+        /// Creates a waypoint at the position under the mouse in the view.
+        /// </summary>
+        public unsafe void CreateWaypoint(Panel aControl, MouseEventArgs aMouseEvent)
+        {
+            geo.Position_t position;
+            if (mTargets.ContainsKey(aControl) && mTargets[aControl].Controller.PositionAt(aMouseEvent.Location, &position))
+            {
+                Module1.CreateWaypointAt(&position);
+            }
+        }
+
         protected override void SetCursor(Panel aControl)
         {
             aControl.Cursor = mCursor;
