@@ -455,7 +455,9 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeHead(TreeNodeBase._Node* a)
     {
-        DestroyTreeHeadStorage((TreeHeadStorage*)((byte*)a + 12));
+        // The node's 68-byte value (nil flag at 81) starts with an overlay id (key, two name
+        // strings), as in the JNX overlay map of Module1.34.cs; the rest owns no storage.
+        DestroyKeyedIdValue((byte*)a + 12);
     }
 
     /// <summary>

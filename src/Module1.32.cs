@@ -414,7 +414,7 @@ internal partial class Module1
     System.Windows.Forms.ListViewItem listViewItem1 = (System.Windows.Forms.ListViewItem) null;
     listViewItem1 = new System.Windows.Forms.ListViewItem(aName);
     listViewItem1.SubItems.Add(aComment);
-    listViewItem1.Tag = (object) new CipherCode_t(aCode);
+    listViewItem1.Tag = (object) new ay.CipherCode_t(aCode);
     aCodesList.Items.Add(listViewItem1);
   }
 

@@ -759,7 +759,9 @@ static partial class Module1
 
     internal static unsafe void DestroyOverlayDataMap(NativeStd.ckn* aMap)
     {
-        ajce((NativeStd.ckk*)aMap);
+        // Each node keeps at +12 the overlay id (key, two name strings) and 8 bytes that own
+        // no storage; the id's strings are freed with the node.
+        TreeDestroy((NativeStd.ckk*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
     }
     #endregion
 
@@ -940,13 +942,13 @@ static partial class Module1
     #region Device unlocks
     internal static unsafe void DestroyDeviceUnlock(Globals.ajq* anUnlock)
     {
-        ajge(anUnlock);
+        DestroyDeviceUnlock((gdb.JnxOverlayData_t.JnxDeviceUnlock_t*)anUnlock);
     }
 
 
     internal static unsafe Globals.ajq* AssignDeviceUnlock(Globals.ajq* anUnlock, Globals.ajq* aSource)
     {
-        ajgf(anUnlock, aSource);
+        CopyDeviceUnlock((gdb.JnxOverlayData_t.JnxDeviceUnlock_t*)anUnlock, (gdb.JnxOverlayData_t.JnxDeviceUnlock_t*)aSource);
         return anUnlock;
     }
     #endregion
@@ -1052,7 +1054,7 @@ static partial class Module1
 
     internal static unsafe void DestroyNativeSet(NativeStd.cky* aSet)
     {
-        ajfy((NativeStd.clk*)aSet);
+        TreeDestroy((NativeStd.clk*)aSet, null);
     }
 
 
@@ -1070,7 +1072,7 @@ static partial class Module1
 
     internal static unsafe void DestroyNativeMap(NativeStd.clb* aMap)
     {
-        ajfl((NativeStd.clj*)aMap);
+        TreeDestroy((NativeStd.clj*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
     }
 
 

@@ -281,6 +281,59 @@ namespace BaseCampMobile
             }
         }
 
+        /// <summary>
+        /// Measures the fixed parts of a row: the rank label (up to three digits, with the 5px
+        /// that OnDrawSubItem adds) and one line of the rank font, and the distance column, wide
+        /// enough for a distance of four digits and two decimals in the user's units.
+        /// </summary>
+        private void InitializeMeasurements()
+        {
+            using (var graphics = new GraphicsSmartPtr(CreateGraphics()))
+            using (var font = new FontSmartPtr(this))
+            {
+                SizeF labelSize = graphics.op_MemberSelection().MeasureString("999", font.Get());
+                mMaxLabelWidth = (int)Math.Ceiling(labelSize.Width) + 5;
+                mMaxLabelHeight = (int)Math.Ceiling(labelSize.Height);
+                mBigFontHeight = font.Get().Height;
+
+                SizeF distanceSize = graphics.op_MemberSelection().MeasureString(Module1.FormatDistance(9999990.0), Font);
+                mMaxDistanceWidth = (int)Math.Ceiling(distanceSize.Width) + 6;
+            }
+        }
+
+        /// <summary>
+        /// The distances are shown in other units now: measure again and redraw.
+        /// </summary>
+        private void HandleUnitsUpdated()
+        {
+            InitializeMeasurements();
+            if (Columns.Count > 1)
+            {
+                Columns[1].Width = mMaxDistanceWidth;
+            }
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Shows the selected results on the map; the result list and the trail list each do so
+        /// through their own controller.
+        /// </summary>
+        protected abstract void ShowOnMap();
+
+        /// <summary>
+        /// Shows the properties of the one selected result.
+        /// </summary>
+        protected abstract void ShowProperties();
+
+        /// <summary>
+        /// The destructor: stops listening for unit changes and frees the row-height image list.
+        /// </summary>
+        private void dtor()
+        {
+            clr.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= HandleUnitsUpdated;
+            mDummyImages.Dispose();
+        }
+
         protected void ResizeImageList()
         {
             Size size = new System.Drawing.Size(1, mBigFontHeight + 6);

@@ -17,9 +17,9 @@ namespace Globals
 		[SpecialName]
 		public static unsafe void CopyFrom(NativeBuffer2* target, NativeBuffer2* source)
 		{
-			// Copying is delegated entirely to Module1.ZeroHandle, which receives both target and
-			// source.
-			Module1.ZeroHandle(target, source);
+			// The native assignment, Module1.ZeroHandle, takes the target alone: it clears the
+			// target's handle and leaves the source as it is.
+			Module1.ZeroHandle(target);
 		}
 
 		[SpecialName]

@@ -19,7 +19,7 @@ namespace IxsaniaBase
 			mZoomLevel = aZoomLevel;
 			// The native string is converted once here and the pointer is not kept, so ToString
 			// and the combo box never touch unmanaged memory after construction.
-			mName = Module1.ToManagedString( aName );
+			mName = Module1.ToManagedString( (NativeStd.NativeString*)aName );
 		}
 
 		/// <summary>

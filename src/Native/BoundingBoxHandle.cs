@@ -32,6 +32,14 @@ namespace Native
             return aHandle.mPtr;
         }
 
+        /// <summary>
+        /// Deletes the held box and leaves the handle empty.
+        /// </summary>
+        public void Reset()
+        {
+            Free();
+        }
+
         private unsafe void Free()
         {
             if ( mPtr != null )

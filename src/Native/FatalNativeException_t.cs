@@ -11,7 +11,7 @@ namespace Native
 	internal class FatalNativeException_t : Exception_t
 	{
 		public unsafe FatalNativeException_t ( Globals.Exception_t* aNativeException )
-			: base ( Module1.GetExceptionMessage( aNativeException ), Module1.GetExceptionCode( aNativeException ) )
+			: base ( new string( Module1.GetExceptionMessage( aNativeException ) ), Module1.GetExceptionCode( aNativeException ) )
 		{
 			StringBuilder reason = null;
 
@@ -23,7 +23,7 @@ namespace Native
 				if ( Module1.HasExceptionSubId( aNativeException ) )
 				{
 					reason.Append ( "\r\nSubId: " );
-					reason.Append ( Module1.ToManagedString( Module1.GetExceptionSubId( aNativeException ) ) );
+					reason.Append ( new string( Module1.GetBufferChars( Module1.GetExceptionSubId( aNativeException ) ) ) );
 				}
 
 				mReason = reason.ToString ();

@@ -30,6 +30,15 @@ namespace Native {
 			}
 		}
 		#endregion
+		/// <summary>
+		/// Gives the focus back to the form that was active when this object was created, if it
+		/// is still open.
+		/// </summary>
+		private void RestoreFocus() {
+			if(mActiveForm != null && !mActiveForm.IsDisposed) {
+				mActiveForm.Activate();
+			}
+		}
 		#region Public Methods
 		/// <summary>
 		/// Disposes of the reserved resources.
@@ -472,6 +481,7 @@ namespace bc {
 			eTrack=2,
 			eMultipleRoutes=3,
 			eMultipleTracks=4,
+			ePin=5,
 		}
 		#region Events
 		public event EventHandler ProfileCleared;
@@ -585,7 +595,7 @@ namespace bc {
 		public bool ProfileIsEmpty() {
 			// The input type comes from the controller returned by Module1 rather than from this
 			// instance's field.
-			return Module1.GetController().ProfileType() == ProfileInputType_t.eNone || mLowerProfile.Empty();
+			return plt.Module1.GetController().ProfileType() == ProfileInputType_t.eNone || mLowerProfile.Empty();
 		}
 
 		public ProfileInputType_t ProfileType() {
@@ -883,6 +893,13 @@ namespace bc {
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// The container's own destructor, like the tags' Reset_: the scroll bar is only borrowed
+		/// and the colour handle is released by Dispose after it, so nothing is left to do here.
+		/// </summary>
+		private void Reset_() {
+		}
 
 		#region Public Methods
 		public void Initialize(HScrollBar aHScrollBar) {

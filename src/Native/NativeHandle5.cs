@@ -49,6 +49,14 @@ namespace Native
 		}
 
 		/// <summary>
+		/// The held pointer of aHandle (operator*).
+		/// </summary>
+		public static unsafe NativePhotoCollection* Dereference(NativeHandle5 aHandle)
+		{
+			return aHandle.mPtr;
+		}
+
+		/// <summary>
 		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
 		/// mark (mcFinalizedPtr) is never deleted.
 		/// </summary>

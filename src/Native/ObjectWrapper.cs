@@ -32,6 +32,14 @@ namespace Native
         /// Overwrites existing storage when known, otherwise allocates. If allocation returns null,
         /// the value is dropped and the wrapper stays unknown.
         /// </summary>
+        /// <summary>
+        /// The held value; null when unknown.
+        /// </summary>
+        public unsafe uint* Value()
+        {
+            return mValue;
+        }
+
         public unsafe void Value(uint* aValue)
         {
             if (IsKnown())

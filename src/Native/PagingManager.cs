@@ -11,6 +11,42 @@ namespace Native
         }
 
         /// <summary>
+        /// Moves the held paging manager to the selected page.
+        /// </summary>
+        public void MoveToPage(bc.PrintPagingSectionIntf_t.Selector_t aWhichPage)
+        {
+            mHandle.MoveToPage(aWhichPage);
+        }
+
+        /// <summary>
+        /// Lets the held paging manager set the page settings (e.g. the orientation) of the
+        /// current page.
+        /// </summary>
+        public void AdjustPageSettingsForPage(System.Drawing.Printing.PageSettings aPageSettings)
+        {
+            mHandle.AdjustPageSettingsForPage(aPageSettings);
+        }
+
+        /// <summary>
+        /// Prints the current page of the held paging manager into aPageRectangle.
+        /// </summary>
+        public void PrintPage(System.Drawing.Graphics aGraphics, System.Drawing.RectangleF aPageRectangle)
+        {
+            mHandle.PrintPage(aGraphics, aPageRectangle);
+        }
+
+        /// <summary>
+        /// True when the held paging manager is on its last page.
+        /// </summary>
+        public bool IsLastPage
+        {
+            get
+            {
+                return mHandle.IsLastPage;
+            }
+        }
+
+        /// <summary>
         /// The held handle is disposed only when it is replaced by a different one. Resetting to
         /// the same handle keeps it alive.
         /// </summary>

@@ -97,6 +97,116 @@ namespace bc
         private double mRelevance;
         private int mResultRank;
 
+        /// <summary>
+        /// A result that the derived class fills (a web service's result); it wraps no native
+        /// result and has no native symbol until one is set.
+        /// </summary>
+        public unsafe FindResult_t()
+        {
+            mResult = new NativeResultHandle(null);
+            mImageItem = new NativeImageItem((void*)null);
+            mImage = new ImageHolder();
+        }
+
+        /// The name of the result; empty when no native result stands behind it.
+        public virtual unsafe string Name
+        {
+            get
+            {
+                return mResult.Get() != null ? Module1.FindResultName(mResult.Get()) : string.Empty;
+            }
+        }
+
+        /// The index of the result's map symbol; -1 when it has none.
+        public virtual unsafe int SymbolIndex
+        {
+            get
+            {
+                return mResult.Get() != null ? Module1.FindResultSymbolIndex(mResult.Get()) : -1;
+            }
+        }
+
+        /// The description of the result; empty when it has none.
+        public virtual unsafe string Description
+        {
+            get
+            {
+                return mResult.Get() != null ? Module1.FindResultDescription(mResult.Get()) : string.Empty;
+            }
+        }
+
+        /// The comment of the result; empty when it has none.
+        public virtual unsafe string Comment
+        {
+            get
+            {
+                return mResult.Get() != null ? Module1.FindResultComment(mResult.Get()) : string.Empty;
+            }
+        }
+
+        /// True when the result has a description, which the lists show in place of the comment.
+        public bool HasDescription
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return !string.IsNullOrEmpty(this.Description);
+            }
+        }
+
+        /// True when the result is a point of interest of the map (its symbol is then shown).
+        public virtual unsafe bool IsPoi
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return mResult.Get() != null && Module1.FindResultIsPoi(mResult.Get());
+            }
+        }
+
+        /// True if the result has properties that DisplayProperties can show; a plain result has
+        /// none, the geocache result overrides this.
+        public virtual bool HasProperties
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return false;
+            }
+        }
+
+        /// Shows the properties of the result; a plain result has none (see HasProperties).
+        public virtual void DisplayProperties()
+        {
+        }
+
+        /// Hides the properties that DisplayProperties showed; a plain result showed none.
+        public virtual void HideProperties()
+        {
+        }
+
+        /// The balloon that marks the result on the map; null until CreateMarker.
+        public BalloonPopupIntf_t Marker
+        {
+            get
+            {
+                return mMarker;
+            }
+        }
+
+        /// Puts a balloon with the result's item at the result's position on the map (once).
+        public unsafe void CreateMarker()
+        {
+            if (mMarker == null)
+            {
+                geo.Position_t* lPosition = mResult.Get() != null ? Module1.FindResultPosition(mResult.Get()) : null;
+                PositionTag_t lAnchor = lPosition != null ? new PositionTag_t(lPosition) : new PositionTag_t();
+                mMarker = Module1.GetBalloonManagerInstance().AddControl(new ResultsBalloonItem_t(this), lAnchor);
+            }
+        }
+
+        private BalloonPopupIntf_t mMarker;
+
         public virtual int CompareTo(FindResult_t aResult)
         {
             // Compare this instance to aResult and return an integer that indicates
@@ -408,6 +518,16 @@ namespace bc
                 return lRet77;
             }
         }
+
+        /// <summary>
+        /// Takes the properties balloon off the map and drops the tag of the cache.
+        /// </summary>
+        private void ReleaseResources()
+        {
+            HideProperties();
+            mGeoCacheTag = null;
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
         {
             // Subclass resources are released first, and base.Dispose still runs in finally if
@@ -493,6 +613,69 @@ namespace bc
             }
         }
         
+        /// The native GPI data result behind this result (the wrapped result itself).
+        private unsafe void* GpiDataResult
+        {
+            get
+            {
+                return (void*)this.Result;
+            }
+        }
+
+        /// returns the Street of this location
+        public unsafe string Street
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiStreet(this.GpiDataResult));
+            }
+        }
+
+        /// returns the City of this location
+        public unsafe string City
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiCity(this.GpiDataResult));
+            }
+        }
+
+        /// returns the State of this location
+        public unsafe string State
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiState(this.GpiDataResult));
+            }
+        }
+
+        /// returns the Postal code of this location
+        public unsafe string Postal
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiPostal(this.GpiDataResult));
+            }
+        }
+
+        /// returns the Country of this location
+        public unsafe string Country
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiCountry(this.GpiDataResult));
+            }
+        }
+
+        /// returns the Phone of this location
+        public unsafe string Phone
+        {
+            get
+            {
+                return Module1.ToManagedString(Module1.GetGpiPhone(this.GpiDataResult));
+            }
+        }
+
         /// returns the Phone2 of this location
         public unsafe string Phone2
         {
@@ -561,6 +744,17 @@ namespace bc
                 return lRet;
             }
         }
+
+        /// <summary>
+        /// Hides the properties popup and drops the links and the position tag.
+        /// </summary>
+        private void ReleaseResources()
+        {
+            HideProperties();
+            mLinks = null;
+            mPosition = null;
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool dummy)
         {
             if (dummy)
@@ -631,6 +825,34 @@ namespace bc
         }
         private void ReleaseResources()
         {
+        }
+        /// <summary>
+        /// Selects the rows from aFirstSelected to aLastSelected (either order) and clears the
+        /// others; the first of them gets the focus and is scrolled into view. Indices outside the
+        /// list change nothing.
+        /// </summary>
+        public void SetSelection(int aFirstSelected, int aLastSelected)
+        {
+            if (InputIsValid(aFirstSelected, aLastSelected))
+            {
+                int lLow = Math.Min(aFirstSelected, aLastSelected);
+                int lHigh = Math.Max(aFirstSelected, aLastSelected);
+                this.BeginUpdate();
+                try
+                {
+                    this.SelectedIndices.Clear();
+                    for (int lIndex = lLow; lIndex <= lHigh; lIndex++)
+                    {
+                        this.Items[lIndex].Selected = true;
+                    }
+                    this.Items[aFirstSelected].Focused = true;
+                    this.EnsureVisible(aFirstSelected);
+                }
+                finally
+                {
+                    this.EndUpdate();
+                }
+            }
         }
         [return: MarshalAs(UnmanagedType.U1)]
         protected virtual bool InputIsValid(int aFirstSelected, int aLastSelected)

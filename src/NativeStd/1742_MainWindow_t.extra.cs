@@ -183,7 +183,7 @@ namespace NativeStd
 		[SpecialName]
 		public static unsafe void Reassign(ReassignOperator* destination, ReassignOperator* source)
 		{
-			Module1.IdentityAxo(destination, source);
+			Module1.IdentityAxo(destination);
 		}
 	}
 }
@@ -256,6 +256,36 @@ namespace Native
 		public static unsafe bc.DataStore_t* op_PointerDereference(DataStoreHandle aHandle)
 		{
 			return aHandle.mPtr;
+		}
+
+		/// <summary>
+		/// Deletes the held object, unless it is aPtr, and holds aPtr instead. The finalized
+		/// mark (mcFinalizedPtr) is never deleted.
+		/// </summary>
+		public unsafe void Reset(bc.DataStore_t* aPtr)
+		{
+			bc.DataStore_t* lOld = mPtr;
+			mPtr = aPtr;
+			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
+			{
+				Module1.@delete(lOld);
+			}
+		}
+
+		/// <summary>
+		/// Explicit dispose: deletes the held object and leaves the handle empty.
+		/// </summary>
+		private unsafe void azlo()
+		{
+			Reset((bc.DataStore_t*)null);
+		}
+
+		/// <summary>
+		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
+		/// </summary>
+		private unsafe void azlp()
+		{
+			Reset((bc.DataStore_t*)mcFinalizedPtr);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void Assign(NativeValue* _Left, NativeValue* _Right)
         {
-            Module1.PassThroughNodeHandle(_Left, _Right);
+            Module1.PassThroughNodeHandle(_Left);
         }
     }
 }

@@ -1,4 +1,4 @@
-using DepthTag_t = bc.DepthTag_t;
+using DepthTag_t = u.DepthTag_t;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;

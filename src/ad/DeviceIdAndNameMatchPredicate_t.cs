@@ -18,7 +18,7 @@ namespace ad
 			bool lAnonymous2;
 			// Both the id and the display name must match, each ignoring case under the current
 			// culture; the display name is only compared when the id matches.
-			if (aDevice.DeviceId.Equals(mDeviceId, StringComparison.CurrentCultureIgnoreCase) && aDevice.DisplayName.Equals(mDisplayName, StringComparison.CurrentCultureIgnoreCase))
+			if (aDevice.DeviceId.Equals(mDeviceId, StringComparison.CurrentCultureIgnoreCase) && aDevice.Name.Equals(mDisplayName, StringComparison.CurrentCultureIgnoreCase))
 			{
 				int lAnonymous = 1;
 				lAnonymous2 = 1 == lAnonymous;

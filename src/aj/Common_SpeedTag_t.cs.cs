@@ -14,7 +14,7 @@ namespace aj
 		public override string ToString()
 		{
 			// The localized format string is filled with the multiplier as argument 0.
-			string result = string.Format(StringResources.GetManager().GetString("x Multiplier"), mMultiplier);
+			string result = string.Format(Module1.GetResourceManager().GetString("x Multiplier"), mMultiplier);
 
 			return result;
 		}

@@ -6,6 +6,13 @@ namespace ay {
 
         readonly clr.axy mCode;
 
+        /// <summary>
+        /// Keeps its own native copy of the code (the wide string), owned by mCode.
+        /// </summary>
+        public CipherCode_t(NativeStd.NativeString* aCode) {
+            mCode = new clr.axy((std.gb*)Module1.NewNativeStringCopy(aCode));
+        }
+
         public std.gb* Code() {
             var RetVal = clr.axy.op_PointerDereference(mCode);
             return RetVal;

@@ -25,13 +25,13 @@ namespace az
 		public virtual int CompareTo(CityResultItem_t aOther)
 		{
 			int result;
-			result = Module1.CompareStrings(City, aOther.City, NativeLocaleHandle.op_PointerDereference(mLocale));
+			result = Module1.CompareStrings(Module1.ToManagedString(City), Module1.ToManagedString(aOther.City), NativeLocaleHandle.op_PointerDereference(mLocale));
 			if(result == 0)
 			{
-				result = Module1.CompareStrings(State, aOther.State, NativeLocaleHandle.op_PointerDereference(mLocale));
+				result = Module1.CompareStrings(Module1.ToManagedString(State), Module1.ToManagedString(aOther.State), NativeLocaleHandle.op_PointerDereference(mLocale));
 				if(result == 0)
 				{
-					result = Module1.CompareStrings(Country, aOther.Country, NativeLocaleHandle.op_PointerDereference(mLocale));
+					result = Module1.CompareStrings(Module1.ToManagedString(Country), Module1.ToManagedString(aOther.Country), NativeLocaleHandle.op_PointerDereference(mLocale));
 				}
 			}
 			return result;

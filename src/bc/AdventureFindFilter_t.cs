@@ -21,6 +21,23 @@ namespace bc
         private readonly ObjectWrapper mDifficultyLow;
         private readonly ObjectWrapper mDifficultyHigh;
 
+        /// <summary>
+        /// An adventure search by this author, with every other bound unset.
+        /// </summary>
+        public AdventureFindFilter_t(string aAuthor)
+            : base(SearchType_t.eAdventure)
+        {
+            mAuthor = aAuthor;
+            mLengthLow = new ObjectWrapper();
+            mLengthHigh = new ObjectWrapper();
+            mDurationLow = new NativeTimeSpanOptional();
+            mDurationHigh = new NativeTimeSpanOptional();
+            mSearchOffset = new NativeTimeSpanOptional();
+            mMinRating = new NativeInt32Optional();
+            mDifficultyLow = new ObjectWrapper();
+            mDifficultyHigh = new ObjectWrapper();
+        }
+
         public string Author
         {
             get { return mAuthor; }

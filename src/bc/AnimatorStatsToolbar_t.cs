@@ -74,6 +74,42 @@ namespace bc
         }
 
         /// <summary>
+        /// Distances and speeds arrive in metres and metres per second and are shown in the
+        /// user's units; the bearing is the direction of the animation's heading vector.
+        /// </summary>
+        private void DistanceChanged(double aDistance)
+        {
+            mDistanceValue.Text = Module1.FormatDistance(aDistance);
+        }
+
+        private void SpeedChanged(double aSpeed)
+        {
+            mSpeedValue.Text = Module1.FormatSpeed(aSpeed);
+        }
+
+        private unsafe void BearingChanged(geo.Vector_t* aVector)
+        {
+            mBearingValue.Text = Module1.FormatHeading(aVector);
+        }
+
+        /// <summary>
+        /// Removes the subscriptions made by the constructor, or the shared animator keeps this
+        /// toolbar alive.
+        /// </summary>
+        private unsafe void Destroy()
+        {
+            Module1.GetAnimator().BearingChanged -= BearingChanged;
+            Module1.GetAnimator().ClearStats -= ClearStats;
+            Module1.GetAnimator().DistanceChanged -= DistanceChanged;
+            Module1.GetAnimator().SpeedChanged -= SpeedChanged;
+            Module1.GetAnimator().TimeChanged -= TimeChanged;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The time arrives already formatted and is shown exactly as given.
         /// </summary>
         private void TimeChanged(string aTime)

@@ -160,6 +160,31 @@ using System.Windows.Forms;
         private readonly
         Native.NativeListHandle mDirObserver;
         private System.Windows.Forms.Form mParentForm = null;
+        /// <summary>
+        /// The maps menu item; its entries come with UpdateProductListing.
+        /// </summary>
+        public MapProductMenuItem_t()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// The product directory changed: one entry per product, the shown one checked.
+        /// </summary>
+        public unsafe void UpdateProductListing()
+        {
+            System.Collections.Generic.List<System.IntPtr> lProducts = new System.Collections.Generic.List<System.IntPtr>();
+            Module1.CollectDirectoryProducts(lProducts);
+            DropDownItems.Clear();
+            foreach (System.IntPtr lProduct in lProducts)
+            {
+                MapProductTag_t lTag = new MapProductTag_t((tdb.Product_t*)lProduct);
+                ToolStripMenuItem lItem = new ToolStripMenuItem(lTag.ToString());
+                lItem.Tag = lTag;
+                lItem.Click += new System.EventHandler(HandleProductMenuItemClicked);
+                DropDownItems.Add(lItem);
+            }
+            MapProductChanged();
+        }
         public void Shutdown()
         {
             mDirObserver.Reset();

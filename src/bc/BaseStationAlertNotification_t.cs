@@ -23,6 +23,19 @@ namespace bc
             this.Message    =   GetAlertString(aMessage);
         }
 
+        /// <summary>
+        /// The alert as shown: the contact that raised it, then its message.
+        /// </summary>
+        private unsafe string GetAlertString(NativeString* aMessage)
+        {
+            string message = Module1.ToManagedString(aMessage);
+            if (string.IsNullOrEmpty(mContactName))
+            {
+                return message;
+            }
+            return string.Format(Module1.GetResManager2().GetString("{0}: {1}"), mContactName, message);
+        }
+
         public string ContactName
         {
             get

@@ -69,7 +69,7 @@ public override unsafe DataStore_t* DataStore
 {
 	get
 	{
-		DataStore_t* ReturnValue = Native.DataStoreHandle2.op_PointerDereference(mDataStore);
+		DataStore_t* ReturnValue = (DataStore_t*)Native.DataStoreHandle2.op_PointerDereference(mDataStore);
 		return ReturnValue;
 	}
 }
@@ -220,6 +220,24 @@ private bool GetSaveListConfirmation()
 	return Module1.GetUserSettings().ApplicationOptions.SaveBaseStationContacts;
 }
 
+
+		/// <summary>
+		/// Stops the update timer and withdraws the alerts this base station posted.
+		/// </summary>
+		private void ControlDestroyedHandler()
+		{
+			if (mUpdateTimer != null)
+			{
+				mUpdateTimer.Stop();
+				mUpdateTimer.Dispose();
+				mUpdateTimer = null;
+			}
+			foreach (BaseStationAlertNotification_t alert in mAlerts)
+			{
+				Module1.GetNotifier().Remove(alert);
+			}
+			mAlerts.Clear();
+		}
 
 		/// <summary>
 		/// The nested finally blocks dispose each native wrapper even if an earlier step throws.

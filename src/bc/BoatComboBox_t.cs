@@ -144,13 +144,63 @@ namespace bc
 
 		#endregion
 
+		/// <summary>
+		/// Fills the list with the stored boats, keeping the boat that was selected (by its id)
+		/// selected when it is still there.
+		/// </summary>
+		private void UpdateComboBoxItems()
+		{
+			int selectedBoatId = -1;
+			cp.BoatComboBoxItem_t selected = SelectedItem as cp.BoatComboBoxItem_t;
+			if (selected != null)
+				selectedBoatId = selected.Boat.BoatId;
+
+			BeginUpdate();
+			try
+			{
+				Items.Clear();
+				foreach (BoatTag_t boat in mBoatDataManager.GetBoats())
+				{
+					int index = Items.Add(new cp.BoatComboBoxItem_t(boat));
+					if (boat.BoatId == selectedBoatId)
+						SelectedIndex = index;
+				}
+			}
+			finally
+			{
+				EndUpdate();
+			}
+		}
+
+		/// <summary>
+		/// Owner drawn: the boat's name, or NoSelectionText when no boat is selected.
+		/// </summary>
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			e.DrawBackground();
+			string text = (e.Index >= 0 && e.Index < Items.Count) ? Items[e.Index].ToString() : mNoSelectionText;
+			Rectangle bounds = new Rectangle(e.Bounds.X + scBoxPadding, e.Bounds.Y, Math.Max(0, e.Bounds.Width - 2 * scBoxPadding), e.Bounds.Height);
+			TextRenderer.DrawText(e.Graphics, text, e.Font ?? Font, bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			e.DrawFocusRectangle();
+			base.OnDrawItem(e);
+		}
+
+		/// <summary>
+		/// Stops following boat changes and closes the combo box's boat data manager.
+		/// </summary>
+		private void ReleaseBoats()
+		{
+			Suspend();
+			mBoatDataManager.Dispose();
+		}
+
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
 		{
 			if (aDisposing)
 			{
 				try
 				{
-					azlf();
+					ReleaseBoats();
 				}
 				finally
 				{

@@ -15,6 +15,53 @@ namespace bc
         private readonly JournalPageHandle mDatabaseJournalPage;
 
         /// <summary>
+        /// Opens the journal page that holds the boat tables.
+        /// </summary>
+        public unsafe BoatDataManager_t()
+        {
+            mDatabaseJournalPage = new JournalPageHandle(Module1.OpenBoatJournalPage());
+        }
+
+        /// <summary>
+        /// Every stored boat with its fuel entries, in the order they were stored.
+        /// </summary>
+        public unsafe BoatTagCollection_t GetBoats()
+        {
+            BoatTagCollection_t boats = new BoatTagCollection_t();
+            boats.AddRange(Module1.SelectJournalBoats(mDatabaseJournalPage.Get()));
+            return boats;
+        }
+
+        /// <summary>
+        /// The first boat: named after the user's boat, at the default cruising speed and fuel
+        /// flow, with no fuel entries.
+        /// </summary>
+        private void SaveFirstBoat()
+        {
+            BoatTagCollection_t boats = new BoatTagCollection_t();
+            boats.Add(new BoatTag_t(Module1.GetResManager2().GetString("My Boat")));
+            InsertBoats(boats);
+        }
+
+        private unsafe void DeleteAllBoats()
+        {
+            Module1.DeleteJournalBoats(mDatabaseJournalPage.Get());
+        }
+
+        /// <summary>
+        /// Stores the boat and gives it the id it was stored under.
+        /// </summary>
+        private unsafe void InsertBoat(BoatTag_t aBoat)
+        {
+            aBoat.BoatId = Module1.InsertJournalBoat(mDatabaseJournalPage.Get(), aBoat.Name, aBoat.CruisingSpeed, aBoat.FuelCapacity);
+        }
+
+        private unsafe void InsertFuelTag(FuelTag_t aFuel)
+        {
+            Module1.InsertJournalFuel(mDatabaseJournalPage.Get(), aFuel.BoatId, aFuel.Setting, aFuel.FuelFlow);
+        }
+
+        /// <summary>
         /// When no boats are stored and the caller asks, one boat is saved first and the list is
         /// read again, so the result then has at least one entry.
         /// </summary>

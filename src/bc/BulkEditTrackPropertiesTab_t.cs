@@ -41,6 +41,97 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Shows what the tracks have in common: their colour and their links when all tracks
+		/// share them ("<Multiple>" and no links otherwise); the name box tells how many tracks
+		/// are edited. A change made here goes to every track.
+		/// </summary>
+		public unsafe void ShowProperties(IList<TrackTag_t> aTracks)
+		{
+			this.mTracks = aTracks;
+			this.mName.ReadOnly = true;
+			this.mName.Text = string.Format(Module1.GetResManager2().GetString("{0} Tracks"), aTracks.Count);
+
+			bool sameColor = true;
+			bool sameLinks = true;
+			for (int i = 1; i < aTracks.Count; i++)
+			{
+				sameColor = sameColor && aTracks[i].Color == aTracks[0].Color;
+				sameLinks = sameLinks && SameLinks(aTracks[i].Links, aTracks[0].Links);
+			}
+			if (aTracks.Count > 0 && sameColor)
+			{
+				this.mColor.Color = aTracks[0].Color;
+			}
+			else
+			{
+				this.mColor.SelectedIndex = -1;
+			}
+			this.mLinksControl.Links = (aTracks.Count > 0 && sameLinks) ? new List<string>(aTracks[0].Links) : new List<string>();
+
+			bool canModify = Module1.GetUserDataEditor().CanModifyData();
+			this.mColor.Enabled = canModify;
+			this.mLinksControl.ReadOnly = !canModify;
+
+			this.Register();
+			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated +=
+				new UnitsUpdatedHandler_t(this.HandleUnitsUpdated);
+			Module1.GetSelection().DatabaseEvents().TransactionComplete += new DatabaseTransactionCompleteEventHandler_t(this.HandleTransactionComplete);
+		}
+
+		private static bool SameLinks(List<string> aLeft, List<string> aRight)
+		{
+			if (aLeft.Count != aRight.Count)
+			{
+				return false;
+			}
+			for (int i = 0; i < aLeft.Count; i++)
+			{
+				if (aLeft[i] != aRight[i])
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The edited links go to every track; the database change that follows is this page's
+		/// own, so it does not rebuild the page.
+		/// </summary>
+		private void HandleLinksChanged(object sender, System.EventArgs e)
+		{
+			this.mSuspendUpdate = true;
+			foreach (TrackTag_t track in this.mTracks)
+			{
+				track.Links = new List<string>(this.mLinksControl.Links);
+			}
+		}
+
+		/// <summary>
+		/// A chosen colour goes to every track; "<Multiple>" (no selection) changes nothing.
+		/// </summary>
+		private void HandleColorSelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (this.mColor.SelectedIndex == -1)
+			{
+				return;
+			}
+			this.mSuspendUpdate = true;
+			foreach (TrackTag_t track in this.mTracks)
+			{
+				track.Color = this.mColor.Color;
+			}
+		}
+
+		private void DisposeComponents()
+		{
+			if (this.components != null)
+			{
+				this.components.Dispose();
+			}
+		}
+
 		public virtual unsafe void HideProperties()
 		{
 			this.Unregister();

@@ -475,6 +475,226 @@ namespace bc
         }
 
         /// <summary>
+        /// Shows what the waypoints have in common: a field whose waypoints hold one value shows
+        /// it, a field whose values differ shows "<Multiple>" (left empty, it keeps each
+        /// waypoint's own value). The name box tells how many waypoints are edited; the names and
+        /// positions stay each waypoint's own.
+        /// </summary>
+        public unsafe void ShowProperties(IList<WaypointTag_t> aWaypoints)
+        {
+            this.mWaypoints = aWaypoints;
+            this.SuspendLayout();
+
+            bool readOnly = !Module1.GetUserDataEditor().CanModifyData();
+            this.mNameText.ReadOnly = true;
+            this.mNameText.Text = String.Format(Module1.GetResManager2().GetString("{0} Waypoints"), aWaypoints.Count);
+            this.mPosition.ReadOnly = true;
+            this.mPosition.Text = this.mMultiValueStr;
+
+            this.mSymbol.Enabled = !readOnly;
+            if (AllSame(delegate(WaypointTag_t w) { return w.Symbol; }))
+                this.mSymbol.Symbol = aWaypoints[0].Symbol;
+            else
+                this.mSymbol.SelectedIndex = -1;
+
+            this.mDisplayMode.Enabled = !readOnly;
+            if (AllSame(delegate(WaypointTag_t w) { return w.DisplayMode; }))
+                this.mDisplayMode.SelectedItem = aWaypoints[0].DisplayMode;
+            else
+                this.mDisplayMode.SelectedIndex = -1;
+
+            this.mHasMultiElevation = ShowNumber(this.mElevation, delegate(WaypointTag_t w) { return w.Altitude; }, Module1.FormatElevation, readOnly, out this.mDefaultElevation);
+            this.mHasMultiDepth = ShowNumber(this.mDepth, delegate(WaypointTag_t w) { return w.Depth; }, Module1.FormatDepth, readOnly, out this.mDefaultDepth);
+            this.mHasMultiProximity = ShowNumber(this.mProximity, delegate(WaypointTag_t w) { return w.Proximity; }, Module1.FormatDistance, readOnly, out this.mDefaultProximity);
+            this.mHasMultiTemperature = ShowNumber(this.mTemperature, delegate(WaypointTag_t w) { return w.Temperature; }, Module1.FormatTemperature, readOnly, out this.mDefaultTemperature);
+            this.mHasMultiStreet = ShowText(this.mStreet, delegate(WaypointTag_t w) { return w.Street; }, readOnly, out this.mDefaultStreet);
+            this.mHasMultiCity = ShowText(this.mCity, delegate(WaypointTag_t w) { return w.City; }, readOnly, out this.mDefaultCity);
+            this.mHasMultiState = ShowText(this.mState, delegate(WaypointTag_t w) { return w.State; }, readOnly, out this.mDefaultState);
+            this.mHasMultiPostalCode = ShowText(this.mPostalCode, delegate(WaypointTag_t w) { return w.Zip; }, readOnly, out this.mDefaultPostalCode);
+            this.mHasMultiCountry = ShowText(this.mCountry, delegate(WaypointTag_t w) { return w.Country; }, readOnly, out this.mDefaultCountry);
+            this.mHasMultiPhoneNumber = ShowText(this.mPhoneNumber, delegate(WaypointTag_t w) { return w.Phone; }, readOnly, out this.mDefaultPhoneNumber);
+
+            this.SetToolTipText();
+            this.ResumeLayout();
+
+            this.Register();
+            Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(this.HandleUnitsUpdated);
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged += new GeoSettingsChangedHandler_t(this.HandleGeoSettingsChanged);
+            Module1.GetSelection().DatabaseEvents().TransactionComplete += new DatabaseTransactionCompleteEventHandler_t(this.HandleTransactionComplete);
+            Module1.GetSelection().Events().BeforeSelectionChanged += new SelectionEventHandler_t(this.HandleBeforeSelectionChanged);
+        }
+
+        private bool AllSame<T>(Func<WaypointTag_t, T> aValue)
+        {
+            if (this.mWaypoints.Count == 0)
+                return false;
+            T first = aValue(this.mWaypoints[0]);
+            foreach (WaypointTag_t waypoint in this.mWaypoints)
+            {
+                if (!EqualityComparer<T>.Default.Equals(aValue(waypoint), first))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Shows one numeric field; answers whether the waypoints' values differ.
+        /// </summary>
+        private bool ShowNumber(Native.PropertiesTextBox_t aBox, Func<WaypointTag_t, double> aValue, Func<double, string> aFormat, bool aReadOnly, out string aDefault)
+        {
+            bool same = AllSame(aValue);
+            aBox.Text = same ? aFormat(aValue(this.mWaypoints[0])) : this.mMultiValueStr;
+            aBox.ReadOnly = aReadOnly;
+            aDefault = aBox.Text;
+            return !same;
+        }
+
+        private bool ShowText(Native.PropertiesTextBox_t aBox, Func<WaypointTag_t, string> aValue, bool aReadOnly, out string aDefault)
+        {
+            bool same = AllSame(aValue);
+            aBox.Text = same ? (aValue(this.mWaypoints[0]) ?? String.Empty) : this.mMultiValueStr;
+            aBox.ReadOnly = aReadOnly;
+            aDefault = aBox.Text;
+            return !same;
+        }
+
+        private delegate bool Parser_t(string aText, out double aValue);
+
+        /// <summary>
+        /// Applies a typed number to every waypoint. An empty box or the "<Multiple>" text
+        /// changes nothing; text that is no value in the user's units is refused (false), so
+        /// the field keeps the focus.
+        /// </summary>
+        private bool ValidateNumber(Native.PropertiesTextBox_t aBox, Parser_t aParse, Func<WaypointTag_t, double> aValue, Action<WaypointTag_t, double> aSetValue)
+        {
+            if (this.mWaypoints == null || aBox.ReadOnly)
+                return true;
+            string text = aBox.Text.Trim();
+            if (text.Length == 0 || text == this.mMultiValueStr)
+                return true;
+            double value;
+            if (!aParse(text, out value))
+                return false;
+            ApplyToWaypoints(delegate(WaypointTag_t w) { return aValue(w) != value; }, delegate(WaypointTag_t w) { aSetValue(w, value); });
+            return true;
+        }
+
+        /// <summary>
+        /// Applies a typed text to every waypoint; an empty box with differing values, or the
+        /// "<Multiple>" text, changes nothing.
+        /// </summary>
+        private void ApplyText(Native.PropertiesTextBox_t aBox, bool aHasMulti, Func<WaypointTag_t, string> aValue, Action<WaypointTag_t, string> aSetValue)
+        {
+            this.mTimer.Stop();
+            if (this.mWaypoints == null || aBox.ReadOnly)
+                return;
+            string text = aBox.Text;
+            if (text == this.mMultiValueStr || (aHasMulti && text.Length == 0))
+                return;
+            ApplyToWaypoints(delegate(WaypointTag_t w) { return aValue(w) != text; }, delegate(WaypointTag_t w) { aSetValue(w, text); });
+        }
+
+        /// <summary>
+        /// Changes the waypoints that differ; the database change that follows is this page's
+        /// own, so it does not rebuild the page.
+        /// </summary>
+        private void ApplyToWaypoints(Func<WaypointTag_t, bool> aDiffers, Action<WaypointTag_t> aChange)
+        {
+            bool changed = false;
+            foreach (WaypointTag_t waypoint in this.mWaypoints)
+            {
+                if (aDiffers(waypoint))
+                {
+                    aChange(waypoint);
+                    changed = true;
+                }
+            }
+            if (changed)
+                this.mSuspendUpdate = true;
+        }
+
+        private bool ValidateElevation()
+        {
+            return ValidateNumber(this.mElevation, Module1.ParseElevation, delegate(WaypointTag_t w) { return w.Altitude; }, delegate(WaypointTag_t w, double v) { w.Altitude = v; });
+        }
+
+        private bool ValidateDepth()
+        {
+            return ValidateNumber(this.mDepth, Module1.ParseDepth, delegate(WaypointTag_t w) { return w.Depth; }, delegate(WaypointTag_t w, double v) { w.Depth = v; });
+        }
+
+        private bool ValidateProximity()
+        {
+            return ValidateNumber(this.mProximity, Module1.ParseDistance, delegate(WaypointTag_t w) { return w.Proximity; }, delegate(WaypointTag_t w, double v) { w.Proximity = v; });
+        }
+
+        private bool ValidateTemperature()
+        {
+            return ValidateNumber(this.mTemperature, Module1.ParseTemperature, delegate(WaypointTag_t w) { return w.Temperature; }, delegate(WaypointTag_t w, double v) { w.Temperature = v; });
+        }
+
+        private void HandleStreetChanged()
+        {
+            ApplyText(this.mStreet, this.mHasMultiStreet, delegate(WaypointTag_t w) { return w.Street; }, delegate(WaypointTag_t w, string v) { w.Street = v; });
+        }
+
+        private void HandleCityChanged()
+        {
+            ApplyText(this.mCity, this.mHasMultiCity, delegate(WaypointTag_t w) { return w.City; }, delegate(WaypointTag_t w, string v) { w.City = v; });
+        }
+
+        private void HandleStateChanged()
+        {
+            ApplyText(this.mState, this.mHasMultiState, delegate(WaypointTag_t w) { return w.State; }, delegate(WaypointTag_t w, string v) { w.State = v; });
+        }
+
+        private void HandlePostalCodeChanged()
+        {
+            ApplyText(this.mPostalCode, this.mHasMultiPostalCode, delegate(WaypointTag_t w) { return w.Zip; }, delegate(WaypointTag_t w, string v) { w.Zip = v; });
+        }
+
+        private void HandleCountryChanged()
+        {
+            ApplyText(this.mCountry, this.mHasMultiCountry, delegate(WaypointTag_t w) { return w.Country; }, delegate(WaypointTag_t w, string v) { w.Country = v; });
+        }
+
+        private void HandlePhoneNumberChanged()
+        {
+            ApplyText(this.mPhoneNumber, this.mHasMultiPhoneNumber, delegate(WaypointTag_t w) { return w.Phone; }, delegate(WaypointTag_t w, string v) { w.Phone = v; });
+        }
+
+        /// <summary>
+        /// A symbol picked in the list goes to every waypoint.
+        /// </summary>
+        private void HandleSymbolChanged(object sender, EventArgs e)
+        {
+            if (this.mWaypoints == null || this.mSymbol.SelectedIndex == -1)
+                return;
+            Database.Symbol_t symbol = this.mSymbol.Symbol;
+            ApplyToWaypoints(delegate(WaypointTag_t w) { return w.Symbol != symbol; }, delegate(WaypointTag_t w) { w.Symbol = symbol; });
+        }
+
+        private void HandleDisplayModeSelectedIndexChanged(object sender, EventArgs e)
+        {
+            DisplayModeTag_t mode = this.mDisplayMode.SelectedItem as DisplayModeTag_t;
+            if (this.mWaypoints == null || mode == null)
+                return;
+            ApplyToWaypoints(delegate(WaypointTag_t w) { return (object)w.DisplayMode != (object)mode; }, delegate(WaypointTag_t w) { w.DisplayMode = mode; });
+        }
+
+        /// <summary>
+        /// Stops following the waypoints and releases the shared timer and the components.
+        /// </summary>
+        private void ReleaseResources()
+        {
+            this.HideProperties();
+            this.mTimer.Dispose();
+            this.mWaypoints = null;
+            if (this.components != null)
+                this.components.Dispose();
+        }
+
+        /// <summary>
         /// Rebuilds the panel from the same waypoint list. Use it after unit, geo-setting or
         /// database changes, so the text is re-read and reformatted.
         /// </summary>

@@ -96,17 +96,23 @@ namespace bc
       this.mChartInfoTextBox.ScrollToCaret();
     }
 
+    private void DisposeComponents()
+    {
+      if (this.components != null)
+        this.components.Dispose();
+    }
+
     protected override void Dispose(bool disposing)
     {
       if (disposing)
       {
         try
         {
-          this.azny();
+          this.DisposeComponents();
         }
         finally
         {
-          // Runs even if azny throws.
+          // Runs even if DisposeComponents throws.
           base.Dispose(true);
         }
       }

@@ -39,6 +39,23 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// Adds to aList the cities that match the typed text, at most aMaxCount: the city that the
+		/// attached finder matches to it. Without a finder nothing is added.
+		/// </summary>
+		public void CityMatchList(string aText, int aMaxCount, System.Collections.Generic.List<string> aList)
+		{
+			if (mImpl == null || aMaxCount <= 0 || string.IsNullOrEmpty(aText))
+			{
+				return;
+			}
+			string city = Module1.FindCityByText(mImpl, aText);
+			if (!string.IsNullOrEmpty(city))
+			{
+				aList.Add(city);
+			}
+		}
+
 		protected virtual void Dispose(bool disposing)
 		{
 			// Nothing is released on the finalizer path.

@@ -14,10 +14,10 @@ namespace bc
 		/// </summary>
 		public CollapsibleControl_t()
 		{
-			mUnselectedImage = Global.GetResManager2().Image("ArrowUnselected");
-			mUnselectedHoverImage = Global.GetResManager2().Image("ArrowUnselectedHover");
-			mSelectedImage = Global.GetResManager2().Image("ArrowSelected");
-			mSelectedHoverImage = Global.GetResManager2().Image("ArrowSelectedHover");
+			mUnselectedImage = Module1.GetResManager2().Image("ArrowUnselected");
+			mUnselectedHoverImage = Module1.GetResManager2().Image("ArrowUnselectedHover");
+			mSelectedImage = Module1.GetResManager2().Image("ArrowSelected");
+			mSelectedHoverImage = Module1.GetResManager2().Image("ArrowSelectedHover");
 			
 			// If setup throws, the half-built control is disposed and the exception is rethrown,
 			// so no child controls are left undisposed.
@@ -235,6 +235,17 @@ namespace bc
 			UpdateIcon();
 		}
 		
+		/// <summary>
+		/// Releases the designer's components; the arrow images belong to the resource manager.
+		/// </summary>
+		private void OnDispose()
+		{
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if	(disposing)

@@ -157,13 +157,58 @@ internal partial class CompactedToolStripContainer_t : ToolStripContainer
          disposable.Dispose();
       }
    }
+   /// <summary>
+   /// After the panel has laid its rows out again, the toolbars recorded to the right of a
+   /// resized one are put back at their places in that row, so a change of width does not push
+   /// them into another row. Their own layout handlers are off meanwhile.
+   /// </summary>
+   void HandleContainerLayout(object sender, LayoutEventArgs e)
+   {
+      TopToolStripPanel.Layout -= new LayoutEventHandler(HandleContainerLayout);
+      if (mControlLocations.Count == 0)
+      {
+         return;
+      }
+      DisableTopPanelControlEvents();
+      try
+      {
+         List<KeyValuePair<Control, Point>> entries = new List<KeyValuePair<Control, Point>>(mControlLocations);
+         mControlLocations.Clear();
+         entries.Sort(delegate(KeyValuePair<Control, Point> a, KeyValuePair<Control, Point> b) { return a.Value.X.CompareTo(b.Value.X); });
+         foreach (KeyValuePair<Control, Point> entry in entries)
+         {
+            ToolStrip toolStrip = entry.Key as ToolStrip;
+            if (toolStrip != null && toolStrip.Parent == TopToolStripPanel && toolStrip.Location != entry.Value)
+            {
+               TopToolStripPanel.Join(toolStrip, entry.Value);
+            }
+         }
+      }
+      finally
+      {
+         EnableTopPanelControlEvents();
+      }
+   }
+   /// <summary>
+   /// Ends every subscription of the container: the top panel's and the tracked toolbars'.
+   /// </summary>
+   void DetachEvents()
+   {
+      this.TopToolStripPanel.ControlAdded -= new ControlEventHandler(HandleTopPanelControlAdded);
+      this.TopToolStripPanel.ControlRemoved -= new ControlEventHandler(HandleTopPanelControlRemoved);
+      this.TopToolStripPanel.Layout -= new LayoutEventHandler(HandleContainerLayout);
+      DisableTopPanelControlEvents();
+      mTrackedControls.Clear();
+      mOldSizes.Clear();
+      mControlLocations.Clear();
+   }
    protected override void Dispose(bool aFinalizing)
    {
       if (aFinalizing)
       {
          try
          {
-            azrf();
+            DetachEvents();
          }
          finally
          {

@@ -25,7 +25,11 @@ namespace bc
         protected readonly FolderDatabaseHandle2 mFolderDatabaseImpl;
         protected readonly NeHandle mGpiLocations;
         public abstract gdx.DeviceType_t DeviceType();
-        protected abstract void CreateTransferAlgorithm();
+        /// <summary>
+        /// The devices make their transfer algorithm with the device (their handles are set in
+        /// their constructors), so Initialize has nothing more to create by default.
+        /// </summary>
+        protected virtual void CreateTransferAlgorithm() { }
         protected abstract unsafe GpsDataTransfer_t* TransferAlgorithm();
 
         public virtual string SendLocation() => "";
@@ -282,7 +286,7 @@ namespace bc
         /// Each call adds the handlers again. It must pair with exactly one
         /// UnsubscribeFromOverlayEvents, or the handlers run more than once.
         /// </summary>
-        private void SubscribeToOverlayEvents()
+        private unsafe void SubscribeToOverlayEvents()
         {
             Module1.GetOverlayManagerSingleton().KmlOverlayCompleted += HandleOverlayCompleted;
             Module1.GetFolderDatabase().AllData.DatabaseEvents.KmlOverlayDataChangeKey += HandleKmlOverlayDataChangeKey;
@@ -292,7 +296,7 @@ namespace bc
             Module1.GetFolderDatabase().AllData.DatabaseEvents.BulkErase += HandleBulkErase;
         }
 
-        private void UnsubscribeFromOverlayEvents()
+        private unsafe void UnsubscribeFromOverlayEvents()
         {
             Module1.GetOverlayManagerSingleton().KmlOverlayCompleted -= HandleOverlayCompleted;
             Module1.GetFolderDatabase().AllData.DatabaseEvents.KmlOverlayDataChangeKey -= HandleKmlOverlayDataChangeKey;
@@ -300,6 +304,164 @@ namespace bc
             Module1.GetFolderDatabase().AllData.DatabaseEvents.JnxOverlayDataChangeKey -= HandleJnxOverlayDataChangeKey;
             Module1.GetFolderDatabase().AllData.DatabaseEvents.JnxOverlayDataErase -= HandleJnxOverlayDataErase;
             Module1.GetFolderDatabase().AllData.DatabaseEvents.BulkErase -= HandleBulkErase;
+        }
+
+        /// <summary>
+        /// A send starts now: a send that the update timer still had scheduled is no longer
+        /// needed, and the changes made so far go with this one.
+        /// </summary>
+        protected virtual void PrepareSyncSending()
+        {
+            if (mUpdateTimer != null)
+            {
+                mUpdateTimer.Stop();
+            }
+            mPendingChanges = false;
+        }
+
+        /// <summary>
+        /// The places of the device where custom POI (GPI) files go; empty when it takes none.
+        /// </summary>
+        public unsafe ListTree* GpiFileLocations => (ListTree*)NeHandle.op_PointerDereference(mGpiLocations);
+
+        // ---- the overlay checks of a merge (AllowsMerging): the facts of the overlays in the
+        // database come from the engine, the device's limits are kept here (-1: no limit) ----
+
+        private unsafe bool HasNoValidKmlOverlays(Database.Database_t* aDatabase) => Module1.CountValidKmlOverlays(aDatabase) == 0;
+
+        private unsafe bool HasMissingKmlOverlayImages(Database.Database_t* aDatabase) => Module1.HasMissingKmlOverlayImages(aDatabase);
+
+        private unsafe bool HasTooManyKmlImages(Database.Database_t* aDatabase) => mMaxKmlImages != -1 && Module1.CountKmlOverlayImages(aDatabase) > mMaxKmlImages;
+
+        private unsafe bool HasUnsupportedKmlResolution(Database.Database_t* aDatabase) => mMaxKmlImageResolution != -1 && Module1.GetLargestKmlImageResolution(aDatabase) > mMaxKmlImageResolution;
+
+        private unsafe bool HasUnsupportedKmlImageSize(Database.Database_t* aDatabase) => mMaxKmlImageFileSize != -1 && Module1.GetLargestKmlImageFileSize(aDatabase) > mMaxKmlImageFileSize;
+
+        /// <summary>
+        /// True when an image of the overlays has a type (file extension) the device does not
+        /// take; a device that registered no types takes none.
+        /// </summary>
+        private unsafe bool HasUnsupportedKmlImageType(Database.Database_t* aDatabase)
+        {
+            foreach (string extension in Module1.GetKmlImageTypes(aDatabase))
+            {
+                if (!mAllowedFileType.Contains(Module1.NormalizeImageExtension(extension))) return true;
+            }
+            return false;
+        }
+
+        private unsafe bool HasUnsupportedJnxFileVersion(Database.Database_t* aDatabase)
+        {
+            foreach (int version in Module1.GetJnxFileVersions(aDatabase))
+            {
+                if (!Module1.ContainsJnxFileVersion(SupportedJnxFileVersions, version)) return true;
+            }
+            return false;
+        }
+
+        private unsafe bool HasFailedALaCarteJnxOverlays(Database.Database_t* aDatabase) => Module1.HasFailedALaCarteJnxOverlays(aDatabase);
+
+        // ---- the queued overlays (the overlays that wait for their download before the send):
+        // trees of ids, the count at +28 and the id at +12 of a node (Module1.F4.Geo.cs) ----
+
+        private static unsafe uint QueueCount(void* aQueue) => *(uint*)((byte*)aQueue + 28);
+
+        /// <summary>
+        /// A queued KML overlay has finished its download: it leaves the queue and the device's
+        /// data is sent.
+        /// </summary>
+        private unsafe void HandleOverlayCompleted(Database.KmlOverlayDataId_t* aOverlayId)
+        {
+            KmlOverlayMap* queue = (KmlOverlayMap*)mQueuedKovls.op_MemberSelection();
+            uint count = QueueCount(queue);
+            Module1.EraseFromKmlOverlayMap(queue, aOverlayId);
+            if (QueueCount(queue) != count)
+            {
+                if (!HasQueuedOverlayTransfer()) UnsubscribeFromOverlayEvents();
+                UpdateDatabase();
+            }
+        }
+
+        /// <summary>
+        /// A queued overlay that is deleted is no longer sent; one whose key changes stays queued
+        /// under the new key.
+        /// </summary>
+        private unsafe void HandleKmlOverlayDataErase(Database.KmlOverlayDataId_t* aOverlayId)
+        {
+            KmlOverlayMap* queue = (KmlOverlayMap*)mQueuedKovls.op_MemberSelection();
+            uint count = QueueCount(queue);
+            Module1.EraseFromKmlOverlayMap(queue, aOverlayId);
+            if (QueueCount(queue) != count) AbortTransfer(aOverlayId);
+        }
+
+        private unsafe void HandleJnxOverlayDataErase(Database.JnxOverlayDataId_t* aOverlayId)
+        {
+            JnxOverlayMap* queue = (JnxOverlayMap*)mQueuedJovls.op_MemberSelection();
+            uint count = QueueCount(queue);
+            Module1.EraseFromJnxOverlayMap(queue, aOverlayId);
+            if (QueueCount(queue) != count) AbortTransfer(aOverlayId);
+        }
+
+        private unsafe void HandleKmlOverlayDataChangeKey(Database.KmlOverlayDataId_t* aOldKey, Database.KmlOverlayDataId_t* aNewKey)
+        {
+            KmlOverlayMap* queue = (KmlOverlayMap*)mQueuedKovls.op_MemberSelection();
+            uint count = QueueCount(queue);
+            Module1.EraseFromKmlOverlayMap(queue, aOldKey);
+            if (QueueCount(queue) != count)
+            {
+                KmlOverlayInsertResult result;
+                Module1.InsertKmlOverlayCore(queue, &result, aNewKey);
+            }
+        }
+
+        private unsafe void HandleJnxOverlayDataChangeKey(Database.JnxOverlayDataId_t* aOldKey, Database.JnxOverlayDataId_t* aNewKey)
+        {
+            JnxOverlayMap* queue = (JnxOverlayMap*)mQueuedJovls.op_MemberSelection();
+            uint count = QueueCount(queue);
+            Module1.EraseFromJnxOverlayMap(queue, aOldKey);
+            if (QueueCount(queue) != count)
+            {
+                JnxOverlayInsertResult result;
+                Module1.InsertJnxOverlayCore(queue, &result, aNewKey);
+            }
+        }
+
+        /// <summary>
+        /// Every erased KML and JNX overlay is dropped from the queues as by a single erase.
+        /// </summary>
+        private unsafe void HandleBulkErase(JsItem* aWpts, ForeachSource* aRtes, TrackIdSet* aTrks, KmlOverlayDataIdSet* aKovls, JnxOverlayDataIdSet* aJovls, GovlList* aGovls)
+        {
+            if (aKovls != null)
+            {
+                byte* head = Module1.TreeHead(aKovls);
+                for (byte* node = (byte*)*(uint*)head; node != head; node = Module1.TreeNextNode(node, head))
+                {
+                    HandleKmlOverlayDataErase((Database.KmlOverlayDataId_t*)(node + 12));
+                }
+            }
+            if (aJovls != null)
+            {
+                byte* head = Module1.TreeHead(aJovls);
+                for (byte* node = (byte*)*(uint*)head; node != head; node = Module1.TreeNextNode(node, head))
+                {
+                    HandleJnxOverlayDataErase((Database.JnxOverlayDataId_t*)(node + 12));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops the send timer and the queue's subscriptions.
+        /// </summary>
+        private unsafe void DisposeManagedResources()
+        {
+            if (mUpdateTimer != null)
+            {
+                mUpdateTimer.Stop();
+                mUpdateTimer.Tick -= HandleTimeout;
+                mUpdateTimer.Dispose();
+                mUpdateTimer = null;
+            }
+            if (HasQueuedOverlayTransfer()) UnsubscribeFromOverlayEvents();
         }
 
         /// <summary>

@@ -170,6 +170,12 @@ internal partial class DeviceRouteRecalculationDialog_t : BaseAppForm_t
       this.ShowMore();
   }
 
+  private void DisposeComponents()
+  {
+    if (this.components != null)
+      this.components.Dispose();
+  }
+
   /// <summary>
   /// Base disposal runs even if the cleanup call throws.
   /// </summary>
@@ -178,7 +184,7 @@ internal partial class DeviceRouteRecalculationDialog_t : BaseAppForm_t
     if (disposing)
       try
       {
-        this.azve();
+        this.DisposeComponents();
       }
       finally
       {

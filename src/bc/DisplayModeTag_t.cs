@@ -65,6 +65,44 @@ namespace bc
 
         private static Dictionary<int, DisplayModeTag_t> mTagMap;
 
+        /// <summary>
+        /// The one tag of each display mode, made on first use, so tags compare by reference
+        /// (WaypointTag_t.DisplayMode does). Its text names the mode in the user's language.
+        /// </summary>
+        public static unsafe DisplayModeTag_t DisplayMode(gdb.DisplayMode_t aEnum)
+        {
+            lock (typeof(DisplayModeTag_t))
+            {
+                if (mTagMap == null)
+                {
+                    mTagMap = new Dictionary<int, DisplayModeTag_t>();
+                }
+                DisplayModeTag_t tag;
+                if (!mTagMap.TryGetValue((int)aEnum, out tag))
+                {
+                    // The text stays with the tag for the life of the program.
+                    NativeStd.NativeString* text = null;
+                    Module1.NewManagedNativeString(ref text, Module1.GetResManager2().GetString(DisplayModeText(aEnum)));
+                    tag = new DisplayModeTag_t(aEnum, text);
+                    mTagMap.Add((int)aEnum, tag);
+                }
+                return tag;
+            }
+        }
+
+        private static string DisplayModeText(gdb.DisplayMode_t aEnum)
+        {
+            switch (aEnum)
+            {
+                case gdb.DisplayMode_t.kSymbolOnly: return "Symbol Only";
+                case gdb.DisplayMode_t.kSymbolAndName: return "Symbol & Name";
+                case gdb.DisplayMode_t.kPositionAndSymbol: return "Position & Symbol";
+                case gdb.DisplayMode_t.kPositionOnly: return "Position Only";
+                case gdb.DisplayMode_t.kPositionAndName: return "Position & Name";
+                default: return "Map Symbol";
+            }
+        }
+
         private unsafe DisplayModeTag_t(gdb.DisplayMode_t aEnum, NativeStd.NativeString* aText)
         {
             mEnum = (int) aEnum;

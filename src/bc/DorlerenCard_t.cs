@@ -52,6 +52,12 @@ namespace bc {
 			return result;
 		}
 		/// <summary>
+		/// A card that goes away stops what it still has to do.
+		/// </summary>
+		private void Destruct() {
+			AbortPendingTasks();
+		}
+		/// <summary>
 		/// The base is disposed before the native handles, and each step sits in a nested finally
 		/// so a throw cannot skip the later releases.
 		/// </summary>

@@ -36,9 +36,8 @@ namespace bc
 
         public unsafe override void ReceiveData()
         {
-            // Starts a one-way receive into mUserData; the last argument is false here, while
-            // sending from removable media passes true.
-            Module1.StartGpsTransfer(mTransferAlgorithm.op_MemberSelection(), Native.NativeBcdHandle.op_PointerDereference(mUserData), XferDirection_t.xdReceive, false);
+            // Starts a one-way receive into mUserData.
+            Module1.StartGpsTransfer(mTransferAlgorithm.op_MemberSelection(), (gdb.Database_t*)Native.NativeBcdHandle.op_PointerDereference(mUserData), XferDirection_t.xdReceive);
         }
         #endregion
 
@@ -47,6 +46,14 @@ namespace bc
         protected override unsafe GpsDataTransfer_t* TransferAlgorithm()
         {
             return (GpsDataTransfer_t*)Native.DataTransferHandle.op_PointerDereference(mTransferAlgorithm);
+        }
+
+        /// <summary>
+        /// A device that goes away stops what it still has to do.
+        /// </summary>
+        private void Destruct()
+        {
+            AbortPendingTasks();
         }
 
         /// <summary>

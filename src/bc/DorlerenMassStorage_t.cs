@@ -13,6 +13,18 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Removes the working folder this device left to clean up, if any.
+		/// </summary>
+		void Cleanup()
+		{
+			if (!string.IsNullOrEmpty(mPathToCleanup) && System.IO.Directory.Exists(mPathToCleanup))
+			{
+				System.IO.Directory.Delete(mPathToCleanup, true);
+			}
+			mPathToCleanup = null;
+		}
+
+		/// <summary>
 		/// Replaces the caller's handle with a new one built from this device's file handle.
 		/// </summary>
 		public void DeviceFile(ref Native.DeviceFileHandle aDeviceFile)
@@ -79,6 +91,14 @@ namespace bc
 			return mPartNumber;
 		}
 
+		/// <summary>
+		/// The device's list of adventures; a device that holds no adventures has none.
+		/// </summary>
+		public virtual unsafe gdx.AdventureListInfo_t* AdventureListInfo()
+		{
+			return null;
+		}
+
 		public override gdx.DeviceType_t DeviceType()
 		{
 			return gdx.DeviceType_t.MassStorage;
@@ -95,7 +115,7 @@ namespace bc
 				return true;
 
 			}
-			else if (!OverlayFunctions.CanUseOverlayOnUnit(aOverlay, UnitId()))
+			else if (!Module1.CanUseOverlayOnUnit(aOverlay, UnitId()))
 			{
 				return true;
 

@@ -151,6 +151,53 @@ namespace bc
         }
         
         /// <summary>
+        /// The end of a drag (the slider lets the mouse go) or a key release commits the slider's
+        /// value as the overlay's draw order; the JNX overlay comes first, as everywhere here.
+        /// </summary>
+        private void HandleDrawOrderMouseCaptureChanged(object sender, EventArgs e)
+        {
+            if (mDrawOrder.Capture)
+            {
+                return;
+            }
+            if (mJnxOverlay != null)
+            {
+                mJnxOverlay.DrawOrder = mDrawOrder.Value;
+            }
+            else if (mKmlOverlay != null)
+            {
+                mKmlOverlay.DrawOrder = mDrawOrder.Value;
+            }
+        }
+
+        /// <summary>
+        /// Whether the shown overlay's draw order can change now; when not, aWarningMessage says
+        /// why.
+        /// </summary>
+        private bool DrawOrderVisible(ref string aWarningMessage)
+        {
+            if (mJnxOverlay != null)
+            {
+                return mJnxOverlay.CanChangeDrawOrder(ref aWarningMessage);
+            }
+            return mKmlOverlay.CanChangeDrawOrder(ref aWarningMessage);
+        }
+
+        /// <summary>
+        /// Detaches from the overlay and the slider, then releases the components.
+        /// </summary>
+        private void Cleanup()
+        {
+            HideDrawOrder();
+            mDrawOrder.KeyUp -= HandleDrawOrderKeyUp;
+            mDrawOrder.MouseCaptureChanged -= HandleDrawOrderMouseCaptureChanged;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The JNX overlay is checked first, as in UpdateControl. Assigning Value throws
         /// ArgumentOutOfRangeException if DrawOrder lies outside 0–100.
         /// </summary>

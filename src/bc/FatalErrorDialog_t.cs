@@ -55,6 +55,25 @@ namespace bc
     }
 
     //
+    // FatalErrorDialog_t::HandleSoftwareUpdateAvailable
+    //
+    /// <summary>
+    /// With a newer version available the report is not asked for: the dialog tells the user to
+    /// update and offers only to close.
+    /// </summary>
+    public virtual unsafe void HandleSoftwareUpdateAvailable()
+    {
+      SuspendLayout();
+      mNotSendButton.Enabled = true;
+      mNotSendButton.Visible = true;
+      mProblemLabel.Enabled = true;
+      mProblemLabel.Visible = true;
+      mProblemLabel.Text = String.Format( Module1.GetResManager2().GetString( "A problem occurred with {0}. A newer version is available; please install it." ), Module1.ToManagedString( mAppName.Get() ) );
+      ResumeLayout( false );
+      PerformLayout();
+    }
+
+    //
     // FatalErrorDialog_t::HandleSoftwareUpdateError
     //
     public virtual void HandleSoftwareUpdateError()
@@ -246,6 +265,16 @@ namespace bc
     /// <summary>
     /// Closing without sending; no report is built on this path.
     /// </summary>
+    /// <summary>
+    /// Error reports go to the maker's error-report service, which nothing serves here: the user
+    /// is told that the report could not be sent, and the dialog closes.
+    /// </summary>
+    private void HandleSendClick(System.Object o, System.EventArgs e)
+    {
+      MessageBox.Show( this, Module1.GetResManager2().GetString( "The error report could not be sent." ), Text, MessageBoxButtons.OK, MessageBoxIcon.Information );
+      Close();
+    }
+
     private void HandleNoThanksClick(System.Object o, System.EventArgs e)
     {
       Close();

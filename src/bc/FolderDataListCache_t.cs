@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace bc
 {
+    /// <summary>
+    /// The rows of the data list: the keys of the user data of the selected library group, those
+    /// of the current filter in the current sort order. Fill reads them again; while suspended
+    /// the cache does not follow changes.
+    /// </summary>
     internal partial class FolderDataListCache_t : IDisposable
     {
         private class TrackKey_t : KeyTag_t
@@ -15,5 +22,261 @@ namespace bc
             {
             }
         }
+
+        /// <summary>
+        /// Orders keys by the sort column: the data type column by kind first, every other column
+        /// by name, with the key's own order breaking ties; descending reverses it.
+        /// </summary>
+        private class KeyComparer_t : IComparer<KeyTag_t>
+        {
+            public KeyComparer_t(bool aByType, SortOrder aOrder)
+            {
+                mByType = aByType;
+                mOrder = aOrder;
+            }
+
+            public int Compare(KeyTag_t aLeft, KeyTag_t aRight)
+            {
+                int lResult = 0;
+                if (mByType)
+                {
+                    lResult = aLeft.Type.CompareTo(aRight.Type);
+                }
+                if (lResult == 0)
+                {
+                    lResult = aLeft.CompareTo(aRight);
+                }
+                return (mOrder == SortOrder.Descending) ? -lResult : lResult;
+            }
+
+            private readonly bool mByType;
+            private readonly SortOrder mOrder;
+        }
+
+        public FolderDataListCache_t()
+        {
+            mAllKeys = new List<KeyTag_t>();
+            mSortOrder = SortOrder.Ascending;
+            mCurrentFilter = Module1.GetUserSettings().ApplicationOptions.UserDataFilter;
+            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(false, mSortOrder));
+        }
+
+        public event DisplayCacheChangedHandler BeforeDisplayCacheChange;
+        public event DisplayCacheChangedHandler DisplayCacheChanged;
+        public event DisplayFilterChangedHandler DisplayFilterChanged;
+        public event CacheSizeChangedHandler CacheSizeChanged;
+
+        /// <summary>
+        /// The rows shown, in order; the row items are made by the list when it shows them.
+        /// </summary>
+        public SortedList<KeyTag_t, ListViewItem> CurrentCache
+        {
+            get { return mCurrentCache; }
+        }
+
+        public int Count
+        {
+            get { return mCurrentCache.Count; }
+        }
+
+        /// <summary>
+        /// Which kind of data the rows show. Changing it rebuilds the rows.
+        /// </summary>
+        public FilterType_t CurrentFilter
+        {
+            get { return mCurrentFilter; }
+            set
+            {
+                if (mCurrentFilter != value)
+                {
+                    mCurrentFilter = value;
+                    Rebuild();
+                    raise_DisplayFilterChanged();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The column the rows are sorted by. Setting the column already used sorts the other
+        /// way round; another column sorts ascending.
+        /// </summary>
+        public ColumnHeader SortByColumn
+        {
+            get { return mSortByColumn; }
+            set
+            {
+                if (value == mSortByColumn)
+                {
+                    mSortOrder = (mSortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
+                }
+                else
+                {
+                    mSortByColumn = value;
+                    mSortOrder = SortOrder.Ascending;
+                }
+                Rebuild();
+            }
+        }
+
+        public SortOrder SortOrder
+        {
+            get { return mSortOrder; }
+        }
+
+        /// <summary>
+        /// The number of items of the group of that kind, whatever the current filter.
+        /// </summary>
+        public int GetItemCount(FilterType_t aFilter)
+        {
+            int lCount = 0;
+            foreach (KeyTag_t lKey in mAllKeys)
+            {
+                if (Matches(lKey, aFilter))
+                {
+                    lCount++;
+                }
+            }
+            return lCount;
+        }
+
+        public void Suspend()
+        {
+            mSuspended = true;
+        }
+
+        public void Resume()
+        {
+            mSuspended = false;
+        }
+
+        /// <summary>
+        /// Reads the keys of the selected group's data again and rebuilds the rows.
+        /// </summary>
+        public unsafe void Fill()
+        {
+            if (mSuspended)
+            {
+                return;
+            }
+
+            mAllKeys.Clear();
+            DisplayGroup_t lGroup = Module1.GetSelection().SelectedDisplayGroup();
+            if (lGroup != null)
+            {
+                Module1.CollectDataStoreKeys(lGroup.DataStore, mAllKeys);
+            }
+            Rebuild();
+            raise_CacheSizeChanged();
+        }
+
+        /// <summary>
+        /// Puts the keys of the current filter into the rows in the current order.
+        /// </summary>
+        private void Rebuild()
+        {
+            raise_BeforeDisplayCacheChange();
+
+            bool lByType = (mSortByColumn != null && mSortByColumn.Tag is FolderDataListHeader_t.ColumnType_t
+                            && (FolderDataListHeader_t.ColumnType_t)mSortByColumn.Tag == FolderDataListHeader_t.ColumnType_t.eDataType);
+            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(lByType, mSortOrder));
+            foreach (KeyTag_t lKey in mAllKeys)
+            {
+                if (Matches(lKey, mCurrentFilter) && !mCurrentCache.ContainsKey(lKey))
+                {
+                    mCurrentCache.Add(lKey, null);
+                }
+            }
+
+            raise_DisplayCacheChanged();
+        }
+
+        /// <summary>
+        /// Whether a key belongs to a filter: every key to eAll, points (waypoints, geocaches and
+        /// geotagged photos) to eAnyPoi, and each kind to its own filter.
+        /// </summary>
+        private static bool Matches(KeyTag_t aKey, FilterType_t aFilter)
+        {
+            switch (aFilter)
+            {
+                case FilterType_t.eAll:
+                    return true;
+                case FilterType_t.eAnyPoi:
+                    return aKey.Type == KeyType_t.eWaypoint || aKey.Type == KeyType_t.eGeoCache || aKey.Type == KeyType_t.eGeotaggedPhoto;
+                case FilterType_t.eWaypoint:
+                    return aKey.Type == KeyType_t.eWaypoint;
+                case FilterType_t.eRoute:
+                    return aKey.Type == KeyType_t.eRoute;
+                case FilterType_t.eTrack:
+                    return aKey.Type == KeyType_t.eTrack;
+                case FilterType_t.eGeoCache:
+                    return aKey.Type == KeyType_t.eGeoCache;
+                case FilterType_t.eGeotaggedPhoto:
+                    return aKey.Type == KeyType_t.eGeotaggedPhoto;
+                case FilterType_t.eKovl:
+                    return aKey.Type == KeyType_t.eKovl;
+                case FilterType_t.eJovl:
+                    return aKey.Type == KeyType_t.eJovl;
+                default:
+                    return false;
+            }
+        }
+
+        private void raise_BeforeDisplayCacheChange()
+        {
+            DisplayCacheChangedHandler lHandler = BeforeDisplayCacheChange;
+            if (lHandler != null)
+            {
+                lHandler();
+            }
+        }
+
+        private void raise_DisplayCacheChanged()
+        {
+            DisplayCacheChangedHandler lHandler = DisplayCacheChanged;
+            if (lHandler != null)
+            {
+                lHandler();
+            }
+        }
+
+        private void raise_DisplayFilterChanged()
+        {
+            DisplayFilterChangedHandler lHandler = DisplayFilterChanged;
+            if (lHandler != null)
+            {
+                lHandler();
+            }
+        }
+
+        private void raise_CacheSizeChanged()
+        {
+            CacheSizeChangedHandler lHandler = CacheSizeChanged;
+            if (lHandler != null)
+            {
+                lHandler();
+            }
+        }
+
+        protected virtual void Dispose(bool aDisposing)
+        {
+            if (aDisposing)
+            {
+                mAllKeys.Clear();
+                mCurrentCache.Clear();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private List<KeyTag_t> mAllKeys;
+        private SortedList<KeyTag_t, ListViewItem> mCurrentCache;
+        private FilterType_t mCurrentFilter;
+        private ColumnHeader mSortByColumn;
+        private SortOrder mSortOrder;
+        private bool mSuspended;
     }
 }

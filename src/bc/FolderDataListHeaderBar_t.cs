@@ -311,6 +311,16 @@ namespace bc {
         }
 
 		/// <summary>
+		/// Stops following the selection and the display groups.
+		/// </summary>
+		private unsafe void DisposeComponents() {
+			Module1.GetSelection().Events().DisplayGroupSelectionChanged -= HandleSelectionChanged;
+			Module1.GetSelection().DatabaseEvents().TransactionComplete -= HandleSelectionDataUpdate;
+			Module1.GetDisplayGroupManager().DisplayGroupRenamed -= HandleTextRenamed;
+			Module1.GetDisplayGroupManager().DisplayGroupReadyStateChanged -= HandleDisplayGroupReadyStateChanged;
+		}
+
+		/// <summary>
 		/// Base disposal runs in a finally block, so it still happens if disposing the components
 		/// throws.
 		/// </summary>

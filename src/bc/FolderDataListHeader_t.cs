@@ -494,6 +494,61 @@ namespace bc
     }
 
     /// <summary>
+    /// The columns shown for a filter. Any point (eAnyPoi) shows the waypoint columns, the kind
+    /// of point the others extend.
+    /// </summary>
+    private ColumnHeader[] GetColumns(FolderDataListCache_t.FilterType_t aFilter)
+    {
+      switch (aFilter)
+      {
+        case FolderDataListCache_t.FilterType_t.eWaypoint:
+        case FolderDataListCache_t.FilterType_t.eAnyPoi:
+          return mWaypointColumns;
+        case FolderDataListCache_t.FilterType_t.eRoute:
+          return mRouteColumns;
+        case FolderDataListCache_t.FilterType_t.eTrack:
+          return mTrackColumns;
+        case FolderDataListCache_t.FilterType_t.eGeoCache:
+          return mGeoCacheColumns;
+        case FolderDataListCache_t.FilterType_t.eGeotaggedPhoto:
+          return mGeotaggedPhotoColumns;
+        case FolderDataListCache_t.FilterType_t.eKovl:
+          return mKmlColumns;
+        case FolderDataListCache_t.FilterType_t.eJovl:
+          return mBirdsEyeColumns;
+        default:
+          return mAllDataColumns;
+      }
+    }
+
+    /// <summary>
+    /// The columns of a filter in display order, keyed by display index (see GetColumns).
+    /// </summary>
+    private SortedList<int, ColumnHeader> GetSortedColumns(FolderDataListCache_t.FilterType_t aFilter)
+    {
+      switch (aFilter)
+      {
+        case FolderDataListCache_t.FilterType_t.eWaypoint:
+        case FolderDataListCache_t.FilterType_t.eAnyPoi:
+          return mSortedWaypointColumns;
+        case FolderDataListCache_t.FilterType_t.eRoute:
+          return mSortedRouteColumns;
+        case FolderDataListCache_t.FilterType_t.eTrack:
+          return mSortedTrackColumns;
+        case FolderDataListCache_t.FilterType_t.eGeoCache:
+          return mSortedGeoCacheColumns;
+        case FolderDataListCache_t.FilterType_t.eGeotaggedPhoto:
+          return mSortedGeotaggedPhotoColumns;
+        case FolderDataListCache_t.FilterType_t.eKovl:
+          return mSortedKmlColumns;
+        case FolderDataListCache_t.FilterType_t.eJovl:
+          return mSortedBirdsEyeColumns;
+        default:
+          return mSortedAllDataColumns;
+      }
+    }
+
+    /// <summary>
     /// Returns the options to their defaults and loads them into the columns. The sorted caches are
     /// emptied first so that no entries from the rejected settings remain.
     /// </summary>

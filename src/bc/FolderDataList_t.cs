@@ -1396,7 +1396,7 @@ namespace bc
 
   #region context menu handling routines
 
-  private void HandleMenuOpening(object sender, CancelEventArgs e)
+  private unsafe void HandleMenuOpening(object sender, CancelEventArgs e)
     {
     //if none of the menu items are visible then we don't want to show context menu at all
     bool MenuVisible = false;
@@ -1638,7 +1638,7 @@ namespace bc
     gpsu.GetUserDataEditor().CreateRouteUsingSelectedWaypoint();
     }
 
-  private void HandleAdvancedJoinSelectedRoutesClicked(object sender, EventArgs e)
+  private unsafe void HandleAdvancedJoinSelectedRoutesClicked(object sender, EventArgs e)
     {
     gpsu.GetUserDataEditor().JoinRoutes(gpsu.GetSelection().Rtes());
     }
@@ -1653,7 +1653,7 @@ namespace bc
     gpsu.GetUserDataEditor().RecalculateRoutes();
     }
 
-  private void HandleAdvancedJoinSelectedTracksClicked(object sender, EventArgs e)
+  private unsafe void HandleAdvancedJoinSelectedTracksClicked(object sender, EventArgs e)
     {
     gpsu.GetUserDataEditor().JoinTracks(gpsu.GetSelection().Trks());
     }
@@ -2030,6 +2030,95 @@ namespace bc
   #endregion
   
   #endregion
+
+  /// <summary>
+  /// The geocache items: update and mark as found, each listed when the selection allows it.
+  /// </summary>
+  private void InitializeGeoCacheMenuItems()
+    {
+    if (gpsu.GetUserDataEditor().UpdateGeoCacheEnabled())
+      {
+      mContextMenu.Items.Add(mUpdateGeoCache);
+      }
+    if (gpsu.GetUserDataEditor().MarkAsFoundEnabled())
+      {
+      mContextMenu.Items.Add(mMarkAsFoundMenuItem);
+      }
+    }
+
+  private void HandleUpdateGeoCacheClicked(object sender, EventArgs e)
+    {
+    gpsu.GetUserDataEditor().UpdateGeoCache();
+    }
+
+  private void HandleMarkAsFoundClicked(object sender, EventArgs e)
+    {
+    gpsu.GetUserDataEditor().MarkAsFound();
+    }
+
+  private void HandleCreateGeotaggedPhotoMenuItemClicked(object sender, EventArgs e)
+    {
+    gpsu.GetUserDataEditor().CreateGeotaggedPhotoFromActiveWaypoint();
+    }
+
+  /// <summary>
+  /// Brings the rows' selection in line with the program's selection: with nothing selected the
+  /// rows are deselected. The rows' own selection is what sets the program's, so otherwise it
+  /// already matches. Selection events are held back meanwhile.
+  /// </summary>
+  private void PerformSelectionChange()
+    {
+    if (gpsu.GetSelection().Empty() && SelectedIndices.Count > 0)
+      {
+      mUpdatingSelection = true;
+      SelectedIndices.Clear();
+      mUpdatingSelection = false;
+      }
+    }
+
+  /// <summary>
+  /// Gives the edited row's item the typed name. Nothing typed, or the same name, changes
+  /// nothing; a name the item refuses is reported and the editor stays open (false).
+  /// </summary>
+  private bool PerformRename()
+    {
+    if (mEditItem == null)
+      {
+      return true;
+      }
+
+    string NewName = mEditTextBox.Text.Trim();
+    NamedIntf_t Named = mEditItem.Tag as NamedIntf_t;
+
+    if (Named == null || NewName.Length == 0 || NewName == Named.Name)
+      {
+      return true;
+      }
+
+    try
+      {
+      Named.Name = NewName;
+      }
+    catch (Exception Error)
+      {
+      MessageBox.Show(this, Error.Message, gpsu.GetResManager2().GetString("Rename"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+      return false;
+      }
+    return true;
+    }
+
+  /// <summary>
+  /// Stops following the selection, then disposes the components the designer made.
+  /// </summary>
+  private void DisposeComponents()
+    {
+    gpsu.GetSelection().Events().SelectionChanged -= new SelectionEventHandler_t(HandleSelectionChanged);
+    gpsu.GetSelection().Events().DisplayGroupSelectionChanged -= new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
+    if (components != null)
+      {
+      components.Dispose();
+      }
+    }
 
   /// <summary>
   /// The nested finally blocks make sure the base dispose and mOpenCachingController.Dispose still

@@ -5,6 +5,15 @@ internal unsafe class FolderDatabase_t : Native.Singleton_t<FolderDatabase_t>
 {
 private unsafe FolderDatabaseImpl_t* mImpl;
 private DisplayGroup_t mGroup;
+/// <summary>
+/// The one folder database (see Module1.GetFolderDatabase): its native part and the library group
+/// under which its folders and lists are shown.
+/// </summary>
+private unsafe FolderDatabase_t()
+{
+	mImpl = (FolderDatabaseImpl_t*)Module1.NewZeroedBlock((uint)sizeof(FolderDatabaseImpl_t));
+	mGroup = new GroupTag_t(Module1.GetResManager2().GetString("Library"));
+}
 public unsafe void Initialize()
 {
 	// The group is registered with the display group manager before the native database is

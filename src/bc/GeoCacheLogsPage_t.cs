@@ -34,6 +34,21 @@ namespace bc
 				}
 			}
 		}
+		/// <summary>
+		/// Shows the logs of the waypoint's geocache, and follows changes of its geocache data.
+		/// </summary>
+		public void Init(WaypointTag_t aWaypoint)
+		{
+			if (mWaypoint != null)
+			{
+				mWaypoint.GeoCacheChanged -= HandleLogsChanged;
+			}
+			mWaypoint = aWaypoint;
+			mGeoCache = aWaypoint.GeoCache;
+			mWaypoint.GeoCacheChanged += HandleLogsChanged;
+			InitLogs();
+		}
+
 		void InitLogs()
 		{
 			List<Log_t> theLogs = null;
@@ -197,10 +212,14 @@ namespace bc
 			InitLogs();
 		}
 		/// <summary>
-		/// Disposes the components the designer made.
+		/// Stops following the waypoint and disposes the components the designer made.
 		/// </summary>
 		private void baej()
 		{
+			if ( mWaypoint != null )
+			{
+				mWaypoint.GeoCacheChanged -= HandleLogsChanged;
+			}
 			if ( components != null )
 			{
 				components.Dispose();

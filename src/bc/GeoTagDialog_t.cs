@@ -196,9 +196,9 @@ namespace bc
 			pictureBox = new global::System.Windows.Forms.PictureBox();
 			flowLayoutPanel = new global::System.Windows.Forms.FlowLayoutPanel();
 			tableLayoutPanel3 = new global::System.Windows.Forms.TableLayoutPanel();
-			pictureBox2.BeginInit();
+			((global::System.ComponentModel.ISupportInitialize)pictureBox2).BeginInit();
 			tableLayoutPanel2.SuspendLayout();
-			pictureBox.BeginInit();
+			((global::System.ComponentModel.ISupportInitialize)pictureBox).BeginInit();
 			flowLayoutPanel.SuspendLayout();
 			tableLayoutPanel3.SuspendLayout();
 			SuspendLayout();
@@ -258,10 +258,10 @@ namespace bc
 			AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
 			Controls.Add(tableLayoutPanel2);
 			Name = "GeoTagDialog_t";
-			pictureBox2.EndInit();
+			((global::System.ComponentModel.ISupportInitialize)pictureBox2).EndInit();
 			tableLayoutPanel2.ResumeLayout(false);
 			tableLayoutPanel2.PerformLayout();
-			pictureBox.EndInit();
+			((global::System.ComponentModel.ISupportInitialize)pictureBox).EndInit();
 			flowLayoutPanel.ResumeLayout(false);
 			flowLayoutPanel.PerformLayout();
 			tableLayoutPanel3.ResumeLayout(false);
@@ -295,6 +295,17 @@ namespace bc
 		private void ShowErrorMessage(Exception aException)
 		{
 			MessageBox.Show(this, aException.Message, Module1.GetResManager2().GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		}
+
+		/// <summary>
+		/// Disposes the components the designer made.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if ( components != null )
+			{
+				components.Dispose();
+			}
 		}
 
 		protected override void Dispose(global::System.Boolean A_0)

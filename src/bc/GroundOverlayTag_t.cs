@@ -67,6 +67,47 @@ namespace bc {
             Flush ();
         }
         
+        /// <summary>
+        /// A ground overlay that is erased takes its cached tag with it.
+        /// </summary>
+        static public unsafe void HandleKmlGroundOverlayErase (Database.KmlGroundOverlayId_t* aId)
+        {
+            DropTag (IdToKey (aId));
+        }
+
+        /// <summary>
+        /// A ground overlay whose data changed drops its cached tag, so the next look-up reads the
+        /// new data.
+        /// </summary>
+        static public unsafe void HandleKmlGroundOverlayUpdate (Database.KmlGroundOverlayId_t* aId, Database.KmlGroundOverlay_t* aValue)
+        {
+            DropTag (IdToKey (aId));
+        }
+
+        static void DropTag (string aKey)
+        {
+            GroundOverlayTag_t lTag;
+            if (mTagMap.TryGetValue (aKey, out lTag)) {
+                mTagMap.Remove (aKey);
+                if (lTag != null) {
+                    lTag.Dispose ();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The cache key of an id: its bytes in hexadecimal.
+        /// </summary>
+        static unsafe string IdToKey (Database.KmlGroundOverlayId_t* aId)
+        {
+            byte* lBytes = (byte*)aId;
+            System.Text.StringBuilder lKey = new System.Text.StringBuilder (2 * sizeof (Database.KmlGroundOverlayId_t));
+            for (int i = 0; i < sizeof (Database.KmlGroundOverlayId_t); i++) {
+                lKey.Append (lBytes[i].ToString ("x2"));
+            }
+            return lKey.ToString ();
+        }
+
         #region Properties
         /// <summary>
         /// Pointer into memory held by mId; it is only usable while this tag is not disposed.

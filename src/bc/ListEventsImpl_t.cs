@@ -60,5 +60,21 @@ namespace bc
                 handler(value0,value1);
             }
         }
+
+        /// <summary>
+        /// Raises ListAdded with the list id, for the folder database when its stored lists change.
+        /// </summary>
+        public unsafe void OnListAdded ( int aId )
+        {
+            this.raise_ListAdded( &aId );
+        }
+
+        /// <summary>
+        /// Raises ListRenamed with the list id, for the folder database when its stored lists change.
+        /// </summary>
+        public unsafe void OnListRenamed ( int aId )
+        {
+            this.raise_ListRenamed( &aId );
+        }
     }
 }

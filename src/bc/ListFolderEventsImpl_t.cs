@@ -60,5 +60,21 @@ namespace bc
                 handler(value0,value1);
             }
         }
+
+        /// <summary>
+        /// Raises ListFolderAdded with the folder id, for the folder database when its stored folders change.
+        /// </summary>
+        public unsafe void OnListFolderAdded ( int aId )
+        {
+            this.raise_ListFolderAdded( &aId );
+        }
+
+        /// <summary>
+        /// Raises ListFolderRenamed with the folder id, for the folder database when its stored folders change.
+        /// </summary>
+        public unsafe void OnListFolderRenamed ( int aId )
+        {
+            this.raise_ListFolderRenamed( &aId );
+        }
     }
 }

@@ -32,6 +32,23 @@ namespace bc {
       }
     }
 
+    /// <summary>
+    /// The product directory changed: lists its products again and selects the one shown.
+    /// </summary>
+    public unsafe void UpdateProductListing() {
+      System.Collections.Generic.List<IntPtr> lProducts = new System.Collections.Generic.List<IntPtr>();
+      Module1.CollectDirectoryProducts(lProducts);
+
+      this.BeginUpdate();
+      this.Items.Clear();
+      foreach (IntPtr lProduct in lProducts) {
+        this.Items.Add(new MapProductTag_t((tdb.Product_t*)lProduct));
+      }
+      this.EndUpdate();
+
+      MapProductChanged();
+    }
+
     private readonly Native.SelectionObserverHandle mSelectionObserver;
 
     private readonly Native.DirectoryObserverHandle mDirObserver;

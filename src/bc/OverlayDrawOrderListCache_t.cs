@@ -40,6 +40,24 @@ namespace bc
                 mType = KeyType_t.JnxOverlay;
                 mDrawOrder = aJnxTag.DrawOrder;
             }
+            /// <summary>
+            /// Rows go by draw order, then by name, then KML before BirdsEye; no two different
+            /// overlays compare equal.
+            /// </summary>
+            public int CompareTo(KeyTag_t aOther)
+            {
+                int lResult = mDrawOrder.CompareTo(aOther.mDrawOrder);
+                if (lResult == 0)
+                {
+                    lResult = string.CompareOrdinal(mKey, aOther.mKey);
+                }
+                if (lResult == 0)
+                {
+                    lResult = mType.CompareTo(aOther.mType);
+                }
+                return lResult;
+            }
+
             public string Key
             {
                 get { return mKey; }
@@ -357,6 +375,73 @@ namespace bc
             }
         }
 
+
+        private void RemoveJovl(JnxOverlayTag_t aJnx)
+        {
+            KeyTag_t lKeyTag = null;
+            if (mJnxKeys.TryGetValue(aJnx, out lKeyTag))
+            {
+                aJnx.DrawOrderChanged -= new EventHandler(HandleDrawOrderChanged);
+                mCache.Remove(lKeyTag);
+                mJnxKeys.Remove(aJnx);
+            }
+        }
+
+        private void RemoveKovl(KmlOverlayTag_t aKml)
+        {
+            KeyTag_t lKeyTag = null;
+            if (mKmlKeys.TryGetValue(aKml, out lKeyTag))
+            {
+                aKml.DrawOrderChanged -= new EventHandler(HandleDrawOrderChanged);
+                mCache.Remove(lKeyTag);
+                mKmlKeys.Remove(aKml);
+            }
+        }
+
+        /// <summary>
+        /// An overlay whose draw order changed moves to its new row; its row is built again.
+        /// </summary>
+        private void HandleDrawOrderChanged(object aSender, EventArgs aArgs)
+        {
+            KeyTag_t lKeyTag = null;
+            KmlOverlayTag_t lKml = aSender as KmlOverlayTag_t;
+            JnxOverlayTag_t lJnx = aSender as JnxOverlayTag_t;
+
+            if (lKml != null)
+            {
+                mKmlKeys.TryGetValue(lKml, out lKeyTag);
+            }
+            else if (lJnx != null)
+            {
+                mJnxKeys.TryGetValue(lJnx, out lKeyTag);
+            }
+            if (lKeyTag == null)
+            {
+                return;
+            }
+
+            raise_BeforeDisplayCacheChange();
+            mCache.Remove(lKeyTag);
+            lKeyTag.DrawOrder = (lKml != null) ? lKml.DrawOrder : lJnx.DrawOrder;
+            mCache.Add(lKeyTag, null);
+            raise_DisplayCacheChanged();
+        }
+
+        /// <summary>
+        /// Lets go of every overlay tag, without telling the list, and disposes the image list.
+        /// </summary>
+        private void DisposeManaged()
+        {
+            foreach (KmlOverlayTag_t lKml in new List<KmlOverlayTag_t>(mKmlKeys.Keys))
+            {
+                RemoveKovl(lKml);
+            }
+            foreach (JnxOverlayTag_t lJnx in new List<JnxOverlayTag_t>(mJnxKeys.Keys))
+            {
+                RemoveJovl(lJnx);
+            }
+            mFolderDataListImageList.ImageList.Dispose();
+        }
 
         protected virtual void Dispose(bool aDisposing)
         {

@@ -64,6 +64,18 @@ namespace bc
             mPhotoUploads = null;
         }
 
+        /// <summary>
+        /// The photos still held (none after a transfer) are disposed and dropped.
+        /// </summary>
+        private void DisposeManagedResources()
+        {
+            if (mPhotoUploads != null)
+            {
+                Module1.DisposeAndClearList(mPhotoUploads);
+                mPhotoUploads = null;
+            }
+        }
+
         protected virtual void Dispose(Boolean aDisposing)
         {
             if (aDisposing)
@@ -148,6 +160,18 @@ namespace bc
             mPhotoAlbums = null;
         }
 
+        /// <summary>
+        /// The albums still held (none after they were taken) are disposed and dropped.
+        /// </summary>
+        private void DisposeManagedResources()
+        {
+            if (mPhotoAlbums != null)
+            {
+                Module1.DisposeAndClearList(mPhotoAlbums);
+                mPhotoAlbums = null;
+            }
+        }
+
         protected override void Dispose(Boolean aDisposing)
         {
             if (aDisposing)
@@ -200,6 +224,18 @@ namespace bc
             mUploadResults.Clear();
 
             mUploadResults = null;
+        }
+
+        /// <summary>
+        /// The upload results still held (none after they were taken) are disposed and dropped.
+        /// </summary>
+        private void DisposeManagedResources()
+        {
+            if (mUploadResults != null)
+            {
+                Module1.DisposeAndClearList(mUploadResults);
+                mUploadResults = null;
+            }
         }
 
         protected override void Dispose(Boolean aDisposing)

@@ -14,6 +14,20 @@ namespace bc
 		}
 
 		/// <summary>
+		/// The position as a native position: the coordinates are written into aPosition, which
+		/// is returned (the form in which callers read a tag's position).
+		/// </summary>
+		public unsafe geo.Position_t* this[geo.Position_t* aPosition]
+		{
+			get
+			{
+				*Module1.GetSemicircleValuePointer(Module1.GetLatitudeSemicircle(aPosition)) = mLatitude;
+				*Module1.GetSemicircleValuePointer(Module1.GetLongitudeSemicircle(aPosition)) = mLongitude;
+				return aPosition;
+			}
+		}
+
+		/// <summary>
 		/// An empty tag: IsValid is false and both coordinates are 0.
 		/// </summary>
 		public PositionTag_t()

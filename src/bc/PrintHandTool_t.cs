@@ -123,6 +123,17 @@ namespace bc {
 
 		// dispose glue code
 
+		/// <summary>
+		/// Unhooks the control's events hooked by the constructor.
+		/// </summary>
+		void DisposeManaged() {
+			mControl.SizeChanged -= HandleControlSizeChanged;
+			mControl.MouseEnter -= HandleMouseEnter;
+			mControl.MouseMove -= HandleMouseMove;
+			mControl.MouseDown -= HandleMouseDown;
+			mControl.MouseUp -= HandleMouseUp;
+		}
+
 		protected virtual void Dispose(bool aDisposeManagedAlso) {
 			// Managed cleanup runs only on an explicit Dispose, never from a finalizer.
 			if (aDisposeManagedAlso) DisposeManaged();

@@ -99,6 +99,15 @@ namespace bc
 		}
 
 		/// <summary>
+		/// The layout and the properties belong to the print job: only the references go.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			mMapLayout = null;
+			mPrintProperties = null;
+		}
+
+		/// <summary>
 		/// Handles are disposed in reverse order of declaration. Each sits in its own finally
 		/// block, so one failure does not leak the rest.
 		/// </summary>

@@ -18,8 +18,8 @@ namespace bc {
 			mMapControl.MouseDown += HandleMouseDown;
 			mMapControl.MouseUp += HandleMouseUp;
 
-			mOpenCursor = Static_t.Resources().HandToolOpen();
-			mClosedCursor = Static_t.Resources().HandToolClosed();
+			mOpenCursor = Module1.GetCursorFactory().HandToolOpen();
+			mClosedCursor = Module1.GetCursorFactory().HandToolClosed();
 		}
 
 		void HandleMapControlSizeChanged(object a, EventArgs b) {

@@ -50,6 +50,22 @@ namespace bc
       {}
 
       /// <summary>
+      /// The direction items hold images: each is disposed and the list dropped.
+      /// </summary>
+      private void OnDispose()
+      {
+         if ( mListOfDirections != null )
+         {
+            foreach ( RouteLineItem_t lItem in mListOfDirections )
+            {
+               lItem.Dispose();
+            }
+            mListOfDirections = null;
+         }
+         mRouteTag = null;
+      }
+
+      /// <summary>
       /// The base dispose runs even if OnDispose throws; the finalizer path skips OnDispose and
       /// only forwards false.
       /// </summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace bc
 {
-    class ProductUpdateDialog_t : BaseAppForm_t
+    unsafe class ProductUpdateDialog_t : BaseAppForm_t
     {
         private System.ComponentModel.Container components;
         private System.Windows.Forms.Button mOK;
@@ -77,7 +77,7 @@ namespace bc
         {
             foreach (UInt32 theProductId in mProductIds)
             {
-                Program.SetProductNagDate(Program.GetDataManager(), theProductId);
+                Module1.SetProductNagDate(Module1.GetUserDb(), theProductId);
             }
         }
 
@@ -97,7 +97,7 @@ namespace bc
             theLink = aArgs.Link.LinkData as string;
             if (!string.IsNullOrEmpty(theLink))
             {
-                Program.DoUrlLink(theLink);
+                Module1.OpenUrl(theLink);
             }
         }
     }

@@ -49,7 +49,7 @@ namespace bc
                     ResizeScrollBar();
                     Cursor = System.Windows.Forms.Cursors.Default;
                     Refresh();
-                    Module1.GetController().ZoomSelection();
+                    plt.Module1.GetController().ZoomSelection();
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace bc
                 return;
             }
             if (mHScrollBar.Capture == false &&
-                Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
+                plt.Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
             {
                 Refresh();
             }

@@ -34,19 +34,27 @@ namespace bc
 			byte[] buf = null;
 			if (mValue == null)
 			{
-				aStream->Write(0);
+				Module1.WriteToStream(aStream, 0);
 			}
 			else
 			{
-				buf = ProtectString(mValue);
+				buf = Module1.ProtectString(mValue);
 				// The length written is that of the protected bytes, not of the original string.
-				aStream->Write(buf.Length);
+				Module1.WriteToStream(aStream, buf.Length);
 
 				foreach (byte b in buf)
 				{
-					aStream->Write(b);
+					Module1.WriteToStream(aStream, b);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The value is let go, so the plain text is no longer held here.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			mValue = null;
 		}
 
 		protected virtual void Dispose(bool aDisposing)

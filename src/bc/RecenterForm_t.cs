@@ -316,6 +316,45 @@ namespace bc
       }
     }
 
+    /// <summary>
+    /// Showing the form hooks the binding's completion (HandleFormClosing unhooks it) and puts
+    /// the markers at the position shown.
+    /// </summary>
+    unsafe void HandleVisibleChanged(object sender, System.EventArgs e)
+    {
+      if (Visible) {
+        mDataBinding.BindingComplete -= new System.Windows.Forms.BindingCompleteEventHandler(this.HandleBindingComplete);
+        mDataBinding.BindingComplete += new System.Windows.Forms.BindingCompleteEventHandler(this.HandleBindingComplete);
+        SetAddWaypointButtonState();
+        if (mPositionTag != null && mPositionTag.IsValid) {
+          geo.Position_t lPosition;
+          UpdateMarkers(mPositionTag[&lPosition]);
+        }
+      }
+    }
+
+    /// <summary>
+    /// A waypoint is made at the position typed, once it parsed.
+    /// </summary>
+    unsafe void HandleCreateWaypointClick(object sender, System.EventArgs e)
+    {
+      if (mPositionParseSuccess && mPositionTag != null && mPositionTag.IsValid) {
+        geo.Position_t lPosition;
+        Module1.CreateWaypointAt(mPositionTag[&lPosition]);
+      }
+    }
+
+    /// <summary>
+    /// The map is centred on the position typed, once it parsed.
+    /// </summary>
+    unsafe void HandleRecenterClick(object sender, System.EventArgs e)
+    {
+      if (mPositionParseSuccess && mPositionTag != null && mPositionTag.IsValid) {
+        geo.Position_t lPosition;
+        Module1.CenterMapAt(mPositionTag[&lPosition]);
+      }
+    }
+
     void HandleBindingComplete(object sender, System.Windows.Forms.BindingCompleteEventArgs e)
     {
       // A binding exception counts as a failed parse. So does any completion while the form is

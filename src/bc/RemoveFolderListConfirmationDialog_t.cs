@@ -32,6 +32,19 @@ namespace bc
         }
 
         /// <summary>
+        /// Whether to ask: the setting of the group selected now (a folder or a list), which
+        /// SaveSettings writes.
+        /// </summary>
+        public static bool ShouldDisplay()
+        {
+            if (Module1.IsListFolderTag(Module1.GetSelection().SelectedDisplayGroup()))
+            {
+                return Module1.GetUserSettings().ApplicationOptions.ShowRemoveFolderConfirmation;
+            }
+            return Module1.GetUserSettings().ApplicationOptions.ShowRemoveListConfirmation;
+        }
+
+        /// <summary>
         /// Stores the inverse of DoNotShowAgain, so opting out sets the matching Show option to
         /// false. This relies on mIsFolder having been set by Initialize.
         /// </summary>

@@ -93,6 +93,29 @@ internal class RenderUtilItem_t : ListViewItem
 
   #region Public - Methods
 
+  public RenderUtilItem_t()
+  {
+  }
+
+  /// <summary>
+  /// An item to draw in place of aItem: its text, image, sub-items, colours, font and tag.
+  /// </summary>
+  public RenderUtilItem_t(ListViewItem aItem)
+    : base(aItem.Text, aItem.ImageIndex)
+  {
+    if (aItem.ImageIndex < 0)
+    {
+      ImageKey = aItem.ImageKey;
+    }
+    for (int i = 1; i < aItem.SubItems.Count; i++)
+    {
+      SubItems.Add(aItem.SubItems[i].Text);
+    }
+    ForeColor = aItem.ForeColor;
+    Font = aItem.Font;
+    Tag = aItem.Tag;
+  }
+
 public virtual Boolean CanBeSelected
   {
     get

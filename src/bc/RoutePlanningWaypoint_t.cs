@@ -61,7 +61,7 @@ namespace bc
             get { return mRouteWaypointTag; }
         }
 
-        public string Name
+        public unsafe string Name
         {
             get
             {
@@ -282,6 +282,30 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Fuel was entered at this point (shown in bold).
+        /// </summary>
+        public bool FuelAdded
+        {
+            get { return mRouteWaypointTag.FuelIsSet; }
+        }
+
+        /// <summary>
+        /// A layover or departure time was entered at this point.
+        /// </summary>
+        public bool IsLayover
+        {
+            get { return mRouteWaypointTag.LayoverIsSet; }
+        }
+
+        /// <summary>
+        /// A speed to the next point was entered at this point.
+        /// </summary>
+        public bool SpeedChanged
+        {
+            get { return mRouteWaypointTag.SpeedIsSet; }
+        }
+
         public bool FuelWarning
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -298,7 +322,7 @@ namespace bc
             set { mTimeWarning = value; }
         }
 
-        public string DepthString
+        public unsafe string DepthString
         {
             get
             {

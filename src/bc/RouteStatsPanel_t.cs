@@ -1,5 +1,5 @@
 namespace bc {
-	internal partial class RouteStatsPanel_t : System.Windows.Forms.Panel {
+	internal unsafe partial class RouteStatsPanel_t : System.Windows.Forms.Panel {
 
 		/// <summary>
 		/// Construction is all-or-nothing: if InitializeComponent or Initialize throws, the panel

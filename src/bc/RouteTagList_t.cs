@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using cj;
 
 namespace bc {
-   partial class RouteTagList_t : UserControl {
+   unsafe partial class RouteTagList_t : UserControl {
       TabControl mParent;
       WaypointTag_t mWaypoint = null;
 
@@ -66,6 +66,15 @@ namespace bc {
          mRouteTagBox.Clear();
 
          Module1.GetSelection().DatabaseEvents().TransactionComplete -= new DatabaseTransactionCompleteEventHandler_t(HandleTransactionComplete);
+      }
+
+      /// <summary>
+      /// One tag per route through the bound waypoint, in every group that holds such a route:
+      /// the tag's First is a RouteInfoTag_t (the group and the route's id), its text the route's
+      /// name.
+      /// </summary>
+      unsafe void Reinitialize() {
+         mRouteTagBox.Set(Module1.RoutesThroughWaypoint(mWaypoint.Id));
       }
 
       private void HandleRouteTagClick(object sender, EventArgs e) {

@@ -56,7 +56,7 @@ namespace bc
 		{
 		    get
 		    {
-				return *Module1.SetDoubleValue((Globals.DepthSource*)mDistanceToNextWaypoint.op_MemberSelection());
+				return *Module1.GetDoubleValue((Globals.DepthSource*)mDistanceToNextWaypoint.op_MemberSelection());
 		    }
 		}
 
@@ -80,6 +80,40 @@ namespace bc
 				       Module1.IsQmFlagSet((Globals.NativeSlotBase*)mDepartureTime.op_MemberSelection()) ||
 				       Module1.IsFlagSet((Globals.FlagHolder*)mLayoverTime.op_MemberSelection());
 		    }
+		}
+
+		/// <summary>
+		/// True when fuel on board has been entered for this point.
+		/// </summary>
+		public unsafe bool FuelIsSet
+		{
+			get
+			{
+				return mFuelOnBoard.op_MemberSelection() != null && Module1.IsQmFlagSet(mFuelOnBoard.op_MemberSelection());
+			}
+		}
+
+		/// <summary>
+		/// True when a layover or a departure time has been entered for this point.
+		/// </summary>
+		public unsafe bool LayoverIsSet
+		{
+			get
+			{
+				return (mDepartureTime.Get() != null && Module1.IsQmFlagSet((Globals.NativeSlotBase*)mDepartureTime.op_MemberSelection())) ||
+				       (mLayoverTime.op_MemberSelection() != null && Module1.IsFlagSet((Globals.FlagHolder*)mLayoverTime.op_MemberSelection()));
+			}
+		}
+
+		/// <summary>
+		/// True when a speed to the next point has been entered for this point.
+		/// </summary>
+		public unsafe bool SpeedIsSet
+		{
+			get
+			{
+				return mSpeed.op_MemberSelection() != null && Module1.IsQmFlagSet(mSpeed.op_MemberSelection());
+			}
 		}
 
 		/// <summary>

@@ -80,6 +80,22 @@ namespace bc
         {
             aControl.Cursor = mCursor;
         }
+        /// <summary>
+        /// Lets go of the rulers (each is disposed when it holds resources).
+        /// </summary>
+        private void bail()
+        {
+            foreach (RulerImplIntf_t u in mRulers)
+            {
+                System.IDisposable lDisposable = u as System.IDisposable;
+                if (lDisposable != null)
+                {
+                    lDisposable.Dispose();
+                }
+            }
+            mRulers.Clear();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -174,6 +174,30 @@ namespace bc
 
 		public virtual void Refresh() {}
 
+		/// <summary>
+		/// On the UI thread: the search takes over the new results database (aDatabase is left
+		/// empty and disposed) and tells its listeners.
+		/// </summary>
+		private void HandleUpdateDatabase(Native.OverlayDatabase aDatabase)
+		{
+			try
+			{
+				mDatabase.op_Assign(aDatabase);
+				BroadcastUpdated();
+			}
+			finally
+			{
+				aDatabase.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// The search holds nothing beyond the handles that Dispose releases after this, in order.
+		/// </summary>
+		private void ReleaseResources()
+		{
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

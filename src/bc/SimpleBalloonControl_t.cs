@@ -172,6 +172,18 @@ namespace bc
 		}
 		#endregion
 
+		/// <summary>
+		/// Drops the subscriptions that let the name source and the main form's events hold this
+		/// control.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			mNameSource.NameChanged -= HandleNameChanged;
+			Module1.GetMainForm().Events().ScreenSizeChanged -= HandleScreenSizeChanged;
+			Module1.GetMainForm().Events().ScaleUpdated -= HandleScaleUpdated;
+			Module1.GetMainForm().Events().MapFinishedDrawing -= HandleMapFinishedDrawing;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

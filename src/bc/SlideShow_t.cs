@@ -166,6 +166,19 @@ namespace bc
     }
     #endregion Event Handler Methods
 
+    /// <summary>
+    /// Shows the image file at mCurrentBitmap; the one shown before is let go.
+    /// </summary>
+    private void SetCurrent()
+    {
+      Image lPrevious = mPictureBox.Image;
+      mPictureBox.Image = Image.FromFile(mBitmaps[mCurrentBitmap]);
+      if (lPrevious != null)
+      {
+        lPrevious.Dispose();
+      }
+    }
+
     #endregion Methods
 
   }

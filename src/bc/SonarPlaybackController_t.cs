@@ -114,6 +114,47 @@ namespace bc
             }
         }
         
+        /// <summary>
+        /// Playback can begin when none is running and the active track is a sonar recording whose
+        /// file is on hand.
+        /// </summary>
+        public unsafe bool CanStartSonarPlayback()
+        {
+            if (mInSonarPlaybackMode || !Module1.GetActiveDataInstance().ActiveTrackIsKnown()) {
+                return false;
+            }
+            TrackTag_t track = TrackTag_t.Track(Module1.GetActiveDataInstance().ActiveTrackId());
+            return !string.IsNullOrEmpty(track.SonarFilePath) && System.IO.File.Exists(track.SonarFilePath);
+        }
+
+        /// <summary>
+        /// Plays the active track's sonar recording back: the views' keys control playback (as
+        /// EndSonarPlayback undoes), and listeners hear of the start once playback is active.
+        /// </summary>
+        public unsafe void StartSonarPlayback()
+        {
+            if (!CanStartSonarPlayback()) {
+                return;
+            }
+            TrackTag_t track = TrackTag_t.Track(Module1.GetActiveDataInstance().ActiveTrackId());
+            Module1.StartPlayback(Module1.GetSonarPlayback(), track.Id);
+            foreach (SonarView_t sonarView in mSonarViews) {
+                sonarView.KeyDown += HandleKeyDown;
+            }
+            ShowSonarPlaybackControl();
+            mInSonarPlaybackMode = true;
+            raise_SonarPlaybackStart();
+        }
+
+        /// <summary>
+        /// The sonar image animator that plays the recording back (the native animator the
+        /// controller owns).
+        /// </summary>
+        public unsafe snr.SonarImageAnimator_t* SonarImageAnimator
+        {
+            get { return (snr.SonarImageAnimator_t*)mAnimator.op_MemberSelection(); }
+        }
+
         public unsafe snr.SonarDisplayType_t MainDisplayType()
         {
             snr.SonarDisplayType_t displayType = Module1.DisplayType(Module1.GetSonarPlayback());

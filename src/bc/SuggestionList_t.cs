@@ -352,6 +352,33 @@ namespace bc
       }
     }
 
+    /// <summary>
+    /// Unhooks the owner form, the list box and the attached control.
+    /// </summary>
+    void  OnDispose()
+    {
+      if (Owner != null)
+      {
+        Owner.LocationChanged -= HandleOwnerLocationChanged;
+      }
+      Deactivate -= HandleFormDeactivating;
+
+      mListBox.SelectedIndexChanged -= HandleListBoxSelectedIndexChanged;
+      mListBox.SelectedItemClicked -= HandleListBoxSelectedItemClicked;
+      mListBox.KeyUp -= HandleControlKeyUp;
+      mListBox.SizeChanged -= HandleListBoxSizeChanged;
+
+      if (mControl != null)
+      {
+        mControl.SizeChanged -= HandleControlSizedChanged;
+        mControl.KeyDown -= HandleControlKeyDown;
+        mControl.KeyUp -= HandleControlKeyUp;
+        mControl.PreviewKeyDown -= HandleControlPreviewKeyDown;
+        mControl.Leave -= HandleControlLeave;
+        mControl = null;
+      }
+    }
+
     protected override void  Dispose(bool aDisposing)
     {
       if (aDisposing)
@@ -402,6 +429,14 @@ namespace bc
       {
         return base.ProcessCmdKey(ref aMessage, aKeyData);
       }
+    }
+
+    /// <summary>
+    /// The controller belongs to whoever set it: the box only lets go of it.
+    /// </summary>
+    void  OnDispose()
+    {
+      mAutoComplete = null;
     }
 
     protected override void  Dispose(bool aDisposing)

@@ -124,6 +124,24 @@ namespace bc
         }
 
         /// <summary>
+        ///		Lets go of the Time Prediction dialog, closing it when it is still open, so the next
+        ///		Show builds a new one.
+        /// </summary>
+
+        public void Shutdown()
+        {
+            if (DialogIsOpen()) {
+                UnregisterHandlers();
+                TidePredictionTimeDialog_t lDialog = mDialog;
+                mDialog = null;
+                if (!lDialog.IsDisposed) {
+                    lDialog.Close();
+                    lDialog.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         ///		Handles the closing of the Time Prediction dialog.
         /// </summary>
         /// <param name="aSender">The object raising the event.</param>

@@ -234,6 +234,15 @@ using System.Windows.Forms;
             }
         }
 
+        /// <summary>
+        /// The time settings live in the user settings, not in the options: the chosen zone and
+        /// the toolbar choice go there, and each raises its own change event.
+        /// </summary>
+        public override void UpdateAppOptions (ApplicationOptions_t aOptions, CancelEventArgs e) {
+            global::Module1.GetUserSettings().UpdateTimeZone(mUseLocalTimeZone.Checked, mUserTimeZoneCombo.SelectedItem as TimeZoneInfo);
+            global::Module1.GetUserSettings().UseGlobalTimeControl(mUseApplicationToolbar.Checked);
+        }
+
         protected override void Dispose (bool aDisposing) {
             if (aDisposing) {
                 try {

@@ -53,6 +53,20 @@ namespace bc
                 mWorker.CancelAsync();
         }
 
+        /// <summary>
+        /// Runs one search on the worker, unless one is running; SearchComplete tells when it is
+        /// done. The devices and errors of the last search are dropped first.
+        /// </summary>
+        public void StartSearch()
+        {
+            if (!mWorker.IsBusy)
+            {
+                mAddedDevices.Clear();
+                mErrorMessages.Clear();
+                mWorker.RunWorkerAsync();
+            }
+        }
+
         public List<Device_t> AddedDevices { get { return mAddedDevices; } }
 
         /// <summary>
@@ -134,6 +148,37 @@ namespace bc
                 AddNewDrives(lNewDriveLetters);
             // Replaced after probing, so a later scan compares against what this one saw.
             mDriveLetters = lDriveLetters;
+        }
+
+        /// <summary>
+        /// On the worker: compares the drives with the last scan and probes the new ones.
+        /// </summary>
+        private void HandleWorkerStart(object aSender, System.ComponentModel.DoWorkEventArgs aArgs)
+        {
+            ProcessDriveChanges();
+            if (mWorker.CancellationPending)
+                aArgs.Cancel = true;
+        }
+
+        /// <summary>
+        /// Each new drive is probed for the devices on it (a memory card or a device in mass
+        /// storage mode); what is found goes to AddedDevices, what fails to ErrorMessages.
+        /// </summary>
+        private void AddNewDrives(HashSet<char> aDriveLetters)
+        {
+            foreach (char lDriveLetter in aDriveLetters)
+            {
+                Module1.FindRemovableDevices(lDriveLetter, mAddedDevices, mErrorMessages);
+            }
+        }
+
+        /// <summary>
+        /// Stops the worker and lets it go.
+        /// </summary>
+        private void Destruct()
+        {
+            Shutdown();
+            mWorker.Dispose();
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using boost.multi_index.detail;
 using cq;
 
 namespace bc {
-    internal partial class UserDataComboBox_t : ToolStripComboBox {
+    internal unsafe partial class UserDataComboBox_t : ToolStripComboBox {
         #region public methods
         /// <summary>
         /// Single-column grid in virtual mode, used as the drop-down list. Its cell values come
@@ -341,6 +341,25 @@ namespace bc {
                 if ( mMasterListView.SelectedIndices.Count == 1 ) {
                     mDataGrid.CurrentCell = mDataGrid[0, mMasterListView.SelectedIndices[0]];
                 }
+            }
+        }
+
+        /// <summary>
+        /// The list shown on drop-down is the grid of mDropDown: once the combo box has its
+        /// window, its own list is kept to nothing.
+        /// </summary>
+        private void HandleComboBoxHandleCreated ( object sender, EventArgs e ) {
+            ComboBox.IntegralHeight = false;
+            ComboBox.DropDownHeight = 1;
+        }
+
+        /// <summary>
+        /// Docks the hosted combo box.
+        /// </summary>
+        public DockStyle DockStyle {
+            set {
+                mDockStyle = value;
+                ComboBox.Dock = value;
             }
         }
 

@@ -5,7 +5,7 @@ using Native;
 
 namespace bc
 {
-	internal class UserDataProvider_t : Singleton_t<UserDataProvider_t>, IDisposable
+	internal unsafe class UserDataProvider_t : Singleton_t<UserDataProvider_t>, IDisposable
 	{
 	    /// <summary>
 	    /// Only one balloon is shown, chosen in a fixed priority order: waypoint, route, track, KML

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace bc
 {
-    partial class UserDataTagList : UserControl
+    unsafe partial class UserDataTagList : UserControl
     {
         JnxOverlayTag_t mJnx;
         KmlOverlayTag_t mKml;
@@ -200,6 +200,59 @@ namespace bc
             list = Module1.GetFolderDatabase().List(listId);
             Guid selectId = list.Id;
             Module1.GetSelection().SelectDisplayGroup(selectId);
+        }
+
+        /// <summary>
+        /// The item bound: at most one of the five is set.
+        /// </summary>
+        private object BoundItem()
+        {
+            if (mWaypoint != null) return mWaypoint;
+            if (mTrack != null) return mTrack;
+            if (mRoute != null) return mRoute;
+            if (mKml != null) return mKml;
+            return mJnx;
+        }
+
+        /// <summary>
+        /// Shows one tag per list of the library that holds the bound item: the list's id and its
+        /// name.
+        /// </summary>
+        private void Reinitialize()
+        {
+            List<Native.TagPair> lTags = new List<Native.TagPair>();
+            object lItem = BoundItem();
+            if (lItem != null)
+            {
+                foreach (DisplayGroup_t lGroup in Module1.GroupsReferencing(lItem))
+                {
+                    ListTag_t lList = lGroup as ListTag_t;
+                    if (lList != null)
+                    {
+                        lTags.Add(new Native.TagPair(lList.ListId, lList.Name));
+                    }
+                }
+            }
+            mTagListBox.Set(lTags);
+        }
+
+        /// <summary>
+        /// The remove button of a tag takes the bound item out of that list; the list shown is
+        /// rebuilt when the change's transaction completes.
+        /// </summary>
+        private void HandleTagListRemoveClick(Object sender, EventArgs e)
+        {
+            Native.TagPair cell = (Native.TagPair)sender;
+            object lItem = BoundItem();
+            if (lItem != null)
+            {
+                Module1.RemoveItemFromList(Convert.ToInt32(cell.First), lItem);
+            }
+        }
+
+        private void Destruct()
+        {
+            ClearControl();
         }
 
         private unsafe void HandleTransactionComplete(NativeStd.TableChangeSet* aTableChanges)

@@ -106,6 +106,48 @@ namespace bc {
 
         #region Validation
 
+        unsafe bool ValidateK0Value() {
+            double aValue;
+            bool rValid;
+            if (!double.TryParse(mScaleFactorText.Text, out aValue)) {
+                mScaleError.SetError(mScaleFactorText, Module1.GetResManager2().GetString("Please enter a number"));
+                rValid = false;
+            } else {
+                mModified = mModified || ( Module1.GetGridK0(mUserGrid.op_MemberSelection()) != aValue );
+                Module1.SetGridK0(mUserGrid.op_MemberSelection(), aValue);
+                mScaleError.Clear();
+                rValid = true;
+            }
+            return rValid;
+        } // ValidateK0Value
+
+        /// <summary>
+        /// Reads the longitude of origin as HandleFormLoad shows it: a leading W (west, negative)
+        /// or E (east) and the degrees, or a signed number of degrees; it must lie within
+        /// -180 to 180.
+        /// </summary>
+        unsafe bool ValidateLon0() {
+            double aValue;
+            bool rValid;
+            string lText = mLonOriginText.Text.Trim();
+            double lSign = 1.0;
+            if (lText.Length > 0 && ( char.ToUpperInvariant(lText[0]) == 'W' || char.ToUpperInvariant(lText[0]) == 'E' )) {
+                lSign = char.ToUpperInvariant(lText[0]) == 'W' ? -1.0 : 1.0;
+                lText = lText.Substring(1).Trim();
+            }
+            if (!double.TryParse(lText, out aValue) || lSign * aValue < -180.0 || lSign * aValue > 180.0) {
+                mLonError.SetError(mLonOriginText, Module1.GetResManager2().GetString("Please enter a longitude"));
+                rValid = false;
+            } else {
+                aValue = lSign * aValue;
+                mModified = mModified || ( Module1.GetUserGridLon0(mUserGrid.op_MemberSelection()) != aValue );
+                Module1.SetUserGridLon0(mUserGrid.op_MemberSelection(), aValue);
+                mLonError.Clear();
+                rValid = true;
+            }
+            return rValid;
+        } // ValidateLon0
+
         unsafe bool ValidateFalseNorthing() {
             double aValue;
             bool rValid;

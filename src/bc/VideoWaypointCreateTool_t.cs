@@ -53,6 +53,20 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// A left click that does not pan creates a video waypoint where it landed.
+		/// </summary>
+		private unsafe void HandleMouseClick (object sender, MouseEventArgs e)
+		{
+			Panel panel = (Panel)sender;
+			geo.Position_t position;
+			if (e.Button == MouseButtons.Left && !IsInhibited (panel)
+				&& mTargets.ContainsKey (panel) && mTargets [panel].Controller.PositionAt (e.Location, &position))
+			{
+				Module1.CreateVideoWaypointAt (&position);
+			}
+		}
+
 		protected override void SetCursor (Panel aControl)
 		{
 			aControl.Cursor = mCursor;

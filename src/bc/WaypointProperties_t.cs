@@ -184,6 +184,15 @@ namespace bc
       Module1.GetDelayedBinding().ReadValue(mPosition);
     }
 
+    /// <summary>
+    /// Drops the subscriptions made by the constructor.
+    /// </summary>
+    private void ReleaseResources()
+    {
+      mWaypoint.PositionChanged -= new System.EventHandler(HandlePositionChanged);
+      Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
+    }
+
     protected override void Dispose(bool aDisposing)
     {
       if (aDisposing)

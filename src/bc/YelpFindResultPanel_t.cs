@@ -124,6 +124,14 @@ namespace bc
             this.PerformLayout();
         }
 
+        private void ReleaseComponents()
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         /// <summary>
         /// On disposing, ReleaseComponents runs first and base.Dispose(true) still runs in the
         /// finally block even if that throws; finalizer calls skip straight to base.Dispose(false).

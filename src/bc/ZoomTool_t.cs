@@ -95,6 +95,39 @@ internal partial class ZoomTool_t : PanningTool_t
          }
       }
    }
+   /// <summary>
+   /// Releasing the left button zooms in: to the marquee when one was dragged open, otherwise
+   /// one step about the click. Releasing the right button zooms out one step about the click.
+   /// </summary>
+   void HandleMouseUp(object sender, MouseEventArgs e)
+   {
+      Panel panel = (Panel)sender;
+      if (!this.IsSelected() || IsInhibited(panel))
+      {
+         return;
+      }
+      Tool_t.ToolTarget_t target = mTargets[panel];
+      if (e.Button == MouseButtons.Left && mLButtonDown)
+      {
+         mLButtonDown = false;
+         Rectangle box = mMarquee != null ? mMarquee.Box() : Rectangle.Empty;
+         ReleaseMarquee();
+         mMarquee = null;
+         if (box.Width > SystemInformation.DragSize.Width && box.Height > SystemInformation.DragSize.Height)
+         {
+            target.Controller.ZoomToBox(box);
+         }
+         else
+         {
+            target.Controller.ZoomIn(e.Location);
+         }
+      }
+      else if (e.Button == MouseButtons.Right && mRButtonDown)
+      {
+         mRButtonDown = false;
+         target.Controller.ZoomOut(e.Location);
+      }
+   }
    protected override void Dispose(bool aFinalizing)
    {
       if (aFinalizing)

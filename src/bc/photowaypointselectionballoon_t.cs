@@ -80,6 +80,26 @@ namespace bc
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// The photo picked in the list is selected (its item's tag is the photo's waypoint).
+        /// </summary>
+        private void HandlePhotoSelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (mPhotoList.SelectedItems.Count == 1)
+            {
+                Module1.GetSelection().Set(mPhotoList.SelectedItems[0].Tag);
+            }
+        }
+
+        private void Destroy()
+        {
+            mPhotoList.SelectedIndexChanged -= new System.EventHandler(this.HandlePhotoSelectedIndexChanged);
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
         {
             if (disposing == true)

@@ -129,6 +129,63 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Releasing the left button selects: the objects inside the marquee when one was dragged
+        /// open, otherwise the object nearest the click (Ctrl adds to the selection). Releasing
+        /// the right button opens the tool belt's context menu at the click.
+        /// </summary>
+        private unsafe void HandleMouseUp(object sender, MouseEventArgs e)
+        {
+            Panel control = (Panel)sender;
+
+            if (IsSelected() == false || IsInhibited(control) == true)
+            {
+                return;
+            }
+
+            Tool_t.ToolTarget_t target = mTargets[control];
+            bool append = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+
+            if (e.Button == MouseButtons.Left && mLButtonDown)
+            {
+                mLButtonDown = false;
+                Rectangle box = mMarquee != null ? mMarquee.Box() : Rectangle.Empty;
+                using (mMarquee as IDisposable) { }
+                mMarquee = null;
+
+                if (target.NearestSearch != null)
+                {
+                    if (box.Width > SystemInformation.DragSize.Width || box.Height > SystemInformation.DragSize.Height)
+                    {
+                        Module1.SelectObjectsInBox(target.NearestSearch, box, append);
+                    }
+                    else
+                    {
+                        Module1.SelectNearestObject(target.NearestSearch, e.X, e.Y, append);
+                    }
+                }
+            }
+            else if (e.Button == MouseButtons.Right && mRButtonDown)
+            {
+                mRButtonDown = false;
+                Module1.GetToolBelt().ShowMenu(control, e);
+            }
+        }
+
+        /// <summary>
+        /// The marquee in progress and every control's popup list are disposed.
+        /// </summary>
+        private void Destroy()
+        {
+            using (mMarquee as IDisposable) { }
+            mMarquee = null;
+            foreach (PopupList_t popupList in mPopupLists.Values)
+            {
+                using (popupList) { }
+            }
+            mPopupLists.Clear();
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
         {
             if (disposing == true)

@@ -17,7 +17,7 @@ namespace bc
 		protected override void HandleScrollBarMouseCaptureChanged(object sender, EventArgs e)
 		{
 			// Capture changes on both grab and release; zoom only on release, and only for routes.
-			if (!this.mHScrollBar.Capture && Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
+			if (!this.mHScrollBar.Capture && plt.Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
 			{
 				this.ZoomSelection();
 			}
@@ -26,7 +26,7 @@ namespace bc
 		protected override void HandleScrollBarScroll(object sender, ScrollEventArgs e)
 		{
 			// Scrolling zooms for pins as well as routes.
-			if (Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.ePin || Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
+			if (plt.Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.ePin || plt.Module1.GetController().ProfileType() == ProfileController_t.ProfileInputType_t.eRoute)
 			{
 				this.ZoomSelection();
 			}

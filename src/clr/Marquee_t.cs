@@ -68,6 +68,7 @@ namespace clr
 
             mEndPoint = clampedPoint;
             Render();
+            OnMarqueeChanged();
         }
 
         public virtual void Erase()
@@ -173,6 +174,55 @@ namespace clr
             {
                 disposable.Dispose();
                 return;
+            }
+        }
+
+        /// <summary>
+        /// Raised whenever the box changes.
+        /// </summary>
+        public event EventHandler MarqueeChanged;
+
+        /// <summary>
+        /// Moves the box to the two given opposite corners (the end kept inside the control) and
+        /// redraws it.
+        /// </summary>
+        public virtual void UpdateBox(Point aStartPoint, Point aEndPoint)
+        {
+            Erase();
+            mStartPoint = aStartPoint;
+            Draw(aEndPoint);
+        }
+
+        /// <summary>
+        /// Tells the listeners of MarqueeChanged that the box changed.
+        /// </summary>
+        private void OnMarqueeChanged()
+        {
+            EventHandler lHandler = MarqueeChanged;
+            if (lHandler != null)
+            {
+                lHandler(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The destructor: stops following the mouse, releases the capture that Init took, erases
+        /// the box from the control and frees the pen and brush.
+        /// </summary>
+        private void ClassDestructor()
+        {
+            mControl.MouseMove -= new MouseEventHandler(this.HandleMouseMove);
+            mControl.Capture = false;
+            Erase();
+            if (mPen != null)
+            {
+                mPen.Dispose();
+                mPen = null;
+            }
+            if (mBrush != null)
+            {
+                mBrush.Dispose();
+                mBrush = null;
             }
         }
 

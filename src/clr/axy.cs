@@ -36,6 +36,8 @@ namespace clr
         {
             if ( mPtr != null )
             {
+                // The held std::wstring's destructor frees its buffer first.
+                Module1.TidyNativeString( (NativeStd.NativeString*)mPtr );
                 Module1.@delete( mPtr );
                 mPtr = null;
             }

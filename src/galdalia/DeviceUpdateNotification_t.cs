@@ -58,18 +58,18 @@ namespace galdalia
             // Subscribing lets HandleDeviceDeleted clear mDevice, which the Show details handler
             // checks.
             mDevice.Deleted += new DisplayGroup_t.DeletedHandler_t( HandleDeviceDeleted );
-            Message = string.Format( Resources_t.ObjRef().GetString( "An update is available for your {0}. Click here for options..." ), mDeviceName );
+            Message = string.Format( Module1.GetResourceManager().GetString( "An update is available for your {0}. Click here for options..." ), mDeviceName );
 
             // The icon is only set for web updates; otherwise the item has no image.
             if( aUseWebUpdater == true )
             {
-                mShowDetails.Image  = Resources_t.ObjRef().Icon( "WebUpdater" ).ToBitmap();
+                mShowDetails.Image  = Module1.GetResourceManager().Icon( "WebUpdater" ).ToBitmap();
             }
-            mShowDetails.Text   = Resources_t.ObjRef().GetString( "Show update details" );
+            mShowDetails.Text   = Module1.GetResourceManager().GetString( "Show update details" );
             mShowDetails.Click	+= new EventHandler( HandleShowDetailsClick );
 
-            mConfigureOption.Image  = Resources_t.ObjRef().Image( "GeneralOptionPanelIcon" );
-            mConfigureOption.Text   = Resources_t.ObjRef().GetString( "Configure automatic update" );
+            mConfigureOption.Image  = Module1.GetResourceManager().Image( "GeneralOptionPanelIcon" );
+            mConfigureOption.Text   = Module1.GetResourceManager().GetString( "Configure automatic update" );
             mConfigureOption.Click	+= new EventHandler(HandleConfigureOptionClick);
 
 
@@ -90,19 +90,19 @@ namespace galdalia
             }
             else
             {
-                lMessage = string.Format( Resources_t.ObjRef().GetString( "The device {0} has been disconnected. Reconnect the device to complete the device software update." ), mDeviceName );
-                MessageBox.Show( Home.ObjRef().MainWindowHandle, lMessage, Resources_t.ObjRef().GetString( "Error" ), MessageBoxButtons.OK, MessageBoxIcon.Error );
+                lMessage = string.Format( Module1.GetResourceManager().GetString( "The device {0} has been disconnected. Reconnect the device to complete the device software update." ), mDeviceName );
+                MessageBox.Show( Module1.GetApplication().MainWindowHandle, lMessage, Module1.GetResourceManager().GetString( "Error" ), MessageBoxButtons.OK, MessageBoxIcon.Error );
             }
 
             // The notification closes after either outcome.
-            Closing( this, EventArgs.Empty );
+            raise_Closing( this, EventArgs.Empty );
 
         }
 		
         private void HandleConfigureOptionClick( object sender, EventArgs e )
         {
-            AutoUpdateOptionForm_t.ObjRef().ShowUpdateOptionPanel();
-            Closing( this, EventArgs.Empty );
+            Module1.GetUserSettings().ShowUpdateOptionPanel();
+            raise_Closing( this, EventArgs.Empty );
         }
 		
 
@@ -112,6 +112,20 @@ namespace galdalia
             // the event.
             mDevice.Deleted -= new DisplayGroup_t.DeletedHandler_t( HandleDeviceDeleted );
             mDevice = null;
+        }
+
+        /// <summary>
+        /// Stops listening for the device's deletion and unhooks the menu items.
+        /// </summary>
+        private void DisposeManaged()
+        {
+            if( mDevice != null )
+            {
+                mDevice.Deleted -= new DisplayGroup_t.DeletedHandler_t( HandleDeviceDeleted );
+                mDevice = null;
+            }
+            mShowDetails.Click -= new EventHandler( HandleShowDetailsClick );
+            mConfigureOption.Click -= new EventHandler( HandleConfigureOptionClick );
         }
 
         protected override void Dispose( bool aDisposing )

@@ -111,7 +111,7 @@ namespace mapfunc
 
 
 		private RouteTag_t mRouteTag;
-		private List<TurnDirectionRoute_t> mListOfDirections;
+		private List<RouteLineItem_t> mListOfDirections;
 		private string mRouteDescription;
 
 		// a bunch of private members that control where the components of a turn direction should be placed
@@ -186,6 +186,14 @@ namespace mapfunc
 		}
 
 		/// <summary>
+		/// A route has an elevation profile, so it can be shown whenever there is a route.
+		/// </summary>
+		public override bool CanProfileBeShown()
+		{
+			return mRouteTag != null;
+		}
+
+		/// <summary>
 		/// This is where we draw the page.  The base class handles the decoration around the margins of the page
 		/// and we just provide a place to draw.  We layout each line in GetLineLayout, and then draw them in
 		/// PrintLine.  The starting number is controlled by the base class, since we may span more than one page.
@@ -198,7 +206,7 @@ namespace mapfunc
 		{
 			int aIndex;
 			LineLayout_t aLineLayout = null;
-			TurnDirectionRoute_t aTurnDirection = null;
+			RouteLineItem_t aTurnDirection = null;
 			int aNextPageStartingNumber;
 			bool wFitOnPage = true;
 
@@ -257,8 +265,8 @@ namespace mapfunc
 				if ( mListOfDirections != null
 					&& mListOfDirections.Count > 0 )
 				{
-					string aFirstDescription = mListOfDirections[ 0 ].Description;
-					string aLastDescription = mListOfDirections[ mListOfDirections.Count - 1 ].Description;
+					string aFirstDescription = mListOfDirections[ 0 ].WaypointTag.Description;
+					string aLastDescription = mListOfDirections[ mListOfDirections.Count - 1 ].WaypointTag.Description;
 					string aDirectionsFromAToB = Module1.GetResourceManager().GetString("Directions from A to B");
 					string format = aDirectionsFromAToB;
                     // The resource text for the key receives the first description as {0} and the
@@ -291,7 +299,7 @@ namespace mapfunc
 		/// <param name="aLineLayout">The layout details for this turn instruction.</param>
 		/// <param name="aDirectionNumber">The number from 1 to <number of instructions> associated with the turn instruction.</param>
 		/// <param name="aTurnDirection">The turn instruction we should be drawing.</param>
-		private void PrintLine( Graphics aGraphics, LineLayout_t aLineLayout, int aDirectionNumber, TurnDirectionRoute_t aTurnDirection )
+		private void PrintLine( Graphics aGraphics, LineLayout_t aLineLayout, int aDirectionNumber, RouteLineItem_t aTurnDirection )
 		{
 			// The block below is how we make the lines alternate in shading.  (White, lightgray, white, lightgray, etc.)
 			if ( aDirectionNumber % 2 == 0 )
@@ -342,7 +350,7 @@ namespace mapfunc
 		/// <param name="aGraphics">The printer device context to draw onto.</param>
 		/// <param name="aDirection">The instruction we are laying out.</param>
 		/// <returns>The details about the print layout of this particualr instruction.</returns>
-		private LineLayout_t GetLineLayout( Graphics aGraphics, TurnDirectionRoute_t aDirection )
+		private LineLayout_t GetLineLayout( Graphics aGraphics, RouteLineItem_t aDirection )
 		{
 			LineLayout_t aLineLayout = null;
 			aLineLayout = new LineLayout_t();

@@ -1,6 +1,7 @@
-// Stands in for the native map engine's product selection of the display collection: putting a
-// map product of the product directory into the displays' selection. The engine holds no map
-// products here (see Module1.F4.Map.cs), so no product is ever put into the selection.
+// Stands in for the native map engine's product directory and the display collection's product
+// selection: listing the map products of the directory and putting one into the displays'
+// selection. The engine holds no map products here (see Module1.F4.Map.cs), so none is listed and
+// none is ever put into the selection.
 
 unsafe internal partial class Module1
 {
@@ -12,5 +13,13 @@ unsafe internal partial class Module1
     internal static bool MapDisplayCollectionImpl_SelectProduct(bc.MapDisplayCollectionImpl_t* aCollection, uint aProductId, bool aForce)
     {
         return false;
+    }
+
+    /// <summary>
+    /// Adds to aProducts the map products of the product directory that can be shown, in the
+    /// directory's order. The directory holds no product.
+    /// </summary>
+    internal static void CollectDirectoryProducts(System.Collections.Generic.List<System.IntPtr> aProducts)
+    {
     }
 }

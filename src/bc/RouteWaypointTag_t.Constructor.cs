@@ -1,0 +1,39 @@
+namespace bc
+{
+	/// <summary>
+	/// The constructor and release of a route's via point made from a waypoint (a waypoint
+	/// dropped on a route): the point refers to the waypoint by a copy of its id; its planning
+	/// values (fuel, layover, times, speed) are not set, and its calculated values are empty until
+	/// the route is calculated.
+	/// </summary>
+	internal partial class RouteWaypointTag_t
+	{
+		public unsafe RouteWaypointTag_t(WaypointTag_t aWaypoint)
+		{
+			uint lIdCopy = 0;
+			Module1.StoreWaypointId((NativeStd.WaypointIdRef*)&lIdCopy, aWaypoint.Id);
+
+			mIsShapingPoint = false;
+			mWaypointId = new Native.NativeWaypointIdHandle((gdb.WaypointId_t*)lIdCopy);
+			mFullTank = new Native.NativeFullTankHandle((Globals.NativeFlag2*)null);
+			mFuelOnBoard = new Native.NativeQuantityHandle();
+			mLayoverTime = new Native.NativeDurationHandle();
+			mTravelTime = new Native.NativeDurationHandle();
+			mDepartureTime = new Native.NativeTimeHandle((Globals.Vector2*)null);
+			mArrivalTime = new Native.NativeTimeHandle((Globals.Vector2*)null);
+			mSpeed = new Native.NativeQuantityHandle();
+			mCalculatedArrivalTime = new Native.NativeCalculatedTimeHandle();
+			mCalculatedDepartureTime = new Native.NativeCalculatedTimeHandle();
+			mDistanceToNextWaypoint = new Native.NativeQuantityHandle();
+			mRouteWaypointProfileId = new Native.NativeProfileIdHandle((Globals.NativeProfileId*)null);
+		}
+
+		/// <summary>
+		/// The handles release their native values themselves (Dispose, in order); the via point
+		/// holds nothing else.
+		/// </summary>
+		private void ReleaseNative()
+		{
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace bc
+{
+    /// <summary>
+    /// The part of the waypoint tag that ties it to the stored waypoint: one shared tag per id
+    /// (made on first request and filled from the stored waypoint), the values taken from an
+    /// update, and the user's edits saved back.
+    /// </summary>
+    internal partial class WaypointTag_t
+    {
+        /// <summary>
+        /// A tag of the waypoint with this id; it keeps its own copy of the id (Module1.StoreWaypointId)
+        /// and starts with empty values until the stored waypoint's values arrive.
+        /// </summary>
+        private unsafe WaypointTag_t(Database.WaypointId_t* aId)
+        {
+            uint lIdCopy = 0;
+            Module1.StoreWaypointId((NativeStd.WaypointIdRef*)&lIdCopy, aId);
+            mId = new Native.NativeWaypointIdHandle((Database.WaypointId_t*)lIdCopy);
+
+            mName = string.Empty;
+            mDescription = string.Empty;
+            mStreet = string.Empty;
+            mCity = string.Empty;
+            mState = string.Empty;
+            mZip = string.Empty;
+            mCountry = string.Empty;
+            mPhone = string.Empty;
+            mDateCreated = string.Empty;
+            mDateModified = string.Empty;
+            mVideoUrl = string.Empty;
+            mLinks = new List<string>();
+            mPosition = new PositionTag_t();
+        }
+
+        /// <summary>
+        /// Makes the shared tag of this id, registers it under aKey and fills it from the stored
+        /// waypoint, when there is one.
+        /// </summary>
+        private static unsafe WaypointTag_t CreateTag(Database.WaypointId_t* aId, string aKey)
+        {
+            WaypointTag_t lTag = new WaypointTag_t(aId);
+            mTagMap[aKey] = lTag;
+            Database.Waypoint_t* lWaypoint = Module1.FindWaypoint(aId);
+            if (lWaypoint != null)
+            {
+                lTag.wpt_update(aId, lWaypoint);
+            }
+            return lTag;
+        }
+
+        /// <summary>
+        /// The key is the id's content as Module1.StoreWaypointId copies it: the two name strings at
+        /// offsets 4 and 32 and the plain fields from offset 60, in hexadecimal; equal ids share
+        /// one tag.
+        /// </summary>
+        private static unsafe string IdToKey(Database.WaypointId_t* aId)
+        {
+            StringBuilder lKey = new StringBuilder();
+            lKey.Append(Module1.ToManagedString((NativeStd.NativeString*)((byte*)aId + 4)));
+            lKey.Append('\u0001');
+            lKey.Append(Module1.ToManagedString((NativeStd.NativeString*)((byte*)aId + 32)));
+            lKey.Append('\u0001');
+            int lSize = sizeof(Database.WaypointId_t);
+            for (int i = 60; i < lSize; i++)
+            {
+                lKey.Append(((byte*)aId)[i].ToString("x2"));
+            }
+            return lKey.ToString();
+        }
+
+        /// <summary>
+        /// Takes the stored waypoint's name (at +52) and position (at +44) and raises the events of
+        /// those that changed; values taken here are not saved back and do not mark the tag changed.
+        /// </summary>
+        private unsafe void wpt_update(Database.WaypointId_t* aId, Database.Waypoint_t* aValue)
+        {
+            mReceivingUpdate = true;
+            try
+            {
+                Name = Module1.ToManagedString(Module1.GetWaypointNameField(aValue));
+                Position = new PositionTag_t(Module1.GetWaypointPosition2(aValue));
+            }
+            finally
+            {
+                mReceivingUpdate = false;
+            }
+        }
+
+        /// <summary>
+        /// Writes the edited values to the stored waypoint. Values that arrive from the database
+        /// are not written back.
+        /// </summary>
+        private unsafe void SaveInternal()
+        {
+            if (!mReceivingUpdate && Id != null)
+            {
+                Module1.SaveWaypoint(Id, this);
+            }
+        }
+
+        private string GetGeoCacheName()
+        {
+            GeoCacheTag_t lGeoCache = GeoCache;
+            return lGeoCache != null ? lGeoCache.Name : string.Empty;
+        }
+
+        protected void OnPositionChanged(EventArgs e)
+        {
+            SaveInternal();
+            if (position != null)
+                position(this, e);
+        }
+
+        /// <summary>
+        /// The geocache made for this waypoint goes with it.
+        /// </summary>
+        private void DisposeManaged()
+        {
+            if (mGeoCache != null)
+            {
+                mGeoCache.Dispose();
+                mGeoCache = null;
+            }
+        }
+    }
+}
