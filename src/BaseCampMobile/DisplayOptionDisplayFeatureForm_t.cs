@@ -332,6 +332,37 @@ namespace BaseCampMobile
             }
         }
 
+        /// <summary>
+        /// Gives every node below aNode the check state of aNode.
+        /// </summary>
+        private void SetSubtreeCheckValue(TreeNode aNode)
+        {
+            foreach (TreeNode child in aNode.Nodes)
+            {
+                child.Checked = aNode.Checked;
+                SetSubtreeCheckValue(child);
+            }
+        }
+
+        /// <summary>
+        /// Checks each node above aNode when all its children are checked, and clears it
+        /// otherwise, up to the root.
+        /// </summary>
+        private void SetParentCheckValue(TreeNode aNode)
+        {
+            TreeNode parent = aNode.Parent;
+            if (parent != null)
+            {
+                bool allChecked = true;
+                foreach (TreeNode child in parent.Nodes)
+                {
+                    allChecked = allChecked && child.Checked;
+                }
+                parent.Checked = allChecked;
+                SetParentCheckValue(parent);
+            }
+        }
+
         private void HandleExpandAllClick(object sender, EventArgs e)
         {
             // Each click flips between fully expanded and fully collapsed.
@@ -345,12 +376,12 @@ namespace BaseCampMobile
             if (mIsExpanded)
             {
                 mView.ExpandAll();
-                mExpandAll.Text = Serv_t.GetString("Collapse All");
+                mExpandAll.Text = Module1.GetResourceManager().GetString("Collapse All");
             }
             else
             {
                 mView.CollapseAll();
-                mExpandAll.Text = Serv_t.GetString("Expand All");
+                mExpandAll.Text = Module1.GetResourceManager().GetString("Expand All");
             }
         }
 

@@ -59,6 +59,8 @@ namespace Native
 			mPtr = aPtr;
 			if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
 			{
+				// The held std::wstring's destructor frees its buffer first.
+				Module1.TidyNativeString(lOld);
 				Module1.@delete(lOld);
 			}
 		}

@@ -65,6 +65,8 @@ namespace Native
       mPtr = aPtr;
       if (lOld != aPtr && lOld != null && lOld != mcFinalizedPtr)
       {
+        // The held std::string's destructor frees its buffer first.
+        Module1.ReleaseIlBuffer(lOld);
         Module1.@delete(lOld);
       }
     }

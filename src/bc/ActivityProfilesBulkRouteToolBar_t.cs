@@ -76,6 +76,29 @@ internal partial class ActivityProfilesBulkRouteToolBar_t : ActivityProfilesTool
     }
   }
 
+  protected override void UpdateProfileToolStripDropDown()
+  {
+    FillProfileToolStripDropDown();
+  }
+
+  /// <summary>
+  /// A profile picked in the drop-down (its id is the item's tag) becomes the working one for
+  /// all the routes; the owner hears of it through SelectedProfileChanged.
+  /// </summary>
+  protected override void HandleActivityClicked(object sender, EventArgs e)
+  {
+    ToolStripItem lItem = sender as ToolStripItem;
+    if (lItem != null && lItem.Tag is Native.ValueHolder)
+    {
+      SetActivityProfileSelection((Native.ValueHolder)lItem.Tag);
+    }
+  }
+
+  private void DisposeManaged()
+  {
+    HideActivityProfile();
+  }
+
   /// <summary>
   /// Requires mRoutes with at least one route; an empty list throws. Returns 0 when routes differ
   /// or any has id 0, e.g. ids 3,3,5 give 0 and 3,3 give 3.

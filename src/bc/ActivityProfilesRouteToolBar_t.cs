@@ -70,6 +70,29 @@ namespace bc
 					this.UpdateProfileToolStrip();
 		}
 
+		protected override void UpdateProfileToolStripDropDown()
+		{
+			this.FillProfileToolStripDropDown();
+		}
+
+		/// <summary>
+		/// A profile picked in the drop-down (its id is the item's tag) becomes the working one;
+		/// the owner hears of it through SelectedProfileChanged.
+		/// </summary>
+		protected override void HandleActivityClicked(object sender, EventArgs e)
+		{
+			ToolStripItem lItem = sender as ToolStripItem;
+			if (lItem != null && lItem.Tag is Native.ValueHolder)
+			{
+				this.SetActivityProfileSelection((Native.ValueHolder)lItem.Tag);
+			}
+		}
+
+		private void UnbindHandles()
+		{
+			this.HideActivityProfile();
+		}
+
 		private void HandleProfileTypeChanged(Object aSender, EventArgs aArgs)
 		{
 			this.SetActivityProfileSelection(this.mRoute.ProfileId);

@@ -10,6 +10,68 @@ namespace bc
 {
 internal abstract partial class ActivityProfilesToolBar_t : ClickThroughToolStrip_t
 {
+  /// <summary>
+  /// The drop-down of profiles, and a listener that tells the toolbar when the profile list
+  /// changes (the listener's event sink is held at its +4, Module1.ConstructListenerRoot).
+  /// </summary>
+  protected unsafe ActivityProfilesToolBar_t()
+  {
+    mWorkingProfileId = 0;
+    InitializeComponent();
+
+    ProfileListenerEvents_t lEvents = new ProfileListenerEvents_t();
+    lEvents.ActivityProfileAdded += HandleActivityProfileAdded;
+    lEvents.ActivityProfileRemoved += HandleActivityProfileRemoved;
+    lEvents.ActivityProfileUpdated += HandleActivityProfileUpdated;
+    ActivityProfileListener_t* lListener = (ActivityProfileListener_t*)Module1.@new((uint)sizeof(ActivityProfileListener_t));
+    *(uint*)lListener = 0;
+    Module1.ConstructListenerRoot((NativeStd.ProfileListenerRoot*)((byte*)lListener + 4), lEvents);
+    mActivityProfileListener = new Native.ActivityProfileListenerHandle(lListener);
+  }
+
+  /// <summary>
+  /// The button shows the working profile as its menu item does: its icon and name, or "None".
+  /// </summary>
+  protected void UpdateProfileToolStripButton()
+  {
+    foreach (ToolStripItem lItem in mToolStripDropDown.DropDownItems)
+    {
+      if (lItem.Tag is Native.ValueHolder && (Int32)(Native.ValueHolder)lItem.Tag == mWorkingProfileId)
+      {
+        mToolStripDropDown.SelectItem(lItem);
+        return;
+      }
+    }
+    if (mUndefinedItem != null)
+    {
+      mToolStripDropDown.SelectItem(mUndefinedItem);
+    }
+  }
+
+  /// <summary>
+  /// Fills the drop-down: an item per visible profile (the working one even when hidden), then
+  /// "None" and the item that opens the profile options.
+  /// </summary>
+  protected unsafe void FillProfileToolStripDropDown()
+  {
+    mToolStripDropDown.DropDownItems.Clear();
+    foreach (Int32 lProfileId in Module1.GetProfileIds(Module1.GetProfileManager()))
+    {
+      pro.Profile_t* lProfile = Module1.GetProfile(Module1.GetProfileManager(), lProfileId);
+      if (lProfileId == mWorkingProfileId || !Module1.IsProfileHidden(lProfile))
+      {
+        mToolStripDropDown.DropDownItems.Add(Module1.CreateActivityProfileMenuItem(HandleActivityClicked, lProfileId, false));
+      }
+    }
+    Module1.AddNoProfileItem(mToolStripDropDown, HandleActivityClicked);
+    Module1.AddEditProfilesItem(mToolStripDropDown, HandleEditProfilesClicked);
+  }
+
+  private void HandleEditProfilesClicked(object sender, EventArgs e)
+  {
+    Module1.GetUserSettings().ShowActivityProfilesPanel(mWorkingProfileId);
+  }
+
   public Int32 SelectedActivityProfileId
   {
     get

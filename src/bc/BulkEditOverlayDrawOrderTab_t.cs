@@ -96,6 +96,17 @@ namespace bc
     }
 
 
+    /// <summary>
+    /// Stops showing the overlays, then releases the designer's components.
+    /// </summary>
+    private void ReleaseManagedResources()
+    {
+      this.mOverlayDrawOrderList.SelectedIndexChanged -= new EventHandler(this.HandleSelectedIndexChanged);
+      this.HideProperties();
+      if (this.components != null)
+        this.components.Dispose();
+    }
+
     protected override void Dispose(bool aDisposing)
     {
       if (!aDisposing)

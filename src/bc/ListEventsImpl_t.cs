@@ -76,5 +76,10 @@ namespace bc
         {
             this.raise_ListRenamed( &aId );
         }
+
+        public unsafe void OnListDeleted ( int aId )
+        {
+            this.raise_ListDeleted( &aId );
+        }
     }
 }

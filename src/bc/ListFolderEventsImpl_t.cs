@@ -76,5 +76,10 @@ namespace bc
         {
             this.raise_ListFolderRenamed( &aId );
         }
+
+        public unsafe void OnListFolderDeleted ( int aId )
+        {
+            this.raise_ListFolderDeleted( &aId );
+        }
     }
 }

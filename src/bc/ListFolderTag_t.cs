@@ -19,6 +19,38 @@ namespace bc
 
 		private readonly DataStoreHandle mDataStore;
 
+		/// <summary>
+		/// The tag of the stored folder aId of the folder database: its name and parent are read
+		/// from the database, and it follows the folder's renames, moves and deletion.
+		/// </summary>
+		internal unsafe ListFolderTag_t(FolderDatabaseImpl_t* aFolderDatabase, int aId)
+		{
+			this.mFolderDatabase = aFolderDatabase;
+			this.mId = aId;
+			this.mName = Module1.ToManagedString(Module1.GetNameString(Module1.ItemName((gfi.Item_t*)Module1.FindFolder(Module1.GetDatabase(aFolderDatabase), &aId))));
+			this.mDataStore = new DataStoreHandle(Module1.NewFolderItemDataStore(aFolderDatabase, aId, true));
+			Module1.GetListFolderEvents(aFolderDatabase).ListFolderRenamed += new DatabaseListFolderEventHandler_t(this.HandleListFolderRenamed);
+			Module1.GetListFolderEvents(aFolderDatabase).ListFolderDeleted += new DatabaseListFolderEventHandler_t(this.HandleListFolderRemoved);
+			Module1.GetListFolderEvents(aFolderDatabase).ListFolderMoved += new DatabaseListFolderMovedEventHandler_t(this.HandleListFolderMoved);
+			int lParentId = Module1.GetFolderItemParent(aFolderDatabase, aId, true);
+			this.SetParent(&lParentId);
+		}
+
+		public unsafe ListTag_t CreateList(bool aUniqueName, string aName)
+			=> Module1.AddFolderList(this.mFolderDatabase, this.mId, aUniqueName, aName);
+
+		public unsafe ListFolderTag_t CreateListFolder(bool aUniqueName)
+			=> Module1.AddListFolder(this.mFolderDatabase, this.mId, aUniqueName, string.Empty);
+
+		public override unsafe void Rename(string aNewName)
+			=> Module1.RenameFolderItem(this.mFolderDatabase, this.mId, true, aNewName);
+
+		public override unsafe void Delete()
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, true);
+
+		public override void Remove()
+			=> this.Delete();
+
 		private void ReleaseResources()
 
 		{

@@ -24,6 +24,47 @@ namespace bc
 
 		private readonly DataStoreHandle mDataStore;
 
+		/// <summary>
+		/// The tag of the stored list aId of the folder database: its name and folder are read from
+		/// the database, and it follows the list's renames, moves and deletion. The 'all data' list
+		/// (-1) cannot be renamed and is placed in the library by the database itself.
+		/// </summary>
+		internal unsafe ListTag_t(FolderDatabaseImpl_t* aFolderDatabase, int aId)
+		{
+			this.mFolderDatabase = aFolderDatabase;
+			this.mId = aId;
+			this.mName = Module1.ToManagedString(Module1.GetNameString(Module1.ItemName((gfi.Item_t*)Module1.FindFolderList(Module1.GetDatabase(aFolderDatabase), &aId))));
+			this.mCanRename = aId != -1;
+			this.mValidDropTarget = true;
+			this.mDataStore = new DataStoreHandle(Module1.NewFolderItemDataStore(aFolderDatabase, aId, false));
+			Module1.GetListEvents(aFolderDatabase).ListRenamed += new DatabaseListEventHandler_t(this.HandleListRenamed);
+			Module1.GetListEvents(aFolderDatabase).ListDeleted += new DatabaseListEventHandler_t(this.HandleListRemoved);
+			Module1.GetListEvents(aFolderDatabase).ListMoved += new DatabaseListMovedEventHandler_t(this.HandleListMoved);
+			if (aId != -1)
+			{
+				int lParentId = Module1.GetFolderItemParent(aFolderDatabase, aId, false);
+				this.SetParent(&lParentId);
+			}
+		}
+
+		/// <summary>
+		/// The 'all data' list (the one that can create children) makes top-level lists and folders.
+		/// </summary>
+		public override unsafe DisplayGroup_t CreateChild(string aName)
+			=> this.CanCreateChild ? Module1.AddFolderList(this.mFolderDatabase, -1, true, aName) : null;
+
+		public unsafe ListFolderTag_t CreateListFolder(bool aUniqueName)
+			=> Module1.AddListFolder(this.mFolderDatabase, -1, aUniqueName, string.Empty);
+
+		public override unsafe void Rename(string aNewName)
+			=> Module1.RenameFolderItem(this.mFolderDatabase, this.mId, false, aNewName);
+
+		public override unsafe void Delete()
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, false);
+
+		public override void Remove()
+			=> this.Delete();
+
 		private void ReleaseResources()
 
 		{

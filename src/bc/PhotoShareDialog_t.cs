@@ -417,6 +417,29 @@ namespace bc
 				AcceptButton = mCancelButton;
 		}
 				
+		/// <summary>
+		/// Unhooks the manager and lets it and the designer's components go.
+		/// </summary>
+		private void nativeDispose()
+		{
+			if (mPhotoShareManager != null)
+			{
+				mPhotoShareManager.LoginRequestCompleted -= HandleLoginCompleted;
+				mPhotoShareManager.LoginRequestCancelled -= HandleRequestCancelled;
+				mPhotoShareManager.UploadPhotosCompleted -= HandleUploadPhotosCompleted;
+				mPhotoShareManager.UploadPhotosCancelled -= HandleRequestCancelled;
+				mPhotoShareManager.AlbumsRequestCompleted -= HandleAlbumsRequestCompleted;
+				mPhotoShareManager.AlbumsRequestCancelled -= HandleRequestCancelled;
+				mPhotoShareManager.ProgressChanged -= HandleProgressChanged;
+				mPhotoShareManager.Dispose();
+				mPhotoShareManager = null;
+			}
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if(disposing)

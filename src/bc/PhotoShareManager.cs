@@ -144,7 +144,74 @@ namespace bc
 		#endregion
 
 
+		/// <summary>
+		/// Logs in to the selected service on the worker; LoginRequestCompleted or
+		/// LoginRequestCancelled tells the outcome.
+		/// </summary>
+		public void StartLogin(string aUserName, string aPassword)
+		{
+			PhotoShareModuleLoginArgs_t args = new PhotoShareModuleLoginArgs_t(aUserName, aPassword);
+			mWorker.DoWork += HandleRequestLogin;
+			mWorker.RunWorkerCompleted += HandleRequestLoginCompleted;
+			mWorker.ProgressChanged += HandleProgressChanged;
+			mWorker.RunWorkerAsync(args);
+		}
+
+		/// <summary>
+		/// Asks the selected service for the user's albums on the worker; PhotoAlbums holds them
+		/// once AlbumsRequestCompleted is raised.
+		/// </summary>
+		public void StartRequestAlbums()
+		{
+			mWorker.DoWork += HandleRequestAlbums;
+			mWorker.RunWorkerCompleted += HandleRequestAlbumsCompleted;
+			mWorker.ProgressChanged += HandleProgressChanged;
+			mWorker.RunWorkerAsync();
+		}
+
+		/// <summary>
+		/// Uploads the photos into the album on the worker; UploadResults holds the outcome once
+		/// UploadPhotosCompleted is raised.
+		/// </summary>
+		public void StartUploadPhotos(List<PhotoUpload_t> aPhotos, string aAlbumId)
+		{
+			mWorker.DoWork += HandleUploadPhotos;
+			mWorker.RunWorkerCompleted += HanldeUploadPhotosCompleted;
+			mWorker.ProgressChanged += HandleProgressChanged;
+			mWorker.RunWorkerAsync(new PhotoShareModuleUploadArgs_t(aPhotos, aAlbumId));
+		}
+
+
 		#region private methods
+
+		private void HandleRequestLogin(Object sender, DoWorkEventArgs aArgs)
+		{
+			SelectedPhotoShareModule().Login(mWorker, aArgs);
+		}
+
+		private void HandleRequestAlbums(Object sender, DoWorkEventArgs aArgs)
+		{
+			SelectedPhotoShareModule().RequestAlbums(mWorker, aArgs);
+		}
+
+		private void HandleUploadPhotos(Object sender, DoWorkEventArgs aArgs)
+		{
+			SelectedPhotoShareModule().UploadPhotos(mWorker, aArgs);
+		}
+
+		/// <summary>
+		/// Stops a request in progress and disposes the albums and results held.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if (mWorker.IsBusy)
+			{
+				mWorker.CancelAsync();
+			}
+			Module1.DisposeAndClearList(mPhotoAlbums);
+			Module1.DisposeAndClearList(mUploadResults);
+			mWorker.Dispose();
+		}
 
 		/// <summary>
 		/// Runs on the thread that started the worker; Result is read only when the request was not

@@ -37,7 +37,7 @@ namespace bc
 		/// <summary>
 		/// Runs on the worker thread. aArgs.Argument must be a PhotoShareModuleLoginArgs_t.
 		/// </summary>
-		public override void Login(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
+		public void Login(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
 		{
 			PhotoShareModuleResult_t result = null;
 
@@ -153,7 +153,7 @@ namespace bc
 		/// <summary>
 		/// Fetches the album feed, then downloads each album's first thumbnail as its cover.
 		/// </summary>
-		public override void RequestAlbums(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
+		public void RequestAlbums(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
 		{
 			PhotoShareModuleAlbumRequestResult_t result = null;
 
@@ -284,7 +284,7 @@ namespace bc
 		/// Uploads each file as image/jpeg to the album given in the arguments. A failure on one
 		/// photo is recorded in that item's Status and the loop continues.
 		/// </summary>
-		public override void UploadPhotos(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
+		public void UploadPhotos(BackgroundWorker aWorker, DoWorkEventArgs aArgs)
 		{
 			string infoMessage = null;
 			string progressMessage = null;
@@ -411,7 +411,7 @@ namespace bc
 			aArgs.Result = result;
 		}
 
-		public override string Name()
+		public string Name()
 		{
 			string name = Module1.GetResManager2().GetString("Picasa Web Albums");
 

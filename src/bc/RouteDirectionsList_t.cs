@@ -414,6 +414,116 @@ namespace bc
          #endregion
       }
 
+      /// <summary>
+      /// One column per kind of data, in the order of bk.ColumnType_t (UpdateColumns relies on
+      /// it); each column's Tag holds its kind (CreateListViewItem reads it).
+      /// </summary>
+      private void InitializeColumns()
+      {
+         string[] lTitles = new string[] { string.Empty, "Directions", "Length", "Time", "Total Distance", "Total Time", "Heading", "Position", "Elevation", "Ascent", "Descent" };
+         Columns.Clear();
+         for (bk.ColumnType_t lType = bk.ColumnType_t.eBegin; lType < bk.ColumnType_t.eEnd; ++lType)
+         {
+            ColumnHeader lColumn = new ColumnHeader();
+            lColumn.Text = string.IsNullOrEmpty(lTitles[(int)lType]) ? string.Empty : Module1.GetResManager2().GetString(lTitles[(int)lType]);
+            lColumn.Tag = lType;
+            Columns.Add(lColumn);
+         }
+      }
+
+      /// <summary>
+      /// Puts the selected rows' text on the clipboard.
+      /// </summary>
+      private void OnCopy()
+      {
+         string lText = GetSelectedText();
+         if (!String.IsNullOrEmpty(lText))
+         {
+            Clipboard.SetText(lText);
+         }
+      }
+
+      /// <summary>
+      /// The positions of the selected rows.
+      /// </summary>
+      private System.Collections.Generic.List<PositionTag_t> SelectedPositions()
+      {
+         System.Collections.Generic.List<PositionTag_t> lPositions = new System.Collections.Generic.List<PositionTag_t>();
+         foreach (ListViewItem lItem in SelectedItems)
+         {
+            RouteLineItem_t lLine = lItem.Tag as RouteLineItem_t;
+            if (lLine != null && lLine.Position != null && lLine.Position.IsValid)
+            {
+               lPositions.Add(lLine.Position);
+            }
+         }
+         return lPositions;
+      }
+
+      /// <summary>
+      /// Moves the map to the selected rows, keeping its scale.
+      /// </summary>
+      private void CenterOnSelection()
+      {
+         System.Collections.Generic.List<PositionTag_t> lPositions = SelectedPositions();
+         if (lPositions.Count > 0)
+         {
+            Module1.ShowPositionsOnMap(lPositions, false);
+         }
+      }
+
+      /// <summary>
+      /// Zooms the map to show the selected rows.
+      /// </summary>
+      private void ZoomToSelection()
+      {
+         System.Collections.Generic.List<PositionTag_t> lPositions = SelectedPositions();
+         if (lPositions.Count > 0)
+         {
+            Module1.ShowPositionsOnMap(lPositions, true);
+         }
+      }
+
+      /// <summary>
+      /// A route sub-selection made elsewhere is shown here: without one, no row stays selected.
+      /// While this list itself updates the selection nothing is done.
+      /// </summary>
+      private void HandleActiveRouteSubSelectionChanged()
+      {
+         if (mUpdatingSelection)
+         {
+            return;
+         }
+         if (!Module1.GetActiveDataInstance().RouteHasSubSelection())
+         {
+            mUpdatingSelection = true;
+            try
+            {
+               SelectedIndices.Clear();
+            }
+            finally
+            {
+               mUpdatingSelection = false;
+            }
+         }
+         if (mAutoCenterMap && Visible)
+         {
+            CenterOnSelection();
+         }
+      }
+
+      /// <summary>
+      /// Unhooks what ShowProperties hooked and lets the menus' components go.
+      /// </summary>
+      private void ReleaseResources()
+      {
+         HideProperties();
+         if (mComponents != null)
+         {
+            mComponents.Dispose();
+         }
+      }
+
       private void OnSelectAll()
       {
          // Focus comes first so the selection shows as active when Select All is picked from the

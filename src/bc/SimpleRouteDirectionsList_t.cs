@@ -275,6 +275,78 @@ namespace bc {
 			EndUpdate();
 		}
 
+		/// <summary>
+		/// Puts the selected lines' text on the clipboard.
+		/// </summary>
+		void OnCopy() {
+			string lText = GetSelectedText();
+			if (!string.IsNullOrEmpty(lText)) {
+				System.Windows.Forms.Clipboard.SetText(lText);
+			}
+		}
+
+		/// <summary>
+		/// The positions of the selected lines.
+		/// </summary>
+		System.Collections.Generic.List<PositionTag_t> SelectedPositions() {
+			System.Collections.Generic.List<PositionTag_t> lPositions = new System.Collections.Generic.List<PositionTag_t>();
+			foreach (RouteLineItem_t lItem in SelectedItems) {
+				if (lItem.Position != null && lItem.Position.IsValid) {
+					lPositions.Add(lItem.Position);
+				}
+			}
+			return lPositions;
+		}
+
+		/// <summary>
+		/// Moves the map to the selected lines, keeping its scale.
+		/// </summary>
+		void CenterOnSelection() {
+			System.Collections.Generic.List<PositionTag_t> lPositions = SelectedPositions();
+			if (lPositions.Count > 0) {
+				Module1.ShowPositionsOnMap(lPositions, false);
+			}
+		}
+
+		/// <summary>
+		/// Zooms the map to show the selected lines.
+		/// </summary>
+		void ZoomToSelection() {
+			System.Collections.Generic.List<PositionTag_t> lPositions = SelectedPositions();
+			if (lPositions.Count > 0) {
+				Module1.ShowPositionsOnMap(lPositions, true);
+			}
+		}
+
+		/// <summary>
+		/// A route sub-selection made elsewhere is shown here: without one, no line stays selected.
+		/// While this list itself updates the selection nothing is done.
+		/// </summary>
+		void HandleActiveRouteSubSelectionChanged() {
+			if (mUpdatingSelection) {
+				return;
+			}
+			if (!Module1.GetActiveDataInstance().RouteHasSubSelection()) {
+				mUpdatingSelection = true;
+				try {
+					ClearSelected();
+				}
+				finally {
+					mUpdatingSelection = false;
+				}
+			}
+			if (mAutoCenterMap && Visible) {
+				CenterOnSelection();
+			}
+		}
+
+		/// <summary>
+		/// Unhooks what ShowProperties hooked (HideProperties does it while a route is shown).
+		/// </summary>
+		void RemoveEventHandlers() {
+			HideProperties();
+		}
+
 		void HandleAnimateClicked(object aSender, System.EventArgs aArgs) {
 			Module1.GetAnimator().Start();
 		}

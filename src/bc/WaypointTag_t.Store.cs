@@ -102,6 +102,26 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// A thumbnail of the waypoint's photo, at most aMaxSize pixels on its longer side, in a
+        /// new holder; the holder is empty when the waypoint has no photo file to read.
+        /// </summary>
+        public void CreateThumbnail(ref Native.ImageHolder aThumbnail, int aMaxSize)
+        {
+            string lPath = mGeotaggedPhoto != null ? mGeotaggedPhoto.FilePath : null;
+            if (string.IsNullOrEmpty(lPath) || !System.IO.File.Exists(lPath) || aMaxSize <= 0)
+            {
+                aThumbnail = new Native.ImageHolder();
+                return;
+            }
+            using (System.Drawing.Image lImage = System.Drawing.Image.FromFile(lPath))
+            {
+                double lScale = Math.Min(1.0, (double)aMaxSize / Math.Max(lImage.Width, lImage.Height));
+                System.Drawing.Size lSize = new System.Drawing.Size(Math.Max(1, (int)(lImage.Width * lScale)), Math.Max(1, (int)(lImage.Height * lScale)));
+                aThumbnail = new Native.ImageHolder(new System.Drawing.Bitmap(lImage, lSize));
+            }
+        }
+
         private string GetGeoCacheName()
         {
             GeoCacheTag_t lGeoCache = GeoCache;

@@ -1,17 +1,32 @@
 // Stands in for the geographic database engine's user files: the folder database of lists and
 // folders (an SQLite user file), its repair and restore, the database built from the selection
 // for export, the export itself, the shared data store, and the find engine's searches. The
-// stand-in keeps no files: the folder database holds no list or folder of its own (the lists and
-// folders the program shows are its managed tags), nothing needs repair, no selection is written
-// out, no search runs, and the events objects are the program's own.
+// stand-in keeps no files: the folder database keeps its lists and folders in memory (see
+// Module1.FolderStore.cs), nothing needs repair, no selection is written out, no search runs, and
+// the events objects are the program's own.
 
 unsafe internal partial class Module1
 {
     /// <summary>
-    /// Opens the folder database; the stand-in has no file to open.
+    /// Opens the folder database: its database (at +4), its list and folder events (at +72 and
+    /// +76), the library group its folders are found under (at +80) and the 'all data' list (id
+    /// -1, at +84) that holds the top-level lists and folders. The stand-in has no file to read,
+    /// so the library starts with no list or folder of the user's.
     /// </summary>
     internal static void InitializeFolderDatabase(bc.FolderDatabaseImpl_t* aDatabase)
     {
+        gfi.Database_t* lDatabase = (gfi.Database_t*)NewZeroedBlock((uint)sizeof(gfi.Database_t));
+        *(int*)((byte*)aDatabase + 4) = (int)lDatabase;
+        // Each handle is written as a pointer-wide slot, so they are written in order of offset.
+        AssignListEvents((Interop.ListEventsHandle*)((byte*)aDatabase + 72), new bc.ListEventsImpl_t());
+        AssignListFolderEvents((Interop.ListFolderEventsHandle*)((byte*)aDatabase + 76), new bc.ListFolderEventsImpl_t());
+        bc.DisplayGroup_t lLibrary = GetFolderDatabase().Group;
+        AllocDisplayGroupHandle((DisplayGroupHandle*)((byte*)aDatabase + 80), lLibrary);
+        AddFolderStoreEntry(lDatabase, AllDataListId, -1, false, GetResManager2().GetString("All Data"));
+        bc.ListTag_t lAllData = new bc.ListTag_t(aDatabase, AllDataListId);
+        AllocDisplayGroupHandle((DisplayGroupHandle*)((byte*)aDatabase + 84), lAllData);
+        lAllData.SetParent(lLibrary);
+        GetDisplayGroupManager().AddDisplayGroup(lAllData, false);
     }
 
     /// <summary>
@@ -29,11 +44,19 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The stored list with the id; the stand-in's database stores none.
+    /// The stored list with the id, or null when the database stores none.
     /// </summary>
-    internal static gfi.List_t* FindFolderList(gfi.Database_t* aDatabase, int* aListId) => null;
+    internal static gfi.List_t* FindFolderList(gfi.Database_t* aDatabase, int* aListId)
+    {
+        FolderStoreEntry_t lEntry = FindFolderStoreEntry(aDatabase, *aListId, false);
+        return lEntry == null ? null : (gfi.List_t*)lEntry.mItem;
+    }
 
-    internal static gfi.Folder_t* FindFolder(gfi.Database_t* aDatabase, int* aFolderId) => null;
+    internal static gfi.Folder_t* FindFolder(gfi.Database_t* aDatabase, int* aFolderId)
+    {
+        FolderStoreEntry_t lEntry = FindFolderStoreEntry(aDatabase, *aFolderId, true);
+        return lEntry == null ? null : (gfi.Folder_t*)lEntry.mItem;
+    }
 
     /// <summary>
     /// Writes the selected data into aDatabase; the engine's database holds none of it here.
