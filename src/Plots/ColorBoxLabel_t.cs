@@ -20,9 +20,9 @@ namespace Plots
 				);
 
 
-			// The ANSI name is copied into a managed string here, so the native buffer is not
+			// The native name is copied into a managed string here, so the native buffer is not
 			// needed afterwards.
-			this.Text = Marshal.PtrToStringAnsi((IntPtr)aDataSeriesInfo->mName);
+			this.Text = Module1.ToManagedString(&aDataSeriesInfo->mName);
 
 			this.Margin = new Padding(20,5,3,3);
 			Size sz = this.PreferredSize;

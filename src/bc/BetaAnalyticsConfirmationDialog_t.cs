@@ -141,6 +141,17 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Releases the designer's components.
+        /// </summary>
+        private void Cleanup()
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

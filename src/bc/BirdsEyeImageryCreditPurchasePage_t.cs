@@ -406,6 +406,20 @@ namespace bc
             mParentDialog.StartGetProviderStatus();
         }
 
+        /// <summary>
+        /// Stops the status poll and detaches from the parent dialog, then releases the components.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            mTimer.Stop();
+            mTimer.Tick -= new EventHandler(TimerTick);
+            mParentDialog.Events().SubscriptionStatusRequestReceived -= new MesssageReceived_t(HandleSubscriptionStatusReceived);
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)

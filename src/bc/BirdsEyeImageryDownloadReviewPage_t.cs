@@ -429,6 +429,18 @@ namespace bc
         }
 
         /// <summary>
+        /// Detaches from the parent dialog, then releases the components.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            mParentDialog.Events().LoginFailed -= HandleLoginFailed;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
         /// When disposing from code, components are released first, and base disposal runs even if
         /// that throws. From the finalizer, only the base class is disposed.
         /// </summary>

@@ -157,6 +157,24 @@ namespace bc
          mParentDialog.ShowPage(BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t.eConfirmationPage);
       }
 
+      /// <summary>
+      /// Detaches from the parent dialog's events, then releases the components.
+      /// </summary>
+      private void ReleaseResources()
+      {
+         if (mParentDialog != null)
+         {
+            mParentDialog.Events().ProvidersReceived -= HandleProvidersReceived;
+            mParentDialog.Events().TileMetaDataRecieved -= HandleTileMetaDataRecieved;
+            mParentDialog.Events().DownloadStarted -= HandleDownloadStarted;
+            mParentDialog.Events().ConsumeCreditComplete -= HandleConsumeCreditComplete;
+         }
+         if (components != null)
+         {
+            components.Dispose();
+         }
+      }
+
       protected override void Dispose( bool disposing )
       {
          if ( disposing )

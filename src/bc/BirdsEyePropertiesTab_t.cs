@@ -36,6 +36,18 @@ namespace bc
         private DrawOrderControl_t mDrawOrderControl;
 
 		/// <summary>
+		/// Stops showing the overlay, then releases the designer's components.
+		/// </summary>
+		private void DisposeComponents()
+		{
+		    HideProperties();
+		    if (components != null)
+		    {
+		        components.Dispose();
+		    }
+		}
+
+		/// <summary>
 		/// The MarshalAs attribute only affects interop and leaves the override signature
 		/// unchanged. When disposing, base.Dispose still runs if DisposeComponents throws.
 		/// </summary>

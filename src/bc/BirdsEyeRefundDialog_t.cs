@@ -64,6 +64,19 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Ends the imagery service session while the factory still holds its pointer, then releases
+		/// the components.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			EndSession();
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
+		/// <summary>
 		/// The nested finally blocks make sure each handle is disposed even if an earlier step
 		/// throws. Releasing resources comes first, then the form, then the id, the client and the
 		/// factory last.

@@ -176,6 +176,23 @@ internal partial class BirdsEyeSubscriptionControl_t : UserControl
 		return (byte)result != 0;
 	}
 
+	/// <summary>
+	/// Stops following the overlay, then releases the components.
+	/// </summary>
+	private void Cleanup()
+	{
+		if (mOverlay != null)
+		{
+			mOverlay.UnlockStatusChanged -= HandleUnlockStatusChanged;
+			mOverlay.DownloadChanged -= HandleDownloadStateChanged;
+			mOverlay = null;
+		}
+		if (components != null)
+		{
+			components.Dispose();
+		}
+	}
+
 	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		if (disposing)

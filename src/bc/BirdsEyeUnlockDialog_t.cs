@@ -441,6 +441,16 @@ internal partial class BirdsEyeUnlockDialog_t : BaseAppForm_t {
    }
 
    /// <summary>
+   /// Releases the designer's components.
+   /// </summary>
+   private void OnDispose ()
+   {
+      if (this.components != null) {
+         this.components.Dispose ();
+      }
+   }
+
+   /// <summary>
    /// The nested finally blocks make sure every native handle is disposed even when an earlier step
    /// throws. The order is unlocked, locked, file, infos, client and finally factory.
    /// </summary>

@@ -31,6 +31,106 @@ namespace bc
 		private DepthUnits_t mDepthUnits;
 		private UnitsOptionsBroadcastIntf_t mUnitsOptionsBroadcaster;
 
+		/// <summary>
+		/// Shows the chart features the map draws and the safety contour, in the user's depth
+		/// units; unit changes made elsewhere are followed.
+		/// </summary>
+		public unsafe ChartOptionPanel_t()
+		{
+			bool constructed = false;
+			try
+			{
+				InitializeComponent();
+				mSafetyContourValue = Module1.GetChartSafetyContour();
+				mDepthUnits = Module1.GetDepthUnits(Module1.GetUnitsSettings());
+				mUnitsOptionsBroadcaster = null;
+
+				mChartBordersCheckBox.Checked = Module1.GetChartFeature("ChartBorders");
+				mSpotDepthsCheckBox.Checked = Module1.GetChartFeature("SpotDepths");
+				mDemShadingCheckbox.Checked = Module1.GetChartFeature("DemShading");
+				mTideLevelCurrentArrowCheckbox.Checked = Module1.GetChartFeature("TideLevelCurrentArrows");
+				mLandPoisCheckBox.Checked = Module1.GetChartFeature("LandPois");
+				mLightSectorsCheckBox.Checked = Module1.GetChartFeature("LightSectors");
+				mNavaidCheckBox.Checked = Module1.GetChartFeature("Navaids");
+				mPhotoPointsCheckBox.Checked = Module1.GetChartFeature("PhotoPoints");
+				mServicePointsCheckBox.Checked = Module1.GetChartFeature("ServicePoints");
+				mTideStationsCheckBox.Checked = Module1.GetChartFeature("TideStations");
+				mCurrentStationsCheckBox.Checked = Module1.GetChartFeature("CurrentStations");
+				// The map names no navaid symbol styles (map.NavaidType_t holds none), so there is
+				// nothing to choose.
+				mNavaidTypeComboBox.Enabled = mNavaidTypeComboBox.Items.Count > 0;
+				UpdateSafetyContourTextBox();
+
+				Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(HandleUnitsUpdated);
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes the chosen features back; a safety contour that is no depth keeps the dialog
+		/// open.
+		/// </summary>
+		public override void UpdateAppOptions(ApplicationOptions_t aOptions, CancelEventArgs e)
+		{
+			Module1.SetChartFeature("ChartBorders", mChartBordersCheckBox.Checked);
+			Module1.SetChartFeature("SpotDepths", mSpotDepthsCheckBox.Checked);
+			Module1.SetChartFeature("DemShading", mDemShadingCheckbox.Checked);
+			Module1.SetChartFeature("TideLevelCurrentArrows", mTideLevelCurrentArrowCheckbox.Checked);
+			Module1.SetChartFeature("LandPois", mLandPoisCheckBox.Checked);
+			Module1.SetChartFeature("LightSectors", mLightSectorsCheckBox.Checked);
+			Module1.SetChartFeature("Navaids", mNavaidCheckBox.Checked);
+			Module1.SetChartFeature("PhotoPoints", mPhotoPointsCheckBox.Checked);
+			Module1.SetChartFeature("ServicePoints", mServicePointsCheckBox.Checked);
+			Module1.SetChartFeature("TideStations", mTideStationsCheckBox.Checked);
+			Module1.SetChartFeature("CurrentStations", mCurrentStationsCheckBox.Checked);
+			if (mSafetyContour.Visible)
+			{
+				double meters;
+				if (Module1.ParseDepth(mSafetyContour.Text, out meters))
+				{
+					mSafetyContourValue = meters;
+					Module1.SetChartSafetyContour(meters);
+				}
+				else
+				{
+					e.Cancel = true;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The safety contour as the user's depth text; the unit label names the depth unit.
+		/// </summary>
+		private void UpdateSafetyContourTextBox()
+		{
+			mSafetyContour.Text = Module1.FormatDepth(mSafetyContourValue);
+			mSafetyContourUnit.Text = Module1.GetUnitName(mDepthUnits);
+		}
+
+		/// <summary>
+		/// Ends the unit subscriptions, then releases the designer's components.
+		/// </summary>
+		private void ReleasePanel()
+		{
+			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
+			if (mUnitsOptionsBroadcaster != null)
+			{
+				mUnitsOptionsBroadcaster.UnitsOptionsChanged -= new UnitsOptionsChangedHandler_t(HandleUnitsOptionChanged);
+				mUnitsOptionsBroadcaster = null;
+			}
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+
 		public override string Description
 		{
 			get

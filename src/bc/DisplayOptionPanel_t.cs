@@ -83,11 +83,19 @@ namespace bc
 			Module1.SetLabelScale(Module1.GetDisplaySettings(), (float)mRouteWidth.Value);
 			if (mHfont != IntPtr.Zero)
 			{
-				using (Font font = Font.FromHfont(mHfont))
+				try
 				{
-					LogFont_t logFont = new LogFont_t();
-					font.ToLogFont(logFont);
-					Marshal.StructureToPtr(logFont, (IntPtr)Module1.GetLogFont(Module1.GetFontSettings()), false);
+					using (Font font = Font.FromHfont(mHfont))
+					{
+						LogFont_t logFont = new LogFont_t();
+						font.ToLogFont(logFont);
+						Marshal.StructureToPtr(logFont, (IntPtr)Module1.GetLogFont(Module1.GetFontSettings()), false);
+					}
+				}
+				catch (System.ArgumentException)
+				{
+					// A handle that Font cannot read leaves the stored font as it was, as the font
+					// button does.
 				}
 			}
 		}

@@ -36,5 +36,41 @@ namespace bc {
 
 			mGpsData2UserDataSync.Add("006-B0832-00", 310);
 		}
+
+		/// <summary>
+		/// The user-data-sync ids of the devices described so far, by part number.
+		/// </summary>
+		private Dictionary<string, int> mDeviceUserDataSync = new Dictionary<string, int>();
+
+		/// <summary>
+		/// Reads a device description (the XML text, or the path of its file) and, when it names
+		/// one of the part numbers of the table, records that device's user-data-sync id.
+		/// Descriptions that name none are left out.
+		/// </summary>
+		public void AddUserDataSync(string aDeviceXml) {
+			if (string.IsNullOrEmpty(aDeviceXml)) {
+				return;
+			}
+			System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+			try {
+				if (System.IO.File.Exists(aDeviceXml)) {
+					document.Load(aDeviceXml);
+				}
+				else {
+					document.LoadXml(aDeviceXml);
+				}
+			}
+			catch (System.Xml.XmlException) {
+				return;
+			}
+			foreach (System.Xml.XmlNode node in document.SelectNodes("//text()")) {
+				string value = node.Value.Trim();
+				int syncId;
+				if (mGpsData2UserDataSync.TryGetValue(value, out syncId)) {
+					mDeviceUserDataSync[value] = syncId;
+					return;
+				}
+			}
+		}
 	}
 }

@@ -333,6 +333,23 @@ namespace bc
     }
 
     /// <summary>
+    /// Ends the subscriptions of the constructor, then releases the components.
+    /// </summary>
+    private void ReleaseResources()
+    {
+      Unregister();
+      if ( mUnitsOptionsBroadcaster != null )
+      {
+        mUnitsOptionsBroadcaster.UnitsOptionsChanged -= new UnitsOptionsChangedHandler_t( HandleUnitsOptionChanged );
+        mUnitsOptionsBroadcaster = null;
+      }
+      if ( components != null )
+      {
+        components.Dispose();
+      }
+    }
+
+    /// <summary>
     /// Clean up any resources being used.
     /// </summary>
     protected override void Dispose( bool disposing )

@@ -60,7 +60,7 @@ namespace bc
             mImageList = new System.Windows.Forms.ImageList();
             mWaypointImageDictionary = new Dictionary<int, int>();
             mRouteProfileDictionary = new Dictionary<int, Image>();
-            this.mWaypointImages = Module1.GetWaypointImages(Module1.GetDatabase());
+            this.mWaypointImages = Module1.GetWaypointImages(Module1.GetImageBroadcaster());
             // Every image is scaled to 24 by 24, with 32-bit color and transparency.
             Size size = new Size(24, 24);
             mImageList.ImageSize = size;

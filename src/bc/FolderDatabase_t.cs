@@ -29,6 +29,11 @@ public DisplayGroup_t Group
 		return ret;
 	}
 }
+/// <summary>
+/// The library list with that list id, or null when there is none.
+/// </summary>
+public unsafe ListTag_t List(int aListId)
+	=> Module1.FindListDisplayGroup(mImpl, &aListId) as ListTag_t;
 public unsafe DisplayGroup_t AllData
 {
 	get

@@ -81,5 +81,10 @@ namespace bc
         {
             this.raise_ListDeleted( &aId );
         }
+
+        public unsafe void OnListMoved ( int aId, int aParentId )
+        {
+            this.raise_ListMoved( &aId, &aParentId );
+        }
     }
 }

@@ -81,5 +81,10 @@ namespace bc
         {
             this.raise_ListFolderDeleted( &aId );
         }
+
+        public unsafe void OnListFolderMoved ( int aId, int aParentId )
+        {
+            this.raise_ListFolderMoved( &aId, &aParentId );
+        }
     }
 }

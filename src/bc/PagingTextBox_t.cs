@@ -193,6 +193,30 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Works out how many pages the text takes: the lines shown on a page (from the height,
+        /// as AdjustHeight snaps it) and the text's lines, wrapped ones included. Nothing is
+        /// counted between BeginUpdate and EndUpdate.
+        /// </summary>
+        private void CountTextPages()
+        {
+            if (mSuspended)
+            {
+                return;
+            }
+            if (mNumLinesPerPage <= 0)
+            {
+                mNumLinesPerPage = Math.Max(1.0, Math.Round((double)Height / (double)Font.Height));
+            }
+            int lLines = TextLength == 0 ? 1 : GetLineFromCharIndex(TextLength - 1) + 1;
+            uint lPages = (uint)Math.Max(1, (int)Math.Ceiling(lLines / Math.Max(1.0, mNumLinesPerPage)));
+            MyNumPages = lPages;
+            if (mCurrentPage > lPages)
+            {
+                mCurrentPage = lPages;
+            }
+        }
+
         private void HandleResize(object sender, EventArgs e)
         {
             // BeginInvoke needs a window handle, so resizes before the handle exists are ignored.

@@ -9,9 +9,18 @@ namespace bc
     [StructLayout(LayoutKind.Sequential, Size = 280)]
     internal unsafe struct ProfilePlotBase_t
     {
-        [StructLayout(LayoutKind.Sequential, Size = 36)]
+        /// <summary>
+        /// One data series of a profile plot: its label (a native string at +0, which
+        /// ClearDataSeriesLabel destroys) and its colour at +32 (GetDataSeriesColor2).
+        /// </summary>
+        [StructLayout(LayoutKind.Explicit, Size = 36)]
         internal unsafe struct DataSeriesInfo_t
         {
+            [FieldOffset(0)]
+            public NativeStd.NativeString mName;
+
+            [FieldOffset(32)]
+            public gdi.Color_t mColor;
         }
 
         [StructLayout(LayoutKind.Sequential, Size = 36)]

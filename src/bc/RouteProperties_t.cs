@@ -244,6 +244,31 @@ namespace bc
 			Position = CalculateBalloonPosition();
 		}
 
+        /// <summary>
+        /// The balloon sits at the route's first via point (its waypoint's position); a route
+        /// without via points gives an empty position.
+        /// </summary>
+        private unsafe PositionTag_t CalculateBalloonPosition()
+        {
+            if (mRoute.ViaPoints == null || mRoute.ViaPoints.Count == 0)
+            {
+                return new PositionTag_t();
+            }
+            return WaypointTag_t.Waypoint(mRoute.ViaPoints[0].WaypointId).Position;
+        }
+
+        /// <summary>
+        /// Drops the subscriptions made by the constructor.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
+            Module1.GetActiveDataInstance().Events().ActiveRouteUpdated -= new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
+            Module1.GetMapDisplayCollection().Events().ScreenSizeChanged -= new ScreenSizeHandler_t(HandleScreenSizeChanged);
+            Module1.GetMapDisplayCollection().Events().ScaleUpdated -= new ScaleUpdatedHandler_t(HandleScaleUpdated);
+            Module1.GetMapDisplayCollection().Events().MapFinishedDrawing -= new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
+        }
+
         protected override void Dispose(bool aDisposing)
         {
             if (aDisposing)

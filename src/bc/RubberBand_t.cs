@@ -36,6 +36,15 @@ namespace bc
 		}
 		
 		/// <summary>
+		/// Lets go of the control it is drawn over; the native band is freed by Dispose.
+		/// </summary>
+		protected virtual void OnDispose()
+		{
+			mTrackMouseMovement = false;
+			mControl = null;
+		}
+		
+		/// <summary>
 		/// The handle is disposed in finally, so the native band is freed even if OnDispose throws.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)

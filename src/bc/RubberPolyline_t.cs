@@ -26,6 +26,14 @@ namespace bc
 		}
 		
 		/// <summary>
+		/// Lets go of the control it is drawn over; the native band is freed by Dispose.
+		/// </summary>
+		protected virtual void OnDispose()
+		{
+			mControl = null;
+		}
+		
+		/// <summary>
 		/// The native polyline is released in finally, so it is freed even if OnDispose throws.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)

@@ -278,6 +278,23 @@ namespace bc
         }
 
         /// <summary>
+        /// Handles change events from the two timezone radio buttons: the controls follow the
+        /// button checked, and, as the combobox does, the preference is saved before the
+        /// prediction time takes the zone (the computer's, or the one listed).
+        /// </summary>
+        private void HandleUITimeZoneChanged(object sender, EventArgs e)
+        {
+            RadioButton button = (RadioButton)sender;
+            this.UpdateTimeZoneControlsFromUIEvent(button);
+            if (button.Checked)
+            {
+                TimeZoneInfo listed = this.mTimezoneComboBox.SelectedItem as TimeZoneInfo;
+                Module1.GetUserSettings().UpdateTimeZone(this.mUseComputerTimezoneRadioButton.Checked, listed);
+                Module1.GetTidePredictionTimeInstance().Timezone = (this.mUseComputerTimezoneRadioButton.Checked || listed == null) ? TimeZoneInfo.Local : listed;
+            }
+        }
+
+        /// <summary>
         /// Handles change events from the timezone combobox
         /// </summary>
         private void HandleTimezoneListSelectionChanged(object sender, EventArgs e)

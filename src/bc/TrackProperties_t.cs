@@ -299,6 +299,37 @@ namespace bc
 		}
 		#endregion
 
+		/// <summary>
+		/// The balloon sits at the middle of the track's bounding box (corners at +4 and +12 of
+		/// the box); a track without a box gives an empty position.
+		/// </summary>
+		private unsafe PositionTag_t CalculateBalloonPosition()
+		{
+			geo.Box_t* lBox = mTrack.BoundingBox;
+			if (lBox == null)
+			{
+				return new PositionTag_t();
+			}
+			geo.Position_t* lBegin = Module1.BoxBegin(lBox);
+			geo.Position_t* lEnd = Module1.BoxEnd(lBox);
+			geo.Position_t lCenter;
+			*(int*)&lCenter = (int)(((long)*(int*)lBegin + *(int*)lEnd) / 2);
+			*((int*)&lCenter + 1) = (int)(((long)*((int*)lBegin + 1) + *((int*)lEnd + 1)) / 2);
+			return new PositionTag_t(&lCenter);
+		}
+
+		/// <summary>
+		/// Drops the subscriptions made by the constructor.
+		/// </summary>
+		private void ReleaseManagedResources()
+		{
+			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
+			Module1.GetActiveDataInstance().Events().ActiveTrackUpdated -= new ActiveDataEventHandler_t(HandleActiveTrackUpdated);
+			Module1.GetMapDisplayCollection().Events().ScreenSizeChanged -= new ScreenSizeHandler_t(HandleScreenSizeChanged);
+			Module1.GetMapDisplayCollection().Events().ScaleUpdated -= new ScaleUpdatedHandler_t(HandleScaleUpdated);
+			Module1.GetMapDisplayCollection().Events().MapFinishedDrawing -= new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
+		}
+
 		#region IDisposable Members
 
 		protected override void Dispose(bool disposing)

@@ -112,6 +112,16 @@ namespace bc
             return true;
         }
 
+        /// <summary>
+        /// True when the selected data may be sent to another group: something is selected and
+        /// the selected group lets its data be sent.
+        /// </summary>
+        public bool CanSendGroup()
+        {
+            DisplayGroup_t group = Group;
+            return HasSelection && group != null && group.CanSendDataTo;
+        }
+
         /// <summary>True when the device takes BirdsEye (JNX) overlays.</summary>
         public bool CanSendJnxToDevice(Device_t aDevice)
         {
@@ -149,6 +159,8 @@ namespace bc
 
         public bool GeoTagEnabled() { return TrackCount > 0; }
         public bool ShareSelectedPhotosEnabled() { return WaypointCount > 0 && Module1.UserDataEditor_SelectionHasGeotaggedPhotos(); }
+        public bool UpdateGeoCacheEnabled() { return WaypointCount > 0 && CanModifyData() && Module1.UserDataEditor_UpdateGeoCacheEnabled(); }
+        public bool MarkAsFoundEnabled() { return WaypointCount > 0 && CanModifyData(); }
         public bool ConvertToOccGeoCacheEnabled() { return WaypointCount == 1 && Selection.size() == 1 && CanModifyData(); }
         public bool CreateGeotaggedPhotoFromActiveWaypointVisible() { return Module1.UserDataEditor_ActiveWaypointHasPhoto(); }
 
@@ -168,13 +180,24 @@ namespace bc
 
         public void Undo() { Module1.UserDataEditor_Undo(); }
         public void Redo() { Module1.UserDataEditor_Redo(); }
-        public void Cut() { if (CutEnabled()) Module1.UserDataEditor_Cut(); }
+        public bool Cut() { return CutEnabled() && Module1.UserDataEditor_Cut(); }
         public void Copy() { if (CopyEnabled()) Module1.UserDataEditor_Copy(); }
+
+        /// <summary>
+        /// Copies the selected data, and the selected rows' text as plain text, to the clipboard.
+        /// </summary>
+        public void Copy(string aSelectedText)
+        {
+            Copy();
+            if (!string.IsNullOrEmpty(aSelectedText))
+                System.Windows.Forms.Clipboard.SetText(aSelectedText);
+        }
+
         public void Paste() { if (PasteEnabled()) Module1.UserDataEditor_Paste(); }
         public void PasteTrackpointsToActiveTrack() { Module1.UserDataEditor_PasteTrackpointsToActiveTrack(); }
-        public void DeleteSelectedData() { if (DeleteEnabled()) Module1.UserDataEditor_DeleteSelectedData(); }
+        public bool DeleteSelectedData() { return DeleteEnabled() && Module1.UserDataEditor_DeleteSelectedData(); }
         public void DeleteSelectedTrackData() { if (CanModifyData()) Module1.UserDataEditor_DeleteSelectedTrackData(); }
-        public void RemoveSelectedData() { if (RemoveEnabled()) Module1.UserDataEditor_RemoveSelectedData(); }
+        public bool RemoveSelectedData() { return RemoveEnabled() && Module1.UserDataEditor_RemoveSelectedData(); }
         public void DuplicateSelectedData() { if (DuplicateEnabled()) Module1.UserDataEditor_DuplicateSelectedData(); }
         public void ShowProperties() { if (PropertiesEnabled()) Module1.UserDataEditor_ShowProperties(); }
         public void PrintSelection() { Module1.UserDataEditor_PrintSelection(); }
@@ -197,8 +220,12 @@ namespace bc
         public void GeoTagPhotos() { if (GeoTagEnabled()) Module1.UserDataEditor_GeoTagPhotos(); }
         public void ShareSelectedPhotos() { if (ShareSelectedPhotosEnabled()) Module1.UserDataEditor_ShareSelectedPhotos(); }
         public void ConvertToOccGeoCache() { if (ConvertToOccGeoCacheEnabled()) Module1.UserDataEditor_ConvertToOccGeoCache(); }
+        public void UpdateGeoCache() { if (UpdateGeoCacheEnabled()) Module1.UserDataEditor_UpdateGeoCache(); }
+        public void MarkAsFound() { if (MarkAsFoundEnabled()) Module1.UserDataEditor_MarkAsFound(); }
+        public void CreateGeotaggedPhotoFromActiveWaypoint() { if (CreateGeotaggedPhotoFromActiveWaypointVisible()) Module1.UserDataEditor_CreateGeotaggedPhotoFromActiveWaypoint(); }
 
         public void CreateBirdsEyeImagery() { Module1.UserDataEditor_CreateBirdsEyeImagery(); }
+        public void CreateBirdsEyeImagery(Device_t aDevice) { if (CanSendJnxToDevice(aDevice)) Module1.UserDataEditor_CreateBirdsEyeImagery(aDevice); }
         public void CreateBirdsEyeImageryFromSelection(string aName) { Module1.UserDataEditor_CreateBirdsEyeImageryFromSelection(aName); }
         public void CreateBirdsEyeImageryFromSelectedDisplayGroup() { Module1.UserDataEditor_CreateBirdsEyeImageryFromSelectedDisplayGroup(); }
         public void DownloadOverlayAgain() { if (DownloadAgainEnabled()) Module1.UserDataEditor_DownloadOverlayAgain(); }
@@ -223,6 +250,34 @@ namespace bc
         public void ViewSelectedFolderInGoogleEarth() { if (Group != null) Module1.UserDataEditor_ViewSelectedFolderInGoogleEarth(); }
         public void SendDisplayGroupToDevice() { if (Group != null) Module1.UserDataEditor_SendDisplayGroupToDevice(); }
         public void ReceiveFromDevice() { Module1.UserDataEditor_ReceiveFromDevice(); }
+
+        #endregion
+
+        #region Commands between groups
+
+        /// <summary>Moves aSource under aTarget.</summary>
+        public void MoveGroup(DisplayGroup_t aSource, DisplayGroup_t aTarget)
+        {
+            string message = null;
+            if (CanMoveGroup(aSource, aTarget, ref message))
+                aSource.SetParent(aTarget);
+        }
+
+        /// <summary>Copies aSource's data into aTarget.</summary>
+        public void SendGroup(DisplayGroup_t aSource, DisplayGroup_t aTarget)
+        {
+            string message = null;
+            if (CanSendGroup(aSource, aTarget, ref message))
+                Module1.UserDataEditor_SendGroup(aSource, aTarget);
+        }
+
+        /// <summary>Puts the selected data into aTarget.</summary>
+        public void SendSelectionToGroup(DisplayGroup_t aTarget)
+        {
+            string message = null;
+            if (HasSelection && CanSendDataToGroup(aTarget, ref message))
+                Module1.UserDataEditor_SendSelectionToGroup(aTarget);
+        }
 
         #endregion
     }

@@ -213,6 +213,15 @@ namespace bc
          }
       }
 
+      private void ReleaseResources()
+      {
+         mDeviceComboBox.SelectedIndexChanged -= new System.EventHandler(this.HandleDeviceIndexChanged);
+         if (components != null)
+         {
+            components.Dispose();
+         }
+      }
+
       protected override void Dispose( bool disposing )
       {
          if ( disposing )

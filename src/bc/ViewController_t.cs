@@ -88,6 +88,72 @@ namespace bc
         }
 
         /// <summary>
+        /// Drags the map: the projection's centre moves by aDeltaX, aDeltaY view pixels (x right,
+        /// y down). A view without a geographic projection does not pan.
+        /// </summary>
+        public void Pan( int aDeltaX, int aDeltaY )
+        {
+            if ( mGeoProjector == null )
+            {
+                return;
+            }
+            Module1.PanGeoProjection( mGeoProjector, mGeoScale, aDeltaX, aDeltaY );
+            mView.Invalidate();
+        }
+
+        /// <summary>
+        /// Turns the map about the view's centre by aDegrees, clockwise positive.
+        /// </summary>
+        public void Rotate( double aDegrees )
+        {
+            if ( mGeoProjector == null )
+            {
+                return;
+            }
+            Module1.RotateGeoProjection( mGeoProjector, aDegrees );
+            mView.Invalidate();
+        }
+
+        /// <summary>
+        /// One zoom step in about the view pixel aPoint.
+        /// </summary>
+        public void ZoomIn( System.Drawing.Point aPoint )
+        {
+            Zoom( aPoint, 1 );
+        }
+
+        /// <summary>
+        /// One zoom step out about the view pixel aPoint.
+        /// </summary>
+        public void ZoomOut( System.Drawing.Point aPoint )
+        {
+            Zoom( aPoint, -1 );
+        }
+
+        /// <summary>
+        /// Zooms so that aBox (view pixels) fills the view.
+        /// </summary>
+        public void ZoomToBox( System.Drawing.Rectangle aBox )
+        {
+            if ( mGeoProjector == null )
+            {
+                return;
+            }
+            Module1.ZoomGeoProjectionToBox( mGeoProjector, mGeoScale, aBox, mView.ClientSize );
+            mView.Invalidate();
+        }
+
+        private void Zoom( System.Drawing.Point aPoint, int aSteps )
+        {
+            if ( mGeoProjector == null )
+            {
+                return;
+            }
+            Module1.ZoomGeoProjection( mGeoProjector, mGeoScale, aPoint.X, aPoint.Y, aSteps );
+            mView.Invalidate();
+        }
+
+        /// <summary>
         /// aStepX and aStepY are -1, 0 or 1: the direction in screen terms (y grows downwards).
         /// A view without a geographic projection does not pan.
         /// </summary>

@@ -9,5 +9,28 @@ namespace gcs
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
-    internal struct Provider_t { }
+    internal unsafe struct Provider_t
+    {
+        /// <summary>
+        /// The provider's name: the wide string at the start of the provider (Module1.ToProviderBase).
+        /// </summary>
+        public bk.WString_t* Name()
+        {
+            fixed (Provider_t* lThis = &this)
+            {
+                return (bk.WString_t*)Module1.ToProviderBase(lThis);
+            }
+        }
+
+        /// <summary>
+        /// The provider's id, its 16-bit flags word (Module1.ReadProviderFlags).
+        /// </summary>
+        public ushort Id()
+        {
+            fixed (Provider_t* lThis = &this)
+            {
+                return Module1.ReadProviderFlags(lThis);
+            }
+        }
+    }
 }

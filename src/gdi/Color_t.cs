@@ -22,5 +22,27 @@ namespace gdi
         {
             Module1.AssignNativeObject(target, source);
         }
+
+        // The colour is one 32-bit ARGB value, as Gdiplus::Color holds it (see SetColorRgb and
+        // GetColorAlpha): alpha in the top byte, then red, green and blue.
+        public unsafe byte GetA()
+        {
+            fixed (Color_t* lThis = &this) { return (byte)(*(uint*)lThis >> 24); }
+        }
+
+        public unsafe byte GetR()
+        {
+            fixed (Color_t* lThis = &this) { return (byte)(*(uint*)lThis >> 16); }
+        }
+
+        public unsafe byte GetG()
+        {
+            fixed (Color_t* lThis = &this) { return (byte)(*(uint*)lThis >> 8); }
+        }
+
+        public unsafe byte GetB()
+        {
+            fixed (Color_t* lThis = &this) { return (byte)*(uint*)lThis; }
+        }
     }
 }

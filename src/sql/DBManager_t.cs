@@ -9,5 +9,26 @@ namespace sql
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
-    internal struct DBManager_t { }
+    internal unsafe struct DBManager_t
+    {
+        /// <summary>
+        /// The program's shared database manager (the singleton that the user database module
+        /// sets up).
+        /// </summary>
+        public static ref DBManager_t ObjRef()
+        {
+            return ref *Module1.GetDBManager();
+        }
+
+        /// <summary>
+        /// Closes the manager's open database connection.
+        /// </summary>
+        public void CloseConnection()
+        {
+            fixed (DBManager_t* lThis = &this)
+            {
+                Module1.CloseDBManagerConnection(lThis);
+            }
+        }
+    }
 }

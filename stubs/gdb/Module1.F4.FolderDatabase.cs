@@ -17,6 +17,7 @@ unsafe internal partial class Module1
     {
         gfi.Database_t* lDatabase = (gfi.Database_t*)NewZeroedBlock((uint)sizeof(gfi.Database_t));
         *(int*)((byte*)aDatabase + 4) = (int)lDatabase;
+        sLibraryFolderDatabase = aDatabase;
         // Each handle is written as a pointer-wide slot, so they are written in order of offset.
         AssignListEvents((Interop.ListEventsHandle*)((byte*)aDatabase + 72), new bc.ListEventsImpl_t());
         AssignListFolderEvents((Interop.ListFolderEventsHandle*)((byte*)aDatabase + 76), new bc.ListFolderEventsImpl_t());
@@ -108,16 +109,22 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The library's lists and folders that hold aItem (a waypoint, route, track or overlay tag).
-    /// The folder database keeps the membership of its lists; the stand-in's holds none.
+    /// The library's lists that hold aItem (a waypoint, route, track or overlay tag), as the
+    /// folder database keeps the membership of its lists (see Module1.FolderStore.cs).
     /// </summary>
     internal static System.Collections.Generic.List<bc.DisplayGroup_t> GroupsReferencing(object aItem)
     {
-        return new System.Collections.Generic.List<bc.DisplayGroup_t>();
+        return FolderListsHolding(aItem);
     }
 
     /// <summary>
-    /// Whether a data store holds no data to send or receive; the engine's stores hold none here.
+    /// Whether a data store holds no data to send or receive: only the library's lists and
+    /// folders hold any here.
     /// </summary>
-    internal static bool IsDataStoreEmpty(bc.DataStore_t* aStore) => true;
+    internal static bool IsDataStoreEmpty(bc.DataStore_t* aStore)
+    {
+        System.Collections.Generic.List<bc.FolderDataListCache_t.KeyTag_t> lKeys = new System.Collections.Generic.List<bc.FolderDataListCache_t.KeyTag_t>();
+        CollectDataStoreKeys(aStore, lKeys);
+        return lKeys.Count == 0;
+    }
 }
