@@ -31,7 +31,7 @@ namespace bc
             }
         }
 
-        private void InitializeComponent()
+        private unsafe void InitializeComponent()
         {
             System.Windows.Forms.TableLayoutPanel theMainLayout = null;
             System.Windows.Forms.TableLayoutPanel theButtonsLayout = null;

@@ -58,6 +58,21 @@ namespace bc
          aPageDetails.NextPageStartingNumber = nextPageStartingNumber;
       }
 
+      /// <summary>
+      /// A driving directions print shows no elevation profile, so it gives no profile plotter.
+      /// </summary>
+      protected override void GetProfilePlotter(ref Native.ProfilePlotHandle aProfilePlotter, gdi.Rect_t aProfileRect)
+      {
+      }
+
+      /// <summary>
+      /// This printer owns nothing more than its line formatter, which Dispose releases last; the
+      /// directions are the base class's.
+      /// </summary>
+      private void OnDispose()
+      {
+      }
+
       protected override void Dispose(Boolean aDisposing)
       {
          if ( aDisposing )

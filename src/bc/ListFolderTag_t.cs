@@ -45,11 +45,18 @@ namespace bc
 		public override unsafe void Rename(string aNewName)
 			=> Module1.RenameFolderItem(this.mFolderDatabase, this.mId, true, aNewName);
 
+		/// <summary>
+		/// Deleting the folder deletes the data of its lists from the library too; removing it
+		/// keeps the data.
+		/// </summary>
 		public override unsafe void Delete()
-			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, true);
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, true, true);
 
-		public override void Remove()
-			=> this.Delete();
+		public override unsafe void Remove()
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, true, false);
+
+		public override DisplayGroup_t CreateChild(string aName)
+			=> this.CreateList(true, aName);
 
 		private void ReleaseResources()
 

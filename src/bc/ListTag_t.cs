@@ -59,11 +59,17 @@ namespace bc
 		public override unsafe void Rename(string aNewName)
 			=> Module1.RenameFolderItem(this.mFolderDatabase, this.mId, false, aNewName);
 
+		/// <summary>
+		/// Deleting the list deletes its data from the library too; removing it keeps the data.
+		/// </summary>
 		public override unsafe void Delete()
-			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, false);
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, false, true);
 
-		public override void Remove()
-			=> this.Delete();
+		public override unsafe void Remove()
+			=> Module1.DeleteFolderItem(this.mFolderDatabase, this.mId, false, false);
+
+		public override unsafe void Duplicate()
+			=> Module1.DuplicateFolderList(this.mFolderDatabase, this.mId);
 
 		private void ReleaseResources()
 

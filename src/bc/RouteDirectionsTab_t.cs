@@ -195,6 +195,29 @@ namespace bc {
       }
 
       #region User Settings
+      /// <summary>
+      /// The advanced view shows the full directions list, the plain view the simple one; the
+      /// list going out of view lets go of the route and the one coming in shows it.
+      /// </summary>
+      private void HandleRoutesAdvancedViewChanged() {
+         bool lAdvanced = Module1.GetUserSettings().RoutesAdvancedView;
+         mAdvancedViewButton.Checked = lAdvanced;
+         mRouteDirections.Visible = lAdvanced;
+         mSimpleRouteDirections.Visible = !lAdvanced;
+         if (mRoute != null) {
+            if (lAdvanced) {
+               mSimpleRouteDirections.HideProperties();
+               mRouteDirections.HideProperties();
+               mRouteDirections.ShowProperties(mRoute);
+            }
+            else {
+               mRouteDirections.HideProperties();
+               mSimpleRouteDirections.HideProperties();
+               mSimpleRouteDirections.ShowProperties(mRoute);
+            }
+         }
+      }
+
       private void HandleRoutesCenterMapChanged() {
          mRouteDirections.AutoCenterMap = Module1.GetUserSettings().RoutesCenterMap;
          mSimpleRouteDirections.AutoCenterMap = Module1.GetUserSettings().RoutesCenterMap;

@@ -273,6 +273,61 @@ namespace bc {
 		}
 
 		/// <summary>
+		/// Follows the advanced view setting (RemoveEventHandlers undoes it) and takes the
+		/// localized list delimiter.
+		/// </summary>
+		void Initialize() {
+			mDelimeter = Module1.GetResManager2().GetString("List Delimeter");
+			Module1.GetUserSettings().RoutesAdvancedViewChanged += new UserSettingsEventHandler_t(HandleAdvancedViewChanged);
+		}
+
+		/// <summary>
+		/// Shows the statistics of the route's points: how many there are (all, and the via points
+		/// that are not shaping points), the length (the legs' distances, as far as the route is
+		/// calculated), and the elevations of the points' waypoints with the total climb and
+		/// descent from point to point. Time and course need the calculated route and stay empty.
+		/// </summary>
+		public void Display(RouteTag_t aRoute) {
+			System.Collections.Generic.List<RouteWaypointTag_t> lPoints = aRoute != null ? aRoute.ViaPoints : null;
+			int lCount = lPoints != null ? lPoints.Count : 0;
+			int lViaPoints = 0;
+			double lLength = 0.0;
+			double lMin = double.MaxValue, lMax = double.MinValue, lSum = 0.0, lAscent = 0.0, lDescent = 0.0;
+
+			for (int i = 0; i < lCount; i++) {
+				RouteWaypointTag_t lPoint = lPoints[i];
+				if (!lPoint.IsShapingPoint) {
+					lViaPoints++;
+				}
+				lLength += lPoint.DistanceToNextWaypoint;
+				double lAltitude = WaypointTag_t.Waypoint(lPoint.WaypointId).Altitude;
+				lMin = Math.Min(lMin, lAltitude);
+				lMax = Math.Max(lMax, lAltitude);
+				lSum += lAltitude;
+				if (i > 0) {
+					double lPrevious = WaypointTag_t.Waypoint(lPoints[i - 1].WaypointId).Altitude;
+					if (lAltitude > lPrevious) {
+						lAscent += lAltitude - lPrevious;
+					}
+					else {
+						lDescent += lPrevious - lAltitude;
+					}
+				}
+			}
+
+			mPoints.Text = lCount.ToString();
+			mViaPoints.Text = lViaPoints.ToString();
+			mLength.Text = Module1.FormatDistance(lLength);
+			mMinElevation.Text = lCount > 0 ? Module1.FormatElevation(lMin) : string.Empty;
+			mMaxElevation.Text = lCount > 0 ? Module1.FormatElevation(lMax) : string.Empty;
+			mAvgElevation.Text = lCount > 0 ? Module1.FormatElevation(lSum / lCount) : string.Empty;
+			mAscent.Text = lCount > 0 ? Module1.FormatElevation(lAscent) : string.Empty;
+			mDescent.Text = lCount > 0 ? Module1.FormatElevation(lDescent) : string.Empty;
+			mElapsedTime.Text = string.Empty;
+			mCourse.Text = string.Empty;
+		}
+
+		/// <summary>
 		/// Clicking the message label clears any sub-selection on the active route.
 		/// </summary>
 		void HandleSummaryClicked(object sender, System.EventArgs e) {

@@ -24,7 +24,9 @@ namespace bc
 			mSpeed = new Native.NativeQuantityHandle();
 			mCalculatedArrivalTime = new Native.NativeCalculatedTimeHandle();
 			mCalculatedDepartureTime = new Native.NativeCalculatedTimeHandle();
-			mDistanceToNextWaypoint = new Native.NativeQuantityHandle();
+			// The distance is a value the route calculation fills in: until then it reads 0 (a zeroed
+			// quantity: the double at +0, its set flag at +8).
+			mDistanceToNextWaypoint = new Native.NativeQuantityHandle((Globals.NativeSlotBase*)Module1.NewZeroedBlock(16u));
 			mRouteWaypointProfileId = new Native.NativeProfileIdHandle((Globals.NativeProfileId*)null);
 		}
 

@@ -7,6 +7,7 @@ namespace bc
   using System.Data;
   using global::bc;
   using std;
+  using NativeModule = global::Module1;
 
   class SimpleDeviceUpdateDialog_t : BaseAppForm_t
   {
@@ -64,10 +65,10 @@ namespace bc
         mCancelButton.Enabled = true;
         // The format text is looked up in the string table first, so a translated entry must keep
         // the {0} slot for the device name.
-        mUpdateAvailableLabel.Text = string.Format(	 NativeModule.GetStringTable().GetString( "An update is available for {0}" ), aDevice.ShortName );
-        mCurrentVersionLabel.Text = NativeModule.ToManagedString( aOldVersionString );
-        mUpdateVersionLabel.Text = NativeModule.ToManagedString( aNewVersionString );
-        mUpdateSizeLabel.Text = NativeModule.ToManagedString( aUpdateSize );
+        mUpdateAvailableLabel.Text = string.Format(	 NativeModule.GetResManager2().GetString( "An update is available for {0}" ), aDevice.ShortName );
+        mCurrentVersionLabel.Text = NativeModule.ToManagedString( (NativeStd.NativeString*)aOldVersionString );
+        mUpdateVersionLabel.Text = NativeModule.ToManagedString( (NativeStd.NativeString*)aNewVersionString );
+        mUpdateSizeLabel.Text = NativeModule.ToManagedString( (NativeStd.NativeString*)aUpdateSize );
         DisposeCalled = true;
       } finally {
         if( !DisposeCalled ) {

@@ -2,7 +2,7 @@
 // lists and folders, which these sources don't hold): it keeps the library's lists and folders in
 // memory, each with its id, its parent folder's id (-1: the top of the library, under the 'all
 // data' list) and its name, in a native list or folder item (gfi.Item_t: its id at +4 and its name
-// at +8) that the program reads through pointers. Adding, renaming and deleting one tells the
+// strings at +8 and +36) that the program reads through pointers. Adding, renaming and deleting one tells the
 // program through the folder database's list and folder events, as the engine's table changes do.
 // The 'all data' list (id -1) stands for every item of the library.
 
@@ -72,6 +72,8 @@ unsafe internal partial class Module1
         lEntry.mIsFolder = aIsFolder;
         lEntry.mItem = (gfi.Item_t*)NewZeroedBlock((uint)(aIsFolder ? sizeof(gfi.Folder_t) : sizeof(gfi.List_t)));
         *(int*)((byte*)lEntry.mItem + 4) = aId;
+        // The item's name (gdb.Name_t) is two strings, at +8 (the name) and +36.
+        InitEmptyNativeString((NativeStd.NativeString*)((byte*)lEntry.mItem + 36));
         NativeStd.NativeString* lName = GetNameString(ItemName(lEntry.mItem));
         InitEmptyNativeString(lName);
         AssignManagedString(lName, aName);
@@ -85,7 +87,7 @@ unsafe internal partial class Module1
         {
             RegisterDataStoreSource(aEntry.mDataStore, null);
         }
-        TidyNativeString(GetNameString(ItemName(aEntry.mItem)));
+        ReleaseItem(aEntry.mItem);
         @delete(aEntry.mItem);
         aEntry.mItem = null;
     }
@@ -190,9 +192,11 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Deletes a stored list (aIsFolder false), or a folder with every list and folder in it, and
-    /// tells the program of each (ListDeleted, ListFolderDeleted). The 'all data' list stays.
+    /// tells the program of each (ListDeleted, ListFolderDeleted). Their items stay in the
+    /// library ('all data'), unless aDeleteData: then they leave every list. The 'all data' list
+    /// stays.
     /// </summary>
-    internal static void DeleteFolderItem(bc.FolderDatabaseImpl_t* aDatabase, int aId, bool aIsFolder)
+    internal static void DeleteFolderItem(bc.FolderDatabaseImpl_t* aDatabase, int aId, bool aIsFolder, bool aDeleteData)
     {
         FolderStore_t lStore = GetFolderStore(GetDatabase(aDatabase));
         FolderStoreEntry_t lEntry = FindFolderStoreEntry(GetDatabase(aDatabase), aId, aIsFolder);
@@ -206,14 +210,14 @@ unsafe internal partial class Module1
             {
                 if (lChild.mParentId == aId)
                 {
-                    DeleteFolderItem(aDatabase, lChild.mId, false);
+                    DeleteFolderItem(aDatabase, lChild.mId, false, aDeleteData);
                 }
             }
             foreach (FolderStoreEntry_t lChild in new List<FolderStoreEntry_t>(lStore.mFolders.Values))
             {
                 if (lChild.mParentId == aId)
                 {
-                    DeleteFolderItem(aDatabase, lChild.mId, true);
+                    DeleteFolderItem(aDatabase, lChild.mId, true, aDeleteData);
                 }
             }
             lStore.mFolders.Remove(aId);
@@ -222,7 +226,7 @@ unsafe internal partial class Module1
         else
         {
             lStore.mLists.Remove(aId);
-            RemoveListData(aDatabase, aId);
+            RemoveListData(aDatabase, aId, aDeleteData);
             GetListEventsSource((Interop.ListEventsHandle*)((byte*)aDatabase + 72)).OnListDeleted(aId);
         }
         FreeFolderStoreEntry(lEntry);
@@ -257,6 +261,43 @@ unsafe internal partial class Module1
         {
             GetListEventsSource((Interop.ListEventsHandle*)((byte*)aDatabase + 72)).OnListMoved(aId, aParentId);
         }
+    }
+
+    /// <summary>
+    /// Moves a library list or folder (aSource, a ListTag_t or ListFolderTag_t) into a library
+    /// folder or the 'all data' list (aTarget) through the folder database; false when either is
+    /// not of the library, and nothing is moved.
+    /// </summary>
+    internal static bool MoveLibraryGroup(bc.DisplayGroup_t aSource, bc.DisplayGroup_t aTarget)
+    {
+        int lParentId;
+        if (sLibraryFolderDatabase == null)
+        {
+            return false;
+        }
+        if (aTarget is bc.ListFolderTag_t lFolder)
+        {
+            lParentId = lFolder.ListFolderId;
+        }
+        else if (aTarget is bc.ListTag_t lTargetList && lTargetList.ListId == AllDataListId)
+        {
+            lParentId = -1;
+        }
+        else
+        {
+            return false;
+        }
+        if (aSource is bc.ListTag_t lList)
+        {
+            MoveFolderItem(sLibraryFolderDatabase, lList.ListId, false, lParentId);
+            return true;
+        }
+        if (aSource is bc.ListFolderTag_t lSourceFolder)
+        {
+            MoveFolderItem(sLibraryFolderDatabase, lSourceFolder.ListFolderId, true, lParentId);
+            return true;
+        }
+        return false;
     }
 
     // ---- the items of the lists ----
@@ -440,11 +481,47 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Forgets the items of a deleted list; they stay in the 'all data' list.
+    /// Forgets the items of a deleted list; they stay in the 'all data' list, unless aDeleteData:
+    /// then they leave every list.
     /// </summary>
-    static void RemoveListData(bc.FolderDatabaseImpl_t* aDatabase, int aListId)
+    static void RemoveListData(bc.FolderDatabaseImpl_t* aDatabase, int aListId, bool aDeleteData)
     {
-        GetFolderStore(GetDatabase(aDatabase)).mListItems.Remove(aListId);
+        FolderStore_t lStore = GetFolderStore(GetDatabase(aDatabase));
+        List<bc.NamedIntf_t> lItems;
+        if (lStore.mListItems.TryGetValue(aListId, out lItems))
+        {
+            lStore.mListItems.Remove(aListId);
+            foreach (List<bc.NamedIntf_t> lOther in lStore.mListItems.Values)
+            {
+                if (aDeleteData)
+                {
+                    lOther.RemoveAll(lItems.Contains);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stores a copy of a list beside it (its name numbered, its items the same) and makes its
+    /// tag, as AddFolderList does.
+    /// </summary>
+    internal static bc.ListTag_t DuplicateFolderList(bc.FolderDatabaseImpl_t* aDatabase, int aListId)
+    {
+        FolderStoreEntry_t lEntry = FindFolderStoreEntry(GetDatabase(aDatabase), aListId, false);
+        if (lEntry == null || aListId == AllDataListId)
+        {
+            return null;
+        }
+        FolderStore_t lStore = GetFolderStore(GetDatabase(aDatabase));
+        List<bc.NamedIntf_t> lItems;
+        lStore.mListItems.TryGetValue(aListId, out lItems);
+        // The copy's items are in place before the program hears of the new list.
+        int lId = lStore.mNextId;
+        if (lItems != null)
+        {
+            lStore.mListItems[lId] = new List<bc.NamedIntf_t>(lItems);
+        }
+        return AddFolderList(aDatabase, lEntry.mParentId, true, ToManagedString(GetNameString(ItemName(lEntry.mItem))));
     }
 
     /// <summary>
