@@ -94,6 +94,35 @@ namespace bc
 			}
 		}
 
+		/// <summary>
+		/// The selected boat, or null when none is selected.
+		/// </summary>
+		public BoatTag_t SelectedBoat
+		{
+			get
+			{
+				cp.BoatComboBoxItem_t item = SelectedItem as cp.BoatComboBoxItem_t;
+				return (item != null) ? item.Boat : null;
+			}
+		}
+
+		/// <summary>
+		/// Selects the boat stored under aBoatId; an id the list does not hold selects nothing.
+		/// </summary>
+		public void SelectBoat(int aBoatId)
+		{
+			for (int index = 0; index < Items.Count; index++)
+			{
+				cp.BoatComboBoxItem_t item = Items[index] as cp.BoatComboBoxItem_t;
+				if (item != null && item.Boat.BoatId == aBoatId)
+				{
+					SelectedIndex = index;
+					return;
+				}
+			}
+			SelectedIndex = -1;
+		}
+
 		#region Public events
 
 		/// <summary>

@@ -72,6 +72,98 @@ public virtual unsafe void HideProperties() {
         DatabaseTransactionCompleteEventHandler_t(this.HandleTransactionComplete );
 }
 
+/// <summary>
+/// Shows what the routes have in common: the colour, the boat and the links when all routes
+/// share them ("<Multiple>" otherwise); the name box tells how many routes are edited. A change
+/// made here goes to every route.
+/// </summary>
+public unsafe void ShowProperties(IList<RouteTag_t> aRoutes) {
+    mRoutes = aRoutes;
+    mName.Text = string.Format(Module1.GetResManager2().GetString("{0} Routes"), aRoutes.Count);
+
+    bool sameColor = aRoutes.Count > 0;
+    bool sameBoat = aRoutes.Count > 0;
+    bool sameLinks = aRoutes.Count > 0;
+    for (int i = 1; i < aRoutes.Count; i++) {
+        sameColor = sameColor && aRoutes[i].Color == aRoutes[0].Color;
+        sameBoat = sameBoat && aRoutes[i].BoatId == aRoutes[0].BoatId;
+        sameLinks = sameLinks && string.Join("\n", aRoutes[i].Links) == string.Join("\n", aRoutes[0].Links);
+    }
+
+    // The boat list is filled when the box resumes (Register), so it is registered first.
+    Register();
+    if (sameColor) {
+        mColor.Color = aRoutes[0].Color;
+    }
+    else {
+        mColor.SelectedIndex = -1;
+    }
+    if (sameBoat) {
+        mBoats.SelectBoat(aRoutes[0].BoatId);
+    }
+    else {
+        mBoats.SelectedIndex = -1;
+    }
+    mLinksControl.Links = sameLinks ? new List<string>(aRoutes[0].Links) : new List<string>();
+
+    bool canModify = Module1.GetUserDataEditor().CanModifyData();
+    mColor.Enabled = canModify;
+    mBoats.Enabled = canModify;
+    mLinksControl.ReadOnly = !canModify;
+
+    Module1.GetSelection().DatabaseEvents().TransactionComplete += new
+        DatabaseTransactionCompleteEventHandler_t(this.HandleTransactionComplete );
+}
+
+/// <summary>
+/// The edited links go to every route; the database change that follows is this page's own, so
+/// it does not rebuild the page.
+/// </summary>
+void HandleLinksChanged(object aSender, EventArgs aArgs) {
+    mSuspendUpdate = true;
+    foreach (RouteTag_t route in mRoutes) {
+        route.Links = new List<string>(mLinksControl.Links);
+    }
+}
+
+/// <summary>
+/// A chosen colour goes to every route; "<Multiple>" (no selection) changes nothing.
+/// </summary>
+void HandleColorSelectedIndexChanged(object aSender, EventArgs aArgs) {
+    if (mColor.SelectedIndex == -1) {
+        return;
+    }
+    mSuspendUpdate = true;
+    foreach (RouteTag_t route in mRoutes) {
+        route.Color = mColor.Color;
+    }
+}
+
+/// <summary>
+/// A chosen boat goes to every route; no selection changes nothing.
+/// </summary>
+void HandleBoatSelectedIndexChanged(object aSender, EventArgs aArgs) {
+    BoatTag_t boat = mBoats.SelectedBoat;
+    if (boat == null) {
+        return;
+    }
+    mSuspendUpdate = true;
+    foreach (RouteTag_t route in mRoutes) {
+        route.BoatId = boat.BoatId;
+    }
+}
+
+/// <summary>
+/// Stops following the routes, then releases the designer's components.
+/// </summary>
+unsafe void FinalizeMembers() {
+    HideProperties();
+    mRoutes = null;
+    if (components != null) {
+        components.Dispose();
+    }
+}
+
 #region  Private Methods
     
 void InitializeComponent() {

@@ -38,8 +38,8 @@ public unsafe DisplayGroup_t AllData
 {
 	get
 	{
-		// Builds a new group listing all data on each read, unlike Group, which returns the stored
-		// one.
+		// The 'all data' list the folder database keeps (its list display group, which holds the
+		// top-level lists and folders), the same group on each read.
 		DisplayGroup_t ret = Module1.GetListDisplayGroup(mImpl);
 		return ret;
 	}

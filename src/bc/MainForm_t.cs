@@ -5,20 +5,23 @@ using System.Windows.Forms;
 namespace bc
 {
 	/// <summary>
-	/// The main window: the library tree and the data list on the left, the map and the property
-	/// pages on the right, the toolbars above them, the menu bar at the top and the status bar at
-	/// the bottom.
+	/// The main window: the library tree and the data list on the left, the map on the right, the
+	/// toolbars above them, the menu bar at the top and the status bar at the bottom. Each part is
+	/// hosted by its own file (MainForm_t.Library.cs, MainForm_t.Map.cs, …) through the partial
+	/// methods that InitializeParts calls, so a part whose classes are not in the build yet leaves
+	/// only its own file out and the window starts without it.
 	/// </summary>
 	internal partial class MainForm_t : Form
 	{
 		private readonly CommandLineInfo_t mCommandLine;
 		private MenuStrip mMenuBar;
 		private ToolStripMenuItem mFileMenu;
+		private ToolStripMenuItem mViewMenu;
+		private ToolStripMenuItem mDeviceMenu;
 		private ToolStripMenuItem mHelpMenu;
 		private ToolStripContainer mToolStripContainer;
 		private SplitContainer mMainSplit;
 		private SplitContainer mLibrarySplit;
-		private SplitContainer mMapSplit;
 		private StatusStrip mStatusBar;
 		private ToolStripStatusLabel mStatusLabel;
 
@@ -29,6 +32,7 @@ namespace bc
 			Icon = Module1.GetResManager().Icon( "Application" );
 			Text = Native.AppMetaData_t.ProductName();
 			Application_t.Instance.InitMainWindow( this );
+			InitializeParts();
 		}
 
 		public Form MainWindowHandle
@@ -76,21 +80,110 @@ namespace bc
 			}
 		}
 
+		// The parts of the main window, each hosted by its own file. The order matters: the
+		// managers take the main form before any part opens a dialog; the map and its tools exist
+		// before the toolbars and the Tools menu that select them.
+		partial void InitializeManagers();
+		partial void InitializeCreateTools();
+		partial void InitializeMap();
+		partial void InitializeLibrary();
+		partial void InitializePages();
+		partial void InitializeDrawingTools();
+		partial void InitializeViewToolsToolbar();
+		partial void InitializeRouteTrailToolbar();
+		partial void InitializeDeviceSendReceiveToolbar();
+		partial void InitializeFindToolbar();
+		partial void InitializeTideCurrentToolbar();
+		partial void InitializeDateTimeSelectionBar();
+		partial void InitializeAnimatorControlToolbar();
+		partial void InitializeNotificationBar();
+		partial void InitializeMapProductMenu();
+		// The application-level screens, one menu item each.
+		partial void AddImportMenuItem();
+		partial void AddBackupRestoreMenuItems();
+		partial void AddOptionsMenuItem();
+		partial void AddCelestialMenuItem();
+		partial void AddTidesCurrentsMenuItem();
+		partial void AddDeviceUpdateMenuItem();
+		partial void AddGpiFilesMenuItem();
+		partial void AddFindTrailsMenuItem();
+		partial void AddSoftwareUpdateMenuItem();
+		partial void AddAboutMenuItem();
+		// Release what the parts hold when the window closes.
+		partial void ShutdownMap();
+		partial void ShutdownManagers();
+
+		private void InitializeParts()
+		{
+			InitializeManagers();
+			InitializeCreateTools();
+			InitializeMap();
+			InitializeLibrary();
+			InitializePages();
+			InitializeViewToolsToolbar();
+			InitializeDrawingTools();
+			InitializeRouteTrailToolbar();
+			InitializeDeviceSendReceiveToolbar();
+			InitializeFindToolbar();
+			InitializeTideCurrentToolbar();
+			InitializeDateTimeSelectionBar();
+			InitializeAnimatorControlToolbar();
+			InitializeNotificationBar();
+			InitializeMapProductMenu();
+
+			AddImportMenuItem();
+			AddBackupRestoreMenuItems();
+			AddOptionsMenuItem();
+			AddCelestialMenuItem();
+			AddTidesCurrentsMenuItem();
+			AddDeviceUpdateMenuItem();
+			AddGpiFilesMenuItem();
+			AddFindTrailsMenuItem();
+			AddSoftwareUpdateMenuItem();
+			AddAboutMenuItem();
+
+			// Exit stays the last item of the File menu; a menu that got no items is hidden.
+			mFileMenu.DropDownItems.Add( new ToolStripSeparator() );
+			mFileMenu.DropDownItems.Add( Module1.GetResManager2().GetString( "Exit" ), null, HandleExitClicked );
+			mViewMenu.Visible = mViewMenu.DropDownItems.Count > 0;
+			mDeviceMenu.Visible = mDeviceMenu.DropDownItems.Count > 0;
+			mHelpMenu.Visible = mHelpMenu.DropDownItems.Count > 0;
+		}
+
+		/// <summary>
+		/// Puts a toolbar on the given row of the toolbar area above the library and the map, after
+		/// the toolbars already there.
+		/// </summary>
+		private void AddToolbar( ToolStrip aToolbar, int aRow )
+		{
+			mToolStripContainer.TopToolStripPanel.Join( aToolbar, aRow );
+		}
+
+		/// <summary>
+		/// Adds an item that opens a screen to one of the menus of the menu bar.
+		/// </summary>
+		private ToolStripMenuItem AddMenuItem( ToolStripMenuItem aMenu, string aText, EventHandler aHandler )
+		{
+			ToolStripMenuItem lItem = new ToolStripMenuItem( aText, null, aHandler );
+			aMenu.DropDownItems.Add( lItem );
+			return lItem;
+		}
+
 		private void InitializeComponent()
 		{
 			mMenuBar = new MenuStrip();
 			mFileMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "File" ) );
+			mViewMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "View" ) );
+			mDeviceMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "Device" ) );
 			mHelpMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "Help" ) );
 			mToolStripContainer = new ToolStripContainer();
 			mMainSplit = new SplitContainer();
 			mLibrarySplit = new SplitContainer();
-			mMapSplit = new SplitContainer();
 			mStatusBar = new StatusStrip();
 			mStatusLabel = new ToolStripStatusLabel();
 			SuspendLayout();
 
-			mFileMenu.DropDownItems.Add( Module1.GetResManager2().GetString( "Exit" ), null, HandleExitClicked );
-			mMenuBar.Items.AddRange( new ToolStripItem[] { mFileMenu, mHelpMenu } );
+			mMenuBar.Items.AddRange( new ToolStripItem[] { mFileMenu, mViewMenu, mDeviceMenu, mHelpMenu } );
 			mMenuBar.Dock = DockStyle.Top;
 
 			mStatusLabel.Spring = true;
@@ -100,11 +193,8 @@ namespace bc
 
 			mLibrarySplit.Orientation = Orientation.Horizontal;
 			mLibrarySplit.Dock = DockStyle.Fill;
-			mMapSplit.Orientation = Orientation.Horizontal;
-			mMapSplit.Dock = DockStyle.Fill;
 			mMainSplit.Dock = DockStyle.Fill;
 			mMainSplit.Panel1.Controls.Add( mLibrarySplit );
-			mMainSplit.Panel2.Controls.Add( mMapSplit );
 			mToolStripContainer.Dock = DockStyle.Fill;
 			mToolStripContainer.ContentPanel.Controls.Add( mMainSplit );
 
@@ -120,7 +210,6 @@ namespace bc
 
 			mMainSplit.SplitterDistance = 300;
 			mLibrarySplit.SplitterDistance = 250;
-			mMapSplit.SplitterDistance = 450;
 		}
 
 		private void HandleExitClicked( object aSender, EventArgs aArgs )
@@ -136,6 +225,13 @@ namespace bc
 				aArgs.Cancel = true;
 			}
 			base.OnFormClosing( aArgs );
+		}
+
+		protected override void OnFormClosed( FormClosedEventArgs aArgs )
+		{
+			ShutdownMap();
+			ShutdownManagers();
+			base.OnFormClosed( aArgs );
 		}
 	}
 }

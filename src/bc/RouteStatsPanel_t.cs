@@ -301,8 +301,8 @@ namespace bc {
 				}
 				lLength += lPoint.DistanceToNextWaypoint;
 				double lAltitude = WaypointTag_t.Waypoint(lPoint.WaypointId).Altitude;
-				lMin = Math.Min(lMin, lAltitude);
-				lMax = Math.Max(lMax, lAltitude);
+				lMin = System.Math.Min(lMin, lAltitude);
+				lMax = System.Math.Max(lMax, lAltitude);
 				lSum += lAltitude;
 				if (i > 0) {
 					double lPrevious = WaypointTag_t.Waypoint(lPoints[i - 1].WaypointId).Altitude;

@@ -253,6 +253,37 @@ namespace bc
         }
 
         /// <summary>
+        /// The name of the named trail the stored route is calculated along (the trail held at
+        /// +160 of the route, a wide string first); empty when none.
+        /// </summary>
+        public unsafe string TrailName
+        {
+            get
+            {
+                gdb.Route_t* lRoute = Id != null ? Module1.FindRoute( Id ) : null;
+                if ( lRoute == null )
+                {
+                    return string.Empty;
+                }
+                Globals.RouteTrailSlot* lTrail = Module1.GetRouteTrail( lRoute );
+                return Module1.HasRouteTrailPointer( lTrail ) ? Module1.ToManagedString( *(NativeStd.NativeString**)lTrail ) : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Drops the named trail from the stored route.
+        /// </summary>
+        public unsafe void ClearTrail()
+        {
+            gdb.Route_t* lRoute = Id != null ? Module1.FindRoute( Id ) : null;
+            if ( lRoute != null && Module1.HasRouteTrailPointer( Module1.GetRouteTrail( lRoute ) ) )
+            {
+                Module1.ReleaseRouteTrailPointer( Module1.GetRouteTrail( lRoute ) );
+                raise_Changed( TrailChanged );
+            }
+        }
+
+        /// <summary>
         /// Writes the edited values to the database. Values that arrive from the database are not
         /// written back.
         /// </summary>

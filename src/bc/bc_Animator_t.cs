@@ -11,6 +11,171 @@ namespace bc
     internal partial class Animator_t : Singleton_t<Animator_t>, IDisposable
     {
         /// <summary>
+        /// The animator starts stopped, at normal speed, with no line: the line is the selected
+        /// track or route, taken when playback starts and dropped when the selection changes.
+        /// Unit and geo setting changes restate the statistics.
+        /// </summary>
+        private Animator_t()
+        {
+            this.mState = Animator_t.States_t.eStopped;
+            this.mRepeat = false;
+            this.mSpeedMultiplier = 1.0;
+            this.mPauseDone = false;
+            this.mLine = new Native.NativeHandle();
+            this.mCumulativeTime = new Native.CumulativeTimeTracker();
+            this.mTimer = null;
+            Module1.GetSelection().Events().SelectionChanged += this.HandleLineChange;
+            Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += this.UnitsUpdated;
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged += this.GeoSettingsUpdated;
+        }
+
+        /// <summary>
+        /// The playback advances on this timer, every 100 ms of real time.
+        /// </summary>
+        private const int cTickMilliseconds = 100;
+
+        /// <summary>
+        /// Starts the playback of the selected line from its start, or resumes a paused one.
+        /// Without a line to play, the controls are told that playback cannot start.
+        /// </summary>
+        public unsafe void Start()
+        {
+            if (this.IsRunning())
+            {
+                return;
+            }
+            if (this.mState == Animator_t.States_t.eStopped)
+            {
+                this.mLine.Reset(Module1.CreateAnimatorLine());
+                if (null == this.mLine.Get())
+                {
+                    this.BroadcastStartStatus();
+                    return;
+                }
+                this.mTotalDistanceToPreviousNode = 0.0;
+                this.mDistanceOnSegment = 0.0;
+                this.mPauseDone = false;
+                this.raise_ClearStats();
+            }
+            this.mState = Animator_t.States_t.eRunning;
+            this.raise_Started(Module1.GetLineLength(this.mLine.Get()));
+            this.UpdateLineStats();
+            if (null == this.mTimer)
+            {
+                this.mTimer = new System.Windows.Forms.Timer();
+                this.mTimer.Interval = cTickMilliseconds;
+                this.mTimer.Tick += this.HandleTimerTick;
+            }
+            this.mTimer.Enabled = true;
+        }
+
+        /// <summary>
+        /// Moves the playback to aDistance metres from the line's start (a user seek); nothing
+        /// happens while stopped.
+        /// </summary>
+        public unsafe void Seek(double aDistance)
+        {
+            if (this.mState == Animator_t.States_t.eStopped || null == this.mLine.Get())
+            {
+                return;
+            }
+            double length = Module1.GetLineLength(this.mLine.Get());
+            this.mTotalDistanceToPreviousNode = 0.0;
+            this.mDistanceOnSegment = Math.Max(0.0, Math.Min(aDistance, length));
+            this.UpdateLineStats();
+        }
+
+        /// <summary>
+        /// The distance travelled along the line.
+        /// </summary>
+        private double Distance
+        {
+            get { return this.mTotalDistanceToPreviousNode + this.mDistanceOnSegment; }
+        }
+
+        /// <summary>
+        /// Tells the listeners where the playback is: the position and heading there, the
+        /// distance, the speed and the time since the line's start.
+        /// </summary>
+        private unsafe void UpdateLineStats()
+        {
+            gdb.LineIntf_t* line = this.mLine.Get();
+            if (null == line || this.mState == Animator_t.States_t.eStopped)
+            {
+                return;
+            }
+            int* position = stackalloc int[2];
+            double bearing;
+            double speed;
+            double elapsedSeconds;
+            if (!Module1.GetLinePoint(line, this.Distance, (geo.Position_t*)position, &bearing, &speed, &elapsedSeconds))
+            {
+                return;
+            }
+            this.raise_PositionUpdated(this.Distance, (geo.Position_t*)position, bearing);
+            this.raise_DistanceChanged(this.Distance);
+            this.raise_SpeedChanged(speed);
+            this.raise_TimeChanged(TimeSpan.FromSeconds(elapsedSeconds).ToString(@"hh\:mm\:ss"));
+        }
+
+        /// <summary>
+        /// Advances the playback by the distance covered at the line's speed there in one tick,
+        /// times the speed multiplier. At the end a repeating playback pauses for one tick and
+        /// starts over; otherwise it stops.
+        /// </summary>
+        private unsafe void HandleTimerTick(object aSender, EventArgs aArgs)
+        {
+            gdb.LineIntf_t* line = this.mLine.Get();
+            if (null == line)
+            {
+                this.Stop();
+                return;
+            }
+            double length = Module1.GetLineLength(line);
+            if (this.mState == Animator_t.States_t.eRepeatPause)
+            {
+                this.mState = Animator_t.States_t.eRunning;
+                this.mTotalDistanceToPreviousNode = 0.0;
+                this.mDistanceOnSegment = 0.0;
+                this.mPauseDone = true;
+                this.raise_Started(length);
+                this.UpdateLineStats();
+                return;
+            }
+            if (this.mState != Animator_t.States_t.eRunning)
+            {
+                return;
+            }
+            int* position = stackalloc int[2];
+            double bearing;
+            double speed;
+            double elapsedSeconds;
+            if (!Module1.GetLinePoint(line, this.Distance, (geo.Position_t*)position, &bearing, &speed, &elapsedSeconds) || speed <= 0.0)
+            {
+                // A line without points or without a speed to move at cannot be played.
+                this.Stop();
+                return;
+            }
+            this.mDistanceOnSegment += speed * (this.mTimer.Interval / 1000.0) * this.mSpeedMultiplier;
+            if (this.Distance >= length)
+            {
+                this.mTotalDistanceToPreviousNode = 0.0;
+                this.mDistanceOnSegment = length;
+                this.UpdateLineStats();
+                if (this.mRepeat)
+                {
+                    this.mState = Animator_t.States_t.eRepeatPause;
+                }
+                else
+                {
+                    this.Stop();
+                }
+                return;
+            }
+            this.UpdateLineStats();
+        }
+
+        /// <summary>
         /// A pause between repeats still counts as running, but a user pause or a layover pause
         /// does not.
         /// </summary>
@@ -308,8 +473,21 @@ namespace bc
             }
         }
 
+        /// <summary>
+        /// Stops the playback and ends the subscriptions of the constructor.
+        /// </summary>
         private void DestroyAnimator()
         {
+            if (null != this.mTimer)
+            {
+                this.mTimer.Enabled = false;
+                this.mTimer.Tick -= this.HandleTimerTick;
+                this.mTimer.Dispose();
+                this.mTimer = null;
+            }
+            Module1.GetSelection().Events().SelectionChanged -= this.HandleLineChange;
+            Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= this.UnitsUpdated;
+            Module1.GetGeoSettingsEvents().GeoSettingsChanged -= this.GeoSettingsUpdated;
         }
 
         /// <summary>

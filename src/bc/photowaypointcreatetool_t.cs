@@ -61,6 +61,33 @@ namespace bc
             aControl.Cursor = mCursor;
         }
 
+        /// <summary>
+        /// Asks for the photo to place; a cancelled choice leaves no photo selected.
+        /// </summary>
+        private void PromptForPhoto()
+        {
+            using (OpenFileDialog lDialog = new OpenFileDialog())
+            {
+                lDialog.Filter = Module1.GetResManager2().GetString("JPEG images") + " (*.jpg;*.jpeg)|*.jpg;*.jpeg";
+                lDialog.Multiselect = false;
+                mPhotoPath = lDialog.ShowDialog() == DialogResult.OK ? lDialog.FileName : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// A left click that does not pan places the chosen photo as a waypoint where it landed.
+        /// </summary>
+        private unsafe void HandleMouseClick(object sender, MouseEventArgs e)
+        {
+            Panel panel = (Panel)sender;
+            geo.Position_t position;
+            if (e.Button == MouseButtons.Left && !IsInhibited(panel) && !string.IsNullOrEmpty(mPhotoPath)
+                && mTargets.ContainsKey(panel) && mTargets[panel].Controller.PositionAt(e.Location, &position))
+            {
+                Module1.CreatePhotoWaypointAt(&position, mPhotoPath);
+            }
+        }
+
         public string SelectedPhoto
         {
             get { return mPhotoPath; }

@@ -109,8 +109,8 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The library's lists that hold aItem (a waypoint, route, track or overlay tag), as the
-    /// folder database keeps the membership of its lists (see Module1.FolderStore.cs).
+    /// The library's lists that hold aItem (a waypoint, route, track or overlay tag) and their
+    /// folders, as the folder database keeps the membership of its lists (Module1.FolderStore.cs).
     /// </summary>
     internal static System.Collections.Generic.List<bc.DisplayGroup_t> GroupsReferencing(object aItem)
     {

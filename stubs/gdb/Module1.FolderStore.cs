@@ -1,10 +1,11 @@
 // Stands in for the geographic database engine's folder database (the user file's tables of
 // lists and folders, which these sources don't hold): it keeps the library's lists and folders in
 // memory, each with its id, its parent folder's id (-1: the top of the library, under the 'all
-// data' list) and its name, in a native list or folder item (gfi.Item_t: its id at +4 and its name
-// strings at +8 and +36) that the program reads through pointers. Adding, renaming and deleting one tells the
-// program through the folder database's list and folder events, as the engine's table changes do.
-// The 'all data' list (id -1) stands for every item of the library.
+// data' list) and its name, in a native list or folder item (gfi.Item_t: its id at +4, its name
+// strings at +8 and +36) that the program reads through pointers, and the items (the program's
+// waypoint, route, track and overlay tags) each list holds. Adding, renaming, moving and deleting
+// a list or folder tells the program through the folder database's list and folder events, as
+// the engine's table changes do. The 'all data' list (id -1) holds every item of the library.
 
 using System.Collections.Generic;
 
@@ -12,13 +13,12 @@ unsafe internal partial class Module1
 {
     /// <summary>
     /// One stored list or folder: its id, its parent folder's id, its native item (a gfi.List_t
-    /// or gfi.Folder_t) and its data store.
+    /// or gfi.Folder_t) and the data store of its tag.
     /// </summary>
     sealed class FolderStoreEntry_t
     {
         public int mId;
         public int mParentId;
-        public bool mIsFolder;
         public gfi.Item_t* mItem;
         public bc.DataStore_t* mDataStore;
     }
@@ -61,7 +61,7 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores a new list or folder: a zeroed native item of the type's size, its id at +4 and its
-    /// name (a wide string) at +8.
+    /// name (gdb.Name_t: two wide strings, the name at +8, an empty one at +36).
     /// </summary>
     static FolderStoreEntry_t AddFolderStoreEntry(gfi.Database_t* aDatabase, int aId, int aParentId, bool aIsFolder, string aName)
     {
@@ -69,10 +69,8 @@ unsafe internal partial class Module1
         FolderStoreEntry_t lEntry = new FolderStoreEntry_t();
         lEntry.mId = aId;
         lEntry.mParentId = aParentId;
-        lEntry.mIsFolder = aIsFolder;
         lEntry.mItem = (gfi.Item_t*)NewZeroedBlock((uint)(aIsFolder ? sizeof(gfi.Folder_t) : sizeof(gfi.List_t)));
         *(int*)((byte*)lEntry.mItem + 4) = aId;
-        // The item's name (gdb.Name_t) is two strings, at +8 (the name) and +36.
         InitEmptyNativeString((NativeStd.NativeString*)((byte*)lEntry.mItem + 36));
         NativeStd.NativeString* lName = GetNameString(ItemName(lEntry.mItem));
         InitEmptyNativeString(lName);
@@ -113,16 +111,11 @@ unsafe internal partial class Module1
 
     static bool IsFolderItemNameTaken(FolderStore_t aStore, int aParentId, string aName)
     {
-        foreach (FolderStoreEntry_t lEntry in aStore.mLists.Values)
+        List<FolderStoreEntry_t> lSiblings = new List<FolderStoreEntry_t>(aStore.mLists.Values);
+        lSiblings.AddRange(aStore.mFolders.Values);
+        foreach (FolderStoreEntry_t lEntry in lSiblings)
         {
-            if (lEntry.mParentId == aParentId && lEntry.mId != AllDataListId && string.Compare(ToManagedString(GetNameString(ItemName(lEntry.mItem))), aName, System.StringComparison.CurrentCultureIgnoreCase) == 0)
-            {
-                return true;
-            }
-        }
-        foreach (FolderStoreEntry_t lEntry in aStore.mFolders.Values)
-        {
-            if (lEntry.mParentId == aParentId && string.Compare(ToManagedString(GetNameString(ItemName(lEntry.mItem))), aName, System.StringComparison.CurrentCultureIgnoreCase) == 0)
+            if (lEntry.mParentId == aParentId && lEntry.mItem != null && string.Compare(ToManagedString(GetNameString(ItemName(lEntry.mItem))), aName, System.StringComparison.CurrentCultureIgnoreCase) == 0)
             {
                 return true;
             }
@@ -525,7 +518,8 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The tags of the library lists (not the 'all data' list) that hold the item.
+    /// The tags of the library lists (not the 'all data' list) that hold the item, and of the
+    /// folders those lists are in.
     /// </summary>
     static List<bc.DisplayGroup_t> FolderListsHolding(object aItem)
     {
@@ -534,19 +528,30 @@ unsafe internal partial class Module1
         {
             return lGroups;
         }
-        FolderStore_t lStore = GetFolderStore(GetDatabase(sLibraryFolderDatabase));
+        gfi.Database_t* lDatabase = GetDatabase(sLibraryFolderDatabase);
+        FolderStore_t lStore = GetFolderStore(lDatabase);
         foreach (KeyValuePair<int, List<bc.NamedIntf_t>> lList in lStore.mListItems)
         {
             int lId = lList.Key;
-            if (lId != AllDataListId && lList.Value.Contains(aItem as bc.NamedIntf_t))
+            if (lId == AllDataListId || !lList.Value.Contains(aItem as bc.NamedIntf_t))
             {
-                bc.DisplayGroup_t lGroup = FindListDisplayGroup(sLibraryFolderDatabase, &lId);
-                if (lGroup != null)
-                {
-                    lGroups.Add(lGroup);
-                }
+                continue;
+            }
+            AddHoldingGroup(lGroups, FindListDisplayGroup(sLibraryFolderDatabase, &lId));
+            FolderStoreEntry_t lEntry = FindFolderStoreEntry(lDatabase, lId, false);
+            for (int lFolderId = lEntry == null ? -1 : lEntry.mParentId; lFolderId != -1; lFolderId = FindFolderStoreEntry(lDatabase, lFolderId, true).mParentId)
+            {
+                AddHoldingGroup(lGroups, FindFolderDisplayGroup(sLibraryFolderDatabase, &lFolderId));
             }
         }
         return lGroups;
+    }
+
+    static void AddHoldingGroup(List<bc.DisplayGroup_t> aGroups, bc.DisplayGroup_t aGroup)
+    {
+        if (aGroup != null && !aGroups.Contains(aGroup))
+        {
+            aGroups.Add(aGroup);
+        }
     }
 }

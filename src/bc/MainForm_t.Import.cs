@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace bc
+{
+	/// <summary>
+	/// Importing files: File > Import asks for the files and imports them into the selected
+	/// folder or list; files dropped on the library go the same way (ImportFiles).
+	/// </summary>
+	internal partial class MainForm_t
+	{
+		partial void RunImport( string[] aFiles, DisplayGroup_t aTarget )
+		{
+			using ( ImportDataDialog_t lDialog = new ImportDataDialog_t( aFiles, aTarget ) )
+			{
+				lDialog.ShowDialog( this );
+				// The import may have made a new list: it becomes the selected one.
+				DisplayGroup_t lToSelect = lDialog.DisplayGroupToSelect();
+				if ( lToSelect != null )
+				{
+					Module1.GetSelection().SelectDisplayGroup( lToSelect.Id );
+				}
+			}
+		}
+
+		partial void AddImportMenuItem()
+		{
+			AddMenuItem( mFileMenu, Module1.GetResManager2().GetString( "Import" ), HandleImportClicked );
+		}
+
+		private void HandleImportClicked( object aSender, EventArgs aArgs )
+		{
+			string[] lFiles;
+			using ( OpenFileDialog lDialog = new OpenFileDialog() )
+			{
+				lDialog.Title = Module1.GetResManager2().GetString( "Import" );
+				lDialog.Multiselect = true;
+				lDialog.Filter = Module1.GetResManager2().GetString( "All Files" ) + " (*.*)|*.*";
+				if ( lDialog.ShowDialog( this ) != DialogResult.OK )
+				{
+					return;
+				}
+				lFiles = lDialog.FileNames;
+			}
+			RunImport( lFiles, Module1.GetSelection().SelectedDisplayGroup() );
+		}
+	}
+}
