@@ -37,6 +37,15 @@ namespace Native
 		{
 		}
 
+		/// <summary>
+		/// A region starts with an empty region handle; the view's region class keeps the shape it
+		/// shows.
+		/// </summary>
+		protected GeoRegionIntf_t()
+		{
+			mRegion = new RegionHandle();
+		}
+
 		protected readonly RegionHandle mRegion;
 	}
 }

@@ -4,6 +4,14 @@ internal abstract partial class TrailIntf_t : IDisposable
 {
    protected readonly NativeHandle2 mSegments;
    /// <summary>
+   /// A trail starts with an empty segment handle; the view's trail class keeps the segments it
+   /// shows.
+   /// </summary>
+   protected TrailIntf_t()
+   {
+      mSegments = new NativeHandle2();
+   }
+   /// <summary>
    /// The false path does nothing here, so segments are released only on the true path.
    /// </summary>
    protected virtual void Dispose(bool aFinalizing)

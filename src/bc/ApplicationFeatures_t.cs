@@ -29,6 +29,7 @@ namespace bc
         public bool SupportDorlerenAdventures() { return false; }
         public bool SupportYelp() { return false; }
         public bool SupportTripPlanner() { return false; }
+        public bool SupportOpenCaching() { return false; }
 
         public string AdventuresUrl() { return string.Empty; }
         public string TutorialVideosUrl() { return string.Empty; }

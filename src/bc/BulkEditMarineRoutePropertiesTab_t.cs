@@ -116,13 +116,16 @@ public unsafe void ShowProperties(IList<RouteTag_t> aRoutes) {
 }
 
 /// <summary>
-/// The edited links go to every route; the database change that follows is this page's own, so
-/// it does not rebuild the page.
+/// The edited links go to every route that differs; the database change that follows is this
+/// page's own, so it does not rebuild the page. The same holds for the colour and the boat.
 /// </summary>
 void HandleLinksChanged(object aSender, EventArgs aArgs) {
-    mSuspendUpdate = true;
+    string links = string.Join("\n", mLinksControl.Links);
     foreach (RouteTag_t route in mRoutes) {
-        route.Links = new List<string>(mLinksControl.Links);
+        if (string.Join("\n", route.Links) != links) {
+            route.Links = new List<string>(mLinksControl.Links);
+            mSuspendUpdate = true;
+        }
     }
 }
 
@@ -133,9 +136,11 @@ void HandleColorSelectedIndexChanged(object aSender, EventArgs aArgs) {
     if (mColor.SelectedIndex == -1) {
         return;
     }
-    mSuspendUpdate = true;
     foreach (RouteTag_t route in mRoutes) {
-        route.Color = mColor.Color;
+        if (route.Color != mColor.Color) {
+            route.Color = mColor.Color;
+            mSuspendUpdate = true;
+        }
     }
 }
 
@@ -147,9 +152,11 @@ void HandleBoatSelectedIndexChanged(object aSender, EventArgs aArgs) {
     if (boat == null) {
         return;
     }
-    mSuspendUpdate = true;
     foreach (RouteTag_t route in mRoutes) {
-        route.BoatId = boat.BoatId;
+        if (route.BoatId != boat.BoatId) {
+            route.BoatId = boat.BoatId;
+            mSuspendUpdate = true;
+        }
     }
 }
 

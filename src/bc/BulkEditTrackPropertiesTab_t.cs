@@ -101,10 +101,13 @@ namespace bc
 		/// </summary>
 		private void HandleLinksChanged(object sender, System.EventArgs e)
 		{
-			this.mSuspendUpdate = true;
 			foreach (TrackTag_t track in this.mTracks)
 			{
-				track.Links = new List<string>(this.mLinksControl.Links);
+				if (!SameLinks(track.Links, this.mLinksControl.Links))
+				{
+					track.Links = new List<string>(this.mLinksControl.Links);
+					this.mSuspendUpdate = true;
+				}
 			}
 		}
 
@@ -117,10 +120,13 @@ namespace bc
 			{
 				return;
 			}
-			this.mSuspendUpdate = true;
 			foreach (TrackTag_t track in this.mTracks)
 			{
-				track.Color = this.mColor.Color;
+				if (track.Color != this.mColor.Color)
+				{
+					track.Color = this.mColor.Color;
+					this.mSuspendUpdate = true;
+				}
 			}
 		}
 

@@ -40,46 +40,6 @@ namespace bc
 			get { return this; }
 		}
 
-		/// <summary>
-		/// The map's events: screen size, scale and drawing.
-		/// </summary>
-		public MapEvents_t Events()
-		{
-			return Module1.GetMapDisplayCollection().Events();
-		}
-
-		public void HandleSoftwareUpdateAvailable( bool aIsAutoDownloading )
-		{
-			ShowSoftwareUpdateDialog( aIsAutoDownloading
-				? SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareUpdateDownloading
-				: SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareUpdateAvailable );
-		}
-
-		public void HandleSoftwareUpdateDownloaded()
-		{
-			ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareDownloadAvailable );
-		}
-
-		/// <summary>
-		/// The automatic check found nothing new: nothing to tell the user.
-		/// </summary>
-		public void HandleNoSoftwareUpdateAvailable()
-		{
-		}
-
-		public void HandleSoftwareUpdateError()
-		{
-			MessageBox.Show( this, Module1.GetResManager2().GetString( "Error" ), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand );
-		}
-
-		private void ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t aType )
-		{
-			using ( SoftwareUpdateDialog_t lDialog = new SoftwareUpdateDialog_t( aType ) )
-			{
-				lDialog.ShowDialog( this );
-			}
-		}
-
 		// The parts of the main window, each hosted by its own file. The order matters: the
 		// managers take the main form before any part opens a dialog; the map and its tools exist
 		// before the toolbars and the Tools menu that select them.
@@ -97,6 +57,7 @@ namespace bc
 		partial void InitializeDateTimeSelectionBar();
 		partial void InitializeAnimatorControlToolbar();
 		partial void InitializeNotificationBar();
+		partial void InitializeMinimizedFormTray();
 		partial void InitializeMapProductMenu();
 		// The application-level screens, one menu item each.
 		partial void AddImportMenuItem();
@@ -110,6 +71,8 @@ namespace bc
 		partial void AddSoftwareUpdateMenuItem();
 		partial void AddAboutMenuItem();
 		// Release what the parts hold when the window closes.
+		partial void ShutdownMapProductMenu();
+		partial void ShutdownDrawingTools();
 		partial void ShutdownMap();
 		partial void ShutdownManagers();
 
@@ -129,6 +92,7 @@ namespace bc
 			InitializeDateTimeSelectionBar();
 			InitializeAnimatorControlToolbar();
 			InitializeNotificationBar();
+			InitializeMinimizedFormTray();
 			InitializeMapProductMenu();
 
 			AddImportMenuItem();
@@ -229,6 +193,8 @@ namespace bc
 
 		protected override void OnFormClosed( FormClosedEventArgs aArgs )
 		{
+			ShutdownMapProductMenu();
+			ShutdownDrawingTools();
 			ShutdownMap();
 			ShutdownManagers();
 			base.OnFormClosed( aArgs );

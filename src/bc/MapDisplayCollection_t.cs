@@ -114,6 +114,14 @@ namespace bc
             return Module1.MapDisplayCollectionImpl_MasterProductSelection(mImpl);
         }
 
+        /// <summary>
+        /// The scale the displays share (the collection's geo scale interface).
+        /// </summary>
+        public unsafe map.GeoScaleIntf_t* Scale()
+        {
+            return Module1.GetGeoScaleInterface((map.DisplayCollection_t*)mImpl);
+        }
+
         public unsafe tdb.ProductSelection_t* ProductSelection()
         {
             return Module1.DisplayCollection_ProductSelection((map.DisplayCollection_t*)mImpl);

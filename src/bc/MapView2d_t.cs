@@ -53,15 +53,15 @@ namespace bc
         public unsafe void CreateDisplay()
         {
             ViewController_t viewController = null;
-            this.CreateDisplay(MapManager.Instance().ProductSelection(), MapManager.Instance().MapFactory(), MapManager.Instance().MapCache(), Orientation_t.NORTH_UP);
+            this.CreateDisplay(Module1.GetMapDisplayCollection().ProductSelection(), Module1.GetMapDisplayCollection().MapFactory(), Module1.GetMapDisplayCollection().MapCache(), Orientation_t.NORTH_UP);
             this.CreateLayers();
-            viewController = new ViewController_t(this, MapManager.Instance().Scale(), this.mDisplay.op_MemberSelection()->GetAvailableProjection());
+            viewController = new ViewController_t(this, Module1.GetMapDisplayCollection().Scale(), this.mDisplay.op_MemberSelection()->GetAvailableProjection());
             this.mEvents = new MapEventsImpl_t((DisplayIntf_t*)this.Display());
             this.SuspendLayout();
             this.mOnscreenControl = new UserSettingsOnScreenControl_t(viewController);
             this.Controls.Add(this.mOnscreenControl);
             this.ResumeLayout();
-            MapManager.Instance().MasterChanged += this.HandleMasterChanged;
+            Module1.GetMapDisplayCollection().MasterChanged += this.HandleMasterChanged;
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace bc
         {
             if (!this.DisplayEnabled)
             {
-                MapManager.Instance().RegisterDisplay((DisplayIntf_t*)this.mDisplay.Get());
+                Module1.GetMapDisplayCollection().RegisterDisplay((DisplayIntf_t*)this.mDisplay.Get());
             }
             base.EnableDisplay();
         }
@@ -84,7 +84,7 @@ namespace bc
         {
             if (this.DisplayEnabled)
             {
-                MapManager.Instance().UnregisterDisplay((DisplayIntf_t*)this.mDisplay.Get());
+                Module1.GetMapDisplayCollection().UnregisterDisplay((DisplayIntf_t*)this.mDisplay.Get());
             }
             base.DisableDisplay();
         }
@@ -111,9 +111,9 @@ namespace bc
             return this.mOnscreenControl.ViewController();
         }
 
-        public override unsafe OverlayIntf_t CreateOverlay(System.Drawing.Point aPoint, DibSection_t* aImage)
+        public override unsafe Native.OverlayIntf_t CreateOverlay(System.Drawing.Point aPoint, DibSection_t* aImage)
         {
-            OverlayIntf_t overlay = new Overlay_t(this, aPoint, aImage);
+            Native.OverlayIntf_t overlay = new Overlay_t(this, aPoint, aImage);
             return overlay;
         }
 
@@ -151,7 +151,7 @@ namespace bc
             this.Invalidate();
             if (this.mEnabled && this.mDisplay.Get() != null && this.Visible)
             {
-                MapManager.Instance().MasterDisplay((DisplayIntf_t*)this.mDisplay.Get());
+                Module1.GetMapDisplayCollection().MasterDisplay((DisplayIntf_t*)this.mDisplay.Get());
             }
         }
 
@@ -208,9 +208,9 @@ namespace bc
         /// </summary>
         private unsafe void HandleMasterChanged(DisplayIntf_t* aMaster)
         {
-            if (((nint)aMaster == (nint)this.mDisplay.Get()) && ((object)MapManager.Tool().Parent() != (object)this))
+            if (((nint)aMaster == (nint)this.mDisplay.Get()) && ((object)Native.Singleton_t<BalloonManager_t>.Instance.Parent() != (object)this))
             {
-                MapManager.Tool().Initialize(this, this.Projector(), this.mEvents);
+                Native.Singleton_t<BalloonManager_t>.Instance.Initialize(this, this.Projector(), this.mEvents);
             }
         }
 

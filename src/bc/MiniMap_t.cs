@@ -1,7 +1,7 @@
 using System.ComponentModel;
 
 namespace bc {
-    internal unsafe class MiniMap_t : MapView2dBase_t {
+    internal unsafe partial class MiniMap_t : MapView2dBase_t {
         private System.ComponentModel.Container components = null;
 
         public void ScreenSizeChanged() {}

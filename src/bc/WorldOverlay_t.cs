@@ -5,7 +5,7 @@ using System.Windows;
 namespace bc;
 internal partial class WorldOverlay_t : Native.WorldOverlayIntf_t, IDisposable
 {
-   CommonMapView2d_t mMapView;
+   MapView2d_t mMapView;
    readonly Native.OverlayHandle mOverlay;
    readonly Native.NativePositionHolder mPosition;
    System.Drawing.Size mImageOffset;
