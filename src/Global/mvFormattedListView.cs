@@ -1,12 +1,6 @@
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using Microsoft.VisualC;
-
-// no offset is read or written through a pointer to it yet
-[DebugInfoInPDB]
-[MiscellaneousBits(64)]
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct mvFormattedListView
+// Namespace that two first-commit files import (src/bc/OverlayDrawOrderList_t.cs,
+// src/bc/BulkEditOverlayDrawOrderTab_t.cs: `using mvFormattedListView;`); nothing declared in it
+// is used yet.
+namespace mvFormattedListView
 {
 }

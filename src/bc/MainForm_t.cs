@@ -45,6 +45,7 @@ namespace bc
 		// before the toolbars and the Tools menu that select them.
 		partial void InitializeManagers();
 		partial void InitializeCreateTools();
+		partial void InitializeFeatureTools();
 		partial void InitializeMap();
 		partial void InitializeLibrary();
 		partial void InitializePages();
@@ -80,6 +81,7 @@ namespace bc
 		{
 			InitializeManagers();
 			InitializeCreateTools();
+			InitializeFeatureTools();
 			InitializeMap();
 			InitializeLibrary();
 			InitializePages();
