@@ -35,6 +35,106 @@ namespace bc
         }
 
         /// <summary>
+        /// The page of that type, made on first use for the parent dialog.
+        /// </summary>
+        public WizardPage_t GetPage(DialogPage_t aPage)
+        {
+            switch (aPage)
+            {
+                case DialogPage_t.eInvalidDevicePage:
+                    return mInvalidBirdsEyeDevicesPage ?? (mInvalidBirdsEyeDevicesPage = new NoValidBirdsEyeDevicePage_t(mParentDialog));
+                case DialogPage_t.eValidDevicePage:
+                    return mValidBirdsEyeDevicesPage ?? (mValidBirdsEyeDevicesPage = new ValidBirdsEyeDevicePage_t(mParentDialog));
+                case DialogPage_t.eConfirmationPage:
+                    return mConfirmationPage ?? (mConfirmationPage = new ConfirmationBirdsEyeDownloadPage_t(mParentDialog));
+                case DialogPage_t.eDownloadEditPage:
+                    return mDownloadEditPage ?? (mDownloadEditPage = new BirdsEyeImageryDownloadEditPage_t(mParentDialog));
+                case DialogPage_t.eErrorPage:
+                    return mErrorPage ?? (mErrorPage = new BirdsEyeImageryDownloadErrorPage_t(mParentDialog));
+                case DialogPage_t.eSelectionErrorPage:
+                    return mSelectionErrorPage ?? (mSelectionErrorPage = new BirdsEyeImagerySelectionErrorPage_t(mParentDialog));
+                case DialogPage_t.eProviderPage:
+                    return mProviderPage ?? (mProviderPage = new BirdsEyeImageryProviderPage_t(mParentDialog));
+                case DialogPage_t.eCommunicationPage:
+                    return mCommunicationPage ?? (mCommunicationPage = new BirdsEyeImageryServerCommunicationPage_t(mParentDialog));
+                case DialogPage_t.eReviewPage:
+                    return mReviewPage ?? (mReviewPage = new BirdsEyeImageryDownloadReviewPage_t(mParentDialog));
+                case DialogPage_t.eCreditPurchasePage:
+                    return mCreditPurchasePage ?? (mCreditPurchasePage = new BirdsEyeImageryCreditPurchasePage_t(mParentDialog));
+                default:
+                    return mNotEnoughCreditsPage ?? (mNotEnoughCreditsPage = new BirdsEyeImageryNotEnoughCreditsPage_t(mParentDialog));
+            }
+        }
+
+        /// <summary>
+        /// The type of a page made here; a page of no type (null) counts as the invalid device
+        /// page, the one shown when nothing else fits.
+        /// </summary>
+        public DialogPage_t GetPageType(WizardPage_t aPage)
+        {
+            if (aPage != null)
+            {
+                if (aPage == mValidBirdsEyeDevicesPage) return DialogPage_t.eValidDevicePage;
+                if (aPage == mConfirmationPage) return DialogPage_t.eConfirmationPage;
+                if (aPage == mDownloadEditPage) return DialogPage_t.eDownloadEditPage;
+                if (aPage == mErrorPage) return DialogPage_t.eErrorPage;
+                if (aPage == mSelectionErrorPage) return DialogPage_t.eSelectionErrorPage;
+                if (aPage == mProviderPage) return DialogPage_t.eProviderPage;
+                if (aPage == mCommunicationPage) return DialogPage_t.eCommunicationPage;
+                if (aPage == mReviewPage) return DialogPage_t.eReviewPage;
+                if (aPage == mCreditPurchasePage) return DialogPage_t.eCreditPurchasePage;
+                if (aPage == mNotEnoughCreditsPage) return DialogPage_t.eNotEnoughCreditsPage;
+            }
+            return DialogPage_t.eInvalidDevicePage;
+        }
+
+        /// <summary>
+        /// The device is chosen on the valid device page.
+        /// </summary>
+        public void SelectDevice(Device_t aDevice)
+        {
+            ((ValidBirdsEyeDevicePage_t)GetPage(DialogPage_t.eValidDevicePage)).SetSelectedDevice(aDevice);
+        }
+
+        public Device_t SelectedDevice()
+        {
+            ValidBirdsEyeDevicePage_t lPage = mValidBirdsEyeDevicesPage as ValidBirdsEyeDevicePage_t;
+            return lPage == null ? null : lPage.SelectedDevice();
+        }
+
+        public bool ContainsDevice(Device_t aDevice)
+        {
+            ValidBirdsEyeDevicePage_t lPage = mValidBirdsEyeDevicesPage as ValidBirdsEyeDevicePage_t;
+            return lPage != null && lPage.ContainsDevice(aDevice);
+        }
+
+        /// <summary>
+        /// The text the communication page shows while the server is asked.
+        /// </summary>
+        public void SetMessage(string aMessage)
+        {
+            ((BirdsEyeImageryServerCommunicationPage_t)GetPage(DialogPage_t.eCommunicationPage)).SetMessage(aMessage);
+        }
+
+        /// <summary>
+        /// The name given on the edit page, or aDefaultName before that page was made.
+        /// </summary>
+        public string OverlayName(string aDefaultName)
+        {
+            BirdsEyeImageryDownloadEditPage_t lPage = mDownloadEditPage as BirdsEyeImageryDownloadEditPage_t;
+            return lPage == null ? aDefaultName : lPage.OverlayName;
+        }
+
+        /// <summary>
+        /// Whether the confirmation page asks to send the overlay to the device.
+        /// </summary>
+        public bool TransferToDevice()
+        {
+            ConfirmationBirdsEyeDownloadPage_t lPage = mConfirmationPage as ConfirmationBirdsEyeDownloadPage_t;
+            return lPage != null && lPage.TransferToDevice;
+        }
+
+        /// <summary>
         /// Disposes each page that was created, then drops all references, including the parent
         /// dialog, so repeated calls do nothing more.
         /// </summary>

@@ -8,7 +8,7 @@ namespace bc
     /// Drawing behaviour for aerial imagery. Select and Deselect do nothing, dragging is always
     /// supported, and the popup list is never shown.
     /// </summary>
-    class BirdsEyeImageryDraw_t : FeatureDrawIntf_t, IDisposable
+    partial class BirdsEyeImageryDraw_t : FeatureDrawIntf_t, IDisposable
     {
         private BirdsEyeImageryDrawTool_t mTool = null;
         private RubberBandIntf_t mRubberBand = null;

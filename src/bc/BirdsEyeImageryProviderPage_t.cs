@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace bc
 {
-    internal partial class BirdsEyeImageryProviderPage_t : WizardPage_t
+    internal unsafe partial class BirdsEyeImageryProviderPage_t : WizardPage_t
     {
         private IContainer components;
         private ToolTip mToolTip;

@@ -239,7 +239,7 @@ internal partial class BirdsEyeUnlockDialog_t : BaseAppForm_t {
    private unsafe void ProcessTheNextJnx ()
    {
       ++mCurrentOverlayInfoIndex;
-      if( mCurrentOverlayInfoIndex < Module1.GetVectorSize(mOverlayInfos.op_MemberSelection()) ) {
+      if( mCurrentOverlayInfoIndex < Module1.GetOverlayInfoCount(mOverlayInfos.op_MemberSelection()) ) {
          ProcessCurrentJnx();
       }
       else {

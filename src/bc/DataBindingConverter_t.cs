@@ -49,6 +49,14 @@ namespace bc
             mErrorProvider.SetError( aControl, string.Empty );
         }
 
+        /// <summary>
+        /// Clears the error marks of every box (the pages do so before the active data changes).
+        /// </summary>
+        public void ResetErrorValue()
+        {
+            mErrorProvider.Clear();
+        }
+
         public string ToDistanceString( double aMeters ) { return Module1.FormatDistance( aMeters ); }
         public string ToDepthString( double aMeters ) { return Module1.FormatDepth( aMeters ); }
         public string ToSpeedString( double aMetersPerSecond ) { return Module1.FormatSpeed( aMetersPerSecond ); }

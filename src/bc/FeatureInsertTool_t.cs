@@ -244,11 +244,11 @@ namespace bc
 				RubberBandIntf_t rubberBandIntf;
 				if (this.mFeatureInsert.DisplayAnnotatedRubberBand())
 				{
-					rubberBandIntf = toolTarget.Overlay.CreateAnnotatedRubberBand(aPosition, Color.Black);
+					rubberBandIntf = toolTarget.Overlay.CreateAnnotatedRubberBand(aPosition, cLineWidth);
 				}
 				else
 				{
-					rubberBandIntf = toolTarget.Overlay.CreateRubberBand(aPosition, Color.Black);
+					rubberBandIntf = toolTarget.Overlay.CreateRubberBand(aPosition, cLineWidth);
 				}
 				// The end is anchored only when the stored end position has an anchor.
 				if (Module1.HasPositionValue(this.mEndPosition.op_MemberSelection()))
@@ -279,7 +279,7 @@ namespace bc
 			aControl.Focus();
 			this.mRubberPolylineControl = aControl;
 			Tool_t.ToolTarget_t toolTarget = this.mTargets[aControl];
-			this.mRubberPolyline = toolTarget.Overlay.CreateRubberPolyline(aPosition, Color.Black);
+			this.mRubberPolyline = toolTarget.Overlay.CreateRubberPolyline(aPosition, cLineWidth);
 			if (Module1.HasPositionValue(this.mEndPosition.op_MemberSelection()))
 			{
 				this.mRubberPolyline.AnchorEnd(Module1.GetPositionValue(this.mEndPosition.op_MemberSelection()));

@@ -80,6 +80,15 @@ namespace bc
         }
 
         /// <summary>
+        /// The cached row item at that position of the rows shown (null while the list has not
+        /// made it yet).
+        /// </summary>
+        public ListViewItem GetItem(int aIndex)
+        {
+            return mCurrentCache.Values[aIndex];
+        }
+
+        /// <summary>
         /// Which kind of data the rows show. Changing it rebuilds the rows.
         /// </summary>
         public FilterType_t CurrentFilter

@@ -11,7 +11,7 @@ namespace bc
 		{
 			mAnimatorControlToolbar = new AnimatorControlToolbar_t();
 			mAnimatorControlToolbar.Name = "mAnimatorControlToolbar";
-			AddToolbar( mAnimatorControlToolbar, 1 );
+			AddToolbar( mAnimatorControlToolbar );
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace bc
 		{
 			mDateTimeSelectionBar = new DateTimeSelectionBar_t();
 			mDateTimeSelectionBar.Name = "mDateTimeSelectionBar";
-			AddToolbar( mDateTimeSelectionBar, 1 );
+			AddToolbar( mDateTimeSelectionBar );
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace bc
 		{
 			mDeviceSendReceiveToolbar = new DeviceSendReceiveToolbar_t();
 			mDeviceSendReceiveToolbar.Name = "mDeviceSendReceiveToolbar";
-			AddToolbar( mDeviceSendReceiveToolbar, 0 );
+			AddToolbar( mDeviceSendReceiveToolbar );
 			mDeviceSendReceiveToolbar.Initialize();
 		}
 	}

@@ -18,7 +18,7 @@ namespace bc
 
 			mDrawingToolbar = new DrawingToolbar_t();
 			mDrawingToolbar.Name = "mDrawingToolbar";
-			AddToolbar( mDrawingToolbar, 0 );
+			AddToolbar( mDrawingToolbar );
 			mDrawingToolbar.Initialize( mDrawingToolController );
 
 			mToolsMenu = new ToolsMenu_t();

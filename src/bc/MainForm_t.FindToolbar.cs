@@ -11,7 +11,7 @@ namespace bc
 		{
 			mFindToolbar = new FindToolbar_t();
 			mFindToolbar.Name = "mFindToolbar";
-			AddToolbar( mFindToolbar, 1 );
+			AddToolbar( mFindToolbar );
 		}
 	}
 }

@@ -4,12 +4,13 @@ using System.Windows.Forms;
 namespace bc
 {
 	/// <summary>
-	/// Importing files: File > Import asks for the files and imports them into the selected
-	/// folder or list; files dropped on the library go the same way (ImportFiles).
+	/// Importing files: the main window is the import controller of the library (files dropped
+	/// on the library tree and the data list); File > Import asks for the files and imports them
+	/// into the selected folder or list; the files named on the command line go the same way.
 	/// </summary>
-	internal partial class MainForm_t
+	internal partial class MainForm_t : ImportControllerIntf_t
 	{
-		partial void RunImport( string[] aFiles, DisplayGroup_t aTarget )
+		public void ImportFiles( string[] aFiles, DisplayGroup_t aTarget )
 		{
 			using ( ImportDataDialog_t lDialog = new ImportDataDialog_t( aFiles, aTarget ) )
 			{
@@ -20,6 +21,14 @@ namespace bc
 				{
 					Module1.GetSelection().SelectDisplayGroup( lToSelect.Id );
 				}
+			}
+		}
+
+		partial void ImportCommandLineFiles()
+		{
+			if ( mCommandLine.InputFilePaths.Count > 0 )
+			{
+				ImportFiles( mCommandLine.InputFilePaths.ToArray(), Module1.GetSelection().SelectedDisplayGroup() );
 			}
 		}
 
@@ -42,7 +51,7 @@ namespace bc
 				}
 				lFiles = lDialog.FileNames;
 			}
-			RunImport( lFiles, Module1.GetSelection().SelectedDisplayGroup() );
+			ImportFiles( lFiles, Module1.GetSelection().SelectedDisplayGroup() );
 		}
 	}
 }

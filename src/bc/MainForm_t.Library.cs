@@ -5,21 +5,12 @@ namespace bc
 {
 	/// <summary>
 	/// The library: the tree of folders and lists above the data list of the selected one. The main
-	/// window is their import controller: files dropped on them are imported through
-	/// ImportFiles.
+	/// window is their import controller (MainForm_t.Import.cs).
 	/// </summary>
-	internal partial class MainForm_t : ImportControllerIntf_t
+	internal partial class MainForm_t
 	{
 		private FolderList_t mFolderList;
 		private FolderDataList_t mFolderDataList;
-
-		// Imports the files into the target through the import dialog (MainForm_t.Import.cs).
-		partial void RunImport( string[] aFiles, DisplayGroup_t aTarget );
-
-		public void ImportFiles( string[] aFiles, DisplayGroup_t aTarget )
-		{
-			RunImport( aFiles, aTarget );
-		}
 
 		partial void InitializeLibrary()
 		{
@@ -32,8 +23,10 @@ namespace bc
 			mLibrarySplit.Panel1.Controls.Add( mFolderList );
 			mLibrarySplit.Panel2.Controls.Add( mFolderDataList );
 
-			mFolderList.Initialize( this );
-			mFolderDataList.Initialize( this, mStatusLabel );
+			// The import part (MainForm_t.Import.cs) makes the main window the import controller.
+			ImportControllerIntf_t lImportController = this as ImportControllerIntf_t;
+			mFolderList.Initialize( lImportController );
+			mFolderDataList.Initialize( lImportController, mStatusLabel );
 		}
 	}
 }

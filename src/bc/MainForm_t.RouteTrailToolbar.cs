@@ -11,7 +11,7 @@ namespace bc
 		{
 			mRouteTrailToolbar = new RouteTrailToolBar_t();
 			mRouteTrailToolbar.Name = "mRouteTrailToolbar";
-			AddToolbar( mRouteTrailToolbar, 0 );
+			AddToolbar( mRouteTrailToolbar );
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace bc
 		{
 			mTideCurrentToolbar = new TideCurrentToolbar_t();
 			mTideCurrentToolbar.Name = "mTideCurrentToolbar";
-			AddToolbar( mTideCurrentToolbar, 1 );
+			AddToolbar( mTideCurrentToolbar );
 			mTideCurrentToolbar.Initialize();
 		}
 	}

@@ -11,7 +11,7 @@ namespace bc
 		{
 			mViewToolsToolbar = new ViewToolsToolbar_t();
 			mViewToolsToolbar.Name = "mViewToolsToolbar";
-			AddToolbar( mViewToolsToolbar, 0 );
+			AddToolbar( mViewToolsToolbar );
 			mViewToolsToolbar.Initialize();
 		}
 	}

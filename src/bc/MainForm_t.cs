@@ -19,7 +19,7 @@ namespace bc
 		private ToolStripMenuItem mViewMenu;
 		private ToolStripMenuItem mDeviceMenu;
 		private ToolStripMenuItem mHelpMenu;
-		private ToolStripContainer mToolStripContainer;
+		private FlowLayoutPanel mToolbarArea;
 		private SplitContainer mMainSplit;
 		private SplitContainer mLibrarySplit;
 		private StatusStrip mStatusBar;
@@ -41,9 +41,11 @@ namespace bc
 		}
 
 		// The parts of the main window, each hosted by its own file. The order matters: the
-		// managers take the main form before any part opens a dialog; the map and its tools exist
-		// before the toolbars and the Tools menu that select them.
+		// managers take the main form before any part opens a dialog; the tools are on the tool
+		// belt before the map becomes their target, and the map exists before the toolbars and
+		// the Tools menu that select them.
 		partial void InitializeManagers();
+		partial void ApplyCommandLine();
 		partial void InitializeCreateTools();
 		partial void InitializeFeatureTools();
 		partial void InitializeMap();
@@ -59,6 +61,7 @@ namespace bc
 		partial void InitializeAnimatorControlToolbar();
 		partial void InitializeNotificationBar();
 		partial void InitializeMinimizedFormTray();
+		partial void InitializeSonarPlayback();
 		partial void InitializeMapProductMenu();
 		// The application-level screens, one menu item each.
 		partial void AddImportMenuItem();
@@ -66,11 +69,15 @@ namespace bc
 		partial void AddOptionsMenuItem();
 		partial void AddCelestialMenuItem();
 		partial void AddTidesCurrentsMenuItem();
+		partial void AddOverviewMapMenuItem();
+		partial void AddRecenterMenuItem();
 		partial void AddDeviceUpdateMenuItem();
 		partial void AddGpiFilesMenuItem();
 		partial void AddFindTrailsMenuItem();
 		partial void AddSoftwareUpdateMenuItem();
 		partial void AddAboutMenuItem();
+		// Imports the files named on the command line, once the window shows.
+		partial void ImportCommandLineFiles();
 		// Release what the parts hold when the window closes.
 		partial void ShutdownMapProductMenu();
 		partial void ShutdownDrawingTools();
@@ -80,6 +87,7 @@ namespace bc
 		private void InitializeParts()
 		{
 			InitializeManagers();
+			ApplyCommandLine();
 			InitializeCreateTools();
 			InitializeFeatureTools();
 			InitializeMap();
@@ -95,6 +103,7 @@ namespace bc
 			InitializeAnimatorControlToolbar();
 			InitializeNotificationBar();
 			InitializeMinimizedFormTray();
+			InitializeSonarPlayback();
 			InitializeMapProductMenu();
 
 			AddImportMenuItem();
@@ -102,6 +111,8 @@ namespace bc
 			AddOptionsMenuItem();
 			AddCelestialMenuItem();
 			AddTidesCurrentsMenuItem();
+			AddOverviewMapMenuItem();
+			AddRecenterMenuItem();
 			AddDeviceUpdateMenuItem();
 			AddGpiFilesMenuItem();
 			AddFindTrailsMenuItem();
@@ -109,7 +120,10 @@ namespace bc
 			AddAboutMenuItem();
 
 			// Exit stays the last item of the File menu; a menu that got no items is hidden.
-			mFileMenu.DropDownItems.Add( new ToolStripSeparator() );
+			if ( mFileMenu.DropDownItems.Count > 0 )
+			{
+				mFileMenu.DropDownItems.Add( new ToolStripSeparator() );
+			}
 			mFileMenu.DropDownItems.Add( Module1.GetResManager2().GetString( "Exit" ), null, HandleExitClicked );
 			mViewMenu.Visible = mViewMenu.DropDownItems.Count > 0;
 			mDeviceMenu.Visible = mDeviceMenu.DropDownItems.Count > 0;
@@ -117,12 +131,13 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Puts a toolbar on the given row of the toolbar area above the library and the map, after
-		/// the toolbars already there.
+		/// Puts a toolbar in the toolbar area above the library and the map, after the toolbars
+		/// already there; the toolbars wrap onto further rows as the window narrows.
 		/// </summary>
-		private void AddToolbar( ToolStrip aToolbar, int aRow )
+		private void AddToolbar( ToolStrip aToolbar )
 		{
-			mToolStripContainer.TopToolStripPanel.Join( aToolbar, aRow );
+			aToolbar.Dock = DockStyle.None;
+			mToolbarArea.Controls.Add( aToolbar );
 		}
 
 		/// <summary>
@@ -142,7 +157,7 @@ namespace bc
 			mViewMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "View" ) );
 			mDeviceMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "Device" ) );
 			mHelpMenu = new ToolStripMenuItem( Module1.GetResManager2().GetString( "Help" ) );
-			mToolStripContainer = new ToolStripContainer();
+			mToolbarArea = new FlowLayoutPanel();
 			mMainSplit = new SplitContainer();
 			mLibrarySplit = new SplitContainer();
 			mStatusBar = new StatusStrip();
@@ -161,11 +176,15 @@ namespace bc
 			mLibrarySplit.Dock = DockStyle.Fill;
 			mMainSplit.Dock = DockStyle.Fill;
 			mMainSplit.Panel1.Controls.Add( mLibrarySplit );
-			mToolStripContainer.Dock = DockStyle.Fill;
-			mToolStripContainer.ContentPanel.Controls.Add( mMainSplit );
+			mToolbarArea.Name = "mToolbarArea";
+			mToolbarArea.AutoSize = true;
+			mToolbarArea.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			mToolbarArea.WrapContents = true;
+			mToolbarArea.Dock = DockStyle.Top;
 
 			ClientSize = new Size( 1000, 700 );
-			Controls.Add( mToolStripContainer );
+			Controls.Add( mMainSplit );
+			Controls.Add( mToolbarArea );
 			Controls.Add( mStatusBar );
 			Controls.Add( mMenuBar );
 			MainMenuStrip = mMenuBar;
@@ -191,6 +210,12 @@ namespace bc
 				aArgs.Cancel = true;
 			}
 			base.OnFormClosing( aArgs );
+		}
+
+		protected override void OnShown( EventArgs aArgs )
+		{
+			base.OnShown( aArgs );
+			ImportCommandLineFiles();
 		}
 
 		protected override void OnFormClosed( FormClosedEventArgs aArgs )

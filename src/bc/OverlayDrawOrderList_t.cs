@@ -88,6 +88,22 @@ namespace bc
       return false;
     }
 
+    /// <summary>
+    /// The selected KML overlay (null when the selection is none or a BirdsEye overlay).
+    /// </summary>
+    public KmlOverlayTag_t SelectedKml()
+    {
+      return this.mSelectedOverlay as KmlOverlayTag_t;
+    }
+
+    /// <summary>
+    /// The selected BirdsEye (JNX) overlay (null when the selection is none or a KML overlay).
+    /// </summary>
+    public JnxOverlayTag_t SelectedJnx()
+    {
+      return this.mSelectedOverlay as JnxOverlayTag_t;
+    }
+
     protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs aArgs)
     {
       Module1.DrawColumnHeader(aArgs);

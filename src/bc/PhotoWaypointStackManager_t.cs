@@ -120,6 +120,27 @@ namespace bc
 		}
 
 		//******************************************************************************
+		// HandleScaleUpdated
+		//  
+		private void HandleScaleUpdated()
+		{
+			// The stacks depend on the scale only: a pan or a redraw at the same scale keeps them.
+			if (Module1.GetPhotoStackScaleFactor() != mLastScaleFactor)
+			{
+				UpdatePhotoStacks();
+			}
+		}
+
+		//******************************************************************************
+		// UpdatePhotoStacks
+		//  
+		private void UpdatePhotoStacks()
+		{
+			mLastScaleFactor = Module1.GetPhotoStackScaleFactor();
+			Module1.UpdatePhotoWaypointStacks(Module1.GetSelection().SelectedDisplayGroup(), mLastScaleFactor);
+		}
+
+		//******************************************************************************
 		// HandleSingletonBalloonRemoved
 		//  
 		private void HandleSingletonBalloonRemoved()

@@ -184,7 +184,7 @@ namespace bc
 
 		protected unsafe override GpsDataTransfer_t* TransferAlgorithm()
 		{
-			GpsDataTransfer_t* aTransferAlgorithm = mTransferAlgorithm.op_MemberSelection();
+			GpsDataTransfer_t* aTransferAlgorithm = (GpsDataTransfer_t*)mTransferAlgorithm.op_MemberSelection();
 			return (aTransferAlgorithm);
 		}
 

@@ -147,12 +147,12 @@ namespace bc
         }
 
         /// <summary>
-        /// The sonar image animator that plays the recording back (the native animator the
-        /// controller owns).
+        /// The sonar image animator that plays the recording back: its events and controls over
+        /// the native animator the controller owns.
         /// </summary>
-        public unsafe snr.SonarImageAnimator_t* SonarImageAnimator
+        public SonarImageAnimatorControl_t SonarImageAnimator
         {
-            get { return (snr.SonarImageAnimator_t*)mAnimator.op_MemberSelection(); }
+            get { return mImageAnimator; }
         }
 
         public unsafe snr.SonarDisplayType_t MainDisplayType()

@@ -112,10 +112,10 @@ namespace bc
 
       // A view counts as showing only when its display flag is set and the view itself reports
       // visible.
-      bool topViewVisible = Module1.IsDisplayFlagSet(TopSonarView.Display()) && TopSonarView.DisplayVisible;
-      bool middleViewVisible = Module1.IsDisplayFlagSet(MiddleSonarView.Display()) && MiddleSonarView.DisplayVisible;
-      bool botViewVisible = Module1.IsDisplayFlagSet(BottomSonarView.Display()) && BottomSonarView.DisplayVisible;
-      bool additionalViewVisible = Module1.IsDisplayFlagSet(AdditionalSonarView.Display()) && AdditionalSonarView.DisplayVisible;
+      bool topViewVisible = Module1.IsDisplayFlagSet((snr.SonarDisplay_t*)TopSonarView.Display()) && TopSonarView.DisplayVisible;
+      bool middleViewVisible = Module1.IsDisplayFlagSet((snr.SonarDisplay_t*)MiddleSonarView.Display()) && MiddleSonarView.DisplayVisible;
+      bool botViewVisible = Module1.IsDisplayFlagSet((snr.SonarDisplay_t*)BottomSonarView.Display()) && BottomSonarView.DisplayVisible;
+      bool additionalViewVisible = Module1.IsDisplayFlagSet((snr.SonarDisplay_t*)AdditionalSonarView.Display()) && AdditionalSonarView.DisplayVisible;
       bool topOnlyVisible = topViewVisible && !middleViewVisible && !botViewVisible && !additionalViewVisible;
       bool lowerViewsOnlyVisible = !topViewVisible && (middleViewVisible || botViewVisible || additionalViewVisible);
       bool topAndLowerViewsVisible = topViewVisible && (middleViewVisible || botViewVisible || additionalViewVisible);

@@ -6,9 +6,9 @@ namespace bc
 	partial class SonarRulerImpl_t : RulerImplIntf_t, IDisposable
 	{
 		public Ruler_t mParentTool;
-		public ValueType mTarget;
+		public Tool_t.ToolTarget_t mTarget;
 		
-		public ValueType mSonarRubberBand;
+		public Native.SonarRubberBandIntf_t mSonarRubberBand;
 		public bool mDrawing;
 
 		public unsafe SonarRulerImpl_t(Ruler_t aTool)

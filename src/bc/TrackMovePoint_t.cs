@@ -32,6 +32,16 @@ namespace bc
             return result;
         }
 
+        public virtual unsafe Globals.MoveLineResult* MoveLine(Globals.MoveLineResult* aResult, geo.Position_t* aPosition, Tool_t.ToolTarget_t aTarget)
+        {
+            return Module1.FindActiveTrackMoveLine(aResult, aPosition);
+        }
+
+        public virtual unsafe void MovePoint(geo.Position_t* aOldPosition, geo.Position_t* aNewPosition, Tool_t.ToolTarget_t aTarget)
+        {
+            Module1.MoveActiveTrackPoint(aOldPosition, aNewPosition);
+        }
+
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)

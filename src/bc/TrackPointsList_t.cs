@@ -22,7 +22,7 @@ namespace bc
       {
          // These fields are set before the try because Initialize, Restore and the cache event
          // wiring below all use them.
-         mHeader = new TrackPointsHeader_t( Module1.GetUserSettings(), "TrackPointList" );
+         mHeader = new TrackPointsHeader_t( RegistryUser_t.RegistryKey(), "TrackPointList" );
          mReadOnly = false;
          mCache = new TrackPointsListCache_t();
          mUpdatingSelection = false;

@@ -70,6 +70,12 @@ namespace bc {
 			return result;
 		}
 		/// <summary>
+		/// Stops any transfer still running on the unit before the handles go.
+		/// </summary>
+		private void Destruct() {
+			AbortPendingTasks();
+		}
+		/// <summary>
 		/// Release order is: Destruct, the base, the database, the transfer handle, the observer,
 		/// and last the device id. Each step sits in a finally so one failure does not skip the
 		/// rest.

@@ -23,6 +23,14 @@ namespace bc
             mErrorProvider.SetError( aControl, string.Empty );
         }
 
+        /// <summary>
+        /// Clears the error marks of every box (the pages do so before the active data changes).
+        /// </summary>
+        public void ResetErrorValue()
+        {
+            mErrorProvider.Clear();
+        }
+
         public void HandleWptNameParse( object sender, ConvertEventArgs e )
         {
             ParseName( sender, e, "A waypoint must have a name." );

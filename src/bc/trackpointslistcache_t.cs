@@ -165,6 +165,64 @@ namespace bc
 
 		List<CacheElement_t> mPointCache = new List<CacheElement_t>();
 
+		/// <summary>
+		/// The track the cache was filled from.
+		/// </summary>
+		unsafe Database.Track_t* mTrack = null;
+
+		/// <summary>
+		/// Makes one (not yet built) element per point of the active track and shows each column
+		/// that some point has a value for; the index column always shows.
+		/// </summary>
+		public unsafe void Fill()
+		{
+			onBeforeDisplayCacheChanged();
+
+			mPointCache.Clear();
+			mTrack = Module1.FindTrack(Module1.GetActiveDataInstance().ActiveTrackId());
+			mShowIndexColumn = true;
+			mShowDepthColumn = mShowElevationColumn = mShowLegLengthColumn = mShowLegTimeColumn = false;
+			mShowLegSpeedColumn = mShowLegCourseColumn = mShowTimeColumn = mShowPositionColumn = false;
+			mShowTemperatureColumn = mShowHeartRateColumn = mShowCadenceColumn = false;
+			mShowAmbientPressureColumn = mShowBarometricPressureColumn = false;
+
+			uint lCount = mTrack != null ? Module1.GetTrackFlags(mTrack) : 0u;
+			for (uint i = 0; i < lCount; ++i)
+			{
+				mPointCache.Add(new CacheElement_t(i));
+
+				TrackLineItem_t lLine = new TrackLineItem_t(mTrack, i);
+				mShowDepthColumn |= lLine.Depth.Length > 0;
+				mShowElevationColumn |= lLine.Altitude.Length > 0;
+				mShowLegLengthColumn |= lLine.LegLength.Length > 0;
+				mShowLegTimeColumn |= lLine.LegTime.Length > 0;
+				mShowLegSpeedColumn |= lLine.LegSpeed.Length > 0;
+				mShowLegCourseColumn |= lLine.LegCourse.Length > 0;
+				mShowTimeColumn |= lLine.Time.Length > 0;
+				mShowPositionColumn |= lLine.Position.Length > 0;
+				mShowTemperatureColumn |= lLine.Temperature.Length > 0;
+				mShowHeartRateColumn |= lLine.HeartRate.Length > 0;
+				mShowCadenceColumn |= lLine.Cadence.Length > 0;
+				mShowAmbientPressureColumn |= lLine.AmbientPressure.Length > 0;
+				mShowBarometricPressureColumn |= lLine.BarometricPressure.Length > 0;
+			}
+
+			onDisplayCacheChanged();
+		}
+
+		/// <summary>
+		/// The row of point aIndex, built on first request.
+		/// </summary>
+		public unsafe ListViewItem GetItem(int aIndex)
+		{
+			CacheElement_t lElement = mPointCache[aIndex];
+			if (lElement.Item == null)
+			{
+				lElement.Item = CreateListViewItem(mTrack, lElement.Index);
+			}
+			return lElement.Item;
+		}
+
 		public int Count
 		{
 			get

@@ -48,3 +48,21 @@ unsafe internal partial class Module1
         return lBound != TreeHead(aVersions) && *(int*)(lBound + 12) == aVersion;
     }
 }
+
+unsafe internal partial class Module1
+{
+    /// <summary>
+    /// The newest JNX file version in a device's set (the rightmost node of the std::set: the
+    /// head's right link); 0 for a device without the set or with an empty one.
+    /// </summary>
+    internal static int HighestJnxFileVersion(NativeStd.StdObjectXj* aVersions)
+    {
+        if (aVersions == null || TreeHead(aVersions) == null)
+        {
+            return 0;
+        }
+        byte* lHead = TreeHead(aVersions);
+        byte* lLast = TreeRightOf(lHead);
+        return (lLast == null || lLast == lHead) ? 0 : *(int*)(lLast + 12);
+    }
+}

@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+
+namespace bc
+{
+    /// <summary>
+    /// Making a geocache tag: WaypointTag_t.GeoCache creates it through the non-public
+    /// constructor and binds it to the waypoint's id with Init.
+    /// </summary>
+    internal partial class GeoCacheTag_t
+    {
+        private unsafe GeoCacheTag_t()
+        {
+            mWaypointKey = new Native.NativeWaypointIdHandle((gdb.WaypointId_t*)null);
+            mArchived = string.Empty;
+            mAvailable = string.Empty;
+            mContainer = string.Empty;
+            mCountry = string.Empty;
+            mEncodedHints = string.Empty;
+            mId = string.Empty;
+            mLocation = string.Empty;
+            mName = string.Empty;
+            mPlacedBy = string.Empty;
+            mPlacedOn = string.Empty;
+            mState = string.Empty;
+            mType = string.Empty;
+            mFoundStatus = string.Empty;
+            mLongDescs = new List<Description_t>();
+            mShortDescs = new List<Description_t>();
+            mTags = new List<string>();
+            mLogs = new List<Log_t>();
+        }
+
+        /// <summary>
+        /// Binds the tag to the waypoint: it keeps its own copy of the id (names included, as
+        /// Module1.StoreWaypointId copies it). The cache data comes with the stored waypoint; the
+        /// database stand-in stores none (Module1.FindWaypoint), so the fields stay empty.
+        /// </summary>
+        public unsafe void Init(gdb.WaypointId_t* aWaypointId)
+        {
+            if (aWaypointId == null)
+            {
+                mWaypointKey.Reset();
+                return;
+            }
+            uint lSlot = 0;
+            Module1.StoreWaypointId((NativeStd.WaypointIdRef*)&lSlot, aWaypointId);
+            mWaypointKey.Reset((gdb.WaypointId_t*)lSlot);
+        }
+    }
+}
