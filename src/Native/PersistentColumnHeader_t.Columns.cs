@@ -140,6 +140,7 @@ namespace Native {
         /// </summary>
         public void Restore (ListView aListCtrl) {
             AddAllColumns (aListCtrl);
+            List<KeyValuePair<int, ColumnHeader>> lOrders = new List<KeyValuePair<int, ColumnHeader>> ();
             using (RegistryKey lKey = Registry.CurrentUser.OpenSubKey (mKeyPath)) {
                 if (lKey == null) {
                     return;
@@ -158,10 +159,15 @@ namespace Native {
                             }
                         }
                         if (lColKey.GetValue ("DisplayIndex") is int lOrder && lOrder >= 0 && lOrder < aListCtrl.Columns.Count) {
-                            lCol.DisplayIndex = lOrder;
+                            lOrders.Add (new KeyValuePair<int, ColumnHeader> (lOrder, lCol));
                         }
                     }
                 }
+            }
+            // placed from the front, so that each move leaves the columns placed before it in place
+            lOrders.Sort ((a, b) => a.Key.CompareTo (b.Key));
+            foreach (KeyValuePair<int, ColumnHeader> lPlace in lOrders) {
+                lPlace.Value.DisplayIndex = lPlace.Key;
             }
         }
     }

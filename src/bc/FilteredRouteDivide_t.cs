@@ -28,6 +28,24 @@ namespace bc
 			HomePortApp.MMainDatabase.Events().ActiveRouteUpdated -= RouteChanged;
 			HomePortApp.MMainDatabase.Events().ActiveRouteDeleted -= RouteChanged;
 		}
+		public virtual unsafe Globals.DivisionLineResult* DivisionLine(Globals.DivisionLineResult* aResult, geo.Position_t* aSearchPosition, Tool_t.ToolTarget_t aTarget)
+		{
+			return Module1.FindActiveRouteDivisionLine(aResult, aSearchPosition);
+		}
+		public virtual unsafe void Divide(geo.Position_t* aPosition, Tool_t.ToolTarget_t aTarget)
+		{
+			Module1.DivideActiveRouteAt(aPosition);
+		}
+		/// <summary>
+		/// A change of the active route drops the division line the tool shows.
+		/// </summary>
+		private void RouteChanged()
+		{
+			if (mTool != null)
+			{
+				mTool.FeatureChanged();
+			}
+		}
 		#region IDisposable implementation
 
 		/// <summary>

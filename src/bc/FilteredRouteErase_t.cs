@@ -28,6 +28,24 @@ namespace bc
 			HomePortApp.MMainDatabase.Events().ActiveRouteUpdated -= RouteChanged;
 			HomePortApp.MMainDatabase.Events().ActiveRouteDeleted -= RouteChanged;
 		}
+		public virtual unsafe Globals.EraseSegmentResult* EraseSegment(Globals.EraseSegmentResult* aResult, geo.Position_t* aStartSearchPosition, geo.Position_t* aStopSearchPosition, Tool_t.ToolTarget_t aTarget)
+		{
+			return Module1.FindActiveRouteEraseSegment(aResult, aStartSearchPosition, aStopSearchPosition);
+		}
+		public virtual unsafe void Erase(geo.Position_t* aStartPosition, geo.Position_t* aStopPosition, Tool_t.ToolTarget_t aTarget)
+		{
+			Module1.EraseActiveRouteSegment(aStartPosition, aStopPosition);
+		}
+		/// <summary>
+		/// A change of the active route drops the segment the tool shows.
+		/// </summary>
+		private void RouteChanged()
+		{
+			if (mTool != null)
+			{
+				mTool.FeatureChanged();
+			}
+		}
 		#region IDisposable implementation
 
 		/// <summary>

@@ -33,6 +33,24 @@ namespace bc
             return result;
         }
 
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool CanInsert(geo.Position_t* aSearchPosition, geo.Polyline_t* aInsertLine, Tool_t.ToolTarget_t aTarget)
+        {
+            return Module1.CanInsertIntoActiveRoute(aSearchPosition, aInsertLine);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool Start(geo.Polyline_t* aPolyline, Tool_t.ToolTarget_t aTarget)
+        {
+            return Module1.StartActiveRouteInsert(aPolyline);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool AddPoints(geo.Polyline_t* aPolyline, Tool_t.ToolTarget_t aTarget)
+        {
+            return Module1.AddActiveRouteInsertPoints(aPolyline);
+        }
+
         /// <summary>
         /// Native C++ implementation behind the following method(s):
         /// 'FilteredRouteInsert_t::Finish'.

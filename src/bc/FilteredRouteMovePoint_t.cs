@@ -43,11 +43,21 @@ namespace bc
         /// Native C++ implementation behind the following method(s):
         /// 'FilteredRouteMovePoint_t::DragImage'.
         /// </summary>
-        public virtual unsafe gdi.GdiPlusImage_t* DragImage(geo.Position_t* a, Tool_t.ToolTarget_t b)
+        public virtual unsafe gdi.DibSection_t* DragImage(geo.Position_t* a, Tool_t.ToolTarget_t b)
         {
             // Always null, so callers must cope with having no drag image from this editor.
-            gdi.GdiPlusImage_t* result = null;
+            gdi.DibSection_t* result = null;
             return result;
+        }
+
+        public virtual unsafe Globals.MoveLineResult* MoveLine(Globals.MoveLineResult* aResult, geo.Position_t* aPosition, Tool_t.ToolTarget_t aTarget)
+        {
+            return Module1.FindActiveRouteMoveLine(aResult, aPosition);
+        }
+
+        public virtual unsafe void MovePoint(geo.Position_t* aOldPosition, geo.Position_t* aNewPosition, Tool_t.ToolTarget_t aTarget)
+        {
+            Module1.MoveActiveRoutePoint(aOldPosition, aNewPosition);
         }
 
         /// <summary>

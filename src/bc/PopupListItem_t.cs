@@ -124,7 +124,7 @@ namespace bc
         /// </summary>
         private void InitializeWithResult(string aName, [MarshalAs(UnmanagedType.I1)] bool aResultHasProperties)
         {
-            InitializeWithResult(aName, string.Empty, aResultHasProperties);
+            Initialize(aName, string.Empty, aResultHasProperties);
         }
 
         /// <summary>

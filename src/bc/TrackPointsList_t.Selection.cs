@@ -82,9 +82,23 @@ namespace bc
       /// A change of the rows selected by the user becomes the active track's sub selection: the
       /// points from the first to the last selected row.
       /// </summary>
-      protected override unsafe void OnSelectedIndexChanged( System.EventArgs e )
+      protected override void OnSelectedIndexChanged( System.EventArgs e )
       {
          base.OnSelectedIndexChanged( e );
+         UpdateSubSelectionFromRows();
+      }
+
+      /// <summary>
+      /// A range of rows selected at once (shift click) in the virtual list.
+      /// </summary>
+      protected override void OnVirtualItemsSelectionRangeChanged( ListViewVirtualItemsSelectionRangeChangedEventArgs e )
+      {
+         base.OnVirtualItemsSelectionRangeChanged( e );
+         UpdateSubSelectionFromRows();
+      }
+
+      private unsafe void UpdateSubSelectionFromRows()
+      {
          if ( mUpdatingSelection )
          {
             return;

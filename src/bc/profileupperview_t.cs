@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace bc
 {
-	internal class ProfileUpperView_t : ProfileControl_t
+	internal partial class ProfileUpperView_t : ProfileControl_t
 	{
 		public ProfileUpperView_t()
 		{

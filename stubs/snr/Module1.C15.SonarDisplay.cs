@@ -2,7 +2,9 @@
 // kind of sonar image in (beam, target tracking, both). It keeps what the program hands it (the
 // view, at +148 through a view handle as Module1.50.cs reads it; the kind of image; whether it is
 // enabled, the flag at +145; the view's size) and gives it back. No sonar image is decoded or
-// drawn here, and the display has no sonar scale (the slot at +12 stays empty).
+// drawn here, and the display has no sonar scale (the slot at +12 stays empty): no sonar point
+// lies under a pixel, no colour scheme (palette) is loaded (the one chosen is kept), and a
+// recording's length is unknown.
 
 using System;
 using System.Collections.Generic;
@@ -112,5 +114,14 @@ unsafe internal partial class Module1
     internal static void SetSonarColorScheme(snr.Settings_t* aSettings, int aScheme)
     {
         sSonarColorSchemes[(IntPtr)aSettings] = aScheme;
+    }
+
+    /// <summary>
+    /// The length of the sonar recording in the file: unknown here, no sonar log being decoded.
+    /// </summary>
+    internal static bool GetSonarRecordingDuration(string aPath, out TimeSpan aDuration)
+    {
+        aDuration = TimeSpan.Zero;
+        return false;
     }
 }
