@@ -27,8 +27,8 @@ namespace bc
 				// Required for Windows Form Designer support
 				InitializeComponent();
 
-				string name = UtilsCS.DecodeUTF8String(Product_t.get_Name(aProduct));
-				string max = UtilsCS.DecodeUTF8String(ApplicationBandwidth_t.Max.Format(HomePortRoot_t.Instance.DisplayUnits));
+				string name = Module1.ToManagedString(Module1.GetMobileMapName(aProduct));
+				string max = Module1.ToManagedString(Module1.FormatByteSize(Module1.GetTransferSize()));
 				// {0} takes the product name, {1} the formatted bandwidth maximum.
 				mExplanation.Text = string.Format(mExplanation.Text, name, max);
 			}
@@ -98,7 +98,7 @@ namespace bc
 		private unsafe void OnOK(object aSender, EventArgs aArgs)
 		{
 			// Checking the box turns this product's warning off.
-			HomePortRoot_t.Instance.SetShowBandwidthWarning(mProductId, !mStopDisplaying.Checked);
+			Module1.SetBandwidthWarningEnabled(Module1.GetUserDb(), mProductId, !mStopDisplaying.Checked);
 		}
 
 		protected override void Dispose(bool aIsSafe)

@@ -72,7 +72,7 @@ namespace bc {
 		public virtual unsafe void AddressFound(StreetResult_t* a) {
 		}
 
-		public virtual unsafe void TrailFound(NativeTrailResult_t* aTrailResult) {
+		public virtual unsafe void TrailFound(glo.TrailResult_t* aTrailResult) {
 			int lInsertAt;
 			FindResult_t lItem = null;
 			lItem = new TrailResult_t(CSharpImports.new_TrailResult_t(aTrailResult));
@@ -118,7 +118,7 @@ namespace bc {
 		public virtual unsafe void NewSearchRadius(Semidiff_t* a) {
 		}
 
-		public virtual unsafe void NewCenterOfSearch(SearchPoint_t* a) {
+		public virtual unsafe void NewCenterOfSearch(SearchPosition_t* a) {
 		}
 
 		public virtual void StartingNewSearch() {

@@ -31,6 +31,26 @@ namespace bc {
 			base.SetList(Managed.FindTrailController.Results, 0);
 		}
 
+		/// <summary>
+		/// Puts the balloon of each selected trail up on the map.
+		/// </summary>
+		protected override void ShowOnMap() {
+			foreach (ListViewItem lItem in SelectedItems) {
+				FindResult_t lResult = (FindResult_t)lItem.Tag;
+				lResult.CreateMarker();
+				lResult.Marker.ShowPopup();
+			}
+		}
+
+		/// <summary>
+		/// Shows the properties of the one selected trail.
+		/// </summary>
+		protected override void ShowProperties() {
+			if (SelectedItems.Count == 1) {
+				((FindResult_t)SelectedItems[0].Tag).DisplayProperties();
+			}
+		}
+
 		void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();

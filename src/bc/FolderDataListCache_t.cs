@@ -53,6 +53,43 @@ namespace bc
             private readonly SortOrder mOrder;
         }
 
+        /// <summary>
+        /// A cache for a list with its own header (the waypoint selection list): the header keeps
+        /// the columns, which the cache sorts by (SortByColumn, SortCache).
+        /// </summary>
+        public FolderDataListCache_t(FolderDataListHeader_t aHeader)
+            : this()
+        {
+            mHeader = aHeader;
+        }
+
+        /// <summary>
+        /// The images of the rows (waypoint symbols, route profiles, overlay kinds), made on first
+        /// use.
+        /// </summary>
+        public FolderDataListImageList_t FolderDataListImageList
+        {
+            get
+            {
+                if (mFolderDataListImageList == null)
+                {
+                    mFolderDataListImageList = new FolderDataListImageList_t();
+                }
+                return mFolderDataListImageList;
+            }
+        }
+
+        /// <summary>
+        /// Sorts the rows by aColumn in aOrder at once (the sort the user chose last time); a
+        /// missing column keeps the rows unsorted by column.
+        /// </summary>
+        public void SortCache(ColumnHeader aColumn, SortOrder aOrder)
+        {
+            mSortByColumn = aColumn;
+            mSortOrder = (aOrder == SortOrder.Descending) ? SortOrder.Descending : SortOrder.Ascending;
+            Rebuild();
+        }
+
         public FolderDataListCache_t()
         {
             mAllKeys = new List<KeyTag_t>();
@@ -287,5 +324,7 @@ namespace bc
         private ColumnHeader mSortByColumn;
         private SortOrder mSortOrder;
         private bool mSuspended;
+        private FolderDataListHeader_t mHeader;
+        private FolderDataListImageList_t mFolderDataListImageList;
     }
 }

@@ -58,6 +58,17 @@ namespace bc
             UpdateWaypointInfo(aRoutePlanningWaypoint,
                 null);
         }
+        /// <summary>
+        /// Opens the entry form for the leg from aFrom to aTo (aTo null: the one waypoint), where
+        /// the user sets fuel, layover, departure time and speed.
+        /// </summary>
+        public void UpdateWaypointInfo(RoutePlanningWaypoint_t aFrom, RoutePlanningWaypoint_t aTo)
+        {
+            using (RoutePlanningEntryForm_t lForm = new RoutePlanningEntryForm_t(Module1.GetApplication().MainWindowHandle, this, aFrom, aTo))
+            {
+                lForm.ShowDialog();
+            }
+        }
         #endregion //Constructor
 
         #region Route Manipulation Methods
@@ -92,6 +103,69 @@ namespace bc
 
             mRoutePlan.InsertRouteWaypointTags(insertRouteWaypointTags,
                 aSelectedLocation);
+        }
+
+        /// <summary>
+        /// A find result dropped on the stops: a waypoint is stored for it and goes into the route
+        /// at aSelectedLocation. A result that no waypoint can be stored for adds nothing.
+        /// </summary>
+        public unsafe void AddFindResultsData(FindResult_t aResult, int aSelectedLocation)
+        {
+            gdb.WaypointId_t* lId = Module1.CreateWaypointFromFindResult(aResult.Result);
+            if (lId == null)
+            {
+                return;
+            }
+            List<WaypointTag_t> lWaypoints = new List<WaypointTag_t>();
+            lWaypoints.Add(WaypointTag_t.Waypoint(lId));
+            mRoutePlan.InsertWaypointTags(lWaypoints, aSelectedLocation);
+        }
+
+        /// <summary>
+        /// Shows the stops at aIndices as the active route's sub-selection on the map: the run of
+        /// via points from the first to the last of them (a sub-selection is one run). No index,
+        /// or no stored active route, clears it.
+        /// </summary>
+        public unsafe void UpdateActiveRouteSubselection(int[] aIndices)
+        {
+            ActiveData_t lActiveData = Module1.GetActiveDataInstance();
+            gdb.Route_t* lRoute = Module1.FindRoute(lActiveData.ActiveRouteId());
+            if (lRoute == null || aIndices == null || aIndices.Length == 0)
+            {
+                lActiveData.ClearRouteSubSelection();
+                return;
+            }
+            int lFirst = aIndices[0];
+            int lLast = aIndices[0];
+            foreach (int lIndex in aIndices)
+            {
+                lFirst = System.Math.Min(lFirst, lIndex);
+                lLast = System.Math.Max(lLast, lIndex);
+            }
+            gdb.RouteWaypoint_t* lBegin = Module1.RouteFirstWaypoint(lRoute);
+            lActiveData.SetRouteSubSelection(lBegin + lFirst, lBegin + lLast + 1);
+        }
+
+        /// <summary>
+        /// The stop indices of the active route's sub-selection (empty when there is none).
+        /// </summary>
+        public unsafe int[] GetActiveRouteSubselection()
+        {
+            ActiveData_t lActiveData = Module1.GetActiveDataInstance();
+            gdb.Route_t* lRoute = Module1.FindRoute(lActiveData.ActiveRouteId());
+            if (lRoute == null || !lActiveData.RouteHasSubSelection())
+            {
+                return new int[0];
+            }
+            gdb.RouteWaypoint_t* lBegin = Module1.RouteFirstWaypoint(lRoute);
+            int lFirst = (int)(lActiveData.RouteSubSelectionBegin() - lBegin);
+            int lEnd = (int)(lActiveData.RouteSubSelectionEnd() - lBegin);
+            int[] lIndices = new int[System.Math.Max(0, lEnd - lFirst)];
+            for (int i = 0; i < lIndices.Length; i++)
+            {
+                lIndices[i] = lFirst + i;
+            }
+            return lIndices;
         }
 
         #endregion // Route Manipulation Methods
@@ -180,6 +254,61 @@ namespace bc
                     System.Drawing.FontStyle.Bold);
             }
         }
+        /// <summary>
+        /// Gives a stop's row the waypoint image, added to the list's images once.
+        /// </summary>
+        public void AdjustListViewItem(ListViewItem aItem, RoutePlanningWaypoint_t aWaypoint, ImageList aImages)
+        {
+            const string cImageKey = "Waypoint_24";
+            if (!aImages.Images.ContainsKey(cImageKey))
+            {
+                System.Drawing.Image lImage = Module1.GetResManager2().Image(cImageKey);
+                if (lImage == null)
+                {
+                    return;
+                }
+                aImages.Images.Add(cImageKey, lImage);
+            }
+            aItem.ImageKey = cImageKey;
+        }
+
+        /// <summary>
+        /// Sets up the columns of a route planning list; each column is named after the property
+        /// of the stop it shows (the list binds columns to properties by name).
+        /// </summary>
+        public static void SetupListColumns(ListView aListView, ListColumnSet_t aColumnSet)
+        {
+            aListView.Columns.Clear();
+            AddListViewColumn(aListView, "Name");
+            switch (aColumnSet)
+            {
+                case ListColumnSet_t.eWaypointView:
+                    AddListViewColumn(aListView, "TotalDistanceString", "Distance");
+                    AddListViewColumn(aListView, "ArrivalTimeString", "Arrival");
+                    AddListViewColumn(aListView, "DepartureTimeString", "Departure");
+                    AddListViewColumn(aListView, "FuelInTankAtArrivalString", "Fuel at Arrival");
+                    AddListViewColumn(aListView, "FuelInTankAtDepartureString", "Fuel at Departure");
+                    AddListViewColumn(aListView, "SpeedToNextPointString", "Speed");
+                    AddListViewColumn(aListView, "DepthString", "Depth");
+                    break;
+                case ListColumnSet_t.eFuelView:
+                    AddListViewColumn(aListView, "FuelInTankAtArrivalString", "Fuel at Arrival");
+                    AddListViewColumn(aListView, "FuelInTankAtDepartureString", "Fuel at Departure");
+                    AddListViewColumn(aListView, "FuelFlowToNextPointString", "Fuel Flow");
+                    AddListViewColumn(aListView, "FuelUsedToNextPointString", "Fuel Used");
+                    AddListViewColumn(aListView, "TotalFuelUsedString", "Total Fuel Used");
+                    break;
+                case ListColumnSet_t.eTripView:
+                    AddListViewColumn(aListView, "SpeedToNextPointString", "Speed");
+                    AddListViewColumn(aListView, "TotalDistanceString", "Distance");
+                    AddListViewColumn(aListView, "DepthString", "Depth");
+                    break;
+                case ListColumnSet_t.eTimeView:
+                    AddListViewColumn(aListView, "ArrivalTimeString", "Arrival");
+                    AddListViewColumn(aListView, "DepartureTimeString", "Departure");
+                    break;
+            }
+        }
         #endregion // Helper Functions
 
         #region Properties
@@ -201,7 +330,7 @@ namespace bc
         /// <param name="aPropertyName">Property name for the column.</param>
         /// <param name="aResourceName">Resource name for the text
         /// that appears in the column.</param>
-        private void AddListViewColumn(ListView aListView,
+        private static void AddListViewColumn(ListView aListView,
             string aPropertyName, string aResourceName)
         {
             string MyName = null;
@@ -218,7 +347,7 @@ namespace bc
         /// Helper function that defaults the Name value to the same value as
         /// the Text property and then calls the other helper method.
         /// </summary>
-        private void AddListViewColumn(ListView aListView, string aPropertyName)
+        private static void AddListViewColumn(ListView aListView, string aPropertyName)
         {
             AddListViewColumn(aListView, aPropertyName, aPropertyName);
         }

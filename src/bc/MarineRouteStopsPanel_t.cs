@@ -223,7 +223,7 @@ namespace bc
 			mRouteStopsList.AddingListViewSubItem += HandleAddingSubItem;
 			mRouteStopsList.BindingStarting += HandleBindingStarting;
 
-			mController.SetupListColumns(mRouteStopsList, MarineRoutePlanningController_t.ListColumnSet_t.eWaypointView);
+			MarineRoutePlanningController_t.SetupListColumns(mRouteStopsList, MarineRoutePlanningController_t.ListColumnSet_t.eWaypointView);
 
 			mRouteStopsList.DataSource = mRouteStopsBindingSource;
 		}
@@ -508,7 +508,7 @@ namespace bc
 			}
 		}
 
-		void HandleDragDrop(object sender, DragEventArgs e)
+		unsafe void HandleDragDrop(object sender, DragEventArgs e)
 		{
 			int InsertionPoint;
 			DisplayGroupDataDragDrop_t DispGroupData = null;
@@ -603,7 +603,7 @@ namespace bc
 			mDivideMenuItem.Enabled = CanDivide();
 			mPasteMenuItem.Enabled = CanPaste();
 			mEditMenuItem.Enabled = CanEdit();
-			mShowOnMapMenuItem.Enabled = (!Module1.GetPlaybackController().IsRunning());
+			mShowOnMapMenuItem.Enabled = (!Module1.GetAnimator().IsRunning());
 			mPlaybackMenuItem.Enabled = Module1.GetUserDataEditor().PlaybackEnabled();
 		}
 
@@ -639,7 +639,7 @@ namespace bc
 
 		void HandlePlaybackClicked(object aSender, EventArgs aArgs)
 		{
-			Module1.GetPlaybackController().Start();
+			Module1.GetAnimator().Start();
 		}
 
 		void HandleShowOnMapClicked(object aSender, EventArgs aArgs)
@@ -750,6 +750,93 @@ namespace bc
 					SelectDisposable.Dispose();
 			}
 			mRouteStopsList.EndUpdate();
+		}
+
+		bool CanPaste()
+		{
+			bool Result = ((!mReadOnly) && Clipboard.ContainsData(typeof(List<WaypointTag_t>).FullName));
+			return Result;
+		}
+
+		/// <summary>
+		/// The waypoints on the clipboard (put there by Copy or Cut) go in before the first
+		/// selected row, or at the end when none is selected.
+		/// </summary>
+		void OnPaste()
+		{
+			List<WaypointTag_t> PastedTags = Clipboard.GetData(typeof(List<WaypointTag_t>).FullName) as List<WaypointTag_t>;
+			if (PastedTags == null)
+				return;
+			int InsertionPoint = mController.RoutePlan.RouteTag.ViaPoints.Count;
+			if (mRouteStopsList.SelectedIndices.Count > 0)
+				InsertionPoint = mRouteStopsList.SelectedIndices[0];
+			mController.RoutePlan.InsertWaypointTags(PastedTags, InsertionPoint);
+		}
+
+		/// <summary>
+		/// A route divides at one selected stop that is neither its first nor its last.
+		/// </summary>
+		bool CanDivide()
+		{
+			bool Result = ((!mReadOnly) && (mRouteStopsList.SelectedIndices.Count == 1) &&
+				(mRouteStopsList.SelectedIndices[0] > 0) && (mRouteStopsList.SelectedIndices[0] < mRouteStopsList.Items.Count - 1));
+			return Result;
+		}
+
+		unsafe void HandleDivideClicked(object aSender, EventArgs aArgs)
+		{
+			RoutePlanningWaypoint_t RPW = null;
+
+			if (!CanDivide())
+				return;
+			RPW = mController.RoutePlan.RoutePlanningWaypointCollection[mRouteStopsList.SelectedIndices[0]];
+			geo.Position_t DividePosition;
+			Module1.DivideActiveRouteAt(RPW.get_Position(&DividePosition));
+		}
+
+		/// <summary>
+		/// Selects the rows of the active route's sub-selection, without pushing them back to the
+		/// map.
+		/// </summary>
+		void GetActiveRouteSubselection()
+		{
+			if (mController == null)
+				return;
+			bool SendEvents = mSendActiveRouteSubselectionEvents;
+			mSendActiveRouteSubselectionEvents = false;
+			try {
+				List<int> Indices = new List<int>();
+				foreach (int Index in mController.GetActiveRouteSubselection())
+					if (Index >= 0 && Index < mRouteStopsList.Items.Count)
+						Indices.Add(Index);
+				SelectSomeItems(Indices.ToArray());
+			}
+			finally {
+				mSendActiveRouteSubselectionEvents = SendEvents;
+			}
+			SetButtonStates();
+		}
+
+		/// <summary>
+		/// Shows the route of the stops on the map.
+		/// </summary>
+		unsafe void ZoomToSelection()
+		{
+			if (mController == null)
+				return;
+			Module1.GetSelection().Set(mController.RoutePlan.RouteTag.Id);
+			Module1.GetUserDataEditor().ZoomToSelection();
+		}
+
+		/// <summary>
+		/// Stops following the active route and disposes the components the designer made.
+		/// </summary>
+		void SmartDispose()
+		{
+			if (mController != null)
+				Clear();
+			if (components != null)
+				components.Dispose();
 		}
 
 		bool SetSelectionToClipboard()

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Global = global::Module1;
 
 namespace bc
 {
@@ -11,6 +12,35 @@ namespace bc
 			return (Global.ToDrawingRectangle(Global.GetMarqueeRect(mImpl.Get())));
 		}
 		
+		/// <summary>
+		/// The box spans the two points, whichever corners they are; the start point stays the
+		/// anchor that mouse moves drag the box from.
+		/// </summary>
+		public virtual void UpdateBox(Point aStartPoint, Point aEndPoint)
+		{
+			mStartPoint = aStartPoint;
+			Rectangle box = Rectangle.FromLTRB(Math.Min(aStartPoint.X, aEndPoint.X), Math.Min(aStartPoint.Y, aEndPoint.Y),
+				Math.Max(aStartPoint.X, aEndPoint.X), Math.Max(aStartPoint.Y, aEndPoint.Y));
+			Global.SetRect(Global.GetMarqueeRect(mImpl.Get()), box);
+			OnMarqueeChanged(EventArgs.Empty);
+		}
+
+		private void HandleMouseMove(object aSender, MouseEventArgs aArgs)
+		{
+			UpdateBox(mStartPoint, aArgs.Location);
+		}
+
+		/// <summary>
+		/// Lets the control's mouse go.
+		/// </summary>
+		private void OnDispose()
+		{
+			if (mControl != null)
+			{
+				DisableMouseMove();
+			}
+		}
+
 		public virtual event EventHandler MarqueeChanged;
 		
 		/// <summary>
@@ -70,6 +100,7 @@ namespace bc
 		}
 				
 		private Control mControl;
+		private Point mStartPoint;
 		private readonly Native.MarqueeHandle mImpl;
 	}
 }

@@ -324,6 +324,51 @@ namespace bc
         }
 
         /**
+         * Start the list over for the shown overlay: rows of an earlier overlay go.
+         */
+        private void InitializeList()
+        {
+            mItemMaps.Clear();
+            mListView.Items.Clear();
+            RefreshList();
+        }
+
+        /**
+         * Bring every row up to date with its ground overlay (size, dimensions, resolution,
+         * draw order and download icon).
+         */
+        private void RefreshList()
+        {
+            mListView.BeginUpdate();
+            try
+            {
+                foreach (ListViewItem aItem in mListView.Items)
+                {
+                    UpdateItem(aItem);
+                }
+            }
+            finally
+            {
+                mListView.EndUpdate();
+            }
+        }
+
+        /**
+         * Let go of the shown overlay and the designer's components.
+         */
+        private void ReleaseResources()
+        {
+            if (mOverlay != null)
+            {
+                HideProperties();
+            }
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /**
          * Implementation of the IDisposable
          */
         protected override void Dispose(bool aDisposing)

@@ -103,7 +103,7 @@ namespace bc
 			tag = new FindTypeTag_t(aBasisItemLabel,
 						aParentTag);
 			// The stored filter pointer points into *aFilter, so that memory must outlive the tag.
-			tag.SetPostFilter(aFilter->name.ToString(), &(aFilter->filter));
+			tag.SetPostFilter(Module1.ToManagedString(&(aFilter->name)), &(aFilter->filter));
 			menuItem = new System.Windows.Forms.ToolStripMenuItem(tag.Name.Replace("&", "&&"));
 			menuItem.Tag = tag;
 			menuItem.Click += this.HandleFindTypeClicked;

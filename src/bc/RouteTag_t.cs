@@ -17,6 +17,7 @@ namespace bc
         public event EventHandler LinksChanged;
         public event EventHandler ProfileIdChanged;
         public event EventHandler TrailChanged;
+        public event EventHandler ColorChanged;
 
         private unsafe RouteTag_t( gdb.RouteId_t* aId )
         {
@@ -242,6 +243,12 @@ namespace bc
                     mProfileId = lProfileId;
                     raise_Changed( ProfileIdChanged );
                 }
+                gdb.Color_t lColor = *Module1.GetRouteColor( aValue );
+                if ( lColor != mColor )
+                {
+                    mColor = lColor;
+                    raise_Changed( ColorChanged );
+                }
                 // The trail a route follows is part of the stored route; any update may have
                 // changed it.
                 raise_Changed( TrailChanged );
@@ -249,6 +256,28 @@ namespace bc
             finally
             {
                 mReceivingUpdate = false;
+            }
+        }
+
+        /// <summary>
+        /// The route's colour (stored at +72 of the route). An edit is written into the stored
+        /// route at once, when there is one.
+        /// </summary>
+        public unsafe gdb.Color_t Color
+        {
+            get { return mColor; }
+            set
+            {
+                if ( value != mColor )
+                {
+                    mColor = value;
+                    gdb.Route_t* lRoute = ( !mReceivingUpdate && Id != null ) ? Module1.FindRoute( Id ) : null;
+                    if ( lRoute != null )
+                    {
+                        Module1.SetRouteColor( lRoute, &value );
+                    }
+                    raise_Changed( ColorChanged );
+                }
             }
         }
 
@@ -344,6 +373,7 @@ namespace bc
         private string mNotes;
         private List<string> mLinks;
         private int mProfileId;
+        private gdb.Color_t mColor;
         private List<RouteWaypointTag_t> mViaPoints;
         private bool mReceivingUpdate;
 
