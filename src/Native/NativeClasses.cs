@@ -190,7 +190,7 @@ namespace Native {
 
 
 namespace bc {
-	internal abstract class TideCurrentTag_t : TideCurrentTagIntf_t, IDisposable {
+	internal abstract partial class TideCurrentTag_t : TideCurrentTagIntf_t, IDisposable {
 		[SuppressMessage("Microsoft.MSInternal", "CA908:AvoidTypesThatRequireJitCompilationInPrecompiledAssemblies", Justification = "Native code.")]
 		private void Reset_() {
 		}
@@ -211,6 +211,10 @@ namespace bc {
 		public virtual unsafe Globals.Time_t* SelectedTime {
 			get {
 				return Native.NativeCalculatedTimeHandle.op_PointerDereference(mSelectedTime);
+			}
+			set {
+				// The tag keeps its own copy of the time (Time_t is one 32-bit value).
+				*(int*)Native.NativeCalculatedTimeHandle.op_PointerDereference(mSelectedTime) = *(int*)value;
 			}
 		}
 

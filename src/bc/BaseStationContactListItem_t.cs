@@ -4,7 +4,7 @@ namespace bc
     using System.Windows.Forms;
     using Native;
 
-    internal class BaseStationContactListItem_t : ListViewItem, IDisposable
+    internal partial class BaseStationContactListItem_t : ListViewItem, IDisposable
     {
         private unsafe void ReleaseSnapshot()
         {

@@ -99,6 +99,82 @@ internal class BaseStationContactsListCache_t : IDisposable
     return null;
   }
 
+  /// <summary>
+  /// Refills the cache with the contacts of the selected base station GPS (none when another
+  /// group is selected); the display handlers are told before and after.
+  /// </summary>
+  public unsafe void Fill()
+  {
+    if (BeforeDisplayCacheChanged != null)
+    {
+      BeforeDisplayCacheChanged();
+    }
+
+    foreach (BaseStationContactListItem_t item in mCache)
+    {
+      item.Dispose();
+    }
+    mCache.Clear();
+
+    BaseStationGps_t gps = Module1.GetSelection().SelectedDisplayGroup() as BaseStationGps_t;
+    if (gps != null)
+    {
+      AddItems(gps.Contacts());
+    }
+
+    if (DisplayCacheChanged != null)
+    {
+      DisplayCacheChanged();
+    }
+  }
+
+  public BaseStationContactListItem_t GetItem(int aIndex)
+  {
+    return mCache[aIndex];
+  }
+
+  /// <summary>
+  /// Adds an item for each contact of the list that the cache does not hold yet (by name).
+  /// </summary>
+  public unsafe void AddItems(NativeStd.ContactSnapshotList* aContacts)
+  {
+    foreach (IntPtr snapshot in Module1.GetContactSnapshots(aContacts))
+    {
+      bsm.ContactSnapshot_t* contact = (bsm.ContactSnapshot_t*)snapshot;
+      if (Find(&contact->mWptIdent) == null)
+      {
+        mCache.Add(new BaseStationContactListItem_t(contact));
+      }
+    }
+  }
+
+  /// <summary>
+  /// Drops the items of the contacts of the list (by name).
+  /// </summary>
+  public unsafe void RemoveItems(NativeStd.ContactSnapshotList* aContacts)
+  {
+    foreach (IntPtr snapshot in Module1.GetContactSnapshots(aContacts))
+    {
+      BaseStationContactListItem_t item = Find(&((bsm.ContactSnapshot_t*)snapshot)->mWptIdent);
+      if (item != null)
+      {
+        mCache.Remove(item);
+        item.Dispose();
+      }
+    }
+  }
+
+  /// <summary>
+  /// Refreshes the columns of every item from its contact, in the current units.
+  /// </summary>
+  public void UpdateItems()
+  {
+    foreach (BaseStationContactListItem_t item in mCache)
+    {
+      item.Update();
+    }
+  }
+
   #endregion Public - Methods
 
 

@@ -13,7 +13,7 @@ namespace bc
 {
 	internal partial class BaseStationContactsList_t : System.Windows.Forms.ListView
 	{
-        public BaseStationContactsList_t() : base()
+        public unsafe BaseStationContactsList_t() : base()
 		{
             // mHeader must exist before InitializeComponent and Restore, since Restore uses the
             // columns and saved layout.

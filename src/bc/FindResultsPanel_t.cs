@@ -359,6 +359,18 @@ namespace bc
             mBackPictureBox.Image = mBackImage;
         }
 
+        /// <summary>
+        /// Disposes the components the designer made (menu, tool tip).
+        /// </summary>
+        private void ReleaseManagedResources()
+        {
+            if (components != null)
+            {
+                components.Dispose();
+                components = null;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -556,7 +568,7 @@ namespace bc
 
                 switch (mSearchType)
                 {
-                    case SearchType_t.ePOI:
+                    case SearchType_t.ePoint:
                         mPoiFilterPanel.Visible = true;
                         mPoiFilterPanel.Filter = value;
                         mAdventureFilterPanel.Visible = false;

@@ -25,6 +25,142 @@ namespace bc
         private bool mSendActiveRouteSubselectionEvents;
         private bool mIgnoreUpdates;
 
+        /// <summary>
+        /// Shows the legs of the route plan, with the columns of the given view. If a setup step
+        /// throws, the partly built control is disposed.
+        /// </summary>
+        public MarineRoutePlanningTab_t(RoutePlan_t aRoutePlan, PlanView_t aPlanView)
+        {
+            bool succeeded = false;
+            try
+            {
+                this.InitializeComponent();
+                this.mController = new MarineRoutePlanningController_t(aRoutePlan);
+                this.mPlanView = aPlanView;
+                this.SetupContextMenu();
+
+                this.mLegsList.View = System.Windows.Forms.View.Details;
+                this.mLegsList.FullRowSelect = true;
+                this.mLegsList.AddingListViewSubItem += this.HandleAddingSubItem;
+                this.mLegsList.BindingStarting += this.HandleBindingStarting;
+                this.mLegsList.BindingComplete += this.HandleBindingComplete;
+                this.AddLegColumn("FuelInTankAtStartString", "Fuel at Departure");
+                this.AddLegColumn("FuelInTankAtEndString", "Fuel at Arrival");
+                this.AddLegColumn("DepartureTimeString", "Departure");
+                this.AddLegColumn("SpeedString", "Speed");
+
+                this.mLegsBindingSource = new BindingSource(this.components);
+                this.mLegsBindingSource.DataSource = this.MakeLegs();
+                this.mLegsList.DataSource = this.mLegsBindingSource;
+
+                this.mBoatsList.SelectBoat(aRoutePlan.CurrentBoatId);
+                this.mBoatsList.BoatChanged += this.HandleBoatChanged;
+                Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged += new ActiveDataEventHandler_t(this.HandleActiveRouteSubSelectionChanged);
+                this.mSendActiveRouteSubselectionEvents = true;
+                succeeded = true;
+            }
+            finally
+            {
+                if (!succeeded)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A leg runs from each stop to the next.
+        /// </summary>
+        private BindingList<RoutePlanningLeg_t> MakeLegs()
+        {
+            BindingList<RoutePlanningLeg_t> legs = new BindingList<RoutePlanningLeg_t>();
+            BindingList<RoutePlanningWaypoint_t> stops = this.mController.RoutePlan.RoutePlanningWaypointCollection;
+            for (int i = 0; i + 1 < stops.Count; i++)
+            {
+                legs.Add(new RoutePlanningLeg_t(stops[i], stops[i + 1]));
+            }
+            return legs;
+        }
+
+        private void AddLegColumn(string aPropertyName, string aResourceName)
+        {
+            ColumnHeader header = new ColumnHeader();
+            header.Name = aPropertyName;
+            header.Text = Module1.GetResManager().GetString(aResourceName);
+            this.mLegsList.Columns.Add(header);
+        }
+
+        /// <summary>
+        /// The boat chosen in the list plans the route.
+        /// </summary>
+        private void HandleBoatChanged(object aSender, EventArgs aArgs)
+        {
+            if (this.mIgnoreUpdates || this.mBoatsList.SelectedBoat == null)
+            {
+                return;
+            }
+            this.mIgnoreUpdates = true;
+            try
+            {
+                this.mController.RoutePlan.CurrentBoatId = this.mBoatsList.SelectedBoat.BoatId;
+            }
+            finally
+            {
+                this.mIgnoreUpdates = false;
+            }
+        }
+
+        /// <summary>
+        /// Selects the legs inside the active route's sub-selection (leg i runs from stop i to
+        /// stop i + 1), without pushing them back to the map.
+        /// </summary>
+        private void GetActiveRouteSubselection()
+        {
+            int[] stops = this.mController.GetActiveRouteSubselection();
+            bool sendEvents = this.mSendActiveRouteSubselectionEvents;
+            this.mSendActiveRouteSubselectionEvents = false;
+            this.mLegsList.BeginUpdate();
+            try
+            {
+                this.mLegsList.SelectedIndices.Clear();
+                for (int i = 0; i + 1 < stops.Length; i++)
+                {
+                    if (stops[i] < this.mLegsList.Items.Count)
+                    {
+                        this.mLegsList.Items[stops[i]].Selected = true;
+                    }
+                }
+            }
+            finally
+            {
+                this.mLegsList.EndUpdate();
+                this.mSendActiveRouteSubselectionEvents = sendEvents;
+            }
+        }
+
+        /// <summary>
+        /// Shows the planned route on the map.
+        /// </summary>
+        private unsafe void ZoomToSelection()
+        {
+            Module1.GetSelection().Set(this.mController.RoutePlan.RouteTag.Id);
+            Module1.GetUserDataEditor().ZoomToSelection();
+        }
+
+        /// <summary>
+        /// Stops following the active route and the boat list, and disposes the components the
+        /// designer made.
+        /// </summary>
+        private void azlg()
+        {
+            Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(this.HandleActiveRouteSubSelectionChanged);
+            this.mBoatsList.BoatChanged -= this.HandleBoatChanged;
+            if (this.components != null)
+            {
+                this.components.Dispose();
+            }
+        }
+
         private void InitializeComponent()
         {
             TableLayoutPanel theMainLayout;

@@ -166,7 +166,7 @@ namespace bc
         /// An active route takes precedence over an active track. When neither is known this
         /// returns null, which DirectionsArePresent then reports as false.
         /// </summary>
-        private TurnDirectionsPrinter_t MakeTurnDirectionsPrinter()
+        private unsafe TurnDirectionsPrinter_t MakeTurnDirectionsPrinter()
         {
             TurnDirectionsPrinter_t turnDirectionsPrinter = null;
             TrackTag_t trackTag;
@@ -175,14 +175,14 @@ namespace bc
             trackTag = null;
             turnDirectionsPrinter = null;
 
-            if (RouteMgrIntf_t.TheRouteMgr().ActiveRouteIsKnown())
+            if (Module1.GetActiveDataInstance().ActiveRouteIsKnown())
             {
-                routeTag = RouteTag_t.Route(RouteMgrIntf_t.TheRouteMgr().ActiveRouteId());
+                routeTag = RouteTag_t.Route(Module1.GetActiveDataInstance().ActiveRouteId());
                 turnDirectionsPrinter = new TurnDirectionsPrinterRoute_t(routeTag);
             }
-            else if (RouteMgrIntf_t.TheRouteMgr().ActiveTrackIsKnown())
+            else if (Module1.GetActiveDataInstance().ActiveTrackIsKnown())
             {
-                trackTag = TrackTag_t.Track(RouteMgrIntf_t.TheRouteMgr().ActiveTrackId());
+                trackTag = TrackTag_t.Track(Module1.GetActiveDataInstance().ActiveTrackId());
                 turnDirectionsPrinter = new TurnDirectionsPrinterTrack_t(trackTag);
             }
 

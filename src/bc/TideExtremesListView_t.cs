@@ -69,6 +69,42 @@ namespace bc
 		}
 
 
+		/// <summary>
+		/// Lists a tide's extremes: date, type and height.
+		/// </summary>
+		public unsafe void Display(TideTag_t aTideTag)
+		{
+			Fill(new ColumnHeader[] { mDateHeader, mTypeHeader, mHeightHeader }, Module1.GetTideExtremeRows(aTideTag.TideStats));
+		}
+
+		/// <summary>
+		/// Lists a current's extremes: date, type, speed and angle.
+		/// </summary>
+		public unsafe void Display(CurrentTag_t aCurrentTag)
+		{
+			Fill(new ColumnHeader[] { mDateHeader, mTypeHeader, mSpeedHeader, mAngleHeader }, Module1.GetCurrentExtremeRows(aCurrentTag.CurrentStats));
+		}
+
+		private void Fill(ColumnHeader[] aColumns, string[][] aRows)
+		{
+			this.BeginUpdate();
+			try
+			{
+				this.Items.Clear();
+				this.Columns.Clear();
+				this.Columns.AddRange(aColumns);
+				foreach (string[] lRow in aRows)
+				{
+					this.Items.Add(new ListViewItem(lRow));
+				}
+				this.AutoResizeColumns(this.Items.Count > 0 ? ColumnHeaderAutoResizeStyle.ColumnContent : ColumnHeaderAutoResizeStyle.HeaderSize);
+			}
+			finally
+			{
+				this.EndUpdate();
+			}
+		}
+
         #endregion // Public Interface
 
         #region Private Helper Methods

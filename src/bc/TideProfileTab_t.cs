@@ -44,6 +44,23 @@ namespace bc
             mTideGraphControl.HideSpecifiedSelection();
         }
 
+        /// <summary>
+        /// Shows the profile of aTideCurrentTag, with the marker of the selected time when
+        /// aShowSelectedTime is set.
+        /// </summary>
+        public void Display(TideCurrentTagIntf_t aTideCurrentTag, bool aShowSelectedTime)
+        {
+            mTideGraphControl.Display(aTideCurrentTag);
+            if (aShowSelectedTime)
+            {
+                ShowSelectedTime();
+            }
+            else
+            {
+                HideSelectedTime();
+            }
+        }
+
 		#region Class Constructor and Destructor
 
 		/// <summary>

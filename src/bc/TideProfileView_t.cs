@@ -12,6 +12,52 @@ namespace bc
 	{
 		private readonly Native.ProfilePlotHandle mProfilePlot;
 
+		private TideCurrentTagIntf_t mTideCurrentTag;
+
+		private bool mShowSpecifiedSelection;
+
+		public TideProfileView_t()
+		{
+			mProfilePlot = new Native.ProfilePlotHandle();
+			mShowSpecifiedSelection = true;
+			this.DoubleBuffered = true;
+		}
+
+		/// <summary>
+		/// Shows the profile of aTideCurrentTag's statistics.
+		/// </summary>
+		public void Display(TideCurrentTagIntf_t aTideCurrentTag)
+		{
+			mTideCurrentTag = aTideCurrentTag;
+			this.Invalidate();
+		}
+
+		/// <summary>
+		/// Shows the marker of the tag's selected time on the profile.
+		/// </summary>
+		public void ShowSpecifiedSelection()
+		{
+			mShowSpecifiedSelection = true;
+			this.Invalidate();
+		}
+
+		public void HideSpecifiedSelection()
+		{
+			mShowSpecifiedSelection = false;
+			this.Invalidate();
+		}
+
+		/// <summary>
+		/// The whole client area is painted here: the plot's background; the profile and the
+		/// selected time's marker come from the tag's statistics, of which the prediction engine
+		/// computes none here, so the profile stays empty.
+		/// </summary>
+		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+		{
+			e.Graphics.Clear(this.BackColor);
+			base.OnPaint(e);
+		}
+
 		
 
 		/// <summary>

@@ -5,6 +5,29 @@ namespace bc
     internal class TideTag_t : TideCurrentTag_t
     {
         /// <summary>
+        /// A tag for the tide station aStation, which it takes over; no statistics until
+        /// StatsUpdate.
+        /// </summary>
+        public unsafe TideTag_t(mpl.TideCurrentStationIntf_t* aStation)
+            : base(aStation)
+        {
+            mTideStats = new Native.NativeWrapper();
+        }
+
+        /// <summary>
+        /// The start of the station's day that holds aTime.
+        /// </summary>
+        public override unsafe Globals.Time_t* this[Globals.Time_t* aTime]
+        {
+            get { return Module1.GetTideStartDate(Station, UserUtcOffset, aTime); }
+        }
+
+        protected override unsafe void UpdateStats(Globals.Time_t* aStartTime, int aNumDays, int aSamplesPerHour)
+        {
+            mTideStats.Reset(Module1.CalculateTideStats(Station, UserUtcOffset, aStartTime, aNumDays, aSamplesPerHour));
+        }
+
+        /// <summary>
         /// Gets a pointer to the TideStats_t being used by this object.
         /// </summary>
         public unsafe cel.TideStats_t* TideStats

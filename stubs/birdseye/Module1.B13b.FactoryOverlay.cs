@@ -1,8 +1,12 @@
-// Stands in for the native BirdsEye imagery engine's overlay making: the estimates of an area's
-// tiles, file size and area that come with the tile metadata of the imagery service, the overlay
-// (JNX file) the factory builds from them, adding it to the database, sending it to a device, and
-// showing its area on the map. No tile metadata is ever fetched here (no web service is reached),
-// so nothing is estimated, no overlay is made, added or sent, and the map does not move.
+// Stands in for the native BirdsEye imagery engine beyond the overlay factory's session
+// (Module1.OverlayFactory.cs): the estimates of an area's tiles, file size and area that come with
+// the tile metadata of the imagery service, the overlay (JNX file) the factory builds from them,
+// adding it to the database, sending it to a device, showing its area on the map, the providers'
+// web pages, credit refunds, and what the engine stores with a downloaded overlay (its images'
+// size, the provider's copyright). No tile metadata or provider list is ever fetched here (no web
+// service is reached) and the database stand-in stores no BirdsEye overlays, so nothing is
+// estimated, made, added, sent or refunded, no link or copyright is known and the map does not
+// move. The overlay-info count is plain container arithmetic on the program's own vector.
 
 unsafe internal partial class Module1
 {
