@@ -8,5 +8,5 @@ namespace adv
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
-    internal struct Adventure_t { }
+    internal partial struct Adventure_t { }
 }

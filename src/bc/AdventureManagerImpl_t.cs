@@ -7,7 +7,7 @@ namespace bc
     /// none of its fields; Size holds its first 32-bit slot.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal unsafe struct AdventureManagerImpl_t
+    internal unsafe partial struct AdventureManagerImpl_t
     {
     }
 }

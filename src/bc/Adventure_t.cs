@@ -124,7 +124,7 @@ namespace bc
             base.InitiateSendTransfer(aUIEvents);
             // Under the group root, completion comes from the parent's send events; otherwise this
             // group drives its own progress control.
-            if (this.DescendsFrom(GroupRoot.Instance().Group))
+            if (this.DescendsFrom(Module1.GetDeviceManager().Group))
             {
                 this.Parent.SendFinished += this.HandleSendFinished;
                 this.Parent.SendFinishedWithError += this.HandleSendFinishedWithError;
@@ -139,7 +139,7 @@ namespace bc
                 }
                 else
                 {
-                    this.ProgressControl = new ProgressControl_t(aUIEvents, (AbortIntf_t*)Std.GlobalAbortControl(), (ProgressControl_t.Listener_t)this);
+                    this.ProgressControl = new ProgressControl_t(aUIEvents, (AbortIntf_t*)Module1.GetNoAbortHandler(), (ProgressControl_t.Listener_t)this);
 
                     this.ProgressControl.ValueChanged += this.HandleProgressValueChanged;
                 }
@@ -152,6 +152,15 @@ namespace bc
             get
             {
                 return this.mDataStore.Get();
+            }
+        }
+
+        public override Boolean CanSendDataTo
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return true;
             }
         }
 

@@ -52,6 +52,18 @@ namespace bc
         #endregion
 
         #region Constructors
+        /// <summary>
+        /// Builds the panel for the point search; the find view sets the filter it shows. The back
+        /// button shows its resource image, and the same image while the mouse is over it.
+        /// </summary>
+        public FindResultsPanel_t()
+        {
+            InitializeComponent();
+            mSearchType = SearchType_t.ePoint;
+            mSearchText = string.Empty;
+            mBackImage = mBackPictureBox.Image;
+            mBackHighlightImage = mBackPictureBox.Image;
+        }
         #endregion
 
         #region Methods

@@ -53,6 +53,9 @@ namespace bc
                 this.mLegsBindingSource.DataSource = this.MakeLegs();
                 this.mLegsList.DataSource = this.mLegsBindingSource;
 
+                aRoutePlan.RoutePlanningWaypointCollection.ListChanged += this.HandleStopsChanged;
+
+                this.mBoatsList.Resume();
                 this.mBoatsList.SelectBoat(aRoutePlan.CurrentBoatId);
                 this.mBoatsList.BoatChanged += this.HandleBoatChanged;
                 Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged += new ActiveDataEventHandler_t(this.HandleActiveRouteSubSelectionChanged);
@@ -80,6 +83,14 @@ namespace bc
                 legs.Add(new RoutePlanningLeg_t(stops[i], stops[i + 1]));
             }
             return legs;
+        }
+
+        /// <summary>
+        /// The stops changed: the legs are made again from them.
+        /// </summary>
+        private void HandleStopsChanged(object aSender, ListChangedEventArgs aArgs)
+        {
+            this.mLegsBindingSource.DataSource = this.MakeLegs();
         }
 
         private void AddLegColumn(string aPropertyName, string aResourceName)
@@ -154,7 +165,9 @@ namespace bc
         private void azlg()
         {
             Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(this.HandleActiveRouteSubSelectionChanged);
+            this.mController.RoutePlan.RoutePlanningWaypointCollection.ListChanged -= this.HandleStopsChanged;
             this.mBoatsList.BoatChanged -= this.HandleBoatChanged;
+            this.mBoatsList.Suspend();
             if (this.components != null)
             {
                 this.components.Dispose();

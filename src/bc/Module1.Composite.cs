@@ -118,6 +118,15 @@ namespace bc
             }
         }
         /// <summary>
+        /// The destructor's step before the handles go: pending transfer tasks are aborted, as the
+        /// other device classes do.
+        /// </summary>
+        private void bbvj()
+        {
+            AbortPendingTasks();
+        }
+
+        /// <summary>
         /// Disposes in a fixed order: bbvj first, then the base class, then the owned members in
         /// reverse order of declaration, ending with mDeviceObserver. Each step sits in the finally
         /// of the one before, so an exception from one member still lets every later member be
@@ -841,6 +850,67 @@ namespace bc
         {
             base.Close();
         }
+        /// <summary>
+        /// A waypoint dropped on the start or the destination panel (from a list, or a find result
+        /// that a waypoint is stored for) becomes that end of the route; once both ends are there
+        /// the route between them is made in the selected group and the dialog closes.
+        /// </summary>
+        private unsafe void HandleDragDrop(object aSender, DragEventArgs aArgs)
+        {
+            gdb.WaypointId_t* waypointId = null;
+            string name = null;
+            DisplayGroupDataDragDrop_t groupData = aArgs.Data.GetData(typeof(DisplayGroupDataDragDrop_t)) as DisplayGroupDataDragDrop_t;
+            FindResultsDragDropData_t findData = aArgs.Data.GetData(typeof(FindResultsDragDropData_t)) as FindResultsDragDropData_t;
+            if (groupData != null)
+            {
+                foreach (NamedIntf_t item in groupData.UserDataList)
+                {
+                    WaypointTag_t waypoint = item as WaypointTag_t;
+                    if (waypoint != null)
+                    {
+                        waypointId = waypoint.Id;
+                        name = waypoint.Name;
+                        break;
+                    }
+                }
+            }
+            else if (findData != null && findData.FindResults.Count > 0 && !(findData.FindResults[0] is TrailResult_t))
+            {
+                waypointId = Module1.CreateWaypointFromFindResult(findData.FindResults[0].Result);
+                name = findData.FindResults[0].Name;
+            }
+            if (waypointId == null)
+            {
+                return;
+            }
+            if (aSender == this.mStartPointPanel)
+            {
+                this.mStartWaypointId = waypointId;
+                this.mDragStartBottomLabel.Text = name;
+            }
+            else
+            {
+                this.mEndWaypointId = waypointId;
+                this.mDragEndBottomLabel.Text = name;
+            }
+            if (this.mStartWaypointId != null && this.mEndWaypointId != null &&
+                Module1.CreateRouteBetweenWaypoints(this.mStartWaypointId, this.mEndWaypointId, this.mDisplayGroup))
+            {
+                base.Close();
+            }
+        }
+
+        /// <summary>
+        /// Disposes the components the designer made.
+        /// </summary>
+        private void bcki()
+        {
+            if (this.components != null)
+            {
+                this.components.Dispose();
+            }
+        }
+
         private void InitializeComponent()
         {
             ComponentResourceManager componentResourceManager = null;

@@ -21,6 +21,78 @@ namespace bc
         private static readonly string mCachePath = XmlUtility_t.cSettingsPath;
 
         /// <summary>
+        /// The layout of the cache file; a file of another version is built again.
+        /// </summary>
+        public const int cCurrentVersion = 1;
+
+        /// <summary>
+        /// A cache of the searchable features of a product, made from the product's data.
+        /// </summary>
+        public ProductDataCache_t(uint aProductId, System.Collections.Generic.List<uint> aPointFeatures, System.Collections.Generic.List<uint> aAreaFeatures)
+        {
+            mProductId = aProductId;
+            mVersion = cCurrentVersion;
+            mSupportedPointFeatures = aPointFeatures;
+            mSupportedAreaFeatures = aAreaFeatures;
+            mSuccessfulCreation = true;
+        }
+
+        /// <summary>
+        /// Reads the cache of the product from its file; null when there is no file, it cannot be
+        /// read, or it is of another version or product.
+        /// </summary>
+        public static ProductDataCache_t Load(uint aProductId)
+        {
+            string lFilename = Filename(aProductId);
+            if (!System.IO.File.Exists(lFilename))
+            {
+                return null;
+            }
+            try
+            {
+                using (System.IO.FileStream lStream = System.IO.File.OpenRead(lFilename))
+                {
+                    ProductDataCache_t lCache = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(lStream) as ProductDataCache_t;
+                    if (lCache == null || lCache.mProductId != aProductId || lCache.mVersion != cCurrentVersion || !lCache.InternallyValid)
+                    {
+                        return null;
+                    }
+                    return lCache;
+                }
+            }
+            catch (System.Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Writes the cache to the product's file, when it was made completely; a cache that could
+        /// not be written is made again next time.
+        /// </summary>
+        public void Save()
+        {
+            if (!mSuccessfulCreation || !InternallyValid)
+            {
+                return;
+            }
+            try
+            {
+                System.IO.Directory.CreateDirectory(mCachePath);
+                using (System.IO.FileStream lStream = System.IO.File.Create(Filename(mProductId)))
+                {
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(lStream, this);
+                }
+            }
+            catch (System.IO.IOException)
+            {
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+            }
+        }
+
+        /// <summary>
         /// One cache file per product id in the settings folder, e.g. id 1234 gives
         /// "mdcache1234.bin".
         /// </summary>

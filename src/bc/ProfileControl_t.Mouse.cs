@@ -32,6 +32,17 @@ namespace bc
         }
 
         /// <summary>
+        /// The background is not erased before (OnPaintBackground): the plot's area is cleared
+        /// to white here. The plot itself is drawn by the plot library's renderer
+        /// (RenderProfile/RenderOther over a gdi.RenderIntf_t), which draws nothing here.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            e.Graphics.Clear(System.Drawing.Color.White);
+            base.OnPaint(e);
+        }
+
+        /// <summary>
         /// A click puts the keys on the profile.
         /// </summary>
         protected virtual void HandleMouseClick(object sender, MouseEventArgs e)

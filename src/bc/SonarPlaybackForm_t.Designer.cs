@@ -8,7 +8,7 @@ using Global = global::Module1;
 
 namespace bc
 {
-    internal class SonarPlaybackForm_t : UserControl
+    internal partial class SonarPlaybackForm_t : UserControl
     {
         private TableLayoutPanel mSeekLayout;
         private Button_t mDecreaseSpeedButton;

@@ -5,7 +5,7 @@ namespace bc
   /// <summary>
   /// Handlers receive a pointer and must run in an unsafe context.
   /// </summary>
-  internal unsafe delegate void AdventureEventHandler_t( AdventureId_t* aId );
+  internal unsafe delegate void AdventureEventHandler_t( Id_t* aId );
 
   /// <summary>
   /// Implementers raise one of these events when an adventure is added, deleted, renamed or

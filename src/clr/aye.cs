@@ -38,6 +38,14 @@ namespace clr
         }
 
         /// <summary>
+        /// True when the handle holds nothing.
+        /// </summary>
+        public unsafe bool op_LogicalNot()
+        {
+            return mPtr == null;
+        }
+
+        /// <summary>
         /// Frees the held object and leaves the handle empty.
         /// </summary>
         public unsafe void Reset()

@@ -32,6 +32,14 @@ namespace clr
             return aHandle.mPtr;
         }
 
+        /// <summary>
+        /// The held pointer, or null when the handle is empty.
+        /// </summary>
+        public unsafe gdx.AdventureListInfo_t* Get()
+        {
+            return mPtr;
+        }
+
         private unsafe void Free()
         {
             if ( mPtr != null )

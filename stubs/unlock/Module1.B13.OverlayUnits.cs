@@ -1,4 +1,4 @@
-// Stands in for the native unlock check of BirdsEye (JNX) overlays: whether an overlay's unlock
+// Stands in for the native unlock and purchase checks of BirdsEye (JNX) overlays: whether an overlay's unlock
 // covers a given unit (a GPS device by its unit id). Unlocks are purchases and this stand-in
 // holds none, so it always refuses: every overlay counts as locked on every unit.
 
@@ -33,4 +33,13 @@ unsafe internal partial class Module1
     /// The units an overlay is unlocked for: none, as no unlock is ever granted.
     /// </summary>
     internal static System.Collections.Generic.List<uint> GetJnxOverlayUnlockedUnits(gdb.JnxOverlayDataId_t* aOverlay) => new System.Collections.Generic.List<uint>();
+}
+
+unsafe internal partial class Module1
+{
+    /// <summary>
+    /// Whether a stored overlay was bought a la carte; the database stand-in keeps no purchase
+    /// records (see AreAllALaCarteOverlays), so none was.
+    /// </summary>
+    internal static bool IsJnxOverlayALaCarte(gdb.JnxOverlayDataId_t* aOverlay) => false;
 }
