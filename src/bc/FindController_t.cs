@@ -382,7 +382,7 @@ namespace bc
 			MarkAllDirty();
 			// The options page and the empty view have no results panel, so the search goes back
 			// to the last results view. Anything but detailed goes to top.
-			if (FindViewType == FindViewType_t.eNone || FindViewType == FindViewType_t.eOptions)
+			if (FindViewType == FindViewType_t.eUninitialized || FindViewType == FindViewType_t.eOptions)
 			{
 				if (mPreviousViewType == FindViewType_t.eDetailed)
 				{
@@ -421,12 +421,12 @@ namespace bc
 		{
 		}
 
-		public virtual unsafe void TrailFound(Globals.NativeTrailResult* aTrailResult)
+		public virtual unsafe void TrailFound(Globals.TrailResult* aTrailResult)
 		{
 			FindResults_t results = GetResultList(SearchType_t.eNamedTrail);
 			// Insert returns -1 when the result is not kept. Otherwise it returns the sorted
 			// position, which decides if the result is visible.
-			int insertIndex = results.Insert(new TrailResult_t(Module1.ReleaseTrailResult(aTrailResult)));
+			int insertIndex = results.Insert(new TrailResult_t(Module1.ReleaseTrailResult((Globals.TrailResultRef*)aTrailResult)));
 			if (insertIndex != -1)
 			{
 				DisplayNewResult(results, insertIndex);

@@ -44,7 +44,7 @@ namespace bc
 			mTrailOutlines = new Dictionary<ToolOverlayIntf_t, TrailIntf_t>();
 			mAdventureTrailOutlines = new Dictionary<ToolOverlayIntf_t, TrailIntf_t>();
 			mResultMarkers = new Dictionary<SearchType_t, Dictionary<int, Dictionary<ToolOverlayIntf_t, WorldOverlayIntf_t>>>();
-			mTypeImageCache = new NativeHandleOwner2((NativeHandle*)null);
+			mTypeImageCache = new NativeHandleOwner2(null);
 		}
 
 		//--------------------------------------------------------------

@@ -392,6 +392,138 @@ namespace bc
       ShowProperties() ;
       }
 
+   /// <summary>
+   /// The results of the selected items, in list order.
+   /// </summary>
+   List<FindResult_t>
+   SelectedResults
+      (
+      )
+      {
+      List<FindResult_t> results = new List<FindResult_t>() ;
+      foreach ( ListViewItem item in SelectedItems )
+         {
+         FindResult_t result = item.Tag as FindResult_t ;
+         if ( result != null )
+            {
+            results.Add( result ) ;
+            }
+         }
+      return results ;
+      }
+
+   /// <summary>
+   /// Stores a waypoint for each selected result (a named trail has no single position) and
+   /// selects the stored waypoints.
+   /// </summary>
+   unsafe void
+   CreateWaypoints
+      (
+      )
+      {
+      bool first = true ;
+      foreach ( FindResult_t result in SelectedResults() )
+         {
+         if ( result is TrailResult_t || result.Result == null )
+            {
+            continue ;
+            }
+         gdb.WaypointId_t* id = Module1.CreateWaypointFromFindResult( result.Result ) ;
+         if ( id == null )
+            {
+            continue ;
+            }
+         if ( first )
+            {
+            Module1.GetSelection().Set( id ) ;
+            first = false ;
+            }
+         else
+            {
+            Module1.GetSelection().WaypointInsert( id ) ;
+            }
+         }
+      }
+
+   /// <summary>
+   /// Appends the one selected named trail to the active route; the same rule as the menu entry.
+   /// </summary>
+   unsafe void
+   AddNamedTrailToSelectedRoute
+      (
+      )
+      {
+      if ( SelectedItems.Count != 1 )
+         {
+         return ;
+         }
+      TrailResult_t trail = SelectedItems[ 0 ].Tag as TrailResult_t ;
+      if ( trail != null && Module1.GetUserDataEditor().CanAddNamedTrailToActiveRoute() )
+         {
+         Module1.AddNamedTrailToRoute( Module1.GetActiveDataInstance().ActiveRouteId(), trail.Trail ) ;
+         }
+      }
+
+   /// <summary>
+   /// Puts up the balloons of the selected results and brings them all into the map's view.
+   /// </summary>
+   protected override unsafe
+   void
+   ShowOnMap
+      (
+      )
+      {
+      List<PositionTag_t> positions = new List<PositionTag_t>() ;
+      foreach ( FindResult_t result in SelectedResults() )
+         {
+         result.CreateMarker() ;
+         result.Marker.ShowPopup() ;
+         geo.Position_t* position = result.Result != null ? Module1.FindResultPosition( result.Result ) : null ;
+         if ( position != null )
+            {
+            positions.Add( new PositionTag_t( position ) ) ;
+            }
+         }
+      if ( positions.Count > 0 )
+         {
+         Module1.ShowPositionsOnMap( positions, true ) ;
+         }
+      }
+
+   /// <summary>
+   /// Shows the properties of the one selected result.
+   /// </summary>
+   protected override
+   void
+   ShowProperties
+      (
+      )
+      {
+      if ( SelectedItems.Count == 1 )
+         {
+         FindResult_t result = SelectedItems[ 0 ].Tag as FindResult_t ;
+         if ( result != null )
+            {
+            result.DisplayProperties() ;
+            }
+         }
+      }
+
+   /// <summary>
+   /// Prints the map around the selected results with them marked.
+   /// </summary>
+   void
+   PrintSelected
+      (
+      )
+      {
+      List<FindResult_t> results = SelectedResults() ;
+      if ( results.Count > 0 )
+         {
+         Module1.PrintFindResults( results ) ;
+         }
+      }
+
    protected override
    void
    Dispose

@@ -15,7 +15,23 @@ namespace bc {
 	/// them 1..n and raises events for the dialog and list.
 	/// </summary>
 	internal class FindTrailController_t : Singleton_t<FindTrailController_t>, FinderClientInf_t, IDisposable {
+		/// <summary>
+		/// An empty result list and no map views yet (Initialize hands them over). The nearest
+		/// trail finder that reports to this controller is the find engine's; its holder stays
+		/// empty.
+		/// </summary>
+		private FindTrailController_t() {
+			mResults = new List<FindResult_t>();
+			mViews = new List<ToolOverlayControl_t>();
+			mNearestFinder = new NamedTrailFinderPtr_t();
+		}
+
+		/// <summary>
+		/// Disposes the results held (their markers go with them).
+		/// </summary>
 		void _clean_up_() {
+			CSharpImports.ClearFindResults(mResults);
+			mResults.Clear();
 		}
 
 		public void Initialize(List<ToolOverlayControl_t> aViews) {

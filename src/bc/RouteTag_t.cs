@@ -11,7 +11,7 @@ namespace bc
     /// HandleRouteClear drop tags); edits made through the setters are saved to the database at
     /// once.
     /// </summary>
-    internal class RouteTag_t : NamedIntf_t, IDisposable
+    internal partial class RouteTag_t : NamedIntf_t, IDisposable
     {
         public event EventHandler NotesChanged;
         public event EventHandler LinksChanged;

@@ -3,8 +3,18 @@ using System.Windows.Forms;
 
 namespace bc
 {
-    internal class SaveBaseStationTracksConfirmationDialog_t : DontShowThisMessageAgainDialog_t
+    internal partial class SaveBaseStationTracksConfirmationDialog_t : DontShowThisMessageAgainDialog_t
 	{
+		/// <summary>
+		/// Asks with Yes and No whether to save the contacts of the base station aDeviceName.
+		/// </summary>
+		public SaveBaseStationTracksConfirmationDialog_t(Form aOwner, string aDeviceName)
+			: base(aOwner)
+		{
+			DisplayMode(System.Drawing.SystemIcons.Question, MessageBoxButtons.YesNo);
+			Label.Text = string.Format(Module1.GetResManager2().GetString("Save the contacts of the base station {0}?"), aDeviceName);
+		}
+
 		/// <summary>
 		/// The dialog is shown only while the user has not chosen to suppress it.
 		/// </summary>

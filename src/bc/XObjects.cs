@@ -99,7 +99,7 @@ namespace bc
     /// Holds the application data path and the image directories together, so a backup and its
     /// restore refer to the same set of locations.
     /// </summary>
-    internal class BackupRestore_t
+    internal partial class BackupRestore_t
     {
         private string mAppDataPath;
         private System.Collections.Specialized.StringCollection mImageDirectories;
