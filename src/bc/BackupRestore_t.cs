@@ -38,6 +38,8 @@ namespace bc
                     lFiles.AddRange(Directory.GetFiles(lDirectory, "*", SearchOption.AllDirectories));
             }
 
+            // A backup file written into one of these folders is not put into itself.
+            lFiles.Remove(Path.GetFullPath((string)e.Argument));
             using (BinaryWriter lWriter = new BinaryWriter(new GZipStream(File.Create((string)e.Argument), CompressionMode.Compress)))
             {
                 lWriter.Write(mcFileTag);

@@ -81,6 +81,15 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Hands over the map views on which the results are marked and the selected result is
+		/// outlined.
+		/// </summary>
+		public void Initialize(List<ToolOverlayIntf_t> aMapViews)
+		{
+			mMarkerController.Initialize(aMapViews);
+		}
+
+		/// <summary>
 		/// The find pane the controller fills.
 		/// </summary>
 		public FindView_t View
@@ -124,9 +133,9 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Searches again the stale result lists of the shown view's search types (all of them when
-		/// the text or the centre changed): their old results and markers go, then the engine
-		/// searches and reports.
+		/// Searches again the shown view's search types whose result lists are stale (in the top
+		/// view all of them; all, too, when the text or the centre changed): their old results and
+		/// markers go, then the engine searches and reports.
 		/// </summary>
 		private unsafe void StartSearch(bool aNearPosition)
 		{
@@ -147,7 +156,12 @@ namespace bc
 			}
 			else if (mViewType == FindViewType_t.eTop)
 			{
-				lFilters.AddRange(mTopSearchFilters.Values);
+				// the top panel starts every type's section afresh, so every type is searched
+				foreach (FindFilter_t lFilter in mTopSearchFilters.Values)
+				{
+					GetResultList(lFilter.SearchType).IsDirty = true;
+					lFilters.Add(lFilter);
+				}
 			}
 			lFilters.RemoveAll(vFilter => !GetResultList(vFilter.SearchType).IsDirty);
 			if (lFilters.Count == 0)

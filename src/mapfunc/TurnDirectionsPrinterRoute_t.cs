@@ -194,6 +194,16 @@ namespace mapfunc
 		}
 
 		/// <summary>
+		/// The plotter of the route's profile, sized to the profile rectangle; it stays empty when
+		/// no route is stored under the tag's id.
+		/// </summary>
+		protected override unsafe void GetProfilePlotter( ref clr.clb aClbPlotter, gdi.Rect_t aProfileRect )
+		{
+			gdb.Route_t* lRoute = Module1.FindRoute( mRouteTag.Id );
+			aClbPlotter = new clr.clb( lRoute != null ? Module1.CreateRouteProfilePlot( lRoute, &aProfileRect ) : null );
+		}
+
+		/// <summary>
 		/// This is where we draw the page.  The base class handles the decoration around the margins of the page
 		/// and we just provide a place to draw.  We layout each line in GetLineLayout, and then draw them in
 		/// PrintLine.  The starting number is controlled by the base class, since we may span more than one page.

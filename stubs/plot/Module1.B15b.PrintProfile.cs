@@ -1,7 +1,7 @@
-// Stands in for the plot library's elevation profile of a stored track on a printed page (the
-// profile that the turn-by-turn printouts show). The database stand-in stores no track points
-// (see stubs/gdb/Module1.F4.TrackReadings.cs), so there is no profile to plot: no plotter is made
-// and nothing is drawn.
+// Stands in for the plot library's elevation profile of a stored track or route on a printed
+// page (the profile that the turn-by-turn printouts show). The database stand-in stores no track
+// or route points (see stubs/gdb/Module1.F4.TrackReadings.cs), so there is no profile to plot: no
+// plotter is made and nothing is drawn.
 
 using System.Drawing;
 
@@ -11,6 +11,11 @@ unsafe internal partial class Module1
     /// A profile plotter of the track's points sized to aRect: none here.
     /// </summary>
     internal static bc.ProfilePlotBase_t* CreateTrackProfilePlot(gdb.Track_t* aTrack, gdi.Rect_t* aRect) => null;
+
+    /// <summary>
+    /// A profile plotter of the route's points sized to aRect: none here.
+    /// </summary>
+    internal static bc.ProfilePlotBase_t* CreateRouteProfilePlot(gdb.Route_t* aRoute, gdi.Rect_t* aRect) => null;
 
     /// <summary>
     /// Draws the plotter's profile into aArea of the page: nothing to draw here.
