@@ -957,7 +957,7 @@ internal partial class Module1
 
     internal static unsafe void ClearBckContainer(NativeStd.RecordNode* self)
     {
-        DestroyNativeString((NativeStd.NativeString*)self);
+        TidyNativeString((NativeStd.NativeString*)self);
     }
     #endregion
     #region Database_t

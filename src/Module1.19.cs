@@ -95,7 +95,7 @@ internal unsafe partial class Module1
     internal static void DestroyNodeStorage(NativeStd.MapNodeValue* value)
     {
         // Only the string member at value offset 4 needs destruction.
-        DestroyNativeString((NativeStd.NativeString*)((byte*)value + 4));
+        TidyNativeString((NativeStd.NativeString*)((byte*)value + 4));
     }
 
     internal static void ReleaseFinder(gdx.Finder_t* finder)

@@ -426,8 +426,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static gdb.Name_t* AssignName(gdb.Name_t* aThis, gdb.Name_t* _Right)
 	{
-		awoz((NativeStd.NativeString*)aThis, (NativeStd.NativeString*)_Right);
-		awoz((NativeStd.NativeString*)((byte*)aThis + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
+		CopyNativeStringValue((NativeStd.NativeString*)aThis, (NativeStd.NativeString*)_Right);
+		CopyNativeStringValue((NativeStd.NativeString*)((byte*)aThis + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
 		return aThis;
 	}
 

@@ -660,7 +660,7 @@ internal partial class Module1
 
 	internal static unsafe char* GetTempFileName(win.SmartTempFile_t* _This)
 	{
-		return awor((NativeStd.NativeString*)((byte*)_This + 8));
+		return GetNativeStringChars((NativeStd.NativeString*)((byte*)_This + 8));
 	}
 
 	internal static void ShowErrorMessage(Exception aException)

@@ -411,7 +411,7 @@ internal partial class Module1
 
    internal static unsafe void ClearAppName(doc.AppName_t* appName)
    {
-      DestroyNativeString((NativeStd.NativeString*)appName);
+      TidyNativeString((NativeStd.NativeString*)appName);
    }
 
    internal static unsafe void* DestroyAppNameIfOwned(doc.AppName_t* appName, uint flags)

@@ -54,7 +54,7 @@ internal partial class Module1
   {
     // Two spans count as equal when they differ by less than 0.0001. For example, 1.00005 and 1.0
     // compare equal, but 1.0002 and 1.0 do not.
-    return fabs(*(double*)lhs - *(double*)rhs) < 0.0001;
+    return System.Math.Abs(*(double*)lhs - *(double*)rhs) < 0.0001;
   }
 
   internal static unsafe bool AreTimeSpansDifferent(Globals.TimeSpan_t* lhs, Globals.TimeSpan_t* rhs)
@@ -108,7 +108,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyFontDescription(gdi.FontDescription_t* font)
   {
-    DestroyNativeString((NativeStd.NativeString*)font);
+    TidyNativeString((NativeStd.NativeString*)font);
   }
 
   /// <summary>
@@ -747,7 +747,7 @@ internal partial class Module1
   internal static unsafe Globals.RegionData* ClearRegionData(Globals.RegionData* data)
   {
     // Zeroes exactly 12 bytes, which is the whole of the region data block this routine covers.
-    memset((void*)data, 0, 12u);
+    FillMemory((void*)data, 0, 12u);
     return data;
   }
 

@@ -70,7 +70,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void ReleaseLabelText(mpl.ItemLabel_t* a) {
-    DestroyNativeString((NativeStd.NativeString*)((nint)a + 4));
+    TidyNativeString((NativeStd.NativeString*)((nint)a + 4));
   }
 
   internal static unsafe mpl.ItemLabel_t* GetIteratorLabel(NativeStd.LabelIterator* a) {

@@ -20,7 +20,7 @@ internal partial class Module1
     /// value.
     /// </summary>
     internal static unsafe NativeStd.RecordNode* AssignRecord(NativeStd.RecordNode* target, NativeStd.RecordNode* source) {
-        awoz((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+        CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
         *(int*)((byte*)target + 28) = *(int*)((byte*)source + 28);
         return target;
     }
@@ -484,7 +484,7 @@ internal partial class Module1
     internal static unsafe gcs.Credentials_t* AssignCredentialsCopy(gcs.Credentials_t* target, gcs.Credentials_t* source) {
         AssignLoginCredentials((gcs.LoginCredentials_t*)target, (gcs.LoginCredentials_t*)source);
         AssignTokenCredentials((gcs.TokenCredentials_t*)((byte*)target + 56), (gcs.TokenCredentials_t*)((byte*)source + 56));
-        awoz((NativeStd.NativeString*)((byte*)target + 112), (NativeStd.NativeString*)((byte*)source + 112));
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 112), (NativeStd.NativeString*)((byte*)source + 112));
         AssignMarinePoiCredentials((gcs.MarinePoiCredentials_t*)((byte*)target + 140), (gcs.MarinePoiCredentials_t*)((byte*)source + 140));
         return target;
     }
@@ -503,20 +503,20 @@ internal partial class Module1
     }
 
     internal static unsafe gcs.LoginCredentials_t* AssignLoginCredentials(gcs.LoginCredentials_t* target, gcs.LoginCredentials_t* source) {
-        awoz((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
-        awoz((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
+        CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
         return target;
     }
 
     internal static unsafe gcs.TokenCredentials_t* AssignTokenCredentials(gcs.TokenCredentials_t* target, gcs.TokenCredentials_t* source) {
-        awoz((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
-        awoz((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
+        CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
         return target;
     }
 
     internal static unsafe gcs.MarinePoiCredentials_t* AssignMarinePoiCredentials(gcs.MarinePoiCredentials_t* target, gcs.MarinePoiCredentials_t* source) {
-        awoz((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
-        awoz((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
+        CopyNativeStringValue((NativeStd.NativeString*)target, (NativeStd.NativeString*)source);
+        CopyNativeStringValue((NativeStd.NativeString*)((byte*)target + 28), (NativeStd.NativeString*)((byte*)source + 28));
         return target;
     }
 

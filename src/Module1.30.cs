@@ -896,7 +896,7 @@ internal partial class Module1
 
 	internal static unsafe void SetVisitCode(gdb.GeocacheVisit_t* visit, NativeStd.NativeString* aCode)
 	{
-		awoz((NativeStd.NativeString*)visit, aCode);
+		CopyNativeStringValue((NativeStd.NativeString*)visit, aCode);
 	}
 
 	internal static unsafe void DestroyAutoBuffer(Globals.AutoBuffer* buffer)

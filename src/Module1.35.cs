@@ -653,7 +653,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void DestroyJnxLayerFields(jnx.Layer_t *layer) {
-    DestroyNativeString((NativeStd.NativeString*)((nint)(layer) + 36));
+    TidyNativeString((NativeStd.NativeString*)((nint)(layer) + 36));
   }
 
   internal static unsafe void DestroyContainerBaseC(NativeStd.ContainerBaseC *container) {

@@ -789,12 +789,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ClearYSeriesLabel(bc.ProfilePlotBase_t.YSeriesInfo_t* __Ptr)
     {
-        DestroyNativeString((NativeStd.NativeString*)((byte*)__Ptr + 4));
+        TidyNativeString((NativeStd.NativeString*)((byte*)__Ptr + 4));
     }
 
     internal unsafe static void ClearDataSeriesLabel(bc.ProfilePlotBase_t.DataSeriesInfo_t* __Ptr)
     {
-        DestroyNativeString((NativeStd.NativeString*)__Ptr);
+        TidyNativeString((NativeStd.NativeString*)__Ptr);
     }
 
     internal unsafe static gdi.Color_t* AssignColorValue(gdi.Color_t* pColor, gdi.Color_t* rhs)

@@ -265,7 +265,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Globals.TimeSpan_t* AssignAbsoluteTimeSpan(Globals.TimeSpan_t* a, Globals.TimeSpan_t* aTimeSpan)
     {
-        InitTimeSpan(a, fabs(*(double*)aTimeSpan));
+        InitTimeSpan(a, System.Math.Abs(*(double*)aTimeSpan));
         return a;
     }
 
@@ -755,7 +755,7 @@ internal partial class Module1
     {
         // A node keeps next at +0, prev at +4 and its string value at +8. Only the value needs
         // destroying.
-        DestroyNativeString((NativeStd.NativeString*)((byte*)a + 8));
+        TidyNativeString((NativeStd.NativeString*)((byte*)a + 8));
     }
 
     internal static void ComputeRadiansFactor()

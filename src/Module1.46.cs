@@ -38,7 +38,7 @@ internal partial class Module1
 	internal static unsafe RawBlock40* ZeroBuffer40(RawBlock40* buffer)
 	{
 		// Zeroes exactly 40 bytes; the buffer must be at least that large.
-		memset(buffer, 0, 40u);
+		FillMemory(buffer, 0, 40u);
 		return buffer;
 	}
 
@@ -193,7 +193,7 @@ internal partial class Module1
 
 	internal static unsafe void FreeTextEntity(TextEntity_t* entity)
 	{
-		DestroyIlBuffer((NativeStd.IlBuffer*)entity);
+		ReleaseIlBuffer((NativeStd.IlBuffer*)entity);
 	}
 
 	internal static unsafe NativeStd.ListIteratorCore* ResetIteratorBase(NativeStd.ListIteratorCore* iterator)

@@ -1011,7 +1011,7 @@ internal unsafe partial class Module1
 
     internal static Globals.ZeroedBlock* ZeroMemory40(Globals.ZeroedBlock* a)
     {
-        memset(a, 0, 40u);
+        FillMemory(a, 0, 40u);
         return a;
     }
 

@@ -333,7 +333,7 @@ internal unsafe partial class Module1
 	internal static void SetTrackNotes(gdb.Track_t* track, NativeStd.NativeString* aNotes)
 	{
 		// Notes are the string at offset 8. awoz replaces them in place.
-		awoz((NativeStd.NativeString*)((byte*)track + 8), aNotes);
+		CopyNativeStringValue((NativeStd.NativeString*)((byte*)track + 8), aNotes);
 	}
 
 	internal static void SetTrackColor(gdb.Track_t* track, gdb.Color_t* aColor)

@@ -808,7 +808,7 @@ internal partial class Module1
 
     internal static unsafe void SetWaypointVideoUrl(gdb.Waypoint_t* a, NativeStd.NativeString* aVideoUrl)
     {
-        awoz((NativeStd.NativeString*)((nint)a + 588), aVideoUrl);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)a + 588), aVideoUrl);
     }
 
     internal static unsafe void SetWaypointMapIds(gdb.Waypoint_t* a, gdb.MapIds_t* aValue)

@@ -659,7 +659,7 @@ internal partial class Module1
 	internal static unsafe void DestroyExtremeBase(mpl.CurrentExtreme_t* extreme)
 	{
 		// The string at offset 32 of the extreme is the only member that needs destroying here.
-		DestroyNativeString((NativeStd.NativeString*)((nint)extreme + 32));
+		TidyNativeString((NativeStd.NativeString*)((nint)extreme + 32));
 	}
 
 	internal static void InitRadiansToDegrees()

@@ -1050,15 +1050,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetArchived(Database.GeocacheData_t* geocache, NativeStd.NativeString* aArchived)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 412), aArchived);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 412), aArchived);
     }
     internal static unsafe void SetAvailable(Database.GeocacheData_t* geocache, NativeStd.NativeString* aAvailable)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 384), aAvailable);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 384), aAvailable);
     }
     internal static unsafe void SetId(Database.GeocacheData_t* geocache, NativeStd.NativeString* aId)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 356), aId);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 356), aId);
     }
     internal static unsafe void SetAwesomeness(Database.GeocacheData_t* geocache, float aAwesomeness)
     {
@@ -1066,15 +1066,15 @@ internal partial class Module1
     }
     internal static unsafe void SetContainer(Database.GeocacheData_t* geocache, NativeStd.NativeString* aContainer)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 108), aContainer);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 108), aContainer);
     }
     internal static unsafe void SetPlacedBy(Database.GeocacheData_t* geocache, NativeStd.NativeString* aPlacedBy)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 28), aPlacedBy);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 28), aPlacedBy);
     }
     internal static unsafe void SetEncodedHints(Database.GeocacheData_t* geocache, NativeStd.NativeString* aEncodedHints)
     {
-        awoz((NativeStd.NativeString*)((nint)geocache + 256), aEncodedHints);
+        CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 256), aEncodedHints);
     }
     /// <summary>
     /// The description vector at +208 is assigned as a whole through awbz.

@@ -142,7 +142,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void SetDeviceId(usg.DevicesInfoData_t* a, NativeStd.NativeString* aDeviceId)
 	{
-		awoz((NativeStd.NativeString*)((byte*)a + 16), aDeviceId);
+		CopyNativeStringValue((NativeStd.NativeString*)((byte*)a + 16), aDeviceId);
 	}
 
 	internal static unsafe void SetDeviceModel(usg.DevicesInfoData_t* a, NativeStd.NativeString* aDeviceModel)
@@ -176,7 +176,7 @@ internal partial class Module1
 
 	internal static unsafe void SetMapName(usg.MapsInfoData_t* a, NativeStd.NativeString* aMapName)
 	{
-		awoz((NativeStd.NativeString*)((byte*)a + 28), aMapName);
+		CopyNativeStringValue((NativeStd.NativeString*)((byte*)a + 28), aMapName);
 	}
 
 	internal static unsafe void SetMapVersion(usg.MapsInfoData_t* a, NativeStd.NativeString* aVersion)

@@ -226,7 +226,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyDescriptionHandle(gdb.GeocacheData_t.Description_t* aDescription)
     {
-        DestroyNativeString((NativeStd.NativeString*)aDescription);
+        TidyNativeString((NativeStd.NativeString*)aDescription);
     }
 
     internal static void SetSize(gdb.GeocacheData_t* aData, float aSize)
@@ -1013,7 +1013,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseNameField(NativeStd.NamedField* aField)
     {
-        DestroyNativeString((NativeStd.NativeString*)((nint)aField + 4));
+        TidyNativeString((NativeStd.NativeString*)((nint)aField + 4));
     }
 
     internal static int GetUnicodeCodePage()

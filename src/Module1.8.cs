@@ -278,7 +278,7 @@ internal partial class Module1
         {
             // 5377 is EM_SETCUEBANNER (0x1501). The text pointer is passed as lParam, so the
             // native string must stay alive for the duration of the call.
-            SendMessage((NativeWindowHandle*)aControl.Handle.ToPointer(), 5377, 0, (int)awor(aText));
+            SendMessage((NativeWindowHandle*)aControl.Handle.ToPointer(), 5377, 0, (int)GetNativeStringChars(aText));
         }
     }
 

@@ -83,7 +83,7 @@ partial class Module1 {
   internal static unsafe string ToManagedString(NativeStd.NativeString* aString) {
     string a;
     if (awoq(aString)) a = string.Empty;
-    else a = new string(awor(aString));
+    else a = new string(GetNativeStringChars(aString));
     return a;
   }
 

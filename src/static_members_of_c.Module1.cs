@@ -59,7 +59,7 @@ internal partial class Module1
                 process = new();
                 // The executable path comes from awor; a missing or bad file surfaces as a
                 // Win32Exception from Start and is caught below.
-                fileName = new(awor(GetWebUpdaterPath()));
+                fileName = new(GetNativeStringChars(GetWebUpdaterPath()));
                 process.StartInfo.FileName = fileName;
                 // The unit id argument is added only when the device reports one, so otherwise the
                 // updater starts with no arguments.

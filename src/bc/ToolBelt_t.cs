@@ -147,6 +147,15 @@ namespace bc
 
 		}
 
+		// The one belt is made by Singleton_t: no tools yet, the default type selected, disabled
+		// until the main window enables it.
+		private ToolBelt_t()
+		{
+			InitializeComponent();
+			mToolDictionary = new Dictionary<ToolType_t, Tool_t>();
+			mSelectedType = DefaultType;
+		}
+
 		// adds a tool to our belt
 		public void AddTool(ToolType_t aType, Tool_t aTool)
 		{

@@ -1,0 +1,29 @@
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HomePort.Tests
+{
+    public class LibraryTests
+    {
+        [Fact]
+        public void ListsAndFoldersCreatedInTheLibraryKeepTheirNames()
+        {
+            bc.FolderDatabase_t database = bc.FolderDatabase_t.Instance;
+            // The start-up check of the folder database initializes it once per run.
+            if (database.AllData == null)
+                database.Initialize();
+            var allData = (bc.ListTag_t)database.AllData;
+            Assert.Same(allData, database.AllData);
+
+            bc.ListFolderTag_t folder = allData.CreateListFolder(true);
+            bc.ListTag_t first = folder.CreateList(true, "Hikes");
+            bc.ListTag_t second = folder.CreateList(true, "Hikes");
+            Assert.Equal("Hikes", first.Name);
+            Assert.NotEqual(first.Name, second.Name);
+
+            first.Rename("Summer hikes");
+            Assert.Equal("Summer hikes", first.Name);
+        }
+    }
+}
