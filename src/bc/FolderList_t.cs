@@ -75,6 +75,17 @@ namespace bc
         private ImportControllerIntf_t mImportController;
         private System.ComponentModel.IContainer components;
 
+        public FolderList_t()
+        {
+            InitializeComponent();
+            mItemsDictionary = new Dictionary<Guid, FolderListItem_t>();
+            mEditTextBox = new TextBox();
+            // A click within a double-click time after selection does not start a label edit.
+            mSuspendLabelEditTimer = new Timer(components);
+            mSuspendLabelEditTimer.Interval = SystemInformation.DoubleClickTime;
+            mSuspendLabelEditTimer.Tick += new EventHandler(HandleSuspendLabelEditTimerTick);
+        }
+
         /// <summary>
         /// Initializes the folder list.  
         /// </summary>

@@ -238,6 +238,12 @@ internal partial class Selection_t : Native.Singleton_t<Selection_t>
   public unsafe void KmlOverlayDataErase(gdb.KmlOverlayDataId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
   public unsafe void JnxOverlayDataErase(gdb.JnxOverlayDataId_t* aKey) { Module1.SelectionErase(mImpl, aKey); }
 
+  // The one selection is made by Singleton_t.
+  private unsafe Selection_t()
+  {
+    mImpl = Module1.NewSelectionImpl();
+  }
+
   private unsafe SelectionImpl_t* mImpl;
   private bool mSuspended;
 }

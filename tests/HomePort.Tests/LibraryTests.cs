@@ -10,9 +10,9 @@ namespace HomePort.Tests
         public void ListsAndFoldersCreatedInTheLibraryKeepTheirNames()
         {
             bc.FolderDatabase_t database = bc.FolderDatabase_t.Instance;
-            // The start-up check of the folder database initializes it once per run.
-            if (database.AllData == null)
-                database.Initialize();
+            // As at the program's start, the start-up checks open the folder database (the first
+            // run of them in this process does; a later one finds it open).
+            new bc.InitializerBase_t().Run(new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
             var allData = (bc.ListTag_t)database.AllData;
             Assert.Same(allData, database.AllData);
 
