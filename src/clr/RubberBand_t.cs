@@ -1,4 +1,5 @@
 using Native;
+using ProjectorIntf_t = map.GeoProjectorIntf_t;
 namespace clr
 {
 	using System;
