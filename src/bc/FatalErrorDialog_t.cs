@@ -14,6 +14,21 @@ namespace bc
   //
   internal partial class FatalErrorDialog_t : Form
   {
+    /// <summary>
+    /// The dialog keeps its own copy of the application name. No software update check runs here
+    /// (the updater is the engine's), so the report form is shown at once.
+    /// </summary>
+    public unsafe FatalErrorDialog_t( NativeStd.NativeString* aAppName, string aProblemText )
+    {
+      mAppName = new DeviceIdentifier( Module1.NewNativeStringCopy( aAppName ) );
+      mSoftwareUpdateManager = new SoftwareUpdateManagerHandle();
+      mSoftwareUpdateObserver = new SoftwareUpdateObserverHandle();
+      mErrorLogXml = new ErrorLogHandle();
+      InitializeComponent();
+      mProblemTextBox.Text = aProblemText;
+      HandleNoSoftwareUpdateAvailable();
+    }
+
     //
     // FatalErrorDialog_t::HandleNoSoftwareUpdateAvailable
     //

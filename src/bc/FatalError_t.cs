@@ -30,5 +30,19 @@ namespace bc
       // name and line go in the other constructor.
       Display( Module1.GetExceptionMessage( aException ), Module1.GetExceptionCode( aException ), Module1.PositionKeyOf( aException ), Module1.GetExceptionSubId( aException ), aOpenGLVersion, aFileList );
     }
+
+    /// <summary>
+    /// Shows the fatal error dialog with where the error happened (file and line, or message and
+    /// code), its position key and sub id. The OpenGL version and the file list belong to the
+    /// error report, which nothing serves here.
+    /// </summary>
+    private void Display( sbyte* aFileName, ushort aLineNumber, NativeStd.NativeString* aPositionKey, NativeStd.IlBuffer* aSubId, Globals.PointerSlot* aOpenGLVersion, NativeStd.ElementVector* aFileList )
+    {
+      string lProblem = string.Format( "{0} ({1}) {2} {3}", new string( aFileName ), aLineNumber, Module1.ToManagedString( aPositionKey ), new string( Module1.GetBufferChars( aSubId ) ) );
+      using( FatalErrorDialog_t lDialog = new FatalErrorDialog_t( Module1.GetProductName( Module1.GetAppMetaData() ), lProblem ) )
+      {
+        lDialog.ShowDialog();
+      }
+    }
   }
 }

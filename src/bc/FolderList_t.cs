@@ -1726,6 +1726,43 @@ namespace bc
             return item;
         }
 
+        private FolderListItem_t Create(GroupTag_t aGroup)
+        {
+            FolderListItem_t item = null;
+
+            item = new FolderListItem_t(aGroup, mItemsDictionary);
+            item.ImageIndex = Module1.GetGroupIconIndex(aGroup, mFolderImages);
+
+            mItemsDictionary.Add(aGroup.Id, item);
+
+            return item;
+        }
+
+        private FolderListItem_t Create(Device_t aDevice)
+        {
+            FolderListItem_t item = null;
+            CloudStorageDevice_t cloudDevice = null;
+
+            item = new FolderListItem_t(aDevice, mItemsDictionary);
+            item.ImageIndex = Module1.GetDeviceIconIndex(aDevice, mFolderImages, false, true);
+
+            aDevice.SendPending += new DisplayGroup_t.TransferEventHandler_t(HandleSendPendingChange);
+            aDevice.SendCancelled += new DisplayGroup_t.TransferEventHandler_t(HandleSendPendingChange);
+            aDevice.SendFinished += new DisplayGroup_t.TransferEventHandler_t(HandleSendFinished);
+            aDevice.SendFinishedWithError += new DisplayGroup_t.TransferEventHandler_t(HandleSendFinishedWithError);
+
+            cloudDevice = aDevice as CloudStorageDevice_t;
+
+            if (cloudDevice != null)
+            {
+                cloudDevice.ConnectedStateChanged += new CloudStorageDevice_t.ConnectedStateEventHandler_t(HandleConnectedStateChanged);
+            }
+
+            mItemsDictionary.Add(aDevice.Id, item);
+
+            return item;
+        }
+
         private FolderListItem_t Create(ListFolderTag_t aTag)
         {
             FolderListItem_t item = null;

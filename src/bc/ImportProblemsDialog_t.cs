@@ -66,5 +66,15 @@ namespace bc
 				Module1.GetUserSettings().ApplicationOptions.DoNotShowWarningsOnlyImportDialog = mNeverShowWarningsCheckBox.Checked;
 			}
 		}
+
+		/// <summary>
+		/// Rebuilds the rows from the problems that the import data of each result holds. The import
+		/// stand-in (Module1.ImportUserDataFile) reads no file, so the records hold none and the list
+		/// stays empty.
+		/// </summary>
+		private void RefreshProblemsList()
+		{
+			mProblemsList.Rows.Clear();
+		}
 	}
 }

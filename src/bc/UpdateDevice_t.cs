@@ -8,6 +8,16 @@ namespace bc
     /// </summary>
     internal class UpdateDevice_t
     {
+        public UpdateDevice_t(string aShortName)
+        {
+            ShortName = aShortName;
+        }
+
+        /// <summary>
+        /// The device's short name, as the update dialog shows it.
+        /// </summary>
+        public string ShortName { get; }
+
         public event EventHandler UserCancelled;
 
         public bool Cancelled
