@@ -894,7 +894,7 @@ internal unsafe partial class Module1
 
 	internal static win.cvk* GetCvkPointer(NativeStd.cxk* pointer)
 	{
-		return *(win.cvk**)pointer;
+		return (win.cvk*)*(uint*)pointer;
 	}
 
 	internal static win.cvk* GetCvjPointer(Globals.cvj* pointer)
@@ -917,7 +917,7 @@ internal unsafe partial class Module1
 
 	internal static win.cvi* GetCviPointer(NativeStd.cxj* pointer)
 	{
-		return *(win.cvi**)pointer;
+		return (win.cvi*)*(uint*)pointer;
 	}
 
 	internal static win.cvi* GetCvhPointer(Globals.cvh* pointer)
@@ -939,7 +939,7 @@ internal unsafe partial class Module1
 
 	internal static win.cvo* GetCvoPointer(NativeStd.cxm* pointer)
 	{
-		return *(win.cvo**)pointer;
+		return (win.cvo*)*(uint*)pointer;
 	}
 
 	internal static win.cvo* GetCvnPointer(Globals.cvn* pointer)
@@ -961,7 +961,7 @@ internal unsafe partial class Module1
 
 	internal static win.cvm* GetCvmPointer(NativeStd.cxl* pointer)
 	{
-		return *(win.cvm**)pointer;
+		return (win.cvm*)*(uint*)pointer;
 	}
 
 	internal static win.cvm* GetNativeSettingsPointer(Globals.NativeSettings* pointer)

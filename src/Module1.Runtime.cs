@@ -13,4 +13,14 @@ unsafe internal partial class Module1
             lBytes[i] = (byte)aValue;
         return aDestination;
     }
+
+    /// <summary>
+    /// The callback timer's constructor: its framework timer, stopped, rooted at offset 12 (the
+    /// slot that zib reads and zhr frees).
+    /// </summary>
+    internal static bc.CallbackTimer_t* ConstructCallbackTimer(bc.CallbackTimer_t* aTimer)
+    {
+        SetRootedTarget((byte*)aTimer + 12, new System.Timers.Timer());
+        return aTimer;
+    }
 }

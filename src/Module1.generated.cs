@@ -414,7 +414,7 @@ internal unsafe partial class Module1
 		GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((int)(a) + 136-0)).OnBeforeSelectionChanged();
 		// The same object is reinterpreted as the native selection type, so the two layouts must
 		// start at the same address.
-		NotifySelectionChangingNative((Database.Selection_t*)(a));
+		NotifySelectionChanging((Database.Selection_t*)(a));
 	}
 
 	/// <summary>

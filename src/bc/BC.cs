@@ -166,6 +166,9 @@ using System.Windows.Forms;
         public MapProductMenuItem_t()
         {
             InitializeComponent();
+            // The observer handles hold no native observer until one is attached.
+            mSelectionObserver = new Native.NativeBufferHandle();
+            mDirObserver = new Native.NativeListHandle();
         }
         /// <summary>
         /// The product directory changed: one entry per product, the shown one checked.

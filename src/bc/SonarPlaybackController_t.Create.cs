@@ -12,6 +12,7 @@ namespace bc
         private unsafe SonarPlaybackController_t()
         {
             mAnimator = new Native.SonarImageAnimatorWrapper((SonarImageAnimator_t*)Module1.NewZeroedBlock((uint)sizeof(SonarImageAnimator_t)));
+            Module1.ConstructCallbackTimer((CallbackTimer_t*)((byte*)Native.SonarImageAnimatorWrapper.op_PointerDereference(mAnimator) + 52));
             mImageAnimator = new SonarImageAnimatorControl_t(mAnimator);
             mSonarViews = new List<SonarView_t>();
             mInSonarPlaybackMode = false;

@@ -23,6 +23,10 @@ namespace bc
 
             InitializeComponent();
 
+            // The seek bar is a tool strip item on the seek tool strip.
+            mSeekbar = new SeekBar_t();
+            mSeekToolStrip.Items.Add(mSeekbar);
+
             mSonarSettings = new SonarSettings_t();
             mSettingsDropDownButton.DropDownItems.Add(new ToolStripControlHost(mSonarSettings));
             mSeekbar.ValueChanged += new EventHandler(HandleSeekChanged);

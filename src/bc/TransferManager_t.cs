@@ -42,6 +42,12 @@ namespace bc
 
         static TransferManager_t mInstance;
 
+        // The one manager is made by Instance, with no transfers yet.
+        private TransferManager_t()
+        {
+            mTransfers = new System.Collections.Generic.List<Transfer_t>();
+        }
+
         public void FileTransferStarted(string aDestinationFilePath)
         {
             // Duplicate paths are kept; Progress returns the first match.
