@@ -56,6 +56,7 @@ internal static class HomePortApp
 		{
 			SplashScreen_t lSplash = new SplashScreen_t( lMainForm );
 			lSplash.Show();
+			Application.DoEvents();
 			lMainForm.Shown += delegate { lSplash.CustomClose(); };
 			Application.Run( lMainForm );
 		}

@@ -9,8 +9,8 @@ namespace bc {
             try {
                 InitializeComponent();
                 // The 7-point font keeps the family and style of the designer font. It is assigned
-                // to every button inside the using block.
-                using ( Native.FontHandle font = new Native.FontHandle( new Font( mAllType.Font.Name, 7.0f, mAllType.Font.Style ) ) ) {
+                // to every button, which keep using it, so it is not disposed here.
+                { Native.FontHandle font = new Native.FontHandle( new Font( mAllType.Font.Name, 7.0f, mAllType.Font.Style ) );
                     mAllType.Font = font.Get ();
                     mWaypoint.Font = font.Get ();
                     mAutoRoute.Font = font.Get ();

@@ -32,7 +32,15 @@ namespace bc
 			Icon = Module1.GetResManager().Icon( "Application" );
 			Text = Native.AppMetaData_t.ProductName();
 			Application_t.Instance.InitMainWindow( this );
+		}
+
+		/// <summary>
+		/// The parts are built when the window loads, while the splash screen shows.
+		/// </summary>
+		protected override void OnLoad( EventArgs aArgs )
+		{
 			InitializeParts();
+			base.OnLoad( aArgs );
 		}
 
 		public Form MainWindowHandle
