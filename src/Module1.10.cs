@@ -638,7 +638,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        ucr((NativeStd._Iterator_base_aux*)_This, _Pvector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)_This, _Pvector);
         _This->_Ptr = _Ptr;
         return _This;
     }

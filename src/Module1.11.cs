@@ -172,7 +172,7 @@ internal partial class Module1 {
     /// runs before the node pointers at offset 4 are compared.
     /// </summary>
     internal static unsafe bool IteratorsEqual(NativeStd.NodeList3.const_iterator* self, NativeStd.NodeList3.const_iterator* _Right) {
-        if (!IsIteratorValid((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right)) {
             _invalid_parameter_noinfo();
         }
         int num;
@@ -309,7 +309,7 @@ internal partial class Module1 {
     /// place.
     /// </summary>
     internal static unsafe void AdvanceIterator(NativeStd.NodeList3.const_iterator* self) {
-        if (!IsIteratorValid((NativeStd._Iterator_base_aux*)self)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self)) {
             _invalid_parameter_noinfo();
         }
         NativeStd.AlertTree._Node** current = (NativeStd.AlertTree._Node**)((nint)self + 4);

@@ -36,7 +36,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		Module1.ucr((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Container_base_aux*)_Plist);
+		Module1.AdoptContainer((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Container_base_aux*)_Plist);
 		return ptr;
 	}
 
@@ -796,7 +796,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		Module1.ucr((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Container_base_aux*)_Plist);
+		Module1.AdoptContainer((NativeStd._Iterator_base_aux*)ptr, (NativeStd._Container_base_aux*)_Plist);
 		return ptr;
 	}
 

@@ -412,7 +412,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe BrowserIntf_t.Listener_t** GetListenerPointer(BrowserList.const_iterator* a)
 	{
-		if (!HasContainer((_Iterator_base_aux*)a))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -439,7 +439,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe bool BrowserIteratorsEqual(BrowserList.const_iterator* a, BrowserList.const_iterator* _Right)
 	{
-		if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -676,7 +676,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		AdoptIterator((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+		AdoptContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
 		return a;
 	}
 
@@ -687,7 +687,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void StepToNextNode(BrowserList.const_iterator* a)
 	{
-		if (!HasContainer((_Iterator_base_aux*)a))
+		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
 		}

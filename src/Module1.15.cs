@@ -404,7 +404,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.ChartViewport* GetIteratorValue2(NativeStd.ChartViewportList.const_iterator* it)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }
@@ -427,7 +427,7 @@ internal partial class Module1
     {
         // Two iterators are compared only when both belong to the same container. Otherwise the
         // node pointers would be compared across unrelated trees.
-        if (!HasContainer((NativeStd._Iterator_base_aux*)it) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)it, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)it, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -438,7 +438,7 @@ internal partial class Module1
 
     internal static unsafe void AdvanceIterator4(NativeStd.ChartViewportList.const_iterator* it)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }

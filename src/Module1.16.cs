@@ -90,7 +90,7 @@ unsafe internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)a, _Pvector);
+        AdoptContainer((NativeStd._Iterator_base_aux*)a, _Pvector);
         *(geo.Polyline_t**)((byte*)a + 4) = _Ptr;
         return a;
     }

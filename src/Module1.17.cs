@@ -45,7 +45,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AdvanceLinkedSetIterator(NativeStd.LinkedSet.const_iterator* it)
     {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -254,7 +254,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Database.KmlOverlayDataId_t* KmlOverlayDataIdOf(NativeStd.KmlOverlayMap.const_iterator* it)
     {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -346,7 +346,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.BlockEntry* BlockEntryAt(NativeStd.BlockList.const_iterator* it)
     {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -363,7 +363,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void StepBlockIterator(NativeStd.BlockList.const_iterator* it)
     {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }
@@ -621,7 +621,7 @@ internal partial class Module1
     {
             // An iterator with no owning container cannot be moved. The check only reports the
             // problem; execution then continues.
-            if (!HasContainer((NativeStd._Iterator_base_aux*)it))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)it))
             {
                 _invalid_parameter_noinfo();
             }

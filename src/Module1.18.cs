@@ -289,7 +289,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe gdb.KmlGroundOverlayId_t* GetKmlGroundOverlayIdAt(NativeStd.RouteTree.const_iterator* a)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a)) {
             _invalid_parameter_noinfo();
         }
         if (*(void**) ((byte*) a + 4) == *(void**) ((byte*) GetIteratorContainer((NativeStd._Iterator_base_aux*) a) + 24)) {
@@ -357,7 +357,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool ConstIteratorsEqual(NativeStd.BlockList.const_iterator* a, NativeStd.BlockList.const_iterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) a, (NativeStd._Iterator_base_aux*) _Right)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) a, (NativeStd._Iterator_base_aux*) _Right)) {
             _invalid_parameter_noinfo();
         }
         int tVar;
@@ -736,7 +736,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ElementNode* GetCheckedIteratorPointer(NativeStd.TrackIteratorBase* a)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a)) {
             _invalid_parameter_noinfo();
         }
         if (*(uint*) ((byte*) a + 4) >= *(uint*) ((byte*) GetIteratorContainer((NativeStd._Iterator_base_aux*) a) + 16)) {
@@ -868,7 +868,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ValueTreeEntry* GetBgoNodeValue(NativeStd.ValueTree.const_iterator* a)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a)) {
             _invalid_parameter_noinfo();
         }
         if (*(void**) ((byte*) a + 4) == *(void**) ((byte*) GetIteratorContainer((NativeStd._Iterator_base_aux*) a) + 24)) {
@@ -884,7 +884,7 @@ internal partial class Module1
     internal static unsafe bool BgoIteratorsEqual(NativeStd.ValueTree.const_iterator* a, NativeStd.ValueTree.const_iterator* _Right)
     {
         int tVar;
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) a, (NativeStd._Iterator_base_aux*) _Right)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) a, (NativeStd._Iterator_base_aux*) _Right)) {
             _invalid_parameter_noinfo();
         }
         if (*(void**) ((byte*) a + 4) == *(void**) ((byte*) _Right + 4)) {
@@ -902,7 +902,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void IncrementBgoIterator(NativeStd.ValueTree.const_iterator* a)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a)) {
             _invalid_parameter_noinfo();
         }
         if (*(GetBgqNodeIsNil(*(NativeStd.ValueTreeNodes._Node**) ((byte*) a + 4))) != 0) {
@@ -1053,7 +1053,7 @@ internal partial class Module1
 
     internal static unsafe gdb.WaypointId_t* GetWaypointIdAt(NativeStd.SetContainerE.const_iterator* a)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*) a)) {
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) a)) {
             _invalid_parameter_noinfo();
         }
         gdb.WaypointId_t* tVar3;

@@ -279,7 +279,7 @@ internal unsafe partial class Module1
     {
         // Comparing iterators that are detached or that belong to different containers is reported
         // through _invalid_parameter_noinfo before the node pointers are compared.
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         return *(NativeStd.ListTreeBase._Node**)((byte*)iterator + 4) == *(NativeStd.ListTreeBase._Node**)((byte*)_Right + 4);
     }
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.ListTreeEntry* DereferenceConstIterator(NativeStd.ListTree.const_iterator* iterator)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
             _invalid_parameter_noinfo();
         NativeStd.ListTreeBase._Node* node = *(NativeStd.ListTreeBase._Node**)((byte*)iterator + 4);
         // The head node, stored at container offset 24, is the end position. Dereferencing it is
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
 
     internal static void IncrementConstIterator(NativeStd.ListTree.const_iterator* iterator)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
             _invalid_parameter_noinfo();
         NativeStd.ListTreeBase._Node** current = (NativeStd.ListTreeBase._Node**)((byte*)iterator + 4);
         // Incrementing from the head (end) is invalid. Otherwise the successor is the leftmost
@@ -432,7 +432,7 @@ internal unsafe partial class Module1
 
     internal static void IncrementGenericIterator(NativeStd.HashTable.const_iterator* iterator)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
             _invalid_parameter_noinfo();
         NativeStd.HashTableTree._Node** current = (NativeStd.HashTableTree._Node**)((byte*)iterator + 4);
         // A nil flag on the current node means it is the head (end). Stepping past end follows the
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
 
     internal static void IncrementSetIterator(NativeStd.NodeSet.const_iterator* iterator)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
             _invalid_parameter_noinfo();
         NativeStd.NodeSetBase._Node** current = (NativeStd.NodeSetBase._Node**)((byte*)iterator + 4);
         // In this set layout the byte at offset 45 acts as the nil marker, and the roles of the
@@ -711,7 +711,7 @@ internal unsafe partial class Module1
 
     internal static bool IsEqualSetIterator(NativeStd.NodeSet.const_iterator* iterator, NativeStd.NodeSet.const_iterator* _Right)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         return *(NativeStd.NodeSetBase._Node**)((byte*)iterator + 4) == *(NativeStd.NodeSetBase._Node**)((byte*)_Right + 4);
     }
@@ -723,7 +723,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.NodeSetEntry* DereferenceSetIterator(NativeStd.NodeSet.const_iterator* iterator)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
             _invalid_parameter_noinfo();
         NativeStd.NodeSetBase._Node* node = *(NativeStd.NodeSetBase._Node**)((byte*)iterator + 4);
         if (node == *(NativeStd.NodeSetBase._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 24))

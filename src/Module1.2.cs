@@ -753,7 +753,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)_Ptr, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)_Ptr, (NativeStd._Container_base_aux*)_Plist);
 		return _Ptr;
 	}
 
@@ -1037,7 +1037,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)_Ptr, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)_Ptr, (NativeStd._Container_base_aux*)_Plist);
 		return _Ptr;
 	}
 

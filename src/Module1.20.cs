@@ -470,7 +470,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)_This, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)_This, _Pvector);
 		*(bc.DataExporter_t***)((byte*)_This + 4) = _Ptr;
 		return _This;
 	}

@@ -87,7 +87,7 @@ internal partial class Module1
    {
       // Both iterators must be attached to the same container before their positions are compared.
       // Equality looks only at the element pointer at offset 4.
-      if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+      if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
       {
          _invalid_parameter_noinfo();
       }

@@ -372,7 +372,7 @@ internal static unsafe NativeStd.ContainerData.iterator* AdvanceIterator2 (Nativ
 [return: MarshalAs(UnmanagedType.U1)]
 internal static unsafe bool IsEqualIterator (NativeStd.ContainerData.const_iterator* self, NativeStd.ContainerData.const_iterator* _Right)
 {
-	if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+	if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
 	{
 		_invalid_parameter_noinfo();
 	}
@@ -814,7 +814,7 @@ internal static unsafe void IncrementIterator (NativeStd.ContainerData.const_ite
 	NativeStd.NodeTree._Node* parent = null;
 
 	current = (NativeStd.NodeTree._Node**)((nint)self + 4L);
-	if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+	if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
 	{
 		_invalid_parameter_noinfo();
 	}
@@ -989,7 +989,7 @@ internal static unsafe void DecrementConstIterator (NativeStd.ContainerData.cons
 	NativeStd.NodeTree._Node* parent = null;
 
 	current = (NativeStd.NodeTree._Node**)((nint)self + 4L);
-	if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+	if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
 	{
 		_invalid_parameter_noinfo();
 	}
@@ -1055,7 +1055,7 @@ internal static unsafe NativeStd.NodeMap.iterator* InitIteratorB (NativeStd.Node
 [return: MarshalAs(UnmanagedType.U1)]
 internal static unsafe bool IsEqualConstIteratorB (NativeStd.NodeMap.const_iterator* self, NativeStd.NodeMap.const_iterator* _Right)
 {
-	if (!HasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+	if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
 	{
 		_invalid_parameter_noinfo();
 	}
@@ -1267,7 +1267,7 @@ internal static unsafe void DecrementIteratorB (NativeStd.NodeMap.const_iterator
 	NativeStd.MapTreeCore._Node* parent = null;
 
 	current = (NativeStd.MapTreeCore._Node**)((nint)self + 4L);
-	if (!HasContainer((NativeStd._Iterator_base_aux*)self))
+	if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
 	{
 		_invalid_parameter_noinfo();
 	}

@@ -160,7 +160,7 @@ internal partial class Module1 {
     {
       // Both iterators must be attached to the same container; otherwise the invalid-parameter
       // handler runs before the node pointers are compared.
-      if (!HasContainer((NativeStd._Iterator_base_aux*) this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) this_, (NativeStd._Iterator_base_aux*) _Right))
+      if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) this_) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*) this_, (NativeStd._Iterator_base_aux*) _Right))
         _invalid_parameter_noinfo();
       return *(NativeStd.TreeBase._Node**) ((int) ((uint) this_ + 32U / 8U)) == *(NativeStd.TreeBase._Node**) ((int) ((uint) _Right + 32U / 8U));
     }
@@ -313,7 +313,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void IncrementNode(NativeStd.EntryMap.const_iterator *this_)
     {
-      if (!HasContainer((NativeStd._Iterator_base_aux*) this_))
+      if (!IteratorHasContainer((NativeStd._Iterator_base_aux*) this_))
         _invalid_parameter_noinfo();
       if (*NilFieldOf(*(NativeStd.TreeBase._Node**) ((int) ((uint) this_ + 32U / 8U))) != sbyte.Parse("0"))
         _invalid_parameter_noinfo();

@@ -424,7 +424,7 @@ internal unsafe partial class Module1
     internal static bool IsSameIterator(NativeStd.KeyedMap.const_iterator* a, NativeStd.KeyedMap.const_iterator* _Right)
     {
         {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
             {
                 _invalid_parameter_noinfo();
             }
@@ -674,7 +674,7 @@ internal unsafe partial class Module1
     internal static bool IsSameKmlIterator(NativeStd.KmlMap.const_iterator* a, NativeStd.KmlMap.const_iterator* _Right)
     {
         {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
             {
                 _invalid_parameter_noinfo();
             }
@@ -836,7 +836,7 @@ internal unsafe partial class Module1
     internal static NativeStd.WaypointValue* DereferenceWaypointIterator(NativeStd.EnTree.const_iterator* a)
     {
         {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)a))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             {
                 _invalid_parameter_noinfo();
             }
@@ -1213,7 +1213,7 @@ internal unsafe partial class Module1
     internal static bool IsSameTrackIterator(NativeStd.LinkedSet.const_iterator* a, NativeStd.LinkedSet.const_iterator* _Right)
     {
         {
-            if (!HasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
+            if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)a, (NativeStd._Iterator_base_aux*)_Right))
             {
                 _invalid_parameter_noinfo();
             }

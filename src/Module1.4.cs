@@ -209,7 +209,7 @@ internal partial class Module1
 	{
 		// Comparing iterators with no owning container, or from different containers, is reported
 		// through _invalid_parameter_noinfo before the node pointers are compared.
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -645,7 +645,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreTreeIteratorsEqual(NativeStd.RouteTree.const_iterator* iterator, NativeStd.RouteTree.const_iterator* _Right)
 	{
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -846,7 +846,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void IncrementTreeIterator4(NativeStd.RouteTree.const_iterator* iterator)
 	{
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1081,7 +1081,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreEnIteratorsEqual(NativeStd.EnTree.const_iterator* iterator, NativeStd.EnTree.const_iterator* _Right)
 	{
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -781,7 +781,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe bc.ProfileSelection_t.Listener_t** GetListenerAtIterator(NativeStd.TreeMap2.const_iterator* iterator)
 	{
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -802,7 +802,7 @@ internal partial class Module1
 	internal static unsafe bool ConstIteratorEquals2(NativeStd.TreeMap2.const_iterator* iterator, NativeStd.TreeMap2.const_iterator* _Right)
 	{
 		// Only iterators from the same container may be compared. Equality is then node identity.
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -85,7 +85,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.PlotInfoList.ListIterator* AdvanceIterator(NativeStd.PlotInfoList.ListIterator* iterator)
 	{
-		if (!HasContainer((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -141,7 +141,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.PlotInfoElement* DereferenceIterator(NativeStd.PlotInfoList.ListIterator* iterator)
 	{
-		if (!HasContainer((NativeStd._Iterator_base_aux*)iterator))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -162,7 +162,7 @@ internal partial class Module1
 	{
 		// Comparing is allowed only for iterators that are both attached and pass
 		// AreIteratorBasesEqual; the actual test is whether the node pointers are equal.
-		if (!HasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}

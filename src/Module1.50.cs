@@ -356,7 +356,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool ListIteratorsEqual(ListContainer.ListConstIterator* a, ListContainer.ListConstIterator* _Right)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -852,7 +852,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static snr.SonarDisplayType_t* GetDisplayTypeAtIterator(ListContainer.ListConstIterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -871,7 +871,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static ListContainer.ListConstIterator* IncrementListIterator(ListContainer.ListConstIterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -891,7 +891,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static ListContainer.ListConstIterator* DecrementListIterator(ListContainer.ListConstIterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

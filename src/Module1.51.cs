@@ -237,7 +237,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static Os.NodeValue3* DereferenceIterator(Os.NodeSet2.const_iterator* a)
     {
-        if (!HasContainer((Os._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
         if (a->_Ptr == ((Os.NodeSet2*)GetIteratorContainer((Os._Iterator_base_aux*)a))->_Myhead)
             _invalid_parameter_noinfo();
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
 
     internal static bool IsEqualNode(Os.NodeSet2.const_iterator* a, Os.NodeSet2.const_iterator* _Right)
     {
-        if (!HasContainer((Os._Iterator_base_aux*)a) || !AreIteratorBasesEqual((Os._Iterator_base_aux*)a, (Os._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a) || !AreIteratorBasesEqual((Os._Iterator_base_aux*)a, (Os._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         int b;
         if (a->_Ptr == _Right->_Ptr)
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void MoveNextNode(Os.NodeSet2.const_iterator* a)
     {
-        if (!HasContainer((Os._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
         if (*GetIsNilFlag2(a->_Ptr) != 0)
         {
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* DereferenceVector(Os.ItemVectorIterator* a)
     {
-        if (!HasContainer((Os._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -692,7 +692,7 @@ internal unsafe partial class Module1
 
     internal static Os.ItemVectorIterator* AdvanceVector(Os.ItemVectorIterator* a)
     {
-        if (!HasContainer((Os._Iterator_base_aux*)a))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -736,7 +736,7 @@ internal unsafe partial class Module1
     {
         // Comparing iterators from different containers is reported as an invalid parameter, not
         // treated as unequal.
-        if (!HasContainer((Os._Iterator_base_aux*)a) || !AreIteratorBasesEqual((Os._Iterator_base_aux*)a, (Os._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((Os._Iterator_base_aux*)a) || !AreIteratorBasesEqual((Os._Iterator_base_aux*)a, (Os._Iterator_base_aux*)_Right))
             _invalid_parameter_noinfo();
         int b;
         if (a->_Ptr == _Right->_Ptr)

@@ -20,7 +20,7 @@ internal partial class Module1
 
 internal static unsafe TrackId_t* DereferenceTrackId(TrackIdVectorConstIterator* self)
 {
-   if(!HasContainer((_Iterator_base_aux*)self))
+   if(!IteratorHasContainer((_Iterator_base_aux*)self))
    {
    _invalid_parameter_noinfo();
    }
@@ -40,7 +40,7 @@ internal static unsafe TrackId_t* DereferenceTrackId(TrackIdVectorConstIterator*
 
 internal static unsafe TrackIdVectorConstIterator* IncrementTrackIterator(TrackIdVectorConstIterator* self)
 {
-   if(!HasContainer((_Iterator_base_aux*)self))
+   if(!IteratorHasContainer((_Iterator_base_aux*)self))
    {
    _invalid_parameter_noinfo();
    }
@@ -266,7 +266,7 @@ internal static unsafe bool IteratorsEqual(
 {
    // Comparing iterators of two different containers, or one with no container, is treated as an
    // invalid parameter before addresses are compared.
-   if(!HasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)){
+   if(!IteratorHasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)){
       _invalid_parameter_noinfo();
    }
 
@@ -408,7 +408,7 @@ internal static unsafe TrackVectorIterator* AdvanceTrackIteratorDue(TrackVectorI
 
 internal static unsafe Track_t.iterator* DereferenceTrackIterator(TrackVectorConstIterator* iterator)
 {
-    if(!HasContainer((_Iterator_base_aux*)iterator)) {
+    if(!IteratorHasContainer((_Iterator_base_aux*)iterator)) {
       _invalid_parameter_noinfo();
     }
 
@@ -424,7 +424,7 @@ internal static unsafe int TrackIteratorDistance(
     TrackVectorConstIterator* self,
     TrackVectorConstIterator* right)
 {
-    if(!HasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)) {
+    if(!IteratorHasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)) {
         _invalid_parameter_noinfo();
     }
 
@@ -495,7 +495,7 @@ internal static unsafe TrackVectorConstIterator* InitTrackIterator(TrackVectorCo
 
 internal static unsafe TrackVectorConstIterator* OffsetTrackIterator(TrackVectorConstIterator* iterator, int _Off)
 {
-   if(!HasContainer((_Iterator_base_aux*)iterator)) {
+   if(!IteratorHasContainer((_Iterator_base_aux*)iterator)) {
       _invalid_parameter_noinfo();
    }
 
@@ -515,7 +515,7 @@ internal static unsafe TrackVectorConstIterator* OffsetTrackIterator(TrackVector
 [return: MarshalAs(UnmanagedType.U1)]
 internal static unsafe bool TrackIteratorsEqual(TrackVectorConstIterator* self, TrackVectorConstIterator* right)
 {
-   if(!HasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)) {
+   if(!IteratorHasContainer((_Iterator_base_aux*)self) || !AreIteratorBasesEqual((_Iterator_base_aux*)self, (_Iterator_base_aux*)right)) {
       _invalid_parameter_noinfo();
    }
    int flag;
@@ -605,7 +605,7 @@ internal static unsafe LinkInserter* SetLinksContainer(LinkInserter* inserter, L
 
 internal static unsafe int TrackIdIteratorDistance(TrackIdVectorConstIterator* _Left, TrackIdVectorConstIterator* _Right)
 {
-   if(!HasContainer((_Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((_Iterator_base_aux*)_Left, (_Iterator_base_aux*)_Right)) {
+   if(!IteratorHasContainer((_Iterator_base_aux*)_Left) || !AreIteratorBasesEqual((_Iterator_base_aux*)_Left, (_Iterator_base_aux*)_Right)) {
       _invalid_parameter_noinfo();
    }
 
@@ -802,7 +802,7 @@ internal static unsafe TrackIdVectorIterator* AdvanceTrackIdIterator(TrackIdVect
 
 internal static unsafe TrackIdVectorConstIterator* AdvanceTrackIdIteratorBase(TrackIdVectorConstIterator* iterator, int _Off)
 {
-   if(!HasContainer((_Iterator_base_aux*)iterator)) {
+   if(!IteratorHasContainer((_Iterator_base_aux*)iterator)) {
       _invalid_parameter_noinfo();
    }
 

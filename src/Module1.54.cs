@@ -547,7 +547,7 @@ internal unsafe partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)iterator, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)iterator, _Pvector);
 		*(NativeStd.bkf**)((byte*)iterator + 4) = _Ptr;
 		return iterator;
 	}

@@ -358,7 +358,7 @@ internal partial class Module1
         {
             Module1._invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
 
@@ -398,7 +398,7 @@ internal partial class Module1
         {
             Module1._invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
 
@@ -468,7 +468,7 @@ internal partial class Module1
         {
             Module1._invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
 

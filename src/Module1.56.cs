@@ -325,7 +325,7 @@ internal partial class Module1
     internal static unsafe void DisposeUserDataObserver(bc.UserDataObserver_t* a)
     {
         atwz(a);
-        vwp((Globals.RefCounter_t*)((nint)a + 52));
+        DestroyRefCounter((Globals.RefCounter_t*)((nint)a + 52));
     }
 
     internal static unsafe void UpdateUserDataDatabase(bc.UserDataObserver_t* a, NativeStd.TableChangeSet* aTableChanges)

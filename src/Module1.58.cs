@@ -914,7 +914,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)_This, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)_This, (NativeStd._Container_base_aux*)_Plist);
 		return _This;
 	}
 
@@ -961,7 +961,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)_This, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)_This, (NativeStd._Container_base_aux*)_Plist);
 		return _This;
 	}
 

@@ -454,7 +454,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
     internal static unsafe NativeStd.ahv._Node* GetMetadataIteratorNode(NativeStd.ags.agt* iterator)
@@ -523,7 +523,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        ucr((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
+        AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
     internal static unsafe NativeStd.dyg._Node* GetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator)

@@ -19,7 +19,7 @@ internal partial class Module1
 		}
 		// Attach to the container before storing the position, so the stored pointer always
 		// belongs to the container the iterator now refers to.
-		ucr((NativeStd._Iterator_base_aux*)a, _Pvector);
+		AdoptContainer((NativeStd._Iterator_base_aux*)a, _Pvector);
 		*(NativeStd.NativeString**)((byte*)a + 4) = _Ptr;
 		return a;
 	}
@@ -331,7 +331,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
 		return a;
 	}
 
@@ -887,7 +887,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
+		AdoptContainer((NativeStd._Iterator_base_aux*)a, (NativeStd._Container_base_aux*)_Plist);
 		return a;
 	}
 

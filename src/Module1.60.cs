@@ -144,7 +144,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.DescriptionIterator* AdvanceDescriptionIterator(NativeStd.DescriptionIterator* aIterator, int _Off)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -622,7 +622,7 @@ internal unsafe partial class Module1
 
     internal static int IteratorDifference(NativeStd.IlConstIterator* aIterator, NativeStd.IlConstIterator* _Right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)aIterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)aIterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -696,7 +696,7 @@ internal unsafe partial class Module1
 
     internal static NativeStd.IlConstIterator* AdvanceIteratorBase(NativeStd.IlConstIterator* aIterator, int _Off)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }

@@ -449,7 +449,7 @@ internal partial class Module1
 	{
 		// The referenced object at +152 is released before its counter is updated.
 		vqw((bc.AnnotatedRubberBandImpl_t*)((IntPtr)((void*)a) + 152));
-		vwp((Globals.RefCounter_t*)((IntPtr)((void*)a) + 152));
+		DestroyRefCounter((Globals.RefCounter_t*)((IntPtr)((void*)a) + 152));
 	}
 
 	internal unsafe static Globals.aek* InitBrushHolder(Globals.aek* a, gdi.BrushDescriptor_t* aPtr)
@@ -776,7 +776,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((_Iterator_base_aux*)a, _Pvector);
+		AdoptContainer((_Iterator_base_aux*)a, _Pvector);
 		*(gdi.Point_t**)((IntPtr)((void*)a) + 4) = _Ptr;
 		return a;
 	}
@@ -927,7 +927,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		ucr((_Iterator_base_aux*)a, _Pdeque);
+		AdoptContainer((_Iterator_base_aux*)a, _Pdeque);
 		*(int*)((IntPtr)((void*)a) + 4) = (int)_Off;
 		return a;
 	}

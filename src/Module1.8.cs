@@ -65,7 +65,7 @@ internal partial class Module1
 
     internal unsafe static VectorIterator3* IncrementVectorIterator([In] VectorIterator3* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -81,7 +81,7 @@ internal partial class Module1
 
     internal unsafe static VectorIterator3* AdvanceVectorIterator([In] VectorIterator3* a, int _Off)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -101,7 +101,7 @@ internal partial class Module1
     {
         // Comparison requires the left iterator to be bound and both iterators to share the same
         // container. Only then is comparing raw positions meaningful.
-        if ((!HasContainer((_Iterator_base_aux*)a)) || (!AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right)))
+        if ((!IteratorHasContainer((_Iterator_base_aux*)a)) || (!AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right)))
         {
             _invalid_parameter_noinfo();
         }
@@ -116,7 +116,7 @@ internal partial class Module1
     
     internal unsafe static Position_t* DereferenceVectorIterator([In] VectorIterator3* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -197,7 +197,7 @@ internal partial class Module1
 
     internal unsafe static SonarPoint_t* DereferenceSonarPointIterator([In] SonarPointIterator* a)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -240,7 +240,7 @@ internal partial class Module1
 
     internal unsafe static SonarPointIterator* AdvanceSonarPointIterator([In, Out] SonarPointIterator* a, int _Off)
     {
-        if (!HasContainer((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -884,7 +884,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool NodeListIteratorsEqual([In] NodeList2.const_iterator* a, [In] NodeList2.const_iterator* _Right)
     {
-        if (!HasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }

@@ -352,7 +352,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.IteratorPointer* AdvanceIterator(NativeStd.IteratorPointer* iterator, int offset)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -412,7 +412,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool IteratorsEqual(NativeStd.IteratorPointer* left, NativeStd.IteratorPointer* right)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)left, (NativeStd._Iterator_base_aux*)right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)left) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)left, (NativeStd._Iterator_base_aux*)right))
         {
             _invalid_parameter_noinfo();
         }

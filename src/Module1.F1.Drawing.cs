@@ -168,7 +168,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static map.NearestResultIntf_t** vud(afb* aIterator)
     {
-        if (!HasContainer((_Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -264,7 +264,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void vwd(VectorIterator3* aIterator, int _Off)
     {
-        if (!HasContainer((_Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -282,7 +282,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static geo.Position_t* vwn(VectorIterator3* aIterator)
     {
-        if (!HasContainer((_Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }

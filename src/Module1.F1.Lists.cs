@@ -66,7 +66,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static NativeStd.NativeString* GetDateBaseText(NativeStd.DateBase* aIterator)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }

@@ -208,7 +208,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void TreeIteratorIncrement(void* aIterator)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -222,7 +222,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void TreeIteratorDecrement(void* aIterator)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -237,7 +237,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static bool TreeIteratorsEqual(void* aLeft, void* aRight)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aLeft) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)aLeft, (NativeStd._Iterator_base_aux*)aRight))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aLeft) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)aLeft, (NativeStd._Iterator_base_aux*)aRight))
         {
             _invalid_parameter_noinfo();
         }
@@ -250,7 +250,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static byte* TreeIteratorValue(void* aIterator, int aValueOffset)
     {
-        if (!HasContainer((NativeStd._Iterator_base_aux*)aIterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }

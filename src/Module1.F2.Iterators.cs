@@ -9,10 +9,8 @@ unsafe internal partial class Module1
     // proxy keeps the container in its first word (GetContainerBase). A container keeps its proxy
     // in its own first word.
 
-    // Binding an iterator to a container is AdoptContainer (Module1.F3.Iterator.cs).
-    internal static void AdoptIterator(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer) => AdoptContainer(aIterator, aContainer);
-
-    internal static void ucr(NativeStd._Iterator_base_aux* aIterator, NativeStd._Container_base_aux* aContainer) => AdoptContainer(aIterator, aContainer);
+    // Binding an iterator to a container is AdoptContainer (Module1.F3.Iterator.cs); whether it is
+    // bound is IteratorHasContainer (Module1.5.cs).
 
     /// <summary>
     /// The container the iterator is bound to, or null for an unbound iterator.
@@ -23,12 +21,6 @@ unsafe internal partial class Module1
         return lProxy == null ? null : GetContainerBase(lProxy);
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasContainer(NativeStd._Iterator_base_aux* aIterator) => IteratorHasContainer(aIterator);
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsIteratorAttached(NativeStd._Iterator_base_aux* aIterator) => IteratorHasContainer(aIterator);
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsIteratorValid(NativeStd._Iterator_base_aux* aIterator) => IteratorHasContainer(aIterator);
 }

@@ -32,6 +32,4 @@ unsafe internal partial class Module1
     internal static void uuf(void* aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
 
     internal static void uuf(int aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
-
-    internal static void vwp(Globals.RefCounter_t* aCounter) => DestroyRefCounter(aCounter);
 }

@@ -906,7 +906,7 @@ internal unsafe partial class Module1
     {
         // A detached iterator, or one sitting on the head sentinel (the end position), can't be
         // dereferenced; both go to the invalid-parameter handler before the node value is read.
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -941,7 +941,7 @@ internal unsafe partial class Module1
 
     internal static int DiffOverlayChangeIterators(NativeStd.ElementIterator* iterator, NativeStd.ElementIterator* _Right)
     {
-        if (!IsIteratorAttached((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
+        if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }

@@ -389,7 +389,7 @@ internal partial class Module1
 	{
 		// Both iterators must belong to the same container. The difference is divided by 376 to
 		// give an element count, so two iterators 1128 bytes apart are 3 elements apart.
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)self) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)self) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)self, (NativeStd._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -439,7 +439,7 @@ internal partial class Module1
 	}
 	internal static unsafe NativeStd.WaypointConstIterator* AdvanceWaypointIterator(NativeStd.WaypointConstIterator* self, int _Off)
 	{
-		if (!Module1.HasContainer((NativeStd._Iterator_base_aux*)self))
+		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)self))
 		{
 			_invalid_parameter_noinfo();
 		}

@@ -940,7 +940,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static RouteValue* GetConstIteratorRs(RouteList.const_iterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -960,7 +960,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static TrackMapValue* GetConstIteratorRt(LinkedSet.const_iterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -978,7 +978,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static KmlMapValue* GetConstIteratorRv(KmlMap.const_iterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }
@@ -996,7 +996,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static KeyedMapValue* GetConstIteratorRx(KeyedMap.const_iterator* a)
     {
-        if (!IsIteratorAttached((_Iterator_base_aux*)a))
+        if (!IteratorHasContainer((_Iterator_base_aux*)a))
         {
             _invalid_parameter_noinfo();
         }

@@ -468,7 +468,7 @@ if (_Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (nuint)_Ptr || (
 _invalid_parameter_noinfo();
 // The iterator is bound to its container before the position is stored. The range checks in
 // OffsetPointerIterator read the bounds through that binding.
-ucr((NativeStd._Iterator_base_aux*)(a), _Pvector);
+AdoptContainer((NativeStd._Iterator_base_aux*)(a), _Pvector);
 *(int*)((byte*)a + 4) = (int)_Ptr;
 return a;
 }
@@ -483,7 +483,7 @@ internal static unsafe NativeStd.PointerListIterator* SetPointerListIteratorStat
 ResetPointerListIterator((NativeStd.ddq*)(a));
 if (_Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (nuint)_Ptr || (uint)(nuint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16)))
 _invalid_parameter_noinfo();
-ucr((NativeStd._Iterator_base_aux*)(a), _Pvector);
+AdoptContainer((NativeStd._Iterator_base_aux*)(a), _Pvector);
 *(int*)((byte*)a + 4) = (int)_Ptr;
 return a;
 }
