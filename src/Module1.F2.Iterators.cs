@@ -20,7 +20,4 @@ unsafe internal partial class Module1
         NativeStd._Aux_cont* lProxy = *(NativeStd._Aux_cont**)aIterator;
         return lProxy == null ? null : GetContainerBase(lProxy);
     }
-
-
-
 }
