@@ -200,13 +200,17 @@ unsafe internal partial class Module1
     static void* sFontSettings;
 
     /// <summary>
-    /// The map's display settings, all at their zero values until the engine sets them.
+    /// The map's display settings, all at their zero values until the engine sets them, but for
+    /// the defaults of the label and symbol scales (the options at +1176 and +1288, default at +100).
     /// </summary>
     internal static map.DisplaySettings_t* GetDisplaySettings()
     {
         if (sDisplaySettings == null)
         {
             sDisplaySettings = (map.DisplaySettings_t*)NewZeroedBlock((uint)Math.Max(sizeof(map.DisplaySettings_t), 1400));
+            // No default is in these sources: the scales start at the minimum of the Display panel's width sliders.
+            *(float*)((byte*)sDisplaySettings + 1176 + 100) = 2f;
+            *(float*)((byte*)sDisplaySettings + 1288 + 100) = 2f;
         }
         return sDisplaySettings;
     }
