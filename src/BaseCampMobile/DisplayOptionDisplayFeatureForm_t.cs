@@ -17,6 +17,14 @@ namespace BaseCampMobile
 {
     partial class DisplayOptionDisplayFeatureForm_t : BaseAppForm_t
     {
+        /// <summary>
+        /// The form with its handlers attached (Suspend detaches them, Resume attaches them again).
+        /// </summary>
+        public DisplayOptionDisplayFeatureForm_t()
+        {
+            InitializeComponent();
+            Resume();
+        }
 
         /// <summary>
         /// Does nothing unless a checkbox has changed. Otherwise it writes every root's subtree
