@@ -117,6 +117,15 @@ namespace bc
       return name;
     }
 
+    /// <summary>
+    /// Shows the panel of that Text, as its category button does, without keeping it as the
+    /// user's choice for the next dialog.
+    /// </summary>
+    public void SelectPanel(string aPanelText)
+    {
+      this.SwitchPanel(this.mSelectedKey, aPanelText);
+    }
+
     public Image BannerImage
     {
       set

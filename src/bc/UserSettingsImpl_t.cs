@@ -21,7 +21,7 @@ namespace bc
 
         public void ShowDialog()
         {
-            Show( Panel_t.eGeneral );
+            Show( null );
         }
 
         public void ShowUnitsPanel()
@@ -58,9 +58,10 @@ namespace bc
         }
 
         /// <summary>
-        /// The dialog opens on the first panel added, so the asked-for panel goes first.
+        /// The panels go in their fixed order; the dialog opens on the asked-for panel, or, when
+        /// none is asked for, on the first one or the one the user chose last.
         /// </summary>
-        private void Show( Panel_t aFirst )
+        private void Show( Panel_t? aFirst )
         {
             using ( OptionsForm_t lForm = new OptionsForm_t() )
             {
@@ -68,14 +69,13 @@ namespace bc
                 OptionPanel_t lUnits = new UnitsOptionPanel_t();
                 OptionPanel_t lTime = new TimeOptionPanel_t();
                 OptionPanel_t lDevice = new DeviceOptionPanel_t();
-                OptionPanel_t lFirst = aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eTime ? lTime : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral ) );
-                lForm.AddPanel( lFirst );
                 foreach ( OptionPanel_t lPanel in new OptionPanel_t[] { lGeneral, new DisplayOptionPanel_t(), lUnits, lTime, lDevice, new ChartOptionPanel_t() } )
                 {
-                    if ( lPanel != lFirst )
-                    {
-                        lForm.AddPanel( lPanel );
-                    }
+                    lForm.AddPanel( lPanel );
+                }
+                if ( aFirst.HasValue )
+                {
+                    lForm.SelectPanel( ( aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eTime ? lTime : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral ) ) ).Text );
                 }
                 lForm.ShowDialog( mOwner );
             }
