@@ -1,29 +1,51 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 namespace HomePort.Tests
 {
+    /// <summary>The one main window a process has, shared by the tests that work through it.</summary>
+    public sealed class MainWindowFixture : IDisposable
+    {
+        internal readonly bc.MainForm_t Window;
+
+        public MainWindowFixture()
+        {
+            new bc.InitializerBase_t().Run(new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
+            Window = new bc.MainForm_t(new bc.CommandLineInfo_t(new string[0]));
+            Window.Show();
+            Application.DoEvents();
+        }
+
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
+            aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        public void Dispose()
+        {
+            Window.Close();
+            Window.Dispose();
+        }
+    }
+
+    [CollectionDefinition("MainWindow")]
+    public class MainWindowCollection : ICollectionFixture<MainWindowFixture> { }
+
+    [Collection("MainWindow")]
     public class MainWindowTests
     {
-        static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
-            aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        readonly bc.MainForm_t window;
+
+        public MainWindowTests(MainWindowFixture aFixture) { window = aFixture.Window; }
 
         [Fact]
         public void TheMainWindowHostsTheLibraryAndOwnsTheDialogs()
         {
-            new bc.InitializerBase_t().Run(new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
-            using (var window = new bc.MainForm_t(new bc.CommandLineInfo_t(new string[0])))
-            {
-                window.Show();
-                Application.DoEvents();
-                Assert.Same(window, Module1.GetApplication().MainWindowHandle);
-                Assert.Same(window, Module1.GetMainForm());
-                Assert.Contains(All(window), c => c is bc.FolderList_t);
-                Assert.Contains(All(window), c => c is bc.FolderDataList_t);
-                Assert.NotNull(window.MainMenuStrip);
-                window.Close();
-            }
+            Assert.Same(window, Module1.GetApplication().MainWindowHandle);
+            Assert.Same(window, Module1.GetMainForm());
+            Assert.Contains(MainWindowFixture.All(window), c => c is bc.FolderList_t);
+            Assert.Contains(MainWindowFixture.All(window), c => c is bc.FolderDataList_t);
+            Assert.NotNull(window.MainMenuStrip);
         }
     }
 }

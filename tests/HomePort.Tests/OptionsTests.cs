@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public class OptionsTests
+    {
+        readonly bc.MainForm_t window;
+
+        public OptionsTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+
+        [Fact]
+        public void TheTimeZoneButtonOpensTheOptionsOnTheTimePanelWithEveryPanel()
+        {
+            string selected = null;
+            int panels = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var form = Application.OpenForms.OfType<bc.OptionsForm_t>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                selected = (string)typeof(bc.OptionsForm_t).GetField("mSelectedKey", flags).GetValue(form);
+                panels = ((System.Collections.IDictionary)typeof(bc.OptionsForm_t).GetField("mOptionPanels", flags).GetValue(form)).Count;
+                form.Close();
+            };
+            timer.Start();
+            var bar = MainWindowFixture.All(window).OfType<bc.DateTimeSelectionBar_t>().Single();
+            bar.Items.OfType<ToolStripButton>().Single(b => b.Name == "mUtcOffsetButton").PerformClick();
+            Assert.Equal("Time", selected);
+            Assert.Equal(6, panels);
+        }
+    }
+}
