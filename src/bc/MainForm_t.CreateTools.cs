@@ -14,7 +14,9 @@ namespace bc
 			lToolBelt.AddTool( ToolBelt_t.ToolType_t.eAnnotationCreate, new AnnotationCreateTool_t() );
 			lToolBelt.AddTool( ToolBelt_t.ToolType_t.ePhotoWaypointCreate, new PhotoWaypointCreateTool_t() );
 			lToolBelt.AddTool( ToolBelt_t.ToolType_t.eVideoWaypointCreate, new VideoWaypointCreateTool_t() );
+			lToolBelt.AddTool( ToolBelt_t.ToolType_t.eBirdsEyeImageryCreate, new BirdsEyeImageryCreateTool_t() );
 			lToolBelt.AddTool( ToolBelt_t.ToolType_t.eBirdsEyeImageryDraw, new BirdsEyeImageryDrawTool_t() );
+			Module1.GetBirdsEyeDialogInstance().Initialize();
 		}
 	}
 }
