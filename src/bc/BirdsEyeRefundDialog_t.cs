@@ -13,6 +13,22 @@ namespace bc
 		private readonly Native.OverlayFactoryClientHandle mFactoryClient;
 		private readonly Native.OverlayDataIdHandle mJnxOverlayId;
 
+		/// <summary>
+		/// The refund of the overlay with the id; the dialog keeps its own copy of the id and its
+		/// own factory, as the download dialog does, and has no factory client.
+		/// </summary>
+		public unsafe BirdsEyeRefundDialog_t(Database.JnxOverlayDataId_t* aJnxOverlayId)
+		{
+			InitializeComponent();
+			gcs.OverlayFactory_t* lFactory = (gcs.OverlayFactory_t*)Module1.@new((uint)sizeof(gcs.OverlayFactory_t));
+			Module1.InitializeOverlayFactory(lFactory);
+			mOverlayFactory = new Native.OverlayFactoryHandle(lFactory);
+			mFactoryClient = new Native.OverlayFactoryClientHandle(null);
+			Database.JnxOverlayDataId_t* lId = (Database.JnxOverlayDataId_t*)Module1.NewZeroedBlock((uint)sizeof(Database.JnxOverlayDataId_t));
+			Module1.AssignJnxOverlayDataId(lId, aJnxOverlayId);
+			mJnxOverlayId = new Native.OverlayDataIdHandle(lId);
+		}
+
 		private void HandleConnectionFailed()
 		{
 			ShowErrorLayout(Module1.GetResManager2().GetString("Connection Failed During Refund"));
