@@ -40,17 +40,10 @@ internal partial class BirdsEyeSubscriptionControl_t : UserControl
 		try
 		{
 			InitializeComponent();
-			// The font is copied into both titles and then disposed here; the labels do not keep
-			// this instance.
+			// Both titles keep this font instance, so it stays undisposed while they draw with it.
 			font = new Font(mLockedTitle.Font.Name, 10f, mLockedTitle.Font.Style);
 			mLockedTitle.Font = font;
 			mUnlockedTitle.Font = font;
-			IDisposable disposable = font;
-			if (disposable != null)
-			{
-				disposable.Dispose();
-			}
-			font = null;
 			Display();
 			// Subscribed only after the first Display, so handlers never run before the control is
 			// filled.
