@@ -41,6 +41,25 @@ namespace bc
 
 		private global::bc.GeoTagOptions_t mOptions;
 
+		/// <summary>
+		/// The photo collections start empty (their count, at +28 as for a TreeMap, is zero) and
+		/// the time shift at zero; the wizard opens on the folder of the photos.
+		/// </summary>
+		public unsafe GeoTagDialog_t()
+		{
+			mOptions = new GeoTagOptions_t();
+			mPhotosMatches = new NativeHandle5((NativePhotoCollection*)Module1.NewZeroedBlock((uint)sizeof(TreeMap)));
+			mGeoTaggedPhotos = new NativeHandle5((NativePhotoCollection*)Module1.NewZeroedBlock((uint)sizeof(TreeMap)));
+			mGeoTagFailedPhotos = new NativeHandle5((NativePhotoCollection*)Module1.NewZeroedBlock((uint)sizeof(TreeMap)));
+			mTimeShift = new CumulativeTimeTracker((TimeSpan_t*)Module1.NewZeroedBlock((uint)sizeof(TimeSpan_t)));
+			InitializeComponent();
+			mLocationPage = new GeoTagLocationPage_t(this);
+			mOptionsPage = new GeoTagOptionsPage_t(this);
+			mPreviewPage = new GeoTagPreviewPage_t(this);
+			mResultsPage = new GeoTagResultsPage_t(this);
+			ShowPage(mLocationPage);
+		}
+
 		public void ShowPage(WizardPage_t aPage)
 		{
 			if (mControlInView != aPage)
