@@ -58,6 +58,8 @@ internal static class HomePortApp
 			lSplash.Show();
 			Application.DoEvents();
 			lMainForm.Shown += delegate { lSplash.CustomClose(); };
+			// The welcome dialog follows the main window at each start until the user asks it not to.
+			lMainForm.Shown += delegate { if ( IntroDialog_t.ShouldDisplay() ) { using ( IntroDialog_t lIntro = new IntroDialog_t() ) { lIntro.ShowDialog( lMainForm ); } } };
 			Application.Run( lMainForm );
 		}
 		return 0;

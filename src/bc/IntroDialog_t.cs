@@ -25,6 +25,11 @@ namespace bc
         private Label mAdventureDescription;
         private CheckBox mDoNotShowAgainCheckBox;
 
+        public IntroDialog_t()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Read once at startup to decide whether the welcome dialog appears at all.
         /// </summary>
