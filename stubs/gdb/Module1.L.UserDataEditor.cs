@@ -4,7 +4,8 @@
 // folder) work on the library's display groups, which the program keeps itself. The database
 // stand-in stores no waypoints, routes, tracks or overlays, so the commands on those change
 // nothing, no command is recorded (nothing to undo or redo), no download is running, the
-// services (BirdsEye imagery, photo sharing, refunds, the globe viewer) are not here, and the
+// services (BirdsEye imagery, photo sharing, refunds, the globe viewer) are not here (a BirdsEye
+// imagery request opens the download dialog on the box of no items: an empty area), and the
 // queries answer "none".
 
 unsafe internal partial class Module1
@@ -246,6 +247,9 @@ unsafe internal partial class Module1
 
     internal static void UserDataEditor_CreateBirdsEyeImagery()
     {
+        geo.Box_t lBox;
+        InitBox(&lBox);
+        GetBirdsEyeDialogInstance().CreateBirdsEyeImagery(&lBox, null, string.Empty);
     }
 
     internal static void UserDataEditor_CreateBirdsEyeImagery(bc.Device_t aDevice)
@@ -258,6 +262,9 @@ unsafe internal partial class Module1
 
     internal static void UserDataEditor_CreateBirdsEyeImageryFromSelectedDisplayGroup()
     {
+        geo.Box_t lBox;
+        InitBox(&lBox);
+        GetBirdsEyeDialogInstance().CreateBirdsEyeImagery(&lBox, null, UserDataEditorSelectedGroup().Name);
     }
 
     internal static void UserDataEditor_DownloadOverlayAgain()
