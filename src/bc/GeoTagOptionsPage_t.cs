@@ -78,6 +78,17 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Keeps the choice for the next run. Matching the folder's photos to the times of the
+		/// tracks is the engine's work, which is not here, so the preview lists no photo.
+		/// </summary>
+		public override void HandleNextClicked(object sender, EventArgs e)
+		{
+			mParentDialog.Options.CreateWaypoints = mCreateWaypointsOption.Checked;
+			mParentDialog.Options.Save();
+			mParentDialog.ShowPage(mParentDialog.PreviewPage);
+		}
+
+		/// <summary>
 		/// Minutes and seconds are capped at 59. Hours take their limits from resources.
 		/// </summary>
 		private void InitializeComponent()

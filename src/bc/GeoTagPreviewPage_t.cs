@@ -68,6 +68,15 @@ namespace bc
 			mParentDialog.ShowPage(mParentDialog.OptionsPage);
 		}
 
+		/// <summary>
+		/// The engine writes the positions into the matched photos; with no photo matched, none is
+		/// written, and the results page tells so.
+		/// </summary>
+		public override void HandleNextClicked(object sender, EventArgs e)
+		{
+			mParentDialog.ShowPage(mParentDialog.ResultsPage);
+		}
+
 		private void InitializeComponent()
 		{
 			System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
