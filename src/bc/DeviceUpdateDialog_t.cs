@@ -146,6 +146,8 @@ namespace bc
 			theOuterLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			theOuterLayout.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 			theOuterLayout.Dock = DockStyle.Fill;
+			// The form sizes itself to this layout, so the layout must report its own size.
+			theOuterLayout.AutoSize = true;
 			theOuterLayout.Controls.Add(mMainLayout, 0, 0);
 			theOuterLayout.Controls.Add(theButtonLayout, 0, 1);
 
