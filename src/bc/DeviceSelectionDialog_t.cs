@@ -15,6 +15,19 @@ namespace bc {
 			eRecieveFrom
 		};
 
+		public DeviceSelectionDialog_t(Mode_t aMode) {
+			mMode = aMode;
+			try {
+				InitializeComponent();
+				mController = new cn.DeviceSelectionListController_t(mSelectLocationList);
+				HandleSelectedIndexChanged(this, EventArgs.Empty);
+			}
+			catch {
+				base.Dispose(true);
+				throw;
+			}
+		}
+
 		private void Destruct() {
 		}
 

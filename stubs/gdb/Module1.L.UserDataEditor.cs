@@ -303,11 +303,20 @@ unsafe internal partial class Module1
     {
     }
 
+    // The user picks the device in the device selection dialog (its OK sends or receives);
+    // no device protocol runs here, so the list holds only the devices the library shows.
     internal static void UserDataEditor_SendDisplayGroupToDevice()
     {
+        using (bc.DeviceSelectionDialog_t lDialog = new bc.DeviceSelectionDialog_t(bc.DeviceSelectionDialog_t.Mode_t.eSendGroupTo))
+            lDialog.ShowDialog(GetMainForm());
     }
 
     internal static void UserDataEditor_ReceiveFromDevice()
     {
+        // From a selected device the transfer receives; no device protocol runs here.
+        if (UserDataEditorSelectedGroup().DescendsFrom(GetDeviceManager().Group))
+            return;
+        using (bc.DeviceSelectionDialog_t lDialog = new bc.DeviceSelectionDialog_t(bc.DeviceSelectionDialog_t.Mode_t.eRecieveFrom))
+            lDialog.ShowDialog(GetMainForm());
     }
 }
