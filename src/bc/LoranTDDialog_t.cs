@@ -39,6 +39,19 @@ namespace bc
          }
       }
 
+      /// <summary>
+      /// The dialog edits the Loran TD settings it is handed and owns (a copy the caller makes);
+      /// after OK, Modified tells whether the caller should take the copy's values.
+      /// </summary>
+      public unsafe LoranTDDialog_t(Form aOwner, LoranTD_t* aLoranTD)
+         : base(aOwner)
+      {
+         mLoranTD = new LoranTdHandle();
+         mLoranTD.Reset(aLoranTD);
+         mModified = false;
+         InitializeComponent();
+      }
+
       protected override void Dispose(bool aDisposing)
       {
          if (aDisposing)
