@@ -37,6 +37,7 @@ internal static class HomePortApp
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault( false );
+		Application.ThreadException += HandleThreadException;
 
 		CommandLineInfo_t lCommandLine = new CommandLineInfo_t( aArguments );
 		if ( lCommandLine.ResetOptions )
@@ -63,5 +64,18 @@ internal static class HomePortApp
 			Application.Run( lMainForm );
 		}
 		return 0;
+	}
+
+	/// <summary>
+	/// An error that no part of the program caught is fatal: the fatal error dialog tells the
+	/// user what happened, then the program ends.
+	/// </summary>
+	private static unsafe void HandleThreadException( object aSender, System.Threading.ThreadExceptionEventArgs aArgs )
+	{
+		using ( FatalErrorDialog_t lDialog = new FatalErrorDialog_t( Module1.GetProductName( Module1.GetAppMetaData() ), aArgs.Exception.ToString() ) )
+		{
+			lDialog.ShowDialog();
+		}
+		Application.Exit();
 	}
 }
