@@ -6,7 +6,8 @@
 // nothing, no command is recorded (nothing to undo or redo), no download is running, the
 // services (BirdsEye imagery, photo sharing, refunds, the globe viewer) are not here (a BirdsEye
 // imagery request opens the download dialog on the box of no items: an empty area), and the
-// queries answer "none".
+// queries answer "none". Sending to and receiving from a device first asks for the device in
+// the device selection dialog; no device protocol runs here, so no data moves.
 
 unsafe internal partial class Module1
 {
