@@ -65,6 +65,7 @@ namespace bc
 		partial void InitializeDeviceSendReceiveToolbar();
 		partial void InitializeFindToolbar();
 		partial void InitializeTideCurrentToolbar();
+		partial void InitializeTimeToolbar();
 		partial void InitializeDateTimeSelectionBar();
 		partial void InitializeAnimatorControlToolbar();
 		partial void InitializeNotificationBar();
@@ -107,6 +108,7 @@ namespace bc
 			InitializeDeviceSendReceiveToolbar();
 			InitializeFindToolbar();
 			InitializeTideCurrentToolbar();
+			InitializeTimeToolbar();
 			InitializeDateTimeSelectionBar();
 			InitializeAnimatorControlToolbar();
 			InitializeNotificationBar();
