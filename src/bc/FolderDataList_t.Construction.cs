@@ -1,0 +1,102 @@
+using System.Drawing;
+using System.Windows.Forms;
+using gpsu = Module1;
+
+namespace bc
+{
+  /// <summary>
+  /// The data list's construction: its header and cache, the timers its handlers start, and the
+  /// rows it shows in virtual mode, made from the cache's keys when the list asks for them.
+  /// </summary>
+  internal partial class FolderDataList_t
+  {
+    public FolderDataList_t()
+      {
+      // The cache sorts by the header's columns, so the header comes first.
+      mHeader = new FolderDataListHeader_t();
+      mCache = new FolderDataListCache_t(mHeader);
+
+      InitializeComponent();
+
+      mHoverTimer = new Timer(components);
+      mHoverTimer.Interval = SystemInformation.MouseHoverTime;
+      mHoverTimer.Tick += new System.EventHandler(HandleHoverTimerTick);
+      mSizeChangedTimer = new Timer(components);
+      mSizeChangedTimer.Interval = 500;
+      mSizeChangedTimer.Tick += new System.EventHandler(HandleSizeChangedTimerTick);
+      mSuspendLabelEditTimer = new Timer(components);
+      mSuspendLabelEditTimer.Interval = SystemInformation.DoubleClickTime;
+      mSuspendLabelEditTimer.Tick += new System.EventHandler(HandleSuspendLabelEditTimerTick);
+      mContextMenuBoldFont = new Font(mContextMenu.Font, FontStyle.Bold);
+
+      DoubleBuffered = true;
+      SmallImageList = mCache.FolderDataListImageList.ImageList;
+      RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(HandleRetrieveVirtualItem);
+      mCache.BeforeDisplayCacheChange += new DisplayCacheChangedHandler(HandleBeforeDisplayCacheChange);
+      mCache.DisplayCacheChanged += new DisplayCacheChangedHandler(HandleDisplayCacheChanged);
+      mCache.DisplayFilterChanged += new DisplayFilterChangedHandler(HandleDisplayFilterChanged);
+
+      mHeader.Initialize(this);
+      mHeader.DisplayFilter(mCache.CurrentFilter);
+      // The details view: the simple view's name column sizes itself to its rows (width -2),
+      // which Mono's list cannot do in virtual mode.
+      ShowColumnHeader = true;
+
+      ApplicationOptions_t Options = gpsu.GetUserSettings().ApplicationOptions;
+      mCache.SortCache(gpsu.FindColumnHeader(Columns, Options.DataViewSortByColumn, -1), Options.DataViewSortOrder);
+
+      // The list starts following the selection (Suspend and Resume alternate from here).
+      Resume();
+      }
+
+    /// <summary>
+    /// The row at an index: the item's tag, its name in the name column and its kind in the data
+    /// type column; made once and kept in the cache.
+    /// </summary>
+    private unsafe void HandleRetrieveVirtualItem(object aSender, RetrieveVirtualItemEventArgs aArgs)
+      {
+      FolderDataListCache_t.KeyTag_t Key = mCache.CurrentCache.Keys[aArgs.ItemIndex];
+      ListViewItem Item = mCache.CurrentCache.Values[aArgs.ItemIndex];
+
+      if (Item == null)
+        {
+        Item = new ListViewItem(new string[Columns.Count]);
+
+        for (int i = 0; i < Columns.Count; i++)
+          {
+          if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Type && Type == FolderDataListHeader_t.ColumnType_t.eName)
+            {
+            Item.SubItems[i].Text = Key.DisplayName;
+            }
+          else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t DataType && DataType == FolderDataListHeader_t.ColumnType_t.eDataType)
+            {
+            Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
+            }
+          }
+
+        switch (Key.Type)
+          {
+          case FolderDataListCache_t.KeyType_t.eRoute:
+            Item.Tag = RouteTag_t.Route((gdb.RouteId_t*)Key.Key);
+            break;
+          case FolderDataListCache_t.KeyType_t.eTrack:
+            Item.Tag = TrackTag_t.Track((gdb.TrackId_t*)Key.Key);
+            break;
+          case FolderDataListCache_t.KeyType_t.eKovl:
+            Item.Tag = KmlOverlayTag_t.Overlay((Database.KmlOverlayDataId_t*)Key.Key);
+            break;
+          case FolderDataListCache_t.KeyType_t.eJovl:
+            Item.Tag = JnxOverlayTag_t.Overlay((gdb.JnxOverlayDataId_t*)Key.Key);
+            break;
+          default:
+            Item.Tag = WaypointTag_t.Waypoint((Database.WaypointId_t*)Key.Key);
+            break;
+          }
+
+        mCache.CurrentCache[Key] = Item;
+        }
+
+      aArgs.Item = Item;
+      }
+  }
+}
