@@ -8,13 +8,15 @@ namespace bc
 	{
 		/// <summary>
 		/// An item showing aDisplayGroup under its name. aItemsDictionary is the list's map from
-		/// group id to item, which the item reads to find its parent and siblings.
+		/// group id to item, which the item reads to find its parent and siblings. The list reads
+		/// the group from the item's Tag.
 		/// </summary>
 		public FolderListItem_t( DisplayGroup_t aDisplayGroup, Dictionary<Guid, FolderListItem_t> aItemsDictionary )
 		{
 			mDisplayGroup = aDisplayGroup;
 			mItemsDictionary = aItemsDictionary;
 			Text = aDisplayGroup.Name;
+			Tag = aDisplayGroup;
 		}
 	}
 }
