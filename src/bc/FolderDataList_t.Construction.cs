@@ -10,7 +10,7 @@ namespace bc
   /// </summary>
   internal partial class FolderDataList_t
   {
-    public FolderDataList_t()
+    public unsafe FolderDataList_t()
       {
       // The cache sorts by the header's columns, so the header comes first.
       mHeader = new FolderDataListHeader_t();
@@ -35,6 +35,8 @@ namespace bc
       mCache.BeforeDisplayCacheChange += new DisplayCacheChangedHandler(HandleBeforeDisplayCacheChange);
       mCache.DisplayCacheChanged += new DisplayCacheChangedHandler(HandleDisplayCacheChanged);
       mCache.DisplayFilterChanged += new DisplayFilterChangedHandler(HandleDisplayFilterChanged);
+      mWaypointInsertHandler = new DatabaseWaypointEventHandler_t(HandleWaypointInsert);
+      gpsu.GetSelection().DatabaseEvents().WaypointInsert += mWaypointInsertHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -47,6 +49,16 @@ namespace bc
 
       // The list starts following the selection (Suspend and Resume alternate from here).
       Resume();
+      }
+
+    private DatabaseWaypointEventHandler_t mWaypointInsertHandler;
+
+    /// <summary>
+    /// A waypoint stored in the database may belong to the group shown: its keys are read again.
+    /// </summary>
+    private unsafe void HandleWaypointInsert(Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
+      {
+      mCache.Fill();
       }
 
     /// <summary>

@@ -2114,6 +2114,7 @@ namespace bc
     {
     gpsu.GetSelection().Events().SelectionChanged -= new SelectionEventHandler_t(HandleSelectionChanged);
     gpsu.GetSelection().Events().DisplayGroupSelectionChanged -= new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
+    gpsu.GetSelection().DatabaseEvents().WaypointInsert -= mWaypointInsertHandler;
     if (components != null)
       {
       components.Dispose();

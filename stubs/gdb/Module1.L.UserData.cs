@@ -1,7 +1,9 @@
 // Stands in for the native user database's look-ups and stores of waypoints and tracks, beside
-// FindRoute/SaveRoute (stubs/gdb/Module1.F4.Routes.cs): the database stand-in stores no
-// waypoints, routes or tracks, so no id has a stored item, an edit has nothing to write into, no
-// route runs through a waypoint, and a new waypoint has no list to be stored in.
+// FindRoute/SaveRoute (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
+// waypoints made at a position (each a native waypoint record, its name at +52 and its position at
+// +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
+// number at +60), in the selected library list; it stores no routes or tracks, so no other id has
+// a stored item, an edit has nothing to write into and no route runs through a waypoint.
 
 using System.Collections.Generic;
 
@@ -10,7 +12,22 @@ unsafe internal partial class Module1
     /// <summary>
     /// The stored waypoint of the id; none is stored here.
     /// </summary>
-    internal static gdb.Waypoint_t* FindWaypoint(gdb.WaypointId_t* aId) => null;
+    internal static gdb.Waypoint_t* FindWaypoint(gdb.WaypointId_t* aId)
+    {
+        foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
+        {
+            if (WaypointIdEquals((gdb.WaypointId_t*)lStored.Key, aId))
+            {
+                return (gdb.Waypoint_t*)lStored.Value;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The stored waypoints: the address of each id and of its waypoint record.
+    /// </summary>
+    static readonly List<KeyValuePair<long, long>> sStoredWaypoints = new List<KeyValuePair<long, long>>();
 
     /// <summary>
     /// Writes the tag's edited values into the stored waypoint, when there is one: none here.
@@ -42,10 +59,31 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a new waypoint at the position in the current list and selects it; the database
-    /// stand-in stores no waypoints, so no list can take it.
+    /// Stores a new waypoint at the position in the selected library list, named "Waypoint" and
+    /// its number, and tells the program (WaypointInsert); false when the selected group is no
+    /// library list that takes new data.
     /// </summary>
-    internal static bool CreateWaypointAt(geo.Position_t* aPosition) => false;
+    internal static bool CreateWaypointAt(geo.Position_t* aPosition)
+    {
+        bc.ListTag_t lList = GetSelection().SelectedDisplayGroup() as bc.ListTag_t;
+        if (lList == null || !lList.CanCreateData)
+        {
+            return false;
+        }
+        int lSerial = sStoredWaypoints.Count + 1;
+        string lName = GetResManager2().GetString("Waypoint") + " " + lSerial;
+        gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lName);
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), lName);
+        *(int*)((byte*)lId + 60) = lSerial;
+        gdb.Waypoint_t* lWaypoint = (gdb.Waypoint_t*)NewZeroedBlock((uint)sizeof(gdb.Waypoint_t));
+        AssignManagedString(InitEmptyNativeString(GetWaypointNameField(lWaypoint)), lName);
+        *GetWaypointPosition2(lWaypoint) = *aPosition;
+        sStoredWaypoints.Add(new KeyValuePair<long, long>((long)lId, (long)lWaypoint));
+        AddItemToList(lList.ListId, bc.WaypointTag_t.Waypoint(lId));
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, lWaypoint);
+        return true;
+    }
 
     /// <summary>
     /// Stores a new video waypoint at the position, linked to a video file the user picks; no
