@@ -768,6 +768,22 @@ namespace bc
             return item;
         }
 
+        private bc.DisplayGroupSelectionListItem_t Create(bc.GroupTag_t aGroup)
+        {
+            bc.DisplayGroupSelectionListItem_t item = new bc.DisplayGroupSelectionListItem_t(aGroup, this.mItemsDictionary);
+            item.ImageIndex = Module1.GetGroupIconIndex(aGroup, this.mFolderImages);
+            this.mItemsDictionary.Add(aGroup.Id, item);
+            return item;
+        }
+
+        private bc.DisplayGroupSelectionListItem_t Create(bc.Device_t aDevice)
+        {
+            bc.DisplayGroupSelectionListItem_t item = new bc.DisplayGroupSelectionListItem_t(aDevice, this.mItemsDictionary);
+            item.ImageIndex = Module1.GetDeviceIconIndex(aDevice, this.mFolderImages, false, false);
+            this.mItemsDictionary.Add(aDevice.Id, item);
+            return item;
+        }
+
         /// <summary>
         /// Expands ancestors from the root down, because an item only gets a list index once every
         /// parent above it is expanded.
