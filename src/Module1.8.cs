@@ -312,6 +312,15 @@ internal partial class Module1
 
     internal unsafe static int SendMessage([In] NativeWindowHandle* hWnd, uint Msg, uint wParam, int lParam)
     {
+        // user32 is there on Windows alone; elsewhere the message goes to the control's own window procedure.
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+        {
+            System.Windows.Forms.Message lMessage = System.Windows.Forms.Message.Create((IntPtr)hWnd, (int)Msg, (IntPtr)wParam, (IntPtr)lParam);
+            object[] lArguments = { lMessage };
+            typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(System.Windows.Forms.Control.FromHandle((IntPtr)hWnd), lArguments);
+            return (int)((System.Windows.Forms.Message)lArguments[0]).Result;
+        }
         int num = SendMessageW(hWnd, Msg, wParam, lParam);
         return num;
     }
