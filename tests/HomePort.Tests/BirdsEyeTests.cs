@@ -1,0 +1,23 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public class BirdsEyeTests
+    {
+        public BirdsEyeTests(MainWindowFixture aFixture) { }
+
+        [Fact]
+        public void TheBirdsEyeToolOpensTheDownloadDialogOnTheNoDevicePage()
+        {
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eBirdsEyeImageryCreate);
+            Application.DoEvents();
+            var dialog = Application.OpenForms.OfType<bc.BirdsEyeImageryDownloadDialog_t>().Single();
+            Assert.Contains(MainWindowFixture.All(dialog), c => c is bc.NoValidBirdsEyeDevicePage_t && c.Visible);
+            dialog.Close();
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+        }
+    }
+}
