@@ -37,6 +37,22 @@ namespace bc
         private Button mCancelButton;
 
         /// <summary>
+        /// The name falls back to aDefaultName when left empty; the position box shows and edits
+        /// aPosition as the other position boxes do; Save waits for a description.
+        /// </summary>
+        public AnnotationEditDialog_t(string aDefaultName, PositionTag_t aPosition)
+        {
+            InitializeComponent();
+            mDefaultName = aDefaultName;
+            mPositionTag = aPosition;
+            mPositionBinding = new Binding("Text", this, "Position", true, DataSourceUpdateMode.OnValidation);
+            mPositionBinding.Format += new ConvertEventHandler(Native.Singleton_t<DataBindingConverter_t>.Instance.HandlePositionFormat);
+            mPositionBinding.Parse += new ConvertEventHandler(Native.Singleton_t<DataBindingConverter_t>.Instance.HandlePositionParse);
+            mPositionTextBox.DataBindings.Add(mPositionBinding);
+            HandleAnnotationTextBoxTextChanged(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>
         /// The setter ignores its value; the name is set only when the dialog closes with OK.
         /// </summary>
         public string AnnotationName
