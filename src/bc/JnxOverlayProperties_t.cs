@@ -53,6 +53,40 @@ namespace bc {
          }
       }
 
+      /// <summary>
+      /// The balloon of a BirdsEye overlay, built as the KML overlay's balloon; it holds no
+      /// native selection observer of its own (an empty handle).
+      /// </summary>
+      public JnxOverlayProperties_t(JnxOverlayTag_t aOverlayTag)
+      {
+         bool flag = false;
+         try
+         {
+            mOverlay = aOverlayTag;
+            mSelectionObserver = new Native.NativeResource2();
+            InitializeComponent();
+            Display();
+            mOverlayPicture.Image = Module1.GetResManager2().Image("JnxOverlay");
+            Size size = mName.Size;
+            mName.MinimumSize = size;
+            Module1.ShrinkToAutomaticWidth(mName);
+            mPosition = CalculateBalloonPosition();
+            mOverlay.DownloadChanged += new EventHandler(HandleDownloadChanged);
+            Module1.GetMainForm().Events().ScreenSizeChanged += new ScreenSizeHandler_t(HandleScreenSizeChanged);
+            Module1.GetMainForm().Events().ScaleUpdated += new ScaleUpdatedHandler_t(HandleScaleUpdated);
+            Module1.GetMainForm().Events().MapFinishedDrawing += new MapDrawingStateHandler_t(HandleMapFinishedDrawing);
+            HandleDownloadChanged(this, EventArgs.Empty);
+            flag = true;
+         }
+         finally
+         {
+            if (!flag)
+            {
+               base.Dispose(true);
+            }
+         }
+      }
+
       public JnxOverlayTag_t JnxOverlay {
          get {
             JnxOverlayTag_t jovlOverlayTag_t = default(JnxOverlayTag_t);
