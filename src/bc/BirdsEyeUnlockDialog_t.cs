@@ -36,6 +36,29 @@ internal partial class BirdsEyeUnlockDialog_t : BaseAppForm_t {
    private DisplayMode_t mDisplayMode;
 
    /// <summary>
+   /// Unlocks the database's BirdsEye overlays for the device. The dialog owns its factory (made
+   /// here, initialized when a device with a unit id is checked), no factory client, an empty list
+   /// of overlay infos, no JNX file and empty sets of unlocked and locked overlays (a tree's
+   /// count at +28); it checks the device at once.
+   /// </summary>
+   public unsafe BirdsEyeUnlockDialog_t(DataDevice_t aDevice, gdb.Database_t* aDatabase, DisplayMode_t aDisplayMode)
+   {
+      InitializeComponent();
+      mOverlayFactory = new Native.OverlayFactoryHandle((gcs.OverlayFactory_t*)Module1.NewZeroedBlock((uint)sizeof(gcs.OverlayFactory_t)));
+      mFactoryClient = new Native.OverlayFactoryClientHandle(null);
+      mDatabase = aDatabase;
+      mOverlayInfos = new Native.StandardHandle();
+      mOverlayInfos.Reset((NativeStd.OverlayInfoVector*)Module1.NewZeroedBlock((uint)sizeof(NativeStd.OverlayInfoVector)));
+      mCurrentOverlayInfoIndex = 0;
+      mJnxFile = new Native.FileHandle();
+      mLockedOverlays = new Native.JwHandle((NativeStd.JnxOverlayDataIdSet*)Module1.NewZeroedBlock((uint)sizeof(NativeStd.JnxOverlayMap)));
+      mUnlockedOverlays = new Native.JwHandle((NativeStd.JnxOverlayDataIdSet*)Module1.NewZeroedBlock((uint)sizeof(NativeStd.JnxOverlayMap)));
+      mIsRemovableMediaUnlockMode = false;
+      mDisplayMode = aDisplayMode;
+      CheckDeviceUnlock(aDevice);
+   }
+
+   /// <summary>
    /// Unlocks are applied to the database only when the dialog closes with OK; Cancel or Close
    /// leaves the overlay lock state as it was.
    /// </summary>
