@@ -10,6 +10,11 @@ namespace bc
 		private CheckBox mDontBotherCheck;
 		private System.ComponentModel.IContainer components;
 
+		public BetaWarningDialog_t()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Only the safe path disposes designer components; base disposal runs on both paths, even
 		/// if components throw.
