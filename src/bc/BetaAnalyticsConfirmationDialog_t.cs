@@ -13,6 +13,11 @@ namespace bc
         private System.Windows.Forms.Button mYesButton;
         private System.Windows.Forms.Button mNoButton;
 
+        public BetaAnalyticsConfirmationDialog_t()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// KeyPreview is set, so Escape reaches the form even when a child control has focus. It
         /// closes with Cancel, which differs from the Yes and No results.
