@@ -23,6 +23,27 @@ namespace bc
 		private DeviceUpdateDialog_t mParentDialog;
 
 		/// <summary>
+		/// A page of the device update dialog, whose license page Next moves to.
+		/// </summary>
+		public DeviceUpdateAvailablePage_t(DeviceUpdateDialog_t aParentDialog)
+		{
+			bool flag = false;
+			try
+			{
+				InitializeComponent();
+				mParentDialog = aParentDialog;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
 		/// On this page only Next and Cancel are offered; Back and Finish stay off.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
