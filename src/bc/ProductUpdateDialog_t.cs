@@ -13,6 +13,15 @@ namespace bc
         private System.Windows.Forms.ListBox mMapList;
         private List<UInt32> mProductIds;
 
+        /// <summary>
+        /// The products whose reminder date is set when the dialog closes.
+        /// </summary>
+        public ProductUpdateDialog_t(List<UInt32> aProductIds)
+        {
+            InitializeComponent();
+            mProductIds = aProductIds;
+        }
+
         protected override void Dispose(Boolean disposing)
         {
             try
