@@ -10,6 +10,14 @@ namespace bc
         private System.Windows.Forms.ListBox mMapList;
         private System.Windows.Forms.ToolTip mToolTip;
 
+        /// <summary>
+        /// Unlock only closes the dialog with OK; no unlock is made here.
+        /// </summary>
+        public LockedMapsDetectedDialog_t()
+        {
+            InitializeComponent();
+        }
+
         private void ReleaseManagedResources()
         {
             if (components != null)
