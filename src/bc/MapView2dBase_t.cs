@@ -96,6 +96,11 @@ namespace bc
 
         #region ToolOverlayControl_t
 
+        public override SonarRubberBandIntf_t CreateSonarRubberBand(snr.SonarPoint_t* aStartPos, int aLineWidth)
+        {
+            throw NotDrawnHere("sonar rubber bands");
+        }
+
         public override MarqueeIntf_t CreateMarquee(Point aStartPoint, Point aEndPoint)
         {
             clr.Marquee_t marquee = new clr.Marquee_t(this, this, aStartPoint);
@@ -138,6 +143,11 @@ namespace bc
             throw NotDrawnHere("overlays");
         }
 
+        public override WorldOverlayIntf_t CreateWorldOverlay(geo.Position_t* aPoint, gdi.DibSection_t* aImage, Size aImageOffset)
+        {
+            throw NotDrawnHere("world overlays with an image offset");
+        }
+
         public override WorldOverlayIntf_t CreateWorldOverlay(geo.Position_t* aPoint, gdi.DibSection_t* aImage)
         {
             throw NotDrawnHere("world overlays");
@@ -153,7 +163,7 @@ namespace bc
             throw NotDrawnHere("regions");
         }
 
-        public override TrailIntf_t CreateTrail(std.TrailSegmentList_t* aTrailSegments, gdi.Color_t* aColor)
+        public override TrailIntf_t CreateTrail(NativeStd.NativeMapObject* aTrailSegments, gdi.Color_t* aColor)
         {
             throw NotDrawnHere("trails");
         }

@@ -135,7 +135,7 @@ namespace bc
             return geoRegion;
         }
 
-        public override unsafe TrailIntf_t CreateTrail(TrailSegmentList_t* aTrailSegments, gdi.Color_t* aColor)
+        public override unsafe TrailIntf_t CreateTrail(NativeStd.NativeMapObject* aTrailSegments, gdi.Color_t* aColor)
         {
             TrailIntf_t trail = new Trail_t(this, aTrailSegments, aColor);
             return trail;

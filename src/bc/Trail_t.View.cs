@@ -7,7 +7,7 @@ namespace bc
     /// </summary>
     internal unsafe partial class Trail_t
     {
-        public Trail_t(MapView2d_t aMapView, std.TrailSegmentList_t* aTrailSegments, gdi.Color_t* aColor)
+        public Trail_t(MapView2d_t aMapView, NativeStd.NativeMapObject* aTrailSegments, gdi.Color_t* aColor)
         {
             mTrailOverlay = new Native.NativeTrailHandle();
             mMapView = aMapView;
@@ -58,7 +58,7 @@ namespace bc
         }
 
         private MapView2d_t mMapView;
-        private std.TrailSegmentList_t* mTrailSegments;
+        private NativeStd.NativeMapObject* mTrailSegments;
         private uint mColor;
     }
 }

@@ -14,8 +14,10 @@ namespace clr
     /// Map panel that creates interactive overlays; positions and colours arrive as native
     /// pointers, and each factory returns an interface object that the caller then holds.
     /// </summary>
-    internal abstract class ToolOverlayControl_t : Panel
+    internal abstract class ToolOverlayControl_t : Panel, ToolOverlayIntf_t
     {
+        public abstract unsafe SonarRubberBandIntf_t CreateSonarRubberBand(snr.SonarPoint_t* aStartPos, Int32 aLineWidth);
+
         public abstract unsafe RubberBandIntf_t CreateRubberBand(geo.Position_t* aStartPos, Int32 aLineWidth);
 
         public abstract unsafe RubberBandIntf_t CreateAnnotatedRubberBand(geo.Position_t* aStartPos, Int32 aLineWidth);
@@ -36,12 +38,14 @@ namespace clr
 
         public abstract unsafe OverlayIntf_t CreateOverlay(Point aPoint, gdi.DibSection_t* aImage);
 
+        public abstract unsafe WorldOverlayIntf_t CreateWorldOverlay(geo.Position_t* aPoint, gdi.DibSection_t* aImage, Size aImageOffset);
+
         public abstract unsafe WorldOverlayIntf_t CreateWorldOverlay(geo.Position_t* aPoint, gdi.DibSection_t* aImage);
 
         public abstract unsafe AreaIntf_t CreateArea(mpl.Area_t* aArea, gdi.Color_t* aOutlineColor, gdi.Color_t* aFillColor);
 
         public abstract unsafe GeoRegionIntf_t CreateGeoRegion(geo.Region_t* aRegion, gdi.Color_t* aOutlineColor, gdi.Color_t* aFillColor);
 
-        public abstract unsafe TrailIntf_t CreateTrail(std.TrailSegmentList_t* aTrailSegments, gdi.Color_t* aColor);
+        public abstract unsafe TrailIntf_t CreateTrail(NativeStd.NativeMapObject* aTrailSegments, gdi.Color_t* aColor);
     }
 }
