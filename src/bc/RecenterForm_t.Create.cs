@@ -34,7 +34,11 @@ namespace bc
       }
       mGridComboBox.SelectedIndexChanged += new System.EventHandler(this.HandleGridSelectedIndexChanged);
 
-      mDataBinding = new Binding("Text", this, "EnteredPosition", true, DataSourceUpdateMode.OnValidation);
+      // The box causes no validation (InitializeComponent), so the position is read as it is
+      // typed. Mono's Binding constructor drops its formattingEnabled argument: without it no
+      // binding completes (HandleBindingComplete) and a text that does not parse throws.
+      mDataBinding = new Binding("Text", this, "EnteredPosition", true, DataSourceUpdateMode.OnPropertyChanged);
+      mDataBinding.FormattingEnabled = true;
       mUseLocalGrid = Module1.GetUserSettings().ApplicationOptions.UseLocalGrid;
       mGlobalGridRadio.Checked = !mUseLocalGrid;
       mLocalGridRadio.Checked = mUseLocalGrid;
