@@ -54,7 +54,7 @@ unsafe internal partial class Module1
     }
 
     static readonly Regex sAnglePattern = new Regex(
-        @"([NSEW])?\s*(-?\d+(?:[.,]\d+)?)\s*°?\s*(?:(\d+(?:[.,]\d+)?)\s*'?)?\s*([NSEW])?",
+        @"([NSEW])?\s*(-?\d+(?:[.,]\d+)?)\s*°?\s*(?:(\d+(?:[.,]\d+)?)\s*'?)?(?(1)|\s*([NSEW])?)",
         RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
     static bool ParseAngle(Match aMatch, out double aDegrees, out char aHemisphere)
