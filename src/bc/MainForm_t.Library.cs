@@ -25,9 +25,9 @@ namespace bc
 
 			// The import part (MainForm_t.Import.cs) makes the main window the import controller.
 			ImportControllerIntf_t lImportController = this as ImportControllerIntf_t;
-			// The library opens on its first root (the folder list shows the selected group).
-			if ( Module1.GetSelection().SelectedDisplayGroup() == null && Module1.GetDisplayGroupManager().Roots.Count > 0 )
-				Module1.GetSelection().SelectDisplayGroup( Module1.GetDisplayGroupManager().Roots[0].Id );
+			// The library opens on its 'all data' list (the folder list can't select its header row).
+			if ( Module1.GetSelection().SelectedDisplayGroup() == null )
+				Module1.GetSelection().SelectDisplayGroup( Module1.GetFolderDatabase().AllData.Id );
 			mFolderList.Initialize( lImportController );
 			mFolderDataList.Initialize( lImportController, mStatusLabel );
 		}
