@@ -11,6 +11,8 @@ namespace bc
 	{
 		private FolderList_t mFolderList;
 		private FolderDataList_t mFolderDataList;
+		private DataSearchControl_t mDataSearch;
+		private DataTypeFilterControl_t mDataTypeFilter;
 
 		partial void InitializeLibrary()
 		{
@@ -22,6 +24,13 @@ namespace bc
 			mFolderDataList.Dock = DockStyle.Fill;
 			mLibrarySplit.Panel1.Controls.Add( mFolderList );
 			mLibrarySplit.Panel2.Controls.Add( mFolderDataList );
+			// The data list's header controls: the type filter and the search box above it.
+			mDataTypeFilter = new DataTypeFilterControl_t();
+			mDataTypeFilter.Dock = DockStyle.Top;
+			mLibrarySplit.Panel2.Controls.Add( mDataTypeFilter );
+			mDataSearch = new DataSearchControl_t();
+			mDataSearch.Dock = DockStyle.Top;
+			mLibrarySplit.Panel2.Controls.Add( mDataSearch );
 
 			// The import part (MainForm_t.Import.cs) makes the main window the import controller.
 			ImportControllerIntf_t lImportController = this as ImportControllerIntf_t;
@@ -30,6 +39,8 @@ namespace bc
 				Module1.GetSelection().SelectDisplayGroup( Module1.GetFolderDatabase().AllData.Id );
 			mFolderList.Initialize( lImportController );
 			mFolderDataList.Initialize( lImportController, mStatusLabel );
+			mDataTypeFilter.Initialize( mFolderDataList.DataCache );
+			mDataSearch.Initialize( mFolderDataList.DataCache, mFolderDataList );
 		}
 	}
 }
