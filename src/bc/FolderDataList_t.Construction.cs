@@ -70,7 +70,8 @@ namespace bc
       FolderDataListCache_t.KeyTag_t Key = mCache.CurrentCache.Keys[aArgs.ItemIndex];
       ListViewItem Item = mCache.CurrentCache.Values[aArgs.ItemIndex];
 
-      if (Item == null)
+      // A row made while the header still had the previous filter's columns is made again.
+      if (Item == null || Item.SubItems.Count != Columns.Count)
         {
         Item = new ListViewItem(new string[Columns.Count]);
 
