@@ -38,12 +38,13 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Selects the display group with the given id: the listeners hear of the change before and
-    /// after the group handle at offset 132 is pointed at it.
+    /// after the group handle at offset 132 is pointed at it, and which group it now is.
     /// </summary>
     internal static void SelectGroupById(bc.SelectionImpl_t* _This, Guid aId)
     {
         NotifyBeforeSelectionChanged(_This);
         SetDisplayGroupTarget((DisplayGroupHandle*)((byte*)_This + 132), GetDisplayGroupManager()[aId]);
+        GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((byte*)_This + 136)).OnDisplayGroupSelectionChanged(GetDisplayGroupManager()[aId]);
         NotifySelectionChanged(_This);
     }
 
