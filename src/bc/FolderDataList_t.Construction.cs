@@ -37,6 +37,7 @@ namespace bc
       mCache.DisplayFilterChanged += new DisplayFilterChangedHandler(HandleDisplayFilterChanged);
       mWaypointInsertHandler = new DatabaseWaypointEventHandler_t(HandleWaypointInsert);
       gpsu.GetSelection().DatabaseEvents().WaypointInsert += mWaypointInsertHandler;
+      gpsu.GetSelection().DatabaseEvents().WaypointUpdate += mWaypointInsertHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -54,7 +55,8 @@ namespace bc
     private DatabaseWaypointEventHandler_t mWaypointInsertHandler;
 
     /// <summary>
-    /// A waypoint stored in the database may belong to the group shown: its keys are read again.
+    /// A waypoint stored or changed in the database may belong to the group shown: its keys are
+    /// read again.
     /// </summary>
     private unsafe void HandleWaypointInsert(Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
       {

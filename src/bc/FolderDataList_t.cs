@@ -2115,6 +2115,7 @@ namespace bc
     gpsu.GetSelection().Events().SelectionChanged -= new SelectionEventHandler_t(HandleSelectionChanged);
     gpsu.GetSelection().Events().DisplayGroupSelectionChanged -= new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
     gpsu.GetSelection().DatabaseEvents().WaypointInsert -= mWaypointInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().WaypointUpdate -= mWaypointInsertHandler;
     if (components != null)
       {
       components.Dispose();

@@ -2,15 +2,16 @@
 // FindRoute/SaveRoute (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
 // waypoints made at a position (each a native waypoint record, its name at +52 and its position at
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
-// number at +60), in the selected library list; it stores no routes or tracks, so no other id has
-// a stored item, an edit has nothing to write into and no route runs through a waypoint.
+// number at +60), in the selected library list, and the edits of their name, position and display
+// mode; it stores no routes or tracks, so no other id has a stored item, an edit of one has nothing
+// to write into and no route runs through a waypoint.
 
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
     /// <summary>
-    /// The stored waypoint of the id; none is stored here.
+    /// The stored waypoint of the id, or null.
     /// </summary>
     internal static gdb.Waypoint_t* FindWaypoint(gdb.WaypointId_t* aId)
     {
@@ -30,10 +31,20 @@ unsafe internal partial class Module1
     static readonly List<KeyValuePair<long, long>> sStoredWaypoints = new List<KeyValuePair<long, long>>();
 
     /// <summary>
-    /// Writes the tag's edited values into the stored waypoint, when there is one: none here.
+    /// Writes the tag's edited name, position and display mode into the stored waypoint, when
+    /// there is one, and tells the program (WaypointUpdate); the tag keeps its other values.
     /// </summary>
     internal static void SaveWaypoint(gdb.WaypointId_t* aId, bc.WaypointTag_t aTag)
     {
+        gdb.Waypoint_t* lWaypoint = FindWaypoint(aId);
+        if (lWaypoint == null)
+        {
+            return;
+        }
+        AssignManagedString(GetWaypointNameField(lWaypoint), aTag.Name);
+        geo.Position_t* lPosition = aTag.Position[GetWaypointPosition2(lWaypoint)];
+        *GetDisplayModePtr(lWaypoint) = aTag.DisplayMode.Enum;
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointUpdate(aId, lWaypoint);
     }
 
     /// <summary>
