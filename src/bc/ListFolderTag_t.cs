@@ -289,6 +289,16 @@ namespace bc
 		{
 			[return: MarshalAs(UnmanagedType.I1)]
 			get => this.mCollapsed;
+			[param: MarshalAs(UnmanagedType.I1)]
+			set
+			{
+				// Stored and broadcast only when it changes, so the views redraw the folder's rows once.
+				if (this.mCollapsed != value)
+				{
+					this.mCollapsed = value;
+					base.BroadcastCollapsedChanged();
+				}
+			}
 		}
 
 
