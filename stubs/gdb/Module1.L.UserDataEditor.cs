@@ -95,7 +95,7 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Removes the selected list or folder from the library; with aDeleteData its data is
-    /// deleted too.
+    /// deleted too. The user confirms first (the group holds no BirdsEye or sonar data here).
     /// </summary>
     internal static void UserDataEditor_RemoveSelectedFolder(bool aDeleteData)
     {
@@ -110,9 +110,10 @@ unsafe internal partial class Module1
         }
         if (aDeleteData && lGroup.CanDelete)
         {
-            lGroup.Delete();
+            if (ConfirmGroupDelete(false, false))
+                lGroup.Delete();
         }
-        else
+        else if (ConfirmRemoveFolderList())
         {
             lGroup.Remove();
         }
