@@ -877,6 +877,40 @@ namespace bc
             this.Invalidate();
         }
 
+        private void HandlePaint(object sender, PaintEventArgs e)
+        {
+            Graphics lGraphics = e.Graphics;
+            lGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            float lRadius = mClockRadius - 1.0f;
+            lGraphics.DrawEllipse(Pens.Black, mCenterX - lRadius, mCenterY - lRadius, lRadius * 2.0f, lRadius * 2.0f);
+            // A tick for each minute, a longer one every five minutes.
+            for (int lMinute = 0; lMinute < 60; lMinute++)
+            {
+                bool lIs5Minute = lMinute % 5 == 0;
+                if (lIs5Minute ? !mDraw5MinuteTicks : !mDraw1MinuteTicks)
+                    continue;
+                double lRadians = lMinute * Module1.Pi / 30.0;
+                float lInner = lRadius * (lIs5Minute ? 0.85f : 0.93f);
+                lGraphics.DrawLine(Pens.Black, (float)(mCenterX + lInner * Math.Sin(lRadians)), (float)(mCenterY - lInner * Math.Cos(lRadians)),
+                    (float)(mCenterX + lRadius * Math.Sin(lRadians)), (float)(mCenterY - lRadius * Math.Cos(lRadians)));
+            }
+            double lSeconds = mDateTime.Second;
+            double lMinutes = mDateTime.Minute + lSeconds / 60.0;
+            double lHours = mDateTime.Hour % 12 + lMinutes / 60.0;
+            mHourHandPolygon = GetPolygon(mHourHandThickness, mHourHandLength, (float)(lHours * Module1.Pi / 6.0));
+            mMinuteHandPolygon = GetPolygon(mMinuteHandThickness, mMinuteHandLength, (float)(lMinutes * Module1.Pi / 30.0));
+            using (SolidBrush lBrush = new SolidBrush(mcHourHandColor))
+                lGraphics.FillPolygon(lBrush, mHourHandPolygon);
+            using (SolidBrush lBrush = new SolidBrush(mcMinuteHandColor))
+                lGraphics.FillPolygon(lBrush, mMinuteHandPolygon);
+            if (mDisplayTimeSeconds)
+            {
+                mSecondHandLine = GetLine(mSecondHandLength, (float)(lSeconds * Module1.Pi / 30.0));
+                using (Pen lPen = new Pen(mcSecondHandColor, mSecondHandThickness))
+                    lGraphics.DrawLine(lPen, mSecondHandLine[0], mSecondHandLine[1]);
+            }
+        }
+
         private PointF[] GetLine(float aLength, float aRadians)
         {
             PointF[] result = null;
@@ -942,6 +976,7 @@ namespace bc
             this.Name = "AnalogClockControl_t";
             Load += new EventHandler(HandleFormLoad);
             this.Resize += new EventHandler(HandleResize);
+            this.Paint += new PaintEventHandler(HandlePaint);
             this.ResumeLayout(false);
         }
 
