@@ -3,7 +3,8 @@ using System;
 namespace bc
 {
 	/// <summary>
-	/// Device > Device Update: software updates for the connected devices.
+	/// Device > Device Update: software updates for the selected device, as the library's own
+	/// Device Update item starts them (the updater for a device, or the updates web page).
 	/// </summary>
 	internal partial class MainForm_t
 	{
@@ -14,10 +15,7 @@ namespace bc
 
 		private void HandleDeviceUpdateClicked( object aSender, EventArgs aArgs )
 		{
-			using ( DeviceUpdateDialog_t lDialog = new DeviceUpdateDialog_t( this ) )
-			{
-				lDialog.ShowDialog( this );
-			}
+			Module1.OpenSoftwareUpdate( null );
 		}
 	}
 }
