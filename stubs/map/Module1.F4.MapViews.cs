@@ -1,17 +1,13 @@
-// Stands in for the native map engine's views: the projection that panning moves, the search
-// for the objects nearest a point of the view, the display features it draws, and the turn
-// images of route directions. No map is drawn here: the projection has nothing to move, no object
-// lies under any point, the engine makes no display features (a copy is the value's bytes; the
-// engine's values own nothing the program allocated) and gives no turn images.
+// Stands in for the native map engine's views: the search for the objects nearest a point of the
+// view, the display features it draws, and the turn images of route directions. No object lies
+// under any point here, the engine makes no display features (a copy is the value's bytes; the
+// engine's values own nothing the program allocated) and gives no turn images. The print
+// canvases' redraws and minimap zoom steps are the renderer's: none here.
 
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
-    internal static void PanGeoProjection(map.GeoProjectorIntf_t* aProjector, map.GeoScaleIntf_t* aScale, int aDeltaX, int aDeltaY)
-    {
-    }
-
     internal static List<string> NearestObjectNames(map.NearestSearchIntf_t* aSearch, int aX, int aY)
     {
         return new List<string>();
@@ -34,11 +30,6 @@ unsafe internal partial class Module1
     {
         return null;
     }
-
-    /// <summary>
-    /// The position under a point of the view; the engine's projection is not here.
-    /// </summary>
-    internal static bool ProjectScreenPoint(map.GeoProjectorIntf_t* aProjector, int aX, int aY, geo.Position_t* aPosition) => false;
 
     // The print canvases: the map renderer draws the printed page and its minimap; it draws no
     // map here, so there is nothing to redraw and no zoom to change.
