@@ -18,6 +18,7 @@ unsafe internal partial class Module1
         if (sGeoSettings == null)
         {
             sGeoSettings = (geo.Settings_t*)NewZeroedBlock((uint)Math.Max(sizeof(geo.Settings_t), 400));
+            LoadGeoChoices(sGeoSettings);
         }
         return sGeoSettings;
     }
@@ -31,7 +32,7 @@ unsafe internal partial class Module1
     /// The units the user measures in. Units_t refers to one option per quantity through the
     /// pointers at offsets 104 to 140 (distance 104, elevation 108, depth 112, area 116,
     /// temperature 120, liquid volume 128, pressure 136); each option starts unset, at its zero
-    /// default, until the user's choice is stored.
+    /// default, until the user's choice is stored or one kept from before is read back.
     /// </summary>
     internal static mat.Units_t* GetUnitsSettings()
     {
@@ -43,6 +44,7 @@ unsafe internal partial class Module1
                 *(uint*)(lUnits + lSlot) = (uint)NewZeroedBlock(UnitsOptionSize);
             }
             sUnitsSettings = (mat.Units_t*)lUnits;
+            LoadUnitsOptions(sUnitsSettings);
         }
         return sUnitsSettings;
     }

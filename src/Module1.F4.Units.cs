@@ -1,8 +1,9 @@
 // Module1.F4.Units.cs: measured values shown and read in the user's units. Values are kept in
 // base units (metres, metres per second, degrees Celsius, square metres, litres, litres per hour);
 // the user's units are the ones the units settings name (GetUnitsSettings): statute, nautical or
-// metric distances, feet, fathoms or metres for depths and elevations, Fahrenheit or Celsius, and
-// US gallons, imperial gallons or litres.
+// metric distances, feet, fathoms or metres for depths and elevations, Fahrenheit or Celsius,
+// US gallons, imperial gallons or litres, and acres, square miles, hectares, square kilometres or
+// square nautical miles.
 
 using System;
 using System.Collections.Generic;
@@ -104,12 +105,19 @@ unsafe internal partial class Module1
 
     internal static string FormatArea(double aSquareMeters)
     {
-        if (UserDistanceSystem() == DistanceSystem_t.Metric)
+        switch (GetAreaUnits(GetUnitsSettings()))
         {
-            return Math.Abs(aSquareMeters) < 1000000.0 ? FormatMeasure(aSquareMeters, "0", "m²") : FormatMeasure(aSquareMeters / 1000000.0, "0.00", "km²");
+            case mat.AreaUnits_t.eHectares:
+                return FormatMeasure(aSquareMeters / 10000.0, "0.00", "ha");
+            case mat.AreaUnits_t.eSquareKilometers:
+                return FormatMeasure(aSquareMeters / 1000000.0, "0.00", "km²");
+            case mat.AreaUnits_t.eSquareNauticalMiles:
+                return FormatMeasure(aSquareMeters / (MetersPerNauticalMile * MetersPerNauticalMile), "0.00", "nm²");
+            case mat.AreaUnits_t.eSquareMiles:
+                return FormatMeasure(aSquareMeters / (MetersPerStatuteMile * MetersPerStatuteMile), "0.00", "mi²");
+            default:
+                return FormatMeasure(aSquareMeters / SquareMetersPerAcre, "0.00", "acres");
         }
-        double lSquareMiles = aSquareMeters / (MetersPerStatuteMile * MetersPerStatuteMile);
-        return lSquareMiles < 1.0 ? FormatMeasure(aSquareMeters / SquareMetersPerAcre, "0.00", "acres") : FormatMeasure(lSquareMiles, "0.00", "mi²");
     }
 
     static void UserVolumeUnit(out double aLitersPerUnit, out string aUnit)

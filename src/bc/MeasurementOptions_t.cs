@@ -10,12 +10,12 @@ namespace bc
     /// has the list of its choices (…Source: the members of its unit enum, each a
     /// MeasurementChoice_t whose Self is the unit) and the chosen unit, which starts at the
     /// user's units. The single units can be chosen while the measurement system is the custom
-    /// one, or when there is no system to follow.
+    /// one; another system sets each unit to its own.
     /// </summary>
     internal class MeasurementOptions_t : INotifyPropertyChanged
     {
         /// <summary>
-        /// One choice of a combo: shows the unit's name, gives the unit as Self.
+        /// One choice of a combo: shows the unit's name (Name), gives the unit as Self.
         /// </summary>
         internal class MeasurementChoice_t<TUnit> where TUnit : struct, Enum
         {
@@ -29,9 +29,14 @@ namespace bc
                 get { return mUnit; }
             }
 
+            public string Name
+            {
+                get { return Module1.GetUnitName(mUnit); }
+            }
+
             public override string ToString()
             {
-                return Module1.GetUnitName(mUnit);
+                return Name;
             }
 
             private readonly TUnit mUnit;
@@ -46,6 +51,15 @@ namespace bc
             mElevation = Module1.GetElevationUnits(lUnits);
             mTemperature = Module1.GetTemperatureUnits(lUnits);
             mLiquidVolume = Module1.GetLiquidVolumeUnits(lUnits);
+            mMeasurementSystem = mat.MeasurementSystemType_t.eCustom;
+            foreach (mat.MeasurementSystemType_t lSystem in Enum.GetValues(typeof(mat.MeasurementSystemType_t)))
+            {
+                if (lSystem != mat.MeasurementSystemType_t.eCustom && SystemUnitsAreChosen(lSystem))
+                {
+                    mMeasurementSystem = lSystem;
+                    break;
+                }
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -66,6 +80,15 @@ namespace bc
                 if (!mMeasurementSystem.Equals(value))
                 {
                     mMeasurementSystem = value;
+                    if (value != mat.MeasurementSystemType_t.eCustom)
+                    {
+                        Area = SystemUnit(value, mat.AreaUnits_t.eAcres, mat.AreaUnits_t.eHectares, mat.AreaUnits_t.eSquareNauticalMiles);
+                        Depth = SystemUnit(value, mat.DepthUnits_t.eFeet, mat.DepthUnits_t.eMeters, mat.DepthUnits_t.eFeet);
+                        Distance = SystemUnit(value, mat.DistUnitsTypes_t.eStatuteMiles, mat.DistUnitsTypes_t.eKilometers, mat.DistUnitsTypes_t.eNauticalMiles);
+                        Elevation = SystemUnit(value, mat.ElevationUnits_t.eFeet, mat.ElevationUnits_t.eMeters, mat.ElevationUnits_t.eFeet);
+                        Temperature = SystemUnit(value, mat.TemperatureUnits_t.eFahrenheit, mat.TemperatureUnits_t.eCelsius, mat.TemperatureUnits_t.eFahrenheit);
+                        LiquidVolume = SystemUnit(value, mat.LiquidVolumeUnits_t.eGallons, mat.LiquidVolumeUnits_t.eLiters, mat.LiquidVolumeUnits_t.eGallons);
+                    }
                     OnPropertyChanged("MeasurementSystem");
                     OnPropertyChanged("AreaEnabled");
                     OnPropertyChanged("DepthEnabled");
@@ -92,16 +115,33 @@ namespace bc
         public bool LiquidVolumeEnabled { get { return CustomUnits; } }
 
         /// <summary>
-        /// Whether the single units follow the user's choice: the system is the custom one, or
-        /// there is no measurement system to follow.
+        /// Whether the single units follow the user's choice: the system is the custom one.
         /// </summary>
         private bool CustomUnits
         {
-            get
-            {
-                return Enum.GetValues(typeof(mat.MeasurementSystemType_t)).Length == 0
-                    || mMeasurementSystem.ToString().IndexOf("Custom", StringComparison.OrdinalIgnoreCase) >= 0;
-            }
+            get { return mMeasurementSystem == mat.MeasurementSystemType_t.eCustom; }
+        }
+
+        /// <summary>
+        /// The unit of a quantity in a measurement system (statute, metric or nautical).
+        /// </summary>
+        private static TUnit SystemUnit<TUnit>(mat.MeasurementSystemType_t aSystem, TUnit aStatute, TUnit aMetric, TUnit aNautical)
+        {
+            return aSystem == mat.MeasurementSystemType_t.eMetric ? aMetric : aSystem == mat.MeasurementSystemType_t.eNautical ? aNautical : aStatute;
+        }
+
+        /// <summary>
+        /// Whether the chosen units are all those of the system; the user's units are kept one by
+        /// one, so the system is the one whose units they are (else the custom one).
+        /// </summary>
+        private bool SystemUnitsAreChosen(mat.MeasurementSystemType_t aSystem)
+        {
+            return mArea == SystemUnit(aSystem, mat.AreaUnits_t.eAcres, mat.AreaUnits_t.eHectares, mat.AreaUnits_t.eSquareNauticalMiles)
+                && mDepth == SystemUnit(aSystem, mat.DepthUnits_t.eFeet, mat.DepthUnits_t.eMeters, mat.DepthUnits_t.eFeet)
+                && mDistance == SystemUnit(aSystem, mat.DistUnitsTypes_t.eStatuteMiles, mat.DistUnitsTypes_t.eKilometers, mat.DistUnitsTypes_t.eNauticalMiles)
+                && mElevation == SystemUnit(aSystem, mat.ElevationUnits_t.eFeet, mat.ElevationUnits_t.eMeters, mat.ElevationUnits_t.eFeet)
+                && mTemperature == SystemUnit(aSystem, mat.TemperatureUnits_t.eFahrenheit, mat.TemperatureUnits_t.eCelsius, mat.TemperatureUnits_t.eFahrenheit)
+                && mLiquidVolume == SystemUnit(aSystem, mat.LiquidVolumeUnits_t.eGallons, mat.LiquidVolumeUnits_t.eLiters, mat.LiquidVolumeUnits_t.eGallons);
         }
 
         private static List<MeasurementChoice_t<TUnit>> Choices<TUnit>() where TUnit : struct, Enum

@@ -20,6 +20,12 @@ namespace bc
 			// Every control field is null until InitializeComponent creates it.
 			InitializeComponent();
 			InitializeMeasurementGroup();
+			// Setting ValueMember made each choice show its value (Self); it shows its name.
+			foreach (ComboBox lCombo in new ComboBox[] { mMeasurementSystemCombo, mAreaCombo, mDepthCombo, mDistanceCombo, mElevationCombo, mTempCombo, mVolumeCombo })
+			{
+				lCombo.DisplayMember = "Name";
+			}
+			mMeasurementOptions.PropertyChanged += new PropertyChangedEventHandler(HandleMeasurementOptionsChanged);
 
 			Settings_t* lSettings = Module1.GetSettings();
 
@@ -58,7 +64,9 @@ namespace bc
 					mDatumCombo.SelectedItem = lName;
 				}
 			}
-			mDatumProperties.Visible = mDatumCombo.SelectedItem != null;
+			mDatumProperties.Visible = mDatumCombo.SelectedItem != null && lDatum == Datums_t.eUserDatum;
+			mGridCombo.SelectedIndexChanged += new EventHandler(HandleGridSelectedIndexChanged);
+			HandleGridSelectedIndexChanged(mGridCombo, EventArgs.Empty);
 
 			Module1.FitDropDownWidth(mGridCombo);
 			Module1.FitDropDownWidth(mDatumCombo);
@@ -105,6 +113,30 @@ namespace bc
 		}
 
 		/// <summary>
+		/// Mono's bindings don't follow PropertyChanged: the measurement controls read their
+		/// choices again (a system sets the units and enables their lists or not).
+		/// </summary>
+		private void HandleMeasurementOptionsChanged(object sender, PropertyChangedEventArgs e)
+		{
+			foreach (Control lControl in theMeasurementGroup.Controls)
+			{
+				ReadBindings(lControl);
+			}
+		}
+
+		private static void ReadBindings(Control aControl)
+		{
+			foreach (Binding lBinding in aControl.DataBindings)
+			{
+				lBinding.ReadValue();
+			}
+			foreach (Control lChild in aControl.Controls)
+			{
+				ReadBindings(lChild);
+			}
+		}
+
+		/// <summary>
 		/// The variation box is for the heading that takes the user's magnetic variation only.
 		/// </summary>
 		private void HandleHeadingSelectedIndexChanged(object sender, EventArgs e)
@@ -117,20 +149,72 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Edits a copy of the user grid; after OK with a change, the copy goes into the settings.
+		/// The grid properties are those of the grid chosen in the list: the user grid, the Lon0
+		/// grid's central longitude, or the Loran TD chain and stations; other grids have none.
+		/// </summary>
+		private void HandleGridSelectedIndexChanged(object sender, EventArgs e)
+		{
+			Grids_t lGrid = SelectedGrid();
+			mGridProperties.Enabled = lGrid == Grids_t.eUserGrid || lGrid == Grids_t.eLon0Grid || lGrid == Grids_t.eLoranTD;
+		}
+
+		private Grids_t SelectedGrid()
+		{
+			return mGridCombo.SelectedItem == null ? Grids_t.eDegreesMinutes : (Grids_t)mGridTypes[mGridCombo.SelectedItem.ToString()];
+		}
+
+		/// <summary>
+		/// Edits a copy of the chosen grid's settings in its dialog; after OK with a change, the
+		/// copy goes into the settings.
 		/// </summary>
 		private unsafe void HandleGridPropertiesClick(object sender, EventArgs e)
 		{
-			UserGrid_t* lSettingsGrid = Module1.GetUserGrid(Module1.GetSettings());
-			UserGrid_t* lCopy = (UserGrid_t*)Module1.NewZeroedBlock((uint)sizeof(UserGrid_t));
-			Buffer.MemoryCopy(lSettingsGrid, lCopy, sizeof(UserGrid_t), sizeof(UserGrid_t));
-			using (UserGridDialog_t lDialog = new UserGridDialog_t(FindForm(), lCopy))
+			Settings_t* lSettings = Module1.GetSettings();
+			bool lChanged = false;
+			switch (SelectedGrid())
 			{
-				if (lDialog.ShowDialog(FindForm()) == DialogResult.OK && lDialog.Modified)
-				{
-					Buffer.MemoryCopy(lCopy, lSettingsGrid, sizeof(UserGrid_t), sizeof(UserGrid_t));
-					Module1.GetGeoSettingsEvents().OnSettingsChanged();
-				}
+				case Grids_t.eUserGrid:
+					UserGrid_t* lSettingsGrid = Module1.GetUserGrid(lSettings);
+					UserGrid_t* lCopy = (UserGrid_t*)Module1.NewZeroedBlock((uint)sizeof(UserGrid_t));
+					Buffer.MemoryCopy(lSettingsGrid, lCopy, sizeof(UserGrid_t), sizeof(UserGrid_t));
+					using (UserGridDialog_t lDialog = new UserGridDialog_t(FindForm(), lCopy))
+					{
+						if (lDialog.ShowDialog(FindForm()) == DialogResult.OK && lDialog.Modified)
+						{
+							Buffer.MemoryCopy(lCopy, lSettingsGrid, sizeof(UserGrid_t), sizeof(UserGrid_t));
+							lChanged = true;
+						}
+					}
+					break;
+				case Grids_t.eLon0Grid:
+					Lon0Grid_t* lLon0Grid = Module1.GetSettingsLon0Grid(lSettings);
+					using (Lon0Dialog_t lDialog = new Lon0Dialog_t(FindForm(), Module1.GetUserGridLon0((UserGrid_t*)lLon0Grid)))
+					{
+						if (lDialog.ShowDialog(FindForm()) == DialogResult.OK && lDialog.Modified)
+						{
+							double lLon0 = lDialog.Lon0;
+							Module1.SetLon0GridLon0(lLon0Grid, &lLon0);
+							lChanged = true;
+						}
+					}
+					break;
+				case Grids_t.eLoranTD:
+					LoranTD_t* lLoranTd = Module1.GetSettingsLoranTd(lSettings);
+					LoranTD_t* lLoranCopy = (LoranTD_t*)Module1.NewZeroedBlock(4u);
+					Module1.AssignLoranTd(lLoranCopy, lLoranTd);
+					using (LoranTDDialog_t lDialog = new LoranTDDialog_t(FindForm(), lLoranCopy))
+					{
+						if (lDialog.ShowDialog(FindForm()) == DialogResult.OK && lDialog.Modified)
+						{
+							Module1.AssignLoranTd(lLoranTd, lLoranCopy);
+							lChanged = true;
+						}
+					}
+					break;
+			}
+			if (lChanged)
+			{
+				Module1.GetGeoSettingsEvents().OnSettingsChanged();
 			}
 		}
 

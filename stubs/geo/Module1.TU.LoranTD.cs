@@ -1,7 +1,8 @@
 // Stands in for the geodesy engine's Loran time difference settings (geo.LoranTD_t): the chain,
 // the two secondary stations and their offsets that a LoranTD_t holds, and the engine's table of
 // chains and their stations. The engine and its tables are not in these sources: no chain or
-// station is known, and what the program sets on a LoranTD_t is only kept and given back.
+// station is known, and what the program sets on a LoranTD_t is only kept, copied to another
+// LoranTD_t and given back.
 
 using System;
 using System.Collections.Generic;
@@ -65,6 +66,18 @@ unsafe internal partial class Module1
     internal static void SetLoranTdStation(geo.LoranTD_t* aLoranTd, int aStation, geo.LoranStationType_t aStationType)
     {
         LoranTdValues(aLoranTd).Stations[aStation - 1] = aStationType;
+    }
+
+    /// <summary>
+    /// Gives aTarget the chain, stations and offsets of aSource.
+    /// </summary>
+    internal static void AssignLoranTd(geo.LoranTD_t* aTarget, geo.LoranTD_t* aSource)
+    {
+        LoranTdValues_t lSource = LoranTdValues(aSource);
+        LoranTdValues_t lTarget = LoranTdValues(aTarget);
+        lTarget.Chain = lSource.Chain;
+        lTarget.Stations = (geo.LoranStationType_t[])lSource.Stations.Clone();
+        lTarget.Offsets = (double[])lSource.Offsets.Clone();
     }
 
     /// <summary>
