@@ -1,12 +1,14 @@
-// Stands in for the native geodesy engine's position formats and grids (the user's chosen
-// position format, grid and datum conversions), which these sources don't hold. The stand-in
-// writes and reads the grids that are plain arithmetic on WGS 84 (see geo.Grids_t): latitude and
-// longitude in degrees, in degrees and decimal minutes, and in degrees, minutes and seconds; UTM
-// (zone and band, easting, northing); the user grid (a transverse Mercator projection with the
-// user's central longitude, scale and false easting and northing) and the Lon0 grid (UTM's
-// transverse Mercator on the user's central longitude). Loran time differences need the engine's
-// chain tables, so a Loran TD position is written in degrees and minutes. Positions are 32-bit
-// semicircles (2^31 semicircles are 180 degrees); the position format is the settings' grid.
+// Stands in for the native geodesy engine's position formats and grids (the user's chosen position
+// format, grid and datum conversions), which these sources don't hold. The stand-in writes and
+// reads the grids that are plain arithmetic (see geo.Grids_t): latitude and longitude in degrees,
+// in degrees and decimal minutes, and in degrees, minutes and seconds; UTM (zone and band, easting,
+// northing); the user grid (a transverse Mercator projection with the user's central longitude,
+// scale and false easting and northing) and the Lon0 grid (UTM's transverse Mercator on the user's
+// central longitude). Loran time differences need the engine's chain tables, so a Loran TD position
+// is written in degrees and minutes. A position is written and read on the settings' datum: WGS 84,
+// or the user datum (its spheroid and its shifts to WGS 84, through geocentric coordinates; the
+// grids' projections keep WGS 84's spheroid). Positions are 32-bit semicircles (2^31 semicircles
+// are 180 degrees) on WGS 84; the position format is the settings' grid.
 
 using System;
 using System.Globalization;
@@ -127,6 +129,67 @@ unsafe internal partial class Module1
         aLongitude = Math.IEEERemainder(aLon0 + lLambda * 180.0 / Math.PI, 360.0);
     }
 
+    // ---- the settings' datum: WGS 84, or the user datum (its spheroid and shifts to WGS 84) ----
+
+    static void GeodeticToGeocentric(double aLatitude, double aLongitude, double aSemiMajor, double aE2, out double aX, out double aY, out double aZ)
+    {
+        double lPhi = aLatitude * Math.PI / 180.0, lLambda = aLongitude * Math.PI / 180.0;
+        double lN = aSemiMajor / Math.Sqrt(1 - aE2 * Math.Sin(lPhi) * Math.Sin(lPhi));
+        aX = lN * Math.Cos(lPhi) * Math.Cos(lLambda);
+        aY = lN * Math.Cos(lPhi) * Math.Sin(lLambda);
+        aZ = lN * (1 - aE2) * Math.Sin(lPhi);
+    }
+
+    static void GeocentricToGeodetic(double aX, double aY, double aZ, double aSemiMajor, double aE2, out double aLatitude, out double aLongitude)
+    {
+        double lP = Math.Sqrt(aX * aX + aY * aY);
+        double lPhi = Math.Atan2(aZ, lP * (1 - aE2));
+        for (int i = 0; i < 5; i++)
+        {
+            double lN = aSemiMajor / Math.Sqrt(1 - aE2 * Math.Sin(lPhi) * Math.Sin(lPhi));
+            lPhi = Math.Atan2(aZ + aE2 * lN * Math.Sin(lPhi), lP);
+        }
+        aLatitude = lPhi * 180.0 / Math.PI;
+        aLongitude = Math.Atan2(aY, aX) * 180.0 / Math.PI;
+    }
+
+    /// <summary>
+    /// Moves a latitude and longitude (degrees, on the ground) from WGS 84 to the settings'
+    /// datum, or back (aToWgs84); WGS 84 leaves them as they are.
+    /// </summary>
+    static void ShiftDatum(ref double aLatitude, ref double aLongitude, bool aToWgs84)
+    {
+        geo.Datum_t* lDatum = GetSettingsDatum(GetSettings());
+        if (!IsDatumUserDefined(lDatum))
+        {
+            return;
+        }
+        double lSemiMajor = *(double*)((byte*)lDatum + 8), lSemiMinor = *(double*)((byte*)lDatum + 16);
+        double lE2 = 1 - lSemiMinor * lSemiMinor / (lSemiMajor * lSemiMajor);
+        double lWgs84E2 = Wgs84Flattening * (2 - Wgs84Flattening);
+        double lSign = aToWgs84 ? 1.0 : -1.0;
+        double lX, lY, lZ;
+        if (aToWgs84)
+        {
+            GeodeticToGeocentric(aLatitude, aLongitude, lSemiMajor, lE2, out lX, out lY, out lZ);
+        }
+        else
+        {
+            GeodeticToGeocentric(aLatitude, aLongitude, Wgs84SemiMajor, lWgs84E2, out lX, out lY, out lZ);
+        }
+        lX += lSign * *GetDatumOffsetA(lDatum);
+        lY += lSign * *GetDatumOffsetB(lDatum);
+        lZ += lSign * *GetDatumOffsetC(lDatum);
+        if (aToWgs84)
+        {
+            GeocentricToGeodetic(lX, lY, lZ, Wgs84SemiMajor, lWgs84E2, out aLatitude, out aLongitude);
+        }
+        else
+        {
+            GeocentricToGeodetic(lX, lY, lZ, lSemiMajor, lE2, out aLatitude, out aLongitude);
+        }
+    }
+
     const string UtmBands = "CDEFGHJKLMNPQRSTUVWXX";
 
     /// <summary>
@@ -237,6 +300,7 @@ unsafe internal partial class Module1
     {
         double lLatitude = *(int*)aPosition * DegreesPerSemicircle;
         double lLongitude = *((int*)aPosition + 1) * DegreesPerSemicircle;
+        ShiftDatum(ref lLatitude, ref lLongitude, false);
         switch ((geo.Grids_t)aFormat)
         {
             case geo.Grids_t.eDegrees:
@@ -294,6 +358,10 @@ unsafe internal partial class Module1
         bool lRead = (lGrid == geo.Grids_t.eUTM && ParseUtm(aText, out lLatitude, out lLongitude))
             || ((lGrid == geo.Grids_t.eUserGrid || lGrid == geo.Grids_t.eLon0Grid) && ParseProjected(aText, lGrid, out lLatitude, out lLongitude))
             || ParseLatitudeLongitude(aText, out lLatitude, out lLongitude);
+        if (lRead)
+        {
+            ShiftDatum(ref lLatitude, ref lLongitude, true);
+        }
         if (!lRead || double.IsNaN(lLatitude) || double.IsNaN(lLongitude) || Math.Abs(lLatitude) > 90.0 || Math.Abs(lLongitude) > 180.0)
         {
             return false;

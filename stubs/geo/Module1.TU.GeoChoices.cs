@@ -73,7 +73,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// Switches the settings' datum to aDatum: its kind (GetDatumKind), the user-defined mark at
     /// +48, and its spheroid (semi-major and semi-minor axes at +8 and +16) and shifts (+24, +32,
-    /// +40): WGS 84's, or those of the user datum.
+    /// +40): WGS 84's, or those of the user datum, whose deltas are WGS 84's values less its own
+    /// (the user datum's deltas of flatness, semi-major axis, x, y and z, in that order).
     /// </summary>
     internal static void SelectSettingsDatum(geo.Settings_t* aSettings, geo.Datums_t aDatum)
     {
@@ -87,8 +88,8 @@ unsafe internal partial class Module1
         double* lUser = (double*)UserDatum();
         bool lIsUser = aDatum == geo.Datums_t.eUserDatum;
         *(int*)lDatum = (int)aDatum;
-        *(double*)(lDatum + 8) = Wgs84SemiMajor + (lIsUser ? lUser[1] : 0.0);
-        *(double*)(lDatum + 16) = *(double*)(lDatum + 8) * (1.0 - (Wgs84Flattening + (lIsUser ? lUser[0] : 0.0)));
+        *(double*)(lDatum + 8) = Wgs84SemiMajor - (lIsUser ? lUser[1] : 0.0);
+        *(double*)(lDatum + 16) = *(double*)(lDatum + 8) * (1.0 - (Wgs84Flattening - (lIsUser ? lUser[0] : 0.0)));
         for (int i = 0; i < 3; i++)
         {
             *(double*)(lDatum + 24 + 8 * i) = lIsUser ? lUser[2 + i] : 0.0;
