@@ -1,8 +1,8 @@
 // Stands in for the geo library's heading text of a vector (geo::Vector_t: its direction at +0,
 // its range at +8 (GetVectorLength), a third component at +16 (GetVectorComponent)). The direction
 // is an angle in radians clockwise from true north; the text is that heading in whole degrees
-// from true north. A magnetic heading needs the engine's magnetic variation model, which is not
-// here, so the heading is always given as true.
+// from true north, or, when the settings' heading is the user's magnetic one, from magnetic north
+// by the user's variation (east positive). The engine's magnetic variation model is not here.
 
 using System;
 using System.Globalization;
@@ -20,12 +20,17 @@ unsafe internal partial class Module1
         {
             return string.Empty;
         }
+        bool lMagnetic = HeadingTakesUserVariation(GetSettingsHeadingName(GetSettings()));
+        if (lMagnetic)
+        {
+            lDegrees -= GetUserMagneticVariation(GetSettings());
+        }
         lDegrees = lDegrees % 360.0;
         if (lDegrees < 0.0)
         {
             lDegrees += 360.0;
         }
         int lWhole = (int)Math.Round(lDegrees) % 360;
-        return lWhole.ToString(CultureInfo.CurrentCulture) + "° T";
+        return lWhole.ToString(CultureInfo.CurrentCulture) + (lMagnetic ? "° M" : "° T");
     }
 }

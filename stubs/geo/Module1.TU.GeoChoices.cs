@@ -4,9 +4,9 @@
 // and the user datum, whose shifts the user types); the grids and datums of the engine's tables
 // are not here. The settings' grid is the position format (Module1.F1.PositionFormat.cs); the
 // user datum is kept here, and the datum's spheroid and shifts are set from it. The grid, the
-// datum, the user grid, the Lon0 grid and the user datum are kept in the program's registry key
-// (Software\HomePort\Position) and read back at the next start. No heading is known, and a
-// heading choice is only kept and given back.
+// datum, the user grid, the Lon0 grid, the user datum and the heading are kept in the program's
+// registry key (Software\HomePort\Position) and read back at the next start. The headings are
+// true and magnetic with the user's variation (the engine's magnetic model is not here).
 
 using System;
 using System.Collections.Generic;
@@ -139,6 +139,8 @@ unsafe internal partial class Module1
             lKey.SetValue("UserGrid", BlockBytes((byte*)aSettings + UserGridOffset), RegistryValueKind.Binary);
             lKey.SetValue("Lon0Grid", BlockBytes((byte*)aSettings + Lon0GridOffset), RegistryValueKind.Binary);
             lKey.SetValue("UserDatum", BlockBytes((byte*)UserDatum()), RegistryValueKind.Binary);
+            lKey.SetValue("Heading", sSettingsHeading, RegistryValueKind.String);
+            lKey.SetValue("Variation", BitConverter.GetBytes(sUserMagneticVariation), RegistryValueKind.Binary);
         }
     }
 
@@ -184,29 +186,37 @@ unsafe internal partial class Module1
             ReadBlock(lKey, "UserGrid", (byte*)aSettings + UserGridOffset);
             ReadBlock(lKey, "Lon0Grid", (byte*)aSettings + Lon0GridOffset);
             ReadBlock(lKey, "UserDatum", (byte*)UserDatum());
+            sSettingsHeading = lKey.GetValue("Heading") as string ?? string.Empty;
+            if (lKey.GetValue("Variation") is byte[] lVariation && lVariation.Length == 8)
+            {
+                sUserMagneticVariation = BitConverter.ToDouble(lVariation, 0);
+            }
             SetSettingsDatum(aSettings, lKey.GetValue("Datum") is int lDatum ? (geo.Datums_t)lDatum : geo.Datums_t.eWGS84);
         }
     }
 
+    const string TrueHeading = "True", UserHeading = "User Magnetic";
+
     /// <summary>
-    /// The names of the headings (true, magnetic, grid, user variation, …); none known here.
+    /// The names of the headings: true, and magnetic with the user's variation (the engine's
+    /// magnetic model and grid headings are not here).
     /// </summary>
     internal static string[] GetHeadingNames()
     {
-        return new string[0];
+        return new string[] { GetResManager2().GetString(TrueHeading), GetResManager2().GetString(UserHeading) };
     }
 
     internal static string GetSettingsHeadingName(geo.Settings_t* aSettings)
     {
-        return sSettingsHeading;
+        return sSettingsHeading.Length == 0 ? GetResManager2().GetString(TrueHeading) : sSettingsHeading;
     }
 
     /// <summary>
-    /// Whether the heading of that name takes the user's magnetic variation; no heading is known.
+    /// Whether the heading of that name takes the user's magnetic variation: the user magnetic one.
     /// </summary>
     internal static bool HeadingTakesUserVariation(string aHeadingName)
     {
-        return false;
+        return aHeadingName == GetResManager2().GetString(UserHeading);
     }
 
     internal static double GetUserMagneticVariation(geo.Settings_t* aSettings)
@@ -218,5 +228,6 @@ unsafe internal partial class Module1
     {
         sSettingsHeading = aHeadingName ?? string.Empty;
         sUserMagneticVariation = aUserMagneticVariation;
+        SaveGeoChoices(aSettings);
     }
 }
