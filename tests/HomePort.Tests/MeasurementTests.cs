@@ -17,6 +17,7 @@ namespace HomePort.Tests
             {
                 panel.MeasurementOptions.MeasurementSystem = aSystem;
                 MainWindowFixture.All(panel).OfType<ComboBox>().Single(c => c.Name == "mGridCombo").SelectedItem = aGrid;
+                MainWindowFixture.All(panel).OfType<ComboBox>().Single(c => c.Name == "mDatumCombo").SelectedItem = "WGS 84";
                 panel.UpdateAppOptions(null, new CancelEventArgs());
             }
         }
