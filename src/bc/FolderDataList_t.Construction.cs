@@ -38,6 +38,18 @@ namespace bc
       mWaypointInsertHandler = new DatabaseWaypointEventHandler_t(HandleWaypointInsert);
       gpsu.GetSelection().DatabaseEvents().WaypointInsert += mWaypointInsertHandler;
       gpsu.GetSelection().DatabaseEvents().WaypointUpdate += mWaypointInsertHandler;
+      mRouteInsertHandler = new DatabaseRouteEventHandler_t(HandleRouteInsert);
+      mTrackInsertHandler = new DatabaseTrackEventHandler_t(HandleTrackInsert);
+      mRouteEraseHandler = new DatabaseRouteEraseEventHandler_t(HandleRouteErase);
+      mTrackEraseHandler = new DatabaseTrackEraseEventHandler_t(HandleTrackErase);
+      mWaypointEraseHandler = new DatabaseWaypointEraseEventHandler_t(HandleWaypointErase);
+      gpsu.GetSelection().DatabaseEvents().RouteInsert += mRouteInsertHandler;
+      gpsu.GetSelection().DatabaseEvents().RouteUpdate += mRouteInsertHandler;
+      gpsu.GetSelection().DatabaseEvents().TrackInsert += mTrackInsertHandler;
+      gpsu.GetSelection().DatabaseEvents().TrackUpdate += mTrackInsertHandler;
+      gpsu.GetSelection().DatabaseEvents().RouteErase += mRouteEraseHandler;
+      gpsu.GetSelection().DatabaseEvents().TrackErase += mTrackEraseHandler;
+      gpsu.GetSelection().DatabaseEvents().WaypointErase += mWaypointEraseHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -53,6 +65,11 @@ namespace bc
       }
 
     private DatabaseWaypointEventHandler_t mWaypointInsertHandler;
+    private DatabaseRouteEventHandler_t mRouteInsertHandler;
+    private DatabaseTrackEventHandler_t mTrackInsertHandler;
+    private DatabaseRouteEraseEventHandler_t mRouteEraseHandler;
+    private DatabaseTrackEraseEventHandler_t mTrackEraseHandler;
+    private DatabaseWaypointEraseEventHandler_t mWaypointEraseHandler;
 
     /// <summary>
     /// A waypoint stored or changed in the database may belong to the group shown: its keys are
@@ -62,6 +79,18 @@ namespace bc
       {
       mCache.Fill();
       }
+
+    // A route or track stored, changed or erased, or a waypoint erased, changes the keys as well.
+
+    private unsafe void HandleRouteInsert(gdb.RouteId_t* aKey, gdb.Route_t* aValue) => mCache.Fill();
+
+    private unsafe void HandleTrackInsert(gdb.TrackId_t* aKey, gdb.Track_t* aValue) => mCache.Fill();
+
+    private unsafe void HandleRouteErase(gdb.RouteId_t* aKey) => mCache.Fill();
+
+    private unsafe void HandleTrackErase(gdb.TrackId_t* aKey) => mCache.Fill();
+
+    private unsafe void HandleWaypointErase(Database.WaypointId_t* aKey) => mCache.Fill();
 
     /// <summary>
     /// The row at an index: the item's tag, its name in the name column and its kind in the data

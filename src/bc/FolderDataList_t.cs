@@ -2116,6 +2116,13 @@ namespace bc
     gpsu.GetSelection().Events().DisplayGroupSelectionChanged -= new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
     gpsu.GetSelection().DatabaseEvents().WaypointInsert -= mWaypointInsertHandler;
     gpsu.GetSelection().DatabaseEvents().WaypointUpdate -= mWaypointInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().RouteInsert -= mRouteInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().RouteUpdate -= mRouteInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().TrackInsert -= mTrackInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().TrackUpdate -= mTrackInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().RouteErase -= mRouteEraseHandler;
+    gpsu.GetSelection().DatabaseEvents().TrackErase -= mTrackEraseHandler;
+    gpsu.GetSelection().DatabaseEvents().WaypointErase -= mWaypointEraseHandler;
     if (components != null)
       {
       components.Dispose();

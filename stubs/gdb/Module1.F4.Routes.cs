@@ -1,21 +1,118 @@
 // Stands in for the geographic database engine's route storage as the route tags read and write
-// it: finding the stored route of an id, the route's name, saving a user's edits and storing via
-// points as an auto route (the engine calculates its legs). The engine's database is not in these
-// sources and this stand-in stores no routes, so no route is found; the edits are written into a
-// found route with the program's own route setters.
+// it: the database stand-in keeps in memory the routes made from a drawn line, between two
+// waypoints or from via points, each a native route record (gdb.Route_t: its colour at +72, its
+// notes at +76, its links at +48, its profile id at +152) under an id of its own name (the name
+// strings at +4 and +32, a serial number at +60), with its name and its points (each a waypoint:
+// a drawn position becomes a waypoint of the route, kept outside the lists). It finds a stored
+// route by its id, gives its name, writes a user's edits into it with the program's own route
+// setters and tells the program of each insert and update (RouteInsert, RouteUpdate). The legs an
+// auto route follows are the engine's calculation: the stand-in joins the via points straight.
 
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
-    internal static gdb.Route_t* FindRoute(gdb.RouteId_t* aId) => null;
+    /// <summary>
+    /// One stored route: its id, its native record, its name and its points (stored waypoint ids).
+    /// </summary>
+    sealed class StoredRoute_t
+    {
+        public gdb.RouteId_t* mId;
+        public gdb.Route_t* mRoute;
+        public NativeStd.NativeString* mName;
+        public readonly List<long> mPoints = new List<long>();
+    }
+
+    static readonly List<StoredRoute_t> sStoredRoutes = new List<StoredRoute_t>();
+
+    static int sRouteSerial;
+
+    /// <summary>
+    /// Two ids of user data are one when their name strings (at +4 and +32) and their plain fields
+    /// from +60 to the end of the id are the same.
+    /// </summary>
+    static bool UserDataIdEquals(void* aLeft, void* aRight, int aSize)
+    {
+        if (aLeft == null || aRight == null)
+        {
+            return aLeft == aRight;
+        }
+        if (ToManagedString((NativeStd.NativeString*)((byte*)aLeft + 4)) != ToManagedString((NativeStd.NativeString*)((byte*)aRight + 4))
+            || ToManagedString((NativeStd.NativeString*)((byte*)aLeft + 32)) != ToManagedString((NativeStd.NativeString*)((byte*)aRight + 32)))
+        {
+            return false;
+        }
+        for (int i = 60; i < aSize; i++)
+        {
+            if (((byte*)aLeft)[i] != ((byte*)aRight)[i])
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// A new id of user data: aName in both name strings and the serial number from +60 (as many of
+    /// its bytes as the id holds).
+    /// </summary>
+    static void* NewUserDataId(int aSize, string aName, int aSerial)
+    {
+        byte* lId = (byte*)NewZeroedBlock((uint)aSize);
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)(lId + 4)), aName);
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)(lId + 32)), aName);
+        for (int i = 60; i < aSize && i < 64; i++)
+        {
+            lId[i] = (byte)(aSerial >> (8 * (i - 60)));
+        }
+        return lId;
+    }
+
+    /// <summary>
+    /// The selection's native part, whose database events tell the tags and the listeners.
+    /// </summary>
+    static bc.SelectionImpl_t* StoreSelectionImpl() => (bc.SelectionImpl_t*)GetSelection().SelectionIntf();
+
+    static StoredRoute_t FindStoredRoute(gdb.RouteId_t* aId)
+    {
+        foreach (StoredRoute_t lStored in sStoredRoutes)
+        {
+            if (UserDataIdEquals(lStored.mId, aId, sizeof(gdb.RouteId_t)))
+            {
+                return lStored;
+            }
+        }
+        return null;
+    }
+
+    static StoredRoute_t FindStoredRoute(gdb.Route_t* aRoute)
+    {
+        foreach (StoredRoute_t lStored in sStoredRoutes)
+        {
+            if (lStored.mRoute == aRoute)
+            {
+                return lStored;
+            }
+        }
+        return null;
+    }
+
+    internal static gdb.Route_t* FindRoute(gdb.RouteId_t* aId)
+    {
+        StoredRoute_t lStored = aId == null ? null : FindStoredRoute(aId);
+        return lStored == null ? null : lStored.mRoute;
+    }
 
     static NativeStd.NativeString* sEmptyRouteName;
 
     /// <summary>
-    /// The name of a stored route, which the engine keeps with the route; no route is stored here.
+    /// The name of a stored route, which the engine keeps with the route; "" for no stored route.
     /// </summary>
-    internal static NativeStd.NativeString* GetRouteName(gdb.Route_t* aRoute) => NewManagedNativeString(ref sEmptyRouteName, string.Empty);
+    internal static NativeStd.NativeString* GetRouteName(gdb.Route_t* aRoute)
+    {
+        StoredRoute_t lStored = FindStoredRoute(aRoute);
+        return lStored != null ? lStored.mName : NewManagedNativeString(ref sEmptyRouteName, string.Empty);
+    }
 
     internal static void SaveRoute(gdb.RouteId_t* aId, string aName, string aNotes, List<string> aLinks, int aProfileId)
     {
@@ -24,6 +121,7 @@ unsafe internal partial class Module1
         {
             return;
         }
+        AssignManagedString(FindStoredRoute(aId).mName, aName);
         AssignManagedString(GetRouteNotes(lRoute), aNotes);
         gdb.Links_t* lLinks = GetRouteLinks(lRoute);
         FreeLinks(lLinks);
@@ -37,25 +135,141 @@ unsafe internal partial class Module1
             @delete(lText);
         }
         SetRouteProfileId(lRoute, aProfileId);
+        OnRouteUpdate2(StoreSelectionImpl(), aId, lRoute);
     }
 
     /// <summary>
-    /// Stores the via points as the route; the engine's route calculation is not here and no
-    /// route is stored, so nothing is saved.
+    /// Stores the via points as the route's points; the legs between them are straight (the
+    /// engine's route calculation is not here).
     /// </summary>
     internal static void SaveAutoRoute(gdb.RouteId_t* aId, List<bc.RouteWaypointTag_t> aViaPoints)
     {
+        StoredRoute_t lStored = aId == null ? null : FindStoredRoute(aId);
+        if (lStored == null)
+        {
+            return;
+        }
+        lStored.mPoints.Clear();
+        foreach (bc.RouteWaypointTag_t lPoint in aViaPoints)
+        {
+            lStored.mPoints.Add((long)lPoint.WaypointId);
+        }
+        OnRouteUpdate2(StoreSelectionImpl(), aId, lStored.mRoute);
     }
 
     /// <summary>
-    /// Creates a route through the points of a drawn line and makes it the active route; no
-    /// route is stored here, so none is created.
+    /// The points of a stored route: the id of each point's waypoint.
     /// </summary>
-    internal static bool CreateRouteFromPolyline(geo.Polyline_t* aPolyline) => false;
+    internal static List<long> GetStoredRoutePoints(gdb.RouteId_t* aId)
+    {
+        StoredRoute_t lStored = aId == null ? null : FindStoredRoute(aId);
+        return lStored == null ? new List<long>() : lStored.mPoints;
+    }
 
     /// <summary>
-    /// Adds the points of a drawn line to the end of the active route; there is no stored active
-    /// route here.
+    /// Stores a new route named "Route" and its number through the waypoints, in the library list
+    /// of aGroup, gives its tag the waypoints as via points and tells the program (RouteInsert);
+    /// null when the group is no library list that takes new data.
     /// </summary>
-    internal static bool AppendPolylineToActiveRoute(geo.Polyline_t* aPolyline) => false;
+    internal static gdb.RouteId_t* StoreNewRoute(bc.DisplayGroup_t aGroup, List<long> aWaypointIds)
+    {
+        bc.ListTag_t lList = aGroup as bc.ListTag_t;
+        if (lList == null || !lList.CanCreateData || aWaypointIds.Count == 0)
+        {
+            return null;
+        }
+        int lSerial = ++sRouteSerial;
+        string lName = GetResManager2().GetString("Route") + " " + lSerial;
+        StoredRoute_t lStored = new StoredRoute_t();
+        lStored.mId = (gdb.RouteId_t*)NewUserDataId(sizeof(gdb.RouteId_t), lName, lSerial);
+        lStored.mRoute = (gdb.Route_t*)NewZeroedBlock((uint)sizeof(gdb.Route_t));
+        InitEmptyNativeString(GetRouteNotes(lStored.mRoute));
+        lStored.mName = InitEmptyNativeString((NativeStd.NativeString*)NewZeroedBlock(28u));
+        AssignManagedString(lStored.mName, lName);
+        lStored.mPoints.AddRange(aWaypointIds);
+        sStoredRoutes.Add(lStored);
+        bc.RouteTag_t lTag = bc.RouteTag_t.Route(lStored.mId);
+        foreach (long lWaypointId in aWaypointIds)
+        {
+            lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
+        }
+        AddItemToList(lList.ListId, lTag);
+        OnRouteInsert2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
+        return lStored.mId;
+    }
+
+    /// <summary>
+    /// Takes a stored route out of the store and tells the program (RouteErase); false when there
+    /// is no such route.
+    /// </summary>
+    internal static bool EraseStoredRoute(gdb.RouteId_t* aId)
+    {
+        StoredRoute_t lStored = FindStoredRoute(aId);
+        if (lStored == null)
+        {
+            return false;
+        }
+        RemoveItemFromList(AllDataListId, bc.RouteTag_t.Route(lStored.mId));
+        sStoredRoutes.Remove(lStored);
+        OnRouteErase2(StoreSelectionImpl(), lStored.mId);
+        return true;
+    }
+
+    /// <summary>
+    /// The stored waypoints of a drawn line's points, one a point, kept outside the lists and
+    /// named after the route point's number.
+    /// </summary>
+    static List<long> StoreRoutePointWaypoints(geo.Polyline_t* aPolyline)
+    {
+        List<long> lIds = new List<long>();
+        uint lCount = GetPolylinePointCount(aPolyline);
+        geo.Position_t* lPositions = GetPolylinePositionData(aPolyline);
+        for (uint i = 0; i < lCount; i++)
+        {
+            lIds.Add((long)StoreWaypointRecord(lPositions + i));
+        }
+        return lIds;
+    }
+
+    /// <summary>
+    /// Creates a route through the points of a drawn line in the selected list and makes it the
+    /// active route; false when the list takes no new data or the line has no point.
+    /// </summary>
+    internal static bool CreateRouteFromPolyline(geo.Polyline_t* aPolyline)
+    {
+        bc.ListTag_t lList = GetSelection().SelectedDisplayGroup() as bc.ListTag_t;
+        if (aPolyline == null || GetPolylinePointCount(aPolyline) == 0 || lList == null || !lList.CanCreateData)
+        {
+            return false;
+        }
+        gdb.RouteId_t* lId = StoreNewRoute(lList, StoreRoutePointWaypoints(aPolyline));
+        if (lId == null)
+        {
+            return false;
+        }
+        GetSelection().Set(lId);
+        return true;
+    }
+
+    /// <summary>
+    /// Adds the points of a drawn line to the end of the active route; false when there is no
+    /// stored active route.
+    /// </summary>
+    internal static bool AppendPolylineToActiveRoute(geo.Polyline_t* aPolyline)
+    {
+        gdb.RouteId_t* lId = GetActiveDataInstance().ActiveRouteId();
+        StoredRoute_t lStored = lId == null ? null : FindStoredRoute(lId);
+        if (lStored == null || aPolyline == null || GetPolylinePointCount(aPolyline) == 0)
+        {
+            return false;
+        }
+        bc.RouteTag_t lTag = bc.RouteTag_t.Route(lStored.mId);
+        foreach (long lWaypointId in StoreRoutePointWaypoints(aPolyline))
+        {
+            lStored.mPoints.Add(lWaypointId);
+            lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
+        }
+        OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
+        return true;
+    }
 }

@@ -1,10 +1,10 @@
 // Stands in for the native user database's look-ups and stores of waypoints and tracks, beside
-// FindRoute/SaveRoute (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
+// the routes (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
 // waypoints made at a position (each a native waypoint record, its name at +52 and its position at
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
 // number at +60), in the selected library list, and the edits of their name, position and display
-// mode; it stores no routes or tracks, so no other id has a stored item, an edit of one has nothing
-// to write into and no route runs through a waypoint.
+// mode; it names the stored routes that have a waypoint among their points. It stores no tracks,
+// so no track id has a stored track and a track's edit has nothing to write into.
 
 using System.Collections.Generic;
 
@@ -61,12 +61,24 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// One pair per stored route that has the waypoint as a via point (the route's info tag and
-    /// its name); no routes are stored here.
+    /// One pair per stored route that has the waypoint as a via point (the route's tag and its
+    /// name).
     /// </summary>
     internal static IList<Native.TagPair> RoutesThroughWaypoint(gdb.WaypointId_t* aWaypointId)
     {
-        return new List<Native.TagPair>();
+        List<Native.TagPair> lPairs = new List<Native.TagPair>();
+        foreach (StoredRoute_t lStored in sStoredRoutes)
+        {
+            foreach (long lPoint in lStored.mPoints)
+            {
+                if (WaypointIdEquals((gdb.WaypointId_t*)lPoint, aWaypointId))
+                {
+                    lPairs.Add(new Native.TagPair(bc.RouteTag_t.Route(lStored.mId), ToManagedString(lStored.mName)));
+                    break;
+                }
+            }
+        }
+        return lPairs;
     }
 
     /// <summary>
@@ -81,6 +93,19 @@ unsafe internal partial class Module1
         {
             return false;
         }
+        gdb.WaypointId_t* lId = StoreWaypointRecord(aPosition);
+        gdb.Waypoint_t* lWaypoint = FindWaypoint(lId);
+        AddItemToList(lList.ListId, bc.WaypointTag_t.Waypoint(lId));
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, lWaypoint);
+        return true;
+    }
+
+    /// <summary>
+    /// Stores a new waypoint record at the position, named "Waypoint" and its number, outside the
+    /// lists; its id.
+    /// </summary>
+    static gdb.WaypointId_t* StoreWaypointRecord(geo.Position_t* aPosition)
+    {
         int lSerial = sStoredWaypoints.Count + 1;
         string lName = GetResManager2().GetString("Waypoint") + " " + lSerial;
         gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
@@ -91,9 +116,7 @@ unsafe internal partial class Module1
         AssignManagedString(InitEmptyNativeString(GetWaypointNameField(lWaypoint)), lName);
         *GetWaypointPosition2(lWaypoint) = *aPosition;
         sStoredWaypoints.Add(new KeyValuePair<long, long>((long)lId, (long)lWaypoint));
-        AddItemToList(lList.ListId, bc.WaypointTag_t.Waypoint(lId));
-        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, lWaypoint);
-        return true;
+        return lId;
     }
 
     /// <summary>
