@@ -84,9 +84,9 @@ namespace bc
         }
 
         /// <summary>
-        /// Takes the stored track's values: its name (the id's name), notes (at +8) and colour (at
-        /// +4), and raises the events of those that changed; values taken here are not saved back
-        /// and do not mark the tag changed.
+        /// Takes the stored track's values: its name (the id's name), notes (at +8), colour (at
+        /// +4) and the path of its sonar recording, and raises the events of those that changed;
+        /// values taken here are not saved back and do not mark the tag changed.
         /// </summary>
         private unsafe void trk_update(TrackId_t* aId, Track_t* aValue)
         {
@@ -96,6 +96,7 @@ namespace bc
                 Name = Module1.ToManagedString((NativeStd.NativeString*)((byte*)aId + 4));
                 Notes = Module1.ToManagedString(Module1.GetTrackNotes(aValue));
                 Color = *Module1.GetTrackColor(aValue);
+                mSonarFilePath = Module1.GetTrackSonarFilePath(aId);
             }
             finally
             {

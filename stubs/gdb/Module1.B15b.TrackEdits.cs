@@ -1,16 +1,54 @@
 // Stands in for the native user database's edits of a stored track's points (divide, erase,
 // move, insert, draw, join) as the track points list and the track tools ask for them. The
-// database stand-in stores no tracks (FindTrack finds none, see stubs/gdb/Module1.L.UserData.cs),
-// so there is no point to divide at, erase, move or insert beside and no line to show for it:
-// each edit changes nothing and answers that nothing was done or found.
+// database stand-in's tracks (stubs/gdb/Module1.L.TrackStore.cs) are divided at a point (the
+// second part a new track in the selected list), have the points between two positions erased and
+// a point moved, each at the track's points nearest to the positions given. The lines the tools
+// show while editing, the insert beside a leg, the join and the statistics are the engine's and
+// are not here: those answer that nothing was found or done.
 
 unsafe internal partial class Module1
 {
+    static StoredTrack_t ActiveStoredTrack()
+    {
+        gdb.TrackId_t* lId = GetActiveDataInstance().ActiveTrackId();
+        return lId == null ? null : FindStoredTrack(lId);
+    }
+
     /// <summary>
-    /// Divides the active track into two tracks at the point of that index.
+    /// The index of the stored track's point nearest to aPosition.
+    /// </summary>
+    static uint NearestStoredTrackPoint(StoredTrack_t aStored, geo.Position_t* aPosition)
+    {
+        uint lNearest = 0;
+        double lBest = double.MaxValue;
+        for (uint i = 0; i < StoredTrackCount(aStored); i++)
+        {
+            double lMeters = PositionDistanceMeters(TrackpointPosition(GetTrackPoint(aStored.mTrack, i)), aPosition);
+            if (lMeters < lBest)
+            {
+                lBest = lMeters;
+                lNearest = i;
+            }
+        }
+        return lNearest;
+    }
+
+    /// <summary>
+    /// Divides the active track into two tracks at the point of that index: the track keeps its
+    /// points up to that one, a new track in the selected list takes that point and the rest.
     /// </summary>
     internal static void DivideActiveTrack(uint aPointIndex)
     {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        bc.ListTag_t lList = GetSelection().SelectedDisplayGroup() as bc.ListTag_t;
+        uint lCount = lStored == null ? 0 : StoredTrackCount(lStored);
+        if (lStored == null || lList == null || !lList.CanCreateData || aPointIndex == 0 || aPointIndex + 1 >= lCount)
+        {
+            return;
+        }
+        string lName = ToManagedString((NativeStd.NativeString*)((byte*)lStored.mId + 4)) + " 2";
+        StoreNewTrack(lList, lName, GetTrackPoint(lStored.mTrack, aPointIndex), lCount - aPointIndex);
+        EraseStoredTrackPoints(lStored, aPointIndex + 1, lCount);
     }
 
     /// <summary>
@@ -18,6 +56,11 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void DivideActiveTrackAt(geo.Position_t* aPosition)
     {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        if (lStored != null)
+        {
+            DivideActiveTrack(NearestStoredTrackPoint(lStored, aPosition));
+        }
     }
 
     /// <summary>
@@ -31,6 +74,13 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void EraseActiveTrackSegment(geo.Position_t* aStartPosition, geo.Position_t* aStopPosition)
     {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        if (lStored == null)
+        {
+            return;
+        }
+        uint lStart = NearestStoredTrackPoint(lStored, aStartPosition), lStop = NearestStoredTrackPoint(lStored, aStopPosition);
+        EraseStoredTrackPoints(lStored, System.Math.Min(lStart, lStop), System.Math.Max(lStart, lStop) + 1);
     }
 
     /// <summary>
@@ -43,6 +93,13 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void MoveActiveTrackPoint(geo.Position_t* aOldPosition, geo.Position_t* aNewPosition)
     {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        if (lStored == null || StoredTrackCount(lStored) == 0)
+        {
+            return;
+        }
+        *TrackpointPosition(GetTrackPoint(lStored.mTrack, NearestStoredTrackPoint(lStored, aOldPosition))) = *aNewPosition;
+        NotifyTrackUpdate(lStored);
     }
 
     /// <summary>
@@ -53,30 +110,31 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// The index after which points drawn near aSearchPosition go into the active track, or -1
-    /// when no leg of it is near: -1 here.
+    /// when no leg of it is near: how near is the map's measure, which is not here, so -1.
     /// </summary>
     internal static int FindActiveTrackInsertIndex(geo.Position_t* aSearchPosition) => -1;
 
     /// <summary>
-    /// Inserts the points of aPolyline into the active track after the point of aIndex: no track
-    /// is stored, so none is inserted.
+    /// Inserts the points of aPolyline into the active track after the point of aIndex; false
+    /// when there is no stored active track or no such point.
     /// </summary>
-    internal static bool InsertPolylineIntoActiveTrack(int aIndex, geo.Polyline_t* aPolyline) => false;
-
-    /// <summary>
-    /// Stores a new track through the points of aPolyline and makes it the active track: tracks
-    /// are not stored here.
-    /// </summary>
-    internal static bool CreateTrackFromPolyline(geo.Polyline_t* aPolyline) => false;
-
-    /// <summary>
-    /// Adds the points of aPolyline to the end of the active track.
-    /// </summary>
-    internal static bool AppendPolylineToActiveTrack(geo.Polyline_t* aPolyline) => false;
+    internal static bool InsertPolylineIntoActiveTrack(int aIndex, geo.Polyline_t* aPolyline)
+    {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        if (lStored == null || aPolyline == null || aIndex < 0 || aIndex >= StoredTrackCount(lStored) || GetPolylinePointCount(aPolyline) == 0)
+        {
+            return false;
+        }
+        uint lCount;
+        gdb.Trackpoint_t* lNew = PolylineTrackpoints(aPolyline, out lCount);
+        InsertStoredTrackPoints(lStored, (uint)aIndex + 1, lNew, lCount);
+        @delete(lNew);
+        return true;
+    }
 
     /// <summary>
     /// Stores one track made of the given tracks' points, in their order, and makes it the active
-    /// track: tracks are not stored here.
+    /// track: the join is not done here.
     /// </summary>
     internal static bool JoinTracksInOrder(System.Collections.Generic.List<bc.FeatureJoinIntf_t.FeatureIntf_t> aTracks) => false;
 
@@ -98,7 +156,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// Computes the statistics of the active track's points from aBegin up to, not including,
     /// aEnd (null, null: all of them) into aStats, with the enclosed area and the total ascent and
-    /// descent; false when there is nothing to compute: no track is stored here.
+    /// descent; false when there is nothing to compute: the statistics block is the engine's and
+    /// is not computed here.
     /// </summary>
     internal static bool ComputeActiveTrackStats(gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent) => false;
 

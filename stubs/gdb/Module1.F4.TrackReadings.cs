@@ -1,23 +1,65 @@
 // Stands in for the geographic database engine's trackpoint storage as the track point lists and
-// the turn-by-turn rows read it: the point at an index of a track, and each point's readings
-// (time, altitude, depth, temperature, pressures) as display text. The engine's trackpoint storage
-// is not in these sources (see Module1.F3.Tracks.cs), so no point is found by index and no reading
-// is known: the readings show blank, as the lists show a reading a point does not supply. What is
-// plain arithmetic is done here: a point's position, and the length and course of a leg between
-// two points, from the position each point starts with.
+// the turn-by-turn rows read it: the point at an index of a stored track (the database stand-in's
+// tracks, stubs/gdb/Module1.L.TrackStore.cs), and each point's readings as display text: its
+// position, its time and its elevation where the point holds them, and the length, course, time
+// and speed of the leg to the next point (plain arithmetic). Depth, temperature and pressures are
+// kept by no stored point, so they show blank, as the lists show a reading a point does not supply;
+// the turn-by-turn rows read an iterator of the engine's storage, which is not held here.
 
 using System;
 
 unsafe internal partial class Module1
 {
     /// <summary>
-    /// The point at aIndex of a track; the engine's storage holds none here.
+    /// The point at aIndex of a stored track, or null.
     /// </summary>
-    internal static gdb.Trackpoint_t* GetTrackPoint(gdb.Track_t* aTrack, uint aIndex) => null;
+    internal static gdb.Trackpoint_t* GetTrackPoint(gdb.Track_t* aTrack, uint aIndex)
+    {
+        StoredTrack_t lStored = aTrack == null ? null : FindStoredTrack(aTrack);
+        if (lStored == null || aIndex >= GetTrackFlags(aTrack))
+        {
+            return null;
+        }
+        return (gdb.Trackpoint_t*)((byte*)lStored.mPoints + aIndex * sizeof(gdb.Trackpoint_t));
+    }
 
-    internal static string GetTrackPointTime(gdb.Trackpoint_t* aPoint) => string.Empty;
+    static readonly DateTime TrackpointTimeBase = new DateTime(1989, 12, 31, 0, 0, 0, DateTimeKind.Utc);
 
-    internal static string GetTrackPointAltitude(gdb.Trackpoint_t* aPoint) => string.Empty;
+    /// <summary>
+    /// The time of a point, when it holds one.
+    /// </summary>
+    internal static DateTime? GetTrackPointUtcTime(gdb.Trackpoint_t* aPoint)
+    {
+        if (aPoint == null || *((byte*)aPoint + TrackpointTimeKnownOffset) == 0)
+        {
+            return null;
+        }
+        return TrackpointTimeBase.AddSeconds(*(uint*)((byte*)aPoint + TrackpointTimeOffset));
+    }
+
+    /// <summary>
+    /// The elevation of a point in meters, when it holds one.
+    /// </summary>
+    internal static double? GetTrackPointElevation(gdb.Trackpoint_t* aPoint)
+    {
+        if (aPoint == null || *((byte*)aPoint + TrackpointElevationKnownOffset) == 0)
+        {
+            return null;
+        }
+        return *(double*)((byte*)aPoint + TrackpointElevationOffset);
+    }
+
+    internal static string GetTrackPointTime(gdb.Trackpoint_t* aPoint)
+    {
+        DateTime? lTime = GetTrackPointUtcTime(aPoint);
+        return lTime.HasValue ? lTime.Value.ToLocalTime().ToString("g") : string.Empty;
+    }
+
+    internal static string GetTrackPointAltitude(gdb.Trackpoint_t* aPoint)
+    {
+        double? lElevation = GetTrackPointElevation(aPoint);
+        return lElevation.HasValue ? string.Format("{0:0} m", lElevation.Value) : string.Empty;
+    }
 
     internal static string GetTrackPointDepth(gdb.Trackpoint_t* aPoint) => string.Empty;
 
@@ -35,8 +77,21 @@ unsafe internal partial class Module1
     const double EarthRadiusMeters = 6371008.8;
 
     /// <summary>
-    /// The leg from aPoint to aNext: its length (great-circle, in meters) and its initial course
-    /// (degrees from true north). Its time and speed need the points' times, which are not known.
+    /// The great-circle distance in meters between two positions.
+    /// </summary>
+    internal static double PositionDistanceMeters(geo.Position_t* aFrom, geo.Position_t* aTo)
+    {
+        const double lRadiansPerSemicircle = Math.PI / 2147483648.0;
+        double lLat1 = *(int*)aFrom * lRadiansPerSemicircle, lLon1 = *((int*)aFrom + 1) * lRadiansPerSemicircle;
+        double lLat2 = *(int*)aTo * lRadiansPerSemicircle, lLon2 = *((int*)aTo + 1) * lRadiansPerSemicircle;
+        double lSinLat = Math.Sin((lLat2 - lLat1) / 2), lSinLon = Math.Sin((lLon2 - lLon1) / 2);
+        double lHaversine = lSinLat * lSinLat + Math.Cos(lLat1) * Math.Cos(lLat2) * lSinLon * lSinLon;
+        return 2 * EarthRadiusMeters * Math.Asin(Math.Min(1.0, Math.Sqrt(lHaversine)));
+    }
+
+    /// <summary>
+    /// The leg from aPoint to aNext: its length (great-circle, in meters), its initial course
+    /// (degrees from true north) and, when both points hold a time, its time and speed.
     /// </summary>
     internal static void GetTrackPointLeg(gdb.Trackpoint_t* aPoint, gdb.Trackpoint_t* aNext, ref string aLength, ref string aTime, ref string aSpeed, ref string aCourse)
     {
@@ -54,6 +109,16 @@ unsafe internal partial class Module1
             Math.Cos(lLat1) * Math.Sin(lLat2) - Math.Sin(lLat1) * Math.Cos(lLat2) * Math.Cos(lLon2 - lLon1)) * 180.0 / Math.PI;
         aLength = string.Format("{0:0} m", lMeters);
         aCourse = string.Format("{0:0}°", (lCourse + 360.0) % 360.0);
+        DateTime? lStart = GetTrackPointUtcTime(aPoint), lEnd = GetTrackPointUtcTime(aNext);
+        if (lStart.HasValue && lEnd.HasValue)
+        {
+            TimeSpan lTime = lEnd.Value - lStart.Value;
+            aTime = lTime.ToString();
+            if (lTime.TotalSeconds > 0)
+            {
+                aSpeed = string.Format("{0:0.0} km/h", lMeters / lTime.TotalSeconds * 3.6);
+            }
+        }
     }
 
     // The turn-by-turn rows read the point an iterator of the engine's track storage stands on;

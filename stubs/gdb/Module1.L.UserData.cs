@@ -3,8 +3,8 @@
 // waypoints made at a position (each a native waypoint record, its name at +52 and its position at
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
 // number at +60), in the selected library list, and the edits of their name, position and display
-// mode; it names the stored routes that have a waypoint among their points. It stores no tracks,
-// so no track id has a stored track and a track's edit has nothing to write into.
+// mode; it names the stored routes that have a waypoint among their points. Routes are kept in
+// stubs/gdb/Module1.F4.Routes.cs, tracks in stubs/gdb/Module1.L.TrackStore.cs.
 
 using System.Collections.Generic;
 
@@ -45,19 +45,6 @@ unsafe internal partial class Module1
         geo.Position_t* lPosition = aTag.Position[GetWaypointPosition2(lWaypoint)];
         *GetDisplayModePtr(lWaypoint) = aTag.DisplayMode.Enum;
         ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointUpdate(aId, lWaypoint);
-    }
-
-    /// <summary>
-    /// The stored track of the id; none is stored here.
-    /// </summary>
-    internal static gdb.Track_t* FindTrack(gdb.TrackId_t* aId) => null;
-
-    /// <summary>
-    /// Writes the tag's edited name, notes, colour and links into the stored track, when there is
-    /// one: none here.
-    /// </summary>
-    internal static void SaveTrack(gdb.TrackId_t* aId, bc.TrackTag_t aTag)
-    {
     }
 
     /// <summary>

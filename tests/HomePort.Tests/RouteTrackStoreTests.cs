@@ -62,5 +62,37 @@ namespace HomePort.Tests
             Assert.StartsWith("Route", route.Name);
             Assert.Equal(new[] { start.Name, end.Name }, route.ViaPoints.Select(p => bc.WaypointTag_t.Waypoint(p.WaypointId).Name));
         }
+
+        /// <summary>A drawn line through the positions (latitude, longitude in degrees).</summary>
+        static geo.Polyline_t* Line(params double[] aDegrees)
+        {
+            var line = (byte*)Module1.NewZeroedBlock(32u);
+            var points = (int*)Module1.NewZeroedBlock((uint)(aDegrees.Length * 4));
+            for (int i = 0; i < aDegrees.Length; i++)
+            {
+                points[i] = (int)(aDegrees[i] * 2147483648.0 / 180.0);
+            }
+            *(int*)(line + 16) = (int)points;
+            *(int*)(line + 20) = *(int*)(line + 24) = (int)(points + aDegrees.Length);
+            return (geo.Polyline_t*)line;
+        }
+
+        [Fact]
+        public void ATrackDrawnIsARowWithItsPointsAndItsSelectedPointsCanBeDeleted()
+        {
+            int rows = DataList.VirtualListSize;
+            Assert.True(new bc.TrackDraw_t().Start(Line(47.6, -122.6, 47.61, -122.61, 47.62, -122.63), null));
+            Application.DoEvents();
+            Assert.Equal(rows + 1, DataList.VirtualListSize);
+            var track = Rows().OfType<bc.TrackTag_t>().Last();
+            var active = Module1.GetActiveDataInstance();
+            Assert.Equal(track, bc.TrackTag_t.Track(active.ActiveTrackId()));
+            var stored = Module1.FindTrack(active.ActiveTrackId());
+            Assert.Equal(3u, Module1.GetTrackFlags(stored));
+            active.SetTrackSubSelection(Module1.GetTrackPoint(stored, 1), Module1.GetTrackPoint(stored, 2));
+            Module1.GetUserDataEditor().DeleteSelectedTrackData();
+            Assert.Equal(2u, Module1.GetTrackFlags(stored));
+            Assert.Equal("47.62", (*(int*)Module1.GetTrackPoint(stored, 1) * 180.0 / 2147483648.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+        }
     }
 }
