@@ -73,21 +73,22 @@ unsafe internal partial class Module1
 
     // ---- the five multi-index containers of the selection ----
     //
-    // Each container keeps a pointer to its header node in its first word. The header's link for
+    // Each container keeps a pointer to its header node in its first word, and its index 9 bytes
+    // in: the header is read from the index 9 bytes back. The header's link for
     // the ordered index sits 76 bytes into the node (72 for the fourth and fifth indexes), and a
     // link is: parent pointer with the color in bit 0, then the left and the right pointer. The
     // header's left pointer holds the leftmost node (begin); its parent pointer holds the root, so
     // a null parent means the index is empty.
 
-    internal static NodeValueA* GetHeaderValueA(HeaderA* a) => *(NodeValueA**)a;
+    internal static NodeValueA* GetHeaderValueA(HeaderA* a) => *(NodeValueA**)((byte*)a - 9);
 
-    internal static NodeValueB* GetHeaderValueB(HeaderB* a) => *(NodeValueB**)a;
+    internal static NodeValueB* GetHeaderValueB(HeaderB* a) => *(NodeValueB**)((byte*)a - 9);
 
-    internal static NodeValueC* GetHeaderValueC(HeaderC* a) => *(NodeValueC**)a;
+    internal static NodeValueC* GetHeaderValueC(HeaderC* a) => *(NodeValueC**)((byte*)a - 9);
 
-    internal static NodeValueD* GetHeaderValueD(HeaderD* a) => *(NodeValueD**)a;
+    internal static NodeValueD* GetHeaderValueD(HeaderD* a) => *(NodeValueD**)((byte*)a - 9);
 
-    internal static NodeValueE* GetHeaderValueE(HeaderE* a) => *(NodeValueE**)a;
+    internal static NodeValueE* GetHeaderValueE(HeaderE* a) => *(NodeValueE**)((byte*)a - 9);
 
     internal static LinkNode* GetHeaderTreeA(HeaderA* a) => (LinkNode*)((byte*)GetHeaderValueA(a) + 76);
 
