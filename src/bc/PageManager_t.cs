@@ -791,12 +791,80 @@ namespace bc
 		}
 
 		/// <summary>
-		/// A single item reaches the pages through the active data events; a selection emptied
-		/// leaves nothing to show, so the pages are cleared.
+		/// The bulk edit of several selected items of one kind (waypoints, tracks or routes): the
+		/// properties page edits them all at once.
+		/// </summary>
+		unsafe void SelectionBulkChanged()
+		{
+			SelectionImpl_t* selection = (SelectionImpl_t*)Module1.GetSelection().SelectionIntf();
+			uint count = Module1.GetSelection().size();
+			List<WaypointTag_t> waypoints = new List<WaypointTag_t>();
+			List<TrackTag_t> tracks = new List<TrackTag_t>();
+			List<RouteTag_t> routes = new List<RouteTag_t>();
+			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedWaypoints ) )
+			{
+				waypoints.Add( WaypointTag_t.Waypoint( (WaypointId_t*)id ) );
+			}
+			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedTracks ) )
+			{
+				tracks.Add( TrackTag_t.Track( (TrackId_t*)id ) );
+			}
+			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedRoutes ) )
+			{
+				routes.Add( RouteTag_t.Route( (RouteId_t*)id ) );
+			}
+			DataType_t type;
+			if ( waypoints.Count == count )
+			{
+				type = DataType_t.eBulkWaypoint;
+			}
+			else if ( tracks.Count == count )
+			{
+				type = DataType_t.eBulkTrack;
+			}
+			else if ( routes.Count == count )
+			{
+				type = DataType_t.eBulkRoute;
+			}
+			else
+			{
+				return;
+			}
+			mSuspendUpdate = true;
+			SaveDialogProperties();
+			if ( type == DataType_t.eBulkWaypoint )
+			{
+				mDataPropertiesPage.Display( waypoints );
+			}
+			else if ( type == DataType_t.eBulkTrack )
+			{
+				mDataPropertiesPage.Display( tracks );
+			}
+			else
+			{
+				mDataPropertiesPage.Display( routes );
+			}
+			UserDataName = Module1.GetSelection().StatusString();
+			List<TabPage> pages = new List<TabPage>();
+			pages.Add( mDataPropertiesPage );
+			DisplayTabPages( pages );
+			mCurrentDataType = type;
+			UpdateDialogProperties();
+			mSuspendUpdate = false;
+		}
+
+		/// <summary>
+		/// A single item reaches the pages through the active data events; several items of one
+		/// kind open their bulk edit; a selection emptied leaves nothing to show, so the pages are
+		/// cleared.
 		/// </summary>
 		void HandleSelectionChanged()
 		{
-			if ( mSuspendUpdate == false && Module1.GetSelection().Empty() == true )
+			if ( mSuspendUpdate == false && Module1.GetSelection().size() > 1 )
+			{
+				SelectionBulkChanged();
+			}
+			else if ( mSuspendUpdate == false && Module1.GetSelection().Empty() == true )
 			{
 				SaveDialogProperties();
 				plt.Module1.GetController().Clear();

@@ -17,7 +17,7 @@ unsafe internal partial class Module1
 {
     // The containers of the selection: their offset in it, the size of the id, and where a node
     // keeps its sequence and ordered links.
-    const int SelectedKmlOverlays = 36, SelectedJnxOverlays = 52, SelectedWaypoints = 68, SelectedTracks = 84, SelectedRoutes = 100;
+    internal const int SelectedKmlOverlays = 36, SelectedJnxOverlays = 52, SelectedWaypoints = 68, SelectedTracks = 84, SelectedRoutes = 100;
 
     static int SelectionIdSize(int aContainer)
     {

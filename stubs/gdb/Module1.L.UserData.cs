@@ -30,6 +30,8 @@ unsafe internal partial class Module1
     /// </summary>
     static readonly List<KeyValuePair<long, long>> sStoredWaypoints = new List<KeyValuePair<long, long>>();
 
+    static int sWaypointSerial;
+
     /// <summary>
     /// Writes the tag's edited name, position and display mode into the stored waypoint, when
     /// there is one, and tells the program (WaypointUpdate); the tag keeps its other values.
@@ -88,12 +90,32 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
+    /// Takes a stored waypoint out of the store and of every list, and tells the program
+    /// (WaypointErase); false when there is no such waypoint. Routes through it keep it.
+    /// </summary>
+    internal static bool EraseStoredWaypoint(gdb.WaypointId_t* aId)
+    {
+        for (int i = 0; i < sStoredWaypoints.Count; i++)
+        {
+            gdb.WaypointId_t* lId = (gdb.WaypointId_t*)sStoredWaypoints[i].Key;
+            if (WaypointIdEquals(lId, aId))
+            {
+                RemoveItemFromList(AllDataListId, bc.WaypointTag_t.Waypoint(lId));
+                sStoredWaypoints.RemoveAt(i);
+                OnWaypointErase2(StoreSelectionImpl(), lId);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
     /// Stores a new waypoint record at the position, named "Waypoint" and its number, outside the
     /// lists; its id.
     /// </summary>
     static gdb.WaypointId_t* StoreWaypointRecord(geo.Position_t* aPosition)
     {
-        int lSerial = sStoredWaypoints.Count + 1;
+        int lSerial = ++sWaypointSerial;
         string lName = GetResManager2().GetString("Waypoint") + " " + lSerial;
         gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lName);

@@ -94,5 +94,41 @@ namespace HomePort.Tests
             Assert.Equal(2u, Module1.GetTrackFlags(stored));
             Assert.Equal("47.62", (*(int*)Module1.GetTrackPoint(stored, 1) * 180.0 / 2147483648.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
         }
+
+        [Fact]
+        public void DeleteTakesTheSelectedRowsOut()
+        {
+            var waypoint = MakeWaypoint("N47 38.000 W122 42.000");
+            Assert.True(new bc.TrackDraw_t().Start(Line(47.7, -122.6, 47.71, -122.61), null));
+            var track = Rows().OfType<bc.TrackTag_t>().Last();
+            int rows = DataList.VirtualListSize;
+            Module1.GetUserSettings().ApplicationOptions.ShowDeleteUserDataConfirmation = false;
+            Module1.GetSelection().Set(waypoint);
+            Module1.GetSelection().TrackInsert(track.Id);
+            Assert.Equal(2u, Module1.GetSelection().size());
+            Module1.HandleKeyDown(new KeyEventArgs(Keys.Delete));
+            Application.DoEvents();
+            Assert.Equal(rows - 2, DataList.VirtualListSize);
+            Assert.DoesNotContain(waypoint, Rows());
+            Assert.DoesNotContain(track, Rows());
+            Assert.True(Module1.GetSelection().Empty());
+        }
+
+        [Fact]
+        public void TwoSelectedWaypointsOpenTheBulkEditWhichChangesBoth()
+        {
+            var first = MakeWaypoint("N47 39.000 W122 43.000");
+            var second = MakeWaypoint("N47 40.000 W122 44.000");
+            Module1.GetSelection().Set(first);
+            Module1.GetSelection().WaypointInsert(second.Id);
+            var page = typeof(bc.PageManager_t).GetField("mDataPropertiesPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Native.Singleton_t<bc.PageManager_t>.Instance);
+            var bulk = MainWindowFixture.All((Control)page).OfType<bc.BulkEditWaypointPropertiesTab_t>().Single();
+            var mode = MainWindowFixture.All(bulk).OfType<ComboBox>().Single(c => c.Name == "mDisplayMode");
+            var symbolOnly = mode.Items.OfType<bc.DisplayModeTag_t>().Single(m => m.Enum == gdb.DisplayMode_t.kSymbolOnly);
+            mode.SelectedItem = symbolOnly;
+            Assert.Same(symbolOnly, first.DisplayMode);
+            Assert.Same(symbolOnly, second.DisplayMode);
+            Module1.GetSelection().Clear();
+        }
     }
 }
