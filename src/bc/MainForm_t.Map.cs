@@ -33,8 +33,7 @@ namespace bc
 			Native.ToolOverlayIntf_t lOverlay = mMapView as Native.ToolOverlayIntf_t;
 			unsafe
 			{
-				// No map engine answers nearest-object searches here: the tools get none.
-				lToolBelt.AddToolTarget( mMapView, lOverlay, mMapView.ViewController(), null, mStatusLabel );
+				lToolBelt.AddToolTarget( mMapView, lOverlay, mMapView.ViewController(), Module1.GetDisplayNearestSearch( (map.Display_t*)mMapView.Display() ), mStatusLabel );
 				Module1.GetBalloonManagerInstance().Initialize( mMapView, mMapView.Projector(), mMapView.Events() );
 			}
 			lToolBelt.Enable();

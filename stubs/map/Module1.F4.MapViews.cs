@@ -1,18 +1,15 @@
-// Stands in for the native map engine's views: the search for the objects nearest a point of the
-// view, the display features it draws, and the turn images of route directions. No object lies
-// under any point here, the engine makes no display features (a copy is the value's bytes; the
-// engine's values own nothing the program allocated) and gives no turn images. The print
-// canvases' redraws and minimap zoom steps are the renderer's: none here.
+// Stands in for the native map engine's views: the properties of the object nearest a
+// view's point (the names under a point are Module1.NearestObjectNames in
+// stubs/map/Module1.L.MapPicks.cs; opening the properties of the object under a point is the user
+// data editor's, not here), the display features it draws, and the turn images of route
+// directions. The engine makes no display features (a copy is the value's bytes; the engine's
+// values own nothing the program allocated) and gives no turn images. The print canvases' redraws
+// and minimap zoom steps are the renderer's: none here.
 
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
-    internal static List<string> NearestObjectNames(map.NearestSearchIntf_t* aSearch, int aX, int aY)
-    {
-        return new List<string>();
-    }
-
     internal static void ShowNearestObjectProperties(map.NearestSearchIntf_t* aSearch, int aX, int aY)
     {
     }

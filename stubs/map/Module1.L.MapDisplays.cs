@@ -3,10 +3,10 @@
 // between map positions and view pixels. The display keeps what the view hands it (product
 // selection, factory, cache, orientation, size, view type) and gives it back; with no map engine
 // there is no map to draw, so a display paints an empty map (its background). Each display's
-// projection is plain arithmetic: a centre position and a scale (semicircles per pixel, halved or
-// doubled by a zoom step, a new display showing the globe about 0 degrees, 0 degrees), and
-// positions to pixels and back equirectangular about the centre, turned by the rotation the hand
-// tool gives it; pan moves the centre by the drag, zoom keeps the position under its point, zoom
+// projection is plain arithmetic: a centre position (at the view's centre pixel, half its width
+// and height in whole pixels) and a scale (semicircles per pixel, halved or doubled by a zoom step,
+// a new display showing the globe about 0 degrees, 0 degrees), and positions to pixels and back
+// equirectangular about the centre, turned by the rotation the hand tool gives it; pan moves the centre by the drag, zoom keeps the position under its point, zoom
 // to a box fits the box.
 
 using System;
@@ -203,16 +203,16 @@ unsafe internal partial class Module1
         double lEast = WrapSemicircles(aLongitude - aState.mCenterLongitude) * MapLongitudeFactor(aState) / aState.mScale;
         double lDown = (aState.mCenterLatitude - aLatitude) / aState.mScale;
         double lTurn = aRotation * Math.PI / 180.0;
-        aX = aState.mWidth / 2.0 + lEast * Math.Cos(lTurn) - lDown * Math.Sin(lTurn);
-        aY = aState.mHeight / 2.0 + lEast * Math.Sin(lTurn) + lDown * Math.Cos(lTurn);
+        aX = aState.mWidth / 2 + lEast * Math.Cos(lTurn) - lDown * Math.Sin(lTurn);
+        aY = aState.mHeight / 2 + lEast * Math.Sin(lTurn) + lDown * Math.Cos(lTurn);
     }
 
     // The position under a view pixel (the inverse of MapPixelOf), latitude kept on the globe and
     // longitude folded into -2^31..2^31.
     static void MapPositionOf(MapDisplayState aState, double aRotation, double aX, double aY, out double aLatitude, out double aLongitude)
     {
-        double lDX = aX - aState.mWidth / 2.0;
-        double lDY = aY - aState.mHeight / 2.0;
+        double lDX = aX - aState.mWidth / 2;
+        double lDY = aY - aState.mHeight / 2;
         double lTurn = aRotation * Math.PI / 180.0;
         double lEast = lDX * Math.Cos(lTurn) + lDY * Math.Sin(lTurn);
         double lDown = -lDX * Math.Sin(lTurn) + lDY * Math.Cos(lTurn);
@@ -259,7 +259,7 @@ unsafe internal partial class Module1
         {
             return;
         }
-        MapPositionOf(aProjector, lState, lState.mWidth / 2.0 + aDeltaX, lState.mHeight / 2.0 + aDeltaY, out lState.mCenterLatitude, out lState.mCenterLongitude);
+        MapPositionOf(aProjector, lState, lState.mWidth / 2 + aDeltaX, lState.mHeight / 2 + aDeltaY, out lState.mCenterLatitude, out lState.mCenterLongitude);
     }
 
     /// <summary>
@@ -333,7 +333,7 @@ unsafe internal partial class Module1
         MapPositionOf(aProjector, aState, aX, aY, out lLatitude, out lLongitude);
         aState.mScale = Math.Max(MinMapScale, Math.Min(MaxMapScale, aScale));
         CenterGeoProjection(aState, lLatitude, lLongitude);
-        MapPositionOf(aProjector, aState, aState.mWidth - aX, aState.mHeight - aY, out lLatitude, out lLongitude);
+        MapPositionOf(aProjector, aState, 2 * (aState.mWidth / 2) - aX, 2 * (aState.mHeight / 2) - aY, out lLatitude, out lLongitude);
         CenterGeoProjection(aState, lLatitude, lLongitude);
     }
 
