@@ -25,7 +25,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static geo.Position_t* PolylineBack(geo.Polyline_t* aPolyline)
     {
-        geo.Position_t* lEnd = *(geo.Position_t**)((byte*)aPolyline + 4 + 16);
+        geo.Position_t* lEnd = (geo.Position_t*)*(uint*)((byte*)aPolyline + 4 + 16);
         if (GetPolylinePointCount(aPolyline) == 0)
         {
             _invalid_parameter_noinfo();

@@ -74,6 +74,41 @@ namespace bc
             }
         }
         /// <summary>
+        /// Besides the panning at the view's edges, each ruler holding the panel takes its mouse
+        /// and key input while the tool is selected.
+        /// </summary>
+        protected override void RegisterHandlers(Panel aControl)
+        {
+            base.RegisterHandlers(aControl);
+            foreach (RulerImplIntf_t u in mRulers)
+            {
+                if (u.HasTarget(aControl))
+                {
+                    aControl.MouseDown += u.HandleMouseDown;
+                    aControl.MouseDoubleClick += u.HandleMouseDoubleClick;
+                    aControl.MouseMove += u.HandleMouseMove;
+                    aControl.MouseEnter += u.HandleMouseEnter;
+                    aControl.MouseLeave += u.HandleMouseLeave;
+                    aControl.KeyUp += u.HandleKeyUp;
+                }
+            }
+        }
+
+        protected override void UnregisterHandlers(Panel aControl)
+        {
+            base.UnregisterHandlers(aControl);
+            foreach (RulerImplIntf_t u in mRulers)
+            {
+                aControl.MouseDown -= u.HandleMouseDown;
+                aControl.MouseDoubleClick -= u.HandleMouseDoubleClick;
+                aControl.MouseMove -= u.HandleMouseMove;
+                aControl.MouseEnter -= u.HandleMouseEnter;
+                aControl.MouseLeave -= u.HandleMouseLeave;
+                aControl.KeyUp -= u.HandleKeyUp;
+            }
+        }
+
+        /// <summary>
         /// Every view shares the one measuring cursor created in the constructor.
         /// </summary>
         protected override void SetCursor(Panel aControl)
