@@ -4,7 +4,7 @@
 // data editor's, not here), the display features it draws, and the turn images of route
 // directions. The engine makes no display features (a copy is the value's bytes; the engine's
 // values own nothing the program allocated) and gives no turn images. The print canvases' redraws
-// and minimap zoom steps are the renderer's: none here.
+// are the renderer's: none here.
 
 using System.Collections.Generic;
 
@@ -28,20 +28,11 @@ unsafe internal partial class Module1
         return null;
     }
 
-    // The print canvases: the map renderer draws the printed page and its minimap; it draws no
-    // map here, so there is nothing to redraw and no zoom to change.
+    // The print canvases: the map renderer draws the printed page; it draws no map here, so there
+    // is nothing to redraw (the zoom steps of the printed map and its minimap are in
+    // stubs/map/Module1.C15.PrintMap.cs).
 
     internal static void PrintCanvasPageLayoutChanged(bc.PrintPreviewCanvas_t* aCanvas)
-    {
-    }
-
-    internal static bool PrintMinimapCanZoomIn(bc.PrintCanvasMinimapImage_t* aMinimap) => false;
-
-    internal static bool PrintMinimapCanZoomOut(bc.PrintCanvasMinimapImage_t* aMinimap) => false;
-
-    internal static uint PrintMinimapZoomLevel(bc.PrintCanvasMinimapImage_t* aMinimap) => 0u;
-
-    internal static void PrintMinimapZoom(bc.PrintCanvasMinimapImage_t* aMinimap, bool aZoomIn)
     {
     }
 }
