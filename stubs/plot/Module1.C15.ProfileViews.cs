@@ -1,24 +1,88 @@
 // Stands in for the plot library's elevation profiles on the profile page: the plotter made
 // from the selected routes or tracks (or one named route or track), and its drawing through the
-// engine's renderer (the plot, its border, the selection window of the lower view). The database
-// stand-in stores no route or track points (see stubs/plot/Module1.B15b.PrintProfile.cs), so no
-// plotter is made and nothing is drawn.
+// engine's renderer (the plot, its border, the selection window of the lower view). The plotter of
+// a stored track (stubs/gdb/Module1.L.TrackStore.cs) holds the values the plot library is handed:
+// the elevation of each point that has one against the distance along the track to it (see
+// ProfileSeriesOf); a track with no elevation, a route (its waypoints keep no elevation here) and
+// several routes or tracks at once make no plotter. The drawing is the engine's renderer's, which
+// is not in these sources: nothing is drawn on the screen (the printed profile draws the values,
+// stubs/plot/Module1.B15b.PrintProfile.cs).
+
+using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
+    /// <summary>
+    /// The values a profile plotter holds: its name, and the distance (m) and elevation (m) of
+    /// each point of the profile.
+    /// </summary>
+    internal sealed class ProfileSeries_t
+    {
+        public string mName;
+        public readonly List<double> mDistances = new List<double>();
+        public readonly List<double> mElevations = new List<double>();
+    }
+
+    static readonly Dictionary<long, ProfileSeries_t> sProfileSeries = new Dictionary<long, ProfileSeries_t>();
+
+    /// <summary>
+    /// The values of a plotter made here, or null.
+    /// </summary>
+    internal static ProfileSeries_t ProfileSeriesOf(bc.ProfilePlotBase_t* aPlot)
+    {
+        ProfileSeries_t lSeries;
+        return aPlot != null && sProfileSeries.TryGetValue((long)aPlot, out lSeries) ? lSeries : null;
+    }
+
+    /// <summary>
+    /// A plotter (a native block the caller owns) of the elevations of a stored track's points
+    /// against the distance along it; null when no point has an elevation.
+    /// </summary>
+    static bc.ProfilePlotBase_t* NewTrackProfilePlot(string aName, gdb.Track_t* aTrack)
+    {
+        ProfileSeries_t lSeries = new ProfileSeries_t { mName = aName };
+        double lDistance = 0.0;
+        uint lCount = aTrack == null ? 0 : GetTrackFlags(aTrack);
+        for (uint i = 0; i < lCount; i++)
+        {
+            gdb.Trackpoint_t* lPoint = GetTrackPoint(aTrack, i);
+            if (lPoint == null)
+            {
+                return null;
+            }
+            if (i > 0)
+            {
+                lDistance += PositionDistanceMeters(TrackpointPosition(GetTrackPoint(aTrack, i - 1)), TrackpointPosition(lPoint));
+            }
+            double? lElevation = GetTrackPointElevation(lPoint);
+            if (lElevation.HasValue)
+            {
+                lSeries.mDistances.Add(lDistance);
+                lSeries.mElevations.Add(lElevation.Value);
+            }
+        }
+        if (lSeries.mElevations.Count == 0)
+        {
+            return null;
+        }
+        bc.ProfilePlotBase_t* lPlot = (bc.ProfilePlotBase_t*)NewZeroedBlock((uint)sizeof(bc.ProfilePlotBase_t));
+        sProfileSeries[(long)lPlot] = lSeries;
+        return lPlot;
+    }
+
     /// <summary>A profile plotter of the routes of the list: none here.</summary>
     internal static bc.ProfilePlotBase_t* CreateRoutesProfilePlot(NativeStd.PointerList* aRoutes) => null;
 
     /// <summary>A profile plotter of the tracks of the vector: none here.</summary>
     internal static bc.ProfilePlotBase_t* CreateTracksProfilePlot(NativeStd.PointerVector3* aTracks) => null;
 
-    /// <summary>A profile plotter of the named track: none here.</summary>
-    internal static bc.ProfilePlotBase_t* CreateTrackProfilePlot(NativeStd.NativeString* aTrackName, gdb.Track_t* aTrack) => null;
+    /// <summary>A profile plotter of the named track's elevations; null when it has none.</summary>
+    internal static bc.ProfilePlotBase_t* CreateTrackProfilePlot(NativeStd.NativeString* aTrackName, gdb.Track_t* aTrack) => NewTrackProfilePlot(ToManagedString(aTrackName), aTrack);
 
     /// <summary>A profile plotter of the named route: none here.</summary>
     internal static bc.ProfilePlotBase_t* CreateRouteProfilePlot(NativeStd.NativeString* aRouteName, gdb.Route_t* aRoute) => null;
 
-    /// <summary>Draws the plotter's profile into aPlotRect: nothing to draw here.</summary>
+    /// <summary>Draws the plotter's profile into aPlotRect: the engine's renderer, not here.</summary>
     internal static void RenderProfilePlot(bc.ProfilePlotBase_t* aPlot, gdi.Rect_t* aPlotRect, gdi.RenderIntf_t* aRender)
     {
     }

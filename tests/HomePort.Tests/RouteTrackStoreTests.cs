@@ -130,5 +130,36 @@ namespace HomePort.Tests
             Assert.Same(symbolOnly, second.DisplayMode);
             Module1.GetSelection().Clear();
         }
+
+        [Fact]
+        public void GraphShowsTheProfileOfTheSelectedTrackAndTheAnimatorPlaysIt()
+        {
+            Assert.True(new bc.TrackDraw_t().Start(Line(47.8, -122.6, 47.81, -122.61, 47.82, -122.62), null));
+            var track = Rows().OfType<bc.TrackTag_t>().Last();
+            var stored = Module1.FindTrack(track.Id);
+            for (uint i = 0; i < 3; i++)
+            {
+                // elevations as an imported track holds them
+                *(double*)((byte*)Module1.GetTrackPoint(stored, i) + 16) = 100.0 * i;
+                *((byte*)Module1.GetTrackPoint(stored, i) + 13) = 1;
+            }
+            Module1.GetSelection().Set(track);
+            bool created = false;
+            plt.Module1.GetController().ProfileCreated += (s, e) => created = true;
+            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                .First(i => i.Text == "Graph").PerformClick();
+            Application.DoEvents();
+            Assert.True(created);
+            Native.Singleton_t<bc.PageManager_t>.Instance.HideProperties();
+
+            var animator = Module1.GetAnimator();
+            double length = 0;
+            animator.Started += d => length = d;
+            animator.Start();
+            Assert.True(animator.IsRunning());
+            Assert.InRange(length, 2000.0, 3000.0);
+            animator.Stop();
+            Module1.GetSelection().Clear();
+        }
     }
 }
