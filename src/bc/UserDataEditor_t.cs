@@ -137,7 +137,7 @@ namespace bc
         public bool RemoveEnabled() { return HasSelection && Group != null && Group.CanRemoveData; }
         public bool CopyEnabled() { return HasSelection && Group != null && Group.CanCopy; }
         public bool CutEnabled() { return HasSelection && Group != null && Group.CanCut; }
-        public bool PasteEnabled() { return CanCreateData() && Module1.UserDataEditor_ClipboardHasData(); }
+        public bool PasteEnabled() { return CanCreateData() && (Module1.UserDataEditor_ClipboardHasItems() || Module1.UserDataEditor_ClipboardHasData()); }
         public bool DuplicateEnabled() { return HasSelection && CanCreateData(); }
         public bool PropertiesEnabled() { return HasSelection; }
         public bool ShowOnMapEnabled() { return HasSelection; }
@@ -193,7 +193,7 @@ namespace bc
                 System.Windows.Forms.Clipboard.SetText(aSelectedText);
         }
 
-        public void Paste() { if (PasteEnabled()) Module1.UserDataEditor_Paste(); }
+        public void Paste() { if (PasteEnabled() && !Module1.UserDataEditor_PasteItems()) Module1.UserDataEditor_Paste(); }
         public void PasteTrackpointsToActiveTrack() { Module1.UserDataEditor_PasteTrackpointsToActiveTrack(); }
         public bool DeleteSelectedData() { return DeleteEnabled() && Module1.UserDataEditor_DeleteSelectedData(); }
         public void DeleteSelectedTrackData() { if (CanModifyData()) Module1.UserDataEditor_DeleteSelectedTrackData(); }

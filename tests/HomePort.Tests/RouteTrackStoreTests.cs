@@ -135,7 +135,7 @@ namespace HomePort.Tests
         public void GraphShowsTheProfileOfTheSelectedTrackAndTheAnimatorPlaysIt()
         {
             Assert.True(new bc.TrackDraw_t().Start(Line(47.8, -122.6, 47.81, -122.61, 47.82, -122.62), null));
-            var track = Rows().OfType<bc.TrackTag_t>().Last();
+            var track = bc.TrackTag_t.Track(Module1.GetActiveDataInstance().ActiveTrackId()); // the track just drawn is the active one
             var stored = Module1.FindTrack(track.Id);
             for (uint i = 0; i < 3; i++)
             {
