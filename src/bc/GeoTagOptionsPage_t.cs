@@ -78,13 +78,16 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Keeps the choice for the next run. Matching the folder's photos to the times of the
-		/// tracks is the engine's work, which is not here, so the preview lists no photo.
+		/// Keeps the choice for the next run and matches the photos, their times moved by the
+		/// shift, to the times of the tracks; the preview lists them.
 		/// </summary>
 		public override void HandleNextClicked(object sender, EventArgs e)
 		{
 			mParentDialog.Options.CreateWaypoints = mCreateWaypointsOption.Checked;
 			mParentDialog.Options.Save();
+			TimeSpan lShift = new TimeSpan((int)mHours.Value, (int)mMinutes.Value, (int)mSeconds.Value);
+			mParentDialog.PhotoTimeShift = mSignButton.Text.Contains("-") ? -lShift : lShift;
+			mParentDialog.MatchPhotos();
 			mParentDialog.ShowPage(mParentDialog.PreviewPage);
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace bc
@@ -69,11 +70,18 @@ namespace bc
 		}
 
 		/// <summary>
-		/// The engine writes the positions into the matched photos; with no photo matched, none is
-		/// written, and the results page tells so.
+		/// Gives the checked photos that were matched the tracks' positions at their times; the
+		/// results page tells which.
 		/// </summary>
 		public override void HandleNextClicked(object sender, EventArgs e)
 		{
+			List<GeoTagDialog_t.PhotoMatch_t> lChecked = new List<GeoTagDialog_t.PhotoMatch_t>();
+			foreach (ListViewItem lItem in mPhotoListView.Items)
+			{
+				if (lItem.Checked)
+					lChecked.Add((GeoTagDialog_t.PhotoMatch_t)lItem.Tag);
+			}
+			Module1.GeoTagPhotos(lChecked, mParentDialog.Options.CreateWaypoints);
 			mParentDialog.ShowPage(mParentDialog.ResultsPage);
 		}
 

@@ -73,9 +73,9 @@ namespace bc
         }
 
         /// <summary>
-        /// Takes the stored waypoint's name (at +52), position (at +44) and display mode and raises
-        /// the events of those that changed; values taken here are not saved back and do not mark
-        /// the tag changed.
+        /// Takes the stored waypoint's name (at +52), position (at +44), display mode and photo and
+        /// raises the events of those that changed; values taken here are not saved back and do not
+        /// mark the tag changed.
         /// </summary>
         private unsafe void wpt_update(Database.WaypointId_t* aId, Database.Waypoint_t* aValue)
         {
@@ -85,6 +85,11 @@ namespace bc
                 Name = Module1.ToManagedString(Module1.GetWaypointNameField(aValue));
                 Position = new PositionTag_t(Module1.GetWaypointPosition2(aValue));
                 DisplayMode = DisplayModeTag_t.DisplayMode(*Module1.GetDisplayModePtr(aValue));
+                // a photo waypoint's tag is a geotagged photo of its file
+                string lPhotoPath = Module1.GetWaypointPhotoPath(aId);
+                mIsGeotaggedPhoto = lPhotoPath != null;
+                if (mGeotaggedPhoto == null || mGeotaggedPhoto.FilePath != lPhotoPath)
+                    mGeotaggedPhoto = lPhotoPath == null ? null : new GeotaggedPhoto_t(lPhotoPath);
             }
             finally
             {

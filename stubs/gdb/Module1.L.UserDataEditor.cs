@@ -3,8 +3,9 @@
 // records them for Undo. This file holds the queries, the folder commands (cut, copy, paste,
 // duplicate and remove of a list or folder, which work on the library's display groups that the
 // program keeps itself) and the sends to a group; the other command families stand beside it in
-// Module1.L.UserDataEditor.*.cs. The queries answer "none": no download is running and no photo is
-// stored. The database stand-in stores nothing to send to a group.
+// Module1.L.UserDataEditor.*.cs. The queries answer "none": no download is running; the photo
+// queries are the photo commands' (Module1.L.UserDataEditor.Photos.cs). The database stand-in
+// stores nothing to send to a group.
 
 unsafe internal partial class Module1
 {
@@ -22,9 +23,9 @@ unsafe internal partial class Module1
 
     internal static bool UserDataEditor_ClipboardHasData() => sUserDataEditorClipboardGroup != null;
 
-    internal static bool UserDataEditor_SelectionHasGeotaggedPhotos() => false;
+    internal static bool UserDataEditor_SelectionHasGeotaggedPhotos() => SelectionHasPhotoWaypoints();
 
-    internal static bool UserDataEditor_ActiveWaypointHasPhoto() => false;
+    internal static bool UserDataEditor_ActiveWaypointHasPhoto() => ActiveWaypointTakesPhoto();
 
     internal static bool UserDataEditor_DownloadAgainEnabled() => false;
 

@@ -75,7 +75,8 @@ namespace HomePort.Tests
             {
                 switch (key.Type)
                 {
-                    case bc.FolderDataListCache_t.KeyType_t.eWaypoint: items.Add(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)key.Key)); break;
+                    case bc.FolderDataListCache_t.KeyType_t.eWaypoint:
+                    case bc.FolderDataListCache_t.KeyType_t.eGeotaggedPhoto: items.Add(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)key.Key)); break;
                     case bc.FolderDataListCache_t.KeyType_t.eRoute: items.Add(bc.RouteTag_t.Route((gdb.RouteId_t*)key.Key)); break;
                     case bc.FolderDataListCache_t.KeyType_t.eTrack: items.Add(bc.TrackTag_t.Track((gdb.TrackId_t*)key.Key)); break;
                 }
@@ -181,6 +182,55 @@ namespace HomePort.Tests
             timer.Start();
             Editor.FilterSelectedTrack();
             Assert.Equal(3u, Count(track));
+        }
+    
+
+        /// <summary>A JPEG file whose EXIF says it was taken at aTaken (UTC).</summary>
+        static void Photo(string aPath, System.DateTime aTaken)
+        {
+            var jpeg = new System.IO.MemoryStream();
+            using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            var tiff = new List<byte> { (byte)'I', (byte)'I', 42, 0, 8, 0, 0, 0 };
+            // IFD0: the EXIF directory at 26; EXIF: DateTimeOriginal, 20 characters at 44
+            tiff.AddRange(new byte[] { 1, 0, 0x69, 0x87, 4, 0, 1, 0, 0, 0, 26, 0, 0, 0, 0, 0, 0, 0 });
+            tiff.AddRange(new byte[] { 1, 0, 0x03, 0x90, 2, 0, 20, 0, 0, 0, 44, 0, 0, 0, 0, 0, 0, 0 });
+            tiff.AddRange(System.Text.Encoding.ASCII.GetBytes(aTaken.ToString("yyyy:MM:dd HH:mm:ss") + "\0"));
+            var app1 = new List<byte> { 0xFF, 0xE1, 0, (byte)(8 + tiff.Count) };
+            app1.AddRange(System.Text.Encoding.ASCII.GetBytes("Exif\0\0"));
+            app1.AddRange(tiff);
+            var bytes = jpeg.ToArray().ToList();
+            bytes.InsertRange(2, app1);
+            System.IO.File.WriteAllBytes(aPath, bytes.ToArray());
+        }
+
+        [Fact]
+        public void GeotaggingTwoPhotosAgainstATrackPutsThemAtItsPositionsAtTheirTimes()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            var track = Track(44.0, -121.0, 44.1, -121.0, 44.2, -121.0);
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "geotag-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            var start = new System.DateTime(1989, 12, 31, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(1000000000);
+            Photo(System.IO.Path.Combine(folder, "a.jpg"), start.AddSeconds(30));
+            Photo(System.IO.Path.Combine(folder, "b.jpg"), start.AddSeconds(90));
+            Select(track);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var dialog = Application.OpenForms.OfType<bc.GeoTagDialog_t>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                var buttons = MainWindowFixture.All(dialog).OfType<Button>().ToList();
+                MainWindowFixture.All(dialog).OfType<TextBox>().Single(t => t.Name == "mFolderText").Text = folder;
+                for (int page = 0; page < 3; page++) buttons.Single(b => b.Name == "mNextButton").PerformClick();
+                buttons.Single(b => b.Name == "mFinishButton").PerformClick();
+            };
+            timer.Start();
+            Editor.GeoTagPhotos();
+            var photos = Items(AllData).OfType<bc.WaypointTag_t>().Where(w => w.IsGeotaggedPhoto && w.PhotoWaypoint.FilePath.StartsWith(folder)).OrderBy(w => w.Name).ToList();
+            Assert.Equal(new[] { "a", "b" }, photos.Select(p => p.Name));
+            Assert.Equal(new[] { 44.05, 44.15 }, photos.Select(p => System.Math.Round(*(int*)Module1.GetWaypointPosition2(Module1.FindWaypoint(p.Id)) * 180.0 / 2147483648.0, 6)));
+            System.IO.Directory.Delete(folder, true);
         }
     }
 }
