@@ -49,6 +49,7 @@ namespace bc {
 			this.mRouteToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mTrackToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mBirdsEyeToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.mPhotoWaypointToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mMovePointMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mInsertToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mEraseToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -114,6 +115,12 @@ namespace bc {
 			this.mBirdsEyeToolMenuItem.Name = "mBirdsEyeToolMenuItem";
 			this.mBirdsEyeToolMenuItem.Click += new System.EventHandler( this.HandleBirdsToolMenuItemClick );
 			// 
+			// mPhotoWaypointToolMenuItem
+			// 
+			resources.ApplyResources( this.mPhotoWaypointToolMenuItem, "mPhotoWaypointToolMenuItem" );
+			this.mPhotoWaypointToolMenuItem.Name = "mPhotoWaypointToolMenuItem";
+			this.mPhotoWaypointToolMenuItem.Click += new System.EventHandler( this.HandlePhotoWaypointToolMenuItemClick );
+			// 
 			// mMovePointMenuItem
 			// 
 			resources.ApplyResources( this.mMovePointMenuItem, "mMovePointMenuItem" );
@@ -150,6 +157,7 @@ namespace bc {
 				this.mRouteToolMenuItem,
 				this.mTrackToolMenuItem,
 				this.mBirdsEyeToolMenuItem,
+				this.mPhotoWaypointToolMenuItem,
 				theToolsSeparator2,
 				this.mMovePointMenuItem,
 				this.mInsertToolMenuItem,
@@ -200,6 +208,14 @@ namespace bc {
 			}
 		}
 
+		/// <summary>
+		/// The photo waypoint tool is no feature type of the drawing controller: the tool belt
+		/// selects it (again) itself, and it asks for the photo to place.
+		/// </summary>
+		private void HandlePhotoWaypointToolMenuItemClick( System.Object sender, System.EventArgs e ) {
+			Module1.GetToolBelt().ForceSelect( ToolBelt_t.ToolType_t.ePhotoWaypointCreate );
+		}
+
 		private void HandleBirdsToolMenuItemClick( System.Object sender, System.EventArgs e ) {
 			if ( mController.CreateFeatureType != DrawingToolController_t.FeatureType_t.eBirdsEyeImagery || 
 				 mController.ActionType != DrawingToolController_t.ActionType_t.eCreate ) {
@@ -248,6 +264,7 @@ namespace bc {
 			mRouteToolMenuItem.Checked = false;
 			mTrackToolMenuItem.Checked = false;
 			mBirdsEyeToolMenuItem.Checked = false;
+			mPhotoWaypointToolMenuItem.Checked = false;
 			mMovePointMenuItem.Checked = false;
 			mInsertToolMenuItem.Checked = false;
 			mEraseToolMenuItem.Checked = false;
@@ -312,17 +329,22 @@ namespace bc {
 				case ToolBelt_t.ToolType_t.eBirdsEyeImageryCreate:
 					mBirdsEyeToolMenuItem.Checked = true;
 					break;
+
+				case ToolBelt_t.ToolType_t.ePhotoWaypointCreate:
+					mPhotoWaypointToolMenuItem.Checked = true;
+					break;
 			}
 		}
 
 		/// <summary>
-		/// One controller flag turns all four create items on or off together.
+		/// One controller flag turns all five create items on or off together.
 		/// </summary>
 		private void HandleCreateToolEnabledChanged() {
 			mWaypointToolMenuItem.Enabled = mController.CreateToolEnabled;
 			mRouteToolMenuItem.Enabled = mController.CreateToolEnabled;
 			mTrackToolMenuItem.Enabled = mController.CreateToolEnabled;
 			mBirdsEyeToolMenuItem.Enabled = mController.CreateToolEnabled;
+			mPhotoWaypointToolMenuItem.Enabled = mController.CreateToolEnabled;
 		}
 
 		private void HandleDivideToolEnabledChanged() {
@@ -377,6 +399,7 @@ namespace bc {
 		private System.Windows.Forms.ToolStripMenuItem mRouteToolMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mTrackToolMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mBirdsEyeToolMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem mPhotoWaypointToolMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mMovePointMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mInsertToolMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mEraseToolMenuItem;
