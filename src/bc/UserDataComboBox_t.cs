@@ -86,6 +86,16 @@ namespace bc {
             mCache.DisplayFilterChanged += new DisplayFilterChangedHandler ( HandleDisplayFilterChanged );
             mMasterListView.SelectedIndexChanged += new EventHandler ( HandleMasterListSelectionChanged );
         }
+
+        /// <summary>
+        /// A disposed box no longer follows the active data it subscribed to in its constructor.
+        /// </summary>
+        protected override void Dispose ( bool aDisposing ) {
+            if ( aDisposing ) {
+                Module1.GetActiveDataInstance().Events().ActiveDataChanged -= new ActiveDataEventHandler_t(HandleActiveDataChanged);
+            }
+            base.Dispose ( aDisposing );
+        }
         #endregion
 
         #region private methods

@@ -107,6 +107,17 @@ namespace bc
             Module1.GetDelayedBinding().Unregister(NameText);
             Module1.GetDelayedBinding().Unregister(Position);
 
+            // Mono's Clear leaves a binding hooked to its control and its waypoint: it is made
+            // inert first, so the next waypoint's text is never written into this one.
+            foreach (Control control in new Control[] { NameText, Position, DateModified, DateCreated })
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                    binding.ControlUpdateMode = ControlUpdateMode.Never;
+                }
+            }
+
             NameText.DataBindings.Clear();
             Position.DataBindings.Clear();
             DateModified.DataBindings.Clear();
