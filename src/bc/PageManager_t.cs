@@ -200,6 +200,7 @@ namespace bc
 			// The tab is selected before the dialog is created. This works because the tab control
 			// lives apart from the form and outlives it.
 			InitializeDialog();
+			UpdateDialogProperties();
 
 			System.Drawing.Rectangle rect = new System.Drawing.Rectangle( mDialog.Location.X, mDialog.Location.Y, mDialog.Size.Width, mDialog.Size.Height );
 			mDialog.Bounds = rect;
@@ -234,6 +235,7 @@ namespace bc
 			}
 			
 			InitializeDialog();
+			UpdateDialogProperties();
 
 			System.Drawing.Rectangle rect = new System.Drawing.Rectangle( mDialog.Location.X, mDialog.Location.Y, mDialog.Size.Width, mDialog.Size.Height );
 			mDialog.Bounds = rect;
@@ -748,6 +750,12 @@ namespace bc
 			}
 
 			mDialog.Location		= options.PropertiesDialogPosition;
+			// A position never saved (0,0) centres the dialog on the main window, as its other
+			// dialogs open.
+			if ( options.PropertiesDialogPosition.IsEmpty && mOwner != null )
+			{
+				mDialog.Location	= new Point( mOwner.Left + ( mOwner.Width - mDialog.Width ) / 2, mOwner.Top + ( mOwner.Height - mDialog.Height ) / 2 );
+			}
 			mDialog.WindowState	= options.PropertiesDialogWindowState;
 		}
 
