@@ -58,6 +58,7 @@ namespace bc
             {
                 // remember whether the dialog should be shown again
                 Module1.GetUserSettings().ApplicationOptions.ShowIntroDialog = mDoNotShowAgainCheckBox.Checked ? false : true;
+                Module1.SaveApplicationOptions();
             }
         }
 
