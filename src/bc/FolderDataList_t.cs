@@ -1079,6 +1079,26 @@ namespace bc
     ShowGroups = false;
     View = System.Windows.Forms.View.Details;
     VirtualMode = true;
+    // The menu items' texts come from the resources, as the other screens' controls do.
+    foreach (ToolStripMenuItem MenuItem in new ToolStripMenuItem[] {
+            mOpen, mShowOnMapMenuItem, mPlaySonarMenuItem,
+            mAnimate, mGeoTagPhotosUsingTrackMenuItem, mCreateGeotaggedPhotoMenuItem,
+            mSharePhotosMenuItem, mSetAsMainTrack, mCutMenuItem,
+            mCopyMenuItem, mPasteMenuItem, mDuplicateMenuItem,
+            mRenameMenuItem, mDeleteMenuItem, mRemoveMenuItem,
+            mSendToItem, mPrintMenuItem, mViewInGoogleEarthMenuItem,
+            mCreateAdventureMenuItem, mCreateTrackFromRouteMenuItem, mUpdateGeoCache,
+            mConvertToOccGeoCacheMenuItem, mMarkAsFoundMenuItem, mCreateBirdsEyeImageryMenuItem,
+            mCancelDownloadItem, mResumeDownloadItem, mDownloadAgainItem,
+            mDownloadFailedItem, mSortByMenuItem, mAdvancedMenuItem,
+            mAdvancedCreateRouteUsingSelectedWaypointMenuItem, mAdvancedCreateDirectRouteMenuItem, mAdvancedJoinSelectedRoutesMenuItem,
+            mAdvancedInvertRouteMenuItem, mAdvancedRecalculateRouteMenuItem, mAdvancedJoinSelectedTracksMenuItem,
+            mAdvancedInvertTrackMenuItem, mAdvancedFilterTrackMenuItem, mAdvancedSetTrackToMapElevationMenuItem,
+            mResetHeadersMenuItem })
+      {
+      resources.ApplyResources(MenuItem, MenuItem.Name);
+      }
+
     mHeaderContextMenu.ResumeLayout(false);
     ResumeLayout(false);
 
