@@ -186,8 +186,10 @@ namespace bc
             // Cancel or a refused exit leaves every setting unchanged.
             if ((aReset == DialogResult.OK) && Module1.GetApplication().AllowExit())
             {
-                Module1.GetApplication().ResetOptionsAndRestart();
-                // The reset and restart are requested before the dialog closes.
+                // The reset and restart are requested before the dialog closes; they run once the
+                // dialog's own message loop is over, since the restart's exit ends only the loop it
+                // runs in and the program would stay open behind the new one.
+                Module1.GetApplication().MainWindowHandle.BeginInvoke(new System.Windows.Forms.MethodInvoker(Module1.GetApplication().ResetOptionsAndRestart));
                 ParentForm.Close();
             }
         }

@@ -248,8 +248,11 @@ namespace bc
         pair.Second = null;
       }
       this.Hide();
-      // Hiding a child form does not give focus back, so the owner is activated explicitly.
-      Owner.Activate();
+      // Hiding a child form does not give focus back, so the owner is activated explicitly. When
+      // the program exits, the owner may already be gone.
+      if (Owner != null) {
+        Owner.Activate();
+      }
     }
 
     unsafe void UpdateMarkers(geo.Position_t* aPosition)
