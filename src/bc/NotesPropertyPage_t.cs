@@ -207,6 +207,7 @@ namespace bc
             Module1.GetDelayedBinding().Unregister(
                 this.mTextBox);
             
+            WaypointPropertiesTabBase_t.MakeBindingsInert(this.mTextBox, this.mUserData);
             this.mTextBox.DataBindings.Clear();
             this.mUserData.DataBindings.Clear();
         }

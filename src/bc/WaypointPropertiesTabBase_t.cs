@@ -107,16 +107,7 @@ namespace bc
             Module1.GetDelayedBinding().Unregister(NameText);
             Module1.GetDelayedBinding().Unregister(Position);
 
-            // Mono's Clear leaves a binding hooked to its control and its waypoint: it is made
-            // inert first, so the next waypoint's text is never written into this one.
-            foreach (Control control in new Control[] { NameText, Position, DateModified, DateCreated })
-            {
-                foreach (Binding binding in control.DataBindings)
-                {
-                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-                    binding.ControlUpdateMode = ControlUpdateMode.Never;
-                }
-            }
+            MakeBindingsInert(NameText, Position, DateModified, DateCreated);
 
             NameText.DataBindings.Clear();
             Position.DataBindings.Clear();
@@ -124,6 +115,23 @@ namespace bc
             DateCreated.DataBindings.Clear();
 
             Waypoint = null;
+        }
+
+        /// <summary>
+        /// Mono's DataBindings.Clear leaves a binding hooked to its control and its data: the
+        /// bindings of the controls are made inert before they are cleared, so the text of the next
+        /// item shown is never written into the one shown before, nor its text into the boxes.
+        /// </summary>
+        internal static void MakeBindingsInert(params Control[] aControls)
+        {
+            foreach (Control control in aControls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                    binding.ControlUpdateMode = ControlUpdateMode.Never;
+                }
+            }
         }
 
         protected override void Dispose(bool aDisposing)

@@ -154,6 +154,7 @@ namespace bc
             Module1.GetDelayedBinding().Unregister(mProximity);
             Module1.GetDelayedBinding().Unregister(mTemperature);
 
+            MakeBindingsInert(mDepth, mElevation, mProximity, mTemperature, mStreet, mCity, mState, mZip, mCountry, mPhone);
             // Bindings are cleared so the next ShowProperties does not add a second binding for
             // the same Text property.
             mDepth.DataBindings.Clear();
