@@ -3,8 +3,8 @@ using System;
 namespace bc
 {
 	/// <summary>
-	/// Help > Software Update: the update settings of the Options dialog. The update service
-	/// itself reports through the four software update handlers of the core.
+	/// Help > Software Update: a check through the software update manager, which reports through
+	/// the main form's observer to the four software update handlers.
 	/// </summary>
 	internal partial class MainForm_t
 	{
@@ -13,9 +13,9 @@ namespace bc
 			AddMenuItem( mHelpMenu, Module1.GetResManager2().GetString( "Software Update" ), HandleSoftwareUpdateClicked );
 		}
 
-		private void HandleSoftwareUpdateClicked( object aSender, EventArgs aArgs )
+		private unsafe void HandleSoftwareUpdateClicked( object aSender, EventArgs aArgs )
 		{
-			UserSettings_t.Instance.ShowUpdateOptionPanel();
+			Module1.CheckForSoftwareUpdate( mSoftwareUpdateManager.Get() );
 		}
 	}
 }

@@ -20,21 +20,19 @@ namespace bc
 			ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t.eSoftwareDownloadAvailable );
 		}
 
-		/// <summary>
-		/// The automatic check found nothing new: nothing to tell the user.
-		/// </summary>
 		public void HandleNoSoftwareUpdateAvailable()
 		{
+			MessageBox.Show( this, Module1.GetResManager2().GetString( "No software update is available: this is the latest version." ), Module1.GetResManager2().GetString( "Software Update" ), MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 		}
 
 		public void HandleSoftwareUpdateError()
 		{
-			MessageBox.Show( this, Module1.GetResManager2().GetString( "Error" ), Text, MessageBoxButtons.OK, MessageBoxIcon.Hand );
+			MessageBox.Show( this, Module1.GetResManager2().GetString( "The software update could not be checked or downloaded." ), Module1.GetResManager2().GetString( "Software Update" ), MessageBoxButtons.OK, MessageBoxIcon.Hand );
 		}
 
-		private void ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t aType )
+		private unsafe void ShowSoftwareUpdateDialog( SoftwareUpdateDialog_t.SoftwareUpdateDialogType_t aType )
 		{
-			using ( SoftwareUpdateDialog_t lDialog = new SoftwareUpdateDialog_t( aType ) )
+			using ( SoftwareUpdateDialog_t lDialog = new SoftwareUpdateDialog_t( mSoftwareUpdateManager.Get(), aType ) )
 			{
 				lDialog.ShowDialog( this );
 			}

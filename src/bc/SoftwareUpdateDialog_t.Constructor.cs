@@ -7,13 +7,14 @@ namespace bc
 {
 	/// <summary>
 	/// The constructor and release of the software update dialog: the kind of dialog decides the
-	/// question asked and the buttons offered.
+	/// question asked and the buttons offered; the update manager downloads or installs what the
+	/// user accepts.
 	/// </summary>
 	internal partial class SoftwareUpdateDialog_t
 	{
-		public unsafe SoftwareUpdateDialog_t(SoftwareUpdateDialogType_t aType)
+		public unsafe SoftwareUpdateDialog_t(upd.SoftwareUpdateManager_t* aSoftwareUpdateManager, SoftwareUpdateDialogType_t aType)
 		{
-			mSoftwareUpdateManager = null;
+			mSoftwareUpdateManager = aSoftwareUpdateManager;
 			mSoftwareUpdateDialogType = aType;
 			mObserver = new UpdateObserverHandle();
 

@@ -167,8 +167,19 @@ namespace bc
 		{
 		}
 
-		private void HandleFormClosing(object aSender, FormClosingEventArgs aEventArgs)
+		private unsafe void HandleFormClosing(object aSender, FormClosingEventArgs aEventArgs)
 		{
+			if (DialogResult == DialogResult.OK)
+			{
+				if (mSoftwareUpdateDialogType == SoftwareUpdateDialogType_t.eSoftwareUpdateAvailable)
+				{
+					Module1.DownloadSoftwareUpdate(mSoftwareUpdateManager);
+				}
+				else if (mSoftwareUpdateDialogType != SoftwareUpdateDialogType_t.eSoftwareUpdateDownloading)
+				{
+					Module1.InstallSoftwareUpdate(mSoftwareUpdateManager);
+				}
+			}
 		}
 
 		
