@@ -230,14 +230,18 @@ unsafe internal partial class Module1
 
     // ---- panning ----
 
+    // How near an edge (pixels, at most a third of the bounds) a point pans towards it.
+    const int cPanEdgeWidth = 16;
+
     /// <summary>
-    /// The direction to pan for a point in the bounds: the bounds are split in thirds both ways,
-    /// the middle cell pans nowhere and the outer cells pan towards their side or corner.
+    /// The direction to pan for a point in the bounds: a point near an edge (cPanEdgeWidth) pans
+    /// towards that side, near two edges towards their corner; the rest of the bounds pans nowhere.
     /// </summary>
     internal static bc.PanDirection_t GetPanDirection(Point aPoint, Rectangle aBounds)
     {
-        int lColumn = aPoint.X < aBounds.Left + aBounds.Width / 3 ? -1 : aPoint.X >= aBounds.Right - aBounds.Width / 3 ? 1 : 0;
-        int lRow = aPoint.Y < aBounds.Top + aBounds.Height / 3 ? -1 : aPoint.Y >= aBounds.Bottom - aBounds.Height / 3 ? 1 : 0;
+        int lEdgeX = Math.Min(cPanEdgeWidth, aBounds.Width / 3), lEdgeY = Math.Min(cPanEdgeWidth, aBounds.Height / 3);
+        int lColumn = aPoint.X < aBounds.Left + lEdgeX ? -1 : aPoint.X >= aBounds.Right - lEdgeX ? 1 : 0;
+        int lRow = aPoint.Y < aBounds.Top + lEdgeY ? -1 : aPoint.Y >= aBounds.Bottom - lEdgeY ? 1 : 0;
         if (lRow < 0)
         {
             return lColumn < 0 ? bc.PanDirection_t.eUpLeft : lColumn > 0 ? bc.PanDirection_t.eUpRight : bc.PanDirection_t.eUp;

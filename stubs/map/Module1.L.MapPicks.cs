@@ -1,12 +1,14 @@
 // Stands in for the native map engine's picks and moves on the main map view that work on the
 // program's selection and position tags: centring the map on a set of positions and selecting the
 // objects under a point or inside a box of the view. Each display's nearest search
-// (GetDisplayNearestSearch) compares, in view pixels through that display's projection, the
-// positions of the user data the database stand-in stores (its waypoints; it stores no routes or
-// tracks yet) with the point or the box, and selects what it hits through the program's selection
-// (a click sets the one item, an added pick inserts it); a pick of nothing clears the selection
-// unless it adds to it. Showing positions centres the main map on their bounding box and, when
-// asked, fits the box to the view.
+// (GetDisplayNearestSearch) looks at the user data the selected library group shows (its keys, as
+// the data list reads them): a waypoint at its position, a route through its points' waypoints, a
+// track through its points, compared in view pixels through that display's projection with the
+// point (within a few pixels of it, nearest first) or the box (a position inside it). It selects
+// what it hits through the program's selection (a pick of one item sets the selection to it, an
+// added pick or a box of several inserts them), and a pick of nothing clears the selection unless
+// it adds to it. Showing positions centres the main map on their bounding box and, when asked,
+// fits the box to the view.
 
 using System;
 using System.Collections.Generic;
@@ -54,38 +56,98 @@ unsafe internal partial class Module1
         return GetDisplayProjector((map.Display_t*)lDisplay);
     }
 
-    // The stored waypoints (id and record) whose view pixel passes aHit, nearest to (aX, aY) first.
-    static List<KeyValuePair<long, long>> StoredWaypointsAt(map.NearestSearchIntf_t* aSearch, Func<System.Drawing.Point, bool> aHit, int aX, int aY)
+    // One object of user data a pick found: its key in the selected group and how far (view
+    // pixels) it lies from the pick's point.
+    sealed class MapPick_t
     {
-        List<KeyValuePair<long, long>> lHits = new List<KeyValuePair<long, long>>();
-        List<double> lDistances = new List<double>();
+        public bc.FolderDataListCache_t.KeyTag_t mKey;
+        public double mDistance;
+    }
+
+    // The view pixels of the positions of a shown item of user data (a waypoint's position, a
+    // route's points, a track's points), through the projection; empty for other kinds.
+    static List<System.Drawing.Point> MapPixelsOf(map.GeoProjectorIntf_t* aProjector, bc.FolderDataListCache_t.KeyTag_t aKey)
+    {
+        List<System.Drawing.Point> lPixels = new List<System.Drawing.Point>();
+        System.Drawing.Point lPixel;
+        if (aKey.Type == bc.FolderDataListCache_t.KeyType_t.eWaypoint)
+        {
+            gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)aKey.Key);
+            if (lWaypoint != null && ProjectGeoPosition(aProjector, *(int*)GetWaypointPosition2(lWaypoint), *((int*)GetWaypointPosition2(lWaypoint) + 1), out lPixel))
+            {
+                lPixels.Add(lPixel);
+            }
+        }
+        else if (aKey.Type == bc.FolderDataListCache_t.KeyType_t.eRoute)
+        {
+            foreach (long lPoint in GetStoredRoutePoints((gdb.RouteId_t*)aKey.Key))
+            {
+                gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)lPoint);
+                if (lWaypoint != null && ProjectGeoPosition(aProjector, *(int*)GetWaypointPosition2(lWaypoint), *((int*)GetWaypointPosition2(lWaypoint) + 1), out lPixel))
+                {
+                    lPixels.Add(lPixel);
+                }
+            }
+        }
+        else if (aKey.Type == bc.FolderDataListCache_t.KeyType_t.eTrack)
+        {
+            gdb.Track_t* lTrack = FindTrack((gdb.TrackId_t*)aKey.Key);
+            gdb.Trackpoint_t* lPoint;
+            for (uint i = 0; lTrack != null && (lPoint = GetTrackPoint(lTrack, i)) != null; ++i)
+            {
+                if (ProjectGeoPosition(aProjector, *(int*)lPoint, *((int*)lPoint + 1), out lPixel))
+                {
+                    lPixels.Add(lPixel);
+                }
+            }
+        }
+        return lPixels;
+    }
+
+    // How far (view pixels) a point lies from a line through the pixels (from the one pixel of a
+    // waypoint), or infinity for none.
+    static double PixelDistance(List<System.Drawing.Point> aPixels, int aX, int aY)
+    {
+        double lBest = double.PositiveInfinity;
+        for (int i = 0; i < aPixels.Count; ++i)
+        {
+            double lAX = aPixels[i].X, lAY = aPixels[i].Y;
+            double lBX = i + 1 < aPixels.Count ? aPixels[i + 1].X : lAX, lBY = i + 1 < aPixels.Count ? aPixels[i + 1].Y : lAY;
+            double lLength = (lBX - lAX) * (lBX - lAX) + (lBY - lAY) * (lBY - lAY);
+            double lAlong = lLength == 0.0 ? 0.0 : Math.Max(0.0, Math.Min(1.0, ((aX - lAX) * (lBX - lAX) + (aY - lAY) * (lBY - lAY)) / lLength));
+            double lDX = lAX + lAlong * (lBX - lAX) - aX, lDY = lAY + lAlong * (lBY - lAY) - aY;
+            lBest = Math.Min(lBest, Math.Sqrt(lDX * lDX + lDY * lDY));
+        }
+        return lBest;
+    }
+
+    // The user data the selected library group shows (as the data list does) that aHit takes, with
+    // its distance from (aX, aY), nearest first (waypoints before lines at the same distance).
+    static List<MapPick_t> MapPicksAt(map.NearestSearchIntf_t* aSearch, Func<List<System.Drawing.Point>, bool> aHit, int aX, int aY)
+    {
+        List<MapPick_t> lPicks = new List<MapPick_t>();
         map.GeoProjectorIntf_t* lProjector = NearestSearchProjector(aSearch);
         if (lProjector == null)
         {
-            return lHits;
+            return lPicks;
         }
-        foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
+        List<bc.FolderDataListCache_t.KeyTag_t> lKeys = new List<bc.FolderDataListCache_t.KeyTag_t>();
+        CollectDataStoreKeys(GetSelection().DataStore(), lKeys);
+        foreach (bc.FolderDataListCache_t.KeyTag_t lKey in lKeys)
         {
-            int* lPosition = (int*)GetWaypointPosition2((gdb.Waypoint_t*)lStored.Value);
-            System.Drawing.Point lPoint;
-            if (ProjectGeoPosition(lProjector, lPosition[0], lPosition[1], out lPoint) && aHit(lPoint))
+            List<System.Drawing.Point> lPixels = MapPixelsOf(lProjector, lKey);
+            if (lPixels.Count > 0 && aHit(lPixels))
             {
-                double lDistance = Math.Sqrt((double)(lPoint.X - aX) * (lPoint.X - aX) + (double)(lPoint.Y - aY) * (lPoint.Y - aY));
-                int i = 0;
-                while (i < lDistances.Count && lDistances[i] <= lDistance)
-                {
-                    ++i;
-                }
-                lDistances.Insert(i, lDistance);
-                lHits.Insert(i, lStored);
+                lPicks.Add(new MapPick_t { mKey = lKey, mDistance = PixelDistance(lPixels, aX, aY) + (lPixels.Count > 1 || lKey.Type != bc.FolderDataListCache_t.KeyType_t.eWaypoint ? 0.001 : 0.0) });
             }
         }
-        return lHits;
+        lPicks.Sort((l, r) => l.mDistance.CompareTo(r.mDistance));
+        return lPicks;
     }
 
-    static List<KeyValuePair<long, long>> StoredWaypointsNear(map.NearestSearchIntf_t* aSearch, int aX, int aY)
+    static List<MapPick_t> MapPicksNear(map.NearestSearchIntf_t* aSearch, int aX, int aY)
     {
-        return StoredWaypointsAt(aSearch, p => (p.X - aX) * (p.X - aX) + (p.Y - aY) * (p.Y - aY) <= cPickRadius * cPickRadius, aX, aY);
+        return MapPicksAt(aSearch, p => PixelDistance(p, aX, aY) <= cPickRadius, aX, aY);
     }
 
     /// <summary>
@@ -94,9 +156,9 @@ unsafe internal partial class Module1
     internal static List<string> NearestObjectNames(map.NearestSearchIntf_t* aSearch, int aX, int aY)
     {
         List<string> lNames = new List<string>();
-        foreach (KeyValuePair<long, long> lHit in StoredWaypointsNear(aSearch, aX, aY))
+        foreach (MapPick_t lPick in MapPicksNear(aSearch, aX, aY))
         {
-            lNames.Add(NativeStringText(GetWaypointNameField((gdb.Waypoint_t*)lHit.Value)));
+            lNames.Add(lPick.mKey.DisplayName);
         }
         return lNames;
     }
@@ -132,23 +194,30 @@ unsafe internal partial class Module1
         RedrawMapDisplays();
     }
 
-    // Selects the picked waypoints: a pick that does not add sets the selection to the first (or
-    // to all of a box), one that adds inserts them; nothing picked clears unless it adds.
-    static void SelectPickedWaypoints(List<KeyValuePair<long, long>> aHits, bool aAppend)
+    // Selects the picked objects: a pick of one object that does not add sets the selection to it,
+    // one that adds inserts them; nothing picked clears unless it adds.
+    static void SelectPicked(List<MapPick_t> aPicks, bool aAppend)
     {
         bc.Selection_t lSelection = GetSelection();
-        if (!aAppend)
+        if (!aAppend && aPicks.Count != 1)
         {
-            if (aHits.Count == 1)
-            {
-                lSelection.Set((gdb.WaypointId_t*)aHits[0].Key);
-                return;
-            }
             lSelection.Clear();
         }
-        foreach (KeyValuePair<long, long> lHit in aHits)
+        foreach (MapPick_t lPick in aPicks)
         {
-            lSelection.WaypointInsert((gdb.WaypointId_t*)lHit.Key);
+            void* lId = lPick.mKey.Key;
+            switch (lPick.mKey.Type)
+            {
+                case bc.FolderDataListCache_t.KeyType_t.eWaypoint:
+                    if (aAppend || aPicks.Count != 1) lSelection.WaypointInsert((gdb.WaypointId_t*)lId); else lSelection.Set((gdb.WaypointId_t*)lId);
+                    break;
+                case bc.FolderDataListCache_t.KeyType_t.eRoute:
+                    if (aAppend || aPicks.Count != 1) lSelection.RouteInsert((gdb.RouteId_t*)lId); else lSelection.Set((gdb.RouteId_t*)lId);
+                    break;
+                case bc.FolderDataListCache_t.KeyType_t.eTrack:
+                    if (aAppend || aPicks.Count != 1) lSelection.TrackInsert((gdb.TrackId_t*)lId); else lSelection.Set((gdb.TrackId_t*)lId);
+                    break;
+            }
         }
     }
 
@@ -157,19 +226,19 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void SelectNearestObject(map.NearestSearchIntf_t* aSearch, int aX, int aY, bool aAppend)
     {
-        List<KeyValuePair<long, long>> lHits = StoredWaypointsNear(aSearch, aX, aY);
-        if (lHits.Count > 1)
+        List<MapPick_t> lPicks = MapPicksNear(aSearch, aX, aY);
+        if (lPicks.Count > 1)
         {
-            lHits.RemoveRange(1, lHits.Count - 1);
+            lPicks.RemoveRange(1, lPicks.Count - 1);
         }
-        SelectPickedWaypoints(lHits, aAppend);
+        SelectPicked(lPicks, aAppend);
     }
 
     /// <summary>
-    /// Selects the user data objects inside the view rectangle.
+    /// Selects the user data objects with a point inside the view rectangle.
     /// </summary>
     internal static void SelectObjectsInBox(map.NearestSearchIntf_t* aSearch, System.Drawing.Rectangle aBox, bool aAppend)
     {
-        SelectPickedWaypoints(StoredWaypointsAt(aSearch, p => aBox.Contains(p), aBox.X, aBox.Y), aAppend);
+        SelectPicked(MapPicksAt(aSearch, p => p.Exists(q => aBox.Contains(q)), aBox.X, aBox.Y), aAppend);
     }
 }

@@ -42,5 +42,25 @@ namespace HomePort.Tests
             Assert.InRange(position[0], Math.Round(47.675 / 180 * 2147483648.0) - 2, Math.Round(47.675 / 180 * 2147483648.0) + 2);
             Assert.InRange(position[1], Math.Round(-122.2541667 / 180 * 2147483648.0) - 2, Math.Round(-122.2541667 / 180 * 2147483648.0) + 2);
         }
+
+        [Fact]
+        public void ASelectClickOnAStoredWaypointSelectsItAndAClickOnNothingClearsTheSelection()
+        {
+            var map = MainWindowFixture.All(window).OfType<bc.MapView2d_t>().Single();
+            var at = new MouseEventArgs(MouseButtons.Left, 1, map.ClientSize.Width / 2 + 40, map.ClientSize.Height / 2 + 30, 0);
+            var away = new MouseEventArgs(MouseButtons.Left, 1, map.ClientSize.Width / 2 - 60, map.ClientSize.Height / 2 + 30, 0);
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eWaypointCreate);
+            Raise(map, "OnMouseClick", at);
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.ePointer);
+            Module1.GetSelection().Clear();
+
+            Raise(map, "OnMouseDown", at);
+            Raise(map, "OnMouseUp", at);
+            Assert.Equal(1u, Module1.GetSelection().size());
+            Raise(map, "OnMouseDown", away);
+            Raise(map, "OnMouseUp", away);
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+            Assert.Equal(0u, Module1.GetSelection().size());
+        }
     }
 }
