@@ -38,6 +38,8 @@ namespace bc
       mWaypointInsertHandler = new DatabaseWaypointEventHandler_t(HandleWaypointInsert);
       gpsu.GetSelection().DatabaseEvents().WaypointInsert += mWaypointInsertHandler;
       gpsu.GetSelection().DatabaseEvents().WaypointUpdate += mWaypointInsertHandler;
+      mKmlOverlayDataInsertHandler = new DatabaseKmlOverlayDataInsertEventHandler_t(HandleKmlOverlayDataInsert);
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert += mKmlOverlayDataInsertHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -53,12 +55,22 @@ namespace bc
       }
 
     private DatabaseWaypointEventHandler_t mWaypointInsertHandler;
+    private DatabaseKmlOverlayDataInsertEventHandler_t mKmlOverlayDataInsertHandler;
 
     /// <summary>
     /// A waypoint stored or changed in the database may belong to the group shown: its keys are
     /// read again.
     /// </summary>
     private unsafe void HandleWaypointInsert(Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
+      {
+      mCache.Fill();
+      }
+
+    /// <summary>
+    /// A KML overlay stored in the database may belong to the group shown: its keys are read
+    /// again.
+    /// </summary>
+    private unsafe void HandleKmlOverlayDataInsert(Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue, NativeStd.GovlsList* aGovls)
       {
       mCache.Fill();
       }

@@ -2116,6 +2116,7 @@ namespace bc
     gpsu.GetSelection().Events().DisplayGroupSelectionChanged -= new SelectedDisplayGroupChangedHandler_t(HandleDisplayGroupSelectionChanged);
     gpsu.GetSelection().DatabaseEvents().WaypointInsert -= mWaypointInsertHandler;
     gpsu.GetSelection().DatabaseEvents().WaypointUpdate -= mWaypointInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert -= mKmlOverlayDataInsertHandler;
     if (components != null)
       {
       components.Dispose();

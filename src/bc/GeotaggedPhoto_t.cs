@@ -12,6 +12,14 @@ namespace bc
         private void ReleaseNative()
         {
         }
+		/// <summary>
+		/// The photo of the file; its name is the file's name.
+		/// </summary>
+		public GeotaggedPhoto_t(string aFilePath)
+		{
+			mFilePath = aFilePath;
+			mPhotoname = System.IO.Path.GetFileName(aFilePath);
+		}
 		public string FilePath { get { return mFilePath; } }
         /// <summary>
         /// Shows the photo name rather than its path.

@@ -73,7 +73,8 @@ namespace bc
         }
 
         /// <summary>
-        /// Takes the stored waypoint's name (at +52), position (at +44) and display mode and raises
+        /// Takes the stored waypoint's name (at +52), position (at +44) and display mode, and the
+        /// elevation, description, time, geocache flag and photo file kept beside it, and raises
         /// the events of those that changed; values taken here are not saved back and do not mark
         /// the tag changed.
         /// </summary>
@@ -85,6 +86,19 @@ namespace bc
                 Name = Module1.ToManagedString(Module1.GetWaypointNameField(aValue));
                 Position = new PositionTag_t(Module1.GetWaypointPosition2(aValue));
                 DisplayMode = DisplayModeTag_t.DisplayMode(*Module1.GetDisplayModePtr(aValue));
+                Module1.WaypointDetails_t lDetails = Module1.GetWaypointDetails(aValue);
+                if (lDetails != null)
+                {
+                    Altitude = lDetails.mElevation ?? 0;
+                    Description = lDetails.mDescription ?? string.Empty;
+                    mDateCreated = lDetails.mTime.HasValue ? lDetails.mTime.Value.ToLocalTime().ToString() : string.Empty;
+                    mHasGeocacheData = lDetails.mGeoCache != null;
+                    if (lDetails.mPhotoPath != null && mGeotaggedPhoto == null)
+                    {
+                        mGeotaggedPhoto = new GeotaggedPhoto_t(lDetails.mPhotoPath);
+                        mIsGeotaggedPhoto = true;
+                    }
+                }
             }
             finally
             {

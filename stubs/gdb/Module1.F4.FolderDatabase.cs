@@ -2,8 +2,9 @@
 // folders (an SQLite user file), its repair and restore, the database built from the selection
 // for export, the export itself, the shared data store, and the find engine's searches. The
 // stand-in keeps no files: the folder database keeps its lists and folders in memory (see
-// Module1.FolderStore.cs), nothing needs repair, no selection is written out, no search runs, and
-// the events objects are the program's own.
+// Module1.FolderStore.cs), nothing needs repair, no selection database is built, no search runs,
+// and the events objects are the program's own. The export writes the selected list's or
+// folder's items as a GPX file (Module1.GpxFiles.cs).
 
 unsafe internal partial class Module1
 {
@@ -67,11 +68,28 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Exports the selection to a file the user chooses; the engine's file formats are not in
-    /// these sources, so nothing is exported.
+    /// Exports the selected library list's or folder's items to a GPX file the user names
+    /// (Module1.GpxFiles.cs); the engine's own file formats are not in these sources.
     /// </summary>
     internal static void ExportSelectionAs()
     {
+        bc.DisplayGroup_t lGroup = GetSelection().SelectedDisplayGroup();
+        if (!(lGroup is bc.ListTag_t) && !(lGroup is bc.ListFolderTag_t))
+        {
+            return;
+        }
+        using (System.Windows.Forms.SaveFileDialog lDialog = new System.Windows.Forms.SaveFileDialog())
+        {
+            lDialog.Title = GetResManager2().GetString("Export");
+            lDialog.Filter = "GPX (*.gpx)|*.gpx";
+            lDialog.DefaultExt = "gpx";
+            lDialog.FileName = lGroup.Name + ".gpx";
+            if (lDialog.ShowDialog(GetMainForm()) != System.Windows.Forms.DialogResult.OK)
+            {
+                return;
+            }
+            WriteGpxFile(lDialog.FileName, lGroup);
+        }
     }
 
     static bc.DataStore_t* sDataStore;

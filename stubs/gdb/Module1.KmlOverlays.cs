@@ -1,0 +1,132 @@
+// Stands in for the geographic database engine's store of KML overlays: a KML file's ground
+// overlays (read with System.Xml.Linq: each one's name, image file and box) become KML overlays
+// of a library list, each under a native overlay id of its name (the name strings at +4 and
+// +32) with a zeroed native overlay record, kept in memory with their image and box, and the
+// program is told (KmlOverlayDataInsert). The images are not downloaded or drawn here.
+
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+unsafe internal partial class Module1
+{
+    /// <summary>One ground overlay of a KML file: its name, its image file and its box in degrees.</summary>
+    internal sealed class KmlGroundOverlay_t
+    {
+        public string mName;
+        public string mImagePath;
+        public double mNorth, mSouth, mEast, mWest;
+        /// <summary>The stored overlay's id (a gdb.KmlOverlayDataId_t) and record.</summary>
+        public long mId, mData;
+    }
+
+    /// <summary>The stored KML overlays.</summary>
+    static readonly List<KmlGroundOverlay_t> sKmlOverlays = new List<KmlGroundOverlay_t>();
+
+    /// <summary>The stored overlay of the id, or null.</summary>
+    internal static KmlGroundOverlay_t FindKmlGroundOverlay(gdb.KmlOverlayDataId_t* aId)
+    {
+        foreach (KmlGroundOverlay_t lOverlay in sKmlOverlays)
+        {
+            if (KmlOverlayIdEquals((gdb.KmlOverlayDataId_t*)lOverlay.mId, aId))
+            {
+                return lOverlay;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The ground overlays of the KML file at aPath (an image file named relative to it is found
+    /// beside it); null when the file is no KML file or holds no ground overlay.
+    /// </summary>
+    internal static List<KmlGroundOverlay_t> ReadKmlGroundOverlays(string aPath)
+    {
+        XDocument lDocument;
+        try
+        {
+            lDocument = XDocument.Load(aPath);
+        }
+        catch (System.Exception lError) when (lError is System.Xml.XmlException || lError is System.IO.IOException || lError is System.UnauthorizedAccessException || lError is System.ArgumentException)
+        {
+            return null;
+        }
+        if (lDocument.Root == null || lDocument.Root.Name.LocalName != "kml")
+        {
+            return null;
+        }
+        List<KmlGroundOverlay_t> lOverlays = new List<KmlGroundOverlay_t>();
+        foreach (XElement lElement in lDocument.Root.Descendants())
+        {
+            if (lElement.Name.LocalName != "GroundOverlay")
+            {
+                continue;
+            }
+            KmlGroundOverlay_t lOverlay = new KmlGroundOverlay_t();
+            lOverlay.mName = KmlChildText(lElement, "name") ?? System.IO.Path.GetFileNameWithoutExtension(aPath);
+            string lHref = null;
+            foreach (XElement lIcon in lElement.Elements())
+            {
+                if (lIcon.Name.LocalName == "Icon")
+                {
+                    lHref = KmlChildText(lIcon, "href");
+                }
+            }
+            if (!string.IsNullOrEmpty(lHref) && !lHref.Contains("://") && !System.IO.Path.IsPathRooted(lHref))
+            {
+                lHref = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(aPath)), lHref);
+            }
+            lOverlay.mImagePath = lHref ?? string.Empty;
+            foreach (XElement lBox in lElement.Elements())
+            {
+                if (lBox.Name.LocalName == "LatLonBox")
+                {
+                    lOverlay.mNorth = KmlChildNumber(lBox, "north");
+                    lOverlay.mSouth = KmlChildNumber(lBox, "south");
+                    lOverlay.mEast = KmlChildNumber(lBox, "east");
+                    lOverlay.mWest = KmlChildNumber(lBox, "west");
+                }
+            }
+            lOverlays.Add(lOverlay);
+        }
+        return lOverlays.Count == 0 ? null : lOverlays;
+    }
+
+    static string KmlChildText(XElement aElement, string aName)
+    {
+        foreach (XElement lChild in aElement.Elements())
+        {
+            if (lChild.Name.LocalName == aName)
+            {
+                return lChild.Value.Trim();
+            }
+        }
+        return null;
+    }
+
+    static double KmlChildNumber(XElement aElement, string aName)
+    {
+        double lValue;
+        double.TryParse(KmlChildText(aElement, aName), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lValue);
+        return lValue;
+    }
+
+    /// <summary>
+    /// Stores each ground overlay as a KML overlay of the library list aListId (and so of 'all
+    /// data') and tells the program (KmlOverlayDataInsert).
+    /// </summary>
+    internal static void StoreKmlGroundOverlays(int aListId, List<KmlGroundOverlay_t> aOverlays)
+    {
+        foreach (KmlGroundOverlay_t lOverlay in aOverlays)
+        {
+            gdb.KmlOverlayDataId_t* lId = (gdb.KmlOverlayDataId_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayDataId_t));
+            AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lOverlay.mName);
+            AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), lOverlay.mName);
+            gdb.KmlOverlayData_t* lData = (gdb.KmlOverlayData_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayData_t));
+            lOverlay.mId = (long)lId;
+            lOverlay.mData = (long)lData;
+            sKmlOverlays.Add(lOverlay);
+            AddItemToList(aListId, bc.KmlOverlayTag_t.Overlay(lId));
+            ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnKmlOverlayDataInsert(lId, lData, null);
+        }
+    }
+}
