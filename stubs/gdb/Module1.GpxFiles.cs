@@ -1,8 +1,10 @@
 // Stands in for the geographic database engine's GPX reader and writer (the open GPS exchange
 // format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
-// waypoints go into a library list through the user database stand-in's waypoint store (a native
-// waypoint record each, as CreateWaypointAt makes them, with its elevation, time, symbol name and
-// description kept beside the record), and a list's or folder's items are written to a GPX file.
+// waypoints and routes go into a library list through the user database stand-in's stores (a
+// native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation, time,
+// symbol name and description kept beside the record; a route through StoreNewRoute, its points
+// the file's waypoints or waypoints of its own outside the lists), and a list's or folder's
+// waypoints and routes are written to a GPX file.
 
 using System;
 using System.Collections.Generic;
@@ -48,6 +50,18 @@ unsafe internal partial class Module1
         {
             return null;
         }
+        gdb.WaypointId_t* lId = StoreNamedWaypointRecord(aName, aPosition, aDetails);
+        AddItemToList(aListId, bc.WaypointTag_t.Waypoint(lId));
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, FindWaypoint(lId));
+        return lId;
+    }
+
+    /// <summary>
+    /// Stores a new waypoint record named aName at the position, with its details, outside the
+    /// lists (a route's point); its id.
+    /// </summary>
+    internal static gdb.WaypointId_t* StoreNamedWaypointRecord(string aName, geo.Position_t* aPosition, WaypointDetails_t aDetails)
+    {
         int lSerial = sStoredWaypoints.Count + 1;
         gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), aName);
@@ -58,8 +72,6 @@ unsafe internal partial class Module1
         *GetWaypointPosition2(lWaypoint) = *aPosition;
         sWaypointDetails[(long)lWaypoint] = aDetails ?? new WaypointDetails_t();
         sStoredWaypoints.Add(new KeyValuePair<long, long>((long)lId, (long)lWaypoint));
-        AddItemToList(aListId, bc.WaypointTag_t.Waypoint(lId));
-        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, lWaypoint);
         return lId;
     }
 
@@ -95,17 +107,24 @@ unsafe internal partial class Module1
     /// <summary>
     /// Stores what a GPX file holds into the library list aListId: each waypoint with its name,
     /// position, elevation, time, symbol and description (a waypoint with geocache data in its
-    /// extensions becomes a geocache). Run on the program's window thread.
+    /// extensions becomes a geocache), and each route. Run on the program's window thread.
     /// </summary>
     internal static void StoreGpxFile(GpxFile aFile, int aListId)
     {
+        List<GpxWaypoint> lStored = new List<GpxWaypoint>();
+        List<long> lStoredIds = new List<long>();
         foreach (GpxWaypoint lWaypoint in aFile.Waypoints)
         {
-            StoreGpxWaypoint(aListId, lWaypoint);
+            lStored.Add(lWaypoint);
+            lStoredIds.Add((long)StoreGpxWaypoint(aListId, lWaypoint, true));
+        }
+        foreach (GpxRoute lRoute in aFile.Routes)
+        {
+            StoreGpxRoute(aListId, lRoute, lStored, lStoredIds);
         }
     }
 
-    static gdb.WaypointId_t* StoreGpxWaypoint(int aListId, GpxWaypoint aWaypoint)
+    static gdb.WaypointId_t* StoreGpxWaypoint(int aListId, GpxWaypoint aWaypoint, bool aInList)
     {
         geo.Position_t lPosition = PositionFromDegrees(aWaypoint.Latitude.Value, aWaypoint.Longitude.Value);
         WaypointDetails_t lDetails = new WaypointDetails_t
@@ -116,7 +135,37 @@ unsafe internal partial class Module1
             mDescription = aWaypoint.Description ?? aWaypoint.Comment,
             mGeoCache = FindGeoCacheElement(aWaypoint.Extensions),
         };
-        return StoreWaypointInList(aListId, aWaypoint.Name ?? string.Empty, &lPosition, lDetails);
+        string lName = aWaypoint.Name ?? string.Empty;
+        return aInList ? StoreWaypointInList(aListId, lName, &lPosition, lDetails) : StoreNamedWaypointRecord(lName, &lPosition, lDetails);
+    }
+
+    /// <summary>
+    /// Stores a GPX route in the list through the route store (Module1.F4.Routes.cs), named as
+    /// in the file: a route point that is one of the file's waypoints (the same name and
+    /// position) is that waypoint, any other is a waypoint of the route alone, outside the lists.
+    /// </summary>
+    static void StoreGpxRoute(int aListId, GpxRoute aRoute, List<GpxWaypoint> aStored, List<long> aStoredIds)
+    {
+        List<long> lPoints = new List<long>();
+        foreach (GpxWaypoint lPoint in aRoute.Waypoints)
+        {
+            int lIndex = aStored.FindIndex(w => w.Name == lPoint.Name && w.Latitude.Value == lPoint.Latitude.Value && w.Longitude.Value == lPoint.Longitude.Value);
+            lPoints.Add(lIndex >= 0 ? aStoredIds[lIndex] : (long)StoreGpxWaypoint(aListId, lPoint, false));
+        }
+        gdb.RouteId_t* lId = StoreNewRoute(FindListDisplayGroup(sLibraryFolderDatabase, &aListId), lPoints);
+        if (lId == null)
+        {
+            return;
+        }
+        bc.RouteTag_t lTag = bc.RouteTag_t.Route(lId);
+        if (!string.IsNullOrEmpty(aRoute.Name))
+        {
+            lTag.Name = aRoute.Name;
+        }
+        if (!string.IsNullOrEmpty(aRoute.Description ?? aRoute.Comment))
+        {
+            lTag.Notes = aRoute.Description ?? aRoute.Comment;
+        }
     }
 
     /// <summary>
@@ -176,9 +225,9 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the items (tags of stored waypoints) as a GPX file at aPath: each waypoint with its
-    /// name, position, elevation, time, symbol and description. Items of other kinds, or with
-    /// nothing stored, are left out.
+    /// Writes the items (tags of stored waypoints and routes) as a GPX file at aPath: each
+    /// waypoint with its name, position, elevation, time, symbol and description, each route with
+    /// its name, notes and points. Items of other kinds, or with nothing stored, are left out.
     /// </summary>
     internal static void WriteGpxFile(string aPath, IEnumerable<bc.NamedIntf_t> aItems)
     {
@@ -194,6 +243,21 @@ unsafe internal partial class Module1
                 {
                     lWaypoints.Add(ToGpxWaypoint(lWaypoint));
                 }
+            }
+            else if (lItem is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null)
+            {
+                List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+                foreach (long lPoint in GetStoredRoutePoints(lRoute.Id))
+                {
+                    gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)lPoint);
+                    if (lWaypoint != null)
+                    {
+                        lPoints.Add(ToGpxWaypoint(lWaypoint));
+                    }
+                }
+                lRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
+                    .WithDescription(string.IsNullOrEmpty(lRoute.Notes) ? null : lRoute.Notes)
+                    .WithWaypoints(lPoints));
             }
         }
         XmlWriterSettings lXmlSettings = new XmlWriterSettings { Indent = true };

@@ -18,9 +18,15 @@ namespace HomePort.Tests
             Directory.CreateDirectory(folder);
         }
 
-        /// <summary>The library goes back to 'all data', where the other tests expect it.</summary>
+        readonly System.Collections.Generic.List<bc.ListFolderTag_t> folders = new System.Collections.Generic.List<bc.ListFolderTag_t>();
+
+        /// <summary>
+        /// The lists made here go with their data, and the library goes back to 'all data', as
+        /// the other tests expect it.
+        /// </summary>
         public void Dispose()
         {
+            folders.ForEach(f => f.Delete());
             Module1.GetSelection().SelectDisplayGroup(Module1.GetFolderDatabase().AllData.Id);
             Application.DoEvents();
         }
@@ -29,6 +35,8 @@ namespace HomePort.Tests
 <gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1"">
   <wpt lat=""47.5"" lon=""-122.25""><ele>56.2</ele><time>2026-05-01T10:00:00Z</time><name>Space Needle</name><sym>Flag, Blue</sym></wpt>
   <wpt lat=""47.75"" lon=""-122.5""><name>Kerry Park</name></wpt>
+  <rte><name>Walk</name><rtept lat=""47.5"" lon=""-122.25""><name>Space Needle</name></rtept><rtept lat=""47.6"" lon=""-122.4""><name>Turn</name></rtept>
+    <rtept lat=""47.75"" lon=""-122.5""><name>Kerry Park</name></rtept></rte>
 </gpx>";
 
         string Write(string aName, string aText)
@@ -39,9 +47,10 @@ namespace HomePort.Tests
         }
 
         /// <summary>A new list of the library, selected, so the data list shows its rows.</summary>
-        static bc.ListTag_t NewList()
+        bc.ListTag_t NewList()
         {
-            var list = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true).CreateList(true, "Import");
+            folders.Add(((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true));
+            var list = folders.Last().CreateList(true, "Import");
             Module1.GetSelection().SelectDisplayGroup(list.Id);
             Application.DoEvents();
             return list;
@@ -82,7 +91,7 @@ namespace HomePort.Tests
         {
             var list = NewList();
             Assert.Null(Import(list, Write("trip.gpx", Trip)));
-            Assert.Equal(new[] { "Kerry Park 47.7500 -122.5000", "Space Needle 47.5000 -122.2500" }, Rows());
+            Assert.Equal(new[] { "Kerry Park 47.7500 -122.5000", "Space Needle 47.5000 -122.2500", "Walk" }, Rows());
         }
 
         [Fact]
