@@ -1,10 +1,11 @@
 // Stands in for the geographic database engine's GPX reader and writer (the open GPS exchange
 // format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
-// waypoints and routes go into a library list through the user database stand-in's stores (a
-// native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation, time,
-// symbol name and description kept beside the record; a route through StoreNewRoute, its points
-// the file's waypoints or waypoints of its own outside the lists), and a list's or folder's
-// waypoints and routes are written to a GPX file.
+// waypoints, routes and tracks go into a library list through the user database stand-in's stores
+// (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
+// time, symbol name and description kept beside the record; a route through StoreNewRoute, its
+// points the file's waypoints or waypoints of its own outside the lists; a track through
+// StoreNewTrack, its segments' points one after another with their times and elevations), and a
+// list's or folder's waypoints, routes and tracks are written to a GPX file.
 
 using System;
 using System.Collections.Generic;
@@ -107,7 +108,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// Stores what a GPX file holds into the library list aListId: each waypoint with its name,
     /// position, elevation, time, symbol and description (a waypoint with geocache data in its
-    /// extensions becomes a geocache), and each route. Run on the program's window thread.
+    /// extensions becomes a geocache), each route and each track. Run on the program's window
+    /// thread.
     /// </summary>
     internal static void StoreGpxFile(GpxFile aFile, int aListId)
     {
@@ -122,6 +124,70 @@ unsafe internal partial class Module1
         {
             StoreGpxRoute(aListId, lRoute, lStored, lStoredIds);
         }
+        foreach (GpxTrack lTrack in aFile.Tracks)
+        {
+            StoreGpxTrack(aListId, lTrack);
+        }
+    }
+
+    /// <summary>
+    /// Stores a GPX track in the list through the track store (Module1.L.TrackStore.cs), named as
+    /// in the file: the points of all its segments, each with its position, and its time and
+    /// elevation where the file gives them.
+    /// </summary>
+    static void StoreGpxTrack(int aListId, GpxTrack aTrack)
+    {
+        bc.ListTag_t lList = FindListDisplayGroup(sLibraryFolderDatabase, &aListId) as bc.ListTag_t;
+        List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+        foreach (GpxTrackSegment lSegment in aTrack.Segments)
+        {
+            lPoints.AddRange(lSegment.Waypoints);
+        }
+        if (lList == null)
+        {
+            return;
+        }
+        int lSize = sizeof(gdb.Trackpoint_t);
+        byte* lBlock = (byte*)NewZeroedBlock((uint)(lSize * (lPoints.Count == 0 ? 1 : lPoints.Count)));
+        for (int i = 0; i < lPoints.Count; i++)
+        {
+            byte* lPoint = lBlock + i * lSize;
+            *(geo.Position_t*)lPoint = PositionFromDegrees(lPoints[i].Latitude.Value, lPoints[i].Longitude.Value);
+            if (lPoints[i].TimestampUtc.HasValue)
+            {
+                *(uint*)(lPoint + TrackpointTimeOffset) = (uint)(lPoints[i].TimestampUtc.Value - TrackpointTimeBase).TotalSeconds;
+                lPoint[TrackpointTimeKnownOffset] = 1;
+            }
+            if (lPoints[i].ElevationInMeters.HasValue)
+            {
+                *(double*)(lPoint + TrackpointElevationOffset) = lPoints[i].ElevationInMeters.Value;
+                lPoint[TrackpointElevationKnownOffset] = 1;
+            }
+        }
+        StoreNewTrack(lList, aTrack.Name, (gdb.Trackpoint_t*)lBlock, (uint)lPoints.Count);
+        @delete(lBlock);
+    }
+
+    /// <summary>A stored track's points as GPX track points.</summary>
+    static List<GpxWaypoint> ToGpxTrackPoints(gdb.TrackId_t* aId)
+    {
+        List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+        StoredTrack_t lStored = FindStoredTrack(aId);
+        for (uint i = 0; lStored != null && i < StoredTrackCount(lStored); i++)
+        {
+            byte* lPoint = (byte*)lStored.mPoints + i * sizeof(gdb.Trackpoint_t);
+            GpxWaypoint lGpx = new GpxWaypoint(new GpxLongitude(*((int*)lPoint + 1) / SemicirclesPerDegree), new GpxLatitude(*(int*)lPoint / SemicirclesPerDegree));
+            if (lPoint[TrackpointTimeKnownOffset] != 0)
+            {
+                lGpx = lGpx.WithTimestampUtc(TrackpointTimeBase.AddSeconds(*(uint*)(lPoint + TrackpointTimeOffset)));
+            }
+            if (lPoint[TrackpointElevationKnownOffset] != 0)
+            {
+                lGpx = lGpx.WithElevationInMeters(*(double*)(lPoint + TrackpointElevationOffset));
+            }
+            lPoints.Add(lGpx);
+        }
+        return lPoints;
     }
 
     static gdb.WaypointId_t* StoreGpxWaypoint(int aListId, GpxWaypoint aWaypoint, bool aInList)
@@ -225,9 +291,10 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the items (tags of stored waypoints and routes) as a GPX file at aPath: each
+    /// Writes the items (tags of stored waypoints, routes and tracks) as a GPX file at aPath: each
     /// waypoint with its name, position, elevation, time, symbol and description, each route with
-    /// its name, notes and points. Items of other kinds, or with nothing stored, are left out.
+    /// its name, notes and points, each track with its name and points (one segment). Items of
+    /// other kinds, or with nothing stored, are left out.
     /// </summary>
     internal static void WriteGpxFile(string aPath, IEnumerable<bc.NamedIntf_t> aItems)
     {
@@ -258,6 +325,11 @@ unsafe internal partial class Module1
                 lRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
                     .WithDescription(string.IsNullOrEmpty(lRoute.Notes) ? null : lRoute.Notes)
                     .WithWaypoints(lPoints));
+            }
+            else if (lItem is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null)
+            {
+                lTracks.Add(new GpxTrack().WithName(lTrack.Name)
+                    .WithSegments(System.Collections.Immutable.ImmutableArray.Create(new GpxTrackSegment(new ImmutableGpxWaypointTable(ToGpxTrackPoints(lTrack.Id)), null))));
             }
         }
         XmlWriterSettings lXmlSettings = new XmlWriterSettings { Indent = true };

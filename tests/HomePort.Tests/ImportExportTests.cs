@@ -26,8 +26,13 @@ namespace HomePort.Tests
         /// </summary>
         public void Dispose()
         {
+            var spare = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            Module1.GetSelection().SelectDisplayGroup(spare.Id);
+            Application.DoEvents();
             folders.ForEach(f => f.Delete());
             Module1.GetSelection().SelectDisplayGroup(Module1.GetFolderDatabase().AllData.Id);
+            Application.DoEvents();
+            spare.Delete();
             Application.DoEvents();
         }
 
@@ -37,6 +42,8 @@ namespace HomePort.Tests
   <wpt lat=""47.75"" lon=""-122.5""><name>Kerry Park</name></wpt>
   <rte><name>Walk</name><rtept lat=""47.5"" lon=""-122.25""><name>Space Needle</name></rtept><rtept lat=""47.6"" lon=""-122.4""><name>Turn</name></rtept>
     <rtept lat=""47.75"" lon=""-122.5""><name>Kerry Park</name></rtept></rte>
+  <trk><name>Morning</name><trkseg><trkpt lat=""47.6"" lon=""-122.3""><ele>10</ele><time>2026-05-01T09:00:00Z</time></trkpt>
+    <trkpt lat=""47.61"" lon=""-122.34""><ele>20</ele><time>2026-05-01T09:10:00Z</time></trkpt></trkseg></trk>
 </gpx>";
 
         string Write(string aName, string aText)
@@ -91,7 +98,7 @@ namespace HomePort.Tests
         {
             var list = NewList();
             Assert.Null(Import(list, Write("trip.gpx", Trip)));
-            Assert.Equal(new[] { "Kerry Park 47.7500 -122.5000", "Space Needle 47.5000 -122.2500", "Walk" }, Rows());
+            Assert.Equal(new[] { "Kerry Park 47.7500 -122.5000", "Morning", "Space Needle 47.5000 -122.2500", "Walk" }, Rows());
         }
 
         [Fact]
