@@ -32,8 +32,8 @@ namespace bc
 
         /// <summary>
         /// Binds the tag to the waypoint: it keeps its own copy of the id (names included, as
-        /// Module1.StoreWaypointId copies it). The cache data comes with the stored waypoint; the
-        /// database stand-in stores none (Module1.FindWaypoint), so the fields stay empty.
+        /// Module1.StoreWaypointId copies it). The cache data comes with the stored waypoint: the
+        /// geocache element of the GPX file it was imported from (Module1.GetWaypointDetails).
         /// </summary>
         public unsafe void Init(gdb.WaypointId_t* aWaypointId)
         {
@@ -45,6 +45,12 @@ namespace bc
             uint lSlot = 0;
             Module1.StoreWaypointId((NativeStd.WaypointIdRef*)&lSlot, aWaypointId);
             mWaypointKey.Reset((gdb.WaypointId_t*)lSlot);
+            gdb.Waypoint_t* lWaypoint = Module1.FindWaypoint(aWaypointId);
+            Module1.WaypointDetails_t lDetails = lWaypoint == null ? null : Module1.GetWaypointDetails(lWaypoint);
+            if (lDetails != null && lDetails.mGeoCache != null)
+            {
+                ReadGpxCache(lDetails.mGeoCache);
+            }
         }
     }
 }

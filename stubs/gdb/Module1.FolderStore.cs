@@ -395,7 +395,7 @@ unsafe internal partial class Module1
     {
         if (aItem is bc.WaypointTag_t lWaypoint)
         {
-            return new FolderItemKey_t((gdb.Key_t*)lWaypoint.Id, lWaypoint.IsGeotaggedPhoto ? bc.FolderDataListCache_t.KeyType_t.eGeotaggedPhoto : bc.FolderDataListCache_t.KeyType_t.eWaypoint, lWaypoint.Name);
+            return new FolderItemKey_t((gdb.Key_t*)lWaypoint.Id, lWaypoint.IsGeotaggedPhoto ? bc.FolderDataListCache_t.KeyType_t.eGeotaggedPhoto : lWaypoint.HasGeocacheData ? bc.FolderDataListCache_t.KeyType_t.eGeoCache : bc.FolderDataListCache_t.KeyType_t.eWaypoint, lWaypoint.Name);
         }
         if (aItem is bc.RouteTag_t lRoute)
         {

@@ -2,10 +2,12 @@
 // format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
 // waypoints, routes and tracks go into a library list through the user database stand-in's stores
 // (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
-// time, symbol name and description kept beside the record; a route through StoreNewRoute, its
+// time, symbol name, description and geocache element kept beside the record, so that a geocache
+// is one with its cache data and logs; a route through StoreNewRoute, its
 // points the file's waypoints or waypoints of its own outside the lists; a track through
 // StoreNewTrack, its segments' points one after another with their times and elevations), and a
-// list's or folder's waypoints, routes and tracks are written to a GPX file.
+// list's or folder's waypoints, routes and tracks are written to a GPX file. A GPX 1.0 file (as
+// geocache files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
 
 using System;
 using System.Collections.Generic;
@@ -94,7 +96,12 @@ unsafe internal partial class Module1
         GpxReaderSettings lSettings = new GpxReaderSettings { IgnoreVersionAttribute = true, IgnoreUnexpectedChildrenOfTopLevelElement = true, IgnoreBadDateTime = true };
         try
         {
-            using (XmlReader lReader = XmlReader.Create(aPath))
+            System.Xml.Linq.XDocument lDocument = System.Xml.Linq.XDocument.Load(aPath);
+            if (lDocument.Root != null && lDocument.Root.Name.Namespace == Gpx10)
+            {
+                UpgradeGpx10(lDocument.Root);
+            }
+            using (XmlReader lReader = lDocument.CreateReader())
             {
                 return GpxFile.ReadFrom(lReader, lSettings);
             }
@@ -102,6 +109,53 @@ unsafe internal partial class Module1
         catch (Exception lError) when (lError is XmlException || lError is System.IO.IOException || lError is UnauthorizedAccessException || lError is ArgumentException || lError is FormatException || lError is InvalidOperationException)
         {
             return null;
+        }
+    }
+
+    static readonly System.Xml.Linq.XNamespace Gpx10 = "http://www.topografix.com/GPX/1/0", Gpx11 = "http://www.topografix.com/GPX/1/1";
+
+    /// <summary>The children a GPX 1.1 point (wpt, rtept, trkpt) may have.</summary>
+    static readonly string[] Gpx11PointChildren = { "ele", "time", "magvar", "geoidheight", "name", "cmt", "desc", "src", "link", "sym", "type", "fix", "sat", "hdop", "vdop", "pdop", "ageofdgpsdata", "dgpsid", "extensions" };
+
+    /// <summary>
+    /// Makes a GPX 1.0 document (as geocache files are written) one of GPX 1.1 in place: its
+    /// elements in the 1.1 namespace, and the elements of other schemas that 1.0 puts straight
+    /// into a point (a geocache's data) in the point's extensions; 1.0's point elements that 1.1
+    /// has not (url, course, speed) are left out.
+    /// </summary>
+    static void UpgradeGpx10(System.Xml.Linq.XElement aRoot)
+    {
+        foreach (System.Xml.Linq.XElement lElement in new List<System.Xml.Linq.XElement>(aRoot.DescendantsAndSelf()))
+        {
+            if (lElement.Name.Namespace == Gpx10)
+            {
+                lElement.Name = Gpx11 + lElement.Name.LocalName;
+            }
+        }
+        foreach (System.Xml.Linq.XElement lPoint in new List<System.Xml.Linq.XElement>(aRoot.Descendants()))
+        {
+            string lName = lPoint.Name.LocalName;
+            if (lPoint.Name.Namespace != Gpx11 || (lName != "wpt" && lName != "rtept" && lName != "trkpt"))
+            {
+                continue;
+            }
+            System.Xml.Linq.XElement lExtensions = new System.Xml.Linq.XElement(Gpx11 + "extensions");
+            foreach (System.Xml.Linq.XElement lChild in new List<System.Xml.Linq.XElement>(lPoint.Elements()))
+            {
+                if (lChild.Name.Namespace != Gpx11)
+                {
+                    lChild.Remove();
+                    lExtensions.Add(lChild);
+                }
+                else if (Array.IndexOf(Gpx11PointChildren, lChild.Name.LocalName) < 0)
+                {
+                    lChild.Remove();
+                }
+            }
+            if (lExtensions.HasElements)
+            {
+                lPoint.Add(lExtensions);
+            }
         }
     }
 

@@ -144,6 +144,19 @@ namespace HomePort.Tests
         }
 
         [Fact]
+        public void AGeocacheOfAGpx10FileBecomesAGeocacheWithItsNameAndLogs()
+        {
+            var list = NewList();
+            Assert.Null(Import(list, Write("cache.gpx", @"<gpx version=""1.0"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/0"" xmlns:g=""http://www.groundspeak.com/cache/1/0/1"">
+  <wpt lat=""47.55"" lon=""-122.3""><name>GC12345</name><url>http://example.invalid/</url><g:cache id=""12345""><g:name>Lakeside Hide</g:name><g:container>Small</g:container>
+    <g:logs><g:log><g:date>2025-05-01</g:date><g:type>Found it</g:type><g:finder>Walker</g:finder><g:text>Nice one</g:text></g:log></g:logs></g:cache></wpt></gpx>")));
+            Assert.Equal(new[] { "GC12345 47.5500 -122.3000" }, Rows());
+            var cache = ((bc.WaypointTag_t)MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single().Items[0].Tag).GeoCache;
+            Assert.Equal("Lakeside Hide", cache.Name);
+            Assert.Equal("Nice one", cache.Logs.Single().LogText);
+        }
+
+        [Fact]
         public void ATextFileNamedGpxIsReportedAsNotImported()
         {
             var list = NewList();
