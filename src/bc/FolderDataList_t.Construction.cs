@@ -50,6 +50,8 @@ namespace bc
       gpsu.GetSelection().DatabaseEvents().RouteErase += mRouteEraseHandler;
       gpsu.GetSelection().DatabaseEvents().TrackErase += mTrackEraseHandler;
       gpsu.GetSelection().DatabaseEvents().WaypointErase += mWaypointEraseHandler;
+      mKmlOverlayDataInsertHandler = new DatabaseKmlOverlayDataInsertEventHandler_t(HandleKmlOverlayDataInsert);
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert += mKmlOverlayDataInsertHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -70,6 +72,7 @@ namespace bc
     private DatabaseRouteEraseEventHandler_t mRouteEraseHandler;
     private DatabaseTrackEraseEventHandler_t mTrackEraseHandler;
     private DatabaseWaypointEraseEventHandler_t mWaypointEraseHandler;
+    private DatabaseKmlOverlayDataInsertEventHandler_t mKmlOverlayDataInsertHandler;
 
     /// <summary>
     /// A waypoint stored or changed in the database may belong to the group shown: its keys are
@@ -91,6 +94,15 @@ namespace bc
     private unsafe void HandleTrackErase(gdb.TrackId_t* aKey) => mCache.Fill();
 
     private unsafe void HandleWaypointErase(Database.WaypointId_t* aKey) => mCache.Fill();
+
+    /// <summary>
+    /// A KML overlay stored in the database may belong to the group shown: its keys are read
+    /// again.
+    /// </summary>
+    private unsafe void HandleKmlOverlayDataInsert(Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue, NativeStd.GovlsList* aGovls)
+      {
+      mCache.Fill();
+      }
 
     /// <summary>
     /// The row at an index: the item's tag, its name in the name column and its kind in the data

@@ -2143,6 +2143,7 @@ namespace bc
     gpsu.GetSelection().DatabaseEvents().RouteErase -= mRouteEraseHandler;
     gpsu.GetSelection().DatabaseEvents().TrackErase -= mTrackEraseHandler;
     gpsu.GetSelection().DatabaseEvents().WaypointErase -= mWaypointEraseHandler;
+    gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert -= mKmlOverlayDataInsertHandler;
     if (components != null)
       {
       components.Dispose();
