@@ -66,6 +66,7 @@ namespace bc
         private Timer mSuspendLabelEditTimer;
         private bool mIgnoreSuspendLabelEditTimer;
         private bool mIsEditing;
+        private bool mPressOnSelectedItem;
         private TextBox mEditTextBox;
         private Dictionary<Guid, FolderListItem_t> mItemsDictionary;
         private Timer mSizeChangedTimer;
@@ -298,7 +299,8 @@ namespace bc
                 Controls.Add(mEditTextBox);
             }
 
-            mEditTextBox.Focus();
+            // Mono's list focuses itself once the cancelled edit ends; the box takes the focus after.
+            BeginInvoke(new MethodInvoker(delegate { mEditTextBox.Focus(); }));
             // OnDrawItem reads this flag and marks the selected item as editing while the text box
             // covers it.
             mIsEditing = true;
@@ -477,6 +479,15 @@ namespace bc
             base.OnMouseUp(e);
 
             mDragDropBox = Rectangle.Empty;
+
+            // The press ran without the list's own label edit (see OnMouseDown); a click on the row
+            // that was already selected starts the rename here.
+            LabelEdit = true;
+            if ((mPressOnSelectedItem == true) && (GetItemAt(e.X, e.Y) == mSelectedItem))
+            {
+                mSelectedItem.BeginEdit();
+            }
+            mPressOnSelectedItem = false;
         }
 
         //--------------------------------------------------------------
@@ -518,6 +529,8 @@ namespace bc
                     dragSource = new DisplayGroupDragDrop_t(sendGroup);
 
                     DoDragDrop(dragSource, allowedEffects);
+                    LabelEdit = true;
+                    mPressOnSelectedItem = false;
                 }
             }
             //------------------------------------
@@ -600,6 +613,12 @@ namespace bc
             FolderListItem_t listItem = null;
             Size dragSize;
             Point point;
+
+            // Mono's ListView starts its own label edit on a press on the selected row, and its
+            // cancelled edit pumps the queued mouse-up before the press is done (it then reads the
+            // cleared clicked item); so the press runs without LabelEdit and OnMouseUp starts the edit.
+            mPressOnSelectedItem = (e.Button == MouseButtons.Left) && (e.Clicks == 1) && (mSelectedItem != null) && (GetItemAt(e.X, e.Y) == mSelectedItem);
+            LabelEdit = false;
 
             base.OnMouseDown(e);
 

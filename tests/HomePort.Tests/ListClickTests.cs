@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public class ListClickTests
+    {
+        readonly bc.MainForm_t window;
+
+        public ListClickTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+
+        /// <summary>
+        /// A press and its release, queued together as a quick click leaves them, on the rows part
+        /// of the list (Mono's ListView takes its mouse input there), then handled by the loop.
+        /// </summary>
+        static Exception Click(ListView aList, Rectangle aRow)
+        {
+            var rows = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aList);
+            Point at = rows.PointToClient(aList.PointToScreen(new Point(aRow.X + 20, aRow.Y + aRow.Height / 2)));
+            var xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var post = xplat.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null,
+                new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            Exception thrown = null;
+            ThreadExceptionHandler handler = (s, e) => thrown = thrown ?? e.Exception;
+            Application.ThreadException += handler.Invoke;
+            try
+            {
+                IntPtr where = (IntPtr)((at.Y << 16) | (at.X & 0xffff));
+                post.Invoke(null, new object[] { rows.Handle, Enum.ToObject(msg, 0x0201), (IntPtr)0x0001, where });
+                post.Invoke(null, new object[] { rows.Handle, Enum.ToObject(msg, 0x0202), IntPtr.Zero, where });
+                Application.DoEvents();
+            }
+            finally
+            {
+                Application.ThreadException -= handler.Invoke;
+            }
+            return thrown;
+        }
+
+        delegate void ThreadExceptionHandler(object aSender, System.Threading.ThreadExceptionEventArgs aArgs);
+
+        [Fact]
+        public void AClickOnTheSelectedLibraryRowKeepsItSelected()
+        {
+            var library = MainWindowFixture.All(window).OfType<bc.FolderList_t>().Single();
+            var allData = library.Items.Cast<ListViewItem>().Single(i => i.Tag == Module1.GetFolderDatabase().AllData);
+            Assert.Null(Click(library, allData.Bounds));
+            Assert.Null(Click(library, allData.Bounds));
+            Assert.True(allData.Selected);
+            Assert.Same(Module1.GetFolderDatabase().AllData, Module1.GetSelection().SelectedDisplayGroup());
+        }
+    }
+}
