@@ -474,12 +474,19 @@ namespace bc
     //make the edit control visible
     mEditTextBox.BringToFront();
 
-    //give it the input focus so it can receive keyboard events
-    mEditTextBox.Focus();
+    //give it the input focus so it can receive keyboard events, once Mono's list has
+    //focused itself again on ending the cancelled edit
+    BeginInvoke(new MethodInvoker(delegate { mEditTextBox.Focus(); }));
     }
 
   protected override void OnMouseDown(MouseEventArgs e)
     {
+    // Mono's ListView, with LabelEdit on, drops the other selected rows while it walks them on a
+    // press on a selected row, and starts its own label edit, whose cancel pumps the queued
+    // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the edit.
+    mPressOnSelectedItem = e.Button == MouseButtons.Left && e.Clicks == 1 && ModifierKeys == Keys.None && SelectedIndices.Count == 1 && GetItemAt(e.X, e.Y)?.Selected == true;
+    LabelEdit = false;
+
     base.OnMouseDown(e);
 
     //compute drag-drop rect max distance 
@@ -511,6 +518,14 @@ namespace bc
 
     //clear drag drop rectangle
     mDragDropBox = Rectangle.Empty;
+
+    //a second click on the one selected row renames it in place
+    LabelEdit = true;
+    if (mPressOnSelectedItem && GetItemAt(e.X, e.Y)?.Selected == true)
+      {
+      RenameSelected();
+      }
+    mPressOnSelectedItem = false;
     }
 
   protected override void OnDragLeave(EventArgs e)
@@ -2220,6 +2235,7 @@ namespace bc
         ListViewItem mEditItem;
         Timer mSuspendLabelEditTimer;
         bool mIgnoreLabelEditSelectionChange;
+        bool mPressOnSelectedItem;
 
         Label mCueLabel;
         ImageList mMenuImages;

@@ -21,7 +21,9 @@ namespace HomePort.Tests
         static Exception Click(ListView aList, Rectangle aRow)
         {
             var rows = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aList);
-            Point at = rows.PointToClient(aList.PointToScreen(new Point(aRow.X + 20, aRow.Y + aRow.Height / 2)));
+            // The list reads the pointer's own position for its mouse events, so the pointer goes there.
+            Cursor.Position = aList.PointToScreen(new Point(aRow.X + 20, aRow.Y + aRow.Height / 2));
+            Point at = rows.PointToClient(Cursor.Position);
             var xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
             var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
             var post = xplat.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null,
@@ -54,6 +56,27 @@ namespace HomePort.Tests
             Assert.Null(Click(library, allData.Bounds));
             Assert.True(allData.Selected);
             Assert.Same(Module1.GetFolderDatabase().AllData, Module1.GetSelection().SelectedDisplayGroup());
+        }
+
+        [Fact]
+        public void AClickOnOneOfSeveralSelectedDataRowsSelectsThatRowAlone()
+        {
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            while (list.VirtualListSize < 2)
+            {
+                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                    .First(i => i.Text == "Recenter").PerformClick();
+                var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
+                MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = "N47 36.000 W122 40.000";
+                MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
+                Application.DoEvents();
+                recenter.Close();
+            }
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(0);
+            list.SelectedIndices.Add(1);
+            Assert.Null(Click(list, list.GetItemRect(0)));
+            Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
         }
     }
 }
