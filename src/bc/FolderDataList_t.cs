@@ -483,7 +483,7 @@ namespace bc
     {
     // Mono's ListView, with LabelEdit on, drops the other selected rows while it walks them on a
     // press on a selected row, and starts its own label edit, whose cancel pumps the queued
-    // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the edit.
+    // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the slow-click edit.
     mPressOnSelectedItem = e.Button == MouseButtons.Left && e.Clicks == 1 && ModifierKeys == Keys.None && SelectedIndices.Count == 1 && GetItemAt(e.X, e.Y)?.Selected == true;
     LabelEdit = false;
 
@@ -519,13 +519,16 @@ namespace bc
     //clear drag drop rectangle
     mDragDropBox = Rectangle.Empty;
 
-    //a second click on the one selected row renames it in place
+    //a slow second click on the one selected row renames it in place, once no double click has followed
     LabelEdit = true;
-    if (mPressOnSelectedItem && GetItemAt(e.X, e.Y)?.Selected == true)
+    if (mPressOnSelectedItem && GetItemAt(e.X, e.Y)?.Selected == true && !mSuspendLabelEditTimer.Enabled)
       {
-      RenameSelected();
+      mSuspendLabelEditTimer.Start();
       }
-    mPressOnSelectedItem = false;
+    else
+      {
+      mPressOnSelectedItem = false;
+      }
     }
 
   protected override void OnDragLeave(EventArgs e)
@@ -2022,6 +2025,12 @@ namespace bc
     {
     //stop suspending label edits after elapsed time
     mSuspendLabelEditTimer.Stop();
+
+    if (mPressOnSelectedItem)
+      {
+      mPressOnSelectedItem = false;
+      RenameSelected();
+      }
     }
 
   private void HandleAdvancedSetTrackToMapElevationClicked(object sender, EventArgs e)

@@ -480,14 +480,17 @@ namespace bc
 
             mDragDropBox = Rectangle.Empty;
 
-            // The press ran without the list's own label edit (see OnMouseDown); a click on the row
-            // that was already selected starts the rename here.
+            // The press ran without the list's own label edit (see OnMouseDown); a slow click on the
+            // row that was already selected starts the rename once no double click has followed.
             LabelEdit = true;
-            if ((mPressOnSelectedItem == true) && (GetItemAt(e.X, e.Y) == mSelectedItem))
+            if ((mPressOnSelectedItem == true) && (GetItemAt(e.X, e.Y) == mSelectedItem) && (mSuspendLabelEditTimer.Enabled == false))
             {
-                mSelectedItem.BeginEdit();
+                mSuspendLabelEditTimer.Start();
             }
-            mPressOnSelectedItem = false;
+            else
+            {
+                mPressOnSelectedItem = false;
+            }
         }
 
         //--------------------------------------------------------------
@@ -616,7 +619,7 @@ namespace bc
 
             // Mono's ListView starts its own label edit on a press on the selected row, and its
             // cancelled edit pumps the queued mouse-up before the press is done (it then reads the
-            // cleared clicked item); so the press runs without LabelEdit and OnMouseUp starts the edit.
+            // cleared clicked item); so the press runs without LabelEdit and OnMouseUp starts the slow-click edit.
             mPressOnSelectedItem = (e.Button == MouseButtons.Left) && (e.Clicks == 1) && (mSelectedItem != null) && (GetItemAt(e.X, e.Y) == mSelectedItem);
             LabelEdit = false;
 
@@ -2897,6 +2900,12 @@ namespace bc
         private void HandleSuspendLabelEditTimerTick(object sender, EventArgs e)
         {
             mSuspendLabelEditTimer.Stop();
+
+            if ((mPressOnSelectedItem == true) && (mSelectedItem != null))
+            {
+                mPressOnSelectedItem = false;
+                mSelectedItem.BeginEdit();
+            }
         }
 
         private void HandleConnectedStateChanged(CloudStorageDevice_t aDevice)
