@@ -474,12 +474,19 @@ namespace bc
     //make the edit control visible
     mEditTextBox.BringToFront();
 
-    //give it the input focus so it can receive keyboard events
-    mEditTextBox.Focus();
+    //give it the input focus so it can receive keyboard events, once Mono's list has
+    //focused itself again on ending the cancelled edit
+    BeginInvoke(new MethodInvoker(delegate { mEditTextBox.Focus(); }));
     }
 
   protected override void OnMouseDown(MouseEventArgs e)
     {
+    // Mono's ListView, with LabelEdit on, drops the other selected rows while it walks them on a
+    // press on a selected row, and starts its own label edit, whose cancel pumps the queued
+    // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the slow-click edit.
+    mPressOnSelectedItem = e.Button == MouseButtons.Left && e.Clicks == 1 && ModifierKeys == Keys.None && SelectedIndices.Count == 1 && GetItemAt(e.X, e.Y)?.Selected == true;
+    LabelEdit = false;
+
     base.OnMouseDown(e);
 
     //compute drag-drop rect max distance 
@@ -511,6 +518,17 @@ namespace bc
 
     //clear drag drop rectangle
     mDragDropBox = Rectangle.Empty;
+
+    //a slow second click on the one selected row renames it in place, once no double click has followed
+    LabelEdit = true;
+    if (mPressOnSelectedItem && GetItemAt(e.X, e.Y)?.Selected == true && !mSuspendLabelEditTimer.Enabled)
+      {
+      mSuspendLabelEditTimer.Start();
+      }
+    else
+      {
+      mPressOnSelectedItem = false;
+      }
     }
 
   protected override void OnDragLeave(EventArgs e)
@@ -2027,6 +2045,12 @@ namespace bc
     {
     //stop suspending label edits after elapsed time
     mSuspendLabelEditTimer.Stop();
+
+    if (mPressOnSelectedItem)
+      {
+      mPressOnSelectedItem = false;
+      RenameSelected();
+      }
     }
 
   private void HandleAdvancedSetTrackToMapElevationClicked(object sender, EventArgs e)
@@ -2248,6 +2272,7 @@ namespace bc
         ListViewItem mEditItem;
         Timer mSuspendLabelEditTimer;
         bool mIgnoreLabelEditSelectionChange;
+        bool mPressOnSelectedItem;
 
         Label mCueLabel;
         ImageList mMenuImages;
