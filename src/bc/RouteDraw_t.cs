@@ -18,9 +18,20 @@ namespace bc
             mTool = aTool;
         }
 
+        /// <summary>
+        /// The Empty Route dialog opens beside the tool, to take the start and the destination of
+        /// a route between waypoints, unless the user asked not to see it again.
+        /// </summary>
         public virtual void Select()
         {
+            if ( Module1.GetUserSettings().ApplicationOptions.ShowRouteCreationDialog && ( mRouteDialog == null || mRouteDialog.IsDisposed ) )
+            {
+                mRouteDialog = new RouteDialog_t( Module1.GetMainForm() );
+                mRouteDialog.Show( Module1.GetMainForm() );
+            }
         }
+
+        private RouteDialog_t mRouteDialog;
 
         public virtual void Deselect()
         {
