@@ -5,7 +5,7 @@ unsafe internal partial class Module1
 {
     /// <summary>
     /// Computes a track's measure (the double at +80) from its points, which the engine stores.
-    /// The stand-in holds no points, so the measure is 0; the flag at +173 records it as computed.
+    /// The stand-in keeps no such measure, so it is 0; the flag at +173 records it as computed.
     /// </summary>
     internal static void ComputeTrackValue(gdb.Track_t* aTrack)
     {

@@ -1,8 +1,8 @@
 // Stands in for the geographic database engine's track storage: a track's cached extent,
 // coordinates and totals, its time range, its destructor, and the order of tracks by their
-// times (the comparer holds the database at its first word). The engine's trackpoint storage is
-// not in these sources, so the stand-in has no times or extents to give: tracks keep the cached
-// values they hold, no time is known, and no track orders before another.
+// times (the comparer holds the database at its first word). These are the engine's caches, which
+// the database stand-in's tracks (stubs/gdb/Module1.L.TrackStore.cs) do not keep: tracks keep the
+// cached values they hold, no segment's time range is known, and no track orders before another.
 
 unsafe internal partial class Module1
 {
