@@ -84,7 +84,7 @@ namespace bc
         }
 
         /// <summary>
-        /// Takes the stored track's values: its name (the id's name), notes (at +8), colour (at
+        /// Takes the stored track's values: its name (Module1.GetTrackName), notes (at +8), colour (at
         /// +4) and the path of its sonar recording, and raises the events of those that changed;
         /// values taken here are not saved back and do not mark the tag changed.
         /// </summary>
@@ -93,7 +93,7 @@ namespace bc
             mReceivingUpdate = true;
             try
             {
-                Name = Module1.ToManagedString((NativeStd.NativeString*)((byte*)aId + 4));
+                Name = Module1.GetTrackName(aId, aValue);
                 Notes = Module1.ToManagedString(Module1.GetTrackNotes(aValue));
                 Color = *Module1.GetTrackColor(aValue);
                 mSonarFilePath = Module1.GetTrackSonarFilePath(aId);

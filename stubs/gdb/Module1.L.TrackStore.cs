@@ -1,12 +1,12 @@
 // Stands in for the native user database's store of tracks: the database stand-in keeps in memory
 // the tracks drawn with the track tool (or stored whole by the program), each a native track
 // record (gdb.Track_t: its colour at +4, its notes at +8, its number of points at +152) under an id
-// of its name (the name strings at +4 and +32, a serial number at +60), with its points in one
-// native block of trackpoints one after another (gdb.Trackpoint_t: the position at +0, the time
-// in seconds since 1989-12-31 UTC at +8 with its known flag at +12, the elevation in meters at +16
-// with its known flag at +13). It finds a stored track by its id, writes a user's edits into it,
-// takes points out of it and tells the program of each insert, update and erase (TrackInsert,
-// TrackUpdate, TrackErase and the active track's update).
+// of its first name (the name strings at +4 and +32, a serial number at +60), with its name and its
+// points in one native block of trackpoints one after another (gdb.Trackpoint_t: the position at
+// +0, the time in seconds since 1989-12-31 UTC at +8 with its known flag at +12, the elevation in
+// meters at +16 with its known flag at +13). It finds a stored track by its id, writes a user's
+// edits into it, takes points out of it and tells the program of each insert, update and erase
+// (TrackInsert, TrackUpdate, TrackErase and the active track's update).
 
 using System.Collections.Generic;
 
@@ -20,6 +20,7 @@ unsafe internal partial class Module1
         public gdb.TrackId_t* mId;
         public gdb.Track_t* mTrack;
         public gdb.Trackpoint_t* mPoints;
+        public string mName;
         public List<string> mLinks = new List<string>();
         public string mSonarFilePath = string.Empty;
     }
@@ -64,8 +65,17 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the tag's edited notes, colour and links into the stored track, when there is one,
-    /// and tells the program (TrackUpdate). The name is the id's, which the tag keeps.
+    /// The name of a track: the stored track's (which starts as its id's name), else the id's.
+    /// </summary>
+    internal static string GetTrackName(gdb.TrackId_t* aId, gdb.Track_t* aTrack)
+    {
+        StoredTrack_t lStored = aTrack == null ? null : FindStoredTrack(aTrack);
+        return lStored != null ? lStored.mName : ToManagedString((NativeStd.NativeString*)((byte*)aId + 4));
+    }
+
+    /// <summary>
+    /// Writes the tag's edited name, notes, colour and links into the stored track, when there is
+    /// one, and tells the program (TrackUpdate); the id keeps the name the track was made with.
     /// </summary>
     internal static void SaveTrack(gdb.TrackId_t* aId, bc.TrackTag_t aTag)
     {
@@ -74,6 +84,7 @@ unsafe internal partial class Module1
         {
             return;
         }
+        lStored.mName = aTag.Name;
         AssignManagedString(GetTrackNotes(lStored.mTrack), aTag.Notes);
         *GetTrackColor(lStored.mTrack) = aTag.Color;
         lStored.mLinks = new List<string>(aTag.Links);
@@ -134,6 +145,7 @@ unsafe internal partial class Module1
         string lName = aName ?? GetResManager2().GetString("New Track") + " " + lSerial;
         StoredTrack_t lStored = new StoredTrack_t();
         lStored.mId = (gdb.TrackId_t*)NewUserDataId(sizeof(gdb.TrackId_t), lName, lSerial);
+        lStored.mName = lName;
         lStored.mTrack = (gdb.Track_t*)NewZeroedBlock((uint)sizeof(gdb.Track_t));
         InitEmptyNativeString(GetTrackNotes(lStored.mTrack));
         SetStoredTrackPoints(lStored, aPoints, aCount);
