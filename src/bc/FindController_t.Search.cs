@@ -31,6 +31,9 @@ namespace bc
 			mViewType = FindViewType_t.eUninitialized;
 			mPreviousViewType = FindViewType_t.eUninitialized;
 			mOptions = new FindOptions_t();
+			// Mono's settings provider saves a setting that holds its default as empty text, which
+			// reads back as no search types: the filters are set to their value so they save as it.
+			mOptions.SearchFilters = mOptions.SearchFilters;
 			mResultCache = new Dictionary<SearchType_t, FindResults_t>();
 			mTopSearchFilters = new Dictionary<SearchType_t, FindFilter_t>();
 			mSearchText = String.Empty;

@@ -5,7 +5,7 @@ namespace bc
     /// <summary>
     /// The construction of the top results panel: the designer's controls, and under the list a
     /// header per search type (in the order of the toggle buttons), each holding that type's top
-    /// results (ListForSearchType).
+    /// results (ListForSearchType) and shown while its type is searched (FindView_t).
     /// </summary>
     internal partial class FindTopResultsPanel_t
     {
@@ -22,6 +22,7 @@ namespace bc
             foreach (SearchType_t lType in lTypes)
             {
                 FindResultHeader_t lHeader = new FindResultHeader_t(lType, GlobalFunctions.GetSearchTypeName(lType));
+                lHeader.Visible = false;
                 mHeaders.Add(lType, lHeader);
                 mResultsList.AddListItem(lHeader);
             }

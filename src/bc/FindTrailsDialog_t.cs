@@ -16,6 +16,7 @@ namespace bc {
 			bool lPostConstructorStatus = false;
 			try {
 				InitializeComponent();
+				mOkButton.Enabled = HasSelectedTrail;
 				MaximizeBox = true;
 				FormBorderStyle = FormBorderStyle.Sizable;
 				SizeGripStyle = SizeGripStyle.Auto;

@@ -21,7 +21,7 @@ namespace bc
         }
 
         /// <summary>
-        /// Checks the type's toggle button in the top results.
+        /// Checks the type's toggle button in the top results and shows the type's section.
         /// </summary>
         public void AddSearchTypeTop( SearchType_t aSearchType )
         {
@@ -71,7 +71,7 @@ namespace bc
             Label lName = new Label();
             lName.AutoSize = true;
             lName.Margin = new Padding( 20, 3, 3, 3 );
-            lName.Text = aResult.ToString();
+            lName.Text = aResult.Name;
             lEntry.Controls.Add( lName, 0, 0 );
             int lRow = System.Math.Min( System.Math.Max( aRow, 0 ), lListControl.Controls.Count );
             Module1.InsertChildList( aList, lListControl, lEntry, lRow );
@@ -95,6 +95,7 @@ namespace bc
             {
                 lButton.Checked = aChecked;
             }
+            ( (Control)mTopPanel.ListForSearchType( aSearchType ) ).Visible = aChecked;
         }
 
         private readonly FindTopResultsPanel_t mTopPanel;

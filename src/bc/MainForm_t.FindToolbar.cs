@@ -1,7 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
 namespace bc
 {
 	/// <summary>
-	/// The find toolbar: searches of the map products and the user's data.
+	/// The find toolbar: searches of the map products and the user's data. Go, or Enter in the
+	/// text box, searches the box's text through the find controller, whose results view shows at
+	/// the left of the map; the toolbar shows while the find manager's ToolbarVisible is on.
 	/// </summary>
 	internal partial class MainForm_t
 	{
@@ -12,6 +18,55 @@ namespace bc
 			mFindToolbar = new FindToolbar_t();
 			mFindToolbar.Name = "mFindToolbar";
 			AddToolbar( mFindToolbar );
+
+			FindController_t lController = FindController_t.Instance;
+			lController.Initialize( new List<Native.ToolOverlayIntf_t> { mMapView as Native.ToolOverlayIntf_t } );
+			lController.View.Name = "mFindView";
+			lController.View.Dock = DockStyle.Left;
+			lController.View.Width = 300;
+			lController.View.Visible = false;
+			mMainSplit.Panel2.Controls.Add( lController.View );
+
+			// The searches of the last sessions (saved by the controller in the same form) and
+			// the search row without the location field: the engine finds no cities here.
+			mFindToolbar.FindTextCombo.RestoreFromString( new FindOptions_t().RecentSearches );
+			mFindToolbar.RestoreNormalToolbar( false );
+			mFindToolbar.GoButton.Click += HandleFindGoClicked;
+			mFindToolbar.FindTextCombo.KeyDown += HandleFindTextKeyDown;
+			PoiManager_t.CurrentPoiManager().ToolbarVisibleChanged += HandleFindToolbarVisibleChanged;
+			PoiManager_t.CurrentPoiManager().ToolbarVisible = true;
+		}
+
+		/// <summary>
+		/// Searches the text of the box (it goes to the top of the box's history) in the search
+		/// types of the results view that shows, which shows.
+		/// </summary>
+		private void FindToolbarText()
+		{
+			mFindToolbar.FindTextCombo.Commit();
+			FindController_t lController = FindController_t.Instance;
+			lController.SearchText = mFindToolbar.FindTextCombo.Text;
+			lController.View.Visible = true;
+			lController.RefreshSearch();
+		}
+
+		private void HandleFindGoClicked( object aSender, EventArgs aArgs )
+		{
+			FindToolbarText();
+		}
+
+		private void HandleFindTextKeyDown( object aSender, KeyEventArgs aArgs )
+		{
+			if ( aArgs.KeyCode == Keys.Enter )
+			{
+				aArgs.SuppressKeyPress = true;
+				FindToolbarText();
+			}
+		}
+
+		private void HandleFindToolbarVisibleChanged( object aSender, EventArgs aArgs )
+		{
+			mFindToolbar.Visible = PoiManager_t.CurrentPoiManager().ToolbarVisible;
 		}
 	}
 }

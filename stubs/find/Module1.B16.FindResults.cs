@@ -1,7 +1,10 @@
 // Stands in for the native find engine's search results (fnd.ResultIntf_t and the GPI data result
 // of a custom POI file): their name, description, comment, symbol, position and address fields.
-// The engine runs no search here and makes no result, so a result has nothing to tell: its texts
-// are empty, it has no symbol (-1) and no position, and it is no map POI.
+// The only results made here are the user data results of the user data search
+// (stubs/find/Module1.FindSearches.cs): a native fnd.UserDataResult_t block whose name is the
+// string at +312 (Module1.GetUserDataResultBuffer), its position at +4 and its symbol at +12 (the
+// data type byte at +340 stays 0); such a result has no description, comment or address and
+// is no map POI.
 
 unsafe internal partial class Module1
 {
@@ -12,17 +15,41 @@ unsafe internal partial class Module1
     /// </summary>
     static NativeStd.NativeString* EmptyFindResultField() => NewManagedNativeString(ref sEmptyFindResultField, string.Empty);
 
-    internal static string FindResultName(fnd.ResultIntf_t* aResult) => string.Empty;
+    /// <summary>
+    /// A new user data result (the caller owns it) with the name, symbol and position.
+    /// </summary>
+    static fnd.UserDataResult_t* NewUserDataResult(string aName, int aSymbol, geo.Position_t* aPosition)
+    {
+        fnd.UserDataResult_t* lResult = (fnd.UserDataResult_t*)NewZeroedBlock((uint)sizeof(fnd.UserDataResult_t));
+        AssignManagedString(InitEmptyNativeString(GetUserDataResultBuffer(lResult)), aName);
+        if (aPosition != null)
+        {
+            *(geo.Position_t*)((byte*)lResult + 4) = *aPosition;
+        }
+        *(int*)((byte*)lResult + 12) = aSymbol;
+        return lResult;
+    }
+
+    /// <summary>
+    /// Frees a user data result that no handle owns, with its name's characters.
+    /// </summary>
+    static void DeleteUserDataResult(fnd.UserDataResult_t* aResult)
+    {
+        TidyNativeString(GetUserDataResultBuffer(aResult));
+        @delete(aResult);
+    }
+
+    internal static string FindResultName(fnd.ResultIntf_t* aResult) => ToManagedString(GetUserDataResultBuffer((fnd.UserDataResult_t*)aResult));
 
     internal static string FindResultDescription(fnd.ResultIntf_t* aResult) => string.Empty;
 
     internal static string FindResultComment(fnd.ResultIntf_t* aResult) => string.Empty;
 
-    internal static int FindResultSymbolIndex(fnd.ResultIntf_t* aResult) => -1;
+    internal static int FindResultSymbolIndex(fnd.ResultIntf_t* aResult) => *(int*)((byte*)aResult + 12);
 
     internal static bool FindResultIsPoi(fnd.ResultIntf_t* aResult) => false;
 
-    internal static geo.Position_t* FindResultPosition(fnd.ResultIntf_t* aResult) => null;
+    internal static geo.Position_t* FindResultPosition(fnd.ResultIntf_t* aResult) => (geo.Position_t*)((byte*)aResult + 4);
 
     // ---- the address fields of a GPI search result ----
 

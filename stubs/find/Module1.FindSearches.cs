@@ -3,8 +3,12 @@
 // reports each result to its client as it finds it), for the copy of a result it reports, for the
 // addition of a named trail to a route (the route calculation joins the trail's segments), and for
 // the map print of find results (the print canvas draws the map around them through the render
-// engine). The engine runs no search here: each search starts and ends at once and finds nothing;
-// a reported result has no copy, a route takes no trail, and no page is printed.
+// engine). Each search starts and ends at once. The user data search finds, in the waypoints the
+// user database stand-in keeps (stubs/gdb/Module1.L.UserData.cs), those whose names contain the
+// text (any case; an empty text, every one) and reports each as a user data result (its name,
+// symbol and position: stubs/find/Module1.B16.FindResults.cs), which is copied for the client;
+// the searches of map products, addresses, geocaches, trails and the web find nothing here, a
+// route takes no trail, and no page is printed.
 
 using System.Collections.Generic;
 
@@ -12,8 +16,8 @@ unsafe internal partial class Module1
 {
     /// <summary>
     /// Runs the searches of aFilters for aSearchText around aCenter (null: the centre of the map)
-    /// and reports to aClient: the search starts, each search type completes with no result found,
-    /// the search ends.
+    /// and reports to aClient: the search starts, the user data search reports each kept waypoint
+    /// whose name contains the text, each search type completes, the search ends.
     /// </summary>
     internal static void RunFindSearches(bc.FinderClientIntf_t aClient, List<bc.FindFilter_t> aFilters, string aSearchText, geo.Position_t* aCenter)
     {
@@ -27,11 +31,32 @@ unsafe internal partial class Module1
                 case bc.SearchType_t.eConnectActivity: aClient.DorlerenConnectActivitiesSearchComplete(); break;
                 case bc.SearchType_t.eGeocache: aClient.GeocacheSearchComplete(); break;
                 case bc.SearchType_t.eNamedTrail: aClient.NamedTrailsSearchComplete(); break;
-                case bc.SearchType_t.eUserData: aClient.UserDataSearchComplete(); break;
+                case bc.SearchType_t.eUserData: FindUserData(aClient, aSearchText); aClient.UserDataSearchComplete(); break;
                 case bc.SearchType_t.eAdventure: aClient.AdventureSearchComplete(); break;
             }
         }
         aClient.SearchCompleted();
+    }
+
+    /// <summary>
+    /// Reports to aClient each stored waypoint whose name contains aSearchText, as a user data
+    /// result that lives only during the report.
+    /// </summary>
+    static void FindUserData(bc.FinderClientIntf_t aClient, string aSearchText)
+    {
+        string lText = (aSearchText ?? string.Empty).Trim();
+        foreach (KeyValuePair<long, long> lStored in sStoredWaypoints.ToArray())
+        {
+            gdb.Waypoint_t* lWaypoint = (gdb.Waypoint_t*)lStored.Value;
+            string lName = ToManagedString(GetWaypointNameField(lWaypoint));
+            if (lName.IndexOf(lText, System.StringComparison.CurrentCultureIgnoreCase) < 0)
+            {
+                continue;
+            }
+            fnd.UserDataResult_t* lResult = NewUserDataResult(lName, (int)*GetWaypointSymbol(lWaypoint), GetWaypointPosition2(lWaypoint));
+            aClient.UserDataFound(lResult);
+            DeleteUserDataResult(lResult);
+        }
     }
 
     /// <summary>
@@ -43,9 +68,13 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// A copy of a result the engine reported (the reported one lives only during the report),
-    /// which the caller owns; the engine reports none here, so there is nothing to copy.
+    /// which the caller owns: only user data results are reported here.
     /// </summary>
-    internal static fnd.ResultIntf_t* CopyFindResult(void* aResult) => null;
+    internal static fnd.ResultIntf_t* CopyFindResult(void* aResult)
+    {
+        fnd.ResultIntf_t* lResult = (fnd.ResultIntf_t*)aResult;
+        return (fnd.ResultIntf_t*)NewUserDataResult(FindResultName(lResult), FindResultSymbolIndex(lResult), FindResultPosition(lResult));
+    }
 
     /// <summary>
     /// Appends the named trail's segments to the stored route; no route is stored here.

@@ -1,0 +1,48 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public class FindSearchTests
+    {
+        readonly bc.MainForm_t window;
+
+        public FindSearchTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+
+        /// <summary>Makes a waypoint through View > Recenter and names it through its row's tag.</summary>
+        void KeepWaypoint(string aName, string aPosition)
+        {
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            var before = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Tag).ToList();
+            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                .First(i => i.Text == "Recenter").PerformClick();
+            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
+            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
+            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
+            Application.DoEvents();
+            recenter.Close();
+            var tag = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Tag).OfType<bc.WaypointTag_t>()
+                .Single(t => !before.Contains(t));
+            tag.Name = aName;
+        }
+
+        [Fact]
+        public void TypingATextAndGoListsTheKeptWaypointsWhoseNamesHoldIt()
+        {
+            KeepWaypoint("Camp", "N47 36.000 W122 40.000");
+            KeepWaypoint("Camp 2", "N47 37.000 W122 41.000");
+            KeepWaypoint("Home", "N47 38.000 W122 42.000");
+            var toolbar = MainWindowFixture.All(window).OfType<bc.FindToolbar_t>().Single();
+            Assert.True(toolbar.FindTextCombo.Visible);
+            toolbar.FindTextCombo.Text = "camp";
+            toolbar.GoButton.PerformClick();
+            Application.DoEvents();
+            var view = bc.FindController_t.Instance.View;
+            Assert.True(view.Visible);
+            var found = MainWindowFixture.All(view).Where(c => c.Tag is bc.FindResult_t).Select(c => ((bc.FindResult_t)c.Tag).Name);
+            Assert.Equal(new[] { "Camp", "Camp 2" }, found.OrderBy(n => n).ToArray());
+        }
+    }
+}
