@@ -468,13 +468,18 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Selecting an entry of the list selects the result it carries (FindView_t puts the
-		/// result in the entry's Tag); a double click shows it on the map.
+		/// Selecting an entry of the list (the click the list passes on up from the entry) selects
+		/// the result it carries (FindView_t puts the result in the entry's Tag); a double click
+		/// shows it on the map.
 		/// </summary>
 		private void ConnectResultList(ControlListTable_t aList)
 		{
-			aList.SelectionChanged += delegate(object aSender, EventArgs aArgs)
+			aList.Notified += delegate(object aSender, ControlListEventArgs aArgs)
 			{
+				if (aArgs.Action != ControlListEventArgs.action.eCLICK)
+				{
+					return;
+				}
 				Control lEntry = aSender as Control;
 				if (lEntry == null || !(lEntry.Tag is FindResult_t))
 				{

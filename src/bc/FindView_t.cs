@@ -50,31 +50,47 @@ namespace bc
         public void AddResultToTopPanel( FindResults_t aResults, int aInsertIndex )
         {
             ControlListIntf lSection = mTopPanel.ListForSearchType( aResults.SearchType );
-            InsertResult( lSection, aResults.Results[ aInsertIndex ], aInsertIndex + 1 );
+            InsertResult( lSection, aResults.Results[ aInsertIndex ], aInsertIndex + 1, mTopPanel.ResultsContextMenu );
         }
 
         public void AddResultToDetailedPanel( FindResults_t aResults, int aInsertIndex )
         {
-            InsertResult( mDetailedPanel.FancyViewPanel, aResults.Results[ aInsertIndex ], aInsertIndex );
+            InsertResult( mDetailedPanel.FancyViewPanel, aResults.Results[ aInsertIndex ], aInsertIndex, mDetailedPanel.ResultsContextMenu );
         }
 
         /// <summary>
         /// A selectable entry that shows the result's name and carries the result in Tag, so
-        /// selecting by result finds it (Module1.SelectByTag).
+        /// selecting by result finds it (Module1.SelectByTag); the entry's context menu is the
+        /// panel's menu of commands on the selected result.
         /// </summary>
-        private static void InsertResult( ControlListIntf aList, FindResult_t aResult, int aRow )
+        private static void InsertResult( ControlListIntf aList, FindResult_t aResult, int aRow, ContextMenuStrip aMenu )
         {
             Control lListControl = (Control)aList;
-            ControlListTable_t lEntry = new ControlListTable_t();
-            lEntry.IsSelectable = true;
-            lEntry.Tag = aResult;
-            Label lName = new Label();
-            lName.AutoSize = true;
-            lName.Margin = new Padding( 20, 3, 3, 3 );
-            lName.Text = aResult.Name;
-            lEntry.Controls.Add( lName, 0, 0 );
+            ResultEntry_t lEntry = new ResultEntry_t( aResult, aMenu );
             int lRow = System.Math.Min( System.Math.Max( aRow, 0 ), lListControl.Controls.Count );
             Module1.InsertChildList( aList, lListControl, lEntry, lRow );
+        }
+
+        /// <summary>
+        /// A result's entry: a press on its name selects it, as a click on the entry does, and a
+        /// double click on the name is the entry's double click.
+        /// </summary>
+        private sealed class ResultEntry_t : ControlListTable_t
+        {
+            public ResultEntry_t( FindResult_t aResult, ContextMenuStrip aMenu )
+            {
+                IsSelectable = true;
+                Tag = aResult;
+                ContextMenuStrip = aMenu;
+                Label lName = new Label();
+                lName.AutoSize = true;
+                lName.Margin = new Padding( 20, 3, 3, 3 );
+                lName.Text = aResult.Name;
+                lName.ContextMenuStrip = aMenu;
+                lName.MouseDown += delegate { IsSelected = true; };
+                lName.DoubleClick += delegate( object aSender, System.EventArgs aArgs ) { OnDoubleClick( aArgs ); };
+                Controls.Add( lName, 0, 0 );
+            }
         }
 
         private void SetSearchTypeChecked( SearchType_t aSearchType, bool aChecked )

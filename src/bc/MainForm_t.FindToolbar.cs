@@ -32,7 +32,7 @@ namespace bc
 			mFindToolbar.FindTextCombo.RestoreFromString( new FindOptions_t().RecentSearches );
 			mFindToolbar.RestoreNormalToolbar( false );
 			mFindToolbar.GoButton.Click += HandleFindGoClicked;
-			mFindToolbar.FindTextCombo.KeyDown += HandleFindTextKeyDown;
+			mFindToolbar.FindTextCombo.KeyPress += HandleFindTextKeyPress;
 			PoiManager_t.CurrentPoiManager().ToolbarVisibleChanged += HandleFindToolbarVisibleChanged;
 			PoiManager_t.CurrentPoiManager().ToolbarVisible = true;
 		}
@@ -55,11 +55,15 @@ namespace bc
 			FindToolbarText();
 		}
 
-		private void HandleFindTextKeyDown( object aSender, KeyEventArgs aArgs )
+		/// <summary>
+		/// Enter in the box searches (as a key press: while the box suggests a text from its
+		/// history, Mono's combo box raises no key down).
+		/// </summary>
+		private void HandleFindTextKeyPress( object aSender, KeyPressEventArgs aArgs )
 		{
-			if ( aArgs.KeyCode == Keys.Enter )
+			if ( aArgs.KeyChar == (char)Keys.Enter )
 			{
-				aArgs.SuppressKeyPress = true;
+				aArgs.Handled = true;
 				FindToolbarText();
 			}
 		}
