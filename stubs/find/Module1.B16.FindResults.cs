@@ -2,9 +2,9 @@
 // of a custom POI file): their name, description, comment, symbol, position and address fields.
 // The only results made here are the user data results of the user data search
 // (stubs/find/Module1.FindSearches.cs): a native fnd.UserDataResult_t block whose name is the
-// string at +312 (Module1.GetUserDataResultBuffer), its position at +4 and its symbol at +12 (the
-// data type byte at +340 stays 0); such a result has no description, comment or address and
-// is no map POI.
+// string at +312 (Module1.GetUserDataResultBuffer), its position at +4 (when +16 holds 1: a
+// route or track without points has none) and its symbol at +12 (-1: none; the data type byte
+// at +340 stays 0); such a result has no description, comment or address and is no map POI.
 
 unsafe internal partial class Module1
 {
@@ -25,6 +25,7 @@ unsafe internal partial class Module1
         if (aPosition != null)
         {
             *(geo.Position_t*)((byte*)lResult + 4) = *aPosition;
+            *(int*)((byte*)lResult + 16) = 1;
         }
         *(int*)((byte*)lResult + 12) = aSymbol;
         return lResult;
@@ -49,7 +50,7 @@ unsafe internal partial class Module1
 
     internal static bool FindResultIsPoi(fnd.ResultIntf_t* aResult) => false;
 
-    internal static geo.Position_t* FindResultPosition(fnd.ResultIntf_t* aResult) => (geo.Position_t*)((byte*)aResult + 4);
+    internal static geo.Position_t* FindResultPosition(fnd.ResultIntf_t* aResult) => *(int*)((byte*)aResult + 16) != 0 ? (geo.Position_t*)((byte*)aResult + 4) : null;
 
     // ---- the address fields of a GPI search result ----
 

@@ -3,8 +3,8 @@
 // reports each result to its client as it finds it), for the copy of a result it reports, for the
 // addition of a named trail to a route (the route calculation joins the trail's segments), and for
 // the map print of find results (the print canvas draws the map around them through the render
-// engine). Each search starts and ends at once. The user data search finds, in the waypoints the
-// user database stand-in keeps (stubs/gdb/Module1.L.UserData.cs), those whose names contain the
+// engine). Each search starts and ends at once. The user data search finds, in the waypoints,
+// routes and tracks the user database stand-in keeps (stubs/gdb), those whose names contain the
 // text (any case; an empty text, every one) and reports each as a user data result (its name,
 // symbol and position: stubs/find/Module1.B16.FindResults.cs), which is copied for the client;
 // the searches of map products, addresses, geocaches, trails and the web find nothing here, a
@@ -16,8 +16,8 @@ unsafe internal partial class Module1
 {
     /// <summary>
     /// Runs the searches of aFilters for aSearchText around aCenter (null: the centre of the map)
-    /// and reports to aClient: the search starts, the user data search reports each kept waypoint
-    /// whose name contains the text, each search type completes, the search ends.
+    /// and reports to aClient: the search starts, the user data search reports each kept waypoint,
+    /// route and track whose name contains the text, each search type completes, the search ends.
     /// </summary>
     internal static void RunFindSearches(bc.FinderClientIntf_t aClient, List<bc.FindFilter_t> aFilters, string aSearchText, geo.Position_t* aCenter)
     {
@@ -39,8 +39,9 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Reports to aClient each stored waypoint whose name contains aSearchText, as a user data
-    /// result that lives only during the report.
+    /// Reports to aClient each stored waypoint, route and track whose name contains aSearchText,
+    /// as a user data result that lives only during the report: a waypoint at its position with
+    /// its symbol, a route at its first point and a track at its first trackpoint, with no symbol.
     /// </summary>
     static void FindUserData(bc.FinderClientIntf_t aClient, string aSearchText)
     {
@@ -48,15 +49,29 @@ unsafe internal partial class Module1
         foreach (KeyValuePair<long, long> lStored in sStoredWaypoints.ToArray())
         {
             gdb.Waypoint_t* lWaypoint = (gdb.Waypoint_t*)lStored.Value;
-            string lName = ToManagedString(GetWaypointNameField(lWaypoint));
-            if (lName.IndexOf(lText, System.StringComparison.CurrentCultureIgnoreCase) < 0)
-            {
-                continue;
-            }
-            fnd.UserDataResult_t* lResult = NewUserDataResult(lName, (int)*GetWaypointSymbol(lWaypoint), GetWaypointPosition2(lWaypoint));
-            aClient.UserDataFound(lResult);
-            DeleteUserDataResult(lResult);
+            ReportUserData(aClient, lText, ToManagedString(GetWaypointNameField(lWaypoint)), (int)*GetWaypointSymbol(lWaypoint), GetWaypointPosition2(lWaypoint));
         }
+        foreach (StoredRoute_t lRoute in sStoredRoutes.ToArray())
+        {
+            gdb.Waypoint_t* lFirst = lRoute.mPoints.Count > 0 ? FindWaypoint((gdb.WaypointId_t*)lRoute.mPoints[0]) : null;
+            ReportUserData(aClient, lText, ToManagedString(lRoute.mName), -1, lFirst != null ? GetWaypointPosition2(lFirst) : null);
+        }
+        foreach (StoredTrack_t lTrack in sStoredTracks.ToArray())
+        {
+            bool lHasPoints = *(uint*)((byte*)lTrack.mTrack + 152) > 0 && lTrack.mPoints != null;
+            ReportUserData(aClient, lText, ToManagedString((NativeStd.NativeString*)((byte*)lTrack.mId + 4)), -1, lHasPoints ? (geo.Position_t*)lTrack.mPoints : null);
+        }
+    }
+
+    static void ReportUserData(bc.FinderClientIntf_t aClient, string aText, string aName, int aSymbol, geo.Position_t* aPosition)
+    {
+        if (aName.IndexOf(aText, System.StringComparison.CurrentCultureIgnoreCase) < 0)
+        {
+            return;
+        }
+        fnd.UserDataResult_t* lResult = NewUserDataResult(aName, aSymbol, aPosition);
+        aClient.UserDataFound(lResult);
+        DeleteUserDataResult(lResult);
     }
 
     /// <summary>
