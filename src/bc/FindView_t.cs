@@ -18,6 +18,9 @@ namespace bc
             mDetailedPanel.Dock = DockStyle.Fill;
             Controls.Add( mDetailedPanel );
             Controls.Add( mTopPanel );
+            // The close button of either panel's header closes the pane.
+            mTopPanel.CloseButton.Click += delegate { Visible = false; };
+            mDetailedPanel.CloseButton.Click += delegate { Visible = false; };
         }
 
         /// <summary>
