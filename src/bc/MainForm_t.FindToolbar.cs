@@ -35,6 +35,15 @@ namespace bc
 			mFindToolbar.FindTextCombo.KeyPress += HandleFindTextKeyPress;
 			PoiManager_t.CurrentPoiManager().ToolbarVisibleChanged += HandleFindToolbarVisibleChanged;
 			PoiManager_t.CurrentPoiManager().ToolbarVisible = true;
+			// View > Find shows the toolbar again once its close button or Escape hid it.
+			AddMenuItem( mViewMenu, mpl.StringTable_t.findCommand, HandleFindClicked );
+		}
+
+		private void HandleFindClicked( object aSender, EventArgs aArgs )
+		{
+			PoiManager_t.CurrentPoiManager().ToolbarVisible = true;
+			mFindToolbar.Visible = true;
+			mFindToolbar.FindTextCombo.Focus();
 		}
 
 		/// <summary>
