@@ -59,7 +59,7 @@ unsafe internal partial class Module1
         foreach (StoredTrack_t lTrack in sStoredTracks.ToArray())
         {
             bool lHasPoints = *(uint*)((byte*)lTrack.mTrack + 152) > 0 && lTrack.mPoints != null;
-            ReportUserData(aClient, lText, ToManagedString((NativeStd.NativeString*)((byte*)lTrack.mId + 4)), -1, lHasPoints ? (geo.Position_t*)lTrack.mPoints : null);
+            ReportUserData(aClient, lText, GetTrackName(lTrack.mId, lTrack.mTrack), -1, lHasPoints ? (geo.Position_t*)lTrack.mPoints : null);
         }
     }
 
