@@ -474,12 +474,19 @@ namespace bc
     //make the edit control visible
     mEditTextBox.BringToFront();
 
-    //give it the input focus so it can receive keyboard events
-    mEditTextBox.Focus();
+    //give it the input focus so it can receive keyboard events, once Mono's list has
+    //focused itself again on ending the cancelled edit
+    BeginInvoke(new MethodInvoker(delegate { mEditTextBox.Focus(); }));
     }
 
   protected override void OnMouseDown(MouseEventArgs e)
     {
+    // Mono's ListView, with LabelEdit on, drops the other selected rows while it walks them on a
+    // press on a selected row, and starts its own label edit, whose cancel pumps the queued
+    // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the slow-click edit.
+    mPressOnSelectedItem = e.Button == MouseButtons.Left && e.Clicks == 1 && ModifierKeys == Keys.None && SelectedIndices.Count == 1 && GetItemAt(e.X, e.Y)?.Selected == true;
+    LabelEdit = false;
+
     base.OnMouseDown(e);
 
     //compute drag-drop rect max distance 
@@ -511,6 +518,17 @@ namespace bc
 
     //clear drag drop rectangle
     mDragDropBox = Rectangle.Empty;
+
+    //a slow second click on the one selected row renames it in place, once no double click has followed
+    LabelEdit = true;
+    if (mPressOnSelectedItem && GetItemAt(e.X, e.Y)?.Selected == true && !mSuspendLabelEditTimer.Enabled)
+      {
+      mSuspendLabelEditTimer.Start();
+      }
+    else
+      {
+      mPressOnSelectedItem = false;
+      }
     }
 
   protected override void OnDragLeave(EventArgs e)
@@ -1079,6 +1097,26 @@ namespace bc
     ShowGroups = false;
     View = System.Windows.Forms.View.Details;
     VirtualMode = true;
+    // The menu items' texts come from the resources, as the other screens' controls do.
+    foreach (ToolStripMenuItem MenuItem in new ToolStripMenuItem[] {
+            mOpen, mShowOnMapMenuItem, mPlaySonarMenuItem,
+            mAnimate, mGeoTagPhotosUsingTrackMenuItem, mCreateGeotaggedPhotoMenuItem,
+            mSharePhotosMenuItem, mSetAsMainTrack, mCutMenuItem,
+            mCopyMenuItem, mPasteMenuItem, mDuplicateMenuItem,
+            mRenameMenuItem, mDeleteMenuItem, mRemoveMenuItem,
+            mSendToItem, mPrintMenuItem, mViewInGoogleEarthMenuItem,
+            mCreateAdventureMenuItem, mCreateTrackFromRouteMenuItem, mUpdateGeoCache,
+            mConvertToOccGeoCacheMenuItem, mMarkAsFoundMenuItem, mCreateBirdsEyeImageryMenuItem,
+            mCancelDownloadItem, mResumeDownloadItem, mDownloadAgainItem,
+            mDownloadFailedItem, mSortByMenuItem, mAdvancedMenuItem,
+            mAdvancedCreateRouteUsingSelectedWaypointMenuItem, mAdvancedCreateDirectRouteMenuItem, mAdvancedJoinSelectedRoutesMenuItem,
+            mAdvancedInvertRouteMenuItem, mAdvancedRecalculateRouteMenuItem, mAdvancedJoinSelectedTracksMenuItem,
+            mAdvancedInvertTrackMenuItem, mAdvancedFilterTrackMenuItem, mAdvancedSetTrackToMapElevationMenuItem,
+            mResetHeadersMenuItem })
+      {
+      resources.ApplyResources(MenuItem, MenuItem.Name);
+      }
+
     mHeaderContextMenu.ResumeLayout(false);
     ResumeLayout(false);
 
@@ -2007,6 +2045,12 @@ namespace bc
     {
     //stop suspending label edits after elapsed time
     mSuspendLabelEditTimer.Stop();
+
+    if (mPressOnSelectedItem)
+      {
+      mPressOnSelectedItem = false;
+      RenameSelected();
+      }
     }
 
   private void HandleAdvancedSetTrackToMapElevationClicked(object sender, EventArgs e)
@@ -2123,6 +2167,7 @@ namespace bc
     gpsu.GetSelection().DatabaseEvents().RouteErase -= mRouteEraseHandler;
     gpsu.GetSelection().DatabaseEvents().TrackErase -= mTrackEraseHandler;
     gpsu.GetSelection().DatabaseEvents().WaypointErase -= mWaypointEraseHandler;
+    gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert -= mKmlOverlayDataInsertHandler;
     if (components != null)
       {
       components.Dispose();
@@ -2227,6 +2272,7 @@ namespace bc
         ListViewItem mEditItem;
         Timer mSuspendLabelEditTimer;
         bool mIgnoreLabelEditSelectionChange;
+        bool mPressOnSelectedItem;
 
         Label mCueLabel;
         ImageList mMenuImages;

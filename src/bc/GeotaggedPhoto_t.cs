@@ -13,7 +13,7 @@ namespace bc
         {
         }
 		/// <summary>
-		/// The photo of the file at aFilePath, named by its file name.
+		/// The photo of the file; its name is the file's name.
 		/// </summary>
 		public GeotaggedPhoto_t(string aFilePath)
 		{

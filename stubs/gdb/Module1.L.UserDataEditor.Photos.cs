@@ -80,7 +80,7 @@ unsafe internal partial class Module1
                 }
                 else if (lPhoto.mWaypoint == null && aCreateWaypoints && lList != null)
                 {
-                    lMade.Add(bc.WaypointTag_t.Waypoint(StorePhotoWaypoint(lList, &lPosition, lPhoto.mPath)));
+                    lMade.Add(bc.WaypointTag_t.Waypoint(StorePhotoWaypoint(lList.ListId, &lPosition, lPhoto.mPath)));
                     lPhoto.mTagged = true;
                 }
             }

@@ -1,41 +1,24 @@
-// Stands in for the native user database's geotagged photo waypoints, beside the waypoints of
-// stubs/gdb/Module1.L.UserData.cs: a photo waypoint is a stored waypoint named after its photo
-// file, with the file's path kept beside it, and the tag of such a waypoint is a geotagged photo.
-// It also finds the position of the stored tracks at a time (between the two points whose times
+// Stands in for the native user database's links of stored waypoints to photo files, beside the
+// photo waypoints of stubs/gdb/Module1.C15.PhotoWaypoint.cs: the photo file of a waypoint is the
+// one kept in its details (stubs/gdb/Module1.GpxFiles.cs), and a waypoint linked to a file becomes
+// a photo waypoint. It also finds the position of the stored tracks at a time (between the two points whose times
 // are on either side of it, in proportion to the time), and moves a stored waypoint to a position.
-// Each change tells the program (WaypointInsert, WaypointUpdate).
+// Each change tells the program (WaypointUpdate).
 
 using System;
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
-    // The photo file of each photo waypoint, by the address of its stored id.
-    static readonly Dictionary<long, string> sStoredWaypointPhotos = new Dictionary<long, string>();
-
     /// <summary>
-    /// The path of the photo file of a stored photo waypoint; null for a waypoint that is no photo.
+    /// The path of the photo file of a stored photo waypoint (kept in its details,
+    /// stubs/gdb/Module1.GpxFiles.cs); null for a waypoint that is no photo.
     /// </summary>
     internal static string GetWaypointPhotoPath(gdb.WaypointId_t* aId)
     {
-        gdb.WaypointId_t* lId = StoredWaypointId(aId);
-        string lPath;
-        return lId != null && sStoredWaypointPhotos.TryGetValue((long)lId, out lPath) ? lPath : null;
-    }
-
-    /// <summary>
-    /// Stores a new photo waypoint of the file at the position in the list, named after the file,
-    /// and tells the program (WaypointInsert); its id.
-    /// </summary>
-    internal static gdb.WaypointId_t* StorePhotoWaypoint(bc.ListTag_t aList, geo.Position_t* aPosition, string aPhotoPath)
-    {
-        gdb.WaypointId_t* lId = StoreWaypointRecord(aPosition);
-        gdb.Waypoint_t* lWaypoint = FindWaypoint(lId);
-        AssignManagedString(GetWaypointNameField(lWaypoint), System.IO.Path.GetFileNameWithoutExtension(aPhotoPath));
-        sStoredWaypointPhotos[(long)lId] = aPhotoPath;
-        AddItemToList(aList.ListId, bc.WaypointTag_t.Waypoint(lId));
-        OnWaypointInsert2(StoreSelectionImpl(), lId, lWaypoint);
-        return lId;
+        gdb.Waypoint_t* lWaypoint = FindWaypoint(aId);
+        WaypointDetails_t lDetails = lWaypoint == null ? null : GetWaypointDetails(lWaypoint);
+        return lDetails == null ? null : lDetails.mPhotoPath;
     }
 
     /// <summary>
@@ -48,15 +31,15 @@ unsafe internal partial class Module1
         {
             return;
         }
-        if (aPhotoPath == null)
+        gdb.Waypoint_t* lWaypoint = FindWaypoint(lId);
+        WaypointDetails_t lDetails = GetWaypointDetails(lWaypoint);
+        if (lDetails == null)
         {
-            sStoredWaypointPhotos.Remove((long)lId);
+            lDetails = new WaypointDetails_t();
+            sWaypointDetails[(long)lWaypoint] = lDetails;
         }
-        else
-        {
-            sStoredWaypointPhotos[(long)lId] = aPhotoPath;
-        }
-        OnWaypointUpdate2(StoreSelectionImpl(), lId, FindWaypoint(lId));
+        lDetails.mPhotoPath = aPhotoPath;
+        OnWaypointUpdate2(StoreSelectionImpl(), lId, lWaypoint);
     }
 
     /// <summary>

@@ -1,9 +1,9 @@
 // Stands in for the native user database's copies and point edits of whole stored items, beside
 // the stores of waypoints, routes and tracks (stubs/gdb/Module1.L.UserData.cs, Module1.F4.Routes.cs,
 // Module1.L.TrackStore.cs) that the user data editor's commands work on: a stored waypoint, route or
-// track copied as a new item (a new id, the same name, position or points, colour and notes) into a
-// library list, a route's points replaced (its tag's via points following), and a track's points
-// replaced. Each tells the program as the stores do (the inserts and updates).
+// track copied as a new item (a new id, the same name, position or points, details, colour and
+// notes) into a library list, a route's points replaced (its tag's via points following), and a
+// track's points replaced. Each tells the program as the stores do (the inserts and updates).
 
 using System.Collections.Generic;
 
@@ -25,8 +25,9 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a new waypoint of the same name, position and display mode as aId in the list and
-    /// tells the program (WaypointInsert); its id, or null when aId is not stored.
+    /// Stores a new waypoint of the same name, position, display mode and details (elevation, time,
+    /// symbol, description, photo, geocache) as aId in the list and tells the program
+    /// (WaypointInsert); its id, or null when aId is not stored.
     /// </summary>
     internal static gdb.WaypointId_t* CopyStoredWaypoint(gdb.WaypointId_t* aId, bc.ListTag_t aList)
     {
@@ -35,12 +36,18 @@ unsafe internal partial class Module1
         {
             return null;
         }
-        gdb.WaypointId_t* lId = StoreWaypointRecord(GetWaypointPosition2(lSource));
-        gdb.Waypoint_t* lWaypoint = FindWaypoint(lId);
-        AssignManagedString(GetWaypointNameField(lWaypoint), ToManagedString(GetWaypointNameField(lSource)));
-        *GetDisplayModePtr(lWaypoint) = *GetDisplayModePtr(lSource);
-        AddItemToList(aList.ListId, bc.WaypointTag_t.Waypoint(lId));
-        OnWaypointInsert2(StoreSelectionImpl(), lId, lWaypoint);
+        WaypointDetails_t lSourceDetails = GetWaypointDetails(lSource);
+        WaypointDetails_t lDetails = lSourceDetails == null ? null : new WaypointDetails_t
+        {
+            mElevation = lSourceDetails.mElevation, mTime = lSourceDetails.mTime, mSymbolName = lSourceDetails.mSymbolName,
+            mDescription = lSourceDetails.mDescription, mPhotoPath = lSourceDetails.mPhotoPath, mGeoCache = lSourceDetails.mGeoCache,
+        };
+        gdb.WaypointId_t* lId = StoreWaypointInList(aList.ListId, ToManagedString(GetWaypointNameField(lSource)), GetWaypointPosition2(lSource), lDetails);
+        if (lId != null)
+        {
+            *GetDisplayModePtr(FindWaypoint(lId)) = *GetDisplayModePtr(lSource);
+            OnWaypointUpdate2(StoreSelectionImpl(), lId, FindWaypoint(lId));
+        }
         return lId;
     }
 
@@ -55,7 +62,7 @@ unsafe internal partial class Module1
         {
             return null;
         }
-        gdb.TrackId_t* lId = StoreNewTrack(aList, ToManagedString((NativeStd.NativeString*)((byte*)lSource.mId + 4)), lSource.mPoints, StoredTrackCount(lSource));
+        gdb.TrackId_t* lId = StoreNewTrack(aList, lSource.mName, lSource.mPoints, StoredTrackCount(lSource));
         StoredTrack_t lCopy = FindStoredTrack(lId);
         *GetTrackColor(lCopy.mTrack) = *GetTrackColor(lSource.mTrack);
         AssignManagedString(GetTrackNotes(lCopy.mTrack), ToManagedString(GetTrackNotes(lSource.mTrack)));

@@ -1,0 +1,416 @@
+// Stands in for the geographic database engine's GPX reader and writer (the open GPS exchange
+// format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
+// waypoints, routes and tracks go into a library list through the user database stand-in's stores
+// (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
+// time, symbol name, description and geocache element kept beside the record, so that a geocache
+// is one with its cache data and logs; a route through StoreNewRoute, its
+// points the file's waypoints or waypoints of its own outside the lists; a track through
+// StoreNewTrack, its segments' points one after another with their times and elevations), and a
+// list's or folder's waypoints, routes and tracks are written to a GPX file. A GPX 1.0 file (as
+// geocache files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
+
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using NetTopologySuite.IO;
+
+unsafe internal partial class Module1
+{
+    /// <summary>
+    /// What a stored waypoint carries beside its native record (name, position, display mode):
+    /// its elevation in metres, its time, its symbol's name, its description, the photo file of a
+    /// geotagged photo waypoint and, for a geocache, the file's geocache element.
+    /// </summary>
+    internal sealed class WaypointDetails_t
+    {
+        public double? mElevation;
+        public DateTime? mTime;
+        public string mSymbolName;
+        public string mDescription;
+        public string mPhotoPath;
+        public System.Xml.Linq.XElement mGeoCache;
+    }
+
+    /// <summary>The details of each stored waypoint, keyed by the address of its record.</summary>
+    static readonly Dictionary<long, WaypointDetails_t> sWaypointDetails = new Dictionary<long, WaypointDetails_t>();
+
+    /// <summary>The details kept beside a stored waypoint record, or null.</summary>
+    internal static WaypointDetails_t GetWaypointDetails(gdb.Waypoint_t* aWaypoint)
+    {
+        WaypointDetails_t lDetails;
+        sWaypointDetails.TryGetValue((long)aWaypoint, out lDetails);
+        return lDetails;
+    }
+
+    /// <summary>
+    /// Stores a new waypoint named aName at the position in the library list aListId (and so in
+    /// 'all data'), with its details, as CreateWaypointAt stores one, and tells the program
+    /// (WaypointInsert); null when the library has no such list.
+    /// </summary>
+    internal static gdb.WaypointId_t* StoreWaypointInList(int aListId, string aName, geo.Position_t* aPosition, WaypointDetails_t aDetails)
+    {
+        if (sLibraryFolderDatabase == null || FindFolderStoreEntry(GetDatabase(sLibraryFolderDatabase), aListId, false) == null)
+        {
+            return null;
+        }
+        gdb.WaypointId_t* lId = StoreNamedWaypointRecord(aName, aPosition, aDetails);
+        AddItemToList(aListId, bc.WaypointTag_t.Waypoint(lId));
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointInsert(lId, FindWaypoint(lId));
+        return lId;
+    }
+
+    /// <summary>
+    /// Stores a new waypoint record named aName at the position, with its details, outside the
+    /// lists (a route's point); its id.
+    /// </summary>
+    internal static gdb.WaypointId_t* StoreNamedWaypointRecord(string aName, geo.Position_t* aPosition, WaypointDetails_t aDetails)
+    {
+        int lSerial = sStoredWaypoints.Count + 1;
+        gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), aName);
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), aName);
+        *(int*)((byte*)lId + 60) = lSerial;
+        gdb.Waypoint_t* lWaypoint = (gdb.Waypoint_t*)NewZeroedBlock((uint)sizeof(gdb.Waypoint_t));
+        AssignManagedString(InitEmptyNativeString(GetWaypointNameField(lWaypoint)), aName);
+        *GetWaypointPosition2(lWaypoint) = *aPosition;
+        sWaypointDetails[(long)lWaypoint] = aDetails ?? new WaypointDetails_t();
+        sStoredWaypoints.Add(new KeyValuePair<long, long>((long)lId, (long)lWaypoint));
+        return lId;
+    }
+
+    /// <summary>A position of degrees as the native position (semicircles, latitude first).</summary>
+    internal static geo.Position_t PositionFromDegrees(double aLatitude, double aLongitude)
+    {
+        geo.Position_t lPosition;
+        *(int*)&lPosition = unchecked((int)(long)Math.Round(aLatitude * SemicirclesPerDegree));
+        *((int*)&lPosition + 1) = unchecked((int)(long)Math.Round(aLongitude * SemicirclesPerDegree));
+        return lPosition;
+    }
+
+    /// <summary>
+    /// Reads the GPX file at aPath; null when it is no GPX file that can be read (not XML, not
+    /// GPX, or not there).
+    /// </summary>
+    internal static GpxFile ReadGpxFile(string aPath)
+    {
+        GpxReaderSettings lSettings = new GpxReaderSettings { IgnoreVersionAttribute = true, IgnoreUnexpectedChildrenOfTopLevelElement = true, IgnoreBadDateTime = true };
+        try
+        {
+            System.Xml.Linq.XDocument lDocument = System.Xml.Linq.XDocument.Load(aPath);
+            if (lDocument.Root != null && lDocument.Root.Name.Namespace == Gpx10)
+            {
+                UpgradeGpx10(lDocument.Root);
+            }
+            using (XmlReader lReader = lDocument.CreateReader())
+            {
+                return GpxFile.ReadFrom(lReader, lSettings);
+            }
+        }
+        catch (Exception lError) when (lError is XmlException || lError is System.IO.IOException || lError is UnauthorizedAccessException || lError is ArgumentException || lError is FormatException || lError is InvalidOperationException)
+        {
+            return null;
+        }
+    }
+
+    static readonly System.Xml.Linq.XNamespace Gpx10 = "http://www.topografix.com/GPX/1/0", Gpx11 = "http://www.topografix.com/GPX/1/1";
+
+    /// <summary>The children a GPX 1.1 point (wpt, rtept, trkpt) may have.</summary>
+    static readonly string[] Gpx11PointChildren = { "ele", "time", "magvar", "geoidheight", "name", "cmt", "desc", "src", "link", "sym", "type", "fix", "sat", "hdop", "vdop", "pdop", "ageofdgpsdata", "dgpsid", "extensions" };
+
+    /// <summary>
+    /// Makes a GPX 1.0 document (as geocache files are written) one of GPX 1.1 in place: its
+    /// elements in the 1.1 namespace, and the elements of other schemas that 1.0 puts straight
+    /// into a point (a geocache's data) in the point's extensions; 1.0's point elements that 1.1
+    /// has not (url, course, speed) are left out.
+    /// </summary>
+    static void UpgradeGpx10(System.Xml.Linq.XElement aRoot)
+    {
+        foreach (System.Xml.Linq.XElement lElement in new List<System.Xml.Linq.XElement>(aRoot.DescendantsAndSelf()))
+        {
+            if (lElement.Name.Namespace == Gpx10)
+            {
+                lElement.Name = Gpx11 + lElement.Name.LocalName;
+            }
+        }
+        foreach (System.Xml.Linq.XElement lPoint in new List<System.Xml.Linq.XElement>(aRoot.Descendants()))
+        {
+            string lName = lPoint.Name.LocalName;
+            if (lPoint.Name.Namespace != Gpx11 || (lName != "wpt" && lName != "rtept" && lName != "trkpt"))
+            {
+                continue;
+            }
+            System.Xml.Linq.XElement lExtensions = new System.Xml.Linq.XElement(Gpx11 + "extensions");
+            foreach (System.Xml.Linq.XElement lChild in new List<System.Xml.Linq.XElement>(lPoint.Elements()))
+            {
+                if (lChild.Name.Namespace != Gpx11)
+                {
+                    lChild.Remove();
+                    lExtensions.Add(lChild);
+                }
+                else if (Array.IndexOf(Gpx11PointChildren, lChild.Name.LocalName) < 0)
+                {
+                    lChild.Remove();
+                }
+            }
+            if (lExtensions.HasElements)
+            {
+                lPoint.Add(lExtensions);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stores what a GPX file holds into the library list aListId: each waypoint with its name,
+    /// position, elevation, time, symbol and description (a waypoint with geocache data in its
+    /// extensions becomes a geocache), each route and each track. Run on the program's window
+    /// thread.
+    /// </summary>
+    internal static void StoreGpxFile(GpxFile aFile, int aListId)
+    {
+        List<GpxWaypoint> lStored = new List<GpxWaypoint>();
+        List<long> lStoredIds = new List<long>();
+        foreach (GpxWaypoint lWaypoint in aFile.Waypoints)
+        {
+            lStored.Add(lWaypoint);
+            lStoredIds.Add((long)StoreGpxWaypoint(aListId, lWaypoint, true));
+        }
+        foreach (GpxRoute lRoute in aFile.Routes)
+        {
+            StoreGpxRoute(aListId, lRoute, lStored, lStoredIds);
+        }
+        foreach (GpxTrack lTrack in aFile.Tracks)
+        {
+            StoreGpxTrack(aListId, lTrack);
+        }
+    }
+
+    /// <summary>
+    /// Stores a GPX track in the list through the track store (Module1.L.TrackStore.cs), named as
+    /// in the file: the points of all its segments, each with its position, and its time and
+    /// elevation where the file gives them.
+    /// </summary>
+    static void StoreGpxTrack(int aListId, GpxTrack aTrack)
+    {
+        bc.ListTag_t lList = FindListDisplayGroup(sLibraryFolderDatabase, &aListId) as bc.ListTag_t;
+        List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+        foreach (GpxTrackSegment lSegment in aTrack.Segments)
+        {
+            lPoints.AddRange(lSegment.Waypoints);
+        }
+        if (lList == null)
+        {
+            return;
+        }
+        int lSize = sizeof(gdb.Trackpoint_t);
+        byte* lBlock = (byte*)NewZeroedBlock((uint)(lSize * (lPoints.Count == 0 ? 1 : lPoints.Count)));
+        for (int i = 0; i < lPoints.Count; i++)
+        {
+            byte* lPoint = lBlock + i * lSize;
+            *(geo.Position_t*)lPoint = PositionFromDegrees(lPoints[i].Latitude.Value, lPoints[i].Longitude.Value);
+            if (lPoints[i].TimestampUtc.HasValue)
+            {
+                *(uint*)(lPoint + TrackpointTimeOffset) = (uint)(lPoints[i].TimestampUtc.Value - TrackpointTimeBase).TotalSeconds;
+                lPoint[TrackpointTimeKnownOffset] = 1;
+            }
+            if (lPoints[i].ElevationInMeters.HasValue)
+            {
+                *(double*)(lPoint + TrackpointElevationOffset) = lPoints[i].ElevationInMeters.Value;
+                lPoint[TrackpointElevationKnownOffset] = 1;
+            }
+        }
+        StoreNewTrack(lList, aTrack.Name, (gdb.Trackpoint_t*)lBlock, (uint)lPoints.Count);
+        @delete(lBlock);
+    }
+
+    /// <summary>A stored track's points as GPX track points.</summary>
+    static List<GpxWaypoint> ToGpxTrackPoints(gdb.TrackId_t* aId)
+    {
+        List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+        StoredTrack_t lStored = FindStoredTrack(aId);
+        for (uint i = 0; lStored != null && i < StoredTrackCount(lStored); i++)
+        {
+            byte* lPoint = (byte*)lStored.mPoints + i * sizeof(gdb.Trackpoint_t);
+            GpxWaypoint lGpx = new GpxWaypoint(new GpxLongitude(*((int*)lPoint + 1) / SemicirclesPerDegree), new GpxLatitude(*(int*)lPoint / SemicirclesPerDegree));
+            if (lPoint[TrackpointTimeKnownOffset] != 0)
+            {
+                lGpx = lGpx.WithTimestampUtc(TrackpointTimeBase.AddSeconds(*(uint*)(lPoint + TrackpointTimeOffset)));
+            }
+            if (lPoint[TrackpointElevationKnownOffset] != 0)
+            {
+                lGpx = lGpx.WithElevationInMeters(*(double*)(lPoint + TrackpointElevationOffset));
+            }
+            lPoints.Add(lGpx);
+        }
+        return lPoints;
+    }
+
+    static gdb.WaypointId_t* StoreGpxWaypoint(int aListId, GpxWaypoint aWaypoint, bool aInList)
+    {
+        geo.Position_t lPosition = PositionFromDegrees(aWaypoint.Latitude.Value, aWaypoint.Longitude.Value);
+        WaypointDetails_t lDetails = new WaypointDetails_t
+        {
+            mElevation = aWaypoint.ElevationInMeters,
+            mTime = aWaypoint.TimestampUtc,
+            mSymbolName = aWaypoint.SymbolText,
+            mDescription = aWaypoint.Description ?? aWaypoint.Comment,
+            mGeoCache = FindGeoCacheElement(aWaypoint.Extensions),
+        };
+        string lName = aWaypoint.Name ?? string.Empty;
+        return aInList ? StoreWaypointInList(aListId, lName, &lPosition, lDetails) : StoreNamedWaypointRecord(lName, &lPosition, lDetails);
+    }
+
+    /// <summary>
+    /// Stores a GPX route in the list through the route store (Module1.F4.Routes.cs), named as
+    /// in the file: a route point that is one of the file's waypoints (the same name and
+    /// position) is that waypoint, any other is a waypoint of the route alone, outside the lists.
+    /// </summary>
+    static void StoreGpxRoute(int aListId, GpxRoute aRoute, List<GpxWaypoint> aStored, List<long> aStoredIds)
+    {
+        List<long> lPoints = new List<long>();
+        foreach (GpxWaypoint lPoint in aRoute.Waypoints)
+        {
+            int lIndex = aStored.FindIndex(w => w.Name == lPoint.Name && w.Latitude.Value == lPoint.Latitude.Value && w.Longitude.Value == lPoint.Longitude.Value);
+            lPoints.Add(lIndex >= 0 ? aStoredIds[lIndex] : (long)StoreGpxWaypoint(aListId, lPoint, false));
+        }
+        gdb.RouteId_t* lId = StoreNewRoute(FindListDisplayGroup(sLibraryFolderDatabase, &aListId), lPoints);
+        if (lId == null)
+        {
+            return;
+        }
+        bc.RouteTag_t lTag = bc.RouteTag_t.Route(lId);
+        if (!string.IsNullOrEmpty(aRoute.Name))
+        {
+            lTag.Name = aRoute.Name;
+        }
+        if (!string.IsNullOrEmpty(aRoute.Description ?? aRoute.Comment))
+        {
+            lTag.Notes = aRoute.Description ?? aRoute.Comment;
+        }
+    }
+
+    /// <summary>
+    /// The geocache element (a "cache" element of any namespace) among a GPX waypoint's
+    /// extensions, as the package's default reader keeps them; null when there is none.
+    /// </summary>
+    static System.Xml.Linq.XElement FindGeoCacheElement(object aExtensions)
+    {
+        if (aExtensions is IEnumerable<System.Xml.Linq.XElement> lElements)
+        {
+            foreach (System.Xml.Linq.XElement lElement in lElements)
+            {
+                foreach (System.Xml.Linq.XElement lCache in lElement.DescendantsAndSelf())
+                {
+                    if (lCache.Name.LocalName == "cache")
+                    {
+                        return lCache;
+                    }
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Runs aAction on the thread of the program's main window (the import reads files on a
+    /// worker, while what it stores is told to the windows).
+    /// </summary>
+    internal static void RunOnWindowThread(Action aAction)
+    {
+        System.Windows.Forms.Form lWindow = GetMainForm();
+        if (lWindow != null && lWindow.IsHandleCreated && lWindow.InvokeRequired)
+        {
+            lWindow.Invoke(aAction);
+        }
+        else
+        {
+            aAction();
+        }
+    }
+
+    /// <summary>
+    /// The items of a library list, or of every list in a library folder; empty for another
+    /// group.
+    /// </summary>
+    internal static List<bc.NamedIntf_t> GroupItems(bc.DisplayGroup_t aGroup)
+    {
+        if (sLibraryFolderDatabase != null && aGroup is bc.ListTag_t lList)
+        {
+            return FolderItemsOf(GetDatabase(sLibraryFolderDatabase), lList.ListId, false);
+        }
+        if (sLibraryFolderDatabase != null && aGroup is bc.ListFolderTag_t lFolder)
+        {
+            return FolderItemsOf(GetDatabase(sLibraryFolderDatabase), lFolder.ListFolderId, true);
+        }
+        return new List<bc.NamedIntf_t>();
+    }
+
+    /// <summary>
+    /// Writes the items (tags of stored waypoints, routes and tracks) as a GPX file at aPath: each
+    /// waypoint with its name, position, elevation, time, symbol and description, each route with
+    /// its name, notes and points, each track with its name and points (one segment). Items of
+    /// other kinds, or with nothing stored, are left out.
+    /// </summary>
+    internal static void WriteGpxFile(string aPath, IEnumerable<bc.NamedIntf_t> aItems)
+    {
+        List<GpxWaypoint> lWaypoints = new List<GpxWaypoint>();
+        List<GpxRoute> lRoutes = new List<GpxRoute>();
+        List<GpxTrack> lTracks = new List<GpxTrack>();
+        foreach (bc.NamedIntf_t lItem in aItems)
+        {
+            if (lItem is bc.WaypointTag_t lTag)
+            {
+                gdb.Waypoint_t* lWaypoint = FindWaypoint(lTag.Id);
+                if (lWaypoint != null)
+                {
+                    lWaypoints.Add(ToGpxWaypoint(lWaypoint));
+                }
+            }
+            else if (lItem is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null)
+            {
+                List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
+                foreach (long lPoint in GetStoredRoutePoints(lRoute.Id))
+                {
+                    gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)lPoint);
+                    if (lWaypoint != null)
+                    {
+                        lPoints.Add(ToGpxWaypoint(lWaypoint));
+                    }
+                }
+                lRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
+                    .WithDescription(string.IsNullOrEmpty(lRoute.Notes) ? null : lRoute.Notes)
+                    .WithWaypoints(lPoints));
+            }
+            else if (lItem is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null)
+            {
+                lTracks.Add(new GpxTrack().WithName(lTrack.Name)
+                    .WithSegments(System.Collections.Immutable.ImmutableArray.Create(new GpxTrackSegment(new ImmutableGpxWaypointTable(ToGpxTrackPoints(lTrack.Id)), null))));
+            }
+        }
+        XmlWriterSettings lXmlSettings = new XmlWriterSettings { Indent = true };
+        using (XmlWriter lWriter = XmlWriter.Create(aPath, lXmlSettings))
+        {
+            GpxWriter.Write(lWriter, new GpxWriterSettings(), new GpxMetadata("HomePort"), lWaypoints, lRoutes, lTracks, null);
+        }
+    }
+
+    /// <summary>Writes the items of a library list or folder as a GPX file at aPath.</summary>
+    internal static void WriteGpxFile(string aPath, bc.DisplayGroup_t aGroup)
+    {
+        WriteGpxFile(aPath, GroupItems(aGroup));
+    }
+
+    /// <summary>A stored waypoint as a GPX waypoint.</summary>
+    internal static GpxWaypoint ToGpxWaypoint(gdb.Waypoint_t* aWaypoint)
+    {
+        geo.Position_t* lPosition = GetWaypointPosition2(aWaypoint);
+        double lLatitude = *(int*)lPosition / SemicirclesPerDegree;
+        double lLongitude = *((int*)lPosition + 1) / SemicirclesPerDegree;
+        WaypointDetails_t lDetails = GetWaypointDetails(aWaypoint) ?? new WaypointDetails_t();
+        GpxWaypoint lGpx = new GpxWaypoint(new GpxLongitude(lLongitude), new GpxLatitude(lLatitude), lDetails.mElevation);
+        return lGpx.WithName(ToManagedString(GetWaypointNameField(aWaypoint)))
+            .WithTimestampUtc(lDetails.mTime)
+            .WithSymbolText(lDetails.mSymbolName)
+            .WithDescription(lDetails.mDescription)
+            .WithExtensions(lDetails.mGeoCache == null ? null : new[] { lDetails.mGeoCache });
+    }
+}
