@@ -97,6 +97,9 @@ namespace bc
          // unregister from track changes
          Module1.GetActiveDataInstance().Events().ActiveTrackSubSelectionChanged -= HandleActiveTrackSubSelectionChanged;
          Module1.GetActiveDataInstance().Events().ActiveTrackUpdated -= HandleActiveTrackUpdated;
+
+         // the rows of a track no longer followed (it may be deleted next) are asked for no more
+         VirtualListSize = 0;
       }
 
       /// <summary>

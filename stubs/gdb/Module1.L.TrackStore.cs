@@ -128,6 +128,15 @@ unsafe internal partial class Module1
     static void NotifyTrackUpdate(StoredTrack_t aStored)
     {
         OnTrackUpdate2(StoreSelectionImpl(), aStored.mId, aStored.mTrack);
+        NotifyActiveTrackUpdate(aStored);
+    }
+
+    /// <summary>
+    /// The active track's screens read it again when aStored is the active track (an erased one
+    /// reads as no track).
+    /// </summary>
+    static void NotifyActiveTrackUpdate(StoredTrack_t aStored)
+    {
         gdb.TrackId_t* lActive = GetActiveDataInstance().ActiveTrackId();
         if (lActive != null && UserDataIdEquals(lActive, aStored.mId, sizeof(gdb.TrackId_t)))
         {
@@ -169,6 +178,7 @@ unsafe internal partial class Module1
         RemoveItemFromList(AllDataListId, bc.TrackTag_t.Track(lStored.mId));
         sStoredTracks.Remove(lStored);
         OnTrackErase2(StoreSelectionImpl(), lStored.mId);
+        NotifyActiveTrackUpdate(lStored);
         return true;
     }
 
