@@ -137,7 +137,7 @@ namespace bc
         public bool RemoveEnabled() { return HasSelection && Group != null && Group.CanRemoveData; }
         public bool CopyEnabled() { return HasSelection && Group != null && Group.CanCopy; }
         public bool CutEnabled() { return HasSelection && Group != null && Group.CanCut; }
-        public bool PasteEnabled() { return CanCreateData() && Module1.UserDataEditor_ClipboardHasData(); }
+        public bool PasteEnabled() { return (CanCreateData() || (Group != null && Group.CanCreateChild)) && Module1.UserDataEditor_ClipboardHasData(); }
         public bool DuplicateEnabled() { return HasSelection && CanCreateData(); }
         public bool PropertiesEnabled() { return HasSelection; }
         public bool ShowOnMapEnabled() { return HasSelection; }
@@ -255,11 +255,11 @@ namespace bc
 
         #region Commands between groups
 
-        /// <summary>Moves aSource under aTarget.</summary>
+        /// <summary>Moves aSource under aTarget, a library list or folder through the folder database.</summary>
         public void MoveGroup(DisplayGroup_t aSource, DisplayGroup_t aTarget)
         {
             string message = null;
-            if (CanMoveGroup(aSource, aTarget, ref message))
+            if (CanMoveGroup(aSource, aTarget, ref message) && !Module1.MoveLibraryGroup(aSource, aTarget))
                 aSource.SetParent(aTarget);
         }
 

@@ -2,14 +2,17 @@
 // bc.UserDataEditor_t on the user database (waypoints, routes, tracks, overlays and photos) and
 // records them for Undo. This file holds the queries, the folder commands (cut, copy, paste,
 // duplicate and remove of a list or folder, which work on the library's display groups that the
-// program keeps itself) and the sends to a group; the other command families stand beside it in
+// program keeps itself) and the sends to a group (a list or the selected data put into a library
+// list, as the folder store keeps them); the other command families stand beside it in
 // Module1.L.UserDataEditor.*.cs. The queries answer "none": no download is running and no photo is
-// stored. The database stand-in stores nothing to send to a group.
+// stored.
+
+using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
     // The list or folder that Cut/Copy Folder put on the editor's clipboard, and whether it was cut
-    // (a paste then moves it) or copied (a paste makes a new child of the same name).
+    // (a paste then moves it) or copied (a paste makes a copy of it with its items).
     static bc.DisplayGroup_t sUserDataEditorClipboardGroup;
     static bool sUserDataEditorClipboardGroupIsCut;
 
@@ -59,25 +62,40 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Pastes the list or folder on the clipboard into the selected group: a cut one moves there
-    /// (and leaves the clipboard), a copied one gets a new child of its name there.
+    /// Pastes the list or folder on the clipboard into the selected group: into a folder or the
+    /// 'all data' list a cut one moves (through the folder store) and a copied one gets a new list
+    /// of its name holding its items; into a list its items go (a cut one's leave it). A cut one
+    /// leaves the clipboard.
     /// </summary>
     internal static void UserDataEditor_Paste()
     {
         bc.DisplayGroup_t lSource = sUserDataEditorClipboardGroup;
         bc.DisplayGroup_t lTarget = UserDataEditorSelectedGroup();
-        if (lSource == null || lTarget == null || lSource == lTarget || !lTarget.CanCreateChild || lTarget.DescendsFrom(lSource))
+        if (lSource == null || lTarget == null || lSource == lTarget || lTarget.DescendsFrom(lSource))
         {
             return;
         }
+        if (!lTarget.CanCreateChild)
+        {
+            if (lTarget is bc.ListTag_t lTargetList && lTargetList.CanImportData)
+            {
+                SendItemsToList(GroupItems(lSource), lTargetList, sUserDataEditorClipboardGroupIsCut ? lSource as bc.ListTag_t : null);
+            }
+        }
+        else if (sUserDataEditorClipboardGroupIsCut)
+        {
+            if (!MoveLibraryGroup(lSource, lTarget))
+            {
+                lSource.SetParent(lTarget);
+            }
+        }
+        else if (lTarget.CreateChild(lSource.Name) is bc.ListTag_t lCopy)
+        {
+            SendItemsToList(GroupItems(lSource), lCopy, null);
+        }
         if (sUserDataEditorClipboardGroupIsCut)
         {
-            lSource.SetParent(lTarget);
             sUserDataEditorClipboardGroup = null;
-        }
-        else
-        {
-            lTarget.CreateChild(lSource);
         }
     }
 
@@ -118,11 +136,58 @@ unsafe internal partial class Module1
 
     // ---- sending to a group ----
 
+    /// <summary>
+    /// Puts the items of aSource (a library list, or every list of a folder) into the library
+    /// list aTarget.
+    /// </summary>
     internal static void UserDataEditor_SendGroup(bc.DisplayGroup_t aSource, bc.DisplayGroup_t aTarget)
     {
+        if (aTarget is bc.ListTag_t lTarget)
+        {
+            SendItemsToList(GroupItems(aSource), lTarget, null);
+        }
     }
 
+    /// <summary>
+    /// Puts the selected waypoints, routes and tracks into the library list aTarget.
+    /// </summary>
     internal static void UserDataEditor_SendSelectionToGroup(bc.DisplayGroup_t aTarget)
     {
+        if (aTarget is bc.ListTag_t lTarget)
+        {
+            SendItemsToList(SelectedStoredData(), lTarget, null);
+        }
+    }
+
+    /// <summary>
+    /// Puts the items into the library list aTarget and, when aFrom is a list, takes them out of
+    /// it (a move); each item changed lists, so the program is told of each (an update) and its
+    /// views read the lists again.
+    /// </summary>
+    internal static void SendItemsToList(IEnumerable<bc.NamedIntf_t> aItems, bc.ListTag_t aTarget, bc.ListTag_t aFrom)
+    {
+        foreach (bc.NamedIntf_t lItem in new List<bc.NamedIntf_t>(aItems))
+        {
+            if (!AddItemToList(aTarget.ListId, lItem))
+            {
+                continue;
+            }
+            if (aFrom != null && aFrom != aTarget && aFrom.ListId != AllDataListId)
+            {
+                RemoveItemFromList(aFrom.ListId, lItem);
+            }
+            if (lItem is bc.WaypointTag_t lWaypoint)
+            {
+                OnWaypointUpdate2(StoreSelectionImpl(), lWaypoint.Id, FindWaypoint(lWaypoint.Id));
+            }
+            else if (lItem is bc.RouteTag_t lRoute)
+            {
+                OnRouteUpdate2(StoreSelectionImpl(), lRoute.Id, FindRoute(lRoute.Id));
+            }
+            else if (lItem is bc.TrackTag_t lTrack)
+            {
+                OnTrackUpdate2(StoreSelectionImpl(), lTrack.Id, FindTrack(lTrack.Id));
+            }
+        }
     }
 }
