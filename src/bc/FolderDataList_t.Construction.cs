@@ -32,6 +32,7 @@ namespace bc
       DoubleBuffered = true;
       SmallImageList = mCache.FolderDataListImageList.ImageList;
       RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(HandleRetrieveVirtualItem);
+      ItemDrag += new ItemDragEventHandler(HandleItemDrag);
       mCache.BeforeDisplayCacheChange += new DisplayCacheChangedHandler(HandleBeforeDisplayCacheChange);
       mCache.DisplayCacheChanged += new DisplayCacheChangedHandler(HandleDisplayCacheChanged);
       mCache.DisplayFilterChanged += new DisplayFilterChangedHandler(HandleDisplayFilterChanged);
