@@ -129,7 +129,7 @@ namespace bc
         TabSeparatedText += "\r\n";
         }
 
-      TabSeparatedText += Items[NextIndex].Text;
+      TabSeparatedText += ((NamedIntf_t)Items[NextIndex].Tag).Name;
       }
 
     return TabSeparatedText;
