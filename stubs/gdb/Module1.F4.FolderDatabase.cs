@@ -1,8 +1,9 @@
 // Stands in for the geographic database engine's user files: the folder database of lists and
 // folders (an SQLite user file), its repair and restore, the database built from the selection
 // for export, the export itself, the shared data store, and the find engine's searches. The
-// stand-in keeps no files: the folder database keeps its lists and folders in memory (see
-// Module1.FolderStore.cs), nothing needs repair, no selection database is built, no search runs,
+// folder database keeps its lists and folders in memory (see Module1.FolderStore.cs) and in the
+// library files of the program's data folder (Module1.LibraryFile.cs), read when it opens and when
+// a backup is restored; nothing needs repair, no selection database is built, no search runs,
 // and the events objects are the program's own. The export writes the selected list's or
 // folder's items as a GPX file (Module1.GpxFiles.cs).
 
@@ -11,8 +12,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// Opens the folder database: its database (at +4), its list and folder events (at +72 and
     /// +76), the library group its folders are found under (at +80) and the 'all data' list (id
-    /// -1, at +84) that holds the top-level lists and folders. The stand-in has no file to read,
-    /// so the library starts with no list or folder of the user's.
+    /// -1, at +84) that holds the top-level lists and folders; then the library kept in the data
+    /// folder is read, and kept from here on as it changes.
     /// </summary>
     internal static void InitializeFolderDatabase(bc.FolderDatabaseImpl_t* aDatabase)
     {
@@ -29,13 +30,22 @@ unsafe internal partial class Module1
         AllocDisplayGroupHandle((DisplayGroupHandle*)((byte*)aDatabase + 84), lAllData);
         lAllData.SetParent(lLibrary);
         GetDisplayGroupManager().AddDisplayGroup(lAllData, false);
+        ReadLibrary();
+        WatchLibraryChanges();
     }
 
     /// <summary>
-    /// Restores the folder database from its backup; the stand-in keeps no file to restore.
+    /// Restores the folder database from its backup, whose files are back in the data folder:
+    /// the library's lists, folders and items give way to those the library files hold. Run on
+    /// the program's window thread (the restore runs on a worker).
     /// </summary>
     internal static void RestoreFolderDatabase(bc.FolderDatabase_t aDatabase)
     {
+        RunOnWindowThread(() =>
+        {
+            ClearLibrary();
+            ReadLibrary();
+        });
     }
 
     /// <summary>

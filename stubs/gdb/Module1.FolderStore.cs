@@ -5,7 +5,8 @@
 // strings at +8 and +36) that the program reads through pointers, and the items (the program's
 // waypoint, route, track and overlay tags) each list holds. Adding, renaming, moving and deleting
 // a list or folder tells the program through the folder database's list and folder events, as
-// the engine's table changes do. The 'all data' list (id -1) holds every item of the library.
+// the engine's table changes do, and has the library files written (Module1.LibraryFile.cs). The
+// 'all data' list (id -1) holds every item of the library.
 
 using System.Collections.Generic;
 
@@ -76,6 +77,7 @@ unsafe internal partial class Module1
         InitEmptyNativeString(lName);
         AssignManagedString(lName, aName);
         (aIsFolder ? lStore.mFolders : lStore.mLists)[aId] = lEntry;
+        MarkLibraryChanged();
         return lEntry;
     }
 
@@ -173,6 +175,7 @@ unsafe internal partial class Module1
             return;
         }
         AssignManagedString(GetNameString(ItemName(lEntry.mItem)), aName);
+        MarkLibraryChanged();
         if (aIsFolder)
         {
             RaiseFolderRenamed(aDatabase, &aId);
@@ -223,6 +226,7 @@ unsafe internal partial class Module1
             GetListEventsSource((Interop.ListEventsHandle*)((byte*)aDatabase + 72)).OnListDeleted(aId);
         }
         FreeFolderStoreEntry(lEntry);
+        MarkLibraryChanged();
     }
 
     /// <summary>
@@ -246,6 +250,7 @@ unsafe internal partial class Module1
             }
         }
         lEntry.mParentId = aParentId;
+        MarkLibraryChanged();
         if (aIsFolder)
         {
             GetListFolderEventsSource((Interop.ListFolderEventsHandle*)((byte*)aDatabase + 76)).OnListFolderMoved(aId, aParentId);
@@ -427,6 +432,7 @@ unsafe internal partial class Module1
         if (!lItems.Contains(aItem))
         {
             lItems.Add(aItem);
+            MarkLibraryChanged();
         }
     }
 
@@ -466,9 +472,9 @@ unsafe internal partial class Module1
         FolderStore_t lStore = GetFolderStore(GetDatabase(sLibraryFolderDatabase));
         foreach (KeyValuePair<int, List<bc.NamedIntf_t>> lList in lStore.mListItems)
         {
-            if (lList.Key == aListId || aListId == AllDataListId)
+            if ((lList.Key == aListId || aListId == AllDataListId) && lList.Value.Remove(aUserDataTag as bc.NamedIntf_t))
             {
-                lList.Value.Remove(aUserDataTag as bc.NamedIntf_t);
+                MarkLibraryChanged();
             }
         }
     }
