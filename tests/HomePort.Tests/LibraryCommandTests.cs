@@ -135,8 +135,15 @@ namespace HomePort.Tests
         }
 
         [Fact]
-        public void TheLibraryIsWrittenOnceIdleAndABackupRestoresADeletedList()
+        public void TheLibraryIsWrittenOnceIdleAndABackupRestoresADeletedListWithItsWaypointsRouteAndTrack()
         {
+            string gpx = Path.Combine(Path.GetTempPath(), "hp-walk-" + Guid.NewGuid().ToString("N") + ".gpx");
+            File.WriteAllText(gpx, @"<?xml version=""1.0""?>
+<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1"">
+  <rte><name>Walk</name><rtept lat=""47.5"" lon=""-122.25""><name>A</name></rtept><rtept lat=""47.6"" lon=""-122.4""><name>B</name></rtept></rte>
+  <trk><name>Morning</name><trkseg><trkpt lat=""47.6"" lon=""-122.3""></trkpt><trkpt lat=""47.61"" lon=""-122.34""></trkpt></trkseg></trk>
+</gpx>");
+            Assert.True(Module1.ImportUserDataFile(gpx, camp));
             Application.DoEvents();
             Application.RaiseIdle(EventArgs.Empty);
             Assert.Contains("Camp", File.ReadAllText(Module1.LibraryXmlPath));
@@ -152,11 +159,12 @@ namespace HomePort.Tests
                 new bc.BackupRestore_t().Restore(worker, new DoWorkEventArgs(backup));
                 var folders = Module1.GetFolderDatabase().AllData.Children.OfType<bc.ListFolderTag_t>();
                 var restored = folders.SelectMany(f => f.Children).OfType<bc.ListTag_t>().Single(l => l.Name == "Camp");
-                Assert.Equal(CampRows, Rows(restored));
+                Assert.Equal(new[] { "Fire", "Lake", "Morning", "Tent", "Walk" }, Rows(restored));
             }
             finally
             {
                 File.Delete(backup);
+                File.Delete(gpx);
             }
         }
     }
