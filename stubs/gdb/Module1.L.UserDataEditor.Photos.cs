@@ -3,7 +3,8 @@
 // the geotag wizard with the selected tracks and photo waypoints, and gives each photo the tracks'
 // position at its time (a photo waypoint moves there, a photo of the chosen folder becomes a new
 // photo waypoint in the selected list when the wizard says to import it); Share Selected Photos
-// opens the photo share wizard on the selected photo waypoints, whose service answers for itself;
+// opens the photo share wizard on the selected photo waypoints, whose service refuses the login
+// (stubs/photoshare);
 // Convert To Geocache opens the OpenCaching wizard on the selected waypoint, whose publishing the
 // service stand-in refuses (stubs/web/Module1.F4.OpenCaching.cs); Create Geotagged Photo From
 // Active Waypoint links a JPEG file the user picks to the active waypoint (it becomes a photo

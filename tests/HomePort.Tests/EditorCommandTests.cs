@@ -232,5 +232,27 @@ namespace HomePort.Tests
             Assert.Equal(new[] { 44.05, 44.15 }, photos.Select(p => System.Math.Round(*(int*)Module1.GetWaypointPosition2(Module1.FindWaypoint(p.Id)) * 180.0 / 2147483648.0, 6)));
             System.IO.Directory.Delete(folder, true);
         }
+    
+
+        [Fact]
+        public void ShareSelectedPhotosOpensThePhotoShareWizardOnTheSelectedPhotoWaypoint()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            var photo = bc.WaypointTag_t.Waypoint(Module1.StorePhotoWaypoint(AllData.ListId, At(43.0, -120.0), "/tmp/photo.jpg"));
+            Select(photo);
+            bool opened = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var dialog = Application.OpenForms.OfType<bc.PhotoShareDialog_t>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                opened = true;
+                dialog.Close();
+            };
+            timer.Start();
+            Editor.ShareSelectedPhotos();
+            Assert.True(opened);
+        }
     }
 }
