@@ -19,6 +19,7 @@ namespace bc
         {
             mRouteTag = aRouteTag;
             mWaypoints = new BindingList<RoutePlanningWaypoint_t>();
+            FillWaypoints();
         }
 
         public RouteTag_t RouteTag
@@ -195,6 +196,40 @@ namespace bc
         private void Save()
         {
             mRouteTag.SaveAsAutoRoute();
+            FillWaypoints();
+        }
+
+        /// <summary>
+        /// One stop a via point of the route, in order, each with the distance run from the start
+        /// to it (the great-circle legs between the stops' positions; the route calculation that
+        /// would follow roads or trails is not here).
+        /// </summary>
+        private unsafe void FillWaypoints()
+        {
+            foreach ( RoutePlanningWaypoint_t lOld in mWaypoints )
+            {
+                lOld.Dispose();
+            }
+            mWaypoints.RaiseListChangedEvents = false;
+            mWaypoints.Clear();
+            List<RouteWaypointTag_t> lViaPoints = mRouteTag.ViaPoints;
+            double lTotalDistance = 0.0;
+            geo.Position_t lPrevious;
+            geo.Position_t lPosition;
+            for ( int i = 0; i < lViaPoints.Count; i++ )
+            {
+                RoutePlanningWaypoint_t lStop = new RoutePlanningWaypoint_t( i, lViaPoints[ i ], i == 0, i == lViaPoints.Count - 1 );
+                lStop.get_Position( &lPosition );
+                if ( i > 0 )
+                {
+                    lTotalDistance += Module1.PositionDistanceMeters( &lPrevious, &lPosition );
+                }
+                lStop.TotalDistance = lTotalDistance;
+                lPrevious = lPosition;
+                mWaypoints.Add( lStop );
+            }
+            mWaypoints.RaiseListChangedEvents = true;
+            mWaypoints.ResetBindings();
         }
 
         private readonly RouteTag_t mRouteTag;

@@ -34,6 +34,36 @@ namespace bc
         private bool mFuelWarning;
         private bool mTimeWarning;
 
+        /// <summary>
+        /// The stop at aIndex of a plan, for the route's via point aRouteWaypointTag. Its arrival
+        /// and departure times are copies of the via point's (entered, else calculated) times; a
+        /// time the via point does not hold stays unknown (an empty handle). The leg vector and the
+        /// time spans are the route calculation's and stay empty.
+        /// </summary>
+        public unsafe RoutePlanningWaypoint_t(int aIndex, RouteWaypointTag_t aRouteWaypointTag, bool aIsFirstPoint, bool aIsLastPoint)
+        {
+            mIndex = aIndex;
+            mRouteWaypointTag = aRouteWaypointTag;
+            mIsFirstPoint = aIsFirstPoint;
+            mIsLastPoint = aIsLastPoint;
+            mVectorToNextPoint = new Vector();
+            mArrivalTime = new NativeCalculatedTimeHandle(CopyTime(aRouteWaypointTag.ArrivalTimeForDisplay));
+            mDepartureTime = new NativeCalculatedTimeHandle(CopyTime(aRouteWaypointTag.DepartureTimeForDisplay));
+            mTotalTimeTaken = new CumulativeTimeTracker();
+            mTimeToNextPoint = new CumulativeTimeTracker();
+        }
+
+        private static unsafe Globals.Time_t* CopyTime(Globals.Time_t* aTime)
+        {
+            if (aTime == null)
+            {
+                return null;
+            }
+            Globals.Time_t* lCopy = (Globals.Time_t*)Module1.@new((uint)sizeof(Globals.Time_t));
+            *lCopy = *aTime;
+            return lCopy;
+        }
+
         public int Index
         {
             get { return mIndex; }
@@ -173,7 +203,8 @@ namespace bc
             get
             {
                 string a;
-                if (mIsFirstPoint)
+                // An unknown time (an empty handle) shows blank too.
+                if (mIsFirstPoint || NativeCalculatedTimeHandle.op_PointerDereference(mArrivalTime) == null)
                 {
                     a = string.Empty;
                 }
@@ -192,7 +223,7 @@ namespace bc
             get
             {
                 string a;
-                if (mIsLastPoint)
+                if (mIsLastPoint || NativeCalculatedTimeHandle.op_PointerDereference(mDepartureTime) == null)
                 {
                     a = string.Empty;
                 }

@@ -1,9 +1,11 @@
 // Stands in for the geographic database engine's route storage as the route tags read and write
 // it: the database stand-in keeps in memory the routes made from a drawn line, between two
 // waypoints or from via points, each a native route record (gdb.Route_t: its colour at +72, its
-// notes at +76, its links at +48, its profile id at +152) under an id of its own name (the name
-// strings at +4 and +32, a serial number at +60), with its name and its points (each a waypoint:
-// a drawn position becomes a waypoint of the route, kept outside the lists). It finds a stored
+// notes at +76, its links at +48, its profile id at +152, its points a native list at +0 whose
+// head node is at +20: a node each point, its gdb.RouteWaypoint_t at +8 holding the waypoint's id
+// at +4) under an id of its own name (the name strings at +4 and +32, a serial number at +60), with
+// its name and its points (each a waypoint: a drawn position becomes a waypoint of the route, kept
+// outside the lists). It finds a stored
 // route by its id, gives its name, writes a user's edits into it with the program's own route
 // setters and tells the program of each insert and update (RouteInsert, RouteUpdate). The legs an
 // auto route follows are the engine's calculation: the stand-in joins the via points straight.
@@ -154,7 +156,43 @@ unsafe internal partial class Module1
         {
             lStored.mPoints.Add((long)lPoint.WaypointId);
         }
+        LinkStoredRoutePoints(lStored);
         OnRouteUpdate2(StoreSelectionImpl(), aId, lStored.mRoute);
+    }
+
+    /// <summary>
+    /// Builds the route record's list of points (at +0, its head node at +20) anew from the stored
+    /// points: a node (next at +0, previous at +4) each point, whose gdb.RouteWaypoint_t (at +8)
+    /// holds a copy of the point's waypoint id at +4. The nodes of the list before are freed.
+    /// </summary>
+    static void LinkStoredRoutePoints(StoredRoute_t aStored)
+    {
+        byte* lHead = (byte*)*(int*)((byte*)aStored.mRoute + 20);
+        if (lHead == null)
+        {
+            lHead = (byte*)NewZeroedBlock(8u);
+            *(int*)((byte*)aStored.mRoute + 20) = (int)lHead;
+        }
+        else
+        {
+            for (byte* lNode = (byte*)*(int*)lHead; lNode != lHead;)
+            {
+                byte* lNext = (byte*)*(int*)lNode;
+                @delete(lNode);
+                lNode = lNext;
+            }
+        }
+        byte* lLast = lHead;
+        foreach (long lPoint in aStored.mPoints)
+        {
+            byte* lNode = (byte*)NewZeroedBlock((uint)(8 + sizeof(gdb.RouteWaypoint_t)));
+            CopyBlock(lNode + 8 + 4, (void*)lPoint, (uint)sizeof(gdb.WaypointId_t));
+            *(int*)lLast = (int)lNode;
+            *(int*)(lNode + 4) = (int)lLast;
+            lLast = lNode;
+        }
+        *(int*)lLast = (int)lHead;
+        *(int*)(lHead + 4) = (int)lLast;
     }
 
     /// <summary>
@@ -187,6 +225,7 @@ unsafe internal partial class Module1
         lStored.mName = InitEmptyNativeString((NativeStd.NativeString*)NewZeroedBlock(28u));
         AssignManagedString(lStored.mName, lName);
         lStored.mPoints.AddRange(aWaypointIds);
+        LinkStoredRoutePoints(lStored);
         sStoredRoutes.Add(lStored);
         bc.RouteTag_t lTag = bc.RouteTag_t.Route(lStored.mId);
         foreach (long lWaypointId in aWaypointIds)
@@ -269,6 +308,7 @@ unsafe internal partial class Module1
             lStored.mPoints.Add(lWaypointId);
             lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
         }
+        LinkStoredRoutePoints(lStored);
         OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
         return true;
     }

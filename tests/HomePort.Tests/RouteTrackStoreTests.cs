@@ -18,6 +18,7 @@ namespace HomePort.Tests
         /// <summary>A waypoint made in View > Recenter at the position; its tag.</summary>
         bc.WaypointTag_t MakeWaypoint(string aPosition)
         {
+            var before = Rows();
             window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
                 .First(i => i.Text == "Recenter").PerformClick();
             var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
@@ -25,7 +26,7 @@ namespace HomePort.Tests
             MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
             Application.DoEvents();
             recenter.Close();
-            return (bc.WaypointTag_t)Rows().Last(r => r is bc.WaypointTag_t);
+            return (bc.WaypointTag_t)Rows().Single(r => r is bc.WaypointTag_t && !before.Contains(r));
         }
 
         List<object> Rows()
