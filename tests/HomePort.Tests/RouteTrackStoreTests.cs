@@ -26,7 +26,7 @@ namespace HomePort.Tests
             MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
             Application.DoEvents();
             recenter.Close();
-            return (bc.WaypointTag_t)Rows().Except(before).Single(r => r is bc.WaypointTag_t); // the new row, wherever it sorts
+            return (bc.WaypointTag_t)Rows().Single(r => r is bc.WaypointTag_t && !before.Contains(r));
         }
 
         List<object> Rows()
@@ -136,7 +136,7 @@ namespace HomePort.Tests
         public void GraphShowsTheProfileOfTheSelectedTrackAndTheAnimatorPlaysIt()
         {
             Assert.True(new bc.TrackDraw_t().Start(Line(47.8, -122.6, 47.81, -122.61, 47.82, -122.62), null));
-            var track = bc.TrackTag_t.Track(Module1.GetActiveDataInstance().ActiveTrackId()); // the track just drawn is the active one
+            var track = Rows().OfType<bc.TrackTag_t>().Last();
             var stored = Module1.FindTrack(track.Id);
             for (uint i = 0; i < 3; i++)
             {
