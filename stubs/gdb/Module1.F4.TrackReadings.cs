@@ -107,7 +107,7 @@ unsafe internal partial class Module1
         double lMeters = 2 * EarthRadiusMeters * Math.Asin(Math.Min(1.0, Math.Sqrt(lHaversine)));
         double lCourse = Math.Atan2(Math.Sin(lLon2 - lLon1) * Math.Cos(lLat2),
             Math.Cos(lLat1) * Math.Sin(lLat2) - Math.Sin(lLat1) * Math.Cos(lLat2) * Math.Cos(lLon2 - lLon1)) * 180.0 / Math.PI;
-        aLength = string.Format("{0:0} m", lMeters);
+        aLength = FormatDistance(lMeters);
         aCourse = string.Format("{0:0}°", (lCourse + 360.0) % 360.0);
         DateTime? lStart = GetTrackPointUtcTime(aPoint), lEnd = GetTrackPointUtcTime(aNext);
         if (lStart.HasValue && lEnd.HasValue)
@@ -116,7 +116,7 @@ unsafe internal partial class Module1
             aTime = lTime.ToString();
             if (lTime.TotalSeconds > 0)
             {
-                aSpeed = string.Format("{0:0.0} km/h", lMeters / lTime.TotalSeconds * 3.6);
+                aSpeed = FormatSpeed(lMeters / lTime.TotalSeconds);
             }
         }
     }
