@@ -1507,6 +1507,12 @@ namespace bc
         mContextMenu.Items.Add(mSendToItem);
         }
 
+      // Print, as in the find results list, applies to the selected rows.
+      if (SelectedIndices.Count > 0)
+        {
+        mContextMenu.Items.Add(mPrintMenuItem);
+        }
+
       gpsu.AddTrailingSeparator(mContextMenu);
 
       if (gpsu.GetUserDataEditor().CutEnabled())

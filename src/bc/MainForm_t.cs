@@ -75,6 +75,7 @@ namespace bc
 		// The application-level screens, one menu item each.
 		partial void AddImportMenuItem();
 		partial void AddBackupRestoreMenuItems();
+		partial void AddPrintMenuItem();
 		partial void AddOptionsMenuItem();
 		partial void AddCelestialMenuItem();
 		partial void AddTidesCurrentsMenuItem();
@@ -118,6 +119,7 @@ namespace bc
 
 			AddImportMenuItem();
 			AddBackupRestoreMenuItems();
+			AddPrintMenuItem();
 			AddOptionsMenuItem();
 			AddCelestialMenuItem();
 			AddTidesCurrentsMenuItem();
