@@ -83,7 +83,7 @@ namespace bc
         public virtual void DisplayPage(Graphics aGraphics, Rectangle aClientRectangle)
         {
             PageSettings pageSettings = mPrintProperties.PageSettings;
-            Rectangle bounds = pageSettings.Bounds;
+            Rectangle bounds = Module1.PaperBounds(pageSettings);
             Margins margins = pageSettings.Margins;
 
             // Page bounds and margins are in hundredths of an inch, and DrawPage sets the unit to

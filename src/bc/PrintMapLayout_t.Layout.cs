@@ -48,7 +48,7 @@ namespace bc
 			mPageBoundaryImage.Reset();
 
 			PageSettings lPageSettings = aProperties.PageSettings;
-			Rectangle lBounds = lPageSettings.Bounds;
+			Rectangle lBounds = Module1.PaperBounds(lPageSettings);
 			Margins lPageMargins = lPageSettings.Margins;
 			Margins lOverlap = aProperties.OverlapMargins;
 

@@ -20,6 +20,11 @@ namespace bc {
 		System.Windows.Forms.NumericUpDown mColumnCount;
 		System.Windows.Forms.TableLayoutPanel mPageMatrixPanel;
 
+		public PrintMultiPageControl_t() {
+			InitializeComponent();
+			SetupAllControls();
+		}
+
 		void DisposeManaged() {
 			if (components != null) {
 				components.Dispose();

@@ -141,7 +141,7 @@ namespace bc {
                 this.mMultiPageControl.PageLayoutChanged += new PrintMultiPageControl_t.EventHandler_t(this.HandlePageLayoutChanged);
                 global::System.Drawing.Rectangle bounds;
                 global::System.Drawing.Rectangle rectangle;
-                global::System.Drawing.RectangleF printableArea = this.mPageSettings.PrintableArea;
+                global::System.Drawing.RectangleF printableArea = Module1.PrintableAreaOf(this.mPageSettings);
                 // Width and height are swapped so that the printable area's Right and Bottom line
                 // up with the landscape Bounds used for the right and bottom margins below.
                 if (this.mPageSettings.Landscape) {
@@ -154,12 +154,12 @@ namespace bc {
                 // minimum margin never falls inside the unprintable edge. For example,
                 // PrintableArea.X = 17.3 becomes 18, which is 0.18 in.
                 leftMargin = (float)((float)Math.Ceiling((double)printableArea.X) * 0.009999999776482582);
-                bounds = this.mPageSettings.Bounds;
+                bounds = Module1.PaperBounds(this.mPageSettings);
                 // Gives the unprintable strip on the right, in inches. For example, Bounds.Right =
                 // 850 and PrintableArea.Right = 833.7 floors to 833, leaving 17, which is 0.17 in.
                 rightMargin = (float)((float)(bounds.Right - Math.Floor((double)printableArea.Right)) * 0.009999999776482582);
                 topMargin = (float)((float)Math.Ceiling((double)printableArea.Y) * 0.009999999776482582);
-                rectangle = this.mPageSettings.Bounds;
+                rectangle = Module1.PaperBounds(this.mPageSettings);
                 bottomMargin = (float)((float)(rectangle.Bottom - Math.Floor((double)printableArea.Bottom)) * 0.009999999776482582);
                 // These lower bounds are computed in inches. The regular margins and the
                 // page-overlap margins share the same printer minimums.
@@ -883,7 +883,7 @@ namespace bc {
             margins.Right = Module1.GetMarginInHundredths(this.mMarginsRight, this.mMarginsInInches);
             margins.Top = Module1.GetMarginInHundredths(this.mMarginsTop, this.mMarginsInInches);
             margins.Bottom = Module1.GetMarginInHundredths(this.mMarginsBottom, this.mMarginsInInches);
-            global::System.Drawing.Rectangle bounds = this.mPrinterSettings.DefaultPageSettings.Bounds;
+            global::System.Drawing.Rectangle bounds = Module1.PaperBounds(this.mPrinterSettings.DefaultPageSettings);
             global::System.Drawing.Size size = bounds.Size;
             // The limit is checked against the bounds of the printer's current default page, with
             // the margins as typed. The margins are converted to hundredths of an inch first,

@@ -150,16 +150,16 @@ namespace bc
 			mForPrinter = false;
 			float aMultiplierX;
 			float aMultiplierY;
-			aMultiplierX = (float)(((float)aClientRectangle.Width) / aGraphics.DpiX / (((float)aPageSettings.Bounds.Width) / 100.0));
-			aMultiplierY = (float)(((float)aClientRectangle.Height) / aGraphics.DpiY / (((float)aPageSettings.Bounds.Height) / 100.0));
+			aMultiplierX = (float)(((float)aClientRectangle.Width) / aGraphics.DpiX / (((float)Module1.PaperBounds(aPageSettings).Width) / 100.0));
+			aMultiplierY = (float)(((float)aClientRectangle.Height) / aGraphics.DpiY / (((float)Module1.PaperBounds(aPageSettings).Height) / 100.0));
 			RectangleF aCalculatedPageRect;
 			// Multiplying by 100 and dividing by 10000 is the same as dividing by 100, which turns
 			// hundredths of an inch into inches. A 100 left margin becomes 1.0 in, and an 850
 			// width with 100 margins on each side becomes 6.5 in.
 			aCalculatedPageRect = new RectangleF((float)(((float)aPageSettings.Margins.Left) * 100.0 / 10000.0),
 			(float)((((float)aPageSettings.Margins.Top) * 100.0 / 10000.0)),
-			(float)((((float)(aPageSettings.Bounds.Width - aPageSettings.Margins.Left - aPageSettings.Margins.Right)) * 100.0 / 10000.0)),
-			(float)((((float)(aPageSettings.Bounds.Height - aPageSettings.Margins.Top - aPageSettings.Margins.Bottom)) * 100.0 / 10000.0)));
+			(float)((((float)(Module1.PaperBounds(aPageSettings).Width - aPageSettings.Margins.Left - aPageSettings.Margins.Right)) * 100.0 / 10000.0)),
+			(float)((((float)(Module1.PaperBounds(aPageSettings).Height - aPageSettings.Margins.Top - aPageSettings.Margins.Bottom)) * 100.0 / 10000.0)));
 			mPageRect = aCalculatedPageRect;
 			// The page is built on first use, so a preview or print before any navigation still
 			// shows page one.
