@@ -13,7 +13,8 @@ partial class PrintMapPrinter_t
    {
       mController = aController;
       mPrintProperties = aController.PrintProperties;
-      mMapLayout = new Native.MapLayoutReader(aController.MapController.MapLayout);
+      // The printer owns its layout (disposed with it), laid out as the map controller's.
+      mMapLayout = new Native.MapLayoutReader(new PrintMapLayout_t(mPrintProperties));
       mCurrentPageNumber = 0;
    }
 
@@ -22,7 +23,7 @@ partial class PrintMapPrinter_t
    /// </summary>
    public virtual void DisplayPage(Graphics aGraphics, Rectangle aClientRectangle)
    {
-      Rectangle lBounds = mPrintProperties.PageSettings.Bounds;
+      Rectangle lBounds = Module1.PaperBounds(mPrintProperties.PageSettings);
       if (lBounds.Width <= 0 || lBounds.Height <= 0)
       {
          return;

@@ -8,8 +8,8 @@ namespace bc
 {
 	/// <summary>
 	/// Shows the pages the paging manager would print, one at a time, drawn in the proportions
-	/// of the selected paper. Print closes the form with OK, which PrintController_t.PrintPreview
-	/// reports to its caller; Close returns Cancel. The form owns the paging manager and disposes
+	/// of the selected paper. Print prints them and closes the form with OK, which
+	/// PrintController_t.PrintPreview reports to its caller; Close returns Cancel. The form owns the paging manager and disposes
 	/// it.
 	/// </summary>
 	internal class PrintPreviewForm_t : BaseAppForm_t
@@ -56,7 +56,7 @@ namespace bc
 
 			PageSettings settings = (PageSettings)mController.PrintProperties.PageSettings.Clone();
 			mPagingManager.AdjustPageSettingsForPage(settings);
-			Rectangle paper = settings.Bounds;
+			Rectangle paper = Module1.PaperBounds(settings);
 			if (paper.Width <= 0 || paper.Height <= 0 || area.Width <= 0 || area.Height <= 0)
 				return area;
 
@@ -75,15 +75,20 @@ namespace bc
 			e.Graphics.FillRectangle(SystemBrushes.ControlDarkDark, shadow);
 			e.Graphics.FillRectangle(Brushes.White, page);
 
-			GraphicsState state = e.Graphics.Save();
-			try
+			// The sections draw the page from the corner of the rectangle they are given (in the
+			// units they choose), so the page is drawn on an image of its own and put in place.
+			if (page.Width > 0 && page.Height > 0)
 			{
-				e.Graphics.SetClip(page);
-				mPagingManager.DisplayPage(e.Graphics, page);
-			}
-			finally
-			{
-				e.Graphics.Restore(state);
+				using (Bitmap image = new Bitmap(page.Width, page.Height))
+				{
+					image.SetResolution(e.Graphics.DpiX, e.Graphics.DpiY);
+					using (Graphics graphics = Graphics.FromImage(image))
+					{
+						graphics.Clear(Color.White);
+						mPagingManager.DisplayPage(graphics, new Rectangle(Point.Empty, page.Size));
+					}
+					e.Graphics.DrawImageUnscaled(image, page.Location);
+				}
 			}
 			e.Graphics.DrawRectangle(Pens.Black, page);
 		}
@@ -104,6 +109,14 @@ namespace bc
 		{
 			mPagingManager.MoveToPage(PrintPagingSectionIntf_t.Selector_t.eNext);
 			mPagePanel.Invalidate();
+		}
+
+		/// <summary>
+		/// Prints the previewed document; the form then closes with OK.
+		/// </summary>
+		private void HandlePrintClicked(object sender, EventArgs e)
+		{
+			mController.Print();
 		}
 
 		private static Button NewButton(string aName, string aText, EventHandler aHandler)
@@ -127,7 +140,7 @@ namespace bc
 			mPagePanel = new DoubleBufferedPanel_t();
 			mPreviousButton = NewButton("mPreviousButton", "Previous Page", HandlePreviousClicked);
 			mNextButton = NewButton("mNextButton", "Next Page", HandleNextClicked);
-			mPrintButton = NewButton("mPrintButton", "Print", null);
+			mPrintButton = NewButton("mPrintButton", "Print", HandlePrintClicked);
 			mPrintButton.DialogResult = DialogResult.OK;
 			mCloseButton = NewButton("mCloseButton", "Close", null);
 			mCloseButton.DialogResult = DialogResult.Cancel;

@@ -17,8 +17,10 @@ namespace bc
 		protected PrintRouteTrackBase_t()
 		{
 			mPageDetailsStack = new Stack<PageDetails_t>();
-			// The maker's logo of the page header: no art for it, an empty image.
-			mDorlerenLogo = new ImageHolder();
+			// The maker's logo of the page header: no art for it, a blank (transparent) image of
+			// the logo's proportions, as the geocache pages have.
+			mDorlerenLogoSize = new SizeF(1.5f, 0.4f);
+			mDorlerenLogo = new ImageHolder(new Bitmap((int)(mDorlerenLogoSize.Width * 100f), (int)(mDorlerenLogoSize.Height * 100f)));
 			mFontName = "Arial";
 			mLargeFontSize = 14.0f;
 			mSmallFontSize = 10.0f;
