@@ -58,21 +58,7 @@ unsafe internal partial class Module1
             return false;
         }
         ClearSelection(StoreSelectionImpl());
-        foreach (bc.NamedIntf_t lTag in lTags)
-        {
-            if (lTag is bc.WaypointTag_t lWaypoint)
-            {
-                EraseStoredWaypoint(lWaypoint.Id);
-            }
-            else if (lTag is bc.RouteTag_t lRoute)
-            {
-                EraseStoredRoute(lRoute.Id);
-            }
-            else if (lTag is bc.TrackTag_t lTrack)
-            {
-                EraseStoredTrack(lTrack.Id);
-            }
-        }
+        EraseStoredItems(lTags);
         // the active items deleted are active no more
         bc.ActiveData_t lActiveData = GetActiveDataInstance();
         if (lActiveData.ActiveWaypointIsKnown() && FindWaypoint(lActiveData.ActiveWaypointId()) == null)
@@ -121,19 +107,7 @@ unsafe internal partial class Module1
         foreach (bc.NamedIntf_t lTag in lTags)
         {
             RemoveItemFromList(lList.ListId, lTag);
-            // the item's lists changed: the listeners read it again
-            if (lTag is bc.WaypointTag_t lWaypoint)
-            {
-                OnWaypointUpdate2(StoreSelectionImpl(), lWaypoint.Id, FindWaypoint(lWaypoint.Id));
-            }
-            else if (lTag is bc.RouteTag_t lRoute)
-            {
-                OnRouteUpdate2(StoreSelectionImpl(), lRoute.Id, FindRoute(lRoute.Id));
-            }
-            else if (lTag is bc.TrackTag_t lTrack)
-            {
-                OnTrackUpdate2(StoreSelectionImpl(), lTrack.Id, FindTrack(lTrack.Id));
-            }
+            NotifyStoredItemUpdate(lTag);
         }
         return true;
     }

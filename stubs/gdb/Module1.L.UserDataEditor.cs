@@ -176,18 +176,7 @@ unsafe internal partial class Module1
             {
                 RemoveItemFromList(aFrom.ListId, lItem);
             }
-            if (lItem is bc.WaypointTag_t lWaypoint)
-            {
-                OnWaypointUpdate2(StoreSelectionImpl(), lWaypoint.Id, FindWaypoint(lWaypoint.Id));
-            }
-            else if (lItem is bc.RouteTag_t lRoute)
-            {
-                OnRouteUpdate2(StoreSelectionImpl(), lRoute.Id, FindRoute(lRoute.Id));
-            }
-            else if (lItem is bc.TrackTag_t lTrack)
-            {
-                OnTrackUpdate2(StoreSelectionImpl(), lTrack.Id, FindTrack(lTrack.Id));
-            }
+            NotifyStoredItemUpdate(lItem);
         }
     }
 }

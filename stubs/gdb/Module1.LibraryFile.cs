@@ -252,21 +252,7 @@ unsafe internal partial class Module1
         List<bc.NamedIntf_t> lAll;
         if (lStore.mListItems.TryGetValue(AllDataListId, out lAll))
         {
-            foreach (bc.NamedIntf_t lItem in new List<bc.NamedIntf_t>(lAll))
-            {
-                if (lItem is bc.WaypointTag_t lWaypoint)
-                {
-                    EraseStoredWaypoint(lWaypoint.Id);
-                }
-                else if (lItem is bc.RouteTag_t lRoute)
-                {
-                    EraseStoredRoute(lRoute.Id);
-                }
-                else if (lItem is bc.TrackTag_t lTrack)
-                {
-                    EraseStoredTrack(lTrack.Id);
-                }
-            }
+            EraseStoredItems(new List<bc.NamedIntf_t>(lAll));
         }
         foreach (FolderStoreEntry_t lFolder in new List<FolderStoreEntry_t>(lStore.mFolders.Values))
         {
