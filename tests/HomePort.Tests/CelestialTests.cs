@@ -9,19 +9,14 @@ namespace HomePort.Tests
     public class CelestialTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public CelestialTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public CelestialTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         // View > Recenter on the position, then the Celestial dialog for 21 June 2027 in the Pacific zone.
         System.Collections.Generic.Dictionary<string, string> CelestialAt(string aPosition)
         {
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mRecenterButton").PerformClick();
-            Application.DoEvents();
-            recenter.Close();
+            fixture.Recenter(aPosition, "mRecenterButton");
             var time = Module1.GetTidePredictionTimeInstance();
             time.Timezone = TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles");
             time.SetLocalDate(new DateTime(2027, 6, 21));

@@ -8,21 +8,16 @@ namespace HomePort.Tests
     public class FindSearchTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public FindSearchTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public FindSearchTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         /// <summary>Makes a waypoint through View > Recenter and names it through its row's tag.</summary>
         bc.WaypointTag_t KeepWaypoint(string aName, string aPosition)
         {
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             var before = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Tag).ToList();
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
-            Application.DoEvents();
-            recenter.Close();
+            fixture.Recenter(aPosition, "mCreateWaypointButton");
             var tag = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Tag).OfType<bc.WaypointTag_t>()
                 .Single(t => !before.Contains(t));
             tag.Name = aName;

@@ -8,8 +8,9 @@ namespace HomePort.Tests
     public class LibraryDataTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public LibraryDataTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public LibraryDataTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         [Fact]
         public void AWaypointMadeInRecenterIsARowOfTheAllDataList()
@@ -17,13 +18,7 @@ namespace HomePort.Tests
             Assert.Same(Module1.GetFolderDatabase().AllData, Module1.GetSelection().SelectedDisplayGroup());
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             int rows = list.VirtualListSize;
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = "N47 36.000 W122 40.000";
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
-            Application.DoEvents();
-            recenter.Close();
+            fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
             Assert.Equal(rows + 1, list.VirtualListSize);
         }
     }

@@ -11,8 +11,9 @@ namespace HomePort.Tests
     public class ListClickTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public ListClickTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public ListClickTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         /// <summary>
         /// A press and its release, queued together as a quick click leaves them, on the rows part
@@ -64,13 +65,7 @@ namespace HomePort.Tests
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             while (list.VirtualListSize < 2)
             {
-                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                    .First(i => i.Text == "Recenter").PerformClick();
-                var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-                MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = "N47 36.000 W122 40.000";
-                MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
-                Application.DoEvents();
-                recenter.Close();
+                fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
             }
             list.SelectedIndices.Clear();
             list.SelectedIndices.Add(0);

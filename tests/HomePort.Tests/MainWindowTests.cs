@@ -21,6 +21,18 @@ namespace HomePort.Tests
         internal static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
             aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        /// <summary>View > Recenter: types the position and clicks the button (mCreateWaypointButton or mRecenterButton).</summary>
+        internal void Recenter(string aPosition, string aButton)
+        {
+            Window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                .First(i => i.Text == "Recenter").PerformClick();
+            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
+            All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
+            All(recenter).OfType<Button>().Single(c => c.Name == aButton).PerformClick();
+            Application.DoEvents();
+            recenter.Close();
+        }
+
         public void Dispose()
         {
             Window.Close();

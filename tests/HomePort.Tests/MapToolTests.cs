@@ -10,8 +10,9 @@ namespace HomePort.Tests
     public class MapToolTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public MapToolTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public MapToolTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         static void Raise(Control aControl, string aHandler, MouseEventArgs aArgs) =>
             typeof(Control).GetMethod(aHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { aArgs });
@@ -19,12 +20,7 @@ namespace HomePort.Tests
         [Fact]
         public unsafe void AWaypointToolClickAtTheRecentredViewsCentreMakesAWaypointThere()
         {
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = "N47 40.500 W122 15.250";
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mRecenterButton").PerformClick();
-            recenter.Close();
+            fixture.Recenter("N47 40.500 W122 15.250", "mRecenterButton");
 
             var map = MainWindowFixture.All(window).OfType<bc.MapView2d_t>().Single();
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();

@@ -10,8 +10,9 @@ namespace HomePort.Tests
     public unsafe class RouteTrackStoreTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public RouteTrackStoreTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public RouteTrackStoreTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         bc.FolderDataList_t DataList => MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
 
@@ -19,13 +20,7 @@ namespace HomePort.Tests
         bc.WaypointTag_t MakeWaypoint(string aPosition)
         {
             var before = Rows();
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
-            Application.DoEvents();
-            recenter.Close();
+            fixture.Recenter(aPosition, "mCreateWaypointButton");
             return (bc.WaypointTag_t)Rows().Single(r => r is bc.WaypointTag_t && !before.Contains(r));
         }
 

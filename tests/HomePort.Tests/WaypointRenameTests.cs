@@ -8,18 +8,13 @@ namespace HomePort.Tests
     public class WaypointRenameTests
     {
         readonly bc.MainForm_t window;
+        readonly MainWindowFixture fixture;
 
-        public WaypointRenameTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+        public WaypointRenameTests(MainWindowFixture aFixture) { window = aFixture.Window; fixture = aFixture; }
 
         void MakeWaypoint(string aPosition)
         {
-            window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
-                .First(i => i.Text == "Recenter").PerformClick();
-            var recenter = Application.OpenForms.OfType<bc.RecenterForm_t>().Single();
-            MainWindowFixture.All(recenter).OfType<TextBox>().Single(c => c.Name == "mPositionText").Text = aPosition;
-            MainWindowFixture.All(recenter).OfType<Button>().Single(c => c.Name == "mCreateWaypointButton").PerformClick();
-            Application.DoEvents();
-            recenter.Close();
+            fixture.Recenter(aPosition, "mCreateWaypointButton");
         }
 
         [Fact]
