@@ -139,6 +139,8 @@ namespace bc
 			// The device manager's root group must be registered before any device arrives,
 			// because device groups are parented to it.
 			Module1.GetDisplayGroupManager().AddDisplayGroup(mGroup, false);
+			// The first search runs at the first tick; each later one 2000 ms after the last ends.
+			mTimer.Start();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -4,9 +4,9 @@ namespace bc {
 
 	internal partial class DeviceSelectionDialog_t {
 		/// <summary>
-		/// Carries out what the dialog was opened for with the chosen group: sends the selected
-		/// group or the selected data to it, or receives from it (the chosen group becomes the
-		/// selected one, which the receive reads from); then closes with OK.
+		/// Carries out what the dialog was opened for with the chosen device: sends the selected
+		/// group or the selected data to it, or receives from it into the selected group; then
+		/// closes with OK.
 		/// </summary>
 		private void HandleOkClicked(Object sender, EventArgs e) {
 			ListViewItem lItem = mSelectLocationList.SelectedItem();
@@ -16,14 +16,13 @@ namespace bc {
 			}
 			switch (mMode) {
 				case Mode_t.eSendGroupTo:
-					Module1.GetUserDataEditor().SendGroup(Module1.GetSelection().SelectedDisplayGroup(), lTarget);
+					Module1.UserDataEditor_SendGroupToDevice(Module1.GetSelection().SelectedDisplayGroup(), lTarget);
 					break;
 				case Mode_t.eSendDataTo:
 					Module1.GetUserDataEditor().SendSelectionToGroup(lTarget);
 					break;
 				case Mode_t.eRecieveFrom:
-					Module1.GetSelection().SelectDisplayGroup(lTarget.Id);
-					Module1.GetUserDataEditor().ReceiveFromDevice();
+					Module1.UserDataEditor_ReceiveFromDevice(lTarget, Module1.GetSelection().SelectedDisplayGroup());
 					break;
 			}
 			DialogResult = DialogResult.OK;

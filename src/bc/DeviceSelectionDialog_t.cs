@@ -20,6 +20,7 @@ namespace bc {
 			try {
 				InitializeComponent();
 				mController = new cn.DeviceSelectionListController_t(mSelectLocationList);
+				mPromptLabel.Text = Module1.GetResManager2().GetString(mMode == Mode_t.eRecieveFrom ? "Choose the device to receive from." : mMode == Mode_t.eSendDataTo ? "Choose the device to send the selected data to." : "Choose the device to send to.");
 				HandleSelectedIndexChanged(this, EventArgs.Empty);
 			}
 			catch {

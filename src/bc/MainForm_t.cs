@@ -58,6 +58,7 @@ namespace bc
 		partial void InitializeFeatureTools();
 		partial void InitializeMap();
 		partial void InitializeLibrary();
+		partial void InitializeDevices();
 		partial void InitializePages();
 		partial void InitializeDrawingTools();
 		partial void InitializeViewToolsToolbar();
@@ -101,6 +102,7 @@ namespace bc
 			InitializeFeatureTools();
 			InitializeMap();
 			InitializeLibrary();
+			InitializeDevices();
 			InitializePages();
 			InitializeViewToolsToolbar();
 			InitializeDrawingTools();

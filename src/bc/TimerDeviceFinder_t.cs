@@ -156,8 +156,29 @@ namespace bc
         private void HandleWorkerStart(object aSender, System.ComponentModel.DoWorkEventArgs aArgs)
         {
             ProcessDriveChanges();
+            ProcessOtherDeviceChanges();
             if (mWorker.CancellationPending)
                 aArgs.Cancel = true;
+        }
+
+        /// <summary>
+        /// The devices that are no drive, known by their device ids: as with the drives, the ids
+        /// seen for the first time are probed for their devices and the ids gone since the last
+        /// scan are reported removed.
+        /// </summary>
+        private void ProcessOtherDeviceChanges()
+        {
+            HashSet<string> lDeviceIds = Module1.GetConnectedDeviceIds();
+
+            mRemovedDeviceIds = new HashSet<string>(mDeviceIds);
+            mRemovedDeviceIds.ExceptWith(lDeviceIds);
+
+            foreach (string lDeviceId in lDeviceIds)
+            {
+                if (!mDeviceIds.Contains(lDeviceId))
+                    Module1.FindDevices(lDeviceId, mAddedDevices, mErrorMessages);
+            }
+            mDeviceIds = lDeviceIds;
         }
 
         /// <summary>
