@@ -112,6 +112,7 @@ namespace HomePort.Tests
                 Application.DoEvents();
                 folders.ForEach(f => f.Delete());
                 Application.DoEvents();
+                MainWindowFixture.StopDeviceSearches();
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
         }

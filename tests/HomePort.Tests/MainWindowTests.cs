@@ -16,7 +16,17 @@ namespace HomePort.Tests
             Window = new bc.MainForm_t(new bc.CommandLineInfo_t(new string[0]));
             Window.Show();
             Application.DoEvents();
+            StopDeviceSearches();
         }
+
+        /// <summary>
+        /// Stops the device manager's 2-second search timer. Its searches end on the thread that
+        /// started them only under a message loop's context, which the tests have not: a search a
+        /// tick starts here would end on a worker thread and touch the library from there.
+        /// </summary>
+        internal static void StopDeviceSearches() =>
+            ((Timer)typeof(bc.DeviceManager_t).GetField("mTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(Module1.GetDeviceManager())).Stop();
 
         internal static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
             aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
