@@ -3,10 +3,10 @@ using System.Runtime.InteropServices;
 namespace Native
 {
     /// <summary>
-    /// Native GpiFileManagerItem_t, reached only through pointers and Module1 helpers, which touch
-    /// none of its fields; Size holds its first 32-bit slot.
+    /// Native GpiFileManagerItem_t, reached only through pointers and Module1 helpers; the item
+    /// handle raises its reference count at +4 (Module1.AddReference), so Size covers 8 bytes.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct GpiFileManagerItem_t
     {
     }

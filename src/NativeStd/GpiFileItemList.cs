@@ -4,11 +4,11 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // no offset is read or written through a pointer to it yet
+    // furthest access: +4, 4 bytes (the end of its entries), in stubs/devices/Module1.F4.Devices.cs
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct GpiFileItemList
     {
     }

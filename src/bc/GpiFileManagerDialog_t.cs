@@ -43,6 +43,43 @@ namespace bc
             : base(aOwner)
         {
             InitializeComponent();
+            Load += HandleLoad;
+        }
+
+        /// <summary>
+        /// Lists the manager's GPI files, one row each tagged with its GpiFileTag_t, ticked when
+        /// the manager keeps the file enabled; a tick or untick then enables or disables it.
+        /// </summary>
+        unsafe private void HandleLoad(object sender, EventArgs e)
+        {
+            NativeStd.GpiFileItemList* lItems = GpiFileManager_t.Instance.GpiFileItems();
+            for (int i = 0; i < Module1.GpiFileItemCount(lItems); i++)
+            {
+                GpiFileTag_t lTag = new GpiFileTag_t(Module1.GpiFileItemAt(lItems, i));
+                GpiFileManagerItem_t* lItem = lTag.GpiFileItem();
+                ListViewItem lRow = new ListViewItem(new string[] { string.Empty,
+                    Module1.ToManagedString(Module1.GetGpiFileName(lItem)),
+                    Module1.GetGpiFileSize(lItem).ToString(),
+                    Module1.GetGpiFileModified(lItem).ToString(),
+                    Module1.ToManagedString(Module1.GetGpiFileSource(lItem)) });
+                lRow.Tag = lTag;
+                lRow.Checked = Module1.IsGpiFileEnabled(lItem);
+                mGpiFileList.Items.Add(lRow);
+            }
+            mGpiFileList.ItemChecked += HandleGpiFileChecked;
+        }
+
+        unsafe private void HandleGpiFileChecked(object sender, ItemCheckedEventArgs e)
+        {
+            NativeStd.NativeString* lId = Module1.GetGpiFileId(((GpiFileTag_t)e.Item.Tag).GpiFileItem());
+            if (e.Item.Checked)
+            {
+                GpiFileManager_t.Instance.EnableGpiFile(lId);
+            }
+            else
+            {
+                GpiFileManager_t.Instance.DisableGpiFile(lId);
+            }
         }
 
         /// <summary>

@@ -10,6 +10,11 @@ namespace cc
         /// </summary>
         readonly Native.NativeItemHandle mGpiFileItem = null;
 
+        unsafe public GpiFileTag_t(Globals.NativeGpiFile* aGpiFile)
+        {
+            mGpiFileItem = new Native.NativeItemHandle(aGpiFile);
+        }
+
         unsafe public GpiFileManagerItem_t* GpiFileItem()
         {
             return NativeItemHandle.op_PointerDereference(mGpiFileItem);

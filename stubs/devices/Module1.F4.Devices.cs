@@ -3,7 +3,9 @@
 // device software updates (the web updater and the update records) and the custom POI (GPI) file
 // manager. It keeps what the program hands it (registered devices, queued work, enabled files)
 // and gives it back; no device protocol runs here, so no transfer moves data, no base station
-// answers and no update or POI file is found.
+// answers and no update is found. The GPI file manager's files are the .gpi files of the
+// connected folder devices (stubs/devices/Module1.FolderDevice.cs), with their names, sizes,
+// dates and device, each enabled until it is disabled; their contents are not read.
 
 using System;
 using System.Collections.Generic;
@@ -183,7 +185,95 @@ unsafe internal partial class Module1
         }
     }
 
-    internal static NativeStd.GpiFileItemList* GetGpiFileItems(bc.GpiFileManagerImpl_t* aManager) => GpiFileManagerStateOf(aManager).mItems;
+    sealed class GpiFileRecord
+    {
+        public GpiFileManagerState mManager;
+        public NativeStd.NativeString* mId;
+        public NativeStd.NativeString* mName;
+        public NativeStd.NativeString* mSource;
+        public long mSize;
+        public DateTime mModified;
+    }
+
+    static readonly Dictionary<IntPtr, GpiFileRecord> sGpiFileRecords = new Dictionary<IntPtr, GpiFileRecord>();
+
+    /// <summary>
+    /// The manager's items: one a .gpi file of each connected folder device (stubs/devices/
+    /// Module1.FolderDevice.cs), read anew at each call. The list holds its begin and end (+0, +4)
+    /// over shared pointers of 8 bytes (the item at +0); an item is a reference-counted block of 8
+    /// bytes, which the tag that takes it deletes.
+    /// </summary>
+    internal static NativeStd.GpiFileItemList* GetGpiFileItems(bc.GpiFileManagerImpl_t* aManager)
+    {
+        GpiFileManagerState lState = GpiFileManagerStateOf(aManager);
+        List<IntPtr> lItems = new List<IntPtr>();
+        foreach (bc.Device_t lDevice in GetDeviceManager().Devices)
+        {
+            bc.FolderDevice_t lFolderDevice = lDevice as bc.FolderDevice_t;
+            if (lFolderDevice == null || !System.IO.Directory.Exists(lFolderDevice.Folder))
+            {
+                continue;
+            }
+            foreach (string lFile in System.IO.Directory.GetFiles(lFolderDevice.Folder, "*.gpi"))
+            {
+                System.IO.FileInfo lInfo = new System.IO.FileInfo(lFile);
+                GpiFileRecord lRecord = new GpiFileRecord { mManager = lState, mSize = lInfo.Length, mModified = lInfo.LastWriteTime };
+                NewManagedNativeString(ref lRecord.mId, lFile);
+                NewManagedNativeString(ref lRecord.mName, lInfo.Name);
+                NewManagedNativeString(ref lRecord.mSource, lFolderDevice.DeviceName);
+                IntPtr lItem = (IntPtr)NewZeroedBlock(8u);
+                lock (sGpiFileRecords)
+                {
+                    sGpiFileRecords[lItem] = lRecord;
+                }
+                lItems.Add(lItem);
+            }
+        }
+        int* lList = (int*)lState.mItems;
+        if (lList[0] != 0)
+        {
+            @delete((void*)(uint)lList[0]);
+        }
+        int* lEntries = (int*)NewZeroedBlock((uint)Math.Max(8 * lItems.Count, 8));
+        for (int i = 0; i < lItems.Count; i++)
+        {
+            lEntries[2 * i] = (int)(uint)(ulong)lItems[i];
+        }
+        lList[0] = (int)(uint)(ulong)(IntPtr)lEntries;
+        lList[1] = (int)(uint)(ulong)(IntPtr)(lEntries + 2 * lItems.Count);
+        return lState.mItems;
+    }
+
+    internal static int GpiFileItemCount(NativeStd.GpiFileItemList* aList) => (((int*)aList)[1] - ((int*)aList)[0]) / 8;
+
+    internal static Globals.NativeGpiFile* GpiFileItemAt(NativeStd.GpiFileItemList* aList, int aIndex) => (Globals.NativeGpiFile*)(uint)(((int*)aList)[0] + 8 * aIndex);
+
+    static GpiFileRecord GpiFileRecordOf(Native.GpiFileManagerItem_t* aItem)
+    {
+        lock (sGpiFileRecords)
+        {
+            return sGpiFileRecords[(IntPtr)aItem];
+        }
+    }
+
+    internal static NativeStd.NativeString* GetGpiFileId(Native.GpiFileManagerItem_t* aItem) => GpiFileRecordOf(aItem).mId;
+
+    internal static NativeStd.NativeString* GetGpiFileName(Native.GpiFileManagerItem_t* aItem) => GpiFileRecordOf(aItem).mName;
+
+    internal static NativeStd.NativeString* GetGpiFileSource(Native.GpiFileManagerItem_t* aItem) => GpiFileRecordOf(aItem).mSource;
+
+    internal static long GetGpiFileSize(Native.GpiFileManagerItem_t* aItem) => GpiFileRecordOf(aItem).mSize;
+
+    internal static DateTime GetGpiFileModified(Native.GpiFileManagerItem_t* aItem) => GpiFileRecordOf(aItem).mModified;
+
+    /// <summary>
+    /// Whether the manager keeps the file enabled: every file is, until it is disabled.
+    /// </summary>
+    internal static bool IsGpiFileEnabled(Native.GpiFileManagerItem_t* aItem)
+    {
+        GpiFileRecord lRecord = GpiFileRecordOf(aItem);
+        return !lRecord.mManager.mDisabledFiles.Contains(ToManagedString(lRecord.mId));
+    }
 
     internal static NativeStd.UniqueGpiFileItemList* GetUniqueGpiFileItems(bc.GpiFileManagerImpl_t* aManager) => GpiFileManagerStateOf(aManager).mUniqueItems;
 

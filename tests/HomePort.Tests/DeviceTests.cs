@@ -62,7 +62,7 @@ namespace HomePort.Tests
         /// search ends on the window thread, as under the program's message loop.
         /// </summary>
         [Fact]
-        public void TheNamedFolderArrivesAsADeviceThatTakesAndGivesAListsWaypointsAsGpx()
+        public void TheNamedFolderArrivesAsADeviceThatTakesAndGivesAListsWaypointsAsGpxAndListsItsGpiFile()
         {
             string device = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceTests.device");
             string source = Path.Combine(Path.GetTempPath(), "hp-device-" + Guid.NewGuid().ToString("N") + ".gpx");
@@ -98,6 +98,23 @@ namespace HomePort.Tests
                 Application.DoEvents();
                 Assert.Equal("Choose the device to receive from.", ClickDeviceButton("Receive from Device", group));
                 Assert.Equal(new[] { "Kerry Park", "Space Needle" }, Module1.GroupItems(received).Select(i => i.Name).OrderBy(n => n));
+
+                File.WriteAllText(Path.Combine(device, "poi.gpi"), "GRMREC00");
+                string row = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    var dialog = Application.OpenForms.OfType<bc.GpiFileManagerDialog_t>().FirstOrDefault();
+                    if (dialog == null || row != null) return;
+                    row = string.Join(", ", ((ListView)dialog.Controls.Find("mGpiFileList", true).Single()).Items.Cast<ListViewItem>()
+                        .Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text + " " + i.Checked));
+                    dialog.Close();
+                };
+                timer.Start();
+                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                    .Single(i => i.Text == "Gpi file manager").PerformClick();
+                timer.Stop();
+                Assert.Equal("poi.gpi 8 True", row);
 
                 Directory.Delete(device, true);
                 Broadcast(0x8004, () => manager.Devices.Count == 0);
