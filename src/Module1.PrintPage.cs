@@ -30,4 +30,66 @@ unsafe internal partial class Module1
         }
         return lArea;
     }
+
+    /// <summary>
+    /// The size of a text as the printers measure it on a page in inches. Mono's MeasureString
+    /// ignores the inch page unit (it takes the layout size and gives the text's size in pixels),
+    /// so on an inch page the text is measured in pixels of a graphics of its own and converted.
+    /// </summary>
+    internal static SizeF MeasureString(Graphics aGraphics, string aText, Font aFont, SizeF aLayout = default(SizeF))
+    {
+        if (aGraphics.PageUnit != GraphicsUnit.Inch)
+        {
+            return aGraphics.MeasureString(aText, aFont, aLayout);
+        }
+        using (Bitmap lImage = new Bitmap(1, 1))
+        using (Graphics lGraphics = Graphics.FromImage(lImage))
+        {
+            float lDpiX = lGraphics.DpiX, lDpiY = lGraphics.DpiY;
+            SizeF lSize = lGraphics.MeasureString(aText, aFont, new SizeF(aLayout.Width * lDpiX, aLayout.Height * lDpiY));
+            return new SizeF(lSize.Width / lDpiX, lSize.Height / lDpiY);
+        }
+    }
+
+    /// <summary>
+    /// Draws a text in its measured box as the printers do on a page in inches. Mono takes the
+    /// box (and a text's start point) as pixels there, so an inch box holds nothing and a start
+    /// point lands by the origin; on an inch page the origin is moved to the box's corner and the
+    /// text drawn from it (the box was measured with Module1.MeasureString to fit the text).
+    /// </summary>
+    internal static void DrawString(Graphics aGraphics, string aText, Font aFont, Brush aBrush, RectangleF aBox)
+    {
+        if (aGraphics.PageUnit != GraphicsUnit.Inch)
+        {
+            aGraphics.DrawString(aText, aFont, aBrush, aBox);
+            return;
+        }
+        DrawString(aGraphics, aText, aFont, aBrush, aBox.Location);
+    }
+
+    internal static void DrawString(Graphics aGraphics, string aText, Font aFont, Brush aBrush, PointF aStart)
+    {
+        if (aGraphics.PageUnit != GraphicsUnit.Inch)
+        {
+            aGraphics.DrawString(aText, aFont, aBrush, aStart);
+            return;
+        }
+        aGraphics.TranslateTransform(aStart.X, aStart.Y);
+        aGraphics.DrawString(aText, aFont, aBrush, PointF.Empty);
+        aGraphics.TranslateTransform(-aStart.X, -aStart.Y);
+    }
+
+    /// <summary>
+    /// Whether a point lies in the clip, as the printers ask before a row. Mono's IsVisible
+    /// misreads the clip of a printer's page in inches, so there the point is tested against the
+    /// clip's bounds (the printers clip to the page's rectangle).
+    /// </summary>
+    internal static bool IsVisible(Graphics aGraphics, float aX, float aY)
+    {
+        if (aGraphics.PageUnit != GraphicsUnit.Inch)
+        {
+            return aGraphics.IsVisible(aX, aY);
+        }
+        return aGraphics.ClipBounds.Contains(aX, aY);
+    }
 }

@@ -32,7 +32,7 @@ namespace bc
             // the height of this row.
             lineLayout = mLineFormatter.op_MemberSelection().GetLineLayout( aGraphics, item, PageRect );
 
-            if ( aGraphics.IsVisible(1, lineLayout.LineSize.Height) == false )
+            if ( Module1.IsVisible(aGraphics, 1, lineLayout.LineSize.Height) == false )
             {
                // We have overflowed the page
                continuePrinting = false;

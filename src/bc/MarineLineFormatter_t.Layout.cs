@@ -39,19 +39,19 @@ namespace bc
 
          lLayout.ImageRect = new RectangleF(new PointF(0.0f, 0.0f), mImageSize);
          lLayout.NumberRect = new RectangleF(new PointF(mPictureColumnWidth, 0.0f),
-            aGraphics.MeasureString("999", mNumberFont.Get(), new SizeF(mNumberColumnWidth, lcMaxHeight)));
+            Module1.MeasureString(aGraphics, "999", mNumberFont.Get(), new SizeF(mNumberColumnWidth, lcMaxHeight)));
 
-         SizeF lSize = aGraphics.MeasureString(aViaPoint.Name, mTextFont.Get(), lTextMax);
+         SizeF lSize = Module1.MeasureString(aGraphics, aViaPoint.Name, mTextFont.Get(), lTextMax);
          lSize.Height += mTextSpacing;
          lLayout.TextRect = new RectangleF(new PointF(lTextStartX, 0.0f), lSize);
          lLayout.PositionRect = new RectangleF(new PointF(lTextStartX, lLayout.TextRect.Height),
-            aGraphics.MeasureString(aViaPoint.PositionString, mDistanceAndBearingFont.Get(), lTextMax));
+            Module1.MeasureString(aGraphics, aViaPoint.PositionString, mDistanceAndBearingFont.Get(), lTextMax));
 
-         lSize = aGraphics.MeasureString(aViaPoint.HeadingString, mDistanceAndBearingFont.Get(), lBearingMax);
+         lSize = Module1.MeasureString(aGraphics, aViaPoint.HeadingString, mDistanceAndBearingFont.Get(), lBearingMax);
          lSize.Height += mTextSpacing;
          lLayout.BearingRect = new RectangleF(new PointF(lBearingStartX, 0.0f), lSize);
          lLayout.DistanceRect = new RectangleF(new PointF(lBearingStartX, lLayout.BearingRect.Height),
-            aGraphics.MeasureString(aViaPoint.LegLengthString, mDistanceAndBearingFont.Get(), lBearingMax));
+            Module1.MeasureString(aGraphics, aViaPoint.LegLengthString, mDistanceAndBearingFont.Get(), lBearingMax));
 
          float lHeight = System.Math.Max(lLayout.TextRect.Height + lLayout.PositionRect.Height,
                                          lLayout.BearingRect.Height + lLayout.DistanceRect.Height);

@@ -99,21 +99,21 @@ namespace bc
          {
             RectangleF numberRect = aLineLayout.NumberRect;
 
-            aGraphics.DrawString(String.Format("{0}.", aViaNumber), mNumberFont.Get(), Brushes.Red, numberRect);
+            Module1.DrawString(aGraphics, String.Format("{0}.", aViaNumber), mNumberFont.Get(), Brushes.Red, numberRect);
          }
 
          {
             RectangleF wpTextRect = aLineLayout.TextRect;
 
-            aGraphics.DrawString(aViaPoint.Name, mTextFont.Get(), Brushes.Black, wpTextRect);
+            Module1.DrawString(aGraphics, aViaPoint.Name, mTextFont.Get(), Brushes.Black, wpTextRect);
          }
 
          {
             RectangleF posRect = aLineLayout.PositionRect;
 
-            aGraphics.DrawString
+            Module1.DrawString
                   (
-                     aViaPoint.PositionString,
+                     aGraphics, aViaPoint.PositionString,
                      mDistanceAndBearingFont.Get(), Brushes.Blue,
                      posRect
                   );
@@ -122,9 +122,9 @@ namespace bc
          {
             RectangleF headingRect = aLineLayout.BearingRect;
 
-            aGraphics.DrawString
+            Module1.DrawString
                   (
-                     aViaPoint.HeadingString,
+                     aGraphics, aViaPoint.HeadingString,
                      mDistanceAndBearingFont.Get(), Brushes.Blue,
                      headingRect
                   );
@@ -134,7 +134,7 @@ namespace bc
          {
             RectangleF lineLengthRect = aLineLayout.DistanceRect;
 
-            aGraphics.DrawString(aViaPoint.LegLengthString, mDistanceAndBearingFont.Get(), Brushes.Blue, lineLengthRect);
+            Module1.DrawString(aGraphics, aViaPoint.LegLengthString, mDistanceAndBearingFont.Get(), Brushes.Blue, lineLengthRect);
          }
 
          // Must stay paired with the first translate: together they move down by LineSize.Height,

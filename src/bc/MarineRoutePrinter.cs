@@ -31,7 +31,7 @@ namespace bc
             lineLayout = mLineFormatter.op_MemberSelection().GetLineLayout( aGraphics, item, PageRect );
             // Visibility is tested at the current transformed origin, so a row that would start
             // past the printable area stops the page before it is drawn.
-            if ( aGraphics.IsVisible(1, lineLayout.LineSize.Height) == false )
+            if ( Module1.IsVisible(aGraphics, 1, lineLayout.LineSize.Height) == false )
             {
                // We have overflowed the page
                continuePrinting = false;

@@ -84,6 +84,9 @@ partial class PrintDocument_t
 		// units in screen pixels to make screen and printer representations
 		// as close as possible.
 		graphics.PageUnit	= GraphicsUnit.Display;
+		// Each page starts from the page corner: Mono hands every page of a job the same
+		// graphics, with the moves the last page made still on it.
+		graphics.ResetTransform();
 
 		// We must stagger the  start of the	page by the offset
 		// specified by the printer.

@@ -230,7 +230,7 @@ namespace bc
 
             using (Font pageFont = new Font(mFontName, mLargeFontSize, FontStyle.Bold))
             {
-                SizeF textSize = aGraphics.MeasureString(pageText, pageFont);
+                SizeF textSize = Module1.MeasureString(aGraphics, pageText, pageFont);
                 float textTop = (mDorlerenLogoSize.Height - textSize.Height) / 2f;
                 float textLeft = mPageRect.Width - textSize.Width;
                 aGraphics.DrawString(pageText, pageFont, Brushes.Black, new PointF(textLeft, textTop));
@@ -517,7 +517,7 @@ namespace bc
                 ratingsImageSize = mRatingsImageSize;
                 // The width of "5.0" is used as the widest rating text shown with one decimal
                 // place.
-                leftRatingSize = aGraphics.MeasureString("5.0", mSmallFont.Get());
+                leftRatingSize = Module1.MeasureString(aGraphics, "5.0", mSmallFont.Get());
                 rightRatingSize = leftRatingSize;
             }
             else
@@ -641,7 +641,7 @@ namespace bc
             float top = 0f;
             float height = mSmallFontHeight;
 
-            float leftBraceWidth = aGraphics.MeasureString("[", mSmallFont.Get()).Width;
+            float leftBraceWidth = Module1.MeasureString(aGraphics, "[", mSmallFont.Get()).Width;
             layout.LeftBraceRect = new RectangleF(new PointF(left, top), new SizeF(leftBraceWidth, height));
             float iconLeft = left + layout.LeftBraceRect.Width;
 
@@ -667,11 +667,11 @@ namespace bc
                 layout.LogIconRect = new RectangleF(new PointF(iconLeft, top), iconSize);
 
                 float typeLeft = iconLeft + layout.LogIconRect.Width;
-                float typeWidth = aGraphics.MeasureString(aLog.Type, mSmallFont.Get()).Width;
+                float typeWidth = Module1.MeasureString(aGraphics, aLog.Type, mSmallFont.Get()).Width;
                 layout.TypeRect = new RectangleF(new PointF(typeLeft, top), new SizeF(typeWidth, height));
 
                 float rightBraceLeft = typeLeft + layout.TypeRect.Width;
-                float rightBraceWidth = aGraphics.MeasureString("]", mSmallFont.Get()).Width;
+                float rightBraceWidth = Module1.MeasureString(aGraphics, "]", mSmallFont.Get()).Width;
                 layout.RightBraceRect = new RectangleF(new PointF(rightBraceLeft, top), new SizeF(rightBraceWidth, height));
 
                 float dateNameLeft = rightBraceLeft + layout.RightBraceRect.Width;

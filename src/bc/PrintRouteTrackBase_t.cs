@@ -524,7 +524,7 @@ namespace bc
 				aFont = aDrawFont;
 				aTextBrush = Brushes.Black;
 
-				SizeF aPageNumberSize = aGraphics.MeasureString(aPageNumberString, aFont);
+				SizeF aPageNumberSize = Module1.MeasureString(aGraphics, aPageNumberString, aFont);
 
 				float aPageNumberPositionY;
 				float aPageNumberPositionX;
@@ -532,7 +532,7 @@ namespace bc
 				aPageNumberPositionY = (float)((mDorlerenLogoSize.Height - aPageNumberSize.Height) / 2.0);
 				aPageNumberPositionX = (float)(mPageRect.Width - aPageNumberSize.Width);
 				aPageNumberPosition = new PointF(aPageNumberPositionX, aPageNumberPositionY);
-				aGraphics.DrawString(aPageNumberString, aFont, aTextBrush, aPageNumberPosition);
+				Module1.DrawString(aGraphics, aPageNumberString, aFont, aTextBrush, aPageNumberPosition);
 				aGraphics.TranslateTransform(0.0f, (float)(mDorlerenLogoSize.Height + mHeaderGapAfterLogo));
 
 
@@ -543,7 +543,7 @@ namespace bc
 				// does not fit is limited to that box.
 				aDimensions = new SizeF(mPageRect.Width, 2.0f);
 				SizeF aSizeOfText;
-				aSizeOfText = aGraphics.MeasureString(aPageHeadingString, aFont, aDimensions);
+				aSizeOfText = Module1.MeasureString(aGraphics, aPageHeadingString, aFont, aDimensions);
 
 				aPageHeadingXPosition = (float)((mPageRect.Width - aSizeOfText.Width) / 2.0);
 				// A heading wider than the page is clamped to the left edge instead of starting
@@ -557,7 +557,7 @@ namespace bc
 				RectangleF aPageHeadingRectangle;
 				aPageHeadingRectangle = new RectangleF(aPageHeadingLocation, aSizeOfText);
 				RectangleF aPageHeadingSize = aPageHeadingRectangle;
-				aGraphics.DrawString(aPageHeadingString, aFont, aTextBrush, aPageHeadingSize);
+				Module1.DrawString(aGraphics, aPageHeadingString, aFont, aTextBrush, aPageHeadingSize);
 
 				aGraphics.TranslateTransform(0.0f, (float)(aPageHeadingSize.Height + mHeaderGapBeforeLine));
 				DrawLine(aGraphics);
@@ -672,7 +672,7 @@ namespace bc
 			{
 				aFont = aDrawFont;
 				aGraphics.TranslateTransform(0.0f, mLineGap);
-				SizeF aSize = aGraphics.MeasureString(aHeadingString, aFont);
+				SizeF aSize = Module1.MeasureString(aGraphics, aHeadingString, aFont);
 				PointF aStringLocation = new PointF (0.0f, 0.0f);
 				aGraphics.DrawString(aHeadingString, aFont, Brushes.Black, aStringLocation);
 				aGraphics.TranslateTransform(0.0f, (float)(aSize.Height + mLineGap));
@@ -1110,19 +1110,19 @@ namespace bc
 			}
 			RectangleF aNumberRect;
 			aNumberRect = aLineLayout.NumberRect;
-			aGraphics.DrawString (string.Format( "{0}.", aDirectionNumber), mNumberFont.Get(), Brushes.Red, aNumberRect);
+			Module1.DrawString(aGraphics, string.Format( "{0}.", aDirectionNumber), mNumberFont.Get(), Brushes.Red, aNumberRect);
 			RectangleF aTextRect;
 			aTextRect = aLineLayout.TextRect;
-			aGraphics.DrawString (aTurnDirection.Text, mTextFont.Get(), Brushes.Black, aTextRect);
+			Module1.DrawString(aGraphics, aTurnDirection.Text, mTextFont.Get(), Brushes.Black, aTextRect);
 			RectangleF aDistanceRect;
 			aDistanceRect = aLineLayout.DistanceRect;
-			aGraphics.DrawString (aTurnDirection.LegLengthString, mDistanceAndBearingFont.Get(), Brushes.Blue, aDistanceRect);
+			Module1.DrawString(aGraphics, aTurnDirection.LegLengthString, mDistanceAndBearingFont.Get(), Brushes.Blue, aDistanceRect);
 			RectangleF aTimeRect;
 			aTimeRect = aLineLayout.TimeRect;
-			aGraphics.DrawString (aTurnDirection.LegTimeString, mTimeFont.Get(), Brushes.Blue, aTimeRect);
+			Module1.DrawString(aGraphics, aTurnDirection.LegTimeString, mTimeFont.Get(), Brushes.Blue, aTimeRect);
 			RectangleF aTotalDistanceRect;
 			aTotalDistanceRect = aLineLayout.TotalDistanceRect;
-			aGraphics.DrawString (aTurnDirection.TotalDistanceString, mTotalDistanceFont.Get(), Brushes.Blue, aTotalDistanceRect);
+			Module1.DrawString(aGraphics, aTurnDirection.TotalDistanceString, mTotalDistanceFont.Get(), Brushes.Blue, aTotalDistanceRect);
 			aGraphics.TranslateTransform (0.0f, (float)(aLineLayout.LineSize.Height - mInterLineSpaceSize));
 
 		}
@@ -1166,7 +1166,7 @@ namespace bc
 			aMaximumRectangleSize = new SizeF (mNumberColumnWidth, aReferenceValue);
 			// The number column is sized from "999", so numbers up to three digits share the same
 			// rectangle.
-			aSizeOfText = aGraphics.MeasureString ("999", mNumberFont.Get(), aMaximumRectangleSize);
+			aSizeOfText = Module1.MeasureString(aGraphics, "999", mNumberFont.Get(), aMaximumRectangleSize);
 			PointF aNumberPoint;
 			aNumberPoint = new PointF (aNumberColumnStartX, 0.0f);
 			RectangleF aNumberRectangle;
@@ -1174,7 +1174,7 @@ namespace bc
 			aLineLayout.NumberRect = aNumberRectangle;
 
 			aMaximumRectangleSize = new SizeF (aTextColumnWidth, aReferenceValue);
-			aSizeOfText = aGraphics.MeasureString (aDirection.Text, mTextFont.Get(), aMaximumRectangleSize);
+			aSizeOfText = Module1.MeasureString(aGraphics, aDirection.Text, mTextFont.Get(), aMaximumRectangleSize);
 			aSizeOfText.Height += mTextSpacing;
 			PointF aTextPoint;
 			aTextPoint = new PointF (aTextStartX, 0.0f);
@@ -1183,7 +1183,7 @@ namespace bc
 			aLineLayout.TextRect = aTextRectangle;
 
 			// The leg length sits under the direction text and shares the text column width.
-			aSizeOfText = aGraphics.MeasureString (aDirection.LegLengthString, mDistanceAndBearingFont.Get(), aMaximumRectangleSize);
+			aSizeOfText = Module1.MeasureString(aGraphics, aDirection.LegLengthString, mDistanceAndBearingFont.Get(), aMaximumRectangleSize);
 			aDistancesTotalHeight = aSizeOfText.Height;
 			PointF aDistancePoint;
 			aDistanceAndBearingStartY = aLineLayout.TextRect.Height;
@@ -1195,7 +1195,7 @@ namespace bc
 
 			SizeF aDetailsMaximumRectangleSize;
 			aDetailsMaximumRectangleSize = new SizeF (mDetailsColumnWidth, aReferenceValue);
-			aSizeOfText = aGraphics.MeasureString (aDirection.LegTimeString, mTimeFont.Get(), aDetailsMaximumRectangleSize);
+			aSizeOfText = Module1.MeasureString(aGraphics, aDirection.LegTimeString, mTimeFont.Get(), aDetailsMaximumRectangleSize);
 			aSizeOfText.Height += mTextSpacing;
 			aTimeStartX = aTextStartX + aTextColumnWidth;
 			PointF aTimePoint;
@@ -1206,7 +1206,7 @@ namespace bc
 
 			// The total distance sits under the leg time, in the details column. It is measured
 			// against the text column's maximum size.
-			aSizeOfText = aGraphics.MeasureString (aDirection.TotalDistanceString, mTotalDistanceFont.Get(), aMaximumRectangleSize);
+			aSizeOfText = Module1.MeasureString(aGraphics, aDirection.TotalDistanceString, mTotalDistanceFont.Get(), aMaximumRectangleSize);
 			aDistanceAndBearingStartY = (aLineLayout.TimeRect.Height);
 			PointF aTotalDistancePoint;
 			aTotalDistancePoint = new PointF (aTimeStartX, aDistanceAndBearingStartY);

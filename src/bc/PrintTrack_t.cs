@@ -44,7 +44,7 @@ namespace bc
          for ( index = aPageDetails.StartingNumber; index < mListOfDirections.Count; ++index )
          {
             item = mListOfDirections[index];
-            if ( aGraphics.IsVisible(1, lineLayout.LineSize.Height) == false )
+            if ( Module1.IsVisible(aGraphics, 1, lineLayout.LineSize.Height) == false )
             {
                // We have overflowed the page
                continuePrinting = false;
@@ -131,7 +131,7 @@ namespace bc
          {
             RectangleF numberRect = new RectangleF(x, 0, tempColumn.Width, y);
 
-            aGraphics.DrawString(tempColumn.Value, mTextFont.Get(), Brushes.Black, numberRect);
+            Module1.DrawString(aGraphics, tempColumn.Value, mTextFont.Get(), Brushes.Black, numberRect);
             x += tempColumn.Width;
          }
 
@@ -155,7 +155,7 @@ namespace bc
 
          // A fixed sample string is measured only for its height, so rows do not grow with their
          // content.
-         SizeF textHeightSize = aGraphics.MeasureString("AAABBBCCC", mTextFont.Get());
+         SizeF textHeightSize = Module1.MeasureString(aGraphics, "AAABBBCCC", mTextFont.Get());
          lineLayout.TextHeight = textHeightSize.Height;
 
          SizeF lineSize = new SizeF(PageRect.Width, (float)(lineLayout.TextHeight + 2.0*mInterLineSpaceSize));
@@ -218,7 +218,7 @@ namespace bc
                column = tempColumn;
                RectangleF numberRect = new RectangleF(x, 0, column.Width, y);
 
-               aGraphics.DrawString(column.Heading, mTextFont.Get(), Brushes.Black, numberRect);
+               Module1.DrawString(aGraphics, column.Heading, mTextFont.Get(), Brushes.Black, numberRect);
                x += column.Width;
             }
 
@@ -239,7 +239,7 @@ namespace bc
 
             if ( String.IsNullOrEmpty(aValue) == false )
             {
-               size = aGraphics.MeasureString(aValue, aFont);
+               size = Module1.MeasureString(aGraphics, aValue, aFont);
                if ( size.Width > MaxValueWidth )
                {
                   MaxValueWidth = size.Width;
@@ -411,7 +411,7 @@ namespace bc
             fontSize = (float)( fontSize - 0.5 );
             // Reset replaces the held font on every step, so only the final size is kept.
             mTextFont.Reset( new Font(FontName, fontSize, FontStyle.Regular) );
-            textSize = aGraphics.MeasureString(aStringValue, mTextFont.Get());
+            textSize = Module1.MeasureString(aGraphics, aStringValue, mTextFont.Get());
          } while ((textSize.Width > aColumnWidth) && (fontSize > minTooSmall));
       }
 

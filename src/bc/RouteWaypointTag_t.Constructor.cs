@@ -3,7 +3,8 @@ namespace bc
 	/// <summary>
 	/// The constructor and release of a route's via point made from a waypoint (a waypoint
 	/// dropped on a route): the point refers to the waypoint by a copy of its id; its planning
-	/// values (fuel, layover, times, speed) are not set, and its calculated values are empty until
+	/// values (fuel, layover, times, speed) are not set (layover and times are held zeroed, their
+	/// set flags clear, as TripDataIsSet reads them), and its calculated values are empty until
 	/// the route is calculated.
 	/// </summary>
 	internal partial class RouteWaypointTag_t
@@ -17,10 +18,10 @@ namespace bc
 			mWaypointId = new Native.NativeWaypointIdHandle((gdb.WaypointId_t*)lIdCopy);
 			mFullTank = new Native.NativeFullTankHandle((Globals.NativeFlag2*)null);
 			mFuelOnBoard = new Native.NativeQuantityHandle();
-			mLayoverTime = new Native.NativeDurationHandle();
+			mLayoverTime = new Native.NativeDurationHandle((Globals.TimeSpan_t*)Module1.NewZeroedBlock(16u));
 			mTravelTime = new Native.NativeDurationHandle();
-			mDepartureTime = new Native.NativeTimeHandle((Globals.Vector2*)null);
-			mArrivalTime = new Native.NativeTimeHandle((Globals.Vector2*)null);
+			mDepartureTime = new Native.NativeTimeHandle((Globals.Vector2*)Module1.NewZeroedBlock(16u));
+			mArrivalTime = new Native.NativeTimeHandle((Globals.Vector2*)Module1.NewZeroedBlock(16u));
 			mSpeed = new Native.NativeQuantityHandle();
 			mCalculatedArrivalTime = new Native.NativeCalculatedTimeHandle();
 			mCalculatedDepartureTime = new Native.NativeCalculatedTimeHandle();

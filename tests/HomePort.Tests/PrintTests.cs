@@ -20,7 +20,7 @@ namespace HomePort.Tests
 
         /// <summary>
         /// The data list's Print on an imported route opens the print setup; page setup's left
-        /// margin of 2 inches is the preview's, whose route pages follow the map page. With no
+        /// margin of 2 inches is the preview's, whose one route page follows the map page. With no
         /// printer installed, the same Print ends in the program's error message instead.
         /// </summary>
         [Fact]
@@ -37,6 +37,7 @@ namespace HomePort.Tests
             string shown = null;
             int margin = 0;
             bool nextPage = false;
+            bool lastPage = false;
             var timer = new Timer { Interval = 200 };
             int step = 0;
             // Each step's click runs after the tick (a dialog opened inside a tick stops the ticks).
@@ -57,9 +58,14 @@ namespace HomePort.Tests
                 {
                     margin = ((bc.PrintController_t)Field(form, "mController")).PrintProperties.PageSettings.Margins.Left;
                     nextPage = ((Button)Field(form, "mNextButton")).Enabled;
+                    Later(form, ((Button)Field(form, "mNextButton")).PerformClick);
+                }
+                else if (form is bc.PrintPreviewForm_t && step == 4)
+                {
+                    lastPage = !((Button)Field(form, "mNextButton")).Enabled;
                     Later(form, form.Close);
                 }
-                else if ((form is bc.PrintSetupForm_t && step == 4) || form.GetType().Name == "MessageBoxForm")
+                else if ((form is bc.PrintSetupForm_t && step == 5) || form.GetType().Name == "MessageBoxForm")
                 {
                     shown = form.GetType().Name;
                     Later(form, form.Close);
@@ -78,6 +84,7 @@ namespace HomePort.Tests
             Assert.Equal(printer ? "PrintSetupForm_t" : "MessageBoxForm", shown);
             Assert.Equal(printer ? 200 : 0, margin);
             Assert.Equal(printer, nextPage);
+            Assert.Equal(printer, lastPage);
             Assert.True(window.Visible);
         }
     }
