@@ -37,15 +37,15 @@ unsafe internal partial class Module1
         {
             ThrowLengthError();
         }
-        byte** lFirst = (byte**)((byte*)aVector + 12);
-        uint lCapacity = *lFirst == null ? 0u : (uint)(*(byte**)((byte*)aVector + 20) - *lFirst) / aSize;
+        byte* lFirst = (byte*)*(int*)((byte*)aVector + 12);
+        uint lCapacity = lFirst == null ? 0u : (uint)((byte*)*(int*)((byte*)aVector + 20) - lFirst) / aSize;
         if (lCapacity >= aCount)
         {
             return;
         }
         byte* lNew = (byte*)AllocateElements(aCount, aSize);
-        byte* lEnd = CopyPlainElements(*lFirst, *(byte**)((byte*)aVector + 16), lNew, aSize);
-        @delete(*lFirst);
+        byte* lEnd = CopyPlainElements(lFirst, (byte*)*(int*)((byte*)aVector + 16), lNew, aSize);
+        @delete(lFirst);
         *(int*)((byte*)aVector + 12) = (int)lNew;
         *(int*)((byte*)aVector + 16) = (int)lEnd;
         *(int*)((byte*)aVector + 20) = (int)(lNew + aCount * aSize);

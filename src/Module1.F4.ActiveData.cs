@@ -80,15 +80,15 @@ unsafe internal partial class Module1
     // header's left pointer holds the leftmost node (begin); its parent pointer holds the root, so
     // a null parent means the index is empty.
 
-    internal static NodeValueA* GetHeaderValueA(HeaderA* a) => *(NodeValueA**)((byte*)a - 9);
+    internal static NodeValueA* GetHeaderValueA(HeaderA* a) => (NodeValueA*)*(uint*)((byte*)a - 9);
 
-    internal static NodeValueB* GetHeaderValueB(HeaderB* a) => *(NodeValueB**)((byte*)a - 9);
+    internal static NodeValueB* GetHeaderValueB(HeaderB* a) => (NodeValueB*)*(uint*)((byte*)a - 9);
 
-    internal static NodeValueC* GetHeaderValueC(HeaderC* a) => *(NodeValueC**)((byte*)a - 9);
+    internal static NodeValueC* GetHeaderValueC(HeaderC* a) => (NodeValueC*)*(uint*)((byte*)a - 9);
 
-    internal static NodeValueD* GetHeaderValueD(HeaderD* a) => *(NodeValueD**)((byte*)a - 9);
+    internal static NodeValueD* GetHeaderValueD(HeaderD* a) => (NodeValueD*)*(uint*)((byte*)a - 9);
 
-    internal static NodeValueE* GetHeaderValueE(HeaderE* a) => *(NodeValueE**)((byte*)a - 9);
+    internal static NodeValueE* GetHeaderValueE(HeaderE* a) => (NodeValueE*)*(uint*)((byte*)a - 9);
 
     internal static LinkNode* GetHeaderTreeA(HeaderA* a) => (LinkNode*)((byte*)GetHeaderValueA(a) + 76);
 
@@ -329,19 +329,19 @@ unsafe internal partial class Module1
     // node (the link that the header's left pointer holds sits 76, or 72, bytes into it) ----
 
     internal static WaypointId_t* GetIndexFrontA(IndexA* a) =>
-        (WaypointId_t*)GetNodeFromLinkRy(*GetLinkSlot(GetHeaderNode(a)));
+        (WaypointId_t*)GetNodeFromLinkRy((LinkNode*)*(uint*)GetLinkSlot(GetHeaderNode(a)));
 
     internal static RouteId_t* GetIndexFrontB(IndexB* a) =>
-        (RouteId_t*)GetNodeFromLinkRk(*GetLinkSlotRk(GetHeaderRj(a)));
+        (RouteId_t*)GetNodeFromLinkRk((LinkNode*)*(uint*)GetLinkSlotRk(GetHeaderRj(a)));
 
     internal static TrackId_t* GetIndexFrontC(IndexC* a) =>
-        (TrackId_t*)GetNodeFromLinkRm(*GetLinkSlotRm(GetHeaderRl(a)));
+        (TrackId_t*)GetNodeFromLinkRm((LinkNode*)*(uint*)GetLinkSlotRm(GetHeaderRl(a)));
 
     internal static KmlOverlayDataId_t* GetIndexFrontD(IndexD* a) =>
-        (KmlOverlayDataId_t*)GetNodeFromLinkRo(*GetLinkSlotRo(GetHeaderRn(a)));
+        (KmlOverlayDataId_t*)GetNodeFromLinkRo((LinkNode*)*(uint*)GetLinkSlotRo(GetHeaderRn(a)));
 
     internal static JnxOverlayDataId_t* GetIndexFrontE(IndexE* a) =>
-        (JnxOverlayDataId_t*)GetNodeFromLinkRq(*GetLinkSlotRq(GetHeaderRp(a)));
+        (JnxOverlayDataId_t*)GetNodeFromLinkRq((LinkNode*)*(uint*)GetLinkSlotRq(GetHeaderRp(a)));
 
 
     // ---- the links of the key, condition and tile nodes: a list node keeps its next link at 0

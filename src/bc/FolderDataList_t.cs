@@ -2113,16 +2113,38 @@ namespace bc
 
   /// <summary>
   /// Brings the rows' selection in line with the program's selection: with nothing selected the
-  /// rows are deselected. The rows' own selection is what sets the program's, so otherwise it
-  /// already matches. Selection events are held back meanwhile.
+  /// rows are deselected; one item selected elsewhere (as the search box selects one) selects its
+  /// row alone. Several items are selected by the rows themselves, so they already match.
+  /// Selection events are held back meanwhile.
   /// </summary>
-  private void PerformSelectionChange()
+  private unsafe void PerformSelectionChange()
     {
-    if (gpsu.GetSelection().Empty() && SelectedIndices.Count > 0)
+    Selection_t Selection = gpsu.GetSelection();
+    if (Selection.Empty() && SelectedIndices.Count > 0)
       {
       mUpdatingSelection = true;
       SelectedIndices.Clear();
       mUpdatingSelection = false;
+      }
+    else if (Selection.size() == 1)
+      {
+      object Tag = gpsu.GetIndexCountA((IndexA*)((byte*)Selection.Wpts() + 9)) == 1 ? WaypointTag_t.Waypoint(gpsu.GetIndexFrontA((IndexA*)((byte*)Selection.Wpts() + 9)))
+                 : gpsu.GetIndexCountB((IndexB*)((byte*)Selection.Rtes() + 9)) == 1 ? RouteTag_t.Route(gpsu.GetIndexFrontB((IndexB*)((byte*)Selection.Rtes() + 9)))
+                 : gpsu.GetIndexCountC((IndexC*)((byte*)Selection.Trks() + 9)) == 1 ? TrackTag_t.Track(gpsu.GetIndexFrontC((IndexC*)((byte*)Selection.Trks() + 9)))
+                 : gpsu.GetIndexCountD((IndexD*)((byte*)Selection.Kovls() + 9)) == 1 ? KmlOverlayTag_t.Overlay(gpsu.GetIndexFrontD((IndexD*)((byte*)Selection.Kovls() + 9)))
+                 : (object)JnxOverlayTag_t.Overlay(gpsu.GetIndexFrontE((IndexE*)((byte*)Selection.Jovls() + 9)));
+      for (int i = 0; i < VirtualListSize; i++)
+        {
+        if (Items[i].Tag == Tag && !(SelectedIndices.Count == 1 && SelectedIndices[0] == i))
+          {
+          mUpdatingSelection = true;
+          SelectedIndices.Clear();
+          SelectedIndices.Add(i);
+          mUpdatingSelection = false;
+          EnsureVisible(i);
+          break;
+          }
+        }
       }
     }
 

@@ -8,7 +8,7 @@ namespace bc
 	/// The rubber band on a map view (the ruler's line): from its start through the via points
 	/// added by clicks to its loose end, which follows the mouse until the end is anchored. It is
 	/// drawn over the view through the view's projection; the annotated band also shows its
-	/// annotation text (Module1.MoveAnnotatedRubberBand keeps it: the last leg's distance and
+	/// annotation text (Module1.MoveAnnotatedRubberBand keeps it: the line's distance and the last
 	/// bearing) beside the loose end.
 	/// </summary>
 	unsafe internal class MapRubberBand_t : RubberBand_t

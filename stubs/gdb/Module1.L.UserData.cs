@@ -2,7 +2,8 @@
 // the routes (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
 // waypoints made at a position (each a native waypoint record, its name at +52 and its position at
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
-// number at +60), in the selected library list, and the edits of their name, position and display
+// number at +60; the store tells its waypoints apart by the whole id, so a copy of the same name is
+// its own waypoint), in the selected library list, and the edits of their name, position and display
 // mode; it names the stored routes that have a waypoint among their points. Routes are kept in
 // stubs/gdb/Module1.F4.Routes.cs, tracks in stubs/gdb/Module1.L.TrackStore.cs.
 
@@ -17,7 +18,7 @@ unsafe internal partial class Module1
     {
         foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
         {
-            if (WaypointIdEquals((gdb.WaypointId_t*)lStored.Key, aId))
+            if (UserDataIdEquals((gdb.WaypointId_t*)lStored.Key, aId, sizeof(gdb.WaypointId_t)))
             {
                 return (gdb.Waypoint_t*)lStored.Value;
             }
@@ -98,7 +99,7 @@ unsafe internal partial class Module1
         for (int i = 0; i < sStoredWaypoints.Count; i++)
         {
             gdb.WaypointId_t* lId = (gdb.WaypointId_t*)sStoredWaypoints[i].Key;
-            if (WaypointIdEquals(lId, aId))
+            if (UserDataIdEquals(lId, aId, sizeof(gdb.WaypointId_t)))
             {
                 RemoveItemFromList(AllDataListId, bc.WaypointTag_t.Waypoint(lId));
                 sStoredWaypoints.RemoveAt(i);

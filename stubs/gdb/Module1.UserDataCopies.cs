@@ -16,7 +16,7 @@ unsafe internal partial class Module1
     {
         foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
         {
-            if (WaypointIdEquals((gdb.WaypointId_t*)lStored.Key, aId))
+            if (UserDataIdEquals((gdb.WaypointId_t*)lStored.Key, aId, sizeof(gdb.WaypointId_t)))
             {
                 return (gdb.WaypointId_t*)lStored.Key;
             }

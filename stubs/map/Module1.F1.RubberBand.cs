@@ -2,9 +2,10 @@
 // drags, and the distance/bearing annotation it shows), which these sources don't hold. A move of
 // the loose end to a map position writes it where the band keeps it (+64, as
 // SetRubberBandPosition); a move to a screen point is kept aside, as no projection is at hand. The
-// annotation text (+104 of the annotated band) becomes the length and course of the band's last
-// leg, from its last via point (the polyline at +16) to its loose end, by the leg arithmetic of the
-// track readings (GetTrackPointLeg); a band with no via point has no text.
+// annotation text (+104 of the annotated band) becomes the length of the whole band, through its
+// via points (the polyline at +16) to its loose end, and the course of its last leg that has a
+// length, by the leg arithmetic of the track readings (GetTrackPointLeg); a band with no via point
+// has no text.
 
 using System.Collections.Generic;
 
@@ -33,20 +34,34 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Refreshes the annotation text of a rubber band after a move (the text is held at +104 of
-    /// the annotated band): the distance and bearing of its last leg, as "1234 m, 56°".
+    /// the annotated band): the length of the whole line, from its first via point through the
+    /// others to its loose end, and the bearing of its last leg that has a length, as "1234 m,
+    /// 56°".
     /// </summary>
     internal static void UpdateAnnotationText(NativeStd.NativeString* aText)
     {
         bc.RubberBandImpl_t* lBand = (bc.RubberBandImpl_t*)((byte*)aText - 104);
         geo.Polyline_t* lVias = GetRubberBandPolyline(lBand);
-        if (GetPolylinePointCount(lVias) == 0)
+        uint lCount = GetPolylinePointCount(lVias);
+        if (lCount == 0)
         {
             AssignManagedString(aText, string.Empty);
             return;
         }
+        geo.Position_t* lPoints = (geo.Position_t*)*(uint*)((byte*)lVias + 4 + 12);
+        double lMeters = 0.0;
         string lLength = string.Empty, lTime = string.Empty, lSpeed = string.Empty, lCourse = string.Empty;
-        // A trackpoint begins with its position, so a position is read as a trackpoint's.
-        GetTrackPointLeg((gdb.Trackpoint_t*)PolylineBack(lVias), (gdb.Trackpoint_t*)((byte*)lBand + 64), ref lLength, ref lTime, ref lSpeed, ref lCourse);
-        AssignManagedString(aText, lLength + ", " + lCourse);
+        for (uint i = 1; i <= lCount; i++)
+        {
+            geo.Position_t* lTo = i < lCount ? lPoints + i : (geo.Position_t*)((byte*)lBand + 64);
+            double lLeg = PositionDistanceMeters(lPoints + i - 1, lTo);
+            lMeters += lLeg;
+            if (lLeg > 0.0 || lCourse.Length == 0)
+            {
+                // A trackpoint begins with its position, so a position is read as a trackpoint's.
+                GetTrackPointLeg((gdb.Trackpoint_t*)(lPoints + i - 1), (gdb.Trackpoint_t*)lTo, ref lLength, ref lTime, ref lSpeed, ref lCourse);
+            }
+        }
+        AssignManagedString(aText, FormatDistance(lMeters) + ", " + lCourse);
     }
 }
