@@ -106,8 +106,7 @@ namespace HomePort.Tests
                 box.Text = name;
                 Raise(box, typeof(bc.UserDataComboBox_t), "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Application.DoEvents();
-                Assert.Equal(1, list.SelectedIndices.Count);
-                Assert.Equal(name, list.Items[list.SelectedIndices[0]].SubItems[1].Text);
+                Assert.Equal(name, list.Items[Assert.Single(list.SelectedIndices.Cast<int>())].SubItems[1].Text);
             }
         }
 
