@@ -17,6 +17,8 @@ namespace bc
 		protected PrintRouteTrackBase_t()
 		{
 			mPageDetailsStack = new Stack<PageDetails_t>();
+			// The section's pages are numbered from 1, as the geocache pages are.
+			mStartingPageNumber = 1;
 			// The maker's logo of the page header: no art for it, a blank (transparent) image of
 			// the logo's proportions, as the geocache pages have.
 			mDorlerenLogoSize = new SizeF(1.5f, 0.4f);

@@ -681,6 +681,21 @@ namespace bc
 			this.mSendMapErrorMenuItem.Name = "mSendMapErrorMenuItem";
 			this.mSendMapErrorMenuItem.Size = new Size(127, 22);
 			this.mSendMapErrorMenuItem.Click += new EventHandler( HandleSendMapErrorMenuItemClicked );
+			// The menu items' texts come from the resources, as the data list's do.
+			foreach (ToolStripMenuItem menuItem in new ToolStripMenuItem[] {
+					mDeleteMenuItem, mRemoveMenuItem, mAnimate,
+					mAdvancedCreateRouteUsingSelectedWaypointMenuItem, mAdvancedCreateDirectRouteMenuItem, mCreateAdventureMenuItem,
+					mCreateTrackFromRouteMenuItem, mUpdateGeoCache, mConvertToOccGeoCacheMenuItem,
+					mMarkAsFoundMenuItem, mAdvancedMenuItem, mCreateBirdsEyeImageryMenuItem,
+					mSortByMenuItem, mSendToItem, mCreateWaypointItem,
+					mStartMeasurementItem, mFindNearestPlacesItem, mStartRouteItem,
+					mGeoTagPhotosMenuItem, mSharePhotosMenuItem, mPrintMenuItem,
+					mOpen, mAdvancedJoinSelectedRoutesMenuItem, mAdvancedInvertRouteMenuItem,
+					mAdvancedRecalculateRouteMenuItem, mAdvancedJoinSelectedTracksMenuItem, mAdvancedInvertTrackMenuItem,
+					mAdvancedFilterTrackMenuItem, mAdvancedSetTrackToMapElevationMenuItem, mSendMapErrorMenuItem })
+			{
+				resources.ApplyResources(menuItem, menuItem.Name);
+			}
 			this.mContextMenu.ResumeLayout(false);
 
 		}
