@@ -14,9 +14,6 @@ namespace HomePort.Tests
 
         public TextTests(MainWindowFixture aFixture) { window = aFixture.Window; }
 
-        static object Field(object aObject, string aName) =>
-            aObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
-
         /// <summary>
         /// Each item of the map's right-click menu has its text; an imported track's printed table
         /// and the track points list head their columns with the headings the program's string
@@ -42,7 +39,7 @@ namespace HomePort.Tests
             var track = (bc.TrackTag_t)MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single().Items[0].Tag;
             string[] printed;
             using (var section = new bc.PrintTrack_t(new bc.PrintController_t(null, null), track))
-                printed = ((IEnumerable)Field(section, "mColumnCollection")).Cast<object>()
+                printed = ((IEnumerable)typeof(bc.PrintTrack_t).GetField("mColumnCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(section)).Cast<object>()
                     .Select(c => (string)c.GetType().GetProperty("Heading").GetValue(c)).ToArray();
             string[] listed;
             using (var points = new bc.TrackPointsList_t())
