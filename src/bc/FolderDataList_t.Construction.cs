@@ -106,8 +106,8 @@ namespace bc
       }
 
     /// <summary>
-    /// The row at an index: the item's tag, its name in the name column and its kind in the data
-    /// type column; made once and kept in the cache.
+    /// The row at an index: the item's tag, its name in the name column, its kind in the data
+    /// type column and a waypoint's position in the position column; made once and kept in the cache.
     /// </summary>
     private unsafe void HandleRetrieveVirtualItem(object aSender, RetrieveVirtualItemEventArgs aArgs)
       {
@@ -148,6 +148,15 @@ namespace bc
           default:
             Item.Tag = WaypointTag_t.Waypoint((Database.WaypointId_t*)Key.Key);
             break;
+          }
+
+        // A waypoint's position column shows its position as its properties do.
+        ColumnHeader PositionColumn = gpsu.FindColumnHeader(Columns, FolderDataListHeader_t.ColumnType_t.ePosition, -1);
+        if (PositionColumn != null && Item.Tag is WaypointTag_t Waypoint)
+          {
+          var Position = new ConvertEventArgs(Waypoint.Position, typeof(string));
+          Native.Singleton_t<DataBindingConverter_t>.Instance.HandlePositionFormat(this, Position);
+          Item.SubItems[PositionColumn.Index].Text = Position.Value as string;
           }
 
         mCache.CurrentCache[Key] = Item;

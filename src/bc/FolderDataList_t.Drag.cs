@@ -5,13 +5,19 @@ using gpsu = Module1;
 namespace bc
 {
   /// <summary>
-  /// The data list's drag of rows: the selected rows' items, with the group they are shown in,
-  /// as the DisplayGroupDataDragDrop_t that the library tree's and the data list's drops read.
+  /// The data list's drag of rows: the selected rows' items (those selected before the press that
+  /// starts the drag), with the group they are shown in, as the DisplayGroupDataDragDrop_t that
+  /// the library tree's and the data list's drops read.
   /// </summary>
   internal partial class FolderDataList_t
   {
     private void HandleItemDrag(object aSender, ItemDragEventArgs aArgs)
       {
+      foreach (int NextIndex in mPressSelection ?? new int[0])
+        {
+        SelectedIndices.Add(NextIndex);
+        }
+
       List<NamedIntf_t> UserData = new List<NamedIntf_t>();
 
       foreach (int NextIndex in SelectedIndices)

@@ -433,7 +433,8 @@ namespace bc
       }
 
     // Starting the edit can raise a selection change for the clicked item. This flag makes
-    // OnItemSelectionChanged skip forwarding that one change, and it clears itself there.
+    // OnItemSelectionChanged skip forwarding that one change; it clears itself there, or when the
+    // edit ends (ExitEditMode) without one.
     mIgnoreLabelEditSelectionChange = true;
 
     mEditItem = Items[e.Item];
@@ -486,6 +487,15 @@ namespace bc
     // mouse-up before the press is done. The press runs without LabelEdit; OnMouseUp starts the slow-click edit.
     mPressOnSelectedItem = e.Button == MouseButtons.Left && e.Clicks == 1 && ModifierKeys == Keys.None && SelectedIndices.Count == 1 && GetItemAt(e.X, e.Y)?.Selected == true;
     LabelEdit = false;
+
+    // Mono's press then keeps the pressed row alone selected; a drag from a selected row carries
+    // the rows selected before the press (HandleItemDrag selects them again).
+    mPressSelection = null;
+    if (ModifierKeys == Keys.None && GetItemAt(e.X, e.Y)?.Selected == true)
+      {
+      mPressSelection = new int[SelectedIndices.Count];
+      SelectedIndices.CopyTo(mPressSelection, 0);
+      }
 
     base.OnMouseDown(e);
 
@@ -1283,6 +1293,7 @@ namespace bc
 
       //prevent new selection selection change events from being suppressed
       mEditItem = null;
+      mIgnoreLabelEditSelectionChange = false;
 
       //restart timer to disable label edit immediately after leaving edit mode
       if (mSuspendLabelEditTimer != null)
@@ -2279,6 +2290,7 @@ namespace bc
         Timer mSuspendLabelEditTimer;
         bool mIgnoreLabelEditSelectionChange;
         bool mPressOnSelectedItem;
+        int[] mPressSelection;
 
         Label mCueLabel;
         ImageList mMenuImages;

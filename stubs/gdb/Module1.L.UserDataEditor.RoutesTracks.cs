@@ -1,6 +1,7 @@
 // Stands in for the native user data editor's route and track commands (see
 // Module1.L.UserDataEditor.cs) on the routes and tracks the database stand-in stores: Invert
-// reverses the selected routes' or tracks' points; Join stores one new route or track of the
+// reverses the selected routes' or tracks' points (an inverted active route gets a new plan, so its
+// pages show the new order); Join stores one new route or track of the
 // selected ones' points in the order selected; Create Track From Route stores a track through the
 // route's points; Create Direct Route stores a route through the selected waypoints in the order
 // selected, Create Route Using Selected Waypoint one that starts with the waypoint; Filter Track
@@ -376,6 +377,12 @@ unsafe internal partial class Module1
             List<long> lPoints = new List<long>(GetStoredRoutePoints((gdb.RouteId_t*)lId));
             lPoints.Reverse();
             SetStoredRoutePoints((gdb.RouteId_t*)lId, lPoints);
+        }
+        // the active route's plan (its open pages) is made anew from the reversed points
+        gdb.RouteId_t* lActive = GetActiveDataInstance().ActiveRouteId();
+        if (lActive != null && aIds.Contains((long)StoredRouteId(lActive)))
+        {
+            GetActiveDataInstance().SetActiveRoute(StoredRouteId(lActive));
         }
     }
 

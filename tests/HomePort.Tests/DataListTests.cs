@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public unsafe class DataListTests
+    {
+        readonly bc.MainForm_t window;
+
+        public DataListTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+
+        static bc.ListTag_t AllData => (bc.ListTag_t)Module1.GetFolderDatabase().AllData;
+
+        static geo.Position_t* At(double aLatitude, double aLongitude)
+        {
+            var position = (int*)Module1.NewZeroedBlock(8u);
+            position[0] = (int)(aLatitude * 2147483648.0 / 180.0);
+            position[1] = (int)(aLongitude * 2147483648.0 / 180.0);
+            return (geo.Position_t*)position;
+        }
+
+        static int RowOf(bc.FolderDataList_t aList, string aName) =>
+            Enumerable.Range(0, aList.VirtualListSize).Single(i => aList.Items[i].Tag is bc.NamedIntf_t n && n.Name == aName);
+
+        [Fact]
+        public void AfterACancelledRenameACtrlClickAddsTheRowToTheSelection()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            Assert.True(Module1.CreateWaypointAt(At(46.1, -121.1)));
+            Assert.True(Module1.CreateWaypointAt(At(46.2, -121.2)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            var names = Enumerable.Range(0, list.VirtualListSize).Select(i => ((bc.NamedIntf_t)list.Items[i].Tag).Name).ToList();
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(names.Count - 2);
+            ((Timer)typeof(bc.FolderDataList_t).GetField("mSuspendLabelEditTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Stop();
+            list.RenameSelected();
+            list.CancelPendingEdits();
+            list.SelectedIndices.Add(names.Count - 1);
+            Assert.Equal(2, list.SelectedIndices.Count);
+            Assert.Equal(Module1.GetSelection().StatusString(), "2 items selected");
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+        }
+
+        [Fact]
+        public void CopiedWaypointsPastedInAllDataAreAddedThere()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            Assert.True(Module1.CreateWaypointAt(At(46.3, -121.3)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            int rows = list.VirtualListSize;
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(rows - 1);
+            string name = ((bc.NamedIntf_t)list.Items[rows - 1].Tag).Name;
+            Module1.GetUserDataEditor().Copy();
+            Assert.True(Module1.GetUserDataEditor().PasteEnabled());
+            Module1.GetUserDataEditor().Paste();
+            Application.DoEvents();
+            Assert.Equal(rows + 1, list.VirtualListSize);
+            Assert.Equal(2, Enumerable.Range(0, list.VirtualListSize).Count(i => ((bc.NamedIntf_t)list.Items[i].Tag).Name == name));
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+        }
+    }
+}
