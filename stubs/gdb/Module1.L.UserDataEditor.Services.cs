@@ -17,6 +17,9 @@ unsafe internal partial class Module1
 
     internal static void UserDataEditor_CreateBirdsEyeImageryFromSelection(string aName)
     {
+        geo.Box_t lBox;
+        InitBox(&lBox);
+        GetBirdsEyeDialogInstance().CreateBirdsEyeImagery(&lBox, null, aName);
     }
 
     internal static void UserDataEditor_CreateBirdsEyeImageryFromSelectedDisplayGroup()
