@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 
 namespace bc
 {
@@ -103,9 +104,16 @@ namespace bc
             Module1.RestoreFolderDatabase(Module1.GetFolderDatabase());
         }
 
+        /// <summary>
+        /// The user.config that the settings provider writes. Mono's provider keeps it in a folder
+        /// of its own (company, then program name and hash), not where ConfigurationManager says,
+        /// and tells it only through its internal UserLocalFullPath; the .NET Framework has no such
+        /// provider and writes where ConfigurationManager says.
+        /// </summary>
         private static string SettingsFilePath()
         {
-            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+            PropertyInfo lMonoPath = typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")?.GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Static);
+            return lMonoPath != null ? (string)lMonoPath.GetValue(null) : ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
         }
     }
 }

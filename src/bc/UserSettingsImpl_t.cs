@@ -59,7 +59,8 @@ namespace bc
 
         /// <summary>
         /// The panels go in their fixed order; the dialog opens on the asked-for panel, or, when
-        /// none is asked for, on the first one or the one the user chose last.
+        /// none is asked for, on the first one or the one the user chose last. OK saves the options
+        /// the panels wrote, so that they are read back at the next start.
         /// </summary>
         private void Show( Panel_t? aFirst )
         {
@@ -77,7 +78,10 @@ namespace bc
                 {
                     lForm.SelectPanel( ( aFirst == Panel_t.eUnits ? lUnits : ( aFirst == Panel_t.eTime ? lTime : ( aFirst == Panel_t.eDevice ? lDevice : lGeneral ) ) ).Text );
                 }
-                lForm.ShowDialog( mOwner );
+                if ( lForm.ShowDialog( mOwner ) == DialogResult.OK )
+                {
+                    mOptions.Save();
+                }
             }
         }
 
