@@ -100,7 +100,8 @@ namespace bc {
 
         /// <summary>
         /// Takes what the stored overlay data says: its ground overlay count and whether it is
-        /// shown. Nothing is saved back while the update runs.
+        /// shown; stored images that no download is fetching are complete. Nothing is saved back
+        /// while the update runs.
         /// </summary>
         unsafe void kovl_update (Database.KmlOverlayDataId_t* aId, Database.KmlOverlayData_t* aValue)
         {
@@ -108,6 +109,9 @@ namespace bc {
             try {
                 mGroundOverlayCount = (int)Module1.GetOverlayDataCount (aValue);
                 mEnabled = Module1.IsKmlOverlayVisible (aValue);
+                if (mDownloadState != DownloadState_t.eDownloadStarted) {
+                    mDownloadState = DownloadState_t.eDownloadCompleted;
+                }
             } finally {
                 mReceivingUpdate = false;
             }

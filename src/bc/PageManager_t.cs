@@ -799,8 +799,8 @@ namespace bc
 		}
 
 		/// <summary>
-		/// The bulk edit of several selected items of one kind (waypoints, tracks or routes): the
-		/// properties page edits them all at once.
+		/// The bulk edit of several selected items of one kind (waypoints, tracks or routes, or
+		/// overlays, whose draw orders it shows): the properties page edits them all at once.
 		/// </summary>
 		unsafe void SelectionBulkChanged()
 		{
@@ -809,6 +809,8 @@ namespace bc
 			List<WaypointTag_t> waypoints = new List<WaypointTag_t>();
 			List<TrackTag_t> tracks = new List<TrackTag_t>();
 			List<RouteTag_t> routes = new List<RouteTag_t>();
+			List<JnxOverlayTag_t> jnxOverlays = new List<JnxOverlayTag_t>();
+			List<KmlOverlayTag_t> kmlOverlays = new List<KmlOverlayTag_t>();
 			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedWaypoints ) )
 			{
 				waypoints.Add( WaypointTag_t.Waypoint( (WaypointId_t*)id ) );
@@ -820,6 +822,14 @@ namespace bc
 			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedRoutes ) )
 			{
 				routes.Add( RouteTag_t.Route( (RouteId_t*)id ) );
+			}
+			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedJnxOverlays ) )
+			{
+				jnxOverlays.Add( JnxOverlayTag_t.Overlay( (JnxOverlayDataId_t*)id ) );
+			}
+			foreach ( long id in Module1.SelectedIds( selection, Module1.SelectedKmlOverlays ) )
+			{
+				kmlOverlays.Add( KmlOverlayTag_t.Overlay( (KmlOverlayDataId_t*)id ) );
 			}
 			DataType_t type;
 			if ( waypoints.Count == count )
@@ -834,6 +844,10 @@ namespace bc
 			{
 				type = DataType_t.eBulkRoute;
 			}
+			else if ( jnxOverlays.Count + kmlOverlays.Count == count )
+			{
+				type = DataType_t.eBulkOverlay;
+			}
 			else
 			{
 				return;
@@ -847,6 +861,10 @@ namespace bc
 			else if ( type == DataType_t.eBulkTrack )
 			{
 				mDataPropertiesPage.Display( tracks );
+			}
+			else if ( type == DataType_t.eBulkOverlay )
+			{
+				mDataPropertiesPage.Display( jnxOverlays, kmlOverlays );
 			}
 			else
 			{

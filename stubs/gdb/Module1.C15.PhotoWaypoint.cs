@@ -2,7 +2,8 @@
 // CreateWaypointAt/CreateVideoWaypointAt (stubs/gdb/Module1.L.UserData.cs): the photo waypoint is
 // a waypoint of the waypoint store, named after the photo file, with the file kept beside its
 // record (Module1.GpxFiles.cs), so its tag is a geotagged photo. A JPEG's position is read from its
-// EXIF GPS tags with System.Drawing's PropertyItems.
+// EXIF GPS tags with System.Drawing's PropertyItems (their rationals in the byte order of the
+// file's TIFF header), and written into them with TagLibSharp.
 
 unsafe internal partial class Module1
 {
@@ -50,8 +51,12 @@ unsafe internal partial class Module1
                 {
                     return false;
                 }
-                aLatitude = ExifDegrees(lImage.GetPropertyItem(ExifGpsLatitude));
-                aLongitude = ExifDegrees(lImage.GetPropertyItem(ExifGpsLongitude));
+                // The rationals come as the file holds them: in the byte order of its TIFF header.
+                string lFile = System.Text.Encoding.ASCII.GetString(System.IO.File.ReadAllBytes(aPath));
+                int lTiff = lFile.IndexOf("Exif\0\0", System.StringComparison.Ordinal) + 6;
+                bool lBigEndian = lTiff > 5 && lTiff < lFile.Length && lFile[lTiff] == 'M';
+                aLatitude = ExifDegrees(lImage.GetPropertyItem(ExifGpsLatitude), lBigEndian);
+                aLongitude = ExifDegrees(lImage.GetPropertyItem(ExifGpsLongitude), lBigEndian);
                 if (lIds.Contains(ExifGpsLatitudeRef) && ExifText(lImage.GetPropertyItem(ExifGpsLatitudeRef)) == "S")
                 {
                     aLatitude = -aLatitude;
@@ -70,18 +75,47 @@ unsafe internal partial class Module1
     }
 
     /// <summary>Degrees, minutes and seconds: three unsigned rationals (numerator, denominator).</summary>
-    static double ExifDegrees(System.Drawing.Imaging.PropertyItem aItem)
+    static double ExifDegrees(System.Drawing.Imaging.PropertyItem aItem, bool aBigEndian)
     {
         double lValue = 0, lUnit = 1;
         for (int i = 0; i + 8 <= aItem.Value.Length && i < 24; i += 8, lUnit *= 60)
         {
-            uint lDenominator = System.BitConverter.ToUInt32(aItem.Value, i + 4);
+            uint lDenominator = ExifUInt32(aItem.Value, i + 4, aBigEndian);
             if (lDenominator != 0)
             {
-                lValue += System.BitConverter.ToUInt32(aItem.Value, i) / (double)lDenominator / lUnit;
+                lValue += ExifUInt32(aItem.Value, i, aBigEndian) / (double)lDenominator / lUnit;
             }
         }
         return lValue;
+    }
+
+    static uint ExifUInt32(byte[] aValue, int aAt, bool aBigEndian)
+    {
+        return aBigEndian ? (uint)(aValue[aAt] << 24 | aValue[aAt + 1] << 16 | aValue[aAt + 2] << 8 | aValue[aAt + 3]) : System.BitConverter.ToUInt32(aValue, aAt);
+    }
+
+    /// <summary>
+    /// Writes the position into the photo's EXIF GPS tags (TagLibSharp: libgdiplus saves no
+    /// property items into a JPEG); false when the file is no image that takes them.
+    /// </summary>
+    internal static bool WritePhotoPosition(string aPath, geo.Position_t aPosition)
+    {
+        try
+        {
+            using (TagLib.File lFile = TagLib.File.Create(aPath))
+            {
+                lFile.GetTag(TagLib.TagTypes.TiffIFD, true);
+                TagLib.Image.ImageTag lTag = (TagLib.Image.ImageTag)lFile.Tag;
+                lTag.Latitude = *(int*)&aPosition / SemicirclesPerDegree;
+                lTag.Longitude = *((int*)&aPosition + 1) / SemicirclesPerDegree;
+                lFile.Save();
+                return true;
+            }
+        }
+        catch (System.Exception lError) when (lError is TagLib.CorruptFileException || lError is TagLib.UnsupportedFormatException || lError is System.IO.IOException || lError is System.UnauthorizedAccessException)
+        {
+            return false;
+        }
     }
 
     static string ExifText(System.Drawing.Imaging.PropertyItem aItem)

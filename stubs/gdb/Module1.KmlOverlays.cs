@@ -1,8 +1,9 @@
 // Stands in for the geographic database engine's store of KML overlays: a KML file's ground
 // overlays (read with System.Xml.Linq: each one's name, image file and box) become KML overlays
 // of a library list, each under a native overlay id of its name (the name strings at +4 and
-// +32) with a zeroed native overlay record, kept in memory with their image and box, and the
-// program is told (KmlOverlayDataInsert). The images are not downloaded or drawn here.
+// +32) with a native overlay record that counts its one ground overlay (+28), kept in memory with
+// their image and box, and the program is told (KmlOverlayDataInsert, then KmlOverlayDataUpdate,
+// which gives the overlay's tag its count). The images are not downloaded or drawn here.
 
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -122,11 +123,13 @@ unsafe internal partial class Module1
             AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lOverlay.mName);
             AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), lOverlay.mName);
             gdb.KmlOverlayData_t* lData = (gdb.KmlOverlayData_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayData_t));
+            *(int*)((byte*)lData + 28) = 1; // its one ground overlay, as GetOverlayDataCount counts them
             lOverlay.mId = (long)lId;
             lOverlay.mData = (long)lData;
             sKmlOverlays.Add(lOverlay);
             AddItemToList(aListId, bc.KmlOverlayTag_t.Overlay(lId));
             ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnKmlOverlayDataInsert(lId, lData, null);
+            OnKmlOverlayDataUpdate2(StoreSelectionImpl(), lId, lData);
         }
     }
 }

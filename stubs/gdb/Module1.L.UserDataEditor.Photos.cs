@@ -1,15 +1,16 @@
 // Stands in for the native user data editor's photo and geocache commands (see
 // Module1.L.UserDataEditor.cs) on the waypoints the database stand-in stores: Geotag Photos opens
 // the geotag wizard with the selected tracks and photo waypoints, and gives each photo the tracks'
-// position at its time (a photo waypoint moves there, a photo of the chosen folder becomes a new
-// photo waypoint in the selected list when the wizard says to import it); Share Selected Photos
-// opens the photo share wizard on the selected photo waypoints, whose service refuses the login
-// (stubs/photoshare);
+// position at its time (written into the photo file's EXIF GPS tags; a photo waypoint moves there,
+// a photo of the chosen folder becomes a new photo waypoint in the selected list when the wizard
+// says to import it); Share Selected Photos opens the photo share wizard on the selected photo
+// waypoints, whose service refuses the login (stubs/photoshare);
 // Convert To Geocache opens the OpenCaching wizard on the selected waypoint, whose publishing the
 // service stand-in refuses (stubs/web/Module1.F4.OpenCaching.cs); Create Geotagged Photo From
 // Active Waypoint links a JPEG file the user picks to the active waypoint (it becomes a photo
-// waypoint); Mark As Found gives the selected waypoints' geocaches the found state. Geotagging and
-// marking are recorded for Undo. Updating a geocache needs the geocaching service: it stays off.
+// waypoint) and writes the waypoint's position into the file's EXIF GPS tags; Mark As Found gives
+// the selected waypoints' geocaches the found state. Geotagging and marking are recorded for Undo
+// (the files keep their tags). Updating a geocache needs the geocaching service: it stays off.
 
 using System.Collections.Generic;
 
@@ -56,9 +57,9 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Gives the matched photos their positions: a photo waypoint moves there, a photo file
-    /// becomes a new photo waypoint in the selected list (with aCreateWaypoints). Undo takes the
-    /// waypoints back where they were and the new ones out.
+    /// Gives the matched photos their positions: each file's EXIF GPS tags take it, a photo
+    /// waypoint moves there, a photo file becomes a new photo waypoint in the selected list (with
+    /// aCreateWaypoints). Undo takes the waypoints back where they were and the new ones out.
     /// </summary>
     internal static void GeoTagPhotos(List<bc.GeoTagDialog_t.PhotoMatch_t> aPhotos, bool aCreateWaypoints)
     {
@@ -72,6 +73,7 @@ unsafe internal partial class Module1
                 lPhoto.mTagged = false;
                 if (!lPhoto.mMatched) continue;
                 geo.Position_t lPosition = lPhoto.mPosition;
+                lPhoto.mTagged = WritePhotoPosition(lPhoto.mPath, lPosition);
                 gdb.Waypoint_t* lWaypoint = lPhoto.mWaypoint == null ? null : FindWaypoint(lPhoto.mWaypoint.Id);
                 if (lWaypoint != null)
                 {
@@ -151,7 +153,8 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Links a JPEG file the user picks to the active waypoint, which becomes a photo waypoint.
+    /// Links a JPEG file the user picks to the active waypoint, which becomes a photo waypoint,
+    /// and writes the waypoint's position into the file's EXIF GPS tags.
     /// </summary>
     internal static void UserDataEditor_CreateGeotaggedPhotoFromActiveWaypoint()
     {
@@ -163,6 +166,7 @@ unsafe internal partial class Module1
             if (lDialog.ShowDialog(GetMainForm()) == System.Windows.Forms.DialogResult.OK)
             {
                 SetWaypointPhotoPath(lId, lDialog.FileName);
+                WritePhotoPosition(lDialog.FileName, *GetWaypointPosition2(FindWaypoint(lId)));
             }
         }
     }
