@@ -15,11 +15,9 @@ using boost.multi_index.detail;
 internal partial class Module1
 {
 
-  [DllImport("cppcli.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
+  /// <summary>operator&lt; of two native wide strings: IsNativeStringLess (no cppcli.dll is here).</summary>
   [return: MarshalAs(UnmanagedType.U1)]
-  public static extern unsafe bool IsFqLess(NativeString* p0, NativeString* p1);
+  public static unsafe bool IsFqLess(NativeString* p0, NativeString* p1) => IsNativeStringLess(p0, p1);
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsSameRmNode(MultiIndexNodeRm* x, MultiIndexNodeRm* y)

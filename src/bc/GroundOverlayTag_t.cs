@@ -49,6 +49,51 @@ namespace bc {
          mUnknownStr = Module1.GetResManager2 ().GetString ("???");
         }
 
+        /// <summary>
+        /// The cached tag of the ground overlay id, made and cached on its first request.
+        /// </summary>
+        public static unsafe GroundOverlayTag_t GroundOverlay (Database.KmlGroundOverlayId_t* aId)
+        {
+            string key = IdToKey (aId);
+            GroundOverlayTag_t result;
+            if (!mTagMap.TryGetValue (key, out result)) {
+                result = new GroundOverlayTag_t (aId);
+                mTagMap.Add (key, result);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A tag for the stored ground overlay of the id, with its own copy of the id: the name,
+        /// and the size, format and pixels of its image file, over which its box gives the
+        /// resolution. What has no value (the URL of a file on disk, a missing image) shows "???".
+        /// </summary>
+        unsafe GroundOverlayTag_t (Database.KmlGroundOverlayId_t* aId)
+        {
+            Database.KmlGroundOverlayId_t* lId = (Database.KmlGroundOverlayId_t*)Module1.NewZeroedBlock ((uint)sizeof (Database.KmlGroundOverlayId_t));
+            Module1.CopyIlBufferValue (Module1.ConstructIlBuffer ((NativeStd.IlBuffer*)lId), (NativeStd.IlBuffer*)aId);
+            mId = new Native.OverlayIdHandle (lId);
+            Module1.KmlGroundOverlay_t lStored = Module1.FindKmlGroundOverlay (aId);
+            mName = lStored.mName;
+            mDrawOrder = -1;
+            mImagePath = lStored.mImagePath;
+            mImageUrl = mImagePath.Contains ("://") ? mImagePath : mUnknownStr;
+            mFileSizeString = mFormat = mDimensions = mResolutionString = mUnknownStr;
+            mDownloadState = KmlGroundOverlay_t.DownloadState_t.DOWNLOAD_FAILED;
+            if (System.IO.File.Exists (mImagePath)) {
+                using (System.Drawing.Image lImage = System.Drawing.Image.FromFile (mImagePath)) {
+                    mFormat = new System.Drawing.ImageFormatConverter ().ConvertToString (lImage.RawFormat);
+                    mWidth = lImage.Width;
+                    mHeight = lImage.Height;
+                }
+                mFileSize = (uint)new System.IO.FileInfo (mImagePath).Length;
+                mFileSizeString = Module1.ToManagedString (Module1.FormatByteSize (mFileSize));
+                mDimensions = string.Format ("{0} x {1}", mWidth, mHeight);
+                mResolutionString = Module1.FormatDistance ((lStored.mNorth - lStored.mSouth) * Module1.EarthCircumference / 360.0 / mHeight);
+                mHasValidImage = true;
+            }
+        }
+
         static public void Flush ()
         {
             Module1.DisposeAll (mTagMap);

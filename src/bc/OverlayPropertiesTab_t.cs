@@ -324,12 +324,22 @@ namespace bc
         }
 
         /**
-         * Start the list over for the shown overlay: rows of an earlier overlay go.
+         * Start the list over for the shown overlay: rows of an earlier overlay go, and each
+         * ground overlay of the shown overlay gets its row.
          */
-        private void InitializeList()
+        private unsafe void InitializeList()
         {
             mItemMaps.Clear();
             mListView.Items.Clear();
+            Module1.KmlGroundOverlay_t aStored = Module1.FindKmlGroundOverlay(mOverlay.Id);
+            if (aStored != null)
+            {
+                GroundOverlayTag_t aTag = GroundOverlayTag_t.GroundOverlay((gdb.KmlGroundOverlayId_t*)aStored.mGroundId);
+                ListViewItem aItem = new ListViewItem(new string[] { aTag.ImageUrl, string.Empty, string.Empty, aTag.Format, string.Empty, string.Empty });
+                aItem.Tag = aTag;
+                mItemMaps[Module1.ToManagedString(Module1.FormatGroundOverlayId(aTag.GroundOverlayId))] = aItem;
+                mListView.Items.Add(aItem);
+            }
             RefreshList();
         }
 

@@ -3,7 +3,9 @@
 // of a library list, each under a native overlay id of its name (the name strings at +4 and
 // +32) with a native overlay record that counts its one ground overlay (+28), kept in memory with
 // their image and box, and the program is told (KmlOverlayDataInsert, then KmlOverlayDataUpdate,
-// which gives the overlay's tag its count). The images are not downloaded or drawn here.
+// which gives the overlay's tag its count). Its ground overlay has an id of its name (a narrow
+// string), by which its tag finds it (FindKmlGroundOverlay). The images are not downloaded or
+// drawn here.
 
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -16,8 +18,8 @@ unsafe internal partial class Module1
         public string mName;
         public string mImagePath;
         public double mNorth, mSouth, mEast, mWest;
-        /// <summary>The stored overlay's id (a gdb.KmlOverlayDataId_t) and record.</summary>
-        public long mId, mData;
+        /// <summary>The stored overlay's id (a gdb.KmlOverlayDataId_t) and record, and its ground overlay's id (a gdb.KmlGroundOverlayId_t: its name).</summary>
+        public long mId, mData, mGroundId;
     }
 
     /// <summary>The stored KML overlays.</summary>
@@ -29,6 +31,19 @@ unsafe internal partial class Module1
         foreach (KmlGroundOverlay_t lOverlay in sKmlOverlays)
         {
             if (KmlOverlayIdEquals((gdb.KmlOverlayDataId_t*)lOverlay.mId, aId))
+            {
+                return lOverlay;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>The stored overlay whose ground overlay has the id, or null.</summary>
+    internal static KmlGroundOverlay_t FindKmlGroundOverlay(gdb.KmlGroundOverlayId_t* aId)
+    {
+        foreach (KmlGroundOverlay_t lOverlay in sKmlOverlays)
+        {
+            if (StringCompare((void*)lOverlay.mGroundId, aId, 1) == 0)
             {
                 return lOverlay;
             }
@@ -126,6 +141,12 @@ unsafe internal partial class Module1
             *(int*)((byte*)lData + 28) = 1; // its one ground overlay, as GetOverlayDataCount counts them
             lOverlay.mId = (long)lId;
             lOverlay.mData = (long)lData;
+            byte[] lGroundName = System.Text.Encoding.UTF8.GetBytes(lOverlay.mName + "\0");
+            fixed (byte* lChars = lGroundName)
+            {
+                lOverlay.mGroundId = (long)NewZeroedBlock((uint)sizeof(gdb.KmlGroundOverlayId_t));
+                StringAssign(ConstructIlBuffer((NativeStd.IlBuffer*)lOverlay.mGroundId), lChars, (uint)lGroundName.Length - 1, 1);
+            }
             sKmlOverlays.Add(lOverlay);
             AddItemToList(aListId, bc.KmlOverlayTag_t.Overlay(lId));
             ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnKmlOverlayDataInsert(lId, lData, null);

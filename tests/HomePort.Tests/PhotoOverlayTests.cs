@@ -126,6 +126,7 @@ namespace HomePort.Tests
 <GroundOverlay><name>Lake chart</name><Icon><href>lake.png</href></Icon><LatLonBox><north>47.7</north><south>47.5</south><east>-122.2</east><west>-122.4</west></LatLonBox></GroundOverlay>
 <GroundOverlay><name>Bay chart</name><Icon><href>bay.png</href></Icon><LatLonBox><north>48.1</north><south>47.9</south><east>-122.5</east><west>-122.7</west></LatLonBox></GroundOverlay>
 </Document></kml>");
+            using (var image = new System.Drawing.Bitmap(40, 20)) image.Save(Path.Combine(folder, "bay.png"), System.Drawing.Imaging.ImageFormat.Png);
             Imported(kml);
             var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             data.Items[0].Selected = true;
@@ -136,6 +137,7 @@ namespace HomePort.Tests
             var properties = Application.OpenForms.Cast<Form>().Single(f => MainWindowFixture.All(f).OfType<bc.OverlayPropertiesTab_t>().Any(t => t.Visible));
             var tab = MainWindowFixture.All(properties).OfType<bc.OverlayPropertiesTab_t>().Single(t => t.Visible);
             Assert.Contains(MainWindowFixture.All(tab).OfType<Label>(), l => l.Text == "Number of images: 1");
+            Assert.Equal("40 x 20", MainWindowFixture.All(tab).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single().SubItems[4].Text);
             Assert.Contains(MainWindowFixture.All(tab).OfType<TrackBar>(), t => t.Visible);
             data.Items[1].Selected = true;
             Application.DoEvents();
