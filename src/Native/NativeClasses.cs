@@ -838,6 +838,10 @@ namespace Native {
 		public void Reset() {
 			Reset(null);
 		}
+
+		public gdi.Color_t* op_MemberSelection() {
+			return mPtr;
+		}
 		#endregion
 
 		#region Variables
@@ -863,6 +867,10 @@ namespace Native {
 
 namespace bc {
 	internal partial class ProfileContainer_t : SplitContainer {
+		public unsafe ProfileContainer_t() {
+			mcBlack = new Native.NativeColorHandle(ProfileControl_t.NewColor(0xFF000000u));
+		}
+
 		#region Protected Methods
 		/// <summary>
 		/// Leaving this empty stops the default background erase, which avoids flicker while the

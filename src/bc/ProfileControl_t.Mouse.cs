@@ -24,7 +24,7 @@ namespace bc
             mDraggableArea = mcDraggableArea;
         }
 
-        private static unsafe gdi.Color_t* NewColor(uint aArgb)
+        internal static unsafe gdi.Color_t* NewColor(uint aArgb)
         {
             gdi.Color_t* lColor = (gdi.Color_t*)Module1.@new((uint)sizeof(gdi.Color_t));
             *(uint*)lColor = aArgb;
@@ -33,12 +33,26 @@ namespace bc
 
         /// <summary>
         /// The background is not erased before (OnPaintBackground): the plot's area is cleared
-        /// to white here. The plot itself is drawn by the plot library's renderer
-        /// (RenderProfile/RenderOther over a gdi.RenderIntf_t), which draws nothing here.
+        /// to white here, then the view draws through a renderer over the paint's Graphics: its
+        /// profile across the client area, the black border of the graph around it, and what else
+        /// the view shows (RenderOther).
         /// </summary>
-        protected override void OnPaint(PaintEventArgs e)
+        protected override unsafe void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(System.Drawing.Color.White);
+            gdi.RenderIntf_t* lRender = Module1.CreateGraphicsRender(e.Graphics);
+            try
+            {
+                gdi.Rect_t lRect;
+                Module1.InitRect(&lRect, 0f, 0f, ClientSize.Width - 1f, ClientSize.Height - 1f);
+                RenderProfile(&lRect, lRender);
+                RenderGraphBorder(lRender, &lRect, mcBlack.op_MemberSelection());
+                RenderOther(lRender);
+            }
+            finally
+            {
+                Module1.DestroyGraphicsRender(lRender);
+            }
             base.OnPaint(e);
         }
 

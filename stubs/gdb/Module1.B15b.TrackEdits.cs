@@ -2,9 +2,13 @@
 // move, insert, draw, join) as the track points list and the track tools ask for them. The
 // database stand-in's tracks (stubs/gdb/Module1.L.TrackStore.cs) are divided at a point (the
 // second part a new track in the selected list), have the points between two positions erased and
-// a point moved, each at the track's points nearest to the positions given. The lines the tools
-// show while editing, the insert beside a leg, the join and the statistics are the engine's and
-// are not here: those answer that nothing was found or done.
+// a point moved, each at the track's points nearest to the positions given. The statistics of the
+// stored points are plain arithmetic over them (their count, the legs' lengths, times and speeds,
+// the elevations), kept in the statistics block as one optional value per reading (a double with
+// its has-value flag, 16 bytes a reading, in the order of bc.TrackStatsPanel_t.Stat_t); heart rate,
+// cadence and pressures are kept by no stored point and stay without a value. The lines the tools
+// show while editing, the insert beside a leg and the join are the engine's and are not here:
+// those answer that nothing was found or done.
 
 unsafe internal partial class Module1
 {
@@ -154,16 +158,161 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Computes the statistics of the active track's points from aBegin up to, not including,
-    /// aEnd (null, null: all of them) into aStats, with the enclosed area and the total ascent and
-    /// descent; false when there is nothing to compute: the statistics block is the engine's and
-    /// is not computed here.
+    /// The slot of one reading in a statistics block: a double with its has-value flag.
     /// </summary>
-    internal static bool ComputeActiveTrackStats(gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent) => false;
+    static Globals.DepthSource* TrackStatSlot(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat)
+    {
+        return (Globals.DepthSource*)((byte*)aStats + 16 * (int)aStat);
+    }
+
+    static void SetTrackStat(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat, double aValue)
+    {
+        SetDoubleValue(TrackStatSlot(aStats, aStat), &aValue);
+    }
+
+    /// <summary>
+    /// Computes the statistics of the active track's points from aBegin up to, not including,
+    /// aEnd (null, null: all of them) into aStats, with the enclosed area (of the points' ring, in
+    /// square meters) and the total ascent and descent; false when there is no stored point. A leg that
+    /// covers no distance in its time counts as stopped, the others as moving.
+    /// </summary>
+    internal static bool ComputeActiveTrackStats(gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent)
+    {
+        StoredTrack_t lStored = ActiveStoredTrack();
+        if (lStored == null)
+        {
+            return false;
+        }
+        uint lFirst = aBegin == null ? 0 : StoredTrackPointIndex(lStored, aBegin);
+        uint lEnd = aEnd == null ? StoredTrackCount(lStored) : StoredTrackPointIndex(lStored, aEnd);
+        if (lFirst >= lEnd)
+        {
+            return false;
+        }
+        ZeroBlock(aStats, (uint)sizeof(gdb.TrackSegment_t.Stats_t));
+        const double lRadiansPerSemicircle = System.Math.PI / 2147483648.0;
+        double lLength = 0.0, lMovingLength = 0.0, lMovingTime = 0.0, lStoppedTime = 0.0, lRing = 0.0;
+        double lAscent = 0.0, lDescent = 0.0, lMinSpeed = double.MaxValue, lMaxSpeed = double.MinValue;
+        double lMinElevation = double.MaxValue, lMaxElevation = double.MinValue;
+        double? lFirstElevation = null, lLastElevation = null;
+        System.DateTime? lFirstTime = null, lLastTime = null;
+        for (uint i = lFirst; i < lEnd; i++)
+        {
+            gdb.Trackpoint_t* lPoint = GetTrackPoint(lStored.mTrack, i);
+            gdb.Trackpoint_t* lNext = GetTrackPoint(lStored.mTrack, i + 1 < lEnd ? i + 1 : lFirst);
+            // the ring's area: the sum over its edges of the longitude step times (2 + the sines of
+            // both latitudes), times half the square of the earth's radius
+            lRing += (*((int*)lNext + 1) - *((int*)lPoint + 1)) * lRadiansPerSemicircle
+                * (2 + System.Math.Sin(*(int*)lPoint * lRadiansPerSemicircle) + System.Math.Sin(*(int*)lNext * lRadiansPerSemicircle));
+            double? lElevation = GetTrackPointElevation(lPoint);
+            if (lElevation.HasValue)
+            {
+                lMinElevation = System.Math.Min(lMinElevation, lElevation.Value);
+                lMaxElevation = System.Math.Max(lMaxElevation, lElevation.Value);
+                if (lLastElevation.HasValue)
+                {
+                    lAscent += System.Math.Max(0.0, lElevation.Value - lLastElevation.Value);
+                    lDescent += System.Math.Max(0.0, lLastElevation.Value - lElevation.Value);
+                }
+                lFirstElevation = lFirstElevation ?? lElevation;
+                lLastElevation = lElevation;
+            }
+            System.DateTime? lTime = GetTrackPointUtcTime(lPoint);
+            lFirstTime = lFirstTime ?? lTime;
+            lLastTime = lTime ?? lLastTime;
+            if (i + 1 == lEnd)
+            {
+                break;
+            }
+            double lMeters = PositionDistanceMeters(TrackpointPosition(lPoint), TrackpointPosition(lNext));
+            lLength += lMeters;
+            System.DateTime? lNextTime = GetTrackPointUtcTime(lNext);
+            double lSeconds = lTime.HasValue && lNextTime.HasValue ? (lNextTime.Value - lTime.Value).TotalSeconds : 0.0;
+            if (lSeconds > 0)
+            {
+                lMinSpeed = System.Math.Min(lMinSpeed, lMeters / lSeconds);
+                lMaxSpeed = System.Math.Max(lMaxSpeed, lMeters / lSeconds);
+                if (lMeters > 0)
+                {
+                    lMovingLength += lMeters;
+                    lMovingTime += lSeconds;
+                }
+                else
+                {
+                    lStoppedTime += lSeconds;
+                }
+            }
+        }
+        SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.ePoints, lEnd - lFirst);
+        SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eLength, lLength);
+        *aArea = lEnd - lFirst > 2 ? System.Math.Abs(lRing) * EarthRadiusMeters * EarthRadiusMeters / 2 : 0.0;
+        if (lFirstTime.HasValue && lLastTime.Value > lFirstTime.Value)
+        {
+            double lElapsed = (lLastTime.Value - lFirstTime.Value).TotalSeconds;
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eElapsedTime, lElapsed);
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eMovingTime, lMovingTime);
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eStoppedTime, lStoppedTime);
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eAvgSpeed, lLength / lElapsed);
+        }
+        if (lMovingTime > 0)
+        {
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eAvgMovingSpeed, lMovingLength / lMovingTime);
+        }
+        if (lMinSpeed <= lMaxSpeed)
+        {
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eMinSpeed, lMinSpeed);
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eMaxSpeed, lMaxSpeed);
+        }
+        if (lFirstElevation.HasValue)
+        {
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eMinElevation, lMinElevation);
+            SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eMaxElevation, lMaxElevation);
+            SetDoubleValue((Globals.DepthSource*)aAscent, &lAscent);
+            SetDoubleValue((Globals.DepthSource*)aDescent, &lDescent);
+            if (lLength > 0)
+            {
+                // the grade: the rise from the first elevation to the last over the length, in percent
+                SetTrackStat(aStats, bc.TrackStatsPanel_t.Stat_t.eGrade, (lLastElevation.Value - lFirstElevation.Value) / lLength * 100.0);
+            }
+        }
+        return true;
+    }
 
     /// <summary>
     /// One reading of a statistics block that ComputeActiveTrackStats filled, as text in the
-    /// current units; the block is never filled here, so no reading is known.
+    /// current units ("" when the block holds no value for it): times as hours, minutes and
+    /// seconds, the grade in percent.
     /// </summary>
-    internal static string GetTrackStatText(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat) => string.Empty;
+    internal static string GetTrackStatText(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat)
+    {
+        Globals.DepthSource* lSlot = TrackStatSlot(aStats, aStat);
+        if (!HasDoubleValue(lSlot))
+        {
+            return string.Empty;
+        }
+        double lValue = *GetDoubleValue(lSlot);
+        switch (aStat)
+        {
+            case bc.TrackStatsPanel_t.Stat_t.ePoints:
+                return lValue.ToString("0", System.Globalization.CultureInfo.CurrentCulture);
+            case bc.TrackStatsPanel_t.Stat_t.eLength:
+                return FormatDistance(lValue);
+            case bc.TrackStatsPanel_t.Stat_t.eElapsedTime:
+            case bc.TrackStatsPanel_t.Stat_t.eMovingTime:
+            case bc.TrackStatsPanel_t.Stat_t.eStoppedTime:
+                return System.TimeSpan.FromSeconds(System.Math.Round(lValue)).ToString();
+            case bc.TrackStatsPanel_t.Stat_t.eAvgSpeed:
+            case bc.TrackStatsPanel_t.Stat_t.eAvgMovingSpeed:
+            case bc.TrackStatsPanel_t.Stat_t.eMinSpeed:
+            case bc.TrackStatsPanel_t.Stat_t.eMaxSpeed:
+                return FormatSpeed(lValue);
+            case bc.TrackStatsPanel_t.Stat_t.eMinElevation:
+            case bc.TrackStatsPanel_t.Stat_t.eMaxElevation:
+                return FormatElevation(lValue);
+            case bc.TrackStatsPanel_t.Stat_t.eGrade:
+                return FormatMeasure(lValue, "0.0", "%");
+            default:
+                return string.Empty;
+        }
+    }
 }

@@ -19,10 +19,27 @@ unsafe internal partial class Module1
     internal static bc.ProfilePlotBase_t* CreateRouteProfilePlot(gdb.Route_t* aRoute, gdi.Rect_t* aRect) => null;
 
     /// <summary>
-    /// Draws the plotter's profile into aArea of the page: the elevations against the distance, the
-    /// lowest at the bottom and the highest at the top.
+    /// Draws the plotter's profile into aArea of the page, in a black border.
     /// </summary>
     internal static void DrawProfilePlot(bc.ProfilePlotBase_t* aPlot, Graphics aGraphics, RectangleF aArea)
+    {
+        DrawProfileBorder(aGraphics, aArea, Color.Black);
+        DrawProfileLine(aPlot, aGraphics, aArea);
+    }
+
+    static void DrawProfileBorder(Graphics aGraphics, RectangleF aArea, Color aColor)
+    {
+        using (Pen lPen = new Pen(aColor))
+        {
+            aGraphics.DrawRectangle(lPen, aArea.X, aArea.Y, aArea.Width, aArea.Height);
+        }
+    }
+
+    /// <summary>
+    /// Draws the plotter's elevations against the distance as a line across aArea, the lowest at
+    /// the bottom and the highest at the top.
+    /// </summary>
+    static void DrawProfileLine(bc.ProfilePlotBase_t* aPlot, Graphics aGraphics, RectangleF aArea)
     {
         ProfileSeries_t lSeries = ProfileSeriesOf(aPlot);
         if (lSeries == null || lSeries.mElevations.Count < 2)
@@ -45,7 +62,6 @@ unsafe internal partial class Module1
         }
         using (Pen lPen = new Pen(Color.Black))
         {
-            aGraphics.DrawRectangle(lPen, aArea.X, aArea.Y, aArea.Width, aArea.Height);
             aGraphics.DrawLines(lPen, lPoints);
         }
     }

@@ -4,9 +4,11 @@
 // a stored track (stubs/gdb/Module1.L.TrackStore.cs) holds the values the plot library is handed:
 // the elevation of each point that has one against the distance along the track to it (see
 // ProfileSeriesOf); a track with no elevation, a route (its waypoints keep no elevation here) and
-// several routes or tracks at once make no plotter. The drawing is the engine's renderer's, which
-// is not in these sources: nothing is drawn on the screen (the printed profile draws the values,
-// stubs/plot/Module1.B15b.PrintProfile.cs).
+// several routes or tracks at once make no plotter. The plot and its border are drawn with the
+// Graphics of the renderer the view paints through (stubs/gdi/Module1.GraphicsRender.cs), as the
+// printed profile draws them (stubs/plot/Module1.B15b.PrintProfile.cs): the border around the data
+// area and the line of the elevations across the plot area. The selection window of the lower view
+// is not drawn here.
 
 using System.Collections.Generic;
 
@@ -82,14 +84,24 @@ unsafe internal partial class Module1
     /// <summary>A profile plotter of the named route: none here.</summary>
     internal static bc.ProfilePlotBase_t* CreateRouteProfilePlot(NativeStd.NativeString* aRouteName, gdb.Route_t* aRoute) => null;
 
-    /// <summary>Draws the plotter's profile into aPlotRect: the engine's renderer, not here.</summary>
+    /// <summary>Draws the plotter's profile into aPlotRect with the renderer's Graphics.</summary>
     internal static void RenderProfilePlot(bc.ProfilePlotBase_t* aPlot, gdi.Rect_t* aPlotRect, gdi.RenderIntf_t* aRender)
     {
+        System.Drawing.Graphics lGraphics = RenderGraphicsOf(aRender);
+        if (lGraphics != null)
+        {
+            DrawProfileLine(aPlot, lGraphics, *(System.Drawing.RectangleF*)aPlotRect);
+        }
     }
 
-    /// <summary>Draws the border of the graph around aDataRect: no renderer draws here.</summary>
+    /// <summary>Draws the border of the graph around aDataRect in aBorderColor (ARGB at +0).</summary>
     internal static void RenderProfileGraphBorder(gdi.RenderIntf_t* aRender, gdi.Rect_t* aDataRect, gdi.Color_t* aBorderColor)
     {
+        System.Drawing.Graphics lGraphics = RenderGraphicsOf(aRender);
+        if (lGraphics != null)
+        {
+            DrawProfileBorder(lGraphics, *(System.Drawing.RectangleF*)aDataRect, System.Drawing.Color.FromArgb(*(int*)aBorderColor));
+        }
     }
 
     /// <summary>

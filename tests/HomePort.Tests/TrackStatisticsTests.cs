@@ -1,0 +1,85 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HomePort.Tests
+{
+    [Collection("MainWindow")]
+    public unsafe class TrackStatisticsTests
+    {
+        readonly bc.MainForm_t window;
+
+        public TrackStatisticsTests(MainWindowFixture aFixture) { window = aFixture.Window; }
+
+        static string Text(Control aControl, string aField) =>
+            ((Control)aControl.GetType().GetField(aField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aControl)).Text;
+
+        /// <summary>
+        /// A track of five points a kilometre apart, northwards, climbing from 10 m to 250 m in an
+        /// hour (a point each quarter of an hour), stored in All Data and selected.
+        /// </summary>
+        static bc.TrackTag_t HillTrack()
+        {
+            int size = sizeof(gdb.Trackpoint_t);
+            var points = (byte*)Module1.NewZeroedBlock((uint)(5 * size));
+            for (int i = 0; i < 5; i++)
+            {
+                byte* point = points + i * size;
+                *(int*)point = (int)((47.0 + 0.009 * i) * 2147483648.0 / 180.0);
+                *(int*)(point + 4) = (int)(8.0 * 2147483648.0 / 180.0);
+                *(uint*)(point + 8) = 1000000000u + 900u * (uint)i;
+                point[12] = 1;
+                *(double*)(point + 16) = 10.0 + 60.0 * i;
+                point[13] = 1;
+            }
+            var id = Module1.StoreNewTrack((bc.ListTag_t)Module1.GetFolderDatabase().AllData, "Hill", (gdb.Trackpoint_t*)points, 5);
+            Module1.GetSelection().Set(id);
+            return bc.TrackTag_t.Track(id);
+        }
+
+        [Fact]
+        public void TheTracksPropertiesShowItsPointsLengthTimeAndElevations()
+        {
+            var track = HillTrack();
+            Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
+            Application.DoEvents();
+            var stats = Application.OpenForms.Cast<Form>().SelectMany(MainWindowFixture.All).OfType<bc.TrackStatsPanel_t>().Single(p => p.Visible);
+            Assert.Equal("5", Text(stats, "mPoints"));
+            Assert.Equal(Module1.FormatDistance(4003.0), Text(stats, "mLength"));
+            Assert.Equal("01:00:00", Text(stats, "mElapsed"));
+            Assert.Equal(Module1.FormatElevation(10.0), Text(stats, "mMinElevation"));
+            Assert.Equal(Module1.FormatElevation(250.0), Text(stats, "mMaxElevation"));
+            Assert.Equal(Module1.FormatElevation(240.0), Text(stats, "mAscent"));
+            Native.Singleton_t<bc.PageManager_t>.Instance.HideProperties();
+            Module1.GetSelection().Clear();
+            Module1.EraseStoredTrack(track.Id);
+        }
+
+        [Fact]
+        public void AnimatingATrackShowsTheStatsToolbarWhoseDistanceAndTimeGrowAndTheSpeedsReadTheirMultiplier()
+        {
+            var track = HillTrack();
+            var toolbars = MainWindowFixture.All(window).OfType<ToolStrip>().ToList();
+            var control = toolbars.OfType<bc.AnimatorControlToolbar_t>().Single();
+            var stats = toolbars.OfType<bc.AnimatorStatsToolbar_t>().Single();
+            var speeds = control.Items.OfType<ToolStripComboBox>().Single();
+            Assert.Equal("1x", speeds.Items[4].ToString());
+            Assert.Equal("2x", speeds.Items[5].ToString());
+            Module1.GetAnimator().Start();
+            Assert.True(stats.Visible);
+            string time = stats.Items["mTimeValue"].Text;
+            string distance = stats.Items["mDistanceValue"].Text;
+            for (int i = 0; i < 5; i++)
+            {
+                System.Threading.Thread.Sleep(120);
+                Application.DoEvents();
+            }
+            Assert.NotEqual(distance, stats.Items["mDistanceValue"].Text);
+            Assert.NotEqual(time, stats.Items["mTimeValue"].Text);
+            Module1.GetAnimator().Stop();
+            Module1.GetSelection().Clear();
+            Module1.EraseStoredTrack(track.Id);
+        }
+    }
+}
