@@ -291,8 +291,12 @@ namespace Native
                 if (!AutoSize)
                 {
                     // The width leaves half a thumb on each side so the thumb can centre on both
-                    // ends of the background.
-                    this.Width = BackgroundImage.Width + ThumbImage.Width;
+                    // ends of the background. Set only when it differs: setting it lays the item
+                    // out again.
+                    if (this.Width != BackgroundImage.Width + ThumbImage.Width)
+                    {
+                        this.Width = BackgroundImage.Width + ThumbImage.Width;
+                    }
                     mValueArea = this.ContentRectangle;
                     mValueArea.X = ThumbImage.Width/2;
                     mValueArea.Width = BackgroundImage.Width;
@@ -305,10 +309,11 @@ namespace Native
             Size defaultSize = base.GetPreferredSize(constrainingSize);
             if (BackgroundImage != null && ThumbImage != null)
             {
-                if (Owner != null)
+                if (Owner != null && AutoSize)
                 {
-                    // Stretches the item to the owner's width less a small margin and recomputes
-                    // the seek area with half a thumb inset at each end.
+                    // An auto-sized item stretches to the owner's width less a small margin and
+                    // recomputes the seek area with half a thumb inset at each end; a fixed one
+                    // keeps the width OnLayout gives it.
                     int width = Owner.DisplayRectangle.Width - 3;
                     int hight = BackgroundImage.Height + 3;
                     defaultSize.Width = width;

@@ -77,6 +77,7 @@ namespace HomePort.Tests
             }
             Assert.NotEqual(distance, stats.Items["mDistanceValue"].Text);
             Assert.NotEqual(time, stats.Items["mTimeValue"].Text);
+            Assert.Equal(ToolStripItemPlacement.Main, speeds.Placement);
             Module1.GetAnimator().Stop();
             Module1.GetSelection().Clear();
             Module1.EraseStoredTrack(track.Id);
