@@ -2114,8 +2114,8 @@ namespace bc
   /// <summary>
   /// Brings the rows' selection in line with the program's selection: with nothing selected the
   /// rows are deselected; one item selected elsewhere (as the search box selects one) selects its
-  /// row alone. Several items are selected by the rows themselves, so they already match.
-  /// Selection events are held back meanwhile.
+  /// row alone and the status line counts it. Several items are selected by the rows themselves,
+  /// so they already match. Selection events are held back meanwhile.
   /// </summary>
   private unsafe void PerformSelectionChange()
     {
@@ -2141,6 +2141,7 @@ namespace bc
           SelectedIndices.Clear();
           SelectedIndices.Add(i);
           mUpdatingSelection = false;
+          UpdateStatusLabel();
           EnsureVisible(i);
           break;
           }

@@ -380,13 +380,14 @@ namespace bc {
 
         /// <summary>
         /// Escape restores the text from the active data. Enter commits the typed text. The base
-        /// handler is not called for any key.
+        /// handler is not called for any key. Read as key presses: while the auto-complete has
+        /// matches, Mono's combo box hands key downs to its text box and raises no KeyDown.
         /// </summary>
-        protected override void OnKeyDown ( KeyEventArgs aArgs ) {
-            if ( aArgs.KeyCode == Keys.Escape ) {
+        protected override void OnKeyPress ( KeyPressEventArgs aArgs ) {
+            if ( aArgs.KeyChar == ( char )Keys.Escape ) {
                 HandleActiveDataChanged ();
             }
-            else if ( aArgs.KeyCode == Keys.Enter || aArgs.KeyCode == Keys.Return ) {
+            else if ( aArgs.KeyChar == ( char )Keys.Enter ) {
                 PushTextToSelection ();
             }
         }

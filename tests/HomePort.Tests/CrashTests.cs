@@ -54,6 +54,10 @@ namespace HomePort.Tests
         static void Raise(object aTarget, Type aType, string aHandler, EventArgs aArgs) =>
             aType.GetMethod(aHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aTarget, new object[] { aArgs });
 
+        static void Key(Control aControl, int aMessage, int aWParam) =>
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(aControl, new object[] { Message.Create(aControl.Handle, aMessage, (IntPtr)aWParam, IntPtr.Zero) });
+
         /// <summary>A waypoint made in View > Recenter at the position; its name.</summary>
         string Waypoint(string aPosition)
         {
@@ -101,12 +105,19 @@ namespace HomePort.Tests
             string first = Waypoint("N41 00.000 W105 00.000"), second = Waypoint("N41 05.000 W105 00.000");
             var list = MainWindowFixture.All(fixture.Window).OfType<bc.FolderDataList_t>().Single();
             var box = MainWindowFixture.All(fixture.Window).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<bc.UserDataComboBox_t>()).Single();
+            typeof(bc.UserDataComboBox_t).GetMethod("BuildAutoCompleteList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, null);
             foreach (string name in new[] { first, second })
             {
-                box.Text = name;
-                Raise(box, typeof(bc.UserDataComboBox_t), "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                // typed as the keyboard types it: WM_CHAR per letter, then Enter's WM_KEYDOWN and WM_CHAR
+                box.Text = string.Empty;
+                foreach (char c in name + "\r")
+                {
+                    if (c == '\r') Key(box.ComboBox, 0x100, (int)Keys.Enter);
+                    Key(box.ComboBox, 0x102, c);
+                }
                 Application.DoEvents();
                 Assert.Equal(name, list.Items[Assert.Single(list.SelectedIndices.Cast<int>())].SubItems[1].Text);
+                Assert.Equal("1 item selected", ((ToolStripItem)Field(list, "mStatusLabel")).Text);
             }
         }
 
