@@ -1542,6 +1542,9 @@ namespace bc
         mContextMenu.Items.Add(mPrintMenuItem);
         }
 
+      // Google Earth shows the selection, else the selected folder, else the screen centre.
+      mContextMenu.Items.Add(mViewInGoogleEarthMenuItem);
+
       gpsu.AddTrailingSeparator(mContextMenu);
 
       if (gpsu.GetUserDataEditor().CutEnabled())

@@ -6,8 +6,8 @@
 // is one with its cache data and logs; a route through StoreNewRoute, its
 // points the file's waypoints or waypoints of its own outside the lists; a track through
 // StoreNewTrack, its segments' points one after another with their times and elevations), and a
-// list's or folder's waypoints, routes and tracks are written to a GPX file. A GPX 1.0 file (as
-// geocache files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
+// list's or folder's waypoints, routes and tracks are written to a GPX file (the KML file of the
+// Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
 
 using System;
 using System.Collections.Generic;
@@ -345,16 +345,13 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the items (tags of stored waypoints, routes and tracks) as a GPX file at aPath: each
-    /// waypoint with its name, position, elevation, time, symbol and description, each route with
-    /// its name, notes and points, each track with its name and points (one segment). Items of
-    /// other kinds, or with nothing stored, are left out.
+    /// The items (tags of stored waypoints, routes and tracks) as GPX waypoints, routes and tracks:
+    /// each waypoint with its name, position, elevation, time, symbol and description, each route
+    /// with its name, notes and points, each track with its name and points (one segment). Items
+    /// of other kinds, or with nothing stored, are left out.
     /// </summary>
-    internal static void WriteGpxFile(string aPath, IEnumerable<bc.NamedIntf_t> aItems)
+    internal static void ToGpxItems(IEnumerable<bc.NamedIntf_t> aItems, List<GpxWaypoint> aWaypoints, List<GpxRoute> aRoutes, List<GpxTrack> aTracks)
     {
-        List<GpxWaypoint> lWaypoints = new List<GpxWaypoint>();
-        List<GpxRoute> lRoutes = new List<GpxRoute>();
-        List<GpxTrack> lTracks = new List<GpxTrack>();
         foreach (bc.NamedIntf_t lItem in aItems)
         {
             if (lItem is bc.WaypointTag_t lTag)
@@ -362,7 +359,7 @@ unsafe internal partial class Module1
                 gdb.Waypoint_t* lWaypoint = FindWaypoint(lTag.Id);
                 if (lWaypoint != null)
                 {
-                    lWaypoints.Add(ToGpxWaypoint(lWaypoint));
+                    aWaypoints.Add(ToGpxWaypoint(lWaypoint));
                 }
             }
             else if (lItem is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null)
@@ -376,16 +373,25 @@ unsafe internal partial class Module1
                         lPoints.Add(ToGpxWaypoint(lWaypoint));
                     }
                 }
-                lRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
+                aRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
                     .WithDescription(string.IsNullOrEmpty(lRoute.Notes) ? null : lRoute.Notes)
                     .WithWaypoints(lPoints));
             }
             else if (lItem is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null)
             {
-                lTracks.Add(new GpxTrack().WithName(lTrack.Name)
+                aTracks.Add(new GpxTrack().WithName(lTrack.Name)
                     .WithSegments(System.Collections.Immutable.ImmutableArray.Create(new GpxTrackSegment(new ImmutableGpxWaypointTable(ToGpxTrackPoints(lTrack.Id)), null))));
             }
         }
+    }
+
+    /// <summary>Writes the items (tags of stored waypoints, routes and tracks) as a GPX file at aPath.</summary>
+    internal static void WriteGpxFile(string aPath, IEnumerable<bc.NamedIntf_t> aItems)
+    {
+        List<GpxWaypoint> lWaypoints = new List<GpxWaypoint>();
+        List<GpxRoute> lRoutes = new List<GpxRoute>();
+        List<GpxTrack> lTracks = new List<GpxTrack>();
+        ToGpxItems(aItems, lWaypoints, lRoutes, lTracks);
         XmlWriterSettings lXmlSettings = new XmlWriterSettings { Indent = true };
         using (XmlWriter lWriter = XmlWriter.Create(aPath, lXmlSettings))
         {

@@ -1,6 +1,16 @@
 // Stands in for the services behind the native user data editor (see Module1.L.UserDataEditor.cs):
-// BirdsEye imagery, downloads, refunds and the globe viewer are not here (a BirdsEye imagery
-// request opens the download dialog on the box of no items: an empty area).
+// BirdsEye imagery, downloads and refunds are not here (a BirdsEye imagery request opens the
+// download dialog on the box of no items: an empty area). The globe viewer (Google Earth) is an
+// outside program: its commands write the selected items, the selected list's or folder's items
+// or the map's centre as placemarks of a KML file (the open format, with XmlWriter) in the temp
+// folder and hand it to the system's opener (nothing more when no program opens it).
+
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using NetTopologySuite.IO;
 
 unsafe internal partial class Module1
 {
@@ -49,15 +59,64 @@ unsafe internal partial class Module1
     {
     }
 
+    /// <summary>The KML file that the Google Earth commands write and open.</summary>
+    internal static readonly string GoogleEarthKmlPath = Path.Combine(Path.GetTempPath(), "HomePort.kml");
+
+    /// <summary>
+    /// Writes the items as the KML file (a placemark with a point for each waypoint, with a line
+    /// string for each route and track) and hands it to the system's opener.
+    /// </summary>
+    static void ViewInGoogleEarth(List<bc.NamedIntf_t> aItems, List<GpxWaypoint> aWaypoints)
+    {
+        List<GpxRoute> lRoutes = new List<GpxRoute>();
+        List<GpxTrack> lTracks = new List<GpxTrack>();
+        ToGpxItems(aItems, aWaypoints, lRoutes, lTracks);
+        using (XmlWriter lWriter = XmlWriter.Create(GoogleEarthKmlPath, new XmlWriterSettings { Indent = true }))
+        {
+            lWriter.WriteStartElement("kml", "http://www.opengis.net/kml/2.2");
+            lWriter.WriteStartElement("Document");
+            foreach (GpxWaypoint lWaypoint in aWaypoints)
+            {
+                WriteKmlPlacemark(lWriter, lWaypoint.Name, "Point", new[] { lWaypoint });
+            }
+            foreach (GpxRoute lRoute in lRoutes)
+            {
+                WriteKmlPlacemark(lWriter, lRoute.Name, "LineString", lRoute.Waypoints);
+            }
+            foreach (GpxTrack lTrack in lTracks)
+            {
+                WriteKmlPlacemark(lWriter, lTrack.Name, "LineString", lTrack.Segments.SelectMany(lSegment => lSegment.Waypoints));
+            }
+            lWriter.WriteEndDocument();
+        }
+        OpenUrl(GoogleEarthKmlPath);
+    }
+
+    static void WriteKmlPlacemark(XmlWriter aWriter, string aName, string aGeometry, IEnumerable<GpxWaypoint> aPoints)
+    {
+        aWriter.WriteStartElement("Placemark");
+        aWriter.WriteElementString("name", aName ?? string.Empty);
+        aWriter.WriteStartElement(aGeometry);
+        aWriter.WriteElementString("coordinates", string.Join(" ", aPoints.Select(lPoint =>
+            string.Format(CultureInfo.InvariantCulture, "{0},{1}", lPoint.Longitude.Value, lPoint.Latitude.Value))));
+        aWriter.WriteEndElement();
+        aWriter.WriteEndElement();
+    }
+
     internal static void UserDataEditor_ViewSelectedDataInGoogleEarth()
     {
+        ViewInGoogleEarth(SelectedStoredData(), new List<GpxWaypoint>());
     }
 
     internal static void UserDataEditor_ViewScreenCenterInGoogleEarth()
     {
+        geo.Position_t lCenter = GetMainMapCenter();
+        ViewInGoogleEarth(new List<bc.NamedIntf_t>(), new List<GpxWaypoint> { new GpxWaypoint(
+            new GpxLongitude(*((int*)&lCenter + 1) / SemicirclesPerDegree), new GpxLatitude(*(int*)&lCenter / SemicirclesPerDegree), null) });
     }
 
     internal static void UserDataEditor_ViewSelectedFolderInGoogleEarth()
     {
+        ViewInGoogleEarth(GroupItems(UserDataEditorSelectedGroup()), new List<GpxWaypoint>());
     }
 }

@@ -66,5 +66,28 @@ namespace HomePort.Tests
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
         }
+
+        [Fact]
+        public void ViewInGoogleEarthWritesTheSelectedWaypointsAsKmlPlacemarks()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            Assert.True(Module1.CreateWaypointAt(At(46.4, -121.4)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(list.VirtualListSize - 1);
+            string name = ((bc.NamedIntf_t)list.Items[list.VirtualListSize - 1].Tag).Name;
+            System.IO.File.Delete(Module1.GoogleEarthKmlPath);
+            Module1.GetUserDataEditor().ViewSelectedDataInGoogleEarth();
+            var kml = System.Xml.Linq.XDocument.Load(Module1.GoogleEarthKmlPath);
+            System.Xml.Linq.XNamespace ns = "http://www.opengis.net/kml/2.2";
+            var placemark = kml.Descendants(ns + "Placemark").Single();
+            Assert.Equal(name, (string)placemark.Element(ns + "name"));
+            var coordinates = ((string)placemark.Element(ns + "Point").Element(ns + "coordinates")).Split(',');
+            Assert.Equal(-121.4, double.Parse(coordinates[0], System.Globalization.CultureInfo.InvariantCulture), 4);
+            Assert.Equal(46.4, double.Parse(coordinates[1], System.Globalization.CultureInfo.InvariantCulture), 4);
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+        }
     }
 }
