@@ -184,13 +184,20 @@ namespace bc
         public void Copy() { if (CopyEnabled()) Module1.UserDataEditor_Copy(); }
 
         /// <summary>
-        /// Copies the selected data, and the selected rows' text as plain text, to the clipboard.
+        /// Copies the selected data, and the selected rows' text as plain text, to the clipboard;
+        /// the active track's selected points go with it, for pasting into a track.
         /// </summary>
         public void Copy(string aSelectedText)
         {
             Copy();
+            System.Windows.Forms.DataObject lData = new System.Windows.Forms.DataObject();
+            if (Module1.UserDataEditor_CopyTrackpoints())
+                lData.SetData(Module1.TrackPointsClipboardFormat, true);
             if (!string.IsNullOrEmpty(aSelectedText))
-                System.Windows.Forms.Clipboard.SetText(aSelectedText);
+            {
+                lData.SetText(aSelectedText);
+                System.Windows.Forms.Clipboard.SetDataObject(lData);
+            }
         }
 
         public void Paste() { if (PasteEnabled() && !Module1.UserDataEditor_PasteItems()) Module1.UserDataEditor_Paste(); }

@@ -7,7 +7,8 @@
 // points the file's waypoints or waypoints of its own outside the lists; a track through
 // StoreNewTrack, its segments' points one after another with their times and elevations), and a
 // list's or folder's waypoints, routes and tracks are written to a GPX file (the KML file of the
-// Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
+// Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache files are)
+// is read as GPX 1.1, its points' elements of other schemas as extensions.
 
 using System;
 using System.Collections.Generic;

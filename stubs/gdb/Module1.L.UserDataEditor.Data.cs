@@ -5,11 +5,13 @@
 // Paste and Duplicate store copies of them (new items) in the selected list. Each of these and of
 // the route and track commands is recorded (what it did and how to take it back), so Undo takes
 // back the last one and Redo does it again. Show Properties opens the properties page; Zoom To
-// Selection fits the map to the selected items' positions. The active track's copied points are
-// not kept apart from its items, so pasting track points adds none.
+// Selection fits the map to the selected items' positions. A copy in the track points list keeps
+// the active track's selected points, and their paste puts them into the active track (before its
+// selected points, else at its end).
 
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 unsafe internal partial class Module1
 {
@@ -242,8 +244,53 @@ unsafe internal partial class Module1
         return true;
     }
 
+    // The points of the active track's sub-selection that the last copy of them kept.
+    static byte[] sUserDataEditorClipboardTrackpoints = new byte[0];
+
+    /// <summary>
+    /// The stored active track when it has a sub-selection, or null.
+    /// </summary>
+    static StoredTrack_t SubSelectedActiveTrack()
+    {
+        gdb.TrackId_t* lId = GetActiveDataInstance().ActiveTrackId();
+        StoredTrack_t lStored = lId == null ? null : FindStoredTrack(lId);
+        return lStored != null && GetActiveDataInstance().TrackHasSubSelection() ? lStored : null;
+    }
+
+    /// <summary>
+    /// Keeps a copy of the points of the active track's sub-selection, for pasting into a track;
+    /// false when there are none.
+    /// </summary>
+    internal static bool UserDataEditor_CopyTrackpoints()
+    {
+        StoredTrack_t lStored = SubSelectedActiveTrack();
+        if (lStored == null)
+        {
+            return false;
+        }
+        uint lBegin = StoredTrackPointIndex(lStored, GetActiveDataInstance().TrackSubSelectionBegin());
+        uint lEnd = StoredTrackPointIndex(lStored, GetActiveDataInstance().TrackSubSelectionEnd());
+        sUserDataEditorClipboardTrackpoints = new byte[(lEnd - lBegin) * sizeof(gdb.Trackpoint_t)];
+        Marshal.Copy((IntPtr)((byte*)lStored.mPoints + lBegin * sizeof(gdb.Trackpoint_t)), sUserDataEditorClipboardTrackpoints, 0, sUserDataEditorClipboardTrackpoints.Length);
+        return lEnd > lBegin;
+    }
+
+    /// <summary>
+    /// Puts the copied points into the active track: before its sub-selection, else at its end.
+    /// </summary>
     internal static void UserDataEditor_PasteTrackpointsToActiveTrack()
     {
+        gdb.TrackId_t* lId = GetActiveDataInstance().ActiveTrackId();
+        StoredTrack_t lStored = lId == null ? null : FindStoredTrack(lId);
+        if (lStored == null || sUserDataEditorClipboardTrackpoints.Length == 0)
+        {
+            return;
+        }
+        uint lIndex = SubSelectedActiveTrack() == null ? StoredTrackCount(lStored) : StoredTrackPointIndex(lStored, GetActiveDataInstance().TrackSubSelectionBegin());
+        fixed (byte* lPoints = sUserDataEditorClipboardTrackpoints)
+        {
+            InsertStoredTrackPoints(lStored, lIndex, (gdb.Trackpoint_t*)lPoints, (uint)(sUserDataEditorClipboardTrackpoints.Length / sizeof(gdb.Trackpoint_t)));
+        }
     }
 
     /// <summary>

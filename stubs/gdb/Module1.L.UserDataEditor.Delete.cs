@@ -82,9 +82,8 @@ unsafe internal partial class Module1
     internal static void UserDataEditor_DeleteSelectedTrackData()
     {
         bc.ActiveData_t lActiveData = GetActiveDataInstance();
-        gdb.TrackId_t* lId = lActiveData.ActiveTrackId();
-        StoredTrack_t lStored = lId == null ? null : FindStoredTrack(lId);
-        if (lStored == null || !lActiveData.TrackHasSubSelection())
+        StoredTrack_t lStored = SubSelectedActiveTrack();
+        if (lStored == null)
         {
             return;
         }

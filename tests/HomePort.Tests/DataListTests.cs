@@ -41,7 +41,7 @@ namespace HomePort.Tests
             list.CancelPendingEdits();
             list.SelectedIndices.Add(names.Count - 1);
             Assert.Equal(2, list.SelectedIndices.Count);
-            Assert.Equal(Module1.GetSelection().StatusString(), "2 items selected");
+            Assert.Equal("2 items selected", Module1.GetSelection().StatusString());
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
         }
@@ -88,6 +88,22 @@ namespace HomePort.Tests
             Assert.Equal(46.4, double.Parse(coordinates[1], System.Globalization.CultureInfo.InvariantCulture), 4);
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
+        }
+
+        [Fact]
+        public void CopiedTrackPointsArePastedIntoTheActiveTrack()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            var track = EditorCommandTests.Track(47.1, -122.1, 47.2, -122.2);
+            var stored = Module1.FindTrack(track.Id);
+            Module1.GetActiveDataInstance().SetTrackSubSelection((gdb.Trackpoint_t*)Module1.GetTrackPoint(stored, 1), (gdb.Trackpoint_t*)Module1.GetTrackPoint(stored, 2));
+            Module1.GetUserDataEditor().Copy("2");
+            Assert.True(Module1.ClipboardHasTrackPoints());
+            Module1.GetActiveDataInstance().ClearTrackSubSelection();
+            Module1.GetUserDataEditor().PasteTrackpointsToActiveTrack();
+            Assert.Equal(3u, EditorCommandTests.Count(track));
+            Assert.Equal(47.2, EditorCommandTests.Latitude(track, 2), 4);
+            Module1.EraseStoredTrack(track.Id);
         }
     }
 }

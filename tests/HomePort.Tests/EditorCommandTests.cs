@@ -44,7 +44,7 @@ namespace HomePort.Tests
         }
 
         /// <summary>A track drawn through the positions (latitude, longitude in degrees), each a minute after the last.</summary>
-        static bc.TrackTag_t Track(params double[] aDegrees)
+        internal static bc.TrackTag_t Track(params double[] aDegrees)
         {
             var line = (byte*)Module1.NewZeroedBlock(32u);
             var points = (int*)Module1.NewZeroedBlock((uint)(aDegrees.Length * 4));
@@ -84,10 +84,10 @@ namespace HomePort.Tests
             return items;
         }
 
-        static double Latitude(bc.TrackTag_t aTrack, uint aIndex) =>
+        internal static double Latitude(bc.TrackTag_t aTrack, uint aIndex) =>
             *(int*)Module1.GetTrackPoint(Module1.FindTrack(aTrack.Id), aIndex) * 180.0 / 2147483648.0;
 
-        static uint Count(bc.TrackTag_t aTrack) => Module1.GetTrackFlags(Module1.FindTrack(aTrack.Id));
+        internal static uint Count(bc.TrackTag_t aTrack) => Module1.GetTrackFlags(Module1.FindTrack(aTrack.Id));
 
         static void Select(params bc.NamedIntf_t[] aItems)
         {
