@@ -25,6 +25,19 @@ namespace HomePort.Tests
         static int RowOf(bc.FolderDataList_t aList, string aName) =>
             Enumerable.Range(0, aList.VirtualListSize).Single(i => aList.Items[i].Tag is bc.NamedIntf_t n && n.Name == aName);
 
+        /// <summary>A new waypoint of All Data, its row the data list's only selected one; the list and its name.</summary>
+        bc.FolderDataList_t SelectNewWaypoint(double aLatitude, double aLongitude, out string aName)
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            Assert.True(Module1.CreateWaypointAt(At(aLatitude, aLongitude)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(list.VirtualListSize - 1);
+            aName = ((bc.NamedIntf_t)list.Items[list.VirtualListSize - 1].Tag).Name;
+            return list;
+        }
+
         [Fact]
         public void AfterACancelledRenameACtrlClickAddsTheRowToTheSelection()
         {
@@ -49,14 +62,9 @@ namespace HomePort.Tests
         [Fact]
         public void CopiedWaypointsPastedInAllDataAreAddedThere()
         {
-            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(At(46.3, -121.3)));
-            Application.DoEvents();
-            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            string name;
+            var list = SelectNewWaypoint(46.3, -121.3, out name);
             int rows = list.VirtualListSize;
-            list.SelectedIndices.Clear();
-            list.SelectedIndices.Add(rows - 1);
-            string name = ((bc.NamedIntf_t)list.Items[rows - 1].Tag).Name;
             Module1.GetUserDataEditor().Copy();
             Assert.True(Module1.GetUserDataEditor().PasteEnabled());
             Module1.GetUserDataEditor().Paste();
@@ -70,13 +78,8 @@ namespace HomePort.Tests
         [Fact]
         public void ViewInGoogleEarthWritesTheSelectedWaypointsAsKmlPlacemarks()
         {
-            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(At(46.4, -121.4)));
-            Application.DoEvents();
-            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
-            list.SelectedIndices.Clear();
-            list.SelectedIndices.Add(list.VirtualListSize - 1);
-            string name = ((bc.NamedIntf_t)list.Items[list.VirtualListSize - 1].Tag).Name;
+            string name;
+            var list = SelectNewWaypoint(46.4, -121.4, out name);
             System.IO.File.Delete(Module1.GoogleEarthKmlPath);
             Module1.GetUserDataEditor().ViewSelectedDataInGoogleEarth();
             var kml = System.Xml.Linq.XDocument.Load(Module1.GoogleEarthKmlPath);
