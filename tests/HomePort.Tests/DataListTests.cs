@@ -25,6 +25,19 @@ namespace HomePort.Tests
         static int RowOf(bc.FolderDataList_t aList, string aName) =>
             Enumerable.Range(0, aList.VirtualListSize).Single(i => aList.Items[i].Tag is bc.NamedIntf_t n && n.Name == aName);
 
+        /// <summary>A new waypoint of All Data, its row the data list's only selected one; the list and its name.</summary>
+        bc.FolderDataList_t SelectNewWaypoint(double aLatitude, double aLongitude, out string aName)
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            Assert.True(Module1.CreateWaypointAt(At(aLatitude, aLongitude)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(list.VirtualListSize - 1);
+            aName = ((bc.NamedIntf_t)list.Items[list.VirtualListSize - 1].Tag).Name;
+            return list;
+        }
+
         [Fact]
         public void AfterACancelledRenameACtrlClickAddsTheRowToTheSelection()
         {
@@ -41,7 +54,7 @@ namespace HomePort.Tests
             list.CancelPendingEdits();
             list.SelectedIndices.Add(names.Count - 1);
             Assert.Equal(2, list.SelectedIndices.Count);
-            Assert.Equal(Module1.GetSelection().StatusString(), "2 items selected");
+            Assert.Equal("2 items selected", Module1.GetSelection().StatusString());
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
         }
@@ -49,14 +62,9 @@ namespace HomePort.Tests
         [Fact]
         public void CopiedWaypointsPastedInAllDataAreAddedThere()
         {
-            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(At(46.3, -121.3)));
-            Application.DoEvents();
-            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            string name;
+            var list = SelectNewWaypoint(46.3, -121.3, out name);
             int rows = list.VirtualListSize;
-            list.SelectedIndices.Clear();
-            list.SelectedIndices.Add(rows - 1);
-            string name = ((bc.NamedIntf_t)list.Items[rows - 1].Tag).Name;
             Module1.GetUserDataEditor().Copy();
             Assert.True(Module1.GetUserDataEditor().PasteEnabled());
             Module1.GetUserDataEditor().Paste();
@@ -65,6 +73,40 @@ namespace HomePort.Tests
             Assert.Equal(2, Enumerable.Range(0, list.VirtualListSize).Count(i => ((bc.NamedIntf_t)list.Items[i].Tag).Name == name));
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
+        }
+
+        [Fact]
+        public void ViewInGoogleEarthWritesTheSelectedWaypointsAsKmlPlacemarks()
+        {
+            string name;
+            var list = SelectNewWaypoint(46.4, -121.4, out name);
+            System.IO.File.Delete(Module1.GoogleEarthKmlPath);
+            Module1.GetUserDataEditor().ViewSelectedDataInGoogleEarth();
+            var kml = System.Xml.Linq.XDocument.Load(Module1.GoogleEarthKmlPath);
+            System.Xml.Linq.XNamespace ns = "http://www.opengis.net/kml/2.2";
+            var placemark = kml.Descendants(ns + "Placemark").Single();
+            Assert.Equal(name, (string)placemark.Element(ns + "name"));
+            var coordinates = ((string)placemark.Element(ns + "Point").Element(ns + "coordinates")).Split(',');
+            Assert.Equal(-121.4, double.Parse(coordinates[0], System.Globalization.CultureInfo.InvariantCulture), 4);
+            Assert.Equal(46.4, double.Parse(coordinates[1], System.Globalization.CultureInfo.InvariantCulture), 4);
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+        }
+
+        [Fact]
+        public void CopiedTrackPointsArePastedIntoTheActiveTrack()
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            var track = EditorCommandTests.Track(47.1, -122.1, 47.2, -122.2);
+            var stored = Module1.FindTrack(track.Id);
+            Module1.GetActiveDataInstance().SetTrackSubSelection((gdb.Trackpoint_t*)Module1.GetTrackPoint(stored, 1), (gdb.Trackpoint_t*)Module1.GetTrackPoint(stored, 2));
+            Module1.GetUserDataEditor().Copy("2");
+            Assert.True(Module1.ClipboardHasTrackPoints());
+            Module1.GetActiveDataInstance().ClearTrackSubSelection();
+            Module1.GetUserDataEditor().PasteTrackpointsToActiveTrack();
+            Assert.Equal(3u, EditorCommandTests.Count(track));
+            Assert.Equal(47.2, EditorCommandTests.Latitude(track, 2), 4);
+            Module1.EraseStoredTrack(track.Id);
         }
     }
 }
