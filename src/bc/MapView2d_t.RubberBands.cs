@@ -17,5 +17,19 @@ namespace bc
         {
             return new MapRubberBand_t(this, this.Projector(), aStartPos, aLineWidth, true);
         }
+
+        /// <summary>
+        /// The BirdsEye tool's marquee: it keeps the area from its start to its end point (the
+        /// colours are for drawing it, which this view does not).
+        /// </summary>
+        public override unsafe Native.PersistentMarqueeIntf_t CreatePersistentMarquee(geo.Position_t* aStartPos, geo.Position_t* aEndPos, gdi.Color_t* aOutlineColor, gdi.Color_t* aHighlightColor)
+        {
+            return new PersistentMarquee_t(this, aStartPos, aEndPos);
+        }
+
+        public override unsafe Native.PersistentMarqueeIntf_t CreatePersistentMarquee(geo.Position_t* aStartPos, gdi.Color_t* aOutlineColor, gdi.Color_t* aHighlightColor)
+        {
+            return new PersistentMarquee_t(this, aStartPos, aStartPos);
+        }
     }
 }

@@ -1,9 +1,10 @@
 // Stands in for the services behind the native user data editor (see Module1.L.UserDataEditor.cs):
 // BirdsEye imagery, downloads and refunds are not here (a BirdsEye imagery request opens the
-// download dialog on the box of no items: an empty area). The globe viewer (Google Earth) is an
-// outside program: its commands write the selected items, the selected list's or folder's items
-// or the map's centre as placemarks of a KML file (the open format, with XmlWriter) in the temp
-// folder and hand it to the system's opener (nothing more when no program opens it).
+// download dialog on an empty area, the one for the selection on the box around the selected
+// items' positions). The globe viewer (Google Earth) is an outside program: its commands write
+// the selected items, the selected list's or folder's items or the map's centre as placemarks of
+// a KML file (the open format, with XmlWriter) in the temp folder and hand it to the system's
+// opener (nothing more when no program opens it).
 
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,8 +28,20 @@ unsafe internal partial class Module1
 
     internal static void UserDataEditor_CreateBirdsEyeImageryFromSelection(string aName)
     {
+        List<bc.PositionTag_t> lPositions = new List<bc.PositionTag_t>();
+        SelectedStoredData().ForEach(lTag => AddStoredItemPositions(lTag, lPositions));
         geo.Box_t lBox;
         InitBox(&lBox);
+        if (lPositions.Count > 0)
+        {
+            // The box around the positions: its north-west corner, then its south-east corner.
+            int* lCorners = (int*)BoxBegin(&lBox);
+            *(byte*)&lBox = 0;
+            lCorners[0] = lPositions.Max(lPosition => lPosition.Latitude);
+            lCorners[1] = lPositions.Min(lPosition => lPosition.Longitude);
+            lCorners[2] = lPositions.Min(lPosition => lPosition.Latitude);
+            lCorners[3] = lPositions.Max(lPosition => lPosition.Longitude);
+        }
         GetBirdsEyeDialogInstance().CreateBirdsEyeImagery(&lBox, null, aName);
     }
 

@@ -108,5 +108,23 @@ namespace HomePort.Tests
             Assert.Equal(47.2, EditorCommandTests.Latitude(track, 2), 4);
             Module1.EraseStoredTrack(track.Id);
         }
+
+        [Fact]
+        public void BirdsEyeImageryOfTheSelectionMarksTheSelectionsArea()
+        {
+            string name;
+            var list = SelectNewWaypoint(46.4, -121.4, out name);
+            Module1.GetUserDataEditor().CreateBirdsEyeImageryFromSelection(name);
+            Application.DoEvents();
+            var tool = Module1.GetToolBelt().GetTool(bc.ToolBelt_t.ToolType_t.eBirdsEyeImageryCreate);
+            var marquees = (System.Collections.IDictionary)tool.GetType().GetField("mMarquees", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
+            geo.Box_t box;
+            marquees.Values.Cast<bc.PersistentMarquee_t>().Single().Box(&box);
+            Assert.Equal(*(long*)At(46.4, -121.4), *(long*)Module1.BoxBegin(&box));
+            Application.OpenForms.OfType<bc.BirdsEyeImageryDownloadDialog_t>().Single().Close();
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+        }
     }
 }
