@@ -14,14 +14,6 @@ namespace HomePort.Tests
 
         static bc.ListTag_t AllData => (bc.ListTag_t)Module1.GetFolderDatabase().AllData;
 
-        static geo.Position_t* At(double aLatitude, double aLongitude)
-        {
-            var position = (int*)Module1.NewZeroedBlock(8u);
-            position[0] = (int)(aLatitude * 2147483648.0 / 180.0);
-            position[1] = (int)(aLongitude * 2147483648.0 / 180.0);
-            return (geo.Position_t*)position;
-        }
-
         static int RowOf(bc.FolderDataList_t aList, string aName) =>
             Enumerable.Range(0, aList.VirtualListSize).Single(i => aList.Items[i].Tag is bc.NamedIntf_t n && n.Name == aName);
 
@@ -29,7 +21,7 @@ namespace HomePort.Tests
         bc.FolderDataList_t SelectNewWaypoint(double aLatitude, double aLongitude, out string aName)
         {
             Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(At(aLatitude, aLongitude)));
+            Assert.True(Module1.CreateWaypointAt(EditorCommandTests.At(aLatitude, aLongitude)));
             Application.DoEvents();
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             list.SelectedIndices.Clear();
@@ -42,8 +34,8 @@ namespace HomePort.Tests
         public void AfterACancelledRenameACtrlClickAddsTheRowToTheSelection()
         {
             Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(At(46.1, -121.1)));
-            Assert.True(Module1.CreateWaypointAt(At(46.2, -121.2)));
+            Assert.True(Module1.CreateWaypointAt(EditorCommandTests.At(46.1, -121.1)));
+            Assert.True(Module1.CreateWaypointAt(EditorCommandTests.At(46.2, -121.2)));
             Application.DoEvents();
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             var names = Enumerable.Range(0, list.VirtualListSize).Select(i => ((bc.NamedIntf_t)list.Items[i].Tag).Name).ToList();
@@ -120,7 +112,7 @@ namespace HomePort.Tests
             var marquees = (System.Collections.IDictionary)tool.GetType().GetField("mMarquees", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
             geo.Box_t box;
             marquees.Values.Cast<bc.PersistentMarquee_t>().Single().Box(&box);
-            Assert.Equal(*(long*)At(46.4, -121.4), *(long*)Module1.BoxBegin(&box));
+            Assert.Equal(*(long*)EditorCommandTests.At(46.4, -121.4), *(long*)Module1.BoxBegin(&box));
             Application.OpenForms.OfType<bc.BirdsEyeImageryDownloadDialog_t>().Single().Close();
             Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
             list.SelectedIndices.Clear();

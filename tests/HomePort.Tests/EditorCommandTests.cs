@@ -28,7 +28,7 @@ namespace HomePort.Tests
 
         static bc.ListTag_t AllData => (bc.ListTag_t)Module1.GetFolderDatabase().AllData;
 
-        static geo.Position_t* At(double aLatitude, double aLongitude)
+        internal static geo.Position_t* At(double aLatitude, double aLongitude)
         {
             var position = (int*)Module1.NewZeroedBlock(8u);
             position[0] = (int)(aLatitude * 2147483648.0 / 180.0);
@@ -214,19 +214,7 @@ namespace HomePort.Tests
             Photo(System.IO.Path.Combine(folder, "a.jpg"), start.AddSeconds(30));
             Photo(System.IO.Path.Combine(folder, "b.jpg"), start.AddSeconds(90));
             Select(track);
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                var dialog = Application.OpenForms.OfType<bc.GeoTagDialog_t>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                var buttons = MainWindowFixture.All(dialog).OfType<Button>().ToList();
-                MainWindowFixture.All(dialog).OfType<TextBox>().Single(t => t.Name == "mFolderText").Text = folder;
-                for (int page = 0; page < 3; page++) buttons.Single(b => b.Name == "mNextButton").PerformClick();
-                buttons.Single(b => b.Name == "mFinishButton").PerformClick();
-            };
-            timer.Start();
-            Editor.GeoTagPhotos();
+            MainWindowFixture.GeoTagPhotos(folder, true);
             var photos = Items(AllData).OfType<bc.WaypointTag_t>().Where(w => w.IsGeotaggedPhoto && w.PhotoWaypoint.FilePath.StartsWith(folder)).OrderBy(w => w.Name).ToList();
             Assert.Equal(new[] { "a", "b" }, photos.Select(p => p.Name));
             Assert.Equal(new[] { 44.05, 44.15 }, photos.Select(p => System.Math.Round(*(int*)Module1.GetWaypointPosition2(Module1.FindWaypoint(p.Id)) * 180.0 / 2147483648.0, 6)));

@@ -31,6 +31,32 @@ namespace HomePort.Tests
         internal static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
             aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        /// <summary>
+        /// Geotag Photos on the selected track through its wizard: the photos' folder, whether the
+        /// photos are imported, Next to the last page and Finish; the wizard's confirmation text.
+        /// </summary>
+        internal static string GeoTagPhotos(string aFolder, bool aImport)
+        {
+            string result = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var dialog = Application.OpenForms.OfType<bc.GeoTagDialog_t>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                var buttons = All(dialog).OfType<Button>().ToList();
+                All(dialog).OfType<TextBox>().Single(t => t.Name == "mFolderText").Text = aFolder;
+                buttons.Single(b => b.Name == "mNextButton").PerformClick();
+                All(dialog).OfType<CheckBox>().Single(c => c.Name == "mCreateWaypointsOption").Checked = aImport;
+                for (int page = 1; page < 3; page++) buttons.Single(b => b.Name == "mNextButton").PerformClick();
+                result = All(dialog).OfType<Label>().Single(l => l.Name == "mConfirmation").Text;
+                buttons.Single(b => b.Name == "mFinishButton").PerformClick();
+            };
+            timer.Start();
+            Module1.GetUserDataEditor().GeoTagPhotos();
+            return result;
+        }
+
         /// <summary>View > Recenter: types the position and clicks the button (mCreateWaypointButton or mRecenterButton).</summary>
         internal void Recenter(string aPosition, string aButton)
         {

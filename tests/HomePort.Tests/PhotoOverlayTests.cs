@@ -88,25 +88,10 @@ namespace HomePort.Tests
             string[] files = { Path.Combine(photos, "pier1.jpg"), Path.Combine(photos, "pier2.jpg") };
             File.Move(Jpeg("pier1.jpg", t => t.DateTime = start.AddSeconds(30)), files[0]);
             File.Move(Jpeg("pier2.jpg", t => t.DateTime = start.AddSeconds(90)), files[1]);
-            string result = null;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                var dialog = Application.OpenForms.OfType<bc.GeoTagDialog_t>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                var buttons = MainWindowFixture.All(dialog).OfType<Button>().ToList();
-                MainWindowFixture.All(dialog).OfType<TextBox>().Single(t => t.Name == "mFolderText").Text = photos;
-                buttons.Single(b => b.Name == "mNextButton").PerformClick();
-                MainWindowFixture.All(dialog).OfType<CheckBox>().Single(c => c.Name == "mCreateWaypointsOption").Checked = false;
-                for (int page = 1; page < 3; page++) buttons.Single(b => b.Name == "mNextButton").PerformClick();
-                result = MainWindowFixture.All(dialog).OfType<Label>().Single(l => l.Name == "mConfirmation").Text;
-                buttons.Single(b => b.Name == "mFinishButton").PerformClick();
-            };
-            timer.Start();
+            string result;
             try
             {
-                Module1.GetUserDataEditor().GeoTagPhotos();
+                result = MainWindowFixture.GeoTagPhotos(photos, false);
             }
             finally
             {
