@@ -723,7 +723,8 @@ internal partial class Module1
         // unchecked.
         toolStripMenuItem1.Checked = ((uint) num & 1U) > 0U;
         toolStripMenuItem1.CheckOnClick = false;
-        toolStripMenuItem1.Text = columnHeader.Text;
+        // The symbol column's header is left blank (it shows the symbols); its item names it.
+        toolStripMenuItem1.Text = columnHeader.Text.Length != 0 ? columnHeader.Text : Module1.GetResManager2().GetString("Symbol");
         // The Tag holds the column header itself, so the sort-by handler can tell which column was
         // chosen.
         toolStripMenuItem1.Tag = (object) columnHeader;
