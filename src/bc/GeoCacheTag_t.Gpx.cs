@@ -7,12 +7,15 @@ namespace bc
     /// <summary>
     /// The cache data a stored waypoint carries from a GPX file: the geocache element of its
     /// extensions (the "cache" element of the geocaching schemas: its id, availability, name,
-    /// owner, type, container, ratings, country, state, descriptions, hints and logs).
+    /// owner, type, container, ratings, country, state, descriptions, hints and logs), the date it
+    /// was placed (the waypoint's time) and whether it is found (the waypoint's symbol).
     /// </summary>
     internal partial class GeoCacheTag_t
     {
-        private void ReadGpxCache(XElement aCache)
+        private void ReadGpxCache(XElement aCache, System.DateTime? aTime, string aSymbol)
         {
+            mPlacedOn = aTime.HasValue ? aTime.Value.ToShortDateString() : string.Empty;
+            mFoundStatus = aSymbol == Module1.FoundGeoCacheSymbol ? Module1.GetResManager2().GetString("Found") : string.Empty;
             mId = Attribute(aCache, "id");
             mAvailable = Attribute(aCache, "available");
             mArchived = Attribute(aCache, "archived");

@@ -33,7 +33,8 @@ namespace bc
         /// <summary>
         /// Binds the tag to the waypoint: it keeps its own copy of the id (names included, as
         /// Module1.StoreWaypointId copies it). The cache data comes with the stored waypoint: the
-        /// geocache element of the GPX file it was imported from (Module1.GetWaypointDetails).
+        /// geocache element of the GPX file it was imported from, the placed date its time and the
+        /// found state its symbol (Module1.GetWaypointDetails).
         /// </summary>
         public unsafe void Init(gdb.WaypointId_t* aWaypointId)
         {
@@ -49,7 +50,7 @@ namespace bc
             Module1.WaypointDetails_t lDetails = lWaypoint == null ? null : Module1.GetWaypointDetails(lWaypoint);
             if (lDetails != null && lDetails.mGeoCache != null)
             {
-                ReadGpxCache(lDetails.mGeoCache);
+                ReadGpxCache(lDetails.mGeoCache, lDetails.mTime, lDetails.mSymbolName);
             }
         }
     }

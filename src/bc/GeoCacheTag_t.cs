@@ -427,7 +427,14 @@ namespace bc
         public string FoundStatus
         {
             get { return mFoundStatus; }
-            set { mFoundStatus = value; }
+            set
+            {
+                if (mFoundStatus != value)
+                {
+                    mFoundStatus = value;
+                    raise_DataChanged(this, EventArgs.Empty);
+                }
+            }
         }
 
         #endregion C++ Internal Members

@@ -74,9 +74,9 @@ namespace bc
 
         /// <summary>
         /// Takes the stored waypoint's name (at +52), position (at +44) and display mode, and the
-        /// elevation, description, time, geocache flag and photo file kept beside it, and raises
-        /// the events of those that changed; values taken here are not saved back and do not mark
-        /// the tag changed.
+        /// elevation, depth, description, time, geocache flag and photo file kept beside it, and
+        /// raises the events of those that changed; values taken here are not saved back and do not
+        /// mark the tag changed.
         /// </summary>
         private unsafe void wpt_update(Database.WaypointId_t* aId, Database.Waypoint_t* aValue)
         {
@@ -90,6 +90,7 @@ namespace bc
                 if (lDetails != null)
                 {
                     Altitude = lDetails.mElevation ?? 0;
+                    Depth = lDetails.mDepth ?? 0;
                     Description = lDetails.mDescription ?? string.Empty;
                     mDateCreated = lDetails.mTime.HasValue ? lDetails.mTime.Value.ToLocalTime().ToString() : string.Empty;
                     mHasGeocacheData = lDetails.mGeoCache != null;

@@ -2,13 +2,13 @@
 // format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
 // waypoints, routes and tracks go into a library list through the user database stand-in's stores
 // (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
-// time, symbol name, description and geocache element kept beside the record, so that a geocache
-// is one with its cache data and logs; a route through StoreNewRoute, its
-// points the file's waypoints or waypoints of its own outside the lists; a track through
-// StoreNewTrack, its segments' points one after another with their times and elevations), and a
-// list's or folder's waypoints, routes and tracks are written to a GPX file (the KML file of the
-// Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache files are)
-// is read as GPX 1.1, its points' elements of other schemas as extensions.
+// time, symbol name, description, depth (the Depth of the GPX waypoint extension, GpxExtensions v3) and geocache
+// element kept beside the record, so that a geocache is one with its cache data and logs; a route
+// through StoreNewRoute, its points the file's waypoints or waypoints of its own outside the lists;
+// a track through StoreNewTrack, its segments' points one after another with their times and
+// elevations), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
+// KML file of the Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache
+// files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
 
 using System;
 using System.Collections.Generic;
@@ -19,8 +19,8 @@ unsafe internal partial class Module1
 {
     /// <summary>
     /// What a stored waypoint carries beside its native record (name, position, display mode):
-    /// its elevation in metres, its time, its symbol's name, its description, the photo file of a
-    /// geotagged photo waypoint and, for a geocache, the file's geocache element.
+    /// its elevation in metres, its time, its symbol's name, its description, its depth in metres,
+    /// the photo file of a geotagged photo waypoint and, for a geocache, the file's geocache element.
     /// </summary>
     internal sealed class WaypointDetails_t
     {
@@ -28,6 +28,7 @@ unsafe internal partial class Module1
         public DateTime? mTime;
         public string mSymbolName;
         public string mDescription;
+        public double? mDepth;
         public string mPhotoPath;
         public System.Xml.Linq.XElement mGeoCache;
     }
@@ -115,6 +116,9 @@ unsafe internal partial class Module1
 
     static readonly System.Xml.Linq.XNamespace Gpx10 = "http://www.topografix.com/GPX/1/0", Gpx11 = "http://www.topografix.com/GPX/1/1";
 
+    /// <summary>The namespace of the GPX extensions (v3) whose waypoint extension holds the depth.</summary>
+    static readonly System.Xml.Linq.XNamespace GpxExtensionsV3 = "http://www.garmin.com/xmlschemas/GpxExtensions/v3";
+
     /// <summary>The children a GPX 1.1 point (wpt, rtept, trkpt) may have.</summary>
     static readonly string[] Gpx11PointChildren = { "ele", "time", "magvar", "geoidheight", "name", "cmt", "desc", "src", "link", "sym", "type", "fix", "sat", "hdop", "vdop", "pdop", "ageofdgpsdata", "dgpsid", "extensions" };
 
@@ -162,8 +166,8 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores what a GPX file holds into the library list aListId: each waypoint with its name,
-    /// position, elevation, time, symbol and description (a waypoint with geocache data in its
-    /// extensions becomes a geocache), each route and each track. Run on the program's window
+    /// position, elevation, time, symbol, description and depth (a waypoint with geocache data in
+    /// its extensions becomes a geocache), each route and each track. Run on the program's window
     /// thread.
     /// </summary>
     internal static void StoreGpxFile(GpxFile aFile, int aListId)
@@ -254,7 +258,8 @@ unsafe internal partial class Module1
             mTime = aWaypoint.TimestampUtc,
             mSymbolName = aWaypoint.SymbolText,
             mDescription = aWaypoint.Description ?? aWaypoint.Comment,
-            mGeoCache = FindGeoCacheElement(aWaypoint.Extensions),
+            mDepth = (double?)FindExtensionElement(aWaypoint.Extensions, "Depth"),
+            mGeoCache = FindExtensionElement(aWaypoint.Extensions, "cache"),
         };
         string lName = aWaypoint.Name ?? string.Empty;
         return aInList ? StoreWaypointInList(aListId, lName, &lPosition, lDetails) : StoreNamedWaypointRecord(lName, &lPosition, lDetails);
@@ -290,20 +295,21 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The geocache element (a "cache" element of any namespace) among a GPX waypoint's
-    /// extensions, as the package's default reader keeps them; null when there is none.
+    /// The element of the local name (of any namespace) among a GPX waypoint's extensions, as the
+    /// package's default reader keeps them: "cache" the geocache element, "Depth" the depth of
+    /// the GPX waypoint extension; null when there is none.
     /// </summary>
-    static System.Xml.Linq.XElement FindGeoCacheElement(object aExtensions)
+    static System.Xml.Linq.XElement FindExtensionElement(object aExtensions, string aLocalName)
     {
         if (aExtensions is IEnumerable<System.Xml.Linq.XElement> lElements)
         {
             foreach (System.Xml.Linq.XElement lElement in lElements)
             {
-                foreach (System.Xml.Linq.XElement lCache in lElement.DescendantsAndSelf())
+                foreach (System.Xml.Linq.XElement lFound in lElement.DescendantsAndSelf())
                 {
-                    if (lCache.Name.LocalName == "cache")
+                    if (lFound.Name.LocalName == aLocalName)
                     {
-                        return lCache;
+                        return lFound;
                     }
                 }
             }
@@ -347,9 +353,9 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// The items (tags of stored waypoints, routes and tracks) as GPX waypoints, routes and tracks:
-    /// each waypoint with its name, position, elevation, time, symbol and description, each route
-    /// with its name, notes and points, each track with its name and points (one segment). Items
-    /// of other kinds, or with nothing stored, are left out.
+    /// each waypoint with its name, position, elevation, time, symbol, description and depth, each
+    /// route with its name, notes and points, each track with its name and points (one segment).
+    /// Items of other kinds, or with nothing stored, are left out.
     /// </summary>
     internal static void ToGpxItems(IEnumerable<bc.NamedIntf_t> aItems, List<GpxWaypoint> aWaypoints, List<GpxRoute> aRoutes, List<GpxTrack> aTracks)
     {
@@ -413,11 +419,20 @@ unsafe internal partial class Module1
         double lLatitude = *(int*)lPosition / SemicirclesPerDegree;
         double lLongitude = *((int*)lPosition + 1) / SemicirclesPerDegree;
         WaypointDetails_t lDetails = GetWaypointDetails(aWaypoint) ?? new WaypointDetails_t();
+        List<System.Xml.Linq.XElement> lExtensions = new List<System.Xml.Linq.XElement>();
+        if (lDetails.mGeoCache != null)
+        {
+            lExtensions.Add(lDetails.mGeoCache);
+        }
+        if (lDetails.mDepth.HasValue)
+        {
+            lExtensions.Add(new System.Xml.Linq.XElement(GpxExtensionsV3 + "WaypointExtension", new System.Xml.Linq.XElement(GpxExtensionsV3 + "Depth", lDetails.mDepth.Value)));
+        }
         GpxWaypoint lGpx = new GpxWaypoint(new GpxLongitude(lLongitude), new GpxLatitude(lLatitude), lDetails.mElevation);
         return lGpx.WithName(ToManagedString(GetWaypointNameField(aWaypoint)))
             .WithTimestampUtc(lDetails.mTime)
             .WithSymbolText(lDetails.mSymbolName)
             .WithDescription(lDetails.mDescription)
-            .WithExtensions(lDetails.mGeoCache == null ? null : new[] { lDetails.mGeoCache });
+            .WithExtensions(lExtensions.Count == 0 ? null : lExtensions);
     }
 }

@@ -4,7 +4,8 @@
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
 // number at +60; the store tells its waypoints apart by the whole id, so a copy of the same name is
 // its own waypoint), in the selected library list, and the edits of their name, position and display
-// mode; it names the stored routes that have a waypoint among their points. Routes are kept in
+// mode, and of the elevation, depth and notes kept beside them (stubs/gdb/Module1.GpxFiles.cs); it
+// names the stored routes that have a waypoint among their points. Routes are kept in
 // stubs/gdb/Module1.F4.Routes.cs, tracks in stubs/gdb/Module1.L.TrackStore.cs.
 
 using System.Collections.Generic;
@@ -35,7 +36,9 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Writes the tag's edited name, position and display mode into the stored waypoint, when
-    /// there is one, and tells the program (WaypointUpdate); the tag keeps its other values.
+    /// there is one, and its elevation, depth and notes into the details kept beside it (one the
+    /// waypoint has not stays unknown while the tag leaves it at 0 or empty), and tells the
+    /// program (WaypointUpdate); the tag keeps its other values.
     /// </summary>
     internal static void SaveWaypoint(gdb.WaypointId_t* aId, bc.WaypointTag_t aTag)
     {
@@ -47,6 +50,10 @@ unsafe internal partial class Module1
         AssignManagedString(GetWaypointNameField(lWaypoint), aTag.Name);
         geo.Position_t* lPosition = aTag.Position[GetWaypointPosition2(lWaypoint)];
         *GetDisplayModePtr(lWaypoint) = aTag.DisplayMode.Enum;
+        WaypointDetails_t lDetails = GetWaypointDetails(lWaypoint) ?? (sWaypointDetails[(long)lWaypoint] = new WaypointDetails_t());
+        lDetails.mElevation = lDetails.mElevation == null && aTag.Altitude == 0 ? null : (double?)aTag.Altitude;
+        lDetails.mDepth = lDetails.mDepth == null && aTag.Depth == 0 ? null : (double?)aTag.Depth;
+        lDetails.mDescription = lDetails.mDescription == null && aTag.Description.Length == 0 ? null : aTag.Description;
         ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointUpdate(aId, lWaypoint);
     }
 

@@ -9,7 +9,8 @@
 // service stand-in refuses (stubs/web/Module1.F4.OpenCaching.cs); Create Geotagged Photo From
 // Active Waypoint links a JPEG file the user picks to the active waypoint (it becomes a photo
 // waypoint) and writes the waypoint's position into the file's EXIF GPS tags; Mark As Found gives
-// the selected waypoints' geocaches the found state. Geotagging and marking are recorded for Undo
+// the selected waypoints' geocaches the found state, kept as the waypoint's symbol "Geocache Found"
+// (as geocache GPX files give a found cache). Geotagging and marking are recorded for Undo
 // (the files keep their tags). Updating a geocache needs the geocaching service: it stays off.
 
 using System.Collections.Generic;
@@ -129,27 +130,46 @@ unsafe internal partial class Module1
     {
     }
 
+    /// <summary>The symbol of a found geocache.</summary>
+    internal const string FoundGeoCacheSymbol = "Geocache Found";
+
     /// <summary>
-    /// Gives the selected waypoints' geocaches the found state; Undo gives back the state before.
+    /// Gives the selected waypoints' geocaches the found state and their stored waypoints the
+    /// symbol of a found geocache, and tells the program (WaypointUpdate); Undo gives back the
+    /// state and symbol before.
     /// </summary>
     internal static void UserDataEditor_MarkAsFound()
     {
         List<bc.GeoCacheTag_t> lCaches = new List<bc.GeoCacheTag_t>();
+        List<long> lIds = new List<long>();
         foreach (long lId in SelectedStoredWaypointIds())
         {
             bc.GeoCacheTag_t lCache = bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lId).GeoCache;
-            if (lCache != null) lCaches.Add(lCache);
+            if (lCache != null)
+            {
+                lCaches.Add(lCache);
+                lIds.Add(lId);
+            }
         }
         if (lCaches.Count == 0) return;
         RunUserDataEdit(() =>
         {
             List<string> lBefore = lCaches.ConvertAll(c => c.FoundStatus);
-            lCaches.ForEach(c => c.FoundStatus = GetResManager2().GetString("Found"));
+            List<string> lSymbols = lIds.ConvertAll(i => GetWaypointDetails(FindWaypoint((gdb.WaypointId_t*)i)).mSymbolName);
+            for (int i = 0; i < lCaches.Count; i++) SetGeoCacheFound(lIds[i], lCaches[i], GetResManager2().GetString("Found"), FoundGeoCacheSymbol);
             return () =>
             {
-                for (int i = 0; i < lCaches.Count; i++) lCaches[i].FoundStatus = lBefore[i];
+                for (int i = 0; i < lCaches.Count; i++) SetGeoCacheFound(lIds[i], lCaches[i], lBefore[i], lSymbols[i]);
             };
         });
+    }
+
+    static void SetGeoCacheFound(long aId, bc.GeoCacheTag_t aCache, string aStatus, string aSymbol)
+    {
+        gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)aId);
+        GetWaypointDetails(lWaypoint).mSymbolName = aSymbol;
+        aCache.FoundStatus = aStatus;
+        OnWaypointUpdate2(StoreSelectionImpl(), (gdb.WaypointId_t*)aId, lWaypoint);
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores a new waypoint of the same name, position, display mode and details (elevation, time,
-    /// symbol, description, photo, geocache) as aId in the list and tells the program
+    /// symbol, description, depth, photo, geocache) as aId in the list and tells the program
     /// (WaypointInsert); its id, or null when aId is not stored.
     /// </summary>
     internal static gdb.WaypointId_t* CopyStoredWaypoint(gdb.WaypointId_t* aId, bc.ListTag_t aList)
@@ -40,7 +40,7 @@ unsafe internal partial class Module1
         WaypointDetails_t lDetails = lSourceDetails == null ? null : new WaypointDetails_t
         {
             mElevation = lSourceDetails.mElevation, mTime = lSourceDetails.mTime, mSymbolName = lSourceDetails.mSymbolName,
-            mDescription = lSourceDetails.mDescription, mPhotoPath = lSourceDetails.mPhotoPath, mGeoCache = lSourceDetails.mGeoCache,
+            mDescription = lSourceDetails.mDescription, mDepth = lSourceDetails.mDepth, mPhotoPath = lSourceDetails.mPhotoPath, mGeoCache = lSourceDetails.mGeoCache,
         };
         gdb.WaypointId_t* lId = StoreWaypointInList(aList.ListId, ToManagedString(GetWaypointNameField(lSource)), GetWaypointPosition2(lSource), lDetails);
         if (lId != null)

@@ -21,5 +21,45 @@ namespace HomePort.Tests
             fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
             Assert.Equal(rows + 1, list.VirtualListSize);
         }
+
+        [Fact]
+        public void TheElevationDepthAndNotesSetInAWaypointsPropertiesAreReadBackFromTheLibraryFile()
+        {
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
+            list.Items[list.VirtualListSize - 1].Selected = true;
+            var camp = (bc.WaypointTag_t)list.Items[list.VirtualListSize - 1].Tag;
+            Application.DoEvents();
+            Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
+            Application.DoEvents();
+            var dialog = Application.OpenForms.OfType<Form>().Single(f => MainWindowFixture.All(f).Any(c => c is bc.WaypointPropertiesTab_t));
+            MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == "mElevation").Text = "1200 ft";
+            MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == "mDepth").Text = "12 ft";
+            var notes = MainWindowFixture.All(dialog).OfType<bc.NotesPropertyPage_t>().Single();
+            ((TabControl)notes.Parent).SelectedTab = notes;
+            MainWindowFixture.All(notes).OfType<TextBox>().Single(c => c.Name == "mTextBox").Text = "Tent site by the lake";
+            dialog.ValidateChildren();
+            Application.DoEvents();
+            dialog.Close();
+            list.Items[list.VirtualListSize - 1].Selected = false;
+            Application.RaiseIdle(System.EventArgs.Empty);
+
+            // The library file read into a list of its own, as the next start reads it.
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            try
+            {
+                var read = folder.CreateList(true, "Read");
+                Module1.StoreGpxFile(Module1.ReadGpxFile(Module1.LibraryGpxPath), read.ListId);
+                var back = Module1.GroupItems(read).OfType<bc.WaypointTag_t>().Last(w => w.Name == camp.Name);
+                Assert.Equal(1200 * 0.3048, back.Altitude, 6);
+                Assert.Equal(12 * 0.3048, back.Depth, 6);
+                Assert.Equal("Tent site by the lake", back.Description);
+            }
+            finally
+            {
+                folder.Delete();
+                Application.DoEvents();
+            }
+        }
     }
 }
