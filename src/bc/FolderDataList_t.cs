@@ -2126,39 +2126,47 @@ namespace bc
     }
 
   /// <summary>
-  /// Brings the rows' selection in line with the program's selection: with nothing selected the
-  /// rows are deselected; one item selected elsewhere (as the search box selects one) selects its
-  /// row alone and the status line counts it. Several items are selected by the rows themselves,
-  /// so they already match. Selection events are held back meanwhile.
+  /// Brings the rows' selection in line with the program's selection, wherever it was made (on
+  /// the map, by the search box, on the rows): the rows of the selected items are selected, the
+  /// others not, and the status line counts them. Selection events are held back meanwhile.
   /// </summary>
   private unsafe void PerformSelectionChange()
     {
-    Selection_t Selection = gpsu.GetSelection();
-    if (Selection.Empty() && SelectedIndices.Count > 0)
+    SelectionImpl_t* Selection = (SelectionImpl_t*)gpsu.GetSelection().SelectionIntf();
+    var Tags = new HashSet<object>();
+    foreach (long Id in gpsu.SelectedIds(Selection, gpsu.SelectedWaypoints)) Tags.Add(WaypointTag_t.Waypoint((gdb.WaypointId_t*)Id));
+    foreach (long Id in gpsu.SelectedIds(Selection, gpsu.SelectedRoutes)) Tags.Add(RouteTag_t.Route((gdb.RouteId_t*)Id));
+    foreach (long Id in gpsu.SelectedIds(Selection, gpsu.SelectedTracks)) Tags.Add(TrackTag_t.Track((gdb.TrackId_t*)Id));
+    foreach (long Id in gpsu.SelectedIds(Selection, gpsu.SelectedKmlOverlays)) Tags.Add(KmlOverlayTag_t.Overlay((gdb.KmlOverlayDataId_t*)Id));
+    foreach (long Id in gpsu.SelectedIds(Selection, gpsu.SelectedJnxOverlays)) Tags.Add(JnxOverlayTag_t.Overlay((gdb.JnxOverlayDataId_t*)Id));
+    int First = -1;
+    bool Changed = false;
+    mUpdatingSelection = true;
+    for (int i = 0; i < VirtualListSize; i++)
       {
-      mUpdatingSelection = true;
-      SelectedIndices.Clear();
-      mUpdatingSelection = false;
-      }
-    else if (Selection.size() == 1)
-      {
-      object Tag = gpsu.GetIndexCountA((IndexA*)((byte*)Selection.Wpts() + 9)) == 1 ? WaypointTag_t.Waypoint(gpsu.GetIndexFrontA((IndexA*)((byte*)Selection.Wpts() + 9)))
-                 : gpsu.GetIndexCountB((IndexB*)((byte*)Selection.Rtes() + 9)) == 1 ? RouteTag_t.Route(gpsu.GetIndexFrontB((IndexB*)((byte*)Selection.Rtes() + 9)))
-                 : gpsu.GetIndexCountC((IndexC*)((byte*)Selection.Trks() + 9)) == 1 ? TrackTag_t.Track(gpsu.GetIndexFrontC((IndexC*)((byte*)Selection.Trks() + 9)))
-                 : gpsu.GetIndexCountD((IndexD*)((byte*)Selection.Kovls() + 9)) == 1 ? KmlOverlayTag_t.Overlay(gpsu.GetIndexFrontD((IndexD*)((byte*)Selection.Kovls() + 9)))
-                 : (object)JnxOverlayTag_t.Overlay(gpsu.GetIndexFrontE((IndexE*)((byte*)Selection.Jovls() + 9)));
-      for (int i = 0; i < VirtualListSize; i++)
+      bool Selected = Tags.Count > 0 && Tags.Contains(Items[i].Tag);
+      if (Selected && !SelectedIndices.Contains(i))
         {
-        if (Items[i].Tag == Tag && !(SelectedIndices.Count == 1 && SelectedIndices[0] == i))
-          {
-          mUpdatingSelection = true;
-          SelectedIndices.Clear();
-          SelectedIndices.Add(i);
-          mUpdatingSelection = false;
-          UpdateStatusLabel();
-          EnsureVisible(i);
-          break;
-          }
+        SelectedIndices.Add(i);
+        Changed = true;
+        }
+      else if (!Selected && SelectedIndices.Contains(i))
+        {
+        SelectedIndices.Remove(i);
+        Changed = true;
+        }
+      if (Selected && First < 0)
+        {
+        First = i;
+        }
+      }
+    mUpdatingSelection = false;
+    if (Changed)
+      {
+      UpdateStatusLabel();
+      if (First >= 0)
+        {
+        EnsureVisible(First);
         }
       }
     }

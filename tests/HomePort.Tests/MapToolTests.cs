@@ -58,5 +58,28 @@ namespace HomePort.Tests
             Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
             Assert.Equal(0u, Module1.GetSelection().size());
         }
+
+        [Fact]
+        public void ABoxRoundThreeWaypointsOnTheMapSelectsTheirThreeRows()
+        {
+            fixture.Recenter("S33 00.000 W070 00.000", "mRecenterButton");
+            Module1.GetSelection().SelectDisplayGroup(((bc.ListTag_t)Module1.GetFolderDatabase().AllData).Id);
+            var map = MainWindowFixture.All(window).OfType<bc.MapView2d_t>().Single();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            int x = map.ClientSize.Width / 2, y = map.ClientSize.Height / 2;
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eWaypointCreate);
+            foreach (int dx in new[] { -30, 0, 30 }) Raise(map, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x + dx, y, 0));
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.ePointer);
+            Module1.GetSelection().Clear();
+
+            Raise(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x - 50, y - 20, 0));
+            Raise(map, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + 50, y + 20, 0));
+            Raise(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x + 50, y + 20, 0));
+            Application.DoEvents();
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+            Assert.Equal(3, list.SelectedIndices.Count);
+            Assert.Equal("3 items selected", ((ToolStripItem)typeof(bc.FolderDataList_t).GetField("mStatusLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list)).Text);
+            Module1.GetSelection().Clear();
+        }
     }
 }
