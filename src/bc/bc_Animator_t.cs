@@ -113,6 +113,10 @@ namespace bc
                 return;
             }
             this.raise_PositionUpdated(this.Distance, (geo.Position_t*)position, bearing);
+            // the heading as a vector: its direction (at +0) in radians clockwise from true north
+            double* heading = stackalloc double[3];
+            heading[0] = bearing * Math.PI / 180.0;
+            this.raise_BearingChanged((geo.Vector_t*)heading);
             this.raise_DistanceChanged(this.Distance);
             this.raise_SpeedChanged(speed);
             this.raise_TimeChanged(TimeSpan.FromSeconds(elapsedSeconds).ToString(@"hh\:mm\:ss"));
