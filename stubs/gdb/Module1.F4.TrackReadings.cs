@@ -58,7 +58,7 @@ unsafe internal partial class Module1
     internal static string GetTrackPointAltitude(gdb.Trackpoint_t* aPoint)
     {
         double? lElevation = GetTrackPointElevation(aPoint);
-        return lElevation.HasValue ? string.Format("{0:0} m", lElevation.Value) : string.Empty;
+        return lElevation.HasValue ? FormatElevation(lElevation.Value) : string.Empty;
     }
 
     internal static string GetTrackPointDepth(gdb.Trackpoint_t* aPoint) => string.Empty;

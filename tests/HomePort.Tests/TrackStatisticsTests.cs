@@ -51,6 +51,8 @@ namespace HomePort.Tests
             Assert.Equal(Module1.FormatElevation(10.0), Text(stats, "mMinElevation"));
             Assert.Equal(Module1.FormatElevation(250.0), Text(stats, "mMaxElevation"));
             Assert.Equal(Module1.FormatElevation(240.0), Text(stats, "mAscent"));
+            var points = Application.OpenForms.Cast<Form>().SelectMany(MainWindowFixture.All).OfType<bc.TrackPointsList_t>().Single(p => p.Visible);
+            Assert.Equal(Module1.FormatElevation(10.0), points.Items[0].SubItems[points.Columns.Cast<ColumnHeader>().Single(c => c.Text == "Elevation").Index].Text);
             Native.Singleton_t<bc.PageManager_t>.Instance.HideProperties();
             Module1.GetSelection().Clear();
             Module1.EraseStoredTrack(track.Id);
@@ -77,6 +79,7 @@ namespace HomePort.Tests
             }
             Assert.NotEqual(distance, stats.Items["mDistanceValue"].Text);
             Assert.NotEqual(time, stats.Items["mTimeValue"].Text);
+            Assert.StartsWith("0°", stats.Items["mBearingValue"].Text);
             Assert.Equal(ToolStripItemPlacement.Main, speeds.Placement);
             Module1.GetAnimator().Stop();
             Module1.GetSelection().Clear();
