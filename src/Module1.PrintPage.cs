@@ -32,9 +32,10 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The size of a text as the printers measure it on a page in inches. Mono's MeasureString
-    /// ignores the inch page unit (it takes the layout size and gives the text's size in pixels),
-    /// so on an inch page the text is measured in pixels of a graphics of its own and converted.
+    /// The size of a text as the printers measure it on a page in inches: as that page draws it.
+    /// Mono's MeasureString ignores the inch page unit (it takes the layout size and gives the
+    /// text's size in the units the page draws text in), so on an inch page the text is measured
+    /// on the page in those units and converted.
     /// </summary>
     internal static SizeF MeasureString(Graphics aGraphics, string aText, Font aFont, SizeF aLayout = default(SizeF))
     {
@@ -42,13 +43,28 @@ unsafe internal partial class Module1
         {
             return aGraphics.MeasureString(aText, aFont, aLayout);
         }
-        using (Bitmap lImage = new Bitmap(1, 1))
-        using (Graphics lGraphics = Graphics.FromImage(lImage))
+        SizeF lPerInch = TextUnitsPerInch(aGraphics, aFont);
+        SizeF lSize = aGraphics.MeasureString(aText, aFont, new SizeF(aLayout.Width * lPerInch.Width, aLayout.Height * lPerInch.Height));
+        return new SizeF(lSize.Width / lPerInch.Width, lSize.Height / lPerInch.Height);
+    }
+
+    /// <summary>
+    /// How many of the units Mono draws text in make an inch of an inch page: pixels on a screen
+    /// or an image (its resolution), PostScript points on a printer's page (72, whatever the
+    /// printer's resolution). A printer's page is told by its display unit, which is a hundredth
+    /// of an inch there and a pixel elsewhere.
+    /// </summary>
+    static SizeF TextUnitsPerInch(Graphics aGraphics, Font aFont)
+    {
+        float lInches = aFont.GetHeight(aGraphics);
+        aGraphics.PageUnit = GraphicsUnit.Display;
+        float lDisplayUnits = aFont.GetHeight(aGraphics);
+        aGraphics.PageUnit = GraphicsUnit.Inch;
+        if (System.Math.Abs(lDisplayUnits / lInches - aGraphics.DpiY) < 0.5f)
         {
-            float lDpiX = lGraphics.DpiX, lDpiY = lGraphics.DpiY;
-            SizeF lSize = lGraphics.MeasureString(aText, aFont, new SizeF(aLayout.Width * lDpiX, aLayout.Height * lDpiY));
-            return new SizeF(lSize.Width / lDpiX, lSize.Height / lDpiY);
+            return new SizeF(aGraphics.DpiX, aGraphics.DpiY);
         }
+        return new SizeF(72f, 72f);
     }
 
     /// <summary>

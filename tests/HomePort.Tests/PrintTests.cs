@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,25 +28,17 @@ namespace HomePort.Tests
         [Fact]
         public void PrintOfASelectedRouteKeepsThePageSetupMarginForItsPreviewPages()
         {
-            string gpx = Path.Combine(Path.GetTempPath(), "hp-print.gpx");
-            File.WriteAllText(gpx, @"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><rte><name>Walk</name>
-<rtept lat=""47.5"" lon=""-122.25""><name>Start</name></rtept><rtept lat=""47.75"" lon=""-122.5""><name>End</name></rtept></rte></gpx>");
-            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
-            var list = folder.CreateList(true, "Print");
-            Module1.GetSelection().SelectDisplayGroup(list.Id);
-            var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             bool printer = PrinterSettings.InstalledPrinters.Count > 0;
             string shown = null;
             int margin = 0;
             bool nextPage = false;
             bool lastPage = false;
-            var timer = new Timer { Interval = 200 };
             int step = 0;
             // Each step's click runs after the tick (a dialog opened inside a tick stops the ticks).
             void Later(Form aForm, Action aAction) { step++; aForm.BeginInvoke(aAction); }
-            timer.Tick += delegate
+            PrintFirstRow(@"<rte><name>Walk</name>
+<rtept lat=""47.5"" lon=""-122.25""><name>Start</name></rtept><rtept lat=""47.75"" lon=""-122.5""><name>End</name></rtept></rte>", form =>
             {
-                var form = Application.OpenForms.Cast<Form>().Last();
                 if (form is bc.PrintSetupForm_t && step == 0)
                     Later(form, () => ((ToolStripButton)Field(form, "mPageSetupButton")).PerformClick());
                 else if (form is bc.PrintPageSetupForm_t && step == 1)
@@ -70,7 +64,57 @@ namespace HomePort.Tests
                     shown = form.GetType().Name;
                     Later(form, form.Close);
                 }
-            };
+            });
+            Assert.Equal(printer ? "PrintSetupForm_t" : "MessageBoxForm", shown);
+            Assert.Equal(printer ? 200 : 0, margin);
+            Assert.Equal(printer, nextPage);
+            Assert.Equal(printer, lastPage);
+            Assert.True(window.Visible);
+        }
+
+        /// <summary>
+        /// A track printed on the printer (the PDF queue) reads like its preview: the table's
+        /// headings stand apart, its positions are whole and the page header reads "Page 1", as
+        /// the text is measured as the printer's page draws it.
+        /// </summary>
+        [Fact]
+        public void APrintedTrackPageHoldsItsTextsWhole()
+        {
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+                return;
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            bool clicked = false;
+            PrintFirstRow(@"<trk><name>Ridge</name><trkseg>
+<trkpt lat=""47.50"" lon=""-122.30""><ele>100</ele><time>2025-05-01T10:00:00Z</time></trkpt>
+<trkpt lat=""47.51"" lon=""-122.31""><ele>120</ele><time>2025-05-01T10:05:00Z</time></trkpt>
+<trkpt lat=""47.52"" lon=""-122.33""><ele>135</ele><time>2025-05-01T10:12:00Z</time></trkpt></trkseg></trk>", form =>
+            {
+                if (form is bc.PrintSetupForm_t && !clicked)
+                {
+                    clicked = true;
+                    form.BeginInvoke((Action)((Button)Field(form, "mPrintButton")).PerformClick);
+                }
+            });
+            string text = PrintedText(start, "Ridge");
+            Assert.Contains("Page 1", text);
+            Assert.Contains("Leg distance", text);
+            Assert.Contains("N47° 30.000' W122° 18.000'", text);
+        }
+
+        /// <summary>
+        /// Imports aGpxBody into a new list, selects its first row and clicks the data list's
+        /// Print; aTick gets the topmost form every 200 ms until the print setup closes.
+        /// </summary>
+        void PrintFirstRow(string aGpxBody, Action<Form> aTick)
+        {
+            string gpx = Path.Combine(Path.GetTempPath(), "hp-print.gpx");
+            File.WriteAllText(gpx, @"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1"">" + aGpxBody + "</gpx>");
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            var list = folder.CreateList(true, "Print");
+            Module1.GetSelection().SelectDisplayGroup(list.Id);
+            var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate { aTick(Application.OpenForms.Cast<Form>().Last()); };
             window.ImportFiles(new[] { gpx }, list);
             Application.DoEvents();
             data.Items[0].Selected = true;
@@ -81,11 +125,31 @@ namespace HomePort.Tests
             folder.Delete();
             File.Delete(gpx);
             Application.DoEvents();
-            Assert.Equal(printer ? "PrintSetupForm_t" : "MessageBoxForm", shown);
-            Assert.Equal(printer ? 200 : 0, margin);
-            Assert.Equal(printer, nextPage);
-            Assert.Equal(printer, lastPage);
-            Assert.True(window.Visible);
+        }
+
+        /// <summary>
+        /// The text, as Ghostscript reads it, of the PDF holding aName that the PDF queue wrote
+        /// into ~/PDF since aStart; empty when none comes within a minute.
+        /// </summary>
+        static string PrintedText(DateTime aStart, string aName)
+        {
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            for (int i = 0; i < 120; i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                foreach (string pdf in Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0])
+                {
+                    if (File.GetLastWriteTime(pdf) < aStart)
+                        continue;
+                    var gs = Process.Start(new ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- \"" + pdf + "\"")
+                        { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 });
+                    string text = gs.StandardOutput.ReadToEnd();
+                    gs.WaitForExit();
+                    if (text.Contains(aName))
+                        return text;
+                }
+            }
+            return "";
         }
     }
 }
