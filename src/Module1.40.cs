@@ -887,9 +887,19 @@ internal partial class Module1
         StringFormat format = new StringFormat();
         format.FormatFlags = StringFormatFlags.LineLimit;
         RectangleF clip = aGraphics.ClipBounds;
+        // Mono measures and draws a text's box on a page in inches as pixels (see MeasureString):
+        // there the box goes in pixels, as many to the inch as a text's measure shows, and the
+        // height drawn comes back in inches.
+        SizeF perInch = new SizeF(1f, 1f);
+        if (aGraphics.PageUnit == GraphicsUnit.Inch)
+        {
+            SizeF pixels = aGraphics.MeasureString("0", aFont);
+            SizeF inches = MeasureString(aGraphics, "0", aFont);
+            perInch = new SizeF(pixels.Width / inches.Width, pixels.Height / inches.Height);
+        }
         // The layout box uses the clip's Right and Bottom rather than its Width and Height, so it
         // stretches from the origin to the clip's far edges.
-        SizeF layoutSize = new SizeF(clip.Right, clip.Bottom);
+        SizeF layoutSize = new SizeF(clip.Right * perInch.Width, clip.Bottom * perInch.Height);
         format.Alignment = StringAlignment.Near;
         int charactersFitted;
         int linesFilled;
@@ -935,7 +945,7 @@ internal partial class Module1
         aGraphics.DrawString(text, aFont, Brushes.Black, textRect, format);
         // Moves the origin down by the drawn height so the next call draws directly below this
         // one.
-        aGraphics.TranslateTransform(0f, textRect.Height);
+        aGraphics.TranslateTransform(0f, textRect.Height / perInch.Height);
         return nextIndex;
     }
 
@@ -957,8 +967,8 @@ internal partial class Module1
     /// </summary>
     internal static SizeF MeasureWiderString(Graphics aGraphics, Font aFont, string aFirstString, string aSecondString)
     {
-        SizeF firstSize = aGraphics.MeasureString(aFirstString, aFont);
-        SizeF secondSize = aGraphics.MeasureString(aSecondString, aFont);
+        SizeF firstSize = MeasureString(aGraphics, aFirstString, aFont);
+        SizeF secondSize = MeasureString(aGraphics, aSecondString, aFont);
         if ((double)secondSize.Width > (double)firstSize.Width)
         {
             return secondSize;

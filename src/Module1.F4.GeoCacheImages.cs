@@ -52,6 +52,9 @@ unsafe internal partial class Module1
         using (SolidBrush lFilled = new SolidBrush(aFill))
         using (Pen lOutline = new Pen(RatingOutlineColor))
         {
+            // Mono leaves a new bitmap's resolution at 0, where Windows gives the screen's: the
+            // printed page sizes the picture in inches by it.
+            lImage.SetResolution(lGraphics.DpiX, lGraphics.DpiY);
             lGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             for (int i = 0; i < RatingStarCount; i++)
             {
@@ -103,6 +106,7 @@ unsafe internal partial class Module1
         using (SolidBrush lEmpty = new SolidBrush(RatingEmptyColor))
         using (Pen lOutline = new Pen(RatingOutlineColor))
         {
+            lImage.SetResolution(lGraphics.DpiX, lGraphics.DpiY);
             for (int i = 0; i < ContainerSizes.Length; i++)
             {
                 int lHeight = 4 + i * (lBox - 4) / (ContainerSizes.Length - 1);

@@ -233,7 +233,7 @@ namespace bc
                 SizeF textSize = Module1.MeasureString(aGraphics, pageText, pageFont);
                 float textTop = (mDorlerenLogoSize.Height - textSize.Height) / 2f;
                 float textLeft = mPageRect.Width - textSize.Width;
-                aGraphics.DrawString(pageText, pageFont, Brushes.Black, new PointF(textLeft, textTop));
+                Module1.DrawString(aGraphics, pageText, pageFont, Brushes.Black, new PointF(textLeft, textTop));
                 // The origin moves below the logo and gap, and then DrawLine moves it further,
                 // past the rule.
                 aGraphics.TranslateTransform(0f, mDorlerenLogoSize.Height + mGapBetweenLogoAndLine);
@@ -473,7 +473,7 @@ namespace bc
                 // Only the warning is centred. The alignment is reset to Near before the other
                 // fields are drawn.
                 format.Alignment = StringAlignment.Center;
-                aGraphics.DrawString(layout.WarningMessage, mSmallFont.Get(), Brushes.Red, layout.WarningMessageRect, format);
+                DrawString(aGraphics, layout.WarningMessage, mSmallFont.Get(), Brushes.Red, layout.WarningMessageRect, format);
             }
 
             if (TypeImage != null)
@@ -482,18 +482,29 @@ namespace bc
             }
 
             format.Alignment = StringAlignment.Near;
-            aGraphics.DrawString(mGeoCacheTag.Name, mLargeFont.Get(), brush, layout.NameRect, format);
+            DrawString(aGraphics, mGeoCacheTag.Name, mLargeFont.Get(), brush, layout.NameRect, format);
 
             string typeAndOwner = string.Format(Module1.GetResManager2().GetString("CacheType by Name"), mGeoCacheTag.Type, mGeoCacheTag.PlacedBy);
-            aGraphics.DrawString(typeAndOwner, mSmallFont.Get(), brush, layout.TypeAndOwnerRect, format);
+            DrawString(aGraphics, typeAndOwner, mSmallFont.Get(), brush, layout.TypeAndOwnerRect, format);
 
-            aGraphics.DrawString(mWaypointTag.Name, mLargeFont.Get(), brush, layout.IDRect, format);
+            DrawString(aGraphics, mWaypointTag.Name, mLargeFont.Get(), brush, layout.IDRect, format);
 
             // Far alignment right-aligns the coordinates against the page edge.
             format.Alignment = StringAlignment.Far;
-            aGraphics.DrawString(Module1.PositionText(mWaypointTag.Position), mLargeFont.Get(), brush, layout.LocationRect, format);
+            DrawString(aGraphics, Module1.PositionText(mWaypointTag.Position), mLargeFont.Get(), brush, layout.LocationRect, format);
 
             aGraphics.TranslateTransform(0f, layout.RegionRect.Height + mLineGap);
+        }
+
+        /// <summary>
+        /// Draws a text in its layout box as the format aligns it there, through Module1.DrawString,
+        /// which draws from the box's corner on Mono's inch pages.
+        /// </summary>
+        private static void DrawString(Graphics aGraphics, string aText, Font aFont, Brush aBrush, RectangleF aBox, StringFormat aFormat)
+        {
+            float space = aBox.Width - Module1.MeasureString(aGraphics, aText, aFont).Width;
+            float left = aFormat.Alignment == StringAlignment.Far ? space : aFormat.Alignment == StringAlignment.Center ? space / 2f : 0f;
+            Module1.DrawString(aGraphics, aText, aFont, aBrush, new PointF(aBox.X + left, aBox.Y));
         }
 
         private RatingsLayout_t GetRatingsLayout(Graphics aGraphics)
@@ -569,13 +580,13 @@ namespace bc
             Brush brush = Brushes.Black;
             format.Alignment = StringAlignment.Far;
 
-            aGraphics.DrawString(Module1.GetResManager2().GetString("Difficulty:"), mSmallFont.Get(), brush, layout.DifficultyRect, format);
-            aGraphics.DrawString(Module1.GetResManager2().GetString("Size:"), mSmallFont.Get(), brush, layout.SizeRect, format);
-            aGraphics.DrawString(Module1.GetResManager2().GetString("Terrain:"), mSmallFont.Get(), brush, layout.TerrainRect, format);
+            DrawString(aGraphics, Module1.GetResManager2().GetString("Difficulty:"), mSmallFont.Get(), brush, layout.DifficultyRect, format);
+            DrawString(aGraphics, Module1.GetResManager2().GetString("Size:"), mSmallFont.Get(), brush, layout.SizeRect, format);
+            DrawString(aGraphics, Module1.GetResManager2().GetString("Terrain:"), mSmallFont.Get(), brush, layout.TerrainRect, format);
 
             if (layout.DrawAsOpenCache)
             {
-                aGraphics.DrawString(Module1.GetResManager2().GetString("Awesomeness:"), mSmallFont.Get(), brush, layout.AwesomenessRect, format);
+                DrawString(aGraphics, Module1.GetResManager2().GetString("Awesomeness:"), mSmallFont.Get(), brush, layout.AwesomenessRect, format);
 
                 // The image is rebuilt on every draw at device pixel size, from its size in inches
                 // times DPI, so it stays sharp on both screen and printer.
@@ -630,7 +641,7 @@ namespace bc
                 brush.Color = Color.White;
                 // The rating is shown with one decimal place. For example, 2.5 prints as "2.5".
                 string ratingText = string.Format("{0:N1}", aRating);
-                aGraphics.DrawString(ratingText, mSmallFont.Get(), brush, aRect);
+                Module1.DrawString(aGraphics, ratingText, mSmallFont.Get(), brush, aRect);
             }
         }
 
@@ -707,12 +718,12 @@ namespace bc
                     aGraphics.DrawImage(icon.Get(), layout.LogIconRect);
                 }
 
-                aGraphics.DrawString("[", mSmallFont.Get(), brush, layout.LeftBraceRect, format);
-                aGraphics.DrawString(aLog.Type, mSmallFont.Get(), brush, layout.TypeRect, format);
-                aGraphics.DrawString("]", mSmallFont.Get(), brush, layout.RightBraceRect, format);
+                DrawString(aGraphics, "[", mSmallFont.Get(), brush, layout.LeftBraceRect, format);
+                DrawString(aGraphics, aLog.Type, mSmallFont.Get(), brush, layout.TypeRect, format);
+                DrawString(aGraphics, "]", mSmallFont.Get(), brush, layout.RightBraceRect, format);
 
                 string dateAndName = string.Format(Module1.GetResManager2().GetString("Date by Name"), aLog.Date, aLog.FinderNames);
-                aGraphics.DrawString(dateAndName, mSmallFont.Get(), brush, layout.DateNameRect, format);
+                DrawString(aGraphics, dateAndName, mSmallFont.Get(), brush, layout.DateNameRect, format);
 
                 aGraphics.TranslateTransform(0f, layout.RegionRect.Height);
             }

@@ -18,6 +18,37 @@ namespace HomePort.Tests
         static object Field(object aObject, string aName) =>
             aObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
 
+        int step;
+
+        // Each step's click runs after the tick (a dialog opened inside a tick stops the ticks).
+        void Later(Form aForm, Action aAction) { step++; aForm.BeginInvoke(aAction); }
+
+        /// <summary>
+        /// Imports the GPX text into a new list, selects its first row and clicks the data list's
+        /// Print; each tick while it runs hands the last open form to aTick.
+        /// </summary>
+        void PrintFirstRow(string aGpx, Action<Form> aTick)
+        {
+            string gpx = Path.Combine(Path.GetTempPath(), "hp-print.gpx");
+            File.WriteAllText(gpx, aGpx);
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            var list = folder.CreateList(true, "Print");
+            Module1.GetSelection().SelectDisplayGroup(list.Id);
+            var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate { aTick(Application.OpenForms.Cast<Form>().Last()); };
+            window.ImportFiles(new[] { gpx }, list);
+            Application.DoEvents();
+            data.Items[0].Selected = true;
+            timer.Start();
+            ((ToolStripMenuItem)Field(data, "mPrintMenuItem")).PerformClick();
+            timer.Stop();
+            Module1.GetSelection().SelectDisplayGroup(Module1.GetFolderDatabase().AllData.Id);
+            folder.Delete();
+            File.Delete(gpx);
+            Application.DoEvents();
+        }
+
         /// <summary>
         /// The data list's Print on an imported route opens the print setup; page setup's left
         /// margin of 2 inches is the preview's, whose one route page follows the map page. With no
@@ -26,25 +57,14 @@ namespace HomePort.Tests
         [Fact]
         public void PrintOfASelectedRouteKeepsThePageSetupMarginForItsPreviewPages()
         {
-            string gpx = Path.Combine(Path.GetTempPath(), "hp-print.gpx");
-            File.WriteAllText(gpx, @"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><rte><name>Walk</name>
-<rtept lat=""47.5"" lon=""-122.25""><name>Start</name></rtept><rtept lat=""47.75"" lon=""-122.5""><name>End</name></rtept></rte></gpx>");
-            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
-            var list = folder.CreateList(true, "Print");
-            Module1.GetSelection().SelectDisplayGroup(list.Id);
-            var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             bool printer = PrinterSettings.InstalledPrinters.Count > 0;
             string shown = null;
             int margin = 0;
             bool nextPage = false;
             bool lastPage = false;
-            var timer = new Timer { Interval = 200 };
-            int step = 0;
-            // Each step's click runs after the tick (a dialog opened inside a tick stops the ticks).
-            void Later(Form aForm, Action aAction) { step++; aForm.BeginInvoke(aAction); }
-            timer.Tick += delegate
+            PrintFirstRow(@"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><rte><name>Walk</name>
+<rtept lat=""47.5"" lon=""-122.25""><name>Start</name></rtept><rtept lat=""47.75"" lon=""-122.5""><name>End</name></rtept></rte></gpx>", form =>
             {
-                var form = Application.OpenForms.Cast<Form>().Last();
                 if (form is bc.PrintSetupForm_t && step == 0)
                     Later(form, () => ((ToolStripButton)Field(form, "mPageSetupButton")).PerformClick());
                 else if (form is bc.PrintPageSetupForm_t && step == 1)
@@ -70,22 +90,49 @@ namespace HomePort.Tests
                     shown = form.GetType().Name;
                     Later(form, form.Close);
                 }
-            };
-            window.ImportFiles(new[] { gpx }, list);
-            Application.DoEvents();
-            data.Items[0].Selected = true;
-            timer.Start();
-            ((ToolStripMenuItem)Field(data, "mPrintMenuItem")).PerformClick();
-            timer.Stop();
-            Module1.GetSelection().SelectDisplayGroup(Module1.GetFolderDatabase().AllData.Id);
-            folder.Delete();
-            File.Delete(gpx);
-            Application.DoEvents();
+            });
             Assert.Equal(printer ? "PrintSetupForm_t" : "MessageBoxForm", shown);
             Assert.Equal(printer ? 200 : 0, margin);
             Assert.Equal(printer, nextPage);
             Assert.Equal(printer, lastPage);
             Assert.True(window.Visible);
+        }
+
+        /// <summary>
+        /// The data list's Print on an imported geocache, then Print preview: the page after the
+        /// map page draws the cache (its ratings, hints and logs) without an error, and it is the
+        /// last page, since the cache's text fits on it.
+        /// </summary>
+        [Fact]
+        public void PrintPreviewOfASelectedGeocacheDrawsItsOnePage()
+        {
+            bool printer = PrinterSettings.InstalledPrinters.Count > 0;
+            Exception thrown = null;
+            bool lastPage = false;
+            System.Threading.ThreadExceptionEventHandler handler = (s, e) => thrown = thrown ?? e.Exception;
+            Application.ThreadException += handler;
+            PrintFirstRow(@"<gpx version=""1.0"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/0"" xmlns:g=""http://www.groundspeak.com/cache/1/0/1"">
+  <wpt lat=""47.6"" lon=""-122.3""><name>GC1ABCD</name><g:cache id=""1"" available=""True"" archived=""False""><g:name>Harbor View</g:name><g:placed_by>Jane</g:placed_by>
+    <g:type>Traditional Cache</g:type><g:container>Small</g:container><g:difficulty>2</g:difficulty><g:terrain>3.5</g:terrain>
+    <g:short_description>A box.</g:short_description><g:long_description>Behind the bench.</g:long_description><g:encoded_hints>Under the board</g:encoded_hints>
+    <g:logs><g:log><g:date>2025-05-01</g:date><g:type>Found it</g:type><g:finder>Tom</g:finder><g:text>Quick find</g:text></g:log></g:logs></g:cache></wpt></gpx>", form =>
+            {
+                if (form is bc.PrintSetupForm_t && step == 0)
+                    Later(form, () => ((Button)Field(form, "mPrintPreviewButton")).PerformClick());
+                else if (form is bc.PrintPreviewForm_t && step == 1)
+                    Later(form, ((Button)Field(form, "mNextButton")).PerformClick);
+                else if (form is bc.PrintPreviewForm_t && step == 2)
+                {
+                    ((Control)Field(form, "mPagePanel")).Refresh();
+                    lastPage = !((Button)Field(form, "mNextButton")).Enabled;
+                    Later(form, form.Close);
+                }
+                else if ((form is bc.PrintSetupForm_t && step == 3) || form.GetType().Name == "MessageBoxForm")
+                    Later(form, form.Close);
+            });
+            Application.ThreadException -= handler;
+            Assert.Null(thrown);
+            Assert.Equal(printer, lastPage);
         }
     }
 }
