@@ -25,7 +25,16 @@ namespace Native
             {
                 foreach ( Binding binding in DataBindings )
                 {
-                    binding.WriteValue();
+                    // A text that the binding's parse refuses leaves the bound value as it is, as
+                    // when the box validates: Mono's Binding drops the formattingEnabled it is
+                    // made with, so its WriteValue lets the parse's FormatException out.
+                    try
+                    {
+                        binding.WriteValue();
+                    }
+                    catch ( System.FormatException )
+                    {
+                    }
                 }
                 SelectAll();
                 e.SuppressKeyPress = true;

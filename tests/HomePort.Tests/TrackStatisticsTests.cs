@@ -56,6 +56,32 @@ namespace HomePort.Tests
             Module1.EraseStoredTrack(track.Id);
         }
 
+        /// <summary>
+        /// Enter in the track's emptied name box: the name parse refuses it as on leaving the box,
+        /// so the track keeps its name and the box carries the parse's error.
+        /// </summary>
+        [Fact]
+        public void EnterOnAnEmptiedTrackNameKeepsTheNameAndMarksTheBox()
+        {
+            var track = HillTrack();
+            Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
+            Application.DoEvents();
+            var tab = Application.OpenForms.Cast<Form>().SelectMany(MainWindowFixture.All).OfType<bc.TrackPropertiesTab_t>().Single(p => p.Visible);
+            var name = (TextBox)tab.GetType().GetField("mName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+            name.Text = "";
+            typeof(TextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Enter) });
+            var converter = Native.Singleton_t<bc.UserDataNamingConverter_t>.Instance;
+            string error = ((ErrorProvider)converter.GetType().GetField("mErrorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(converter)).GetError(name);
+            string kept = track.Name;
+            name.Text = "Hill";
+            converter.ResetErrorValue();
+            Native.Singleton_t<bc.PageManager_t>.Instance.HideProperties();
+            Module1.GetSelection().Clear();
+            Module1.EraseStoredTrack(track.Id);
+            Assert.Equal("Hill", kept);
+            Assert.Equal("A track must have a name.", error);
+        }
+
         [Fact]
         public void AnimatingATrackShowsTheStatsToolbarWhoseDistanceAndTimeGrowAndTheSpeedsReadTheirMultiplier()
         {
