@@ -30,10 +30,11 @@ namespace HomePort.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                var dialog = Application.OpenForms.OfType<Form>().LastOrDefault(f => f != window);
+                // The update dialogs only: a minimize animation's overlay is a plain form of its own.
+                var dialog = Application.OpenForms.OfType<bc.SoftwareUpdateDialog_t>().LastOrDefault();
                 if (dialog == null || !seen.Add(dialog)) return;
                 var type = typeof(bc.SoftwareUpdateDialog_t).GetField("mSoftwareUpdateDialogType", BindingFlags.Instance | BindingFlags.NonPublic);
-                shown.Add(dialog is bc.SoftwareUpdateDialog_t ? type.GetValue(dialog).ToString() : dialog.GetType().Name);
+                shown.Add(type.GetValue(dialog).ToString());
                 dialog.DialogResult = shown.Last() == "eSoftwareUpdateAvailable" ? DialogResult.OK : DialogResult.Cancel;
             };
             try
