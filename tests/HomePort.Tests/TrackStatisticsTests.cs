@@ -60,7 +60,7 @@ namespace HomePort.Tests
 
         /// <summary>
         /// Enter in the track's emptied name box: the name parse refuses it as on leaving the box,
-        /// so the track keeps its name and the box carries the parse's error.
+        /// so the track keeps its name and the box carries the parse's error, its icon beside the box.
         /// </summary>
         [Fact]
         public void EnterOnAnEmptiedTrackNameKeepsTheNameAndMarksTheBox()
@@ -74,6 +74,7 @@ namespace HomePort.Tests
             typeof(TextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Enter) });
             var converter = Native.Singleton_t<bc.UserDataNamingConverter_t>.Instance;
             string error = ((ErrorProvider)converter.GetType().GetField("mErrorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(converter)).GetError(name);
+            var icon = name.Parent.Controls.Cast<Control>().Where(c => c.GetType().Name == "ErrorWindow" && c.Visible).Select(c => c.Bounds).FirstOrDefault();
             string kept = track.Name;
             name.Text = "Hill";
             converter.ResetErrorValue();
@@ -82,6 +83,7 @@ namespace HomePort.Tests
             Module1.EraseStoredTrack(track.Id);
             Assert.Equal("Hill", kept);
             Assert.Equal("A track must have a name.", error);
+            Assert.True(name.Parent.ClientRectangle.Contains(icon) && icon.Left >= name.Right && icon.Top >= name.Top && icon.Bottom <= name.Bottom, icon + " beside " + name.Bounds);
         }
 
         [Fact]
