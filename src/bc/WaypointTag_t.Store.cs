@@ -74,9 +74,9 @@ namespace bc
 
         /// <summary>
         /// Takes the stored waypoint's name (at +52), position (at +44) and display mode, and the
-        /// elevation, depth, description, time, geocache flag and photo file kept beside it, and
-        /// raises the events of those that changed; values taken here are not saved back and do not
-        /// mark the tag changed.
+        /// elevation, depth, description, proximity, temperature, address, phone, time, geocache flag
+        /// and photo file kept beside it, and raises the events of those that changed; values taken
+        /// here are not saved back and do not mark the tag changed.
         /// </summary>
         private unsafe void wpt_update(Database.WaypointId_t* aId, Database.Waypoint_t* aValue)
         {
@@ -92,6 +92,14 @@ namespace bc
                     Altitude = lDetails.mElevation ?? 0;
                     Depth = lDetails.mDepth ?? 0;
                     Description = lDetails.mDescription ?? string.Empty;
+                    Proximity = lDetails.mProximity ?? 0;
+                    Temperature = lDetails.mTemperature ?? 0;
+                    Street = lDetails.mStreet ?? string.Empty;
+                    City = lDetails.mCity ?? string.Empty;
+                    State = lDetails.mState ?? string.Empty;
+                    Zip = lDetails.mZip ?? string.Empty;
+                    Country = lDetails.mCountry ?? string.Empty;
+                    Phone = lDetails.mPhone ?? string.Empty;
                     mDateCreated = lDetails.mTime.HasValue ? lDetails.mTime.Value.ToLocalTime().ToString() : string.Empty;
                     mHasGeocacheData = lDetails.mGeoCache != null;
                     if (lDetails.mPhotoPath != null && mGeotaggedPhoto == null)

@@ -2,11 +2,11 @@
 // format, read and written with the served package NetTopologySuite.IO.GPX): a GPX file's
 // waypoints, routes and tracks go into a library list through the user database stand-in's stores
 // (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
-// time, symbol name, description, depth (the Depth of the GPX waypoint extension, GpxExtensions v3) and geocache
-// element kept beside the record, so that a geocache is one with its cache data and logs; a route
-// through StoreNewRoute, its points the file's waypoints or waypoints of its own outside the lists;
-// a track through StoreNewTrack, its segments' points one after another with their times and
-// elevations), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
+// time, symbol name, description, proximity, temperature, depth, address and phone (the GPX
+// waypoint extension, GpxExtensions v3) and geocache element kept beside the record, so that a
+// geocache is one with its cache data and logs; a route through StoreNewRoute, its points the
+// file's waypoints or waypoints of its own outside the lists; a track through StoreNewTrack, its
+// segments' points one after another with their times and elevations), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
 // KML file of the Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache
 // files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
 
@@ -20,7 +20,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// What a stored waypoint carries beside its native record (name, position, display mode):
     /// its elevation in metres, its time, its symbol's name, its description, its depth in metres,
-    /// the photo file of a geotagged photo waypoint and, for a geocache, the file's geocache element.
+    /// its proximity in metres, its temperature in degrees Celsius, its address and phone, the
+    /// photo file of a geotagged photo waypoint and, for a geocache, the file's geocache element.
     /// </summary>
     internal sealed class WaypointDetails_t
     {
@@ -29,6 +30,8 @@ unsafe internal partial class Module1
         public string mSymbolName;
         public string mDescription;
         public double? mDepth;
+        public double? mProximity, mTemperature;
+        public string mStreet, mCity, mState, mZip, mCountry, mPhone;
         public string mPhotoPath;
         public System.Xml.Linq.XElement mGeoCache;
     }
@@ -116,7 +119,10 @@ unsafe internal partial class Module1
 
     static readonly System.Xml.Linq.XNamespace Gpx10 = "http://www.topografix.com/GPX/1/0", Gpx11 = "http://www.topografix.com/GPX/1/1";
 
-    /// <summary>The namespace of the GPX extensions (v3) whose waypoint extension holds the depth.</summary>
+    /// <summary>
+    /// The namespace of the GPX extensions (v3) whose waypoint extension holds the proximity,
+    /// temperature, depth, address and phone.
+    /// </summary>
     static readonly System.Xml.Linq.XNamespace GpxExtensionsV3 = "http://www.garmin.com/xmlschemas/GpxExtensions/v3";
 
     /// <summary>The children a GPX 1.1 point (wpt, rtept, trkpt) may have.</summary>
@@ -166,9 +172,9 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores what a GPX file holds into the library list aListId: each waypoint with its name,
-    /// position, elevation, time, symbol, description and depth (a waypoint with geocache data in
-    /// its extensions becomes a geocache), each route and each track. Run on the program's window
-    /// thread.
+    /// position, elevation, time, symbol, description, proximity, temperature, depth, address and
+    /// phone (a waypoint with geocache data in its extensions becomes a geocache), each route and
+    /// each track. Run on the program's window thread.
     /// </summary>
     internal static void StoreGpxFile(GpxFile aFile, int aListId)
     {
@@ -259,6 +265,14 @@ unsafe internal partial class Module1
             mSymbolName = aWaypoint.SymbolText,
             mDescription = aWaypoint.Description ?? aWaypoint.Comment,
             mDepth = (double?)FindExtensionElement(aWaypoint.Extensions, "Depth"),
+            mProximity = (double?)FindExtensionElement(aWaypoint.Extensions, "Proximity"),
+            mTemperature = (double?)FindExtensionElement(aWaypoint.Extensions, "Temperature"),
+            mStreet = (string)FindExtensionElement(aWaypoint.Extensions, "StreetAddress"),
+            mCity = (string)FindExtensionElement(aWaypoint.Extensions, "City"),
+            mState = (string)FindExtensionElement(aWaypoint.Extensions, "State"),
+            mZip = (string)FindExtensionElement(aWaypoint.Extensions, "PostalCode"),
+            mCountry = (string)FindExtensionElement(aWaypoint.Extensions, "Country"),
+            mPhone = (string)FindExtensionElement(aWaypoint.Extensions, "PhoneNumber"),
             mGeoCache = FindExtensionElement(aWaypoint.Extensions, "cache"),
         };
         string lName = aWaypoint.Name ?? string.Empty;
@@ -296,8 +310,8 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// The element of the local name (of any namespace) among a GPX waypoint's extensions, as the
-    /// package's default reader keeps them: "cache" the geocache element, "Depth" the depth of
-    /// the GPX waypoint extension; null when there is none.
+    /// package's default reader keeps them: "cache" the geocache element, "Depth" (and the other
+    /// names of ToGpxWaypoint) an element of the GPX waypoint extension; null when there is none.
     /// </summary>
     static System.Xml.Linq.XElement FindExtensionElement(object aExtensions, string aLocalName)
     {
@@ -353,9 +367,10 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// The items (tags of stored waypoints, routes and tracks) as GPX waypoints, routes and tracks:
-    /// each waypoint with its name, position, elevation, time, symbol, description and depth, each
-    /// route with its name, notes and points, each track with its name and points (one segment).
-    /// Items of other kinds, or with nothing stored, are left out.
+    /// each waypoint with its name, position, elevation, time, symbol, description, proximity,
+    /// temperature, depth, address and phone, each route with its name, notes and points, each
+    /// track with its name and points (one segment). Items of other kinds, or with nothing stored,
+    /// are left out.
     /// </summary>
     internal static void ToGpxItems(IEnumerable<bc.NamedIntf_t> aItems, List<GpxWaypoint> aWaypoints, List<GpxRoute> aRoutes, List<GpxTrack> aTracks)
     {
@@ -424,9 +439,13 @@ unsafe internal partial class Module1
         {
             lExtensions.Add(lDetails.mGeoCache);
         }
-        if (lDetails.mDepth.HasValue)
+        System.Xml.Linq.XElement lAddress = new System.Xml.Linq.XElement(GpxExtensionsV3 + "Address", WaypointExtensionElement("StreetAddress", lDetails.mStreet),
+            WaypointExtensionElement("City", lDetails.mCity), WaypointExtensionElement("State", lDetails.mState), WaypointExtensionElement("Country", lDetails.mCountry), WaypointExtensionElement("PostalCode", lDetails.mZip));
+        System.Xml.Linq.XElement lWaypointExtension = new System.Xml.Linq.XElement(GpxExtensionsV3 + "WaypointExtension", WaypointExtensionElement("Proximity", lDetails.mProximity),
+            WaypointExtensionElement("Temperature", lDetails.mTemperature), WaypointExtensionElement("Depth", lDetails.mDepth), lAddress.HasElements ? lAddress : null, WaypointExtensionElement("PhoneNumber", lDetails.mPhone));
+        if (lWaypointExtension.HasElements)
         {
-            lExtensions.Add(new System.Xml.Linq.XElement(GpxExtensionsV3 + "WaypointExtension", new System.Xml.Linq.XElement(GpxExtensionsV3 + "Depth", lDetails.mDepth.Value)));
+            lExtensions.Add(lWaypointExtension);
         }
         GpxWaypoint lGpx = new GpxWaypoint(new GpxLongitude(lLongitude), new GpxLatitude(lLatitude), lDetails.mElevation);
         return lGpx.WithName(ToManagedString(GetWaypointNameField(aWaypoint)))
@@ -434,5 +453,11 @@ unsafe internal partial class Module1
             .WithSymbolText(lDetails.mSymbolName)
             .WithDescription(lDetails.mDescription)
             .WithExtensions(lExtensions.Count == 0 ? null : lExtensions);
+    }
+
+    /// <summary>An element of the GPX waypoint extension holding aValue; null when aValue is null.</summary>
+    static System.Xml.Linq.XElement WaypointExtensionElement(string aLocalName, object aValue)
+    {
+        return aValue == null ? null : new System.Xml.Linq.XElement(GpxExtensionsV3 + aLocalName, aValue);
     }
 }

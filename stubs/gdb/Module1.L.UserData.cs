@@ -4,9 +4,10 @@
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
 // number at +60; the store tells its waypoints apart by the whole id, so a copy of the same name is
 // its own waypoint), in the selected library list, and the edits of their name, position and display
-// mode, and of the elevation, depth and notes kept beside them (stubs/gdb/Module1.GpxFiles.cs); it
-// names the stored routes that have a waypoint among their points. Routes are kept in
-// stubs/gdb/Module1.F4.Routes.cs, tracks in stubs/gdb/Module1.L.TrackStore.cs.
+// mode, and of the elevation, depth, notes, proximity, temperature, address and phone kept beside
+// them (stubs/gdb/Module1.GpxFiles.cs); it names the stored routes that have a waypoint among their
+// points. Routes are kept in stubs/gdb/Module1.F4.Routes.cs, tracks in
+// stubs/gdb/Module1.L.TrackStore.cs.
 
 using System.Collections.Generic;
 
@@ -36,9 +37,10 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Writes the tag's edited name, position and display mode into the stored waypoint, when
-    /// there is one, and its elevation, depth and notes into the details kept beside it (one the
-    /// waypoint has not stays unknown while the tag leaves it at 0 or empty), and tells the
-    /// program (WaypointUpdate); the tag keeps its other values.
+    /// there is one, and its elevation, depth, notes, proximity, temperature, address (street,
+    /// city, state, zip, country) and phone into the details kept beside it (one the waypoint has
+    /// not stays unknown while the tag leaves it at 0 or empty), and tells the program
+    /// (WaypointUpdate); the tag keeps its other values.
     /// </summary>
     internal static void SaveWaypoint(gdb.WaypointId_t* aId, bc.WaypointTag_t aTag)
     {
@@ -54,6 +56,14 @@ unsafe internal partial class Module1
         lDetails.mElevation = lDetails.mElevation == null && aTag.Altitude == 0 ? null : (double?)aTag.Altitude;
         lDetails.mDepth = lDetails.mDepth == null && aTag.Depth == 0 ? null : (double?)aTag.Depth;
         lDetails.mDescription = lDetails.mDescription == null && aTag.Description.Length == 0 ? null : aTag.Description;
+        lDetails.mProximity = lDetails.mProximity == null && aTag.Proximity == 0 ? null : (double?)aTag.Proximity;
+        lDetails.mTemperature = lDetails.mTemperature == null && aTag.Temperature == 0 ? null : (double?)aTag.Temperature;
+        lDetails.mStreet = lDetails.mStreet == null && aTag.Street.Length == 0 ? null : aTag.Street;
+        lDetails.mCity = lDetails.mCity == null && aTag.City.Length == 0 ? null : aTag.City;
+        lDetails.mState = lDetails.mState == null && aTag.State.Length == 0 ? null : aTag.State;
+        lDetails.mZip = lDetails.mZip == null && aTag.Zip.Length == 0 ? null : aTag.Zip;
+        lDetails.mCountry = lDetails.mCountry == null && aTag.Country.Length == 0 ? null : aTag.Country;
+        lDetails.mPhone = lDetails.mPhone == null && aTag.Phone.Length == 0 ? null : aTag.Phone;
         ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointUpdate(aId, lWaypoint);
     }
 

@@ -26,8 +26,8 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores a new waypoint of the same name, position, display mode and details (elevation, time,
-    /// symbol, description, depth, photo, geocache) as aId in the list and tells the program
-    /// (WaypointInsert); its id, or null when aId is not stored.
+    /// symbol, description, depth, proximity, temperature, address, phone, photo, geocache) as aId
+    /// in the list and tells the program (WaypointInsert); its id, or null when aId is not stored.
     /// </summary>
     internal static gdb.WaypointId_t* CopyStoredWaypoint(gdb.WaypointId_t* aId, bc.ListTag_t aList)
     {
@@ -41,6 +41,8 @@ unsafe internal partial class Module1
         {
             mElevation = lSourceDetails.mElevation, mTime = lSourceDetails.mTime, mSymbolName = lSourceDetails.mSymbolName,
             mDescription = lSourceDetails.mDescription, mDepth = lSourceDetails.mDepth, mPhotoPath = lSourceDetails.mPhotoPath, mGeoCache = lSourceDetails.mGeoCache,
+            mProximity = lSourceDetails.mProximity, mTemperature = lSourceDetails.mTemperature, mStreet = lSourceDetails.mStreet, mCity = lSourceDetails.mCity,
+            mState = lSourceDetails.mState, mZip = lSourceDetails.mZip, mCountry = lSourceDetails.mCountry, mPhone = lSourceDetails.mPhone,
         };
         gdb.WaypointId_t* lId = StoreWaypointInList(aList.ListId, ToManagedString(GetWaypointNameField(lSource)), GetWaypointPosition2(lSource), lDetails);
         if (lId != null)

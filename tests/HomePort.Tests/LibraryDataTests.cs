@@ -23,7 +23,7 @@ namespace HomePort.Tests
         }
 
         [Fact]
-        public void TheElevationDepthAndNotesSetInAWaypointsPropertiesAreReadBackFromTheLibraryFile()
+        public void TheFieldsSetInAWaypointsPropertiesAreReadBackFromTheLibraryFile()
         {
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
@@ -35,6 +35,8 @@ namespace HomePort.Tests
             var dialog = Application.OpenForms.OfType<Form>().Single(f => MainWindowFixture.All(f).Any(c => c is bc.WaypointPropertiesTab_t));
             MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == "mElevation").Text = "1200 ft";
             MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == "mDepth").Text = "12 ft";
+            foreach (var field in new[] { "mProximity=300 ft", "mTemperature=50.0 °F", "mStreet=1 Lake Rd", "mCity=Seattle", "mState=WA", "mZip=98101", "mCountry=USA", "mPhone=555-0100" })
+                MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == field.Split('=')[0]).Text = field.Split('=')[1];
             var notes = MainWindowFixture.All(dialog).OfType<bc.NotesPropertyPage_t>().Single();
             ((TabControl)notes.Parent).SelectedTab = notes;
             MainWindowFixture.All(notes).OfType<TextBox>().Single(c => c.Name == "mTextBox").Text = "Tent site by the lake";
@@ -54,6 +56,9 @@ namespace HomePort.Tests
                 Assert.Equal(1200 * 0.3048, back.Altitude, 6);
                 Assert.Equal(12 * 0.3048, back.Depth, 6);
                 Assert.Equal("Tent site by the lake", back.Description);
+                Assert.Equal(300 * 0.3048, back.Proximity, 6);
+                Assert.Equal(10, back.Temperature, 6);
+                Assert.Equal(new[] { "1 Lake Rd", "Seattle", "WA", "98101", "USA", "555-0100" }, new[] { back.Street, back.City, back.State, back.Zip, back.Country, back.Phone });
             }
             finally
             {
