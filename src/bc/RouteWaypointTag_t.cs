@@ -58,6 +58,10 @@ namespace bc
 		    {
 				return *Module1.GetDoubleValue((Globals.DepthSource*)mDistanceToNextWaypoint.op_MemberSelection());
 		    }
+		    set
+		    {
+				Module1.SetDoubleValue((Globals.DepthSource*)mDistanceToNextWaypoint.op_MemberSelection(), &value);
+		    }
 		}
 
 		public bool IsShapingPoint

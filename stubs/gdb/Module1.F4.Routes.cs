@@ -8,7 +8,8 @@
 // outside the lists). It finds a stored
 // route by its id, gives its name, writes a user's edits into it with the program's own route
 // setters and tells the program of each insert and update (RouteInsert, RouteUpdate). The legs an
-// auto route follows are the engine's calculation: the stand-in joins the via points straight.
+// auto route follows are the engine's calculation: the stand-in joins the via points straight, and
+// each via point carries the great-circle distance to the next as its leg (the last none).
 
 using System.Collections.Generic;
 
@@ -142,7 +143,7 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores the via points as the route's points; the legs between them are straight (the
-    /// engine's route calculation is not here).
+    /// engine's route calculation is not here), their lengths the via points' distances.
     /// </summary>
     internal static void SaveAutoRoute(gdb.RouteId_t* aId, List<bc.RouteWaypointTag_t> aViaPoints)
     {
@@ -156,8 +157,24 @@ unsafe internal partial class Module1
         {
             lStored.mPoints.Add((long)lPoint.WaypointId);
         }
+        SetViaPointLegs(aViaPoints);
         LinkStoredRoutePoints(lStored);
         OnRouteUpdate2(StoreSelectionImpl(), aId, lStored.mRoute);
+    }
+
+    /// <summary>
+    /// Each via point's distance to the next becomes the great-circle distance between their
+    /// waypoints' positions, as the route's plan sums them (RoutePlan_t); the last one's is 0.
+    /// </summary>
+    static void SetViaPointLegs(List<bc.RouteWaypointTag_t> aViaPoints)
+    {
+        geo.Position_t lFrom;
+        geo.Position_t lTo;
+        for (int i = 0; i < aViaPoints.Count; i++)
+        {
+            aViaPoints[i].DistanceToNextWaypoint = i + 1 == aViaPoints.Count ? 0.0
+                : PositionDistanceMeters(bc.WaypointTag_t.Waypoint(aViaPoints[i].WaypointId).Position[&lFrom], bc.WaypointTag_t.Waypoint(aViaPoints[i + 1].WaypointId).Position[&lTo]);
+        }
     }
 
     /// <summary>
@@ -232,6 +249,7 @@ unsafe internal partial class Module1
         {
             lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
         }
+        SetViaPointLegs(lTag.ViaPoints);
         AddItemToList(lList.ListId, lTag);
         OnRouteInsert2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
         return lStored.mId;
@@ -308,6 +326,7 @@ unsafe internal partial class Module1
             lStored.mPoints.Add(lWaypointId);
             lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
         }
+        SetViaPointLegs(lTag.ViaPoints);
         LinkStoredRoutePoints(lStored);
         OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
         return true;

@@ -2,9 +2,10 @@
 // erase, move and insert tools (the route twins of stubs/gdb/Module1.B15b.TrackEdits.cs). The
 // database stand-in's routes (stubs/gdb/Module1.F4.Routes.cs) are divided at a point (the second
 // part a new route in the selected list), have the points between two positions taken out and a
-// point moved (its waypoint takes the new position), each at the route's points nearest to the
-// positions given. The lines the tools show while editing and the insert beside a leg are the
-// engine's: the results are left empty as the caller made them, and an insert cannot start.
+// point moved (its waypoint takes the new position, the legs beside it follow), each at the
+// route's points nearest to the positions given. The lines the tools show while editing and the
+// insert beside a leg are the engine's: the results are left empty as the caller made them, and an
+// insert cannot start.
 
 using System.Collections.Generic;
 
@@ -96,7 +97,8 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Moves the active route's point nearest to aOldPosition to aNewPosition: its waypoint takes
-    /// the new position and the program is told (WaypointUpdate, RouteUpdate).
+    /// the new position, the route's legs follow and the program is told (WaypointUpdate,
+    /// RouteUpdate).
     /// </summary>
     internal static void MoveActiveRoutePoint(geo.Position_t* aOldPosition, geo.Position_t* aNewPosition)
     {
@@ -110,6 +112,7 @@ unsafe internal partial class Module1
         gdb.Waypoint_t* lWaypoint = FindWaypoint(lId);
         *GetWaypointPosition2(lWaypoint) = *aNewPosition;
         OnWaypointUpdate2(StoreSelectionImpl(), lId, lWaypoint);
+        SetViaPointLegs(bc.RouteTag_t.Route(lStored.mId).ViaPoints);
         OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
     }
 

@@ -2,8 +2,9 @@
 // the stores of waypoints, routes and tracks (stubs/gdb/Module1.L.UserData.cs, Module1.F4.Routes.cs,
 // Module1.L.TrackStore.cs) that the user data editor's commands work on: a stored waypoint, route or
 // track copied as a new item (a new id, the same name, position or points, details, colour and
-// notes) into a library list, a route's points replaced (its tag's via points following), and a
-// track's points replaced. Each tells the program as the stores do (the inserts and updates).
+// notes) into a library list, a route's points replaced (its tag's via points following, with
+// their legs), and a track's points replaced. Each tells the program as the stores do (the inserts
+// and updates).
 
 using System.Collections.Generic;
 
@@ -114,6 +115,7 @@ unsafe internal partial class Module1
         {
             lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
         }
+        SetViaPointLegs(lTag.ViaPoints);
         OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
     }
 

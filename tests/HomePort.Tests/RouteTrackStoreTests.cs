@@ -43,7 +43,7 @@ namespace HomePort.Tests
         {
             var start = MakeWaypoint("N47 36.000 W122 40.000");
             var end = MakeWaypoint("N47 37.000 W122 41.000");
-            int rows = DataList.VirtualListSize;
+            var before = Rows();
             var dialog = new bc.RouteDialog_t(window);
             var drop = typeof(bc.RouteDialog_t).GetMethod("HandleDragDrop", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (var (panel, waypoint) in new[] { ("mStartPointPanel", start), ("mEndPointPanel", end) })
@@ -53,8 +53,8 @@ namespace HomePort.Tests
                 drop.Invoke(dialog, new object[] { sender, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
             }
             Application.DoEvents();
-            Assert.Equal(rows + 1, DataList.VirtualListSize);
-            var route = Rows().OfType<bc.RouteTag_t>().Last();
+            Assert.Equal(before.Count + 1, DataList.VirtualListSize);
+            var route = Rows().OfType<bc.RouteTag_t>().Single(r => !before.Contains(r));
             Assert.StartsWith("Route", route.Name);
             Assert.Equal(new[] { start.Name, end.Name }, route.ViaPoints.Select(p => bc.WaypointTag_t.Waypoint(p.WaypointId).Name));
         }
