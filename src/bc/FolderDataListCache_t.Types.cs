@@ -66,6 +66,30 @@ namespace bc
                 set { mDisplayName = value ?? string.Empty; }
             }
 
+            /// <summary>
+            /// The tag of the item the key stands for (a waypoint's for waypoints, geocaches and
+            /// geotagged photos), the one tag each kind keeps per item.
+            /// </summary>
+            public object Tag
+            {
+                get
+                {
+                    switch ( mType )
+                    {
+                        case KeyType_t.eRoute:
+                            return RouteTag_t.Route( (gdb.RouteId_t*)mKey );
+                        case KeyType_t.eTrack:
+                            return TrackTag_t.Track( (gdb.TrackId_t*)mKey );
+                        case KeyType_t.eKovl:
+                            return KmlOverlayTag_t.Overlay( (Database.KmlOverlayDataId_t*)mKey );
+                        case KeyType_t.eJovl:
+                            return JnxOverlayTag_t.Overlay( (gdb.JnxOverlayDataId_t*)mKey );
+                        default:
+                            return WaypointTag_t.Waypoint( (Database.WaypointId_t*)mKey );
+                    }
+                }
+            }
+
             public int CompareTo( KeyTag_t aOther )
             {
                 if ( aOther == null )

@@ -24,23 +24,33 @@ namespace bc
         }
 
         /// <summary>
-        /// Orders keys by the sort column: the data type column by kind first, every other column
-        /// by name, with the key's own order breaking ties; descending reverses it.
+        /// Orders keys by the sort column: the data type column by kind, the name column by name,
+        /// every other column by the items' values in it (numbers as numbers, dates as dates, the
+        /// others by their texts), the key's own order (by name) breaking ties; descending
+        /// reverses it. Each item's value is read once per sort.
         /// </summary>
         private class KeyComparer_t : IComparer<KeyTag_t>
         {
-            public KeyComparer_t(bool aByType, SortOrder aOrder)
+            public KeyComparer_t(ColumnHeader aColumn, SortOrder aOrder)
             {
-                mByType = aByType;
+                mColumn = (aColumn != null && aColumn.Tag is FolderDataListHeader_t.ColumnType_t) ? (FolderDataListHeader_t.ColumnType_t)aColumn.Tag : FolderDataListHeader_t.ColumnType_t.eName;
                 mOrder = aOrder;
             }
 
             public int Compare(KeyTag_t aLeft, KeyTag_t aRight)
             {
                 int lResult = 0;
-                if (mByType)
+                if (mColumn == FolderDataListHeader_t.ColumnType_t.eDataType)
                 {
                     lResult = aLeft.Type.CompareTo(aRight.Type);
+                }
+                else if (mColumn != FolderDataListHeader_t.ColumnType_t.eName)
+                {
+                    object lLeft = SortValue(aLeft);
+                    object lRight = SortValue(aRight);
+                    lResult = (lLeft is string && lRight is string)
+                        ? string.Compare((string)lLeft, (string)lRight, StringComparison.CurrentCultureIgnoreCase)
+                        : Comparer<object>.Default.Compare(lLeft, lRight);
                 }
                 if (lResult == 0)
                 {
@@ -49,8 +59,26 @@ namespace bc
                 return (mOrder == SortOrder.Descending) ? -lResult : lResult;
             }
 
-            private readonly bool mByType;
+            /// <summary>
+            /// The item's value in the sort column: a number or date as it is, anything else (a
+            /// position, a display mode) by its text; null when it has none.
+            /// </summary>
+            private object SortValue(KeyTag_t aKey)
+            {
+                object lValue;
+                if (!mValues.TryGetValue(aKey, out lValue))
+                {
+                    string lText;
+                    lValue = GetColumnValue(aKey.Tag, mColumn, out lText);
+                    lValue = (lValue == null || (lValue is IComparable && !(lValue is string))) ? lValue : lText;
+                    mValues[aKey] = lValue;
+                }
+                return lValue;
+            }
+
+            private readonly FolderDataListHeader_t.ColumnType_t mColumn;
             private readonly SortOrder mOrder;
+            private readonly Dictionary<KeyTag_t, object> mValues = new Dictionary<KeyTag_t, object>();
         }
 
         /// <summary>
@@ -95,7 +123,7 @@ namespace bc
             mAllKeys = new List<KeyTag_t>();
             mSortOrder = SortOrder.Ascending;
             mCurrentFilter = Module1.GetUserSettings().ApplicationOptions.UserDataFilter;
-            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(false, mSortOrder));
+            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(null, mSortOrder));
         }
 
         public event DisplayCacheChangedHandler BeforeDisplayCacheChange;
@@ -222,9 +250,7 @@ namespace bc
         {
             raise_BeforeDisplayCacheChange();
 
-            bool lByType = (mSortByColumn != null && mSortByColumn.Tag is FolderDataListHeader_t.ColumnType_t
-                            && (FolderDataListHeader_t.ColumnType_t)mSortByColumn.Tag == FolderDataListHeader_t.ColumnType_t.eDataType);
-            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(lByType, mSortOrder));
+            mCurrentCache = new SortedList<KeyTag_t, ListViewItem>(new KeyComparer_t(mSortByColumn, mSortOrder));
             foreach (KeyTag_t lKey in mAllKeys)
             {
                 if (Matches(lKey, mCurrentFilter) && !mCurrentCache.ContainsKey(lKey))

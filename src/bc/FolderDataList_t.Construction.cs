@@ -107,7 +107,8 @@ namespace bc
 
     /// <summary>
     /// The row at an index: the item's tag, its name in the name column, its kind in the data
-    /// type column and a waypoint's position in the position column; made once and kept in the cache.
+    /// type column and its value in each other column but the symbol's (which shows the engine's
+    /// art) as its properties page shows it; made once and kept in the cache.
     /// </summary>
     private unsafe void HandleRetrieveVirtualItem(object aSender, RetrieveVirtualItemEventArgs aArgs)
       {
@@ -118,6 +119,7 @@ namespace bc
       if (Item == null || Item.SubItems.Count != Columns.Count)
         {
         Item = new ListViewItem(new string[Columns.Count]);
+        Item.Tag = Key.Tag;
 
         for (int i = 0; i < Columns.Count; i++)
           {
@@ -129,34 +131,11 @@ namespace bc
             {
             Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
             }
-          }
-
-        switch (Key.Type)
-          {
-          case FolderDataListCache_t.KeyType_t.eRoute:
-            Item.Tag = RouteTag_t.Route((gdb.RouteId_t*)Key.Key);
-            break;
-          case FolderDataListCache_t.KeyType_t.eTrack:
-            Item.Tag = TrackTag_t.Track((gdb.TrackId_t*)Key.Key);
-            break;
-          case FolderDataListCache_t.KeyType_t.eKovl:
-            Item.Tag = KmlOverlayTag_t.Overlay((Database.KmlOverlayDataId_t*)Key.Key);
-            break;
-          case FolderDataListCache_t.KeyType_t.eJovl:
-            Item.Tag = JnxOverlayTag_t.Overlay((gdb.JnxOverlayDataId_t*)Key.Key);
-            break;
-          default:
-            Item.Tag = WaypointTag_t.Waypoint((Database.WaypointId_t*)Key.Key);
-            break;
-          }
-
-        // A waypoint's position column shows its position as its properties do.
-        ColumnHeader PositionColumn = gpsu.FindColumnHeader(Columns, FolderDataListHeader_t.ColumnType_t.ePosition, -1);
-        if (PositionColumn != null && Item.Tag is WaypointTag_t Waypoint)
-          {
-          var Position = new ConvertEventArgs(Waypoint.Position, typeof(string));
-          Native.Singleton_t<DataBindingConverter_t>.Instance.HandlePositionFormat(this, Position);
-          Item.SubItems[PositionColumn.Index].Text = Position.Value as string;
+          else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Column && Column != FolderDataListHeader_t.ColumnType_t.eSymbol)
+            {
+            FolderDataListCache_t.GetColumnValue(Item.Tag, Column, out string Text);
+            Item.SubItems[i].Text = Text;
+            }
           }
 
         mCache.CurrentCache[Key] = Item;

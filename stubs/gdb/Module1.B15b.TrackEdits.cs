@@ -3,12 +3,13 @@
 // database stand-in's tracks (stubs/gdb/Module1.L.TrackStore.cs) are divided at a point (the
 // second part a new track in the selected list), have the points between two positions erased and
 // a point moved, each at the track's points nearest to the positions given. The statistics of the
-// stored points are plain arithmetic over them (their count, the legs' lengths, times and speeds,
-// the elevations), kept in the statistics block as one optional value per reading (a double with
-// its has-value flag, 16 bytes a reading, in the order of bc.TrackStatsPanel_t.Stat_t); heart rate,
-// cadence and pressures are kept by no stored point and stay without a value. The lines the tools
-// show while editing, the insert beside a leg and the join are the engine's and are not here:
-// those answer that nothing was found or done.
+// stored points (of the active track, or of any stored track by its id) are plain arithmetic over
+// them (their count, the legs' lengths, times and speeds, the elevations), kept in the statistics
+// block as one optional value per reading (a double with its has-value flag, 16 bytes a reading,
+// in the order of bc.TrackStatsPanel_t.Stat_t); heart rate, cadence and pressures are kept by no
+// stored point and stay without a value. The lines the tools show while editing, the insert beside
+// a leg and the join are the engine's and are not here: those answer that nothing was found or
+// done.
 
 unsafe internal partial class Module1
 {
@@ -177,8 +178,21 @@ unsafe internal partial class Module1
     /// covers no distance in its time counts as stopped, the others as moving.
     /// </summary>
     internal static bool ComputeActiveTrackStats(gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent)
+        => ComputeTrackStats(ActiveStoredTrack(), aBegin, aEnd, aStats, aArea, aAscent, aDescent);
+
+    /// <summary>
+    /// Computes the statistics of all the points of the stored track of that id, with their
+    /// area, as ComputeActiveTrackStats does those of the active track.
+    /// </summary>
+    internal static bool ComputeTrackStats(gdb.TrackId_t* aId, gdb.TrackSegment_t.Stats_t* aStats, double* aArea)
     {
-        StoredTrack_t lStored = ActiveStoredTrack();
+        Globals.CoordinateSlot lAscent, lDescent;
+        return ComputeTrackStats(aId == null ? null : FindStoredTrack(aId), null, null, aStats, aArea, &lAscent, &lDescent);
+    }
+
+    static bool ComputeTrackStats(StoredTrack_t aStored, gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent)
+    {
+        StoredTrack_t lStored = aStored;
         if (lStored == null)
         {
             return false;
@@ -285,12 +299,12 @@ unsafe internal partial class Module1
     /// </summary>
     internal static string GetTrackStatText(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat)
     {
-        Globals.DepthSource* lSlot = TrackStatSlot(aStats, aStat);
-        if (!HasDoubleValue(lSlot))
+        double? lReading = GetTrackStatValue(aStats, aStat);
+        if (!lReading.HasValue)
         {
             return string.Empty;
         }
-        double lValue = *GetDoubleValue(lSlot);
+        double lValue = lReading.Value;
         switch (aStat)
         {
             case bc.TrackStatsPanel_t.Stat_t.ePoints:
@@ -314,5 +328,15 @@ unsafe internal partial class Module1
             default:
                 return string.Empty;
         }
+    }
+
+    /// <summary>
+    /// One reading of a statistics block that ComputeActiveTrackStats filled, in the base units
+    /// (meters, seconds, meters per second), or null when the block holds no value for it.
+    /// </summary>
+    internal static double? GetTrackStatValue(gdb.TrackSegment_t.Stats_t* aStats, bc.TrackStatsPanel_t.Stat_t aStat)
+    {
+        Globals.DepthSource* lSlot = TrackStatSlot(aStats, aStat);
+        return HasDoubleValue(lSlot) ? *GetDoubleValue(lSlot) : (double?)null;
     }
 }

@@ -21,12 +21,11 @@ namespace HomePort.Tests
         bc.FolderDataList_t SelectNewWaypoint(double aLatitude, double aLongitude, out string aName)
         {
             Module1.GetSelection().SelectDisplayGroup(AllData.Id);
-            Assert.True(Module1.CreateWaypointAt(EditorCommandTests.At(aLatitude, aLongitude)));
+            aName = EditorCommandTests.Waypoint(aLatitude, aLongitude).Name;
             Application.DoEvents();
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
             list.SelectedIndices.Clear();
-            list.SelectedIndices.Add(list.VirtualListSize - 1);
-            aName = ((bc.NamedIntf_t)list.Items[list.VirtualListSize - 1].Tag).Name;
+            list.SelectedIndices.Add(RowOf(list, aName));
             return list;
         }
 
@@ -117,6 +116,53 @@ namespace HomePort.Tests
             Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
             list.SelectedIndices.Clear();
             Module1.GetSelection().Clear();
+        }
+
+        /// <summary>A new waypoint of All Data at aMeters of elevation; its tag.</summary>
+        static bc.WaypointTag_t NewWaypoint(double aMeters)
+        {
+            Module1.GetSelection().SelectDisplayGroup(AllData.Id);
+            var waypoint = EditorCommandTests.Waypoint(46.5, -121.5);
+            waypoint.Altitude = aMeters;
+            Application.DoEvents();
+            return waypoint;
+        }
+
+        static string Cell(bc.FolderDataList_t aList, string aName, bc.FolderDataListHeader_t.ColumnType_t aColumn) =>
+            aList.Items[RowOf(aList, aName)].SubItems[aList.ColumnHeader(aColumn).Index].Text;
+
+        [Fact]
+        public void TheColumnsShowEachItemsValuesAsItsPropertiesDo()
+        {
+            var waypoint = NewWaypoint(100);
+            waypoint.Description = "Meet here";
+            var track = EditorCommandTests.Track(47.1, -122.1, 47.2, -122.2);
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            list.DataCache.CurrentFilter = bc.FolderDataListCache_t.FilterType_t.eWaypoint;
+            Assert.Equal("328 ft", Cell(list, waypoint.Name, bc.FolderDataListHeader_t.ColumnType_t.eElevation));
+            Assert.Equal("Meet here", Cell(list, waypoint.Name, bc.FolderDataListHeader_t.ColumnType_t.eComment));
+            list.DataCache.CurrentFilter = bc.FolderDataListCache_t.FilterType_t.eTrack;
+            Assert.Equal("2", Cell(list, track.Name, bc.FolderDataListHeader_t.ColumnType_t.ePoints));
+            Assert.Equal("00:01:00", Cell(list, track.Name, bc.FolderDataListHeader_t.ColumnType_t.eElapsedTime));
+            list.DataCache.CurrentFilter = bc.FolderDataListCache_t.FilterType_t.eAll;
+            Module1.EraseStoredTrack(track.Id);
+        }
+
+        [Fact]
+        public void SortingByElevationOrdersTheRowsByTheirElevationsAndASecondTimeTheOtherWayRound()
+        {
+            var high = NewWaypoint(500);
+            var low = NewWaypoint(100);
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            var column = list.DataCache.SortByColumn;
+            var order = list.DataCache.SortOrder;
+            list.DataCache.CurrentFilter = bc.FolderDataListCache_t.FilterType_t.eWaypoint;
+            list.DataCache.SortByColumn = list.ColumnHeader(bc.FolderDataListHeader_t.ColumnType_t.eElevation);
+            Assert.True(RowOf(list, low.Name) < RowOf(list, high.Name));
+            list.DataCache.SortByColumn = list.DataCache.SortByColumn;
+            Assert.True(RowOf(list, high.Name) < RowOf(list, low.Name));
+            list.DataCache.SortCache(column, order);
+            list.DataCache.CurrentFilter = bc.FolderDataListCache_t.FilterType_t.eAll;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace HomePort.Tests
         }
 
         /// <summary>A waypoint stored in the selected list (as the waypoint tool makes it); its tag.</summary>
-        static bc.WaypointTag_t Waypoint(double aLatitude, double aLongitude)
+        internal static bc.WaypointTag_t Waypoint(double aLatitude, double aLongitude)
         {
             Assert.True(Module1.CreateWaypointAt(At(aLatitude, aLongitude)));
             return bc.WaypointTag_t.Waypoint(((bc.WaypointTag_t)Items(AllData).Last(i => i is bc.WaypointTag_t)).Id);
