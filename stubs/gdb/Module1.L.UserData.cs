@@ -40,7 +40,7 @@ unsafe internal partial class Module1
     /// there is one, and its elevation, depth, notes, proximity, temperature, address (street,
     /// city, state, zip, country) and phone into the details kept beside it (one the waypoint has
     /// not stays unknown while the tag leaves it at 0 or empty), and tells the program
-    /// (WaypointUpdate); the tag keeps its other values.
+    /// (WaypointUpdate); the routes through it take their legs anew. The tag keeps its other values.
     /// </summary>
     internal static void SaveWaypoint(gdb.WaypointId_t* aId, bc.WaypointTag_t aTag)
     {
@@ -65,6 +65,10 @@ unsafe internal partial class Module1
         lDetails.mCountry = lDetails.mCountry == null && aTag.Country.Length == 0 ? null : aTag.Country;
         lDetails.mPhone = lDetails.mPhone == null && aTag.Phone.Length == 0 ? null : aTag.Phone;
         ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnWaypointUpdate(aId, lWaypoint);
+        foreach (Native.TagPair lPair in RoutesThroughWaypoint(aId))
+        {
+            SetViaPointLegs(((bc.RouteTag_t)lPair.First).ViaPoints);
+        }
     }
 
     /// <summary>
