@@ -97,7 +97,7 @@ namespace bc
 
     //the selection events were suppressed above, so raise a single range changed event
     //that covers the items in the list
-    var DummyEvent = new ListViewVirtualItemsSelectionRangeChangedEventArgs(0, Math.Max(VirtualListSize - 2, 0), true);
+    var DummyEvent = new ListViewVirtualItemsSelectionRangeChangedEventArgs(0, Math.Max(VirtualListSize - 1, 0), true);
 
     OnVirtualItemsSelectionRangeChanged(DummyEvent);
 
@@ -410,6 +410,22 @@ namespace bc
 
       base.OnItemSelectionChanged(aArgs);
       }
+    }
+
+  /// <summary>
+  /// A range of rows selected at once (SelectAll) goes into the application selection row by row,
+  /// as a single row's change does; an empty list's range (0 to 0) holds no row. The range of
+  /// rows that Mono's list raises as deselected on a click is left alone: the clicked row's own
+  /// change has already replaced the selection.
+  /// </summary>
+  protected override void OnVirtualItemsSelectionRangeChanged(ListViewVirtualItemsSelectionRangeChangedEventArgs aArgs)
+    {
+    for (int i = aArgs.StartIndex; aArgs.IsSelected && i <= aArgs.EndIndex && i < VirtualListSize; i++)
+      {
+      OnItemSelectionChanged(new ListViewItemSelectionChangedEventArgs(Items[i], i, aArgs.IsSelected));
+      }
+
+    base.OnVirtualItemsSelectionRangeChanged(aArgs);
     }
 
   /// <summary>

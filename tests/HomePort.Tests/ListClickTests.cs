@@ -73,5 +73,28 @@ namespace HomePort.Tests
             Assert.Null(Click(list, list.GetItemRect(0)));
             Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
         }
+
+        /// <summary>
+        /// Ctrl+A in the data list puts every row's item, the last one included, into the
+        /// selection, which the status line counts.
+        /// </summary>
+        [Fact]
+        public void CtrlAInTheDataListSelectsEveryRowsItem()
+        {
+            Module1.GetSelection().SelectDisplayGroup(((bc.ListTag_t)Module1.GetFolderDatabase().AllData).Id);
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            while (list.VirtualListSize < 2)
+            {
+                fixture.Recenter("N47 36.000 W122 40.000", "mCreateWaypointButton");
+            }
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(0);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Control | Keys.A) });
+            string status = ((ToolStripItem)typeof(bc.FolderDataList_t).GetField("mStatusLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Text;
+            int rows = list.VirtualListSize;
+            list.SelectedIndices.Clear();
+            Module1.GetSelection().Clear();
+            Assert.Equal(rows + " items selected", status);
+        }
     }
 }
