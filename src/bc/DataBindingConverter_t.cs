@@ -206,8 +206,20 @@ namespace bc
             Binding lBinding = sender as Binding;
             if ( lBinding != null && lBinding.Control != null )
             {
-                mErrorProvider.SetError( lBinding.Control, aMessage );
+                ShowError( mErrorProvider, lBinding.Control, aMessage );
             }
+        }
+
+        /// <summary>
+        /// Sets the box's error. Mono's ErrorProvider shows its icon as a child control of the
+        /// box's parent, which a layout panel would move into a cell of its own, out of sight: the
+        /// parent does not lay it out as it shows, so it stays at the box's middle right.
+        /// </summary>
+        internal static void ShowError( ErrorProvider aErrorProvider, Control aControl, string aMessage )
+        {
+            aControl.Parent.SuspendLayout();
+            aErrorProvider.SetError( aControl, aMessage );
+            aControl.Parent.ResumeLayout( false );
         }
 
         private readonly ErrorProvider mErrorProvider;

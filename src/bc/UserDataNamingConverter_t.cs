@@ -61,12 +61,7 @@ namespace bc
                 string lMessage = Module1.GetResManager2().GetString( aEmptyMessage );
                 if ( lControl != null )
                 {
-                    // Mono's ErrorProvider shows its icon as a child control of the box's parent,
-                    // which a layout panel would move into a cell of its own, out of sight: the
-                    // parent does not lay it out as it shows, so it stays at the box's middle right.
-                    lControl.Parent.SuspendLayout();
-                    mErrorProvider.SetError( lControl, lMessage );
-                    lControl.Parent.ResumeLayout( false );
+                    DataBindingConverter_t.ShowError( mErrorProvider, lControl, lMessage );
                 }
                 throw new FormatException( lMessage );
             }

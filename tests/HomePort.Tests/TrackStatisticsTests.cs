@@ -86,6 +86,36 @@ namespace HomePort.Tests
             Assert.True(name.Parent.ClientRectangle.Contains(icon) && icon.Left >= name.Right && icon.Top >= name.Top && icon.Bottom <= name.Bottom, icon + " beside " + name.Bounds);
         }
 
+        /// <summary>
+        /// Enter on "abc" in a waypoint's elevation box: the number parse refuses it and marks
+        /// the box, its icon beside the box as the name's is.
+        /// </summary>
+        [Fact]
+        public void EnterOnARefusedWaypointElevationShowsTheErrorIconBesideTheBox()
+        {
+            Module1.GetSelection().SelectDisplayGroup(((bc.ListTag_t)Module1.GetFolderDatabase().AllData).Id);
+            Assert.True(Module1.CreateWaypointAt(EditorCommandTests.At(47.2, 8.2)));
+            Application.DoEvents();
+            var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            Module1.GetSelection().Set(Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Tag).OfType<bc.WaypointTag_t>().Last());
+            Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
+            Application.DoEvents();
+            var tab = Application.OpenForms.Cast<Form>().SelectMany(MainWindowFixture.All).OfType<bc.WaypointPropertiesTab_t>().Single(p => p.Visible);
+            var elevation = (TextBox)tab.GetType().GetField("mElevation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+            var keyDown = typeof(TextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            elevation.Text = "abc";
+            keyDown.Invoke(elevation, new object[] { new KeyEventArgs(Keys.Enter) });
+            var converter = Native.Singleton_t<bc.DataBindingConverter_t>.Instance;
+            string error = ((ErrorProvider)converter.GetType().GetField("mErrorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(converter)).GetError(elevation);
+            var icon = elevation.Parent.Controls.Cast<Control>().Where(c => c.GetType().Name == "ErrorWindow" && c.Visible).Select(c => c.Bounds).FirstOrDefault();
+            keyDown.Invoke(elevation, new object[] { new KeyEventArgs(Keys.Escape) });
+            converter.ResetErrorValue();
+            Native.Singleton_t<bc.PageManager_t>.Instance.HideProperties();
+            Module1.GetSelection().Clear();
+            Assert.Equal("Invalid value", error);
+            Assert.True(elevation.Parent.ClientRectangle.Contains(icon) && icon.Left >= elevation.Right && icon.Top >= elevation.Top && icon.Bottom <= elevation.Bottom, icon + " beside " + elevation.Bounds);
+        }
+
         [Fact]
         public void AnimatingATrackShowsTheStatsToolbarWhoseDistanceAndTimeGrowAndTheSpeedsReadTheirMultiplier()
         {
