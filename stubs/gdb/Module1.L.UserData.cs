@@ -6,7 +6,7 @@
 // its own waypoint), in the selected library list, and the edits of their name, position and display
 // mode, and of the elevation, depth, notes, proximity, temperature, address and phone kept beside
 // them (stubs/gdb/Module1.GpxFiles.cs); it names the stored routes that have a waypoint among their
-// points. Routes are kept in stubs/gdb/Module1.F4.Routes.cs, tracks in
+// points, whose legs follow a waypoint moved. Routes are kept in stubs/gdb/Module1.F4.Routes.cs, tracks in
 // stubs/gdb/Module1.L.TrackStore.cs.
 
 using System.Collections.Generic;
