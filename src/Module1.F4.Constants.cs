@@ -53,12 +53,12 @@ unsafe internal partial class Module1
     internal const int mku = 1;
 
     /// <summary>
-    /// The least height, in page units, that must remain below the drawing origin before the
-    /// statistics (mpn) or the notes (mpm) start on a printed page.
+    /// The least height, in inches (the printed page's unit), that must remain below the drawing
+    /// origin before the statistics (mpn) or the notes (mpm) start on a printed page.
     /// </summary>
-    internal const float mpn = 100f;
+    internal const float mpn = 1f;
 
-    internal const float mpm = 50f;
+    internal const float mpm = 0.5f;
 
     // The current plot's angle factors: a full circle in semicircles (rdn), pi (rdq), semicircles
     // per radian (rdo, ComputeRadiusRatio) and degrees per radian (rdr, ComputeDegreesPerRadian3);

@@ -11,6 +11,13 @@ namespace bc
       {
          mRouteTag = aRouteTag;
          mRouteDescription = aRouteTag.Name;
+         Notes = aRouteTag.Notes;
+         // the route's length and via points, as the data list's columns show them
+         string lLength, lViaPoints;
+         FolderDataListCache_t.GetColumnValue(aRouteTag, FolderDataListHeader_t.ColumnType_t.eLength, out lLength);
+         FolderDataListCache_t.GetColumnValue(aRouteTag, FolderDataListHeader_t.ColumnType_t.eViaPoints, out lViaPoints);
+         Statistics = Module1.GetResManager2().GetString("Length") + ": " + lLength + "\n"
+            + Module1.GetResManager2().GetString("Via points") + ": " + lViaPoints;
          mLineFormatter = new Native.MarineLineFormatterHandle();
          mLineFormatter.Reset(new MarineLineFormatter_t());
       }

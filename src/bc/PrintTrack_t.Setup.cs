@@ -15,6 +15,7 @@ namespace bc
          mTrackTag = aTrackTag;
          mTrackDescription = aTrackTag.Name;
          Notes = aTrackTag.Notes;
+         Statistics = GetStatistics(aTrackTag);
 
          mListOfDirections = new List<TrackLineItem_t>();
          gdb.Track_t* lTrack = Module1.FindTrack(aTrackTag.Id);
@@ -29,6 +30,27 @@ namespace bc
          mLinePaddingLeft = 0.05f;
          mTextFont = new Native.FontHandle(new Font(FontName, 10, FontStyle.Regular));
          SetColumns();
+      }
+
+      /// <summary>
+      /// The track's statistics as its properties page shows them; none when no point is stored.
+      /// </summary>
+      private static unsafe string GetStatistics(TrackTag_t aTrackTag)
+      {
+         gdb.TrackSegment_t.Stats_t lStats;
+         double lArea = 0.0;
+         Globals.CoordinateSlot lAscent, lDescent;
+         Module1.ResetDoubleValue(&lAscent);
+         Module1.ResetDoubleValue(&lDescent);
+         if (!Module1.ComputeTrackStats(aTrackTag.Id, &lStats, &lArea, &lAscent, &lDescent))
+         {
+            return null;
+         }
+         using (TrackStatsPanel_t lPanel = new TrackStatsPanel_t())
+         {
+            lPanel.Display(&lStats, &lArea, &lAscent, &lDescent);
+            return lPanel.GetStatisticsText();
+         }
       }
 
       /// <summary>

@@ -55,6 +55,31 @@ namespace bc
 		}
 
 		/// <summary>
+		/// The values shown, each after its label, one a line, group by group (a printed track's
+		/// statistics).
+		/// </summary>
+		public string GetStatisticsText()
+		{
+			System.Collections.Generic.List<string> lLines = new System.Collections.Generic.List<string>();
+			foreach (GroupBox lGroup in mStatsLayout.Controls)
+			{
+				TableLayoutPanel lPanel = (TableLayoutPanel)lGroup.Controls[0];
+				for (int lColumn = 1; lGroup.Visible && lColumn < lPanel.ColumnStyles.Count; lColumn += 2)
+				{
+					for (int lRow = 0; lRow < lPanel.RowStyles.Count; lRow++)
+					{
+						Control lValue = lPanel.GetControlFromPosition(lColumn, lRow);
+						if (lValue != null && lValue.Text.Length > 0)
+						{
+							lLines.Add(lPanel.GetControlFromPosition(lColumn - 1, lRow).Text + ": " + lValue.Text);
+						}
+					}
+				}
+			}
+			return string.Join("\n", lLines);
+		}
+
+		/// <summary>
 		/// Shows a reading with an optional unit after it; returns whether there was one.
 		/// </summary>
 		private static unsafe bool SetStat(Label aLabel, Database.TrackSegment_t.Stats_t* aStats, Stat_t aStat, string aUnit)

@@ -182,12 +182,13 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Computes the statistics of all the points of the stored track of that id, with their
-    /// area, as ComputeActiveTrackStats does those of the active track.
+    /// area (and, where asked for, their ascent and descent), as ComputeActiveTrackStats does
+    /// those of the active track.
     /// </summary>
-    internal static bool ComputeTrackStats(gdb.TrackId_t* aId, gdb.TrackSegment_t.Stats_t* aStats, double* aArea)
+    internal static bool ComputeTrackStats(gdb.TrackId_t* aId, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent = null, Globals.CoordinateSlot* aDescent = null)
     {
         Globals.CoordinateSlot lAscent, lDescent;
-        return ComputeTrackStats(aId == null ? null : FindStoredTrack(aId), null, null, aStats, aArea, &lAscent, &lDescent);
+        return ComputeTrackStats(aId == null ? null : FindStoredTrack(aId), null, null, aStats, aArea, aAscent != null ? aAscent : &lAscent, aDescent != null ? aDescent : &lDescent);
     }
 
     static bool ComputeTrackStats(StoredTrack_t aStored, gdb.Trackpoint_t* aBegin, gdb.Trackpoint_t* aEnd, gdb.TrackSegment_t.Stats_t* aStats, double* aArea, Globals.CoordinateSlot* aAscent, Globals.CoordinateSlot* aDescent)

@@ -101,21 +101,16 @@ namespace HomePort.Tests
         }
 
         /// <summary>
-        /// A track printed on the printer (the PDF queue) reads like its preview: the table's
-        /// headings stand apart, its positions are whole and the page header reads "Page 1", as
-        /// the text is measured as the printer's page draws it.
+        /// Imports the GPX text, prints its first row on the printer (the PDF queue) and gives the
+        /// printed text that holds aName; empty when no printer is installed.
         /// </summary>
-        [Fact]
-        public void APrintedTrackPageHoldsItsTextsWhole()
+        string PrintFirstRowOnThePrinter(string aGpx, string aName)
         {
             if (PrinterSettings.InstalledPrinters.Count == 0)
-                return;
+                return "";
             DateTime start = DateTime.Now.AddSeconds(-1);
             bool clicked = false;
-            PrintFirstRow(@"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><trk><name>Ridge</name><trkseg>
-<trkpt lat=""47.50"" lon=""-122.30""><ele>100</ele><time>2025-05-01T10:00:00Z</time></trkpt>
-<trkpt lat=""47.51"" lon=""-122.31""><ele>120</ele><time>2025-05-01T10:05:00Z</time></trkpt>
-<trkpt lat=""47.52"" lon=""-122.33""><ele>135</ele><time>2025-05-01T10:12:00Z</time></trkpt></trkseg></trk></gpx>", form =>
+            PrintFirstRow(aGpx, form =>
             {
                 if (form is bc.PrintSetupForm_t && !clicked)
                 {
@@ -123,10 +118,49 @@ namespace HomePort.Tests
                     form.BeginInvoke((Action)((Button)Field(form, "mPrintButton")).PerformClick);
                 }
             });
-            string text = PrintedText(start, "Ridge");
+            return PrintedText(start, aName);
+        }
+
+        /// <summary>
+        /// A track printed on the printer (the PDF queue) reads like its preview: the table's
+        /// headings stand apart, its positions are whole and the page header reads "Page 1", as
+        /// the text is measured as the printer's page draws it. Its Statistics section shows the
+        /// values of its properties page, each after its label.
+        /// </summary>
+        [Fact]
+        public void APrintedTrackPageHoldsItsTextsWholeAndItsStatistics()
+        {
+            string text = PrintFirstRowOnThePrinter(@"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><trk><name>Ridge</name><trkseg>
+<trkpt lat=""47.50"" lon=""-122.30""><ele>100</ele><time>2025-05-01T10:00:00Z</time></trkpt>
+<trkpt lat=""47.51"" lon=""-122.31""><ele>120</ele><time>2025-05-01T10:05:00Z</time></trkpt>
+<trkpt lat=""47.52"" lon=""-122.33""><ele>135</ele><time>2025-05-01T10:12:00Z</time></trkpt></trkseg></trk></gpx>", "Ridge");
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+                return;
             Assert.Contains("Page 1", text);
             Assert.Contains("Leg distance", text);
             Assert.Contains("N47° 30.000' W122° 18.000'", text);
+            Assert.Contains("Statistics", text);
+            Assert.Contains("Points: 3", text);
+            Assert.Contains("Elapsed: 00:12:00", text);
+            Assert.Contains("Max elevation: 443 ft", text);
+        }
+
+        /// <summary>
+        /// A printed route shows its length and via points under Statistics and its notes (a GPX
+        /// route's description) under Notes.
+        /// </summary>
+        [Fact]
+        public void APrintedRouteShowsItsStatisticsAndNotes()
+        {
+            string text = PrintFirstRowOnThePrinter(@"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><rte><name>Sound</name><desc>Keep to the channel.</desc>
+<rtept lat=""47.6"" lon=""-122.33""><name>A</name></rtept><rtept lat=""47.65"" lon=""-122.3""><name>B</name></rtept></rte></gpx>", "Sound");
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+                return;
+            Assert.Contains("Statistics", text);
+            Assert.Contains("Length: 3.73 mi", text);
+            Assert.Contains("Via points: 2", text);
+            Assert.Contains("Notes", text);
+            Assert.Contains("Keep to the channel.", text);
         }
 
         /// <summary>
