@@ -255,7 +255,7 @@ namespace bc
             // theNamePanel
             // 
             resources.ApplyResources(theNamePanel, "theNamePanel");
-            theNamePanel.Controls.Add(this.mNameText, 0, 0);
+            theNamePanel.Controls.Add(this.mNameText, 1, 0);
             theNamePanel.Controls.Add(theNameLabel, 0, 0);
             theNamePanel.Name = "theNamePanel";
             // 
@@ -272,8 +272,8 @@ namespace bc
             // theDisplayPanel
             // 
             resources.ApplyResources(theDisplayPanel, "theDisplayPanel");
-            theDisplayPanel.Controls.Add(this.mDisplayMode, 0, 0);
-            theDisplayPanel.Controls.Add(this.mSymbol, 0, 0);
+            theDisplayPanel.Controls.Add(this.mDisplayMode, 2, 0);
+            theDisplayPanel.Controls.Add(this.mSymbol, 1, 0);
             theDisplayPanel.Controls.Add(theDisplayModeLabel, 0, 0);
             theDisplayPanel.Name = "theDisplayPanel";
             // 
@@ -300,7 +300,7 @@ namespace bc
             // thePositionPanel
             // 
             resources.ApplyResources(thePositionPanel, "thePositionPanel");
-            thePositionPanel.Controls.Add(this.mPosition, 0, 0);
+            thePositionPanel.Controls.Add(this.mPosition, 1, 0);
             thePositionPanel.Controls.Add(thePositionLabel, 0, 0);
             thePositionPanel.Name = "thePositionPanel";
             // 
@@ -312,7 +312,7 @@ namespace bc
             // theElevationPanel
             // 
             resources.ApplyResources(theElevationPanel, "theElevationPanel");
-            theElevationPanel.Controls.Add(this.mElevation, 0, 0);
+            theElevationPanel.Controls.Add(this.mElevation, 1, 0);
             theElevationPanel.Controls.Add(theElevationLabel, 0, 0);
             theElevationPanel.Name = "theElevationPanel";
             // 
@@ -324,7 +324,7 @@ namespace bc
             // theDepthPanel
             // 
             resources.ApplyResources(theDepthPanel, "theDepthPanel");
-            theDepthPanel.Controls.Add(this.mDepth, 0, 0);
+            theDepthPanel.Controls.Add(this.mDepth, 1, 0);
             theDepthPanel.Controls.Add(theDepthLabel, 0, 0);
             theDepthPanel.Name = "theDepthPanel";
             // 
@@ -341,7 +341,7 @@ namespace bc
             // theProximityPanel
             // 
             resources.ApplyResources(theProximityPanel, "theProximityPanel");
-            theProximityPanel.Controls.Add(this.mProximity, 0, 0);
+            theProximityPanel.Controls.Add(this.mProximity, 1, 0);
             theProximityPanel.Controls.Add(theProximityLabel, 0, 0);
             theProximityPanel.Name = "theProximityPanel";
             // 
@@ -353,7 +353,7 @@ namespace bc
             // theTemperaturePanel
             // 
             resources.ApplyResources(theTemperaturePanel, "theTemperaturePanel");
-            theTemperaturePanel.Controls.Add(this.mTemperature, 0, 0);
+            theTemperaturePanel.Controls.Add(this.mTemperature, 1, 0);
             theTemperaturePanel.Controls.Add(theTemperatureLabel, 0, 0);
             theTemperaturePanel.Name = "theTemperaturePanel";
             // 
@@ -365,7 +365,7 @@ namespace bc
             // theStreetPanel
             // 
             resources.ApplyResources(theStreetPanel, "theStreetPanel");
-            theStreetPanel.Controls.Add(this.mStreet, 0, 0);
+            theStreetPanel.Controls.Add(this.mStreet, 1, 0);
             theStreetPanel.Controls.Add(theStreetLable, 0, 0);
             theStreetPanel.Name = "theStreetPanel";
             // 
@@ -377,7 +377,7 @@ namespace bc
             // theCityPanel
             // 
             resources.ApplyResources(theCityPanel, "theCityPanel");
-            theCityPanel.Controls.Add(this.mCity, 0, 0);
+            theCityPanel.Controls.Add(this.mCity, 1, 0);
             theCityPanel.Controls.Add(theCityLabel, 0, 0);
             theCityPanel.Name = "theCityPanel";
             // 
@@ -389,7 +389,7 @@ namespace bc
             // theStatePanel
             // 
             resources.ApplyResources(theStatePanel, "theStatePanel");
-            theStatePanel.Controls.Add(this.mState, 0, 0);
+            theStatePanel.Controls.Add(this.mState, 1, 0);
             theStatePanel.Controls.Add(theStateLabel, 0, 0);
             theStatePanel.Name = "theStatePanel";
             // 
@@ -401,7 +401,7 @@ namespace bc
             // thePostalCodePanel
             // 
             resources.ApplyResources(thePostalCodePanel, "thePostalCodePanel");
-            thePostalCodePanel.Controls.Add(this.mPostalCode, 0, 0);
+            thePostalCodePanel.Controls.Add(this.mPostalCode, 1, 0);
             thePostalCodePanel.Controls.Add(thePostalCodeLabel, 0, 0);
             thePostalCodePanel.Name = "thePostalCodePanel";
             // 
@@ -413,7 +413,7 @@ namespace bc
             // theCountryPanel
             // 
             resources.ApplyResources(theCountryPanel, "theCountryPanel");
-            theCountryPanel.Controls.Add(this.mCountry, 0, 0);
+            theCountryPanel.Controls.Add(this.mCountry, 1, 0);
             theCountryPanel.Controls.Add(theCountryLabel, 0, 0);
             theCountryPanel.Name = "theCountryPanel";
             // 
@@ -430,7 +430,7 @@ namespace bc
             // thePhoneNumberPanel
             // 
             resources.ApplyResources(thePhoneNumberPanel, "thePhoneNumberPanel");
-            thePhoneNumberPanel.Controls.Add(this.mPhoneNumber, 0, 0);
+            thePhoneNumberPanel.Controls.Add(this.mPhoneNumber, 1, 0);
             thePhoneNumberPanel.Controls.Add(thePhoneNumberLabel, 0, 0);
             thePhoneNumberPanel.Name = "thePhoneNumberPanel";
             // 
