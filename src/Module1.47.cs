@@ -657,7 +657,7 @@ internal partial class Module1
 
   internal static unsafe Globals.LayoverDuration* AddTimeSpanTo(Globals.LayoverDuration* aDuration, Globals.TimeSpan_t* rhs)
   {
-    AddTimeSpan((Globals.TimeSpan_t*)aDuration, rhs); Globals.LayoverDuration* v = aDuration; return v;
+    AddTimeSpan((Globals.FlagHolder*)aDuration, rhs); Globals.LayoverDuration* v = aDuration; return v;
   }
 
   internal static void UpdateEllipseRatio()

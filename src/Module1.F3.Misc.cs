@@ -25,6 +25,17 @@ unsafe internal partial class Module1
     internal static Globals.TimeSpan_t* sqa(Globals.FlagHolder* _This) => (Globals.TimeSpan_t*)_This;
     internal static long* GetStoredValue(Globals.FlaggedValue* _This) => (long*)_This;
 
+    /// <summary>
+    /// An optional time span (its seconds at 0, set flag at 8) takes aTimeSpan and is set, as the
+    /// setters of a route point's layover (SetRouteLayoverTime) and of a registry time span assign
+    /// it.
+    /// </summary>
+    internal static void AddTimeSpan(Globals.FlagHolder* _This, Globals.TimeSpan_t* aTimeSpan)
+    {
+        *(double*)_This = *(double*)aTimeSpan;
+        *((sbyte*)_This + 8) = 1;
+    }
+
     // ---- unit options: the user's value or the default (OptionValue of Module1.F1.Options.cs) ----
 
     internal static int* atki(win.cvr* aOption) => OptionValue<int>(aOption);

@@ -577,6 +577,14 @@ namespace Native
 				// cell already filled.
 				this.OnAddingListViewSubItem(subItem, aRow);
 			}
+			// The first column is drawn in the item's font, which Mono keeps apart from the first
+			// cell's, and a cell without a font of its own shows the item's: the other cells keep
+			// the font they have, and the item takes the first cell's.
+			for (int i = 1; i < listViewItem.SubItems.Count; i++)
+			{
+				listViewItem.SubItems[i].Font = listViewItem.SubItems[i].Font;
+			}
+			listViewItem.Font = listViewItem.SubItems[0].Font;
 
 			this.OnAddingListViewItem(listViewItem, aRow);
 			ListViewItem result = listViewItem;

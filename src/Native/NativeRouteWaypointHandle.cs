@@ -198,6 +198,14 @@ namespace Native
 			mPtr = p;
 		}
 
+        /// <summary>
+        /// The held pointer, for member access (operator->).
+        /// </summary>
+        public unsafe Globals.NativeFlag2* op_MemberSelection()
+        {
+               return mPtr;
+        }
+
 		private static unsafe void* mcFinalizedPtr = (void*)(-1);
 
 		private unsafe Globals.NativeFlag2* mPtr;

@@ -193,7 +193,10 @@ namespace bc
             return true;
         }
 
-        private void Save()
+        /// <summary>
+        /// Stores the route's via points (with the values entered at them) and makes the stops anew.
+        /// </summary>
+        public void Save()
         {
             mRouteTag.SaveAsAutoRoute();
             FillWaypoints();

@@ -5,22 +5,29 @@ namespace bc
 {
     /// <summary>
     /// The values of the entry: the leg's names, and the fuel, layover and speed choices of the
-    /// point the leg leaves from. The speed and fuel boxes hold the base units their bounds are
-    /// set in (metres per second, litres; SetupControls).
+    /// point the leg leaves from, as its route's via point keeps them. The speed and fuel boxes
+    /// hold the base units their bounds are set in (metres per second, litres; SetupControls);
+    /// the departure time is shown in the user's time zone.
     /// </summary>
     internal partial class RoutePlanningEntryForm_t
     {
         /// <summary>
-        /// Shows the point and its leg, and selects the choices the point has: fuel on board when
-        /// fuel was entered there, a layover when one was, the other speed when a speed was.
+        /// Shows the point and its leg, and selects the choices the point has: a full tank or the
+        /// fuel on board when fuel was entered there, the layover duration or departure time when
+        /// one was, the other speed when a speed was.
         /// </summary>
         private void MoveDataToControls()
         {
+            RouteWaypointTag_t lStop = mRoutePlanningWaypointFrom.RouteWaypointTag;
             mWaypointName.Text = mRoutePlanningWaypointFrom.Name;
             mLegFromName.Text = mRoutePlanningWaypointFrom.Name;
             mLegToName.Text = mRoutePlanningWaypointTo != null ? mRoutePlanningWaypointTo.Name : string.Empty;
 
-            if (mRoutePlanningWaypointFrom.FuelAdded)
+            if (lStop.FullTank)
+            {
+                mFuelFullTankRadioButton.Checked = true;
+            }
+            else if (mRoutePlanningWaypointFrom.FuelAdded)
             {
                 mFuelOnBoardTextBox.Value = ClampToBox(mFuelOnBoardTextBox, mRoutePlanningWaypointFrom.FuelInTankAtDeparture);
                 mFuelOnBoardRadioButton.Checked = true;
@@ -31,7 +38,17 @@ namespace bc
             }
             mFuelOnBoardTextBox.Enabled = mFuelOnBoardRadioButton.Checked;
 
-            if (mRoutePlanningWaypointFrom.IsLayover)
+            // The pickers take their values before the choice: a change of a picker's value selects its own.
+            if (lStop.LayoverTime.HasValue)
+            {
+                mLayoverDurationTextBox.Value = mLayoverDurationTextBox.Value.Date + lStop.LayoverTime.Value;
+            }
+            if (lStop.DepartureTime.HasValue)
+            {
+                mDepartureTimeTextBox.Value = TimeZoneInfo.ConvertTimeFromUtc(lStop.DepartureTime.Value, Module1.GetUserSettings().TimeZone());
+                mLayoverDepartTimeRadioButton.Checked = true;
+            }
+            else if (mRoutePlanningWaypointFrom.IsLayover)
             {
                 mLayoverDurationRadioButton.Checked = true;
             }
@@ -53,8 +70,9 @@ namespace bc
         }
 
         /// <summary>
-        /// Checks the entered numbers and writes them to the point: false (the dialog stays open)
-        /// while a box that its choice uses holds a number outside its bounds.
+        /// Checks the entered numbers and writes the choices onto the route's via point, a choice
+        /// of none clearing its value, then stores the route: false (the dialog stays open) while a
+        /// box that its choice uses holds a number outside its bounds.
         /// </summary>
         private bool UpdateWaypointData()
         {
@@ -69,14 +87,15 @@ namespace bc
                 return false;
             }
 
-            if (mFuelOnBoardRadioButton.Checked)
-            {
-                mRoutePlanningWaypointFrom.FuelInTankAtDeparture = (double)mFuelOnBoardTextBox.Value;
-            }
-            if (mOtherSpeedRadioButton.Checked)
-            {
-                mRoutePlanningWaypointFrom.SpeedToNextPoint = (double)mSpeedTextBox.Value;
-            }
+            RouteWaypointTag_t lStop = mRoutePlanningWaypointFrom.RouteWaypointTag;
+            lStop.LayoverTime = mLayoverDurationRadioButton.Checked ? mLayoverDurationTextBox.Value.TimeOfDay : (TimeSpan?)null;
+            lStop.DepartureTime = mLayoverDepartTimeRadioButton.Checked
+                ? TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(mDepartureTimeTextBox.Value, DateTimeKind.Unspecified), Module1.GetUserSettings().TimeZone(), TimeZoneInfo.Utc)
+                : (DateTime?)null;
+            lStop.FullTank = mFuelFullTankRadioButton.Checked;
+            lStop.FuelOnBoard = mFuelOnBoardRadioButton.Checked ? (double)mFuelOnBoardTextBox.Value : (double?)null;
+            lStop.Speed = mOtherSpeedRadioButton.Checked ? (double)mSpeedTextBox.Value : (double?)null;
+            mController.RoutePlan.Save();
             return true;
         }
 

@@ -37,8 +37,10 @@ namespace bc
         /// <summary>
         /// The stop at aIndex of a plan, for the route's via point aRouteWaypointTag. Its arrival
         /// and departure times are copies of the via point's (entered, else calculated) times; a
-        /// time the via point does not hold stays unknown (an empty handle). The leg vector and the
-        /// time spans are the route calculation's and stay empty.
+        /// time the via point does not hold stays unknown (an empty handle). Its speed to the next point
+        /// and its fuel at departure are the speed and the fuel on board entered at the via point,
+        /// where they were. The leg vector and the time spans are the route calculation's and stay
+        /// empty.
         /// </summary>
         public unsafe RoutePlanningWaypoint_t(int aIndex, RouteWaypointTag_t aRouteWaypointTag, bool aIsFirstPoint, bool aIsLastPoint)
         {
@@ -51,6 +53,8 @@ namespace bc
             mDepartureTime = new NativeCalculatedTimeHandle(CopyTime(aRouteWaypointTag.DepartureTimeForDisplay));
             mTotalTimeTaken = new CumulativeTimeTracker();
             mTimeToNextPoint = new CumulativeTimeTracker();
+            mSpeedToNextPoint = aRouteWaypointTag.Speed ?? 0.0;
+            mFuelInTankAtDeparture = aRouteWaypointTag.FuelOnBoard ?? 0.0;
         }
 
         private static unsafe Globals.Time_t* CopyTime(Globals.Time_t* aTime)

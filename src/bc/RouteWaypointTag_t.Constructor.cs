@@ -3,9 +3,9 @@ namespace bc
 	/// <summary>
 	/// The constructor and release of a route's via point made from a waypoint (a waypoint
 	/// dropped on a route): the point refers to the waypoint by a copy of its id; its planning
-	/// values (fuel, layover, times, speed) are not set (layover and times are held zeroed, their
-	/// set flags clear, as TripDataIsSet reads them), and its calculated values are empty until
-	/// the route is calculated.
+	/// values (full tank, fuel on board, layover, times, speed) are not set (each held zeroed, its
+	/// set flag clear, as TripDataIsSet and the planning values read them), and its calculated
+	/// values are empty until the route is calculated.
 	/// </summary>
 	internal partial class RouteWaypointTag_t
 	{
@@ -16,13 +16,13 @@ namespace bc
 
 			mIsShapingPoint = false;
 			mWaypointId = new Native.NativeWaypointIdHandle((gdb.WaypointId_t*)lIdCopy);
-			mFullTank = new Native.NativeFullTankHandle((Globals.NativeFlag2*)null);
-			mFuelOnBoard = new Native.NativeQuantityHandle();
+			mFullTank = new Native.NativeFullTankHandle((Globals.NativeFlag2*)Module1.NewZeroedBlock(4u));
+			mFuelOnBoard = new Native.NativeQuantityHandle((Globals.NativeSlotBase*)Module1.NewZeroedBlock(16u));
 			mLayoverTime = new Native.NativeDurationHandle((Globals.TimeSpan_t*)Module1.NewZeroedBlock(16u));
 			mTravelTime = new Native.NativeDurationHandle();
 			mDepartureTime = new Native.NativeTimeHandle((Globals.Vector2*)Module1.NewZeroedBlock(16u));
 			mArrivalTime = new Native.NativeTimeHandle((Globals.Vector2*)Module1.NewZeroedBlock(16u));
-			mSpeed = new Native.NativeQuantityHandle();
+			mSpeed = new Native.NativeQuantityHandle((Globals.NativeSlotBase*)Module1.NewZeroedBlock(16u));
 			mCalculatedArrivalTime = new Native.NativeCalculatedTimeHandle();
 			mCalculatedDepartureTime = new Native.NativeCalculatedTimeHandle();
 			// The distance is a value the route calculation fills in: until then it reads 0 (a zeroed

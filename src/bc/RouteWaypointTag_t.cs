@@ -87,13 +87,13 @@ namespace bc
 		}
 
 		/// <summary>
-		/// True when fuel on board has been entered for this point.
+		/// True when fuel on board or a full tank has been entered for this point.
 		/// </summary>
 		public unsafe bool FuelIsSet
 		{
 			get
 			{
-				return mFuelOnBoard.op_MemberSelection() != null && Module1.IsQmFlagSet(mFuelOnBoard.op_MemberSelection());
+				return FuelOnBoard.HasValue || FullTank;
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace bc
 		{
 			get
 			{
-				return mSpeed.op_MemberSelection() != null && Module1.IsQmFlagSet(mSpeed.op_MemberSelection());
+				return Speed.HasValue;
 			}
 		}
 

@@ -3,7 +3,8 @@
 // waypoints or from via points, each a native route record (gdb.Route_t: its colour at +72, its
 // notes at +76, its links at +48, its profile id at +152, its points a native list at +0 whose
 // head node is at +20: a node each point, its gdb.RouteWaypoint_t at +8 holding the waypoint's id
-// at +4) under an id of its own name (the name strings at +4 and +32, a serial number at +60), with
+// at +4 and the planning values entered at the via point: layover, departure time, full tank,
+// fuel on board and speed) under an id of its own name (the name strings at +4 and +32, a serial number at +60), with
 // its name and its points (each a waypoint: a drawn position becomes a waypoint of the route, kept
 // outside the lists). It finds a stored
 // route by its id, gives its name, writes a user's edits into it with the program's own route
@@ -158,7 +159,7 @@ unsafe internal partial class Module1
             lStored.mPoints.Add((long)lPoint.WaypointId);
         }
         SetViaPointLegs(aViaPoints);
-        LinkStoredRoutePoints(lStored);
+        LinkStoredRoutePoints(lStored, aViaPoints);
         OnRouteUpdate2(StoreSelectionImpl(), aId, lStored.mRoute);
     }
 
@@ -180,9 +181,10 @@ unsafe internal partial class Module1
     /// <summary>
     /// Builds the route record's list of points (at +0, its head node at +20) anew from the stored
     /// points: a node (next at +0, previous at +4) each point, whose gdb.RouteWaypoint_t (at +8)
-    /// holds a copy of the point's waypoint id at +4. The nodes of the list before are freed.
+    /// holds a copy of the point's waypoint id at +4 and, with the route's via points, the planning
+    /// values entered at the via point. The nodes of the list before are freed.
     /// </summary>
-    static void LinkStoredRoutePoints(StoredRoute_t aStored)
+    static void LinkStoredRoutePoints(StoredRoute_t aStored, List<bc.RouteWaypointTag_t> aViaPoints = null)
     {
         byte* lHead = (byte*)*(int*)((byte*)aStored.mRoute + 20);
         if (lHead == null)
@@ -200,16 +202,35 @@ unsafe internal partial class Module1
             }
         }
         byte* lLast = lHead;
-        foreach (long lPoint in aStored.mPoints)
+        for (int i = 0; i < aStored.mPoints.Count; i++)
         {
             byte* lNode = (byte*)NewZeroedBlock((uint)(8 + sizeof(gdb.RouteWaypoint_t)));
-            CopyBlock(lNode + 8 + 4, (void*)lPoint, (uint)sizeof(gdb.WaypointId_t));
+            CopyBlock(lNode + 8 + 4, (void*)aStored.mPoints[i], (uint)sizeof(gdb.WaypointId_t));
+            if (aViaPoints != null)
+            {
+                aViaPoints[i].WritePlanningValues((gdb.RouteWaypoint_t*)(lNode + 8));
+            }
             *(int*)lLast = (int)lNode;
             *(int*)(lNode + 4) = (int)lLast;
             lLast = lNode;
         }
         *(int*)lLast = (int)lHead;
         *(int*)(lHead + 4) = (int)lLast;
+    }
+
+    /// <summary>
+    /// The native points (gdb.RouteWaypoint_t) of a stored route, in order.
+    /// </summary>
+    internal static List<long> GetStoredRouteRecords(gdb.RouteId_t* aId)
+    {
+        List<long> lRecords = new List<long>();
+        StoredRoute_t lStored = aId == null ? null : FindStoredRoute(aId);
+        byte* lHead = lStored == null ? null : (byte*)*(int*)((byte*)lStored.mRoute + 20);
+        for (byte* lNode = lHead == null ? null : (byte*)*(int*)lHead; lNode != lHead; lNode = (byte*)*(int*)lNode)
+        {
+            lRecords.Add((long)(lNode + 8));
+        }
+        return lRecords;
     }
 
     /// <summary>
@@ -327,7 +348,7 @@ unsafe internal partial class Module1
             lTag.ViaPoints.Add(new bc.RouteWaypointTag_t(bc.WaypointTag_t.Waypoint((gdb.WaypointId_t*)lWaypointId)));
         }
         SetViaPointLegs(lTag.ViaPoints);
-        LinkStoredRoutePoints(lStored);
+        LinkStoredRoutePoints(lStored, lTag.ViaPoints);
         OnRouteUpdate2(StoreSelectionImpl(), lStored.mId, lStored.mRoute);
         return true;
     }

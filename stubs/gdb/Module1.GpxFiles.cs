@@ -5,7 +5,9 @@
 // time, symbol name, description, proximity, temperature, depth, address and phone (the GPX
 // waypoint extension, GpxExtensions v3) and geocache element kept beside the record, so that a
 // geocache is one with its cache data and logs; a route through StoreNewRoute, its points the
-// file's waypoints or waypoints of its own outside the lists; a track through StoreNewTrack, its
+// file's waypoints or waypoints of its own outside the lists, with the planning values entered at
+// each via point (layover, departure time, full tank, fuel on board, speed) in a route point
+// extension of the program's own, RoutePlanning; a track through StoreNewTrack, its
 // segments' points one after another with their times and elevations), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
 // KML file of the Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache
 // files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
@@ -306,6 +308,52 @@ unsafe internal partial class Module1
         {
             lTag.Notes = aRoute.Description ?? aRoute.Comment;
         }
+        bool lPlanned = false;
+        for (int i = 0; i < aRoute.Waypoints.Count; i++)
+        {
+            System.Xml.Linq.XElement lPlanning = FindExtensionElement(aRoute.Waypoints[i].Extensions, "RoutePlanning");
+            if (lPlanning != null)
+            {
+                bc.RouteWaypointTag_t lStop = lTag.ViaPoints[i];
+                double? lLayover = (double?)lPlanning.Element(RoutePlanningNamespace + "Layover");
+                lStop.LayoverTime = lLayover.HasValue ? TimeSpan.FromSeconds(lLayover.Value) : (TimeSpan?)null;
+                lStop.DepartureTime = (DateTime?)lPlanning.Element(RoutePlanningNamespace + "DepartureTime");
+                lStop.FullTank = (bool?)lPlanning.Element(RoutePlanningNamespace + "FullTank") == true;
+                lStop.FuelOnBoard = (double?)lPlanning.Element(RoutePlanningNamespace + "FuelOnBoard");
+                lStop.Speed = (double?)lPlanning.Element(RoutePlanningNamespace + "Speed");
+                lPlanned = true;
+            }
+        }
+        if (lPlanned)
+        {
+            lTag.SaveAsAutoRoute();
+        }
+    }
+
+    /// <summary>
+    /// The namespace of the program's route point extension, RoutePlanning: the layover in seconds,
+    /// the departure time, the full tank, the fuel on board in litres and the speed in metres per
+    /// second that were entered at the via point.
+    /// </summary>
+    static readonly System.Xml.Linq.XNamespace RoutePlanningNamespace = "urn:homeport:route-planning";
+
+    /// <summary>
+    /// The RoutePlanning extension of a stored route's native point: the planning values that are
+    /// set there; null when none is.
+    /// </summary>
+    static System.Xml.Linq.XElement ToRoutePlanningElement(gdb.RouteWaypoint_t* aPoint)
+    {
+        Globals.FlagHolder* lLayover = (Globals.FlagHolder*)GetWaypointFieldAt240(aPoint);
+        Globals.NativeSlotBase* lDeparture = (Globals.NativeSlotBase*)GetDepartureTime(aPoint);
+        Globals.FlagHolder* lFuel = (Globals.FlagHolder*)GetWaypointFieldAt280(aPoint);
+        Globals.FlagHolder* lSpeed = (Globals.FlagHolder*)GetWaypointFieldAt296(aPoint);
+        System.Xml.Linq.XElement lPlanning = new System.Xml.Linq.XElement(RoutePlanningNamespace + "RoutePlanning",
+            IsFlagSet(lLayover) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "Layover", GetTimeSpanSeconds((Globals.TimeSpan_t*)lLayover)) : null,
+            IsQmFlagSet(lDeparture) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "DepartureTime", TimeToDateTime(GetSlotTime(lDeparture))) : null,
+            IsFlagSet((Globals.Flag*)GetWaypointFieldAt312(aPoint)) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "FullTank", true) : null,
+            IsFlagSet(lFuel) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "FuelOnBoard", *(double*)lFuel) : null,
+            IsFlagSet(lSpeed) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "Speed", *(double*)lSpeed) : null);
+        return lPlanning.HasElements ? lPlanning : null;
     }
 
     /// <summary>
@@ -368,7 +416,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// The items (tags of stored waypoints, routes and tracks) as GPX waypoints, routes and tracks:
     /// each waypoint with its name, position, elevation, time, symbol, description, proximity,
-    /// temperature, depth, address and phone, each route with its name, notes and points, each
+    /// temperature, depth, address and phone, each route with its name, notes and points (with their
+    /// planning values), each
     /// track with its name and points (one segment). Items of other kinds, or with nothing stored,
     /// are left out.
     /// </summary>
@@ -387,12 +436,22 @@ unsafe internal partial class Module1
             else if (lItem is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null)
             {
                 List<GpxWaypoint> lPoints = new List<GpxWaypoint>();
-                foreach (long lPoint in GetStoredRoutePoints(lRoute.Id))
+                List<long> lRecords = GetStoredRouteRecords(lRoute.Id);
+                List<long> lIds = GetStoredRoutePoints(lRoute.Id);
+                for (int i = 0; i < lIds.Count; i++)
                 {
-                    gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)lPoint);
+                    gdb.Waypoint_t* lWaypoint = FindWaypoint((gdb.WaypointId_t*)lIds[i]);
                     if (lWaypoint != null)
                     {
-                        lPoints.Add(ToGpxWaypoint(lWaypoint));
+                        GpxWaypoint lGpx = ToGpxWaypoint(lWaypoint);
+                        System.Xml.Linq.XElement lPlanning = ToRoutePlanningElement((gdb.RouteWaypoint_t*)lRecords[i]);
+                        if (lPlanning != null)
+                        {
+                            List<System.Xml.Linq.XElement> lExtensions = new List<System.Xml.Linq.XElement>((lGpx.Extensions as IEnumerable<System.Xml.Linq.XElement>) ?? new System.Xml.Linq.XElement[0]);
+                            lExtensions.Add(lPlanning);
+                            lGpx = lGpx.WithExtensions(lExtensions);
+                        }
+                        lPoints.Add(lGpx);
                     }
                 }
                 aRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))

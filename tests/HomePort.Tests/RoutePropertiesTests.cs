@@ -41,6 +41,82 @@ namespace HomePort.Tests
             Module1.GetSelection().Clear();
         }
 
+        static T Field<T>(object aOwner, string aName) =>
+            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
+
+        /// <summary>
+        /// OK in a stop's route planning entry (as a double click on the stop opens it) writes its
+        /// layover, fuel on board and speed onto the route's via point: the stop's row and its leg
+        /// show them in bold in the user's units, the entry opens with them again, the library file
+        /// keeps them for the next start, and No fuel added clears the fuel.
+        /// </summary>
+        [Fact]
+        public void AStopsRoutePlanningEntryKeepsItsLayoverFuelAndSpeedAtOk()
+        {
+            var route = DrawRoute(47.60, -122.33, 47.62, -122.33, 47.64, -122.31);
+            var pages = Native.Singleton_t<bc.PageManager_t>.Instance;
+            var stops = MainWindowFixture.All(Field<Control>(pages, "mDataPropertiesPage")).OfType<bc.MarineRouteStopsPanel_t>().Single();
+            var controller = Field<bc.MarineRoutePlanningController_t>(stops, "mController");
+            var plan = controller.RoutePlan.RoutePlanningWaypointCollection;
+            System.Func<bc.RoutePlanningEntryForm_t> entry = () => new bc.RoutePlanningEntryForm_t(null, controller, plan[1], plan[2]);
+            var ok = typeof(bc.RoutePlanningEntryForm_t).GetMethod("HandleOkButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var form = entry())
+            {
+                Field<RadioButton>(form, "mLayoverDurationRadioButton").Checked = true;
+                var layover = Field<DateTimePicker>(form, "mLayoverDurationTextBox");
+                layover.Value = layover.Value.Date.AddMinutes(30);
+                Field<RadioButton>(form, "mFuelOnBoardRadioButton").Checked = true;
+                Field<Native.NumericTextBox_t>(form, "mFuelOnBoardTextBox").Value = 40m;
+                Field<RadioButton>(form, "mOtherSpeedRadioButton").Checked = true;
+                Field<Native.NumericTextBox_t>(form, "mSpeedTextBox").Value = 5.5m;
+                ok.Invoke(form, new object[] { null, System.EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Application.DoEvents();
+            var row = MainWindowFixture.All(stops).OfType<ListView>().Single().Items[1];
+            foreach (var (column, text) in new[] { ("SpeedToNextPointString", "12.3 mph"), ("FuelInTankAtDepartureString", "10.6 gal") })
+            {
+                Assert.Equal(text, row.SubItems[column].Text);
+                Assert.True(row.SubItems[column].Font.Bold);
+            }
+            var leg = MainWindowFixture.All(Field<Control>(pages, "mRouteTripViewPage")).OfType<Native.BindingListView_t>().Single().Items[1];
+            Assert.Equal(new[] { "10.6 gal", "12.3 mph" }, new[] { leg.Text, leg.SubItems["SpeedString"].Text });
+            Assert.Equal(new[] { true, false }, new[] { leg.Font.Bold, leg.SubItems["FuelInTankAtEndString"].Font.Bold });
+            using (var form = entry())
+            {
+                Assert.True(Field<RadioButton>(form, "mLayoverDurationRadioButton").Checked);
+                Assert.Equal(System.TimeSpan.FromMinutes(30), Field<DateTimePicker>(form, "mLayoverDurationTextBox").Value.TimeOfDay);
+                Assert.Equal(new[] { 40m, 5.5m }, new[] { Field<Native.NumericTextBox_t>(form, "mFuelOnBoardTextBox").Value, Field<Native.NumericTextBox_t>(form, "mSpeedTextBox").Value });
+                Assert.True(Field<RadioButton>(form, "mOtherSpeedRadioButton").Checked);
+            }
+
+            // the library file read into a list of its own, as the next start reads it
+            Application.RaiseIdle(System.EventArgs.Empty);
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            try
+            {
+                var read = folder.CreateList(true, "Read");
+                Module1.StoreGpxFile(Module1.ReadGpxFile(Module1.LibraryGpxPath), read.ListId);
+                var back = Module1.GroupItems(read).OfType<bc.RouteTag_t>().Last(r => r.Name == route.Name).ViaPoints[1];
+                Assert.Equal(System.TimeSpan.FromMinutes(30), back.LayoverTime);
+                Assert.Equal(new double?[] { 40, 5.5 }, new[] { back.FuelOnBoard, back.Speed });
+            }
+            finally
+            {
+                folder.Delete();
+                Application.DoEvents();
+            }
+
+            using (var form = entry())
+            {
+                Field<RadioButton>(form, "mFuelNoChangesRadioButton").Checked = true;
+                ok.Invoke(form, new object[] { null, System.EventArgs.Empty });
+            }
+            Assert.False(route.ViaPoints[1].FuelIsSet);
+            Assert.Equal(5.5, route.ViaPoints[1].Speed);
+            Module1.GetSelection().Clear();
+        }
+
         /// <summary>
         /// A route's printed lines read each point's leg, the great-circle distance to the next
         /// point, and the distance run to it, as the route's properties sum them.
