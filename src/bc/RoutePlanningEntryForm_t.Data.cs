@@ -74,7 +74,7 @@ namespace bc
         /// of none clearing its value, then stores the route: false (the dialog stays open) while a
         /// box that its choice uses holds a number outside its bounds.
         /// </summary>
-        private bool UpdateWaypointData()
+        private unsafe bool UpdateWaypointData()
         {
             if (mFuelOnBoardRadioButton.Checked && !IsWithinBox(mFuelOnBoardTextBox))
             {
@@ -89,8 +89,9 @@ namespace bc
 
             RouteWaypointTag_t lStop = mRoutePlanningWaypointFrom.RouteWaypointTag;
             lStop.LayoverTime = mLayoverDurationRadioButton.Checked ? mLayoverDurationTextBox.Value.TimeOfDay : (TimeSpan?)null;
+            Globals.Time_t lDeparture;
             lStop.DepartureTime = mLayoverDepartTimeRadioButton.Checked
-                ? TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(mDepartureTimeTextBox.Value, DateTimeKind.Unspecified), Module1.GetUserSettings().TimeZone(), TimeZoneInfo.Utc)
+                ? Module1.TimeToDateTime(Module1.SetUtcTimeFromLocal(&lDeparture, mDepartureTimeTextBox.Value))
                 : (DateTime?)null;
             lStop.FullTank = mFuelFullTankRadioButton.Checked;
             lStop.FuelOnBoard = mFuelOnBoardRadioButton.Checked ? (double)mFuelOnBoardTextBox.Value : (double?)null;

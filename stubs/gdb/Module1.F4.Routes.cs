@@ -4,8 +4,8 @@
 // notes at +76, its links at +48, its profile id at +152, its points a native list at +0 whose
 // head node is at +20: a node each point, its gdb.RouteWaypoint_t at +8 holding the waypoint's id
 // at +4 and the planning values entered at the via point: layover, departure time, full tank,
-// fuel on board and speed) under an id of its own name (the name strings at +4 and +32, a serial number at +60), with
-// its name and its points (each a waypoint: a drawn position becomes a waypoint of the route, kept
+// fuel on board and speed) under an id of its own name (the name strings at +4 and +32, a serial
+// number at +60), with its name and its points (each a waypoint: a drawn position becomes a waypoint of the route, kept
 // outside the lists). It finds a stored
 // route by its id, gives its name, writes a user's edits into it with the program's own route
 // setters and tells the program of each insert and update (RouteInsert, RouteUpdate). The legs an

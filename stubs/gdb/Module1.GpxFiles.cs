@@ -345,14 +345,14 @@ unsafe internal partial class Module1
     {
         Globals.FlagHolder* lLayover = (Globals.FlagHolder*)GetWaypointFieldAt240(aPoint);
         Globals.NativeSlotBase* lDeparture = (Globals.NativeSlotBase*)GetDepartureTime(aPoint);
-        Globals.FlagHolder* lFuel = (Globals.FlagHolder*)GetWaypointFieldAt280(aPoint);
-        Globals.FlagHolder* lSpeed = (Globals.FlagHolder*)GetWaypointFieldAt296(aPoint);
+        Globals.DepthSource* lFuel = (Globals.DepthSource*)GetWaypointFieldAt280(aPoint);
+        Globals.DepthSource* lSpeed = (Globals.DepthSource*)GetWaypointFieldAt296(aPoint);
         System.Xml.Linq.XElement lPlanning = new System.Xml.Linq.XElement(RoutePlanningNamespace + "RoutePlanning",
             IsFlagSet(lLayover) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "Layover", GetTimeSpanSeconds((Globals.TimeSpan_t*)lLayover)) : null,
             IsQmFlagSet(lDeparture) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "DepartureTime", TimeToDateTime(GetSlotTime(lDeparture))) : null,
             IsFlagSet((Globals.Flag*)GetWaypointFieldAt312(aPoint)) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "FullTank", true) : null,
-            IsFlagSet(lFuel) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "FuelOnBoard", *(double*)lFuel) : null,
-            IsFlagSet(lSpeed) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "Speed", *(double*)lSpeed) : null);
+            IsFlagSet((Globals.FlagHolder*)lFuel) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "FuelOnBoard", *GetDoubleValue(lFuel)) : null,
+            IsFlagSet((Globals.FlagHolder*)lSpeed) ? new System.Xml.Linq.XElement(RoutePlanningNamespace + "Speed", *GetDoubleValue(lSpeed)) : null);
         return lPlanning.HasElements ? lPlanning : null;
     }
 
