@@ -154,6 +154,47 @@ namespace bc
         }
 
         /// <summary>
+        /// The row at an index: the item's tag, its name in the name column, its kind in the data
+        /// type column and its value in each other column but the symbol's (which shows the
+        /// engine's art) as its properties page shows it; made once and kept in the cache. The data
+        /// list and the waypoint selection list both take their rows from here, in their columns.
+        /// </summary>
+        public unsafe void HandleRetrieveVirtualItem(object aSender, RetrieveVirtualItemEventArgs aArgs)
+        {
+            ListView.ColumnHeaderCollection Columns = ((ListView)aSender).Columns;
+            FolderDataListCache_t.KeyTag_t Key = CurrentCache.Keys[aArgs.ItemIndex];
+            ListViewItem Item = CurrentCache.Values[aArgs.ItemIndex];
+
+            // A row made while the header still had the previous filter's columns is made again.
+            if (Item == null || Item.SubItems.Count != Columns.Count)
+            {
+                Item = new ListViewItem(new string[Columns.Count]);
+                Item.Tag = Key.Tag;
+
+                for (int i = 0; i < Columns.Count; i++)
+                {
+                    if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Type && Type == FolderDataListHeader_t.ColumnType_t.eName)
+                    {
+                        Item.SubItems[i].Text = Key.DisplayName;
+                    }
+                    else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t DataType && DataType == FolderDataListHeader_t.ColumnType_t.eDataType)
+                    {
+                        Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
+                    }
+                    else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Column && Column != FolderDataListHeader_t.ColumnType_t.eSymbol)
+                    {
+                        FolderDataListCache_t.GetColumnValue(Item.Tag, Column, out string Text);
+                        Item.SubItems[i].Text = Text;
+                    }
+                }
+
+                CurrentCache[Key] = Item;
+            }
+
+            aArgs.Item = Item;
+        }
+
+        /// <summary>
         /// Which kind of data the rows show. Changing it rebuilds the rows.
         /// </summary>
         public FilterType_t CurrentFilter

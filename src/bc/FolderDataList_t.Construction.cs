@@ -6,7 +6,7 @@ namespace bc
 {
   /// <summary>
   /// The data list's construction: its header and cache, the timers its handlers start, and the
-  /// rows it shows in virtual mode, made from the cache's keys when the list asks for them.
+  /// rows it shows in virtual mode, which the cache makes from its keys when the list asks.
   /// </summary>
   internal partial class FolderDataList_t
   {
@@ -31,7 +31,7 @@ namespace bc
 
       DoubleBuffered = true;
       SmallImageList = mCache.FolderDataListImageList.ImageList;
-      RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(HandleRetrieveVirtualItem);
+      RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(mCache.HandleRetrieveVirtualItem);
       ItemDrag += new ItemDragEventHandler(HandleItemDrag);
       mCache.BeforeDisplayCacheChange += new DisplayCacheChangedHandler(HandleBeforeDisplayCacheChange);
       mCache.DisplayCacheChanged += new DisplayCacheChangedHandler(HandleDisplayCacheChanged);
@@ -103,45 +103,6 @@ namespace bc
     private unsafe void HandleKmlOverlayDataInsert(Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue, NativeStd.GovlsList* aGovls)
       {
       mCache.Fill();
-      }
-
-    /// <summary>
-    /// The row at an index: the item's tag, its name in the name column, its kind in the data
-    /// type column and its value in each other column but the symbol's (which shows the engine's
-    /// art) as its properties page shows it; made once and kept in the cache.
-    /// </summary>
-    private unsafe void HandleRetrieveVirtualItem(object aSender, RetrieveVirtualItemEventArgs aArgs)
-      {
-      FolderDataListCache_t.KeyTag_t Key = mCache.CurrentCache.Keys[aArgs.ItemIndex];
-      ListViewItem Item = mCache.CurrentCache.Values[aArgs.ItemIndex];
-
-      // A row made while the header still had the previous filter's columns is made again.
-      if (Item == null || Item.SubItems.Count != Columns.Count)
-        {
-        Item = new ListViewItem(new string[Columns.Count]);
-        Item.Tag = Key.Tag;
-
-        for (int i = 0; i < Columns.Count; i++)
-          {
-          if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Type && Type == FolderDataListHeader_t.ColumnType_t.eName)
-            {
-            Item.SubItems[i].Text = Key.DisplayName;
-            }
-          else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t DataType && DataType == FolderDataListHeader_t.ColumnType_t.eDataType)
-            {
-            Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
-            }
-          else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Column && Column != FolderDataListHeader_t.ColumnType_t.eSymbol)
-            {
-            FolderDataListCache_t.GetColumnValue(Item.Tag, Column, out string Text);
-            Item.SubItems[i].Text = Text;
-            }
-          }
-
-        mCache.CurrentCache[Key] = Item;
-        }
-
-      aArgs.Item = Item;
       }
   }
 }

@@ -52,6 +52,7 @@ namespace bc
                 mColumnHeader.Text = Module1.GetResManager2().GetString("Data Name");
 
     			// Hook up event handlers
+				RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(mCache.HandleRetrieveVirtualItem);
 				mCache.BeforeDisplayCacheChange += new DisplayCacheChangedHandler(HandleBeforeDisplayCacheChange);
 				// The handlers are hooked before Fill so the virtual list size follows the cache
 				// from its first load.

@@ -28,12 +28,9 @@ namespace HomePort.Tests
         {
             var list = DataList;
             var rows = new List<object>();
-            var retrieve = typeof(bc.FolderDataList_t).GetMethod("HandleRetrieveVirtualItem", BindingFlags.Instance | BindingFlags.NonPublic);
             for (int i = 0; i < list.VirtualListSize; i++)
             {
-                var args = new RetrieveVirtualItemEventArgs(i);
-                retrieve.Invoke(list, new object[] { list, args });
-                rows.Add(args.Item.Tag);
+                rows.Add(list.Items[i].Tag);
             }
             return rows;
         }
