@@ -39,6 +39,7 @@ namespace bc
         public override void HideProperties()
         {
             base.HideProperties();
+            MakeBindingsInert(mNotes);
             mNotes.DataBindings.Clear();
         }
 

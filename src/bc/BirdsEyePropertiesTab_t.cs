@@ -157,6 +157,7 @@ namespace bc
             // Runs even when no overlay was shown, so it must tolerate a text box that was never
             // registered.
             Module1.GetDelayedBinding().Unregister(mName);
+            WaypointPropertiesTabBase_t.MakeBindingsInert(mName);
             mName.DataBindings.Clear();
             mDrawOrderControl.HideDrawOrder();
         }

@@ -58,6 +58,7 @@ namespace bc
             base.HideProperties();
 
             Module1.GetDelayedBinding().Unregister(mNotes);
+            MakeBindingsInert(mNotes);
             mNotes.DataBindings.Clear();
             SetPhoto(null);
         }

@@ -67,6 +67,7 @@ namespace bc
 
 		public virtual void HideProperties()
 		{
+			WaypointPropertiesTabBase_t.MakeBindingsInert(mPosition);
 			mPosition.DataBindings.Clear();
 			Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 		}

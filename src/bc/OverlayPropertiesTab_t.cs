@@ -103,6 +103,7 @@ namespace bc
                 mOverlay = null;
             }
 
+            WaypointPropertiesTabBase_t.MakeBindingsInert(mName);
             mName.DataBindings.Clear();
             mDrawOrderControl.HideDrawOrder();
         }

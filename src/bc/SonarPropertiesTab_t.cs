@@ -85,6 +85,7 @@ namespace bc
 			}
 
 			Module1.GetDelayedBinding().Unregister(mName);
+			WaypointPropertiesTabBase_t.MakeBindingsInert(mName);
 			mName.DataBindings.Clear();
 
 			mTrack = null;

@@ -86,6 +86,7 @@ namespace bc {
 			if (mTrack != null) mTrack.ColorChanged -= new EventHandler(HandleColorDataChanged);
 
 			Module1.GetDelayedBinding().Unregister(mName);
+			WaypointPropertiesTabBase_t.MakeBindingsInert(mName);
 			mName.DataBindings.Clear();
 
 			mTrackPoints.DataBindings.Clear();

@@ -19,7 +19,7 @@ namespace HomePort.Tests
         /// A track of five points a kilometre apart, northwards, climbing from 10 m to 250 m in an
         /// hour (a point each quarter of an hour), stored in All Data and selected.
         /// </summary>
-        static bc.TrackTag_t HillTrack()
+        internal static bc.TrackTag_t HillTrack()
         {
             int size = sizeof(gdb.Trackpoint_t);
             var points = (byte*)Module1.NewZeroedBlock((uint)(5 * size));
