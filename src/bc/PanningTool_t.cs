@@ -104,9 +104,9 @@ namespace bc
                 return;
             }
             target = (Control)sender;
-            // The location is in client coordinates but is compared with Bounds, which is in
-            // parent coordinates.
-            PanDirection_t panDirection = Module1.GetPanDirection(e.Location, target.Bounds);
+            // The location is in client coordinates, so it is compared with ClientRectangle, the
+            // panel's own rectangle in the same coordinates.
+            PanDirection_t panDirection = Module1.GetPanDirection(e.Location, target.ClientRectangle);
             PanDirection_t panDirections = panDirection;
             switch (panDirections)
             {

@@ -1,8 +1,8 @@
 // Stands in for the native selection's Set(id) (gdb::Selection_t), whose indexes of selected
 // waypoints, routes, tracks and overlays are part of the native database engine: the item selected
 // by its id becomes the one item of the selection's containers (stubs/gdb/Module1.L.Selection.cs)
-// and the active item of its kind (bc.ActiveData_t), as the engine's active data follows the
-// selection.
+// and the active item of its kind (bc.ActiveData_t), and no item of the other kinds stays active,
+// as the engine's active data follows the selection.
 
 unsafe internal partial class Module1
 {
@@ -15,33 +15,52 @@ unsafe internal partial class Module1
         InsertSelected(_This, aContainer, aId);
     }
 
+    /// <summary>
+    /// Makes no item of the kinds other than the one at aContainer active. The kind selected is
+    /// made active first, so the map's edit tools pass from the one kind to the other.
+    /// </summary>
+    static void ClearOtherActiveData(int aContainer)
+    {
+        bc.ActiveData_t lActiveData = GetActiveDataInstance();
+        if (aContainer != SelectedRoutes && lActiveData.ActiveRouteIsKnown()) lActiveData.SetActiveRoute(null);
+        if (aContainer != SelectedWaypoints && lActiveData.ActiveWaypointIsKnown()) lActiveData.SetActiveWaypoint(null);
+        if (aContainer != SelectedTracks && lActiveData.ActiveTrackIsKnown()) lActiveData.SetActiveTrack(null);
+        if (aContainer != SelectedKmlOverlays && lActiveData.ActiveKmlOverlayDataIsKnown()) lActiveData.SetActiveKmlOverlayData(null);
+        if (aContainer != SelectedJnxOverlays && lActiveData.ActiveJnxOverlayDataIsKnown()) lActiveData.SetActiveJnxOverlayData(null);
+    }
+
     internal static void SelectById(bc.SelectionImpl_t* _This, Database.RouteId_t* aId)
     {
         SelectOnly(_This, SelectedRoutes, aId);
         GetActiveDataInstance().SetActiveRoute(aId);
+        ClearOtherActiveData(SelectedRoutes);
     }
 
     internal static void SelectById(bc.SelectionImpl_t* _This, Database.WaypointId_t* aId)
     {
         SelectOnly(_This, SelectedWaypoints, aId);
         GetActiveDataInstance().SetActiveWaypoint(aId);
+        ClearOtherActiveData(SelectedWaypoints);
     }
 
     internal static void SelectById(bc.SelectionImpl_t* _This, Database.TrackId_t* aId)
     {
         SelectOnly(_This, SelectedTracks, aId);
         GetActiveDataInstance().SetActiveTrack(aId);
+        ClearOtherActiveData(SelectedTracks);
     }
 
     internal static void SelectById(bc.SelectionImpl_t* _This, Database.KmlOverlayDataId_t* aId)
     {
         SelectOnly(_This, SelectedKmlOverlays, aId);
         GetActiveDataInstance().SetActiveKmlOverlayData(aId);
+        ClearOtherActiveData(SelectedKmlOverlays);
     }
 
     internal static void SelectById(bc.SelectionImpl_t* _This, Database.JnxOverlayDataId_t* aId)
     {
         SelectOnly(_This, SelectedJnxOverlays, aId);
         GetActiveDataInstance().SetActiveJnxOverlayData(aId);
+        ClearOtherActiveData(SelectedJnxOverlays);
     }
 }

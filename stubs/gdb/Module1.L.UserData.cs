@@ -1,6 +1,7 @@
 // Stands in for the native user database's look-ups and stores of waypoints and tracks, beside
 // the routes (stubs/gdb/Module1.F4.Routes.cs): the database stand-in keeps in memory the
-// waypoints made at a position (each a native waypoint record, its name at +52 and its position at
+// waypoints made at a position (named "Waypoint" and a number that no stored waypoint's name holds;
+// each a native waypoint record, its name at +52 and its position at
 // +44, under an id of its name: the name strings at +4 and +32, the one ids compare, and a serial
 // number at +60; the store tells its waypoints apart by the whole id, so a copy of the same name is
 // its own waypoint), in the selected library list, and the edits of their name, position and display
@@ -132,13 +133,35 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
+    /// Whether a stored waypoint has the name or was made under it (its id's name).
+    /// </summary>
+    static bool WaypointNameIsStored(string aName)
+    {
+        foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
+        {
+            if (ToManagedString((NativeStd.NativeString*)((byte*)lStored.Key + 4)) == aName || ToManagedString(GetWaypointNameField((gdb.Waypoint_t*)lStored.Value)) == aName)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
     /// Stores a new waypoint record at the position, named "Waypoint" and its number, outside the
-    /// lists; its id.
+    /// lists; its id. A number that a stored waypoint's name holds (also one of an earlier start)
+    /// is passed over, so the name and the id are never a stored waypoint's.
     /// </summary>
     static gdb.WaypointId_t* StoreWaypointRecord(geo.Position_t* aPosition)
     {
-        int lSerial = ++sWaypointSerial;
-        string lName = GetResManager2().GetString("Waypoint") + " " + lSerial;
+        int lSerial;
+        string lName;
+        do
+        {
+            lSerial = ++sWaypointSerial;
+            lName = GetResManager2().GetString("Waypoint") + " " + lSerial;
+        }
+        while (WaypointNameIsStored(lName));
         gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lName);
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), lName);
