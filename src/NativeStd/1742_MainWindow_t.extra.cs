@@ -294,6 +294,39 @@ namespace Native
 {
 	internal class ColorComboBox_t : ComboBox
 	{
+		/// <summary>
+		/// The names of the colours a route or track may take, from Color_Black to
+		/// Color_Background (Transparent), in the order of gdb.Color_t.
+		/// </summary>
+		private static readonly string[] scColorNames =
+		{
+			"Black", "Dark Red", "Dark Green", "Dark Yellow", "Dark Blue", "Dark Magenta", "Dark Cyan", "Light Gray",
+			"Dark Gray", "Red", "Green", "Yellow", "Blue", "Magenta", "Cyan", "White", "Transparent"
+		};
+
+		/// <summary>
+		/// Their red, green and blue, red in the low byte (as ColorComboBoxItem_t takes them).
+		/// </summary>
+		private static readonly uint[] scColorValues =
+		{
+			0x000000u, 0x000080u, 0x008000u, 0x008080u, 0x800000u, 0x800080u, 0x808000u, 0xC0C0C0u,
+			0x808080u, 0x0000FFu, 0x00FF00u, 0x00FFFFu, 0xFF0000u, 0xFF00FFu, 0xFFFF00u, 0xFFFFFFu, 0xFFFFFFu
+		};
+
+		/// <summary>
+		/// An owner drawn list of the colours, each a small box of its colour and its name.
+		/// </summary>
+		public ColorComboBox_t()
+		{
+			this.mNoSelectionText = string.Empty;
+			base.DrawMode = DrawMode.OwnerDrawFixed;
+			base.DropDownStyle = ComboBoxStyle.DropDownList;
+			for (int i = 0; i < scColorNames.Length; i++)
+			{
+				base.Items.Add(new ColorComboBoxItem_t(Module1.GetResManager().GetString(scColorNames[i]), global::gdb.Color_t.Color_Black + i, scColorValues[i]));
+			}
+		}
+
 		public global::gdb.Color_t Color
 		{
 			get
@@ -360,6 +393,33 @@ namespace Native
 		protected virtual void OnColorChanged(EventArgs e)
 		{
 			this.raise_ColorChanged(this, e);
+		}
+
+		/// <summary>
+		/// Owner drawn: the item's colour in a box with a dark edge, its name beside it; with no
+		/// item, NoSelectionText.
+		/// </summary>
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			e.DrawBackground();
+			int lTextLeft = e.Bounds.X + scBoxPadding;
+			string lText = this.mNoSelectionText;
+			if (e.Index >= 0 && e.Index < base.Items.Count)
+			{
+				ColorComboBoxItem_t lItem = (ColorComboBoxItem_t)base.Items[e.Index];
+				Rectangle lBox = new Rectangle(lTextLeft, e.Bounds.Y + (e.Bounds.Height - scColorHeight) / 2, scColorWidth, scColorHeight);
+				using (SolidBrush lBrush = new SolidBrush(lItem.Color))
+				{
+					e.Graphics.FillRectangle(lBrush, lBox);
+				}
+				e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, lBox);
+				lTextLeft = lBox.Right + 2 * scBoxPadding;
+				lText = lItem.Text;
+			}
+			Rectangle lBounds = new Rectangle(lTextLeft, e.Bounds.Y, Math.Max(0, e.Bounds.Right - lTextLeft - scBoxPadding), e.Bounds.Height);
+			TextRenderer.DrawText(e.Graphics, lText, e.Font ?? this.Font, lBounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			e.DrawFocusRectangle();
+			base.OnDrawItem(e);
 		}
 
 		private static readonly int scBoxPadding = 2;

@@ -53,6 +53,10 @@ namespace bc
       gpsu.GetSelection().DatabaseEvents().WaypointErase += mWaypointEraseHandler;
       mKmlOverlayDataInsertHandler = new DatabaseKmlOverlayDataInsertEventHandler_t(HandleKmlOverlayDataInsert);
       gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert += mKmlOverlayDataInsertHandler;
+      mKmlOverlayDataUpdateHandler = new DatabaseKmlOverlayDataUpdateEventHandler_t(HandleKmlOverlayDataUpdate);
+      mKmlOverlayDataEraseHandler = new DatabaseKmlOverlayDataEraseEventHandler_t(HandleKmlOverlayDataErase);
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataUpdate += mKmlOverlayDataUpdateHandler;
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataErase += mKmlOverlayDataEraseHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -74,6 +78,8 @@ namespace bc
     private DatabaseTrackEraseEventHandler_t mTrackEraseHandler;
     private DatabaseWaypointEraseEventHandler_t mWaypointEraseHandler;
     private DatabaseKmlOverlayDataInsertEventHandler_t mKmlOverlayDataInsertHandler;
+    private DatabaseKmlOverlayDataUpdateEventHandler_t mKmlOverlayDataUpdateHandler;
+    private DatabaseKmlOverlayDataEraseEventHandler_t mKmlOverlayDataEraseHandler;
 
     /// <summary>
     /// A waypoint stored or changed in the database may belong to the group shown: its keys are
@@ -105,6 +111,12 @@ namespace bc
       mCache.Fill();
       }
 
+    // A KML overlay changed (renamed) or erased changes the keys as well.
+
+    private unsafe void HandleKmlOverlayDataUpdate(Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue) => mCache.Fill();
+
+    private unsafe void HandleKmlOverlayDataErase(Database.KmlOverlayDataId_t* aKey) => mCache.Fill();
+
     /// <summary>
     /// The row at an index: the item's tag, its name in the name column, its kind in the data
     /// type column and its value in each other column but the symbol's (which shows the engine's
@@ -129,7 +141,7 @@ namespace bc
             }
           else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t DataType && DataType == FolderDataListHeader_t.ColumnType_t.eDataType)
             {
-            Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
+            Item.SubItems[i].Text = DataTypeFilterControl_t.FilterTypeName(gpsu.GetFilterType(Key.Type));
             }
           else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Column && Column != FolderDataListHeader_t.ColumnType_t.eSymbol)
             {

@@ -2235,6 +2235,8 @@ namespace bc
     gpsu.GetSelection().DatabaseEvents().TrackErase -= mTrackEraseHandler;
     gpsu.GetSelection().DatabaseEvents().WaypointErase -= mWaypointEraseHandler;
     gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert -= mKmlOverlayDataInsertHandler;
+    gpsu.GetSelection().DatabaseEvents().KmlOverlayDataUpdate -= mKmlOverlayDataUpdateHandler;
+    gpsu.GetSelection().DatabaseEvents().KmlOverlayDataErase -= mKmlOverlayDataEraseHandler;
     if (components != null)
       {
       components.Dispose();

@@ -77,18 +77,18 @@ namespace bc {
             Database.KmlOverlayDataId_t* lId = (Database.KmlOverlayDataId_t*)Module1.NewZeroedBlock ((uint)sizeof (Database.KmlOverlayDataId_t));
             Module1.AssignKmlOverlayDataId (lId, aKmlOverlayId);
             mKmlOverlayId = new Native.OverlayDataIdHandle2 (lId);
-            mName = IdToKey (aKmlOverlayId);
+            mName = Module1.ToManagedString (Module1.GetNameString ((Database.Name_t*)((byte*)aKmlOverlayId + 4)));
             mDownloadDateString = string.Empty;
             mEnabled = true;
         }
 
         /// <summary>
-        /// Overlay data ids are told apart by their name (Module1.KmlOverlayIdEquals), so the name
-        /// is the key.
+        /// Overlay data ids are told apart by the second string of their name (at +32, as
+        /// Module1.KmlOverlayIdEquals compares them), so that string is the key.
         /// </summary>
         static unsafe string IdToKey (Database.KmlOverlayDataId_t* aKmlOverlayId)
         {
-            return Module1.ToManagedString (Module1.GetNameString ((Database.Name_t*)((byte*)aKmlOverlayId + 4)));
+            return Module1.ToManagedString ((NativeStd.NativeString*)((byte*)aKmlOverlayId + 32));
         }
 
         static unsafe KmlOverlayTag_t CreateTag (Database.KmlOverlayDataId_t* aKmlOverlayId, string aKey)
@@ -119,12 +119,14 @@ namespace bc {
         }
 
         /// <summary>
-        /// Marks the tag changed, unless the change came from the stored data itself.
+        /// Marks the tag changed and writes its name to the stored overlay, unless the change came
+        /// from the stored data itself.
         /// </summary>
-        void SaveInternal ()
+        unsafe void SaveInternal ()
         {
             if (!mReceivingUpdate) {
                 mHasChanged = true;
+                Module1.SaveKmlOverlay (Id, mName);
             }
         }
 

@@ -152,7 +152,7 @@ namespace bc
         public bool InvertRouteEnabled() { return RouteCount > 0 && CanModifyData(); }
         public bool RecalculateRouteEnabled() { return RouteCount > 0 && CanModifyData(); }
         public bool IsJoinRoutesAllowed() { return RouteCount > 1 && CanCreateData(); }
-        public bool CreateDirectRouteEnabled() { return WaypointCount > 1 && CanCreateData(); }
+        public bool CreateDirectRouteEnabled() { return (WaypointCount > 1 || TrackCount > 0) && CanCreateData(); }
         public bool CreateRouteUsingSelectedWaypointEnabled() { return WaypointCount == 1 && CanCreateData(); }
         public bool CreateRouteFromNamedTrailAllowed() { return CanCreateData(); }
         public bool CanAddNamedTrailToActiveRoute() { return Module1.GetActiveDataInstance().ActiveRouteIsKnown() && CanModifyData(); }

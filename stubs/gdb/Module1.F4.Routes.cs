@@ -299,12 +299,19 @@ unsafe internal partial class Module1
     /// </summary>
     static List<long> StoreRoutePointWaypoints(geo.Polyline_t* aPolyline)
     {
+        return StoreRoutePointWaypoints((byte*)GetPolylinePositionData(aPolyline), GetPolylinePointCount(aPolyline), sizeof(geo.Position_t));
+    }
+
+    /// <summary>
+    /// The stored waypoints of aCount points aSize bytes apart from aFirst, each starting with its
+    /// position (a drawn line's positions, a track's points), kept as a drawn line's are.
+    /// </summary>
+    static List<long> StoreRoutePointWaypoints(byte* aFirst, uint aCount, int aSize)
+    {
         List<long> lIds = new List<long>();
-        uint lCount = GetPolylinePointCount(aPolyline);
-        geo.Position_t* lPositions = GetPolylinePositionData(aPolyline);
-        for (uint i = 0; i < lCount; i++)
+        for (uint i = 0; i < aCount; i++)
         {
-            lIds.Add((long)StoreWaypointRecord(lPositions + i));
+            lIds.Add((long)StoreWaypointRecord((geo.Position_t*)(aFirst + i * aSize)));
         }
         return lIds;
     }

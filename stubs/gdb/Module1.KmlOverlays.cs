@@ -1,11 +1,15 @@
 // Stands in for the geographic database engine's store of KML overlays: a KML file's ground
 // overlays (read with System.Xml.Linq: each one's name, image file and box) become KML overlays
 // of a library list, each under a native overlay id of its name (the name strings at +4 and
-// +32) with a native overlay record that counts its one ground overlay (+28), kept in memory with
-// their image and box, and the program is told (KmlOverlayDataInsert, then KmlOverlayDataUpdate,
-// which gives the overlay's tag its count). Its ground overlay has an id of its name (a narrow
-// string), by which its tag finds it (FindKmlGroundOverlay). The images are not downloaded or
-// drawn here.
+// +32, the second the one ids compare) with a native overlay record that counts its one ground
+// overlay (+28), kept in memory with their image and box, and the program is told
+// (KmlOverlayDataInsert, then KmlOverlayDataUpdate, which gives the overlay's tag its count). Its
+// ground overlay has an id of its name (a narrow string), by which its tag finds it
+// (FindKmlGroundOverlay). A rename writes the overlay's new name into the store (the id keeps
+// the name it was made with); a copy is a new overlay of the same name, image and box, its id's
+// second string made its own with a number; an erase takes the overlay out of the store and
+// every list. Each tells the program (KmlOverlayDataUpdate, Insert, Erase). The images are not
+// downloaded or drawn here.
 
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -134,23 +138,89 @@ unsafe internal partial class Module1
     {
         foreach (KmlGroundOverlay_t lOverlay in aOverlays)
         {
-            gdb.KmlOverlayDataId_t* lId = (gdb.KmlOverlayDataId_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayDataId_t));
-            AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), lOverlay.mName);
-            AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), lOverlay.mName);
-            gdb.KmlOverlayData_t* lData = (gdb.KmlOverlayData_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayData_t));
-            *(int*)((byte*)lData + 28) = 1; // its one ground overlay, as GetOverlayDataCount counts them
-            lOverlay.mId = (long)lId;
-            lOverlay.mData = (long)lData;
-            byte[] lGroundName = System.Text.Encoding.UTF8.GetBytes(lOverlay.mName + "\0");
-            fixed (byte* lChars = lGroundName)
-            {
-                lOverlay.mGroundId = (long)NewZeroedBlock((uint)sizeof(gdb.KmlGroundOverlayId_t));
-                StringAssign(ConstructIlBuffer((NativeStd.IlBuffer*)lOverlay.mGroundId), lChars, (uint)lGroundName.Length - 1, 1);
-            }
-            sKmlOverlays.Add(lOverlay);
-            AddItemToList(aListId, bc.KmlOverlayTag_t.Overlay(lId));
-            ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnKmlOverlayDataInsert(lId, lData, null);
-            OnKmlOverlayDataUpdate2(StoreSelectionImpl(), lId, lData);
+            StoreKmlGroundOverlay(aListId, lOverlay, lOverlay.mName);
         }
+    }
+
+    /// <summary>
+    /// Stores the ground overlay as a KML overlay of the library list aListId under an id of its
+    /// name (at +4) and aKey (at +32, by which ids are told apart), and tells the program
+    /// (KmlOverlayDataInsert); its id.
+    /// </summary>
+    static gdb.KmlOverlayDataId_t* StoreKmlGroundOverlay(int aListId, KmlGroundOverlay_t aOverlay, string aKey)
+    {
+        gdb.KmlOverlayDataId_t* lId = (gdb.KmlOverlayDataId_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayDataId_t));
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), aOverlay.mName);
+        AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), aKey);
+        gdb.KmlOverlayData_t* lData = (gdb.KmlOverlayData_t*)NewZeroedBlock((uint)sizeof(gdb.KmlOverlayData_t));
+        *(int*)((byte*)lData + 28) = 1; // its one ground overlay, as GetOverlayDataCount counts them
+        aOverlay.mId = (long)lId;
+        aOverlay.mData = (long)lData;
+        byte[] lGroundName = System.Text.Encoding.UTF8.GetBytes(aOverlay.mName + "\0");
+        fixed (byte* lChars = lGroundName)
+        {
+            aOverlay.mGroundId = (long)NewZeroedBlock((uint)sizeof(gdb.KmlGroundOverlayId_t));
+            StringAssign(ConstructIlBuffer((NativeStd.IlBuffer*)aOverlay.mGroundId), lChars, (uint)lGroundName.Length - 1, 1);
+        }
+        sKmlOverlays.Add(aOverlay);
+        AddItemToList(aListId, bc.KmlOverlayTag_t.Overlay(lId));
+        ((bc.DatabaseEventsImpl_t)GetSelection().DatabaseEvents()).OnKmlOverlayDataInsert(lId, lData, null);
+        OnKmlOverlayDataUpdate2(StoreSelectionImpl(), lId, lData);
+        return lId;
+    }
+
+    static int sKmlOverlayCopies;
+
+    /// <summary>
+    /// Stores a new KML overlay of the same name, image and box as aId in the list, under a key of
+    /// its own; its id, or null when aId is not stored.
+    /// </summary>
+    internal static gdb.KmlOverlayDataId_t* CopyStoredKmlOverlay(gdb.KmlOverlayDataId_t* aId, bc.ListTag_t aList)
+    {
+        KmlGroundOverlay_t lSource = aId == null ? null : FindKmlGroundOverlay(aId);
+        if (lSource == null)
+        {
+            return null;
+        }
+        KmlGroundOverlay_t lCopy = new KmlGroundOverlay_t
+        {
+            mName = lSource.mName, mImagePath = lSource.mImagePath,
+            mNorth = lSource.mNorth, mSouth = lSource.mSouth, mEast = lSource.mEast, mWest = lSource.mWest,
+        };
+        string lKey = ToManagedString((NativeStd.NativeString*)((byte*)lSource.mId + 32)) + " " + ++sKmlOverlayCopies;
+        return StoreKmlGroundOverlay(aList.ListId, lCopy, lKey);
+    }
+
+    /// <summary>
+    /// Writes the overlay's edited name into the stored overlay, when there is one, and tells the
+    /// program (KmlOverlayDataUpdate); the id keeps the name the overlay was made with.
+    /// </summary>
+    internal static void SaveKmlOverlay(gdb.KmlOverlayDataId_t* aId, string aName)
+    {
+        KmlGroundOverlay_t lStored = aId == null ? null : FindKmlGroundOverlay(aId);
+        if (lStored == null)
+        {
+            return;
+        }
+        lStored.mName = aName;
+        OnKmlOverlayDataUpdate2(StoreSelectionImpl(), (gdb.KmlOverlayDataId_t*)lStored.mId, (gdb.KmlOverlayData_t*)lStored.mData);
+    }
+
+    /// <summary>
+    /// Takes a stored KML overlay out of the store and of every list, and tells the program
+    /// (KmlOverlayDataErase); false when there is no such overlay.
+    /// </summary>
+    internal static bool EraseStoredKmlOverlay(gdb.KmlOverlayDataId_t* aId)
+    {
+        KmlGroundOverlay_t lStored = aId == null ? null : FindKmlGroundOverlay(aId);
+        if (lStored == null)
+        {
+            return false;
+        }
+        gdb.KmlOverlayDataId_t* lId = (gdb.KmlOverlayDataId_t*)lStored.mId;
+        RemoveItemFromList(AllDataListId, bc.KmlOverlayTag_t.Overlay(lId));
+        sKmlOverlays.Remove(lStored);
+        OnKmlOverlayDataErase2(StoreSelectionImpl(), lId);
+        return true;
     }
 }

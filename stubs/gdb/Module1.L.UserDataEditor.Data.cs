@@ -1,13 +1,13 @@
 // Stands in for the native user data editor's commands on the selected data items (see
 // Module1.L.UserDataEditor.cs): undo and redo, cut, copy, paste and duplicate, properties and zoom.
-// The commands work on the waypoints, routes and tracks the database stand-in stores: Copy puts
-// the selected items on the editor's clipboard, Cut too and takes them out of the selected list,
-// Paste and Duplicate store copies of them (new items) in the selected list. Each of these and of
-// the route and track commands is recorded (what it did and how to take it back), so Undo takes
-// back the last one and Redo does it again. Show Properties opens the properties page; Zoom To
-// Selection fits the map to the selected items' positions. A copy in the track points list keeps
-// the active track's selected points, and their paste puts them into the active track (before its
-// selected points, else at its end).
+// The commands work on the waypoints, routes, tracks and KML overlays the database stand-in
+// stores: Copy puts the selected items on the editor's clipboard, Cut too and takes them out of
+// the selected list, Paste and Duplicate store copies of them (new items) in the selected list.
+// Each of these and of the route and track commands is recorded (what it did and how to take it
+// back), so Undo takes back the last one and Redo does it again. Show Properties opens the
+// properties page; Zoom To Selection fits the map to the selected items' positions. A copy in the
+// track points list keeps the active track's selected points, and their paste puts them into the
+// active track (before its selected points, else at its end).
 
 using System;
 using System.Collections.Generic;
@@ -94,6 +94,11 @@ unsafe internal partial class Module1
                 GetSelection().TrackErase(lTrack.Id);
                 EraseStoredTrack(lTrack.Id);
             }
+            else if (lTag is bc.KmlOverlayTag_t lOverlay)
+            {
+                GetSelection().KmlOverlayDataErase(lOverlay.Id);
+                EraseStoredKmlOverlay(lOverlay.Id);
+            }
         }
     }
 
@@ -113,6 +118,10 @@ unsafe internal partial class Module1
         else if (aTag is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null)
         {
             OnTrackUpdate2(StoreSelectionImpl(), lTrack.Id, FindTrack(lTrack.Id));
+        }
+        else if (aTag is bc.KmlOverlayTag_t lOverlay && FindKmlGroundOverlay(lOverlay.Id) != null)
+        {
+            OnKmlOverlayDataUpdate2(StoreSelectionImpl(), lOverlay.Id, (gdb.KmlOverlayData_t*)FindKmlGroundOverlay(lOverlay.Id).mData);
         }
     }
 
@@ -145,6 +154,11 @@ unsafe internal partial class Module1
             {
                 gdb.TrackId_t* lId = CopyStoredTrack(lTrack.Id, aList);
                 if (lId != null) lCopies.Add(bc.TrackTag_t.Track(lId));
+            }
+            else if (lTag is bc.KmlOverlayTag_t lOverlay)
+            {
+                gdb.KmlOverlayDataId_t* lId = CopyStoredKmlOverlay(lOverlay.Id, aList);
+                if (lId != null) lCopies.Add(bc.KmlOverlayTag_t.Overlay(lId));
             }
         }
         return lCopies;

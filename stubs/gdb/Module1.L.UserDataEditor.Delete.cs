@@ -1,17 +1,18 @@
 // Stands in for the native user data editor's delete and remove of the selected data (see
 // Module1.L.UserDataEditor.cs): once the user confirms (the program's ConfirmSelectionDelete), the
-// selected waypoints, routes and tracks are taken out of the database stand-in (and so out of
-// every list); a remove takes them out of the selected library list only. The selection is
-// emptied after either. The delete of the active track's selected points takes them out of the
-// stored track (stubs/gdb/Module1.L.TrackStore.cs). Overlays are not kept by the stand-in, so
-// selected overlays stay.
+// selected waypoints, routes, tracks and KML overlays are taken out of the database stand-in (and
+// so out of every list); a remove takes them out of the selected library list only. The selection
+// is emptied after either. The delete of the active track's selected points takes them out of the
+// stored track (stubs/gdb/Module1.L.TrackStore.cs). BirdsEye overlays are not kept by the
+// stand-in, so selected ones stay.
 
 using System.Collections.Generic;
 
 unsafe internal partial class Module1
 {
     /// <summary>
-    /// The tags of the selected waypoints, routes and tracks that the database stand-in stores.
+    /// The tags of the selected waypoints, routes, tracks and KML overlays that the database
+    /// stand-in stores.
     /// </summary>
     static List<bc.NamedIntf_t> SelectedStoredData()
     {
@@ -38,11 +39,18 @@ unsafe internal partial class Module1
                 lTags.Add(bc.TrackTag_t.Track((gdb.TrackId_t*)lId));
             }
         }
+        foreach (long lId in SelectedIds(lSelection, SelectedKmlOverlays))
+        {
+            if (FindKmlGroundOverlay((gdb.KmlOverlayDataId_t*)lId) != null)
+            {
+                lTags.Add(bc.KmlOverlayTag_t.Overlay((gdb.KmlOverlayDataId_t*)lId));
+            }
+        }
         return lTags;
     }
 
     /// <summary>
-    /// Deletes the selected waypoints, routes and tracks from the database once the user
+    /// Deletes the selected waypoints, routes, tracks and KML overlays from the database once the user
     /// confirms; false when nothing was deleted.
     /// </summary>
     internal static bool UserDataEditor_DeleteSelectedData()

@@ -1,16 +1,17 @@
 // Stands in for the native user data editor's route and track commands (see
 // Module1.L.UserDataEditor.cs) on the routes and tracks the database stand-in stores: Invert
 // reverses the selected routes' or tracks' points (an inverted active route gets a new plan, so its
-// pages show the new order); Join stores one new route or track of the
-// selected ones' points in the order selected; Create Track From Route stores a track through the
-// route's points; Create Direct Route stores a route through the selected waypoints in the order
-// selected, Create Route Using Selected Waypoint one that starts with the waypoint; Filter Track
-// opens the track filter dialog and keeps of the selected tracks (or the active track's selected
-// points) the points a time (seconds) or a distance (meters) apart, or the points that keep the
-// line's shape (the automatic level, or a number of points). New items go into the selected list.
-// Each is recorded for Undo (Module1.L.UserDataEditor.Data.cs). Recalculating routes by roads and
-// setting tracks to the map's elevations need the engine's map data, which is not here: they change
-// nothing, and so does a route from a named trail (the trails are the engine's map data too).
+// pages show the new order); Join stores one new route or track of the selected ones' points in the
+// order selected; Create Track From Route stores a track through the route's points; Create Direct
+// Route stores a route through the selected waypoints in the order selected (with fewer than two, a
+// route named as each selected track through its points, as through a drawn line's), Create Route
+// Using Selected Waypoint one that starts with the waypoint; Filter Track opens the track filter
+// dialog and keeps of the selected tracks (or the active track's selected points) the points a time
+// (seconds) or a distance (meters) apart, or the points that keep the line's shape (the automatic
+// level, or a number of points). New items go into the selected list. Each is recorded for Undo
+// (Module1.L.UserDataEditor.Data.cs). Recalculating routes by roads and setting tracks to the map's
+// elevations need the engine's map data, which is not here: they change nothing, and so does a
+// route from a named trail (the trails are the engine's map data too).
 
 using System;
 using System.Collections.Generic;
@@ -434,14 +435,38 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a new route through the selected waypoints, in the order they were selected.
+    /// Stores a new route through the selected waypoints, in the order they were selected; with
+    /// fewer than two, a route along each selected track, named as the track, through the track's
+    /// points as through a drawn line's.
     /// </summary>
     internal static void UserDataEditor_CreateDirectRoute()
     {
         bc.ListTag_t lList = SelectedCreateList();
         List<long> lIds = SelectedStoredWaypointIds();
-        if (lIds.Count < 2 || lList == null) return;
-        RunNewRouteEdit(lIds, lList, false);
+        if (lList == null) return;
+        if (lIds.Count >= 2)
+        {
+            RunNewRouteEdit(lIds, lList, false);
+            return;
+        }
+        List<long> lTracks = SelectedStoredTrackIds();
+        if (lTracks.Count == 0) return;
+        RunUserDataEdit(() =>
+        {
+            List<bc.NamedIntf_t> lMade = new List<bc.NamedIntf_t>();
+            foreach (long lTrackId in lTracks)
+            {
+                StoredTrack_t lTrack = FindStoredTrack((gdb.TrackId_t*)lTrackId);
+                gdb.RouteId_t* lNew = lTrack == null ? null
+                    : StoreNewRoute(lList, StoreRoutePointWaypoints((byte*)lTrack.mPoints, StoredTrackCount(lTrack), sizeof(gdb.Trackpoint_t)));
+                if (lNew == null) continue;
+                bc.RouteTag_t lRoute = bc.RouteTag_t.Route(lNew);
+                lRoute.Name = lTrack.mName;
+                lMade.Add(lRoute);
+            }
+            if (lMade.Count == 0) return null;
+            return () => EraseStoredItems(lMade);
+        });
     }
 
     /// <summary>
