@@ -179,7 +179,7 @@ namespace bc
                     }
                     else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t DataType && DataType == FolderDataListHeader_t.ColumnType_t.eDataType)
                     {
-                        Item.SubItems[i].Text = Key.Type.ToString().Substring(1);
+                        Item.SubItems[i].Text = DataTypeFilterControl_t.FilterTypeName(Module1.GetFilterType(Key.Type));
                     }
                     else if (Columns[i].Tag is FolderDataListHeader_t.ColumnType_t Column && Column != FolderDataListHeader_t.ColumnType_t.eSymbol)
                     {

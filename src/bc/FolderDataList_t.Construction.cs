@@ -53,6 +53,10 @@ namespace bc
       gpsu.GetSelection().DatabaseEvents().WaypointErase += mWaypointEraseHandler;
       mKmlOverlayDataInsertHandler = new DatabaseKmlOverlayDataInsertEventHandler_t(HandleKmlOverlayDataInsert);
       gpsu.GetSelection().DatabaseEvents().KmlOverlayDataInsert += mKmlOverlayDataInsertHandler;
+      mKmlOverlayDataUpdateHandler = new DatabaseKmlOverlayDataUpdateEventHandler_t(HandleKmlOverlayDataUpdate);
+      mKmlOverlayDataEraseHandler = new DatabaseKmlOverlayDataEraseEventHandler_t(HandleKmlOverlayDataErase);
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataUpdate += mKmlOverlayDataUpdateHandler;
+      gpsu.GetSelection().DatabaseEvents().KmlOverlayDataErase += mKmlOverlayDataEraseHandler;
 
       mHeader.Initialize(this);
       mHeader.DisplayFilter(mCache.CurrentFilter);
@@ -74,6 +78,8 @@ namespace bc
     private DatabaseTrackEraseEventHandler_t mTrackEraseHandler;
     private DatabaseWaypointEraseEventHandler_t mWaypointEraseHandler;
     private DatabaseKmlOverlayDataInsertEventHandler_t mKmlOverlayDataInsertHandler;
+    private DatabaseKmlOverlayDataUpdateEventHandler_t mKmlOverlayDataUpdateHandler;
+    private DatabaseKmlOverlayDataEraseEventHandler_t mKmlOverlayDataEraseHandler;
 
     /// <summary>
     /// A waypoint stored or changed in the database may belong to the group shown: its keys are
@@ -104,5 +110,11 @@ namespace bc
       {
       mCache.Fill();
       }
+
+    // A KML overlay changed (renamed) or erased changes the keys as well.
+
+    private unsafe void HandleKmlOverlayDataUpdate(Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue) => mCache.Fill();
+
+    private unsafe void HandleKmlOverlayDataErase(Database.KmlOverlayDataId_t* aKey) => mCache.Fill();
   }
 }
