@@ -11,8 +11,8 @@ unsafe internal partial class Module1
     internal static List<string> LinksToList(gdb.Links_t* aLinks)
     {
         List<string> lList = new List<string>();
-        byte* lFirst = *(byte**)((byte*)aLinks + 12);
-        byte* lLast = *(byte**)((byte*)aLinks + 16);
+        byte* lFirst = (byte*)*(int*)((byte*)aLinks + 12);
+        byte* lLast = (byte*)*(int*)((byte*)aLinks + 16);
         for (byte* lLink = lFirst; lLink != null && lLink < lLast; lLink += 28)
         {
             lList.Add(ToManagedString((NativeStd.NativeString*)lLink));
@@ -23,14 +23,5 @@ unsafe internal partial class Module1
     /// <summary>
     /// Empties the links: every string is released, then the storage.
     /// </summary>
-    internal static void FreeLinks(gdb.Links_t* aLinks)
-    {
-        byte* lFirst = *(byte**)((byte*)aLinks + 12);
-        byte* lLast = *(byte**)((byte*)aLinks + 16);
-        for (byte* lLink = lFirst; lLink != null && lLink < lLast; lLink += 28)
-        {
-            TidyNativeString((NativeStd.NativeString*)lLink);
-        }
-        FreePlainVector(aLinks);
-    }
+    internal static void FreeLinks(gdb.Links_t* aLinks) => DestroyStringVector(aLinks);
 }

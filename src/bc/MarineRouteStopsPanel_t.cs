@@ -764,9 +764,7 @@ namespace bc
 		/// </summary>
 		void OnPaste()
 		{
-			List<WaypointTag_t> PastedTags = Clipboard.GetData(typeof(List<WaypointTag_t>).FullName) as List<WaypointTag_t>;
-			if (PastedTags == null)
-				return;
+			List<WaypointTag_t> PastedTags = RoutePlan_t.CopiedWaypoints;
 			int InsertionPoint = mController.RoutePlan.RouteTag.ViaPoints.Count;
 			if (mRouteStopsList.SelectedIndices.Count > 0)
 				InsertionPoint = mRouteStopsList.SelectedIndices[0];

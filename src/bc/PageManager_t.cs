@@ -412,6 +412,9 @@ namespace bc
 						}
 					}
 						
+					// No tab is selected while the tabs are taken away: Mono paints the selected
+					// index, which would point past the last tab left.
+					mTabControl.SelectedIndex = -1;
 					mTabControl.Controls.Clear();
 				}
 				else
@@ -427,6 +430,8 @@ namespace bc
 						// later if it is still present.
 						currentTab = mTabControl.SelectedTab;
 					}
+					// As above, no tab is selected while the tabs are reconciled.
+					mTabControl.SelectedIndex = -1;
 
 					//
 					// loop through each of the tap pages
@@ -506,10 +511,14 @@ namespace bc
 
 						
 					// Reselecting keeps the user on the same tab when moving between items that
-					// share it, for example Notes.
+					// share it, for example Notes; otherwise the first tab is shown.
 					if ( currentTab != null && mTabControl.Controls.Contains( currentTab ) )
 					{
 						mTabControl.SelectTab( currentTab );
+					}
+					else
+					{
+						mTabControl.SelectedIndex = 0;
 					}
 				}
 

@@ -166,8 +166,9 @@ namespace bc
         }
 
         /// <summary>
-        /// Puts the waypoints of the selected stops on the clipboard, as waypoint tags for this
-        /// program and as their names for others. False when nothing is selected.
+        /// Keeps the waypoints of the selected stops for a paste of stops, and puts a mark of them
+        /// on the clipboard for this program and their names for others (Mono's clipboard would
+        /// serialize the waypoint tags themselves). False when nothing is selected.
         /// </summary>
         public unsafe bool CopyItemsToClipboard( int[] aIndices )
         {
@@ -186,11 +187,20 @@ namespace bc
             {
                 return false;
             }
+            sCopiedWaypoints = lWaypoints;
             DataObject lData = new DataObject();
-            lData.SetData( typeof( List<WaypointTag_t> ), lWaypoints );
+            lData.SetData( typeof( List<WaypointTag_t> ).FullName, true );
             lData.SetText( string.Join( Environment.NewLine, lNames.ToArray() ) );
             Clipboard.SetDataObject( lData, false );
             return true;
+        }
+
+        /// <summary>
+        /// The waypoints of the stops that the last Copy or Cut put on the clipboard.
+        /// </summary>
+        public static List<WaypointTag_t> CopiedWaypoints
+        {
+            get { return sCopiedWaypoints; }
         }
 
         /// <summary>
@@ -238,5 +248,6 @@ namespace bc
         private readonly RouteTag_t mRouteTag;
         private readonly BindingList<RoutePlanningWaypoint_t> mWaypoints;
         private int mCurrentBoatId;
+        private static List<WaypointTag_t> sCopiedWaypoints = new List<WaypointTag_t>();
     }
 }

@@ -14,7 +14,7 @@ namespace HomePort.Tests
         /// Draws a route through the points (latitude, longitude in degrees) with the route tool
         /// and gives its tag.
         /// </summary>
-        static bc.RouteTag_t DrawRoute(params double[] degrees)
+        internal static bc.RouteTag_t DrawRoute(params double[] degrees)
         {
             var line = (byte*)Module1.NewZeroedBlock(32u);
             var points = (int*)Module1.NewZeroedBlock((uint)(degrees.Length * 4));
@@ -41,7 +41,7 @@ namespace HomePort.Tests
             Module1.GetSelection().Clear();
         }
 
-        static T Field<T>(object aOwner, string aName) =>
+        internal static T Field<T>(object aOwner, string aName) =>
             (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
 
         /// <summary>
