@@ -16,15 +16,13 @@ namespace bc
 		#region Module_t Members
 
 		/// <summary>
-		/// The KML overlays are read from the folder database when they are first shown: the
-		/// check drops every overlay tag left from an earlier read, so each overlay is built anew
-		/// from its stored data.
+		/// The KML overlays are read with the library when the folder database opens, in the
+		/// check before this one; their tags, which the library's lists hold, are kept.
 		/// </summary>
 		public override void Run( BackgroundWorker aWorker )
 		{
 			try
 			{
-				KmlOverlayTag_t.Flush();
 				SetAllOk();
 			}
 			catch ( System.Exception e )

@@ -382,12 +382,14 @@ namespace bc
         }
 
         /// <summary>
-        /// Occurs when a file link is added to the bound data: the list of links changed.
+        /// Occurs when a file link is added to the bound waypoint, which the list raises in place
+        /// of ListChanged: the list of links goes to the waypoint, and it changed.
         /// </summary>
         private void HandleLinkListFileLinkAdded(
             Object aSender,
             EventArgs aArgs)
         {
+            this.mUserData.DataBindings["List"].WriteValue();
             HandleLinkListChanged(aSender, aArgs);
         }
 

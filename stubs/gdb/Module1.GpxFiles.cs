@@ -4,11 +4,14 @@
 // (a native waypoint record each waypoint, as CreateWaypointAt makes them, with its elevation,
 // time, symbol name, description, proximity, temperature, depth, address and phone (the GPX
 // waypoint extension, GpxExtensions v3) and geocache element kept beside the record, so that a
-// geocache is one with its cache data and logs; a route through StoreNewRoute, its points the
-// file's waypoints or waypoints of its own outside the lists, with the planning values entered at
-// each via point (layover, departure time, full tank, fuel on board, speed) in a route point
-// extension of the program's own, RoutePlanning; a track through StoreNewTrack, its
-// segments' points one after another with their times and elevations), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
+// geocache is one with its cache data and logs, its display mode (the waypoint extension) and its
+// links, the file of a geotagged photo a link of the type image/jpeg; a route through
+// StoreNewRoute, its points the file's waypoints or waypoints of its own outside the lists, with
+// the planning values entered at each via point (layover, departure time, full tank, fuel on
+// board, speed) in a route point extension of the program's own, RoutePlanning; a track through
+// StoreNewTrack, its segments' points one after another with their times and elevations; a
+// route's and a track's notes, links and display colour (the route and track extensions of GPX
+// extensions v3) through its tag), and a list's or folder's waypoints, routes and tracks are written to a GPX file (the
 // KML file of the Google Earth commands is made of the same GPX items). A GPX 1.0 file (as geocache
 // files are) is read as GPX 1.1, its points' elements of other schemas as extensions.
 
@@ -231,8 +234,11 @@ unsafe internal partial class Module1
                 lPoint[TrackpointElevationKnownOffset] = 1;
             }
         }
-        StoreNewTrack(lList, aTrack.Name, (gdb.Trackpoint_t*)lBlock, (uint)lPoints.Count);
+        bc.TrackTag_t lTag = bc.TrackTag_t.Track(StoreNewTrack(lList, aTrack.Name, (gdb.Trackpoint_t*)lBlock, (uint)lPoints.Count));
         @delete(lBlock);
+        lTag.Notes = aTrack.Description ?? aTrack.Comment ?? string.Empty;
+        lTag.Links = FromGpxLinks(aTrack.Links);
+        lTag.Color = ReadDisplayColor(aTrack.Extensions);
     }
 
     /// <summary>A stored track's points as GPX track points.</summary>
@@ -277,8 +283,78 @@ unsafe internal partial class Module1
             mPhone = (string)FindExtensionElement(aWaypoint.Extensions, "PhoneNumber"),
             mGeoCache = FindExtensionElement(aWaypoint.Extensions, "cache"),
         };
+        foreach (GpxWebLink lLink in aWaypoint.Links)
+        {
+            if (lLink.ContentType == PhotoLinkType)
+            {
+                lDetails.mPhotoPath = lLink.HrefString;
+            }
+        }
         string lName = aWaypoint.Name ?? string.Empty;
-        return aInList ? StoreWaypointInList(aListId, lName, &lPosition, lDetails) : StoreNamedWaypointRecord(lName, &lPosition, lDetails);
+        gdb.WaypointId_t* lId = aInList ? StoreWaypointInList(aListId, lName, &lPosition, lDetails) : StoreNamedWaypointRecord(lName, &lPosition, lDetails);
+        System.Xml.Linq.XElement lMode = FindExtensionElement(aWaypoint.Extensions, "DisplayMode");
+        if (lId != null && (lMode != null || !aWaypoint.Links.IsEmpty))
+        {
+            bc.WaypointTag_t lTag = bc.WaypointTag_t.Waypoint(lId);
+            lTag.Links = FromGpxLinks(aWaypoint.Links);
+            lTag.DisplayMode = bc.DisplayModeTag_t.DisplayMode((gdb.DisplayMode_t)Math.Max(0, Array.IndexOf(GpxDisplayModes, lMode?.Value)));
+        }
+        return lId;
+    }
+
+    /// <summary>The content type of the link that names a geotagged photo waypoint's photo file.</summary>
+    const string PhotoLinkType = "image/jpeg";
+
+    /// <summary>
+    /// The display modes of a waypoint by their names in the GPX waypoint extension, in the order
+    /// of gdb.DisplayMode_t.
+    /// </summary>
+    static readonly string[] GpxDisplayModes = { "SymbolOnly", "SymbolAndName", "PositionAndSymbol", "PositionOnly", "PositionAndName", "MapSymbol" };
+
+    /// <summary>
+    /// The display colours of a route or track by their names in the GPX route and track
+    /// extensions, in the order of gdb.Color_t from 1 (Color_Default, 0, has no name; Transparent
+    /// is Color_Background).
+    /// </summary>
+    static readonly string[] GpxDisplayColors = { "Black", "DarkRed", "DarkGreen", "DarkYellow", "DarkBlue", "DarkMagenta", "DarkCyan", "LightGray", "DarkGray", "Red", "Green", "Yellow", "Blue", "Magenta", "Cyan", "White", "Transparent" };
+
+    /// <summary>The links (web addresses or file paths) as GPX links.</summary>
+    static System.Collections.Immutable.ImmutableArray<GpxWebLink> ToGpxLinks(List<string> aLinks)
+    {
+        return System.Collections.Immutable.ImmutableArray.CreateRange(aLinks.ConvertAll(l => new GpxWebLink(l, null, null)));
+    }
+
+    /// <summary>The addresses of GPX links, but the photo file's.</summary>
+    static List<string> FromGpxLinks(System.Collections.Immutable.ImmutableArray<GpxWebLink> aLinks)
+    {
+        List<string> lLinks = new List<string>();
+        foreach (GpxWebLink lLink in aLinks)
+        {
+            if (lLink.ContentType != PhotoLinkType)
+            {
+                lLinks.Add(lLink.HrefString);
+            }
+        }
+        return lLinks;
+    }
+
+    /// <summary>
+    /// The route or track extension aLocalName (GPX extensions v3) holding the display colour;
+    /// null for the default colour.
+    /// </summary>
+    static List<System.Xml.Linq.XElement> DisplayColorExtension(string aLocalName, gdb.Color_t aColor)
+    {
+        return aColor == gdb.Color_t.Color_Default ? null : new List<System.Xml.Linq.XElement>
+        {
+            new System.Xml.Linq.XElement(GpxExtensionsV3 + aLocalName, new System.Xml.Linq.XElement(GpxExtensionsV3 + "DisplayColor", GpxDisplayColors[(int)aColor - 1])),
+        };
+    }
+
+    /// <summary>The display colour that a route's or track's extensions name; Color_Default for none.</summary>
+    static gdb.Color_t ReadDisplayColor(object aExtensions)
+    {
+        System.Xml.Linq.XElement lColor = FindExtensionElement(aExtensions, "DisplayColor");
+        return (gdb.Color_t)(Array.IndexOf(GpxDisplayColors, lColor?.Value) + 1);
     }
 
     /// <summary>
@@ -308,6 +384,8 @@ unsafe internal partial class Module1
         {
             lTag.Notes = aRoute.Description ?? aRoute.Comment;
         }
+        lTag.Links = FromGpxLinks(aRoute.Links);
+        lTag.Color = ReadDisplayColor(aRoute.Extensions);
         bool lPlanned = false;
         for (int i = 0; i < aRoute.Waypoints.Count; i++)
         {
@@ -416,10 +494,10 @@ unsafe internal partial class Module1
     /// <summary>
     /// The items (tags of stored waypoints, routes and tracks) as GPX waypoints, routes and tracks:
     /// each waypoint with its name, position, elevation, time, symbol, description, proximity,
-    /// temperature, depth, address and phone, each route with its name, notes and points (with their
-    /// planning values), each
-    /// track with its name and points (one segment). Items of other kinds, or with nothing stored,
-    /// are left out.
+    /// temperature, depth, display mode, address, phone, photo file and links, each route with its
+    /// name, notes, links, colour and points (with their planning values), each track with its
+    /// name, notes, links, colour and points (one segment). Items of other kinds, or with nothing
+    /// stored, are left out.
     /// </summary>
     internal static void ToGpxItems(IEnumerable<bc.NamedIntf_t> aItems, List<GpxWaypoint> aWaypoints, List<GpxRoute> aRoutes, List<GpxTrack> aTracks)
     {
@@ -430,7 +508,8 @@ unsafe internal partial class Module1
                 gdb.Waypoint_t* lWaypoint = FindWaypoint(lTag.Id);
                 if (lWaypoint != null)
                 {
-                    aWaypoints.Add(ToGpxWaypoint(lWaypoint));
+                    GpxWaypoint lGpx = ToGpxWaypoint(lWaypoint);
+                    aWaypoints.Add(lGpx.WithLinks(lGpx.Links.AddRange(ToGpxLinks(lTag.Links))));
                 }
             }
             else if (lItem is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null)
@@ -456,11 +535,16 @@ unsafe internal partial class Module1
                 }
                 aRoutes.Add(new GpxRoute().WithName(ToManagedString(GetRouteName(FindRoute(lRoute.Id))))
                     .WithDescription(string.IsNullOrEmpty(lRoute.Notes) ? null : lRoute.Notes)
+                    .WithLinks(ToGpxLinks(lRoute.Links))
+                    .WithExtensions(DisplayColorExtension("RouteExtension", lRoute.Color))
                     .WithWaypoints(lPoints));
             }
             else if (lItem is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null)
             {
                 aTracks.Add(new GpxTrack().WithName(lTrack.Name)
+                    .WithDescription(string.IsNullOrEmpty(lTrack.Notes) ? null : lTrack.Notes)
+                    .WithLinks(ToGpxLinks(lTrack.Links))
+                    .WithExtensions(DisplayColorExtension("TrackExtension", lTrack.Color))
                     .WithSegments(System.Collections.Immutable.ImmutableArray.Create(new GpxTrackSegment(new ImmutableGpxWaypointTable(ToGpxTrackPoints(lTrack.Id)), null))));
             }
         }
@@ -486,7 +570,7 @@ unsafe internal partial class Module1
         WriteGpxFile(aPath, GroupItems(aGroup));
     }
 
-    /// <summary>A stored waypoint as a GPX waypoint.</summary>
+    /// <summary>A stored waypoint as a GPX waypoint (a photo waypoint's file its link of the type image/jpeg).</summary>
     internal static GpxWaypoint ToGpxWaypoint(gdb.Waypoint_t* aWaypoint)
     {
         geo.Position_t* lPosition = GetWaypointPosition2(aWaypoint);
@@ -500,8 +584,10 @@ unsafe internal partial class Module1
         }
         System.Xml.Linq.XElement lAddress = new System.Xml.Linq.XElement(GpxExtensionsV3 + "Address", WaypointExtensionElement("StreetAddress", lDetails.mStreet),
             WaypointExtensionElement("City", lDetails.mCity), WaypointExtensionElement("State", lDetails.mState), WaypointExtensionElement("Country", lDetails.mCountry), WaypointExtensionElement("PostalCode", lDetails.mZip));
+        gdb.DisplayMode_t lMode = *GetDisplayModePtr(aWaypoint);
         System.Xml.Linq.XElement lWaypointExtension = new System.Xml.Linq.XElement(GpxExtensionsV3 + "WaypointExtension", WaypointExtensionElement("Proximity", lDetails.mProximity),
-            WaypointExtensionElement("Temperature", lDetails.mTemperature), WaypointExtensionElement("Depth", lDetails.mDepth), lAddress.HasElements ? lAddress : null, WaypointExtensionElement("PhoneNumber", lDetails.mPhone));
+            WaypointExtensionElement("Temperature", lDetails.mTemperature), WaypointExtensionElement("Depth", lDetails.mDepth),
+            WaypointExtensionElement("DisplayMode", lMode == gdb.DisplayMode_t.kSymbolOnly ? null : GpxDisplayModes[(int)lMode]), lAddress.HasElements ? lAddress : null, WaypointExtensionElement("PhoneNumber", lDetails.mPhone));
         if (lWaypointExtension.HasElements)
         {
             lExtensions.Add(lWaypointExtension);
@@ -511,6 +597,7 @@ unsafe internal partial class Module1
             .WithTimestampUtc(lDetails.mTime)
             .WithSymbolText(lDetails.mSymbolName)
             .WithDescription(lDetails.mDescription)
+            .WithLinks(lDetails.mPhotoPath == null ? System.Collections.Immutable.ImmutableArray<GpxWebLink>.Empty : System.Collections.Immutable.ImmutableArray.Create(new GpxWebLink(lDetails.mPhotoPath, null, PhotoLinkType)))
             .WithExtensions(lExtensions.Count == 0 ? null : lExtensions);
     }
 

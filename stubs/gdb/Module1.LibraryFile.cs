@@ -1,12 +1,14 @@
 // Stands in for the folder database's user file (the engine's SQLite file of the library, which
-// these sources don't hold): the library is kept in the program's data folder as two open files,
-// Library.gpx (every item of 'all data': its waypoints, routes and tracks, written and read through
-// Module1.GpxFiles.cs) and Library.xml (the folders and lists, each with its parent and name, and
-// the items each list holds, by their place among the GPX file's waypoints, routes or tracks).
-// They are written once the program is idle after a change of the library or of a stored item,
-// and at exit; read when the folder database opens (the start) and again when a backup is
-// restored, which first takes the library's lists, folders and items away. Overlays and photos
-// are not kept.
+// these sources don't hold): the library is kept in the program's data folder as three open
+// files, Library.gpx (every item of 'all data': its waypoints, geotagged photos, routes and tracks
+// with their notes, links, display mode and colour, written and read through Module1.GpxFiles.cs),
+// Library.kml (its KML overlays: each one's name, draw order, image file and box, a ground overlay
+// as the import reads them, Module1.KmlOverlays.cs) and Library.xml (the folders and lists, each
+// with its parent and name, and the items each list holds, by their place among the GPX file's
+// waypoints, routes or tracks or the KML file's overlays). They are written once the program is
+// idle after a change of the library or of a stored item, and at exit; read when the folder
+// database opens (the start) and again when a backup is restored, which first takes the
+// library's lists, folders and items away.
 
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +24,10 @@ unsafe internal partial class Module1
 
     internal static string LibraryGpxPath => Path.Combine(bc.XmlUtility_t.cSettingsPath, "Library.gpx");
 
+    internal static string LibraryKmlPath => Path.Combine(bc.XmlUtility_t.cSettingsPath, "Library.kml");
+
+    static readonly XNamespace Kml = "http://www.opengis.net/kml/2.2";
+
     /// <summary>The library or a stored item changed: it is written once the program is idle.</summary>
     static void MarkLibraryChanged()
     {
@@ -33,7 +39,8 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Writes the library when the program is idle after a change, and at exit; a change of a
-    /// stored waypoint, route or track (the database's events) is a change of the library.
+    /// stored waypoint, route, track or KML overlay (the database's events), of a route's colour
+    /// or of an overlay's name or draw order (their tags' events) is a change of the library.
     /// </summary>
     static void WatchLibraryChanges()
     {
@@ -46,12 +53,28 @@ unsafe internal partial class Module1
         lEvents.WaypointInsert += (aId, aValue) => MarkLibraryChanged();
         lEvents.WaypointUpdate += (aId, aValue) => MarkLibraryChanged();
         lEvents.WaypointErase += aId => MarkLibraryChanged();
-        lEvents.RouteInsert += (aId, aValue) => MarkLibraryChanged();
+        lEvents.RouteInsert += (aId, aValue) =>
+        {
+            MarkLibraryChanged();
+            WatchItemChanges(bc.RouteTag_t.Route(aId));
+        };
         lEvents.RouteUpdate += (aId, aValue) => MarkLibraryChanged();
         lEvents.RouteErase += aId => MarkLibraryChanged();
         lEvents.TrackInsert += (aId, aValue) => MarkLibraryChanged();
         lEvents.TrackUpdate += (aId, aValue) => MarkLibraryChanged();
         lEvents.TrackErase += aId => MarkLibraryChanged();
+        lEvents.KmlOverlayDataInsert += (aId, aValue, aGroundOverlays) =>
+        {
+            MarkLibraryChanged();
+            WatchItemChanges(bc.KmlOverlayTag_t.Overlay(aId));
+        };
+        lEvents.KmlOverlayDataUpdate += (aId, aValue) => MarkLibraryChanged();
+        lEvents.KmlOverlayDataErase += aId => MarkLibraryChanged();
+        List<bc.NamedIntf_t> lAll;
+        if (GetFolderStore(GetDatabase(sLibraryFolderDatabase)).mListItems.TryGetValue(AllDataListId, out lAll))
+        {
+            lAll.ForEach(WatchItemChanges);
+        }
         System.Windows.Forms.Application.Idle += (aSender, aArgs) =>
         {
             if (sLibraryChanged)
@@ -69,8 +92,25 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// The items of 'all data' that the GPX file keeps, in the order it writes them: the stored
-    /// waypoints, then routes, then tracks.
+    /// A change of a route's colour or of a KML overlay's name or draw order, which only their
+    /// tags hear of, is a change of the library.
+    /// </summary>
+    static void WatchItemChanges(bc.NamedIntf_t aItem)
+    {
+        if (aItem is bc.RouteTag_t lRoute)
+        {
+            lRoute.ColorChanged += (aSender, aArgs) => MarkLibraryChanged();
+        }
+        else if (aItem is bc.KmlOverlayTag_t lOverlay)
+        {
+            lOverlay.NameChanged += (aSender, aArgs) => MarkLibraryChanged();
+            lOverlay.DrawOrderChanged += (aSender, aArgs) => MarkLibraryChanged();
+        }
+    }
+
+    /// <summary>
+    /// The items of 'all data' that the library files keep, in the order they write them: the
+    /// stored waypoints, then routes, then tracks (the GPX file), then KML overlays (the KML file).
     /// </summary>
     static List<bc.NamedIntf_t> SavedLibraryItems(FolderStore_t aStore)
     {
@@ -83,13 +123,22 @@ unsafe internal partial class Module1
         lItems.AddRange(lAll.FindAll(i => i is bc.WaypointTag_t lWaypoint && FindWaypoint(lWaypoint.Id) != null));
         lItems.AddRange(lAll.FindAll(i => i is bc.RouteTag_t lRoute && FindRoute(lRoute.Id) != null));
         lItems.AddRange(lAll.FindAll(i => i is bc.TrackTag_t lTrack && FindTrack(lTrack.Id) != null));
+        lItems.AddRange(lAll.FindAll(i => i is bc.KmlOverlayTag_t lOverlay && FindKmlGroundOverlay(lOverlay.Id) != null));
         return lItems;
     }
 
-    /// <summary>Where an item stands in the GPX file: "w", "r" or "t" and its place among those.</summary>
+    /// <summary>The kind of a kept item: "w", "r", "t" or "k" (a KML overlay).</summary>
+    static string SavedItemKind(bc.NamedIntf_t aItem)
+    {
+        return aItem is bc.WaypointTag_t ? "w" : aItem is bc.RouteTag_t ? "r" : aItem is bc.TrackTag_t ? "t" : "k";
+    }
+
+    /// <summary>
+    /// Where an item stands in the library files: "w", "r", "t" or "k" and its place among those.
+    /// </summary>
     static string SavedItemPlace(List<bc.NamedIntf_t> aSaved, bc.NamedIntf_t aItem)
     {
-        string lKind = aItem is bc.WaypointTag_t ? "w" : aItem is bc.RouteTag_t ? "r" : "t";
+        string lKind = SavedItemKind(aItem);
         int lPlace = 0;
         foreach (bc.NamedIntf_t lItem in aSaved)
         {
@@ -97,7 +146,7 @@ unsafe internal partial class Module1
             {
                 return lKind + lPlace;
             }
-            if ((lItem is bc.WaypointTag_t ? "w" : lItem is bc.RouteTag_t ? "r" : "t") == lKind)
+            if (SavedItemKind(lItem) == lKind)
             {
                 lPlace++;
             }
@@ -106,8 +155,8 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the library's items to Library.gpx and its folders and lists to Library.xml in the
-    /// program's data folder.
+    /// Writes the library's items to Library.gpx and Library.kml and its folders and lists to
+    /// Library.xml in the program's data folder.
     /// </summary>
     internal static void SaveLibrary()
     {
@@ -147,12 +196,36 @@ unsafe internal partial class Module1
             lRoot.Add(lElement);
         }
         WriteGpxFile(LibraryGpxPath, lSaved);
+        WriteKmlOverlays(LibraryKmlPath, lSaved);
         new XDocument(lRoot).Save(LibraryXmlPath);
     }
 
     /// <summary>
+    /// Writes the KML overlays among the items as the ground overlays of a KML file at aPath: each
+    /// one's name, draw order, image file and box.
+    /// </summary>
+    static void WriteKmlOverlays(string aPath, List<bc.NamedIntf_t> aItems)
+    {
+        XElement lDocument = new XElement(Kml + "Document");
+        foreach (bc.NamedIntf_t lItem in aItems)
+        {
+            bc.KmlOverlayTag_t lTag = lItem as bc.KmlOverlayTag_t;
+            KmlGroundOverlay_t lOverlay = lTag == null ? null : FindKmlGroundOverlay(lTag.Id);
+            if (lOverlay != null)
+            {
+                lDocument.Add(new XElement(Kml + "GroundOverlay", new XElement(Kml + "name", lTag.Name), new XElement(Kml + "drawOrder", lTag.DrawOrder),
+                    new XElement(Kml + "Icon", new XElement(Kml + "href", lOverlay.mImagePath)),
+                    new XElement(Kml + "LatLonBox", new XElement(Kml + "north", lOverlay.mNorth), new XElement(Kml + "south", lOverlay.mSouth),
+                        new XElement(Kml + "east", lOverlay.mEast), new XElement(Kml + "west", lOverlay.mWest))));
+            }
+        }
+        new XDocument(new XElement(Kml + "kml", lDocument)).Save(aPath);
+    }
+
+    /// <summary>
     /// Reads the library kept in the data folder into the folder database: the GPX file's items
-    /// into 'all data', then the folders (each after its parent) and the lists with their items.
+    /// and the KML file's overlays (read as the import reads them, with their draw order) into
+    /// 'all data', then the folders (each after its parent) and the lists with their items.
     /// Nothing is read when there is no library file.
     /// </summary>
     internal static void ReadLibrary()
@@ -184,14 +257,24 @@ unsafe internal partial class Module1
             {
                 StoreGpxFile(lFile, AllDataListId);
             }
+            List<KmlGroundOverlay_t> lOverlays = File.Exists(LibraryKmlPath) ? ReadKmlGroundOverlays(LibraryKmlPath) : null;
+            if (lOverlays != null)
+            {
+                StoreKmlGroundOverlays(AllDataListId, lOverlays);
+                int lOverlay = 0;
+                foreach (XElement lGroundOverlay in XDocument.Load(LibraryKmlPath).Root.Descendants(Kml + "GroundOverlay"))
+                {
+                    bc.KmlOverlayTag_t.Overlay((gdb.KmlOverlayDataId_t*)lOverlays[lOverlay++].mId).DrawOrder = (int)lGroundOverlay.Element(Kml + "drawOrder");
+                }
+            }
             Dictionary<string, bc.NamedIntf_t> lPlaces = new Dictionary<string, bc.NamedIntf_t>();
             List<bc.NamedIntf_t> lRead = lStore.mListItems.TryGetValue(AllDataListId, out lAll) ? lAll.GetRange(lBefore, lAll.Count - lBefore) : new List<bc.NamedIntf_t>();
-            foreach (string lKind in new[] { "w", "r", "t" })
+            foreach (string lKind in new[] { "w", "r", "t", "k" })
             {
                 int lPlace = 0;
                 foreach (bc.NamedIntf_t lItem in lRead)
                 {
-                    if ((lItem is bc.WaypointTag_t ? "w" : lItem is bc.RouteTag_t ? "r" : "t") == lKind)
+                    if (SavedItemKind(lItem) == lKind)
                     {
                         lPlaces[lKind + lPlace++] = lItem;
                     }
@@ -243,8 +326,8 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Takes every list and folder of the library away, and every waypoint, route and track of
-    /// 'all data' out of the store, as before a restore.
+    /// Takes every list and folder of the library away, and every waypoint, route, track and KML
+    /// overlay of 'all data' out of the store, as before a restore.
     /// </summary>
     static void ClearLibrary()
     {
@@ -253,6 +336,14 @@ unsafe internal partial class Module1
         if (lStore.mListItems.TryGetValue(AllDataListId, out lAll))
         {
             EraseStoredItems(new List<bc.NamedIntf_t>(lAll));
+            foreach (bc.NamedIntf_t lItem in new List<bc.NamedIntf_t>(lAll))
+            {
+                if (lItem is bc.KmlOverlayTag_t lOverlay)
+                {
+                    GetSelection().KmlOverlayDataErase(lOverlay.Id);
+                    EraseStoredKmlOverlay(lOverlay.Id);
+                }
+            }
         }
         foreach (FolderStoreEntry_t lFolder in new List<FolderStoreEntry_t>(lStore.mFolders.Values))
         {
