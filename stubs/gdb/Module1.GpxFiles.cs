@@ -71,11 +71,16 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores a new waypoint record named aName at the position, with its details, outside the
-    /// lists (a route's point); its id.
+    /// lists (a route's point); its id, whose serial number is past every stored waypoint's, so
+    /// that it is never a stored waypoint's id.
     /// </summary>
     internal static gdb.WaypointId_t* StoreNamedWaypointRecord(string aName, geo.Position_t* aPosition, WaypointDetails_t aDetails)
     {
-        int lSerial = sStoredWaypoints.Count + 1;
+        int lSerial = 1;
+        foreach (KeyValuePair<long, long> lStored in sStoredWaypoints)
+        {
+            lSerial = Math.Max(lSerial, *(int*)((byte*)lStored.Key + 60) + 1);
+        }
         gdb.WaypointId_t* lId = (gdb.WaypointId_t*)NewZeroedBlock((uint)sizeof(gdb.WaypointId_t));
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 4)), aName);
         AssignManagedString(InitEmptyNativeString((NativeStd.NativeString*)((byte*)lId + 32)), aName);
