@@ -336,14 +336,6 @@ unsafe internal partial class Module1
         if (lStore.mListItems.TryGetValue(AllDataListId, out lAll))
         {
             EraseStoredItems(new List<bc.NamedIntf_t>(lAll));
-            foreach (bc.NamedIntf_t lItem in new List<bc.NamedIntf_t>(lAll))
-            {
-                if (lItem is bc.KmlOverlayTag_t lOverlay)
-                {
-                    GetSelection().KmlOverlayDataErase(lOverlay.Id);
-                    EraseStoredKmlOverlay(lOverlay.Id);
-                }
-            }
         }
         foreach (FolderStoreEntry_t lFolder in new List<FolderStoreEntry_t>(lStore.mFolders.Values))
         {
