@@ -132,13 +132,23 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// Stores each ground overlay as a KML overlay of the library list aListId (and so of 'all
-    /// data') and tells the program (KmlOverlayDataInsert).
+    /// data') and tells the program (KmlOverlayDataInsert); one of a stored overlay's name (a copy)
+    /// gets a key of its own, as a copy does.
     /// </summary>
     internal static void StoreKmlGroundOverlays(int aListId, List<KmlGroundOverlay_t> aOverlays)
     {
         foreach (KmlGroundOverlay_t lOverlay in aOverlays)
         {
-            StoreKmlGroundOverlay(aListId, lOverlay, lOverlay.mName);
+            string lKey = lOverlay.mName;
+            foreach (KmlGroundOverlay_t lStored in sKmlOverlays)
+            {
+                if (ToManagedString((NativeStd.NativeString*)((byte*)lStored.mId + 32)) == lKey)
+                {
+                    lKey += " " + ++sKmlOverlayCopies;
+                    break;
+                }
+            }
+            StoreKmlGroundOverlay(aListId, lOverlay, lKey);
         }
     }
 

@@ -42,6 +42,7 @@ namespace HomePort.Tests
 </gpx>");
             File.WriteAllText(Path.Combine(folder, "charts.kml"), @"<kml xmlns=""http://www.opengis.net/kml/2.2""><Document>
 <GroundOverlay><name>Field " + key + @"</name><Icon><href>field.png</href></Icon><LatLonBox><north>47.7</north><south>47.5</south><east>-122.2</east><west>-122.4</west></LatLonBox></GroundOverlay>
+<GroundOverlay><name>Field " + key + @"</name><Icon><href>field.png</href></Icon><LatLonBox><north>47.8</north><south>47.6</south><east>-122.2</east><west>-122.4</west></LatLonBox></GroundOverlay>
 <GroundOverlay><name>Bay " + key + @"</name><Icon><href>bay.png</href></Icon><LatLonBox><north>48.1</north><south>47.9</south><east>-122.5</east><west>-122.7</west></LatLonBox></GroundOverlay>
 </Document></kml>");
             string pier = Jpeg(folder, "Pier" + key + ".jpg", 47.61, -122.34), summit = Jpeg(folder, "Summit" + key + ".jpg", 47.63, -122.3);
@@ -66,7 +67,7 @@ namespace HomePort.Tests
                 Module1.RestoreFolderDatabase(Module1.GetFolderDatabase());
                 list = Module1.GetFolderDatabase().AllData.Children.OfType<bc.ListTag_t>().Single(l => l.Name == "Kept " + key);
                 items = Module1.GroupItems(list);
-                Assert.Equal(new[] { "Bay", "Camp", "Field", "Hill Track", "Lake", "Pier", "Plan Route", "Summit" }, items.Select(i => i.Name.Replace(key, "").Trim()).OrderBy(n => n));
+                Assert.Equal(new[] { "Bay", "Camp", "Field", "Field", "Hill Track", "Lake", "Pier", "Plan Route", "Summit" }, items.Select(i => i.Name.Replace(key, "").Trim()).OrderBy(n => n));
                 camp = items.OfType<bc.WaypointTag_t>().Single(w => w.Name == "Camp " + key);
                 Assert.Equal(new[] { "https://example.org/camp", Path.Combine(folder, "camp.txt") }, camp.Links);
                 Assert.Equal(gdb.DisplayMode_t.kSymbolAndName, camp.DisplayMode.Enum);
