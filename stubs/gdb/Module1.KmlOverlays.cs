@@ -7,9 +7,9 @@
 // ground overlay has an id of its name (a narrow string), by which its tag finds it
 // (FindKmlGroundOverlay). A rename writes the overlay's new name into the store (the id keeps
 // the name it was made with); a copy is a new overlay of the same name, image and box, its id's
-// second string made its own with a number; an erase takes the overlay out of the store and
-// every list. Each tells the program (KmlOverlayDataUpdate, Insert, Erase). The images are not
-// downloaded or drawn here.
+// second string made its own with a number (as is an overlay read under a stored overlay's
+// name); an erase takes the overlay out of the store and every list. Each tells the program
+// (KmlOverlayDataUpdate, Insert, Erase). The images are not downloaded or drawn here.
 
 using System.Collections.Generic;
 using System.Xml.Linq;
