@@ -9,7 +9,9 @@ namespace bc
     /// Keeps data bindings from overwriting what the user is typing. A registered control that
     /// has the focus does not take a re-read of its bindings at once: ReadValue marks it, and the
     /// bound values are read when the focus leaves it. A control without the focus takes the
-    /// re-read at once. One instance, through Singleton_t (Module1.GetDelayedBinding).
+    /// re-read at once. What the user typed into a registered box and did not validate is written
+    /// to its item when the box is unregistered, as the page leaves the item. One instance,
+    /// through Singleton_t (Module1.GetDelayedBinding).
     /// </summary>
     internal class DelayedBinding_t : Singleton_t<DelayedBinding_t>
     {
@@ -27,15 +29,21 @@ namespace bc
             {
                 mPending.Add( aControl, false );
                 aControl.Leave += HandleLeave;
+                aControl.Validated += HandleValidated;
                 aControl.Disposed += HandleDisposed;
             }
         }
 
+        /// <summary>
+        /// Writes the text typed into aControl since it last validated to its item first.
+        /// </summary>
         public void Unregister( Control aControl )
         {
             if ( mPending.Remove( aControl ) )
             {
+                WriteTypedText( aControl );
                 aControl.Leave -= HandleLeave;
+                aControl.Validated -= HandleValidated;
                 aControl.Disposed -= HandleDisposed;
             }
         }
@@ -64,6 +72,46 @@ namespace bc
             {
                 mPending[ lControl ] = false;
                 ReadBindings( lControl );
+            }
+        }
+
+        /// <summary>
+        /// A validated box has written its text.
+        /// </summary>
+        private static void HandleValidated( object aSender, EventArgs aArgs )
+        {
+            TextBoxBase lBox = aSender as TextBoxBase;
+            if ( lBox != null )
+            {
+                lBox.Modified = false;
+            }
+        }
+
+        /// <summary>
+        /// Writes the text the user typed into a box that did not validate through the bindings
+        /// that validation writes, with their Parse: a text that Parse refuses is not written, as
+        /// validation refuses it, and the item keeps its value. A box not typed into writes nothing.
+        /// </summary>
+        private static void WriteTypedText( Control aControl )
+        {
+            TextBoxBase lBox = aControl as TextBoxBase;
+            if ( lBox == null || !lBox.Modified )
+            {
+                return;
+            }
+            lBox.Modified = false;
+            foreach ( Binding lBinding in aControl.DataBindings )
+            {
+                if ( lBinding.DataSourceUpdateMode == DataSourceUpdateMode.OnValidation )
+                {
+                    try
+                    {
+                        lBinding.WriteValue();
+                    }
+                    catch ( FormatException )
+                    {
+                    }
+                }
             }
         }
 

@@ -234,6 +234,8 @@ namespace bc
 
 		protected override void OnFormClosed( FormClosedEventArgs aArgs )
 		{
+			// The pages leave their items, so what was typed on them is written before the library.
+			Native.Singleton_t<PageManager_t>.Instance.SuspendPageDisplay();
 			ShutdownMapProductMenu();
 			ShutdownDrawingTools();
 			ShutdownMap();

@@ -50,6 +50,7 @@ namespace bc
             mBoatsList.SelectedIndexChanged -= this.HandleBoatControlChanged;
             mController.RoutePlan.CurrentBoatIdChanged -= this.HandleBoatDataChanged;
 
+            Module1.GetDelayedBinding().Unregister(mName);
             WaypointPropertiesTabBase_t.MakeBindingsInert(mName);
             mName.DataBindings.Clear();
             mRouteStops.Clear();

@@ -16,6 +16,7 @@ namespace bc
 
             mNameBinding = new Binding("Text", lRoute, "Name", true, DataSourceUpdateMode.OnValidation);
             mName.DataBindings.Add(mNameBinding);
+            Module1.GetDelayedBinding().Register(mName);
 
             mIgnoreUpdates = true;
             try

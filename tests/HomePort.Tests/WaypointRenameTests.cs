@@ -17,27 +17,41 @@ namespace HomePort.Tests
             fixture.Recenter(aPosition, "mCreateWaypointButton");
         }
 
-        [Fact]
-        public void RenamingTheSecondWaypointShownInThePropertiesLeavesTheFirstAsItWas()
+        /// <summary>
+        /// Makes two waypoints and shows the first's page; gives the data list and the rows.
+        /// </summary>
+        bc.FolderDataList_t ShowTheFirstOfTwoNewWaypoints(string aFirst, string aSecond, out int aA, out int aB)
         {
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
-            MakeWaypoint("N47 36.000 W122 40.000");
-            MakeWaypoint("N47 37.000 W122 41.000");
-            int a = list.VirtualListSize - 2, b = list.VirtualListSize - 1;
-            var tagA = (bc.WaypointTag_t)list.Items[a].Tag;
-            var tagB = (bc.WaypointTag_t)list.Items[b].Tag;
-            string nameOfA = tagA.Name;
-
-            list.Items[a].Selected = true;
+            MakeWaypoint(aFirst);
+            MakeWaypoint(aSecond);
+            aA = list.VirtualListSize - 2;
+            aB = list.VirtualListSize - 1;
+            list.Items[aA].Selected = true;
             Application.DoEvents();
             Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
             Application.DoEvents();
+            return list;
+        }
+
+        static Form PageShowingAWaypoint() =>
+            Application.OpenForms.OfType<Form>().Single(f => MainWindowFixture.All(f).Any(c => c is bc.WaypointPropertiesTab_t));
+
+        static TextBox NameBox(Form aDialog) => MainWindowFixture.All(aDialog).OfType<TextBox>().Single(c => c.Name == "mNameText");
+
+        [Fact]
+        public void RenamingTheSecondWaypointShownInThePropertiesLeavesTheFirstAsItWas()
+        {
+            var list = ShowTheFirstOfTwoNewWaypoints("N47 36.000 W122 40.000", "N47 37.000 W122 41.000", out int a, out int b);
+            var tagA = (bc.WaypointTag_t)list.Items[a].Tag;
+            var tagB = (bc.WaypointTag_t)list.Items[b].Tag;
+            string nameOfA = tagA.Name;
             list.Items[a].Selected = false;
             list.Items[b].Selected = true;
             Application.DoEvents();
 
-            var dialog = Application.OpenForms.OfType<Form>().Single(f => MainWindowFixture.All(f).Any(c => c is bc.WaypointPropertiesTab_t));
-            var name = MainWindowFixture.All(dialog).OfType<TextBox>().Single(c => c.Name == "mNameText");
+            var dialog = PageShowingAWaypoint();
+            var name = NameBox(dialog);
             name.Text = "Renamed B";
             dialog.ValidateChildren();
             Application.DoEvents();
@@ -45,6 +59,39 @@ namespace HomePort.Tests
 
             Assert.Equal("Renamed B", tagB.Name);
             Assert.Equal(nameOfA, tagA.Name);
+        }
+
+        /// <summary>
+        /// A name typed on the page and never validated reaches its waypoint when the page shows
+        /// another; an emptied name is refused there, and the waypoint keeps its name.
+        /// </summary>
+        [Fact]
+        public void ANameTypedOnThePageReachesItsWaypointWhenThePageShowsAnother()
+        {
+            var list = ShowTheFirstOfTwoNewWaypoints("N47 38.000 W122 42.000", "N47 39.000 W122 43.000", out int a, out int b);
+            var tagA = (bc.WaypointTag_t)list.Items[a].Tag;
+            var tagB = (bc.WaypointTag_t)list.Items[b].Tag;
+            string nameOfB = tagB.Name;
+            var dialog = PageShowingAWaypoint();
+            var name = NameBox(dialog);
+
+            name.Text = "Typed A";
+            name.Modified = true;
+            list.Items[a].Selected = false;
+            list.Items[b].Selected = true;
+            Application.DoEvents();
+            string shown = name.Text;
+            name.Text = "";
+            name.Modified = true;
+            list.Items[b].Selected = false;
+            list.Items[a].Selected = true;
+            Application.DoEvents();
+            list.Items[a].Selected = false;
+            dialog.Close();
+
+            Assert.Equal("Typed A", tagA.Name);
+            Assert.Equal(nameOfB, shown);
+            Assert.Equal(nameOfB, tagB.Name);
         }
     }
 }
