@@ -7,9 +7,10 @@
 // ordered links at +76 (+72 for the overlays: parent with the colour in bit 0, left, right; the
 // header's parent is the root and its left the first node) and its sequence links at +64 (+60:
 // prior, next). The nodes stand in the order they were selected, the ordered links a chain in the
-// same order. Inserting, erasing and emptying tell the selection's listeners before and after. The
-// database the selection picks from holds nothing (a zeroed database block: every collection's
-// size is 0).
+// same order. Inserting, erasing and emptying tell the selection's listeners before and after;
+// inserting and erasing also set the active item of the kind (stubs/gdb/Module1.F3.Selection.cs).
+// The database the selection picks from holds nothing (a zeroed database block: every
+// collection's size is 0).
 
 using System.Collections.Generic;
 
@@ -197,25 +198,25 @@ unsafe internal partial class Module1
         NotifySelectionChanged(aSelection);
     }
 
-    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.WaypointId_t* aId) => InsertSelected(aSelection, SelectedWaypoints, aId);
+    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.WaypointId_t* aId) => InsertActive(aSelection, SelectedWaypoints, aId);
 
-    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.RouteId_t* aId) => InsertSelected(aSelection, SelectedRoutes, aId);
+    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.RouteId_t* aId) => InsertActive(aSelection, SelectedRoutes, aId);
 
-    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.TrackId_t* aId) => InsertSelected(aSelection, SelectedTracks, aId);
+    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.TrackId_t* aId) => InsertActive(aSelection, SelectedTracks, aId);
 
-    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.KmlOverlayDataId_t* aId) => InsertSelected(aSelection, SelectedKmlOverlays, aId);
+    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.KmlOverlayDataId_t* aId) => InsertActive(aSelection, SelectedKmlOverlays, aId);
 
-    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.JnxOverlayDataId_t* aId) => InsertSelected(aSelection, SelectedJnxOverlays, aId);
+    internal static void SelectionInsert(bc.SelectionImpl_t* aSelection, gdb.JnxOverlayDataId_t* aId) => InsertActive(aSelection, SelectedJnxOverlays, aId);
 
-    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.WaypointId_t* aId) => EraseSelected(aSelection, SelectedWaypoints, aId);
+    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.WaypointId_t* aId) => EraseActive(aSelection, SelectedWaypoints, aId);
 
-    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.RouteId_t* aId) => EraseSelected(aSelection, SelectedRoutes, aId);
+    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.RouteId_t* aId) => EraseActive(aSelection, SelectedRoutes, aId);
 
-    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.TrackId_t* aId) => EraseSelected(aSelection, SelectedTracks, aId);
+    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.TrackId_t* aId) => EraseActive(aSelection, SelectedTracks, aId);
 
-    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.KmlOverlayDataId_t* aId) => EraseSelected(aSelection, SelectedKmlOverlays, aId);
+    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.KmlOverlayDataId_t* aId) => EraseActive(aSelection, SelectedKmlOverlays, aId);
 
-    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.JnxOverlayDataId_t* aId) => EraseSelected(aSelection, SelectedJnxOverlays, aId);
+    internal static void SelectionErase(bc.SelectionImpl_t* aSelection, gdb.JnxOverlayDataId_t* aId) => EraseActive(aSelection, SelectedJnxOverlays, aId);
 
     static gdb.Database_t* sEmptySelectionDatabase;
 

@@ -35,6 +35,25 @@ namespace HomePort.Tests
         }
 
         /// <summary>
+        /// A route's row Ctrl+clicked beside a waypoint's, then the waypoint's taken out: the route
+        /// is the active route and no waypoint is active.
+        /// </summary>
+        [Fact]
+        public unsafe void ARouteAddedToAWaypointsSelectionIsActiveOnceTheWaypointIsTakenOut()
+        {
+            Module1.GetSelection().SelectDisplayGroup(((bc.ListTag_t)Module1.GetFolderDatabase().AllData).Id);
+            var camp = EditorCommandTests.Waypoint(47.60, -122.33);
+            var route = RoutePropertiesTests.DrawRoute(47.60, -122.34, 47.615, -122.32, 47.63, -122.30);
+            Module1.GetSelection().Set((object)camp);
+            Module1.InsertTaggedItem(new ListViewItem { Tag = route });
+            Module1.EraseTaggedItem(new ListViewItem { Tag = camp });
+
+            Assert.Equal(route, bc.RouteTag_t.Route(Module1.GetActiveDataInstance().ActiveRouteId()));
+            Assert.False(Module1.GetActiveDataInstance().ActiveWaypointIsKnown());
+            Module1.GetSelection().Clear();
+        }
+
+        /// <summary>
         /// With the find results open the map starts further right; a waypoint tool click 50 px
         /// inside its left edge makes a waypoint and does not pan the map.
         /// </summary>
