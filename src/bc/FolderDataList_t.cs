@@ -397,6 +397,13 @@ namespace bc
           gpsu.GetSelection().Set(aArgs.Item.Tag);
           }
 
+        // The click's deselection before this can write a name typed on a page and re-sort the
+        // rows; the list then selects the row that the clicked item had, which holds another now.
+        if (aArgs.ItemIndex >= VirtualListSize || !Equals(Items[aArgs.ItemIndex].Tag, aArgs.Item.Tag))
+          {
+          PerformSelectionChange();
+          }
+
         //make sure selection is visible
         gpsu.GetUserDataEditor().EnsureSelectionVisibleOnMap();
         }

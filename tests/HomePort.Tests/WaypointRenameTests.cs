@@ -23,6 +23,7 @@ namespace HomePort.Tests
         bc.FolderDataList_t ShowTheFirstOfTwoNewWaypoints(string aFirst, string aSecond, out int aA, out int aB)
         {
             var list = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            list.SelectedIndices.Clear();
             MakeWaypoint(aFirst);
             MakeWaypoint(aSecond);
             aA = list.VirtualListSize - 2;
@@ -92,6 +93,39 @@ namespace HomePort.Tests
             Assert.Equal("Typed A", tagA.Name);
             Assert.Equal(nameOfB, shown);
             Assert.Equal(nameOfB, tagB.Name);
+        }
+
+        /// <summary>
+        /// A name typed on the page that sorts its waypoint past another, written as a click on
+        /// the other's row takes the page away: the clicked waypoint's new row is the one selected.
+        /// The waypoint gets its name back after, so that it is again before the new ones.
+        /// </summary>
+        [Fact]
+        public void ARowClickedAsATypedNameReSortsTheListIsTheSelectedRow()
+        {
+            var list = ShowTheFirstOfTwoNewWaypoints("N47 40.000 W122 44.000", "N47 41.000 W122 45.000", out int a, out int b);
+            var tagA = (bc.WaypointTag_t)list.Items[a].Tag;
+            object tagB = list.Items[b].Tag;
+            string nameOfA = tagA.Name;
+            var dialog = PageShowingAWaypoint();
+            var name = NameBox(dialog);
+
+            name.Text = "zzz Typed";
+            name.Modified = true;
+            // A click on b's row, as the list takes it: it reads the row's item, clears the
+            // selected rows, then selects that item.
+            var clicked = list.Items[b];
+            list.SelectedIndices.Clear();
+            clicked.Selected = true;
+            Application.DoEvents();
+            dialog.Close();
+            object movedTo = list.Items[b].Tag;
+            object[] selected = list.SelectedIndices.Cast<int>().Select(i => list.Items[i].Tag).ToArray();
+            tagA.Name = nameOfA;
+            list.SelectedIndices.Clear();
+
+            Assert.Same(tagA, movedTo);
+            Assert.Equal(new[] { tagB }, selected);
         }
     }
 }
