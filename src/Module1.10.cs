@@ -552,7 +552,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorSize(NativeStd.PathVector* _This)
     {
-        return (uint)(_This->Myfirst == null ? 0 : ((gdi.GraphicsPath_t***)_This->Myend - (gdi.GraphicsPath_t***)_This->Myfirst));
+        return (uint)(_This->Myfirst == null ? 0 : ((gdi.GraphicsPath_t***)_This->Mylast - (gdi.GraphicsPath_t***)_This->Myfirst));
     }
 
     internal static unsafe NativeStd.PathVectorIterator* BeginVector(NativeStd.PathVector* _This, NativeStd.PathVectorIterator* _Result)
@@ -569,7 +569,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorCapacity(NativeStd.PathVector* _This)
     {
-        return (uint)((gdi.GraphicsPath_t***)_This->Mylast - (gdi.GraphicsPath_t***)_This->Myfirst);
+        return (uint)((gdi.GraphicsPath_t***)_This->Myend - (gdi.GraphicsPath_t***)_This->Myfirst);
     }
 
     internal static unsafe gdi.GraphicsPath_t** FillPathRange(NativeStd.PathVector* _This, gdi.GraphicsPath_t** _Ptr, uint _Count, gdi.GraphicsPath_t** _Val)
