@@ -56,12 +56,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Assigns element by element from [_First, _Last) into _Dest in 40-byte steps. An empty range
+    /// Constructs copies element by element from [_First, _Last) into _Dest in 40-byte steps. An empty range
     /// writes nothing and returns _Dest unchanged.
     /// </summary>
     internal static unsafe NativeStd.ElementNode* UninitCopyRange(NativeStd.ElementNode* _First, NativeStd.ElementNode* _Last, NativeStd.ElementNode* _Dest, NativeStd.forward_iterator_tag category, NativeStd._Nonscalar_ptr_iterator_tag pointerCategory, NativeStd._Range_checked_iterator_tag checkedTag) {
         while (_First != _Last) {
-            AssignElement(_Dest, _First);
+            ConstructSlot(null, _Dest, _First);
             _Dest = (NativeStd.ElementNode*)((byte*)_Dest + 40);
             _First = (NativeStd.ElementNode*)((byte*)_First + 40);
         }
