@@ -79,7 +79,8 @@ unsafe partial class Module1
 
     /// <summary>
     /// Here a points 16 bytes into the implementation object; the selection holder is at object
-    /// offset 268 and the base collection at offset 0.
+    /// offset 268 and the base collection at offset 0. The base collection's own handler of the
+    /// removal takes the same pointer, 16 bytes into the object.
     /// </summary>
     internal static void HandleProductRemoved(bc.MapDisplayCollectionImpl_t* a, uint* aProductId)
     {
@@ -1016,15 +1017,15 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Emptiness is decided by capacity, not element count, so a reserved but unfilled vector
-    /// counts as non-empty.
+    /// Emptiness is decided by element count (begin at byte 12 equals end at byte 16), so a
+    /// reserved but unfilled vector counts as empty.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsPathVectorEmpty(NativeStd.PathVector* a)
     {
         bool conditionalResult12;
         int conditionalResult13;
-        if (GetVectorCapacity(a) == 0u)
+        if (*(int*)((byte*)a + 12) == *(int*)((byte*)a + 16))
             conditionalResult13 = 1;
         else
             conditionalResult13 = 0;
