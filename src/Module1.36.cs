@@ -732,17 +732,18 @@ internal partial class Module1
 	{
 		Rectangle result = aBox;
 		// A negative width means the box was dragged leftward, so X moves to the left edge: X 100,
-		// Width -30 gives X 70. Width itself stays negative and is not flipped, so callers still
-		// see the drag direction in its sign.
+		// Width -30 gives X 70. Width is then made positive, giving 30.
 		if (result.Width < 0)
 		{
 			result.X = result.X + result.Width;
+			result.Width = -result.Width;
 		}
-		// Same as above for a box dragged upward: Y 50, Height -20 gives Y 30, with Height left at
-		// -20.
+		// Same as above for a box dragged upward: Y 50, Height -20 gives Y 30, with Height becoming
+		// 20.
 		if (result.Height < 0)
 		{
 			result.Y = result.Y + result.Height;
+			result.Height = -result.Height;
 		}
 		return result;
 	}
