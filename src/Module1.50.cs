@@ -396,7 +396,7 @@ internal partial class Module1
 
     unsafe internal static SetContainer.SetIterator* InsertBeforeFirstSetIterator(SetContainer* a, SetContainer.SetIterator* b)
     {
-        InitSetIterator(b, *(NodeChainN._Node**)(((byte*)a) + 20), a);
+        InitSetIterator(b, *GetSetNodeLinkA(*(NodeChainN._Node**)(((byte*)a) + 20)), a);
         return b;
     }
 
