@@ -107,7 +107,7 @@ internal partial class Module1
 		{
 			// The nearest list lives at byte offset 4 inside the result holder. All five Has and
 			// Get pairs below rely on this same layout.
-			bool result = IsNearestListEmpty((NativeStd.WaypointNearestList*)checked(unchecked((nint)a + 4)));
+			bool result = !IsNearestListEmpty((NativeStd.WaypointNearestList*)checked(unchecked((nint)a + 4)));
 			return result;
 		}
 	}
@@ -128,7 +128,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			bool result = IsNearestListEmpty((NativeStd.RouteNearestList*)checked(unchecked((nint)a + 4)));
+			bool result = !IsNearestListEmpty((NativeStd.RouteNearestList*)checked(unchecked((nint)a + 4)));
 			return result;
 		}
 	}
@@ -149,7 +149,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			bool result = IsNearestListEmpty((NativeStd.TrackNearestList*)checked(unchecked((nint)a + 4)));
+			bool result = !IsNearestListEmpty((NativeStd.TrackNearestList*)checked(unchecked((nint)a + 4)));
 			return result;
 		}
 	}
@@ -169,7 +169,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			bool result = IsNearestListEmpty((NativeStd.OverlayNearestList*)checked(unchecked((nint)a + 4)));
+			bool result = !IsNearestListEmpty((NativeStd.OverlayNearestList*)checked(unchecked((nint)a + 4)));
 			return result;
 		}
 	}
@@ -189,7 +189,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			bool result = IsNearestListEmpty((NativeStd.JnxOverlayNearestList*)checked(unchecked((nint)a + 4)));
+			bool result = !IsNearestListEmpty((NativeStd.JnxOverlayNearestList*)checked(unchecked((nint)a + 4)));
 			return result;
 		}
 	}
