@@ -32,7 +32,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.DateValue* GetBeginIterator(NativeStd.EntryVector* a, NativeStd.DateValue* b)
 	{
-		SetIteratorPointerReturn(b, *(NativeStd.NativeString**)((byte*)a + 16), (NativeStd._Container_base_aux*)a);
+		SetIteratorPointerReturn(b, *(NativeStd.NativeString**)((byte*)a + 12), (NativeStd._Container_base_aux*)a);
 		NativeStd.DateValue* result = b;
 		return result;
 	}
