@@ -383,7 +383,7 @@ internal unsafe partial class Module1
 		System.Guid c = aGroup.Id;
 		// Only a group whose Id matches the currently held one is re-selected, so updates to other
 		// groups leave the selection alone.
-		if (GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132-0)).Id == c)
+		if (GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132-0)) != null && GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132-0)).Id == c)
 		{
 			b = aGroup.Id;
 			SelectGroupById(a, b);
