@@ -41,6 +41,17 @@ namespace Native
 
 		private void Cleanup()
 		{
+			if (mCurrencyManager != null)
+			{
+				mCurrencyManager.MetaDataChanged -= new System.EventHandler(HandleMetaDataChanged);
+				mCurrencyManager.PositionChanged -= new System.EventHandler(HandlePositionChanged);
+				mCurrencyManager = null;
+			}
+			if (mBindingList != null)
+			{
+				mBindingList.ListChanged -= new ListChangedEventHandler(HandleListChanged);
+				mBindingList = null;
+			}
 		}
 
 		#endregion
@@ -361,6 +372,11 @@ namespace Native
 
 					mCurrencyManager = currencyManager;
 
+					if (mCurrencyManager == null)
+					{
+						Items.Clear();
+					}
+
 					if (mCurrencyManager != null)
 					{
 						loadColumns = true;
@@ -412,12 +428,12 @@ namespace Native
 			// Handle the case where we have fixed columns and are binding to a source that has more props than we have columns
 			if (Columns.Count > 0)
 			{
-				// Clear the properties collection
+				// Drop the properties collection
 				if (mProperties != null)
 				{
-					// The clear only resets the collection when it already exists. If no column
-					// matches any property, mProperties stays null.
-					mProperties.Clear();
+					// It may be the source's own collection, so it is dropped, not cleared. If no
+					// column matches any property, mProperties stays null.
+					mProperties = null;
 				}
 
 				// Associate existing columns with PropertyDescriptors
@@ -449,7 +465,7 @@ namespace Native
 				for (int index = 0; index < mProperties.Count; index++)
 				{
 					System.String name = mProperties[index].Name;
-					Columns.Add(name, 0, HorizontalAlignment.Left);
+					Columns.Add(name, name, 0, HorizontalAlignment.Left, -1);
 					// A width of -2 tells the list view to size the column to fit its header text.
 					Columns[index].Width = -2;
 				}
@@ -566,7 +582,7 @@ namespace Native
 				subItem.Name = item.Name;
 				// When the column has no matching property, the cell keeps empty text. Handlers
 				// can still fill it through AddingListViewSubItem.
-				propertyDescriptor = mProperties.Find(item.Name, true);
+				propertyDescriptor = mProperties != null ? mProperties.Find(item.Name, true) : null;
 				if (propertyDescriptor != null)
 				{
 					object value = propertyDescriptor.GetValue(aRow);

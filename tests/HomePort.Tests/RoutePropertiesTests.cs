@@ -130,5 +130,37 @@ namespace HomePort.Tests
             Assert.Equal(new[] { "0 ft", "3.73 mi", "7.89 mi" }, lines.Select(l => l.TotalDistanceString));
             Module1.GetSelection().Clear();
         }
+
+        public class Leg
+        {
+            public string Name { get; set; }
+            public string SpeedString { get; set; }
+        }
+
+        /// <summary>
+        /// The route planning lists' control, bound without columns of its own, makes one column
+        /// per property and shows each row's values in it; a change
+        /// of the source's properties builds them again; a column that matches no property stays
+        /// empty.
+        /// </summary>
+        [Fact]
+        public void ABindingListViewWithoutColumnsShowsEachPropertyOfItsRows()
+        {
+            using (var form = new Form())
+            {
+                var legs = new System.ComponentModel.BindingList<Leg> { new Leg { Name = "Leg 1", SpeedString = "12.3 mph" } };
+                var list = new Native.BindingListView_t { View = View.Details };
+                var other = new Native.BindingListView_t { View = View.Details };
+                other.Columns.Add(new ColumnHeader { Name = "DepthString" });
+                form.Controls.Add(list);
+                form.Controls.Add(other);
+                list.DataSource = legs;
+                other.DataSource = legs;
+                Assert.Equal(new[] { "Leg 1", "12.3 mph" }, new[] { list.Items[0].Text, list.Items[0].SubItems["SpeedString"].Text });
+                typeof(Native.BindingListView_t).GetMethod("HandleMetaDataChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, System.EventArgs.Empty });
+                Assert.Equal("12.3 mph", list.Items[0].SubItems["SpeedString"].Text);
+                Assert.Equal("", other.Items[0].Text);
+            }
+        }
     }
 }
