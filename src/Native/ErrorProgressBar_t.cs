@@ -25,11 +25,11 @@ namespace Native
 
         if (mErrorState)
         {
-          // UserPaint makes OnPaint run, so the red bar can be drawn. Setting Value to 100 fills
-          // the bar, assuming Maximum is 100.
+          // UserPaint makes OnPaint run, so the red bar can be drawn. Setting Value to Maximum
+          // fills the bar.
           SetStyle(ControlStyles.UserPaint, true);
           UpdateStyles();
-          Value = 100;
+          Value = Maximum;
         }
         else
         {
