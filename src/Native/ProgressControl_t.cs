@@ -143,6 +143,7 @@ namespace Native
         private bool mHasError;
         private bool mEnabled;
         private bool mIsShowingMessage;
+        private bool mImmediateRemoval;
         private string mDialogMessage;
         private string mStatusMessage;
 
@@ -238,7 +239,7 @@ namespace Native
         {
             get
             {
-                int result = mDurationTimer.Interval;
+                int result = mImmediateRemoval ? 0 : mDurationTimer.Interval;
                 return result;
             }
             set
@@ -248,8 +249,13 @@ namespace Native
                 {
                     mDurationTimer.Enabled = false;
                 }
+                else if (value == 0)
+                {
+                    mImmediateRemoval = true;
+                }
                 else
                 {
+                    mImmediateRemoval = false;
                     mDurationTimer.Interval = value;
                 }
             }
@@ -527,6 +533,7 @@ namespace Native
             // Two seconds from reset until removal once finished, unless DurationInterval changes
             // it.
             mDurationTimer.Interval = 2000;
+            mImmediateRemoval = false;
             mProgressTimer.Enabled = false;
             mHighlightDelayTimer.Enabled = false;
             // Pause between highlight passes while work is unfinished.
@@ -710,11 +717,11 @@ namespace Native
             }
             // A zero interval removes immediately, on the caller's stack. A negative interval
             // starts nothing, so removal never happens.
-            if (mDurationTimer.Interval > 0)
+            if (mDurationTimer.Interval > 0 && !mImmediateRemoval)
             {
                 mDurationTimer.Enabled = true;
             }
-            else if (mDurationTimer.Interval == 0)
+            else if (mImmediateRemoval)
             {
                 HandleDurationTimerTick(this, new EventArgs());
             }
