@@ -255,10 +255,9 @@ namespace Native
                                new float[] {0, 0, 0, 0, 1}
             };
             // Pixels per unit of value; with a 200 px area and a range of 0 to 50, each unit is 4
-            // px. The thumb position is taken from the value itself, not from its offset to
-            // Minimum.
+            // px. The thumb position is taken from the value's offset to Minimum.
             double conversion = (double)mValueArea.Width / (mMaximum - mMinimum);
-            int posX = (int)(conversion * mRenderValue) + mValueArea.Left;
+            int posX = (int)(conversion * (mRenderValue - mMinimum)) + mValueArea.Left;
             if(mThumbImage != null)
             {
                 if(this.Enabled)
@@ -329,7 +328,7 @@ namespace Native
         #region Private Methods
         /// <summary>
         /// Returns -1 when the point is outside the seek area; callers treat -1 as "no value". The
-        /// result is counted from zero, not from Minimum.
+        /// result is counted from Minimum.
         /// </summary>
         private double ValueFromPosition(Point position)
         {
@@ -337,7 +336,7 @@ namespace Native
             if (mValueArea.Contains(position))
             {
                 double valuePerPixel = (Maximum - Minimum) / mValueArea.Width;
-                newValue = (position.X - mValueArea.Left) * valuePerPixel;
+                newValue = Minimum + (position.X - mValueArea.Left) * valuePerPixel;
             }
             else
             {
