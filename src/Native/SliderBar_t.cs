@@ -458,6 +458,8 @@ namespace Native
       location = (PointF) aPosition;
       if (!this.mTickArea.Contains(location))
         return -1;
+      if (this.mList.Count < 2)
+        return this.mList.Count - 1;
       if (this.mOrientation == Orientation.Vertical)
       {
         float num1 = (float) ((double) this.mTickArea.Height / (double) ((float) this.mList.Count - 1));
