@@ -100,11 +100,15 @@ internal partial class ActivityProfilesBulkRouteToolBar_t : ActivityProfilesTool
   }
 
   /// <summary>
-  /// Requires mRoutes with at least one route; an empty list throws. Returns 0 when routes differ
+  /// Requires mRoutes to be set. Returns 0 when the list is empty, when routes differ
   /// or any has id 0, e.g. ids 3,3,5 give 0 and 3,3 give 3.
   /// </summary>
   protected Int32 ProfileSelection()
   {
+    if (mRoutes.Count == 0)
+    {
+      return 0;
+    }
     RouteTag_t lExpected = mRoutes[0];
     foreach (RouteTag_t route in mRoutes)
     {
