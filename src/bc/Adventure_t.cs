@@ -132,10 +132,12 @@ namespace bc
             else
             {
                 // The progress control is reused on later sends, so the ValueChanged handler is
-                // attached only once, when it is created.
+                // attached again on every send, once per control.
                 if (this.ProgressControl != null)
                 {
                     this.ProgressControl.Reset();
+                    this.ProgressControl.ValueChanged -= this.HandleProgressValueChanged;
+                    this.ProgressControl.ValueChanged += this.HandleProgressValueChanged;
                 }
                 else
                 {
@@ -245,8 +247,7 @@ namespace bc
         }
 
         /// <summary>
-        /// Detaches itself on finish, although InitiateSendTransfer attaches it only once, when the
-        /// control is created.
+        /// Detaches itself on finish; InitiateSendTransfer attaches it again on every send.
         /// </summary>
         private unsafe void HandleProgressValueChanged(ProgressControl_t aProgressControl)
         {
