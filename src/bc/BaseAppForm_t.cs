@@ -108,14 +108,14 @@ namespace bc
             int lScreenWidth = (int) (lScreenBounds.Width * MaxScreenSizeFactor);
             int lScreenHeight = (int) (lScreenBounds.Height * MaxScreenSizeFactor);
 
-            // Height is checked first, and width only when the height already fits.
+            // Height is checked first, then width is checked against the resulting size.
             if (lNewHeight > lScreenHeight)
             {
                 lNewHeight = lScreenHeight;
                 lNewWidth = (int) (lNewHeight / lAspectRatio);
                 lSizeChanged = true;
             }
-            else if (lNewWidth > lScreenWidth)
+            if (lNewWidth > lScreenWidth)
             {
                 lNewWidth = lScreenWidth;
                 lNewHeight = (int) (lNewWidth * lAspectRatio);
