@@ -115,6 +115,7 @@ namespace bc
                 Module1.GetUserSettings().ApplicationOptions.BirdsEyeDeviceSelectionDeviceName
                     = dinfoTag.DeviceName;
             }
+            base.OnSelectedIndexChanged(e);
         }
 
         /// <summary>
