@@ -699,14 +699,15 @@ namespace bc
         }
 
         /// <summary>
-        /// An arrival restarts the dialog only from the two device check result pages, so work on
+        /// An arrival restarts the dialog only from the device check result pages, so work on
         /// later pages is not lost.
         /// </summary>
         private void HandleDeviceArrived(object sender, EventArgs e)
         {
             BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t pageType = mPageManager.GetPageType(mControlInView); 
             if (pageType == BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t.eSelectionErrorPage ||
-                pageType == BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t.eValidDevicePage)
+                pageType == BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t.eValidDevicePage ||
+                pageType == BirdsEyeImageryDownloadDialogPageManager_t.DialogPage_t.eInvalidDevicePage)
             {                
                 RestartDialog(); 
             }

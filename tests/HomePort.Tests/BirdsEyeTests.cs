@@ -33,5 +33,50 @@ namespace HomePort.Tests
             dialog.Close();
             Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
         }
+
+        /// <summary>
+        /// A device that takes BirdsEye (JNX) imagery, as a plugged-in GPS would be.
+        /// </summary>
+        sealed class JnxDevice_t : bc.DataDevice_t
+        {
+            public JnxDevice_t(string aName)
+            {
+                DeviceId = "jnx:" + aName;
+                DeviceName = aName;
+                Label = aName;
+                DisplayId = DeviceId + aName;
+            }
+            public override bool SupportsReceivingJnxOverlays { get { return true; } }
+            public override gdx.DeviceType_t DeviceType() { return gdx.DeviceType_t.RemoveableStorage; }
+            protected override unsafe bc.GpsDataTransfer_t* TransferAlgorithm() { return null; }
+            public override unsafe NativeStd.NativeObject* Capabilities { get { return null; } set { } }
+            public override unsafe win.UniqueDeviceId_t* UniqueDeviceId { get { return null; } }
+            public override bool HasPendingTransfersToDevice { get { return false; } }
+            public override unsafe bc.DataStore_t* DataStore { get { return null; } }
+            public override bool HasFolderDatabase { get { return false; } }
+            public override unsafe gfi.Database_t* FolderDatabase { get { return null; } }
+        }
+
+        [Fact]
+        public void ADeviceThatArrivesWhileTheNoDevicePageIsShownLeavesThatPage()
+        {
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eBirdsEyeImageryCreate);
+            Application.DoEvents();
+            var dialog = Application.OpenForms.OfType<bc.BirdsEyeImageryDownloadDialog_t>().Single();
+            var device = new JnxDevice_t("Oregon 650");
+            try
+            {
+                Module1.GetDeviceManager().AddTimerDevice(device);
+                Application.DoEvents();
+                Assert.DoesNotContain(MainWindowFixture.All(dialog), c => c is bc.NoValidBirdsEyeDevicePage_t && c.Visible);
+                Assert.Contains(MainWindowFixture.All(dialog), c => (c is bc.ValidBirdsEyeDevicePage_t || c is bc.BirdsEyeImagerySelectionErrorPage_t) && c.Visible);
+            }
+            finally
+            {
+                Module1.GetDeviceManager().RemoveDevice(device);
+                dialog.Close();
+                Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+            }
+        }
     }
 }
