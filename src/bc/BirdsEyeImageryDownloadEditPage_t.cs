@@ -711,6 +711,9 @@ namespace bc
             {
                 try
                 {
+                    mParentDialog.Events().DownloadLimitsChanged -= new DownloadLimitsChanged_t(HandleDownloadLimitsChanged);
+                    mParentDialog.Events().EstimateOverlaySizeChanged -= new EstimateOverlaySizeChanged_t(HandleEstimateOverlaySizeChanged);
+                    Module1.GetToolBelt().ToolChanged -= new ToolBelt_t.ToolChangedHandler_t(ToolChanged);
                     if (components != null)
                     {
                         components.Dispose();
