@@ -142,6 +142,11 @@ namespace bc
                 mDetailLevelLabel.Visible = false;
                 mDetailLevel.Visible = false;
             }
+            else
+            {
+                mDetailLevelLabel.Visible = true;
+                mDetailLevel.Visible = true;
+            }
         }
         public virtual void HideProperties()
         {
