@@ -40,9 +40,8 @@ private void HandleTidePredictionLocalTimeChanged(bool aClockTicked)
 // Reads the shared clock each time so the panel shows the current instant in the prediction time
 // zone.
 var time = Module1.GetTidePredictionTimeInstance().LocalTime;
-// Base offset ignores daylight saving, so in summer the offset shown can differ from the local
-// time's real offset.
-var offset = Module1.GetTidePredictionTimeInstance().Timezone.BaseUtcOffset;
+// The offset is taken at the local time itself, so daylight saving is reflected.
+var offset = Module1.GetTidePredictionTimeInstance().Timezone.GetUtcOffset(time);
 mTidePredictionTimePanel.UpdateDateTime(time, offset);
 this.UpdatePredictions();
 }
@@ -53,7 +52,7 @@ private void HandleTidePredictionTimeZoneChanged()
 // Despite the name, this is the current prediction time converted into the newly selected zone,
 // not January 1.
 var jan1DateTime = Module1.GetTidePredictionTimeInstance().LocalTime;
-var offset = Module1.GetTidePredictionTimeInstance().Timezone.BaseUtcOffset;
+var offset = Module1.GetTidePredictionTimeInstance().Timezone.GetUtcOffset(jan1DateTime);
 mTidePredictionTimePanel.UpdateDateTime(jan1DateTime, offset);
 this.UpdatePredictions();
 }

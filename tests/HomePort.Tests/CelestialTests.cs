@@ -44,6 +44,29 @@ namespace HomePort.Tests
         }
 
         [Fact]
+        public void TheTimeInASummerPacificDayShowsTheDaylightSavingOffset()
+        {
+            var time = Module1.GetTidePredictionTimeInstance();
+            time.Timezone = TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles");
+            time.SetLocalDate(new DateTime(2027, 6, 21));
+            try
+            {
+                using (var dialog = new bc.CelestialDialog_t(window))
+                {
+                    Label shown = MainWindowFixture.All(dialog).OfType<Label>().Single(c => c.Name == "mTidePredictionTimeLabel");
+                    Assert.EndsWith("( GMT-07:00 )", shown.Text);
+                    time.SetLocalTime(new TimeSpan(13, 0, 0));
+                    Assert.EndsWith("( GMT-07:00 )", shown.Text);
+                }
+            }
+            finally
+            {
+                time.Timezone = TimeZoneInfo.Local;
+                time.StartTimer();
+            }
+        }
+
+        [Fact]
         public void ThePolarDaySunHasNoRiseOrSet()
         {
             var shown = CelestialAt("N78 00.000 E015 00.000");
