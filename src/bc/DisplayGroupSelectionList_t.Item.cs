@@ -169,7 +169,7 @@ namespace bc
 			// group's own state.
 			mCanCollapse = aDisplayGroup.CanCollapse;
 			mCollapsed = aDisplayGroup.Collapsed;
-			mIsSeperator = aDisplayGroup.IsGroup;
+			mIsSeperator = aDisplayGroup.IsSeparator;
 		}
 
 		public override bool CanBeSelected
