@@ -437,10 +437,14 @@ namespace bc
                     else if (item.DisplayGroup.Children.Count != 0)
                     {
                         e.Handled = true;
-                        // The first child is assumed to be in the dictionary; after expanding,
+                        // The first child is selected only if it has an item; after expanding,
                         // Populate has created it unless it was filtered out.
                         System.Guid key = item.DisplayGroup.Children[0].Id;
-                        this.mItemsDictionary[key].Selected = true;
+                        bc.FolderListItem_t child = null;
+                        if (this.mItemsDictionary.TryGetValue(key, out child))
+                        {
+                            child.Selected = true;
+                        }
                     }
                 }
             }

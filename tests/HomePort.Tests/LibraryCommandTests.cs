@@ -80,6 +80,24 @@ namespace HomePort.Tests
         }
 
         [Fact]
+        public void RightOnTheFolderOfTheListBeingSentKeepsTheSendToDialogOpen()
+        {
+            Select(folder.Children[0]);
+            using (var dialog = new bc.DisplayGroupSelectionDialog_t(bc.DisplayGroupSelectionDialog_t.Mode_t.eSendGroupToGroup))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var list = MainWindowFixture.All(dialog).OfType<bc.DisplayGroupSelectionList_t>().Single();
+                list.SelectDisplayGroup(folder);
+                // the folder is expanded and its first list, the one being sent, is left out
+                typeof(bc.DisplayGroupSelectionList_t).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new KeyEventArgs(Keys.Right) });
+                Assert.Same(folder, list.SelectedItem().Tag);
+                dialog.Close();
+            }
+        }
+
+        [Fact]
         public void CopyThenPasteOnAFolderMakesAListWithTheItems()
         {
             Select(camp);
