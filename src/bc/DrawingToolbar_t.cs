@@ -101,8 +101,8 @@ namespace bc
 			this.HandleInsertToolEnabledChanged();
 			this.HandleMovePointToolEnabledChanged();
 
-			// Runs last so the check marks reflect the current feature type.
-			this.HandleCreateFeatureTypeChanged();
+			// Runs last so the check marks reflect the current action and feature type.
+			this.HandleActionTypeChanged();
 		}
 
 
