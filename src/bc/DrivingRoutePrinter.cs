@@ -23,7 +23,7 @@ namespace bc
 
          continuePrinting = true;
 
-         lastIndexInc = 0;
+         lastIndexInc = aPageDetails.StartingNumber - 1;
 
          for ( index = aPageDetails.StartingNumber; index < mListOfDirections.Count; ++index )
          {
@@ -51,8 +51,8 @@ namespace bc
          }
          else
          {
-            // If nothing fits on the page, lastIndexInc is still 0 and the next page starts at
-            // index 1.
+            // If nothing fits on the page, lastIndexInc is still StartingNumber - 1 and the next
+            // page starts at the same index.
             nextPageStartingNumber = lastIndexInc + 1;
          }
          aPageDetails.NextPageStartingNumber = nextPageStartingNumber;
