@@ -37,9 +37,9 @@ namespace bc
       mModified = false;
       mDistUnits = Module1.GetDistanceUnits( Module1.GetUnitsSettings() );
       mUnitsOptionsBroadcaster = aUnitsOptionsBroadcaster;
-      // Filled and read by GetControlValues and SetControlValues; it stays empty until one of them
-      // runs.
-      mSpeedList = new List<double>();
+      // Filled and read by GetControlValues and SetControlValues; it starts with the route
+      // calculation's speeds, which the controls show first.
+      mSpeedList = new List<double>( Module1.GetDefaultDrivingSpeeds() );
       mControlList = new List<NumericUpDown>();
 
       try
@@ -57,6 +57,7 @@ namespace bc
         // Labels must follow the units read above, which may differ from whatever the designer
         // resources set.
         UpdateUnitLabels();
+        SetControlValues();
 
         if ( mUnitsOptionsBroadcaster != null )
         {
