@@ -486,10 +486,10 @@ internal partial class FilesListView_t : ListView
 
          if ( uri != null )
          {
-            // A file URI is handed to FileInfo as the original string, not as the Uri.
+            // A file URI is handed to FileInfo as its local path.
             if ( uri.IsFile )
             {
-               theFile = new FileInfo( url );
+               theFile = new FileInfo( uri.LocalPath );
                if ( theFile.Exists )
                {
                   imageTag = CreateValidFileItem( theFile );
@@ -999,7 +999,8 @@ internal partial class FilesListView_t : ListView
       // if the list view is bound to a waypoint tag, we need to notify of a list change for
       // adding a file. Otherwise, Just notify of a list changed normally
       binding = DataBindings[ "List" ];                     
-      currentWaypoint = binding.DataSource as WaypointTag_t;
+      if ( binding != null )
+         currentWaypoint = binding.DataSource as WaypointTag_t;
       if ( currentWaypoint != null )
       {
          // A bound waypoint is told which link was added through CollectionChangeEventArgs.
@@ -1059,10 +1060,10 @@ internal partial class FilesListView_t : ListView
    {
       ItemImageTag_t item = null;
 
-      // A null item here means the link produced nothing, and it is passed to InsertNewItemTag as
-      // is.
+      // A null item here means the link produced nothing, and it is skipped.
       item = (ItemImageTag_t) e.UserState;
-      InsertNewItemTag( item );
+      if ( item != null )
+         InsertNewItemTag( item );
    }
 
 
@@ -1097,8 +1098,8 @@ internal partial class FilesListView_t : ListView
       }
       if ( e.KeyCode == Keys.Delete )
       {
-         // Deletes unless both Ctrl and Alt are held.
-         if ( ( ! e.Control ) || ( ! e.Alt ) )
+         // Deletes unless both Ctrl and Alt are held or the list is read-only.
+         if ( ( ( ! e.Control ) || ( ! e.Alt ) ) && ( ! mReadOnly ) )
          {
             e.Handled = true;
             PerformDeletion();
