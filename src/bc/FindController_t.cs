@@ -252,14 +252,15 @@ namespace bc
 
 			// While no cache is loaded, for example while the background worker is still building
 			// it, every other item reports as unsupported.
-			if (mDataCache == null)
+			ProductDataCache_t dataCache = mDataCache;
+			if (dataCache == null)
 			{
 				return false;
 			}
 
 			// Checks the point features first, then the area features.
-			return mDataCache.PointFeatures.Contains((uint)aItem) ||
-				mDataCache.AreaFeatures.Contains((uint)aItem);
+			return dataCache.PointFeatures.Contains((uint)aItem) ||
+				dataCache.AreaFeatures.Contains((uint)aItem);
 		}
 
 		public void Cancel()
@@ -764,11 +765,10 @@ namespace bc
 
 			// worker thread was cancelled, clear out the cache
 			//
-			if (aArgs.Cancelled)
+			if (aArgs.Cancelled || aArgs.Error != null || aArgs.Result == null)
 			{
 				// A cancelled run leaves no cache, so only the always-supported items pass
-				// TypeIsSupported. An exception thrown in the worker goes to the else branch,
-				// where reading Result throws again.
+				// TypeIsSupported. A run that threw or produced no cache is treated the same.
 				controller.mDataCache = null;
 			}
 			else
