@@ -46,6 +46,7 @@ namespace bc {
 		/// on the map.
 		/// </summary>
 		protected override void OnVisibleChanged(EventArgs e) {
+			base.OnVisibleChanged(e);
 			if (!Visible) {
 				Managed.FindTrailController.CancelSearch();
 				Managed.FindTrailController.ClearResults();
