@@ -1886,7 +1886,7 @@ namespace bc
         /// </summary>
         [global::System.Configuration.SettingsSerializeAs(SettingsSerializeAs.String)]
         [global::System.Configuration.UserScopedSetting()]
-        [global::System.Configuration.DefaultSettingValue("12")]
+        [global::System.Configuration.DefaultSettingValue("11")]
         public int GeoCacheFoundStatusColIndex
         {
             get
