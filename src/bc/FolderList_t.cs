@@ -987,9 +987,11 @@ namespace bc
                         else if (collapsed.DisplayGroup.Children.Count > 0)
                         {
                             e.Handled = true;
-                            // Assumes the first child has an item in the dictionary; an indexer
-                            // miss would throw.
-                            mItemsDictionary[collapsed.DisplayGroup.Children[0].Id].Selected = true;
+                            // Selects the first child only when it has an item in the dictionary.
+                            if (mItemsDictionary.ContainsKey(collapsed.DisplayGroup.Children[0].Id) == true)
+                            {
+                                mItemsDictionary[collapsed.DisplayGroup.Children[0].Id].Selected = true;
+                            }
                         }
                     }
                 }
