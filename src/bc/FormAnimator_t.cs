@@ -311,8 +311,7 @@ namespace bc
                     else
                     {
                         // Steps of 4 take about 64 ticks, roughly one second, to go from 0 to 255.
-                        mAlpha += c_opacityStep;
-                        mAlpha = Math.Min(Module1.MaxOpacity, mAlpha);
+                        mAlpha = (Byte)Math.Min(Module1.MaxOpacity, mAlpha + c_opacityStep);
                         this.SetOpacity( mAlpha );
                     }
 
@@ -328,8 +327,7 @@ namespace bc
                     {
                         // The check above stops subtraction before the byte can wrap below
                         // MinOpacity.
-                        mAlpha -= c_opacityStep;
-                        mAlpha = Math.Max(Module1.MinOpacity, mAlpha);
+                        mAlpha = (Byte)Math.Max(Module1.MinOpacity, mAlpha - c_opacityStep);
                         this.SetOpacity(mAlpha);
                     }
 
