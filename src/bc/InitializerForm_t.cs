@@ -273,6 +273,17 @@ namespace bc
             // close out the progress bar
             mProgressBar.Value = 100;
 
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, 
+                                e.Error.Message, 
+                                Module1.GetResManager2().GetString("Error"), 
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Hand);
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
+
             InitializerBase_t.InitializerResult_t result;
             result = (InitializerBase_t.InitializerResult_t)(e.Result);
 

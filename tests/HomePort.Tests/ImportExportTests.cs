@@ -68,15 +68,7 @@ namespace HomePort.Tests
         {
             string message = null;
             var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                foreach (Form lForm in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    message = string.Join("\n", lForm.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(lForm)));
-                    lForm.Close();
-                }
-            };
+            timer.Tick += delegate { message = MainWindowFixture.AnswerMessageBoxes() ?? message; };
             timer.Start();
             window.ImportFiles(aFiles, aTarget);
             timer.Stop();

@@ -31,6 +31,19 @@ namespace HomePort.Tests
         internal static System.Collections.Generic.IEnumerable<Control> All(Control aControl) =>
             aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        /// <summary>Closes the message boxes that are open; the text of the last one, or null.</summary>
+        internal static string AnswerMessageBoxes()
+        {
+            string message = null;
+            foreach (Form lForm in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                message = string.Join("\n", lForm.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(lForm)));
+                lForm.Close();
+            }
+            return message;
+        }
+
         /// <summary>
         /// Geotag Photos on the selected track through its wizard: the photos' folder, whether the
         /// photos are imported, Next to the last page and Finish; the wizard's confirmation text.
