@@ -189,11 +189,13 @@ namespace bc
 			else
 			{
 				// An existing progress control is reset and reused. Its ValueChanged handler is
-				// attached only when the control is created, because HandleProgressValueChanged
-				// detaches it when the transfer finishes.
+				// attached again on reuse, because HandleProgressValueChanged detaches it when the
+				// transfer finishes.
 				if (base.ProgressControl != null)
 				{
 					base.ProgressControl.Reset();
+					base.ProgressControl.ValueChanged -= new ProgressHandler_t(this.HandleProgressValueChanged);
+					base.ProgressControl.ValueChanged += new ProgressHandler_t(this.HandleProgressValueChanged);
 				}
 				else
 				{
