@@ -221,10 +221,12 @@ namespace bc
 			}
 			else
 			{
-				// A reused control keeps its single ValueChanged subscription from creation.
+				// A reused control is given back its single ValueChanged subscription.
 				if (base.ProgressControl != null)
 				{
 					base.ProgressControl.Reset();
+					base.ProgressControl.ValueChanged -= new ProgressHandler_t(this.HandleProgressValueChanged);
+					base.ProgressControl.ValueChanged += new ProgressHandler_t(this.HandleProgressValueChanged);
 				}
 				else
 				{
