@@ -23,7 +23,7 @@ namespace bc
 
          continuePrinting = true;
 
-         lastIndexInc = 0;
+         lastIndexInc = aPageDetails.StartingNumber - 1;
 
          for ( index = aPageDetails.StartingNumber; index < mRouteTag.GetViaPointCount(); ++index )
          {
@@ -51,8 +51,8 @@ namespace bc
          }
          else
          {
-            // If the first row of a page does not fit, lastIndexInc stays 0 and the next page
-            // starts at 1 instead of StartingNumber.
+            // If the first row of a page does not fit, lastIndexInc stays one before
+            // StartingNumber and the next page starts again at StartingNumber.
             nextPageStartingNumber = lastIndexInc + 1;
          }
          aPageDetails.NextPageStartingNumber = nextPageStartingNumber;

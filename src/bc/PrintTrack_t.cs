@@ -24,7 +24,7 @@ namespace bc
 
          continuePrinting = true;
 
-         lastIndexInc = 0;
+         lastIndexInc = aPageDetails.StartingNumber - 1;
 
          // Widths and font size are worked out once over the whole track, so every page gets the
          // same columns; OnRefresh clears the flag to force a new pass.
@@ -63,8 +63,8 @@ namespace bc
          }
          else
          {
-            // As with the routes, a page whose first row does not fit sends the next page to index
-            // 1.
+            // As with the routes, a page whose first row does not fit sends the next page to that
+            // same row.
             nextPageStartingNumber = lastIndexInc + 1;
          }
          aPageDetails.NextPageStartingNumber = nextPageStartingNumber;

@@ -101,6 +101,30 @@ namespace HomePort.Tests
         }
 
         /// <summary>
+        /// A route's first stop that does not fit in the room left on a page (below its notes or
+        /// statistics) is left for the next page, which starts with that stop, not the second.
+        /// </summary>
+        [Fact]
+        public void AFirstStopThatDoesNotFitOnAPageStartsTheNextPage()
+        {
+            var route = RoutePropertiesTests.DrawRoute(47.6, -122.5, 47.61, -122.51);
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), route, null, null);
+            Type section = typeof(bc.PrintRouteTrackBase_t);
+            object page = Activator.CreateInstance(section.GetNestedType("PageDetails_t", BindingFlags.NonPublic));
+            using (var printer = new bc.MarineRoutePrinter(new bc.PrintController_t(properties, null), route))
+            using (var paper = new System.Drawing.Bitmap(850, 1100))
+            using (var graphics = System.Drawing.Graphics.FromImage(paper))
+            {
+                section.GetField("mPageRect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(printer, new System.Drawing.RectangleF(1f, 1f, 6.5f, 9f));
+                graphics.PageUnit = System.Drawing.GraphicsUnit.Inch;
+                graphics.SetClip(new System.Drawing.RectangleF(0f, 0f, 6.5f, 0.1f));
+                typeof(bc.MarineRoutePrinter).GetMethod("DrawPageBody", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(printer, new[] { graphics, page });
+            }
+            Module1.GetSelection().Clear();
+            Assert.Equal(0, page.GetType().GetProperty("NextPageStartingNumber").GetValue(page));
+        }
+
+        /// <summary>
         /// Imports the GPX text, prints its first row on the printer (the PDF queue) and gives the
         /// printed text that holds aName; empty when no printer is installed.
         /// </summary>
