@@ -20,6 +20,11 @@ namespace bc
 		private static MinimizedFormTray_t mInstance = null;
 		private FormAnimator_t mAnimator;
 		private FormAnimator_t mMinimizingAnimator;
+		/// <summary>
+		/// The minimize animators still running, by the form each one minimizes. Each is released
+		/// when its own animation finishes.
+		/// </summary>
+		private Dictionary<Form, FormAnimator_t> mRunningAnimators = new Dictionary<Form, FormAnimator_t>();
 		private ToolTip mToolTip;
 		private ToolTip mMessageBalloonToolTip;
 		private FlowLayoutPanel mFlowLayoutPanel;
@@ -76,7 +81,8 @@ namespace bc
 			lImage = aImage;
 
 			// Created before MinimizeToTray, which subscribes to and starts this animator. Each
-			// call replaces the previous one.
+			// call replaces the previous one of the same form; another form's runs to its end.
+			ReleaseMinimizingAnimator(aForm);
 			mMinimizingAnimator = new FormAnimator_t(aForm);
 
 			// With no image supplied, the animator's captured thumbnail of the form is used
@@ -97,9 +103,28 @@ namespace bc
 		//  
 		public void MoveToTray(Form aForm, string aToolTipText)
 		{
+			ReleaseMinimizingAnimator(aForm);
 			mMinimizingAnimator = new FormAnimator_t(aForm);
 			// Use the animator image
 			MinimizeToTray(aForm, aToolTipText, mMinimizingAnimator.ThumbnailImage);
+		}
+
+		//******************************************************************************
+		// ReleaseMinimizingAnimator
+		//  
+		private void ReleaseMinimizingAnimator(Form aForm)
+		{
+			FormAnimator_t lAnimator = null;
+			if (mRunningAnimators.TryGetValue(aForm, out lAnimator))
+			{
+				mRunningAnimators.Remove(aForm);
+				lAnimator.MinimizeAnimationFinished -= HandleMinimizeAnimationComplete;
+				((IDisposable)(lAnimator)).Dispose();
+				if (mMinimizingAnimator == lAnimator)
+				{
+					mMinimizingAnimator = null;
+				}
+			}
 		}
 
 		//******************************************************************************
@@ -235,15 +260,10 @@ namespace bc
 				}
 			}
 
-			// Unsubscribe and dispose the animator so that a later minimize starts from a fresh
-			// animator and does not trigger this handler twice.
-			mMinimizingAnimator.MinimizeAnimationFinished -= HandleMinimizeAnimationComplete;
-
-			if (mMinimizingAnimator != null)
-			{
-				((IDisposable)(mMinimizingAnimator)).Dispose();
-				mMinimizingAnimator = null;
-			}
+			// Unsubscribe and dispose the animator of this form so that a later minimize starts
+			// from a fresh animator and does not trigger this handler twice. Another form's
+			// animator keeps running.
+			ReleaseMinimizingAnimator((Form)sender);
 		}
         #endregion
         #region Events
@@ -374,6 +394,7 @@ namespace bc
 			// The handler is attached for both new and existing buttons, then the animation toward
 			// the button starts.
 			mMinimizingAnimator.MinimizeAnimationFinished += HandleMinimizeAnimationComplete;
+			mRunningAnimators[aForm] = mMinimizingAnimator;
 			mMinimizingAnimator.MinimizeTo(lButton);
 		}
 
@@ -507,6 +528,11 @@ namespace bc
 				mAnimator.Dispose();
 				mAnimator = null;
 			}
+			foreach (FormAnimator_t lAnimator in mRunningAnimators.Values)
+			{
+				lAnimator.Dispose();
+			}
+			mRunningAnimators.Clear();
 			if (mMinimizingAnimator != null)
 			{
 				mMinimizingAnimator.Dispose();
