@@ -132,10 +132,13 @@ namespace bc
             this.mTextBox.DataBindings.Add("Text", aTrack,
                 "Notes", false, DataSourceUpdateMode.OnValidation);
             
-            // Unlike waypoints, tracks always show the link list, so visibility is not changed
+            // Unlike waypoints, tracks always show the link list, so it is made visible
             // here.
             this.mUserData.DataBindings.Add("List", aTrack,
                 "Links", false, DataSourceUpdateMode.OnPropertyChanged);
+            this.mUserData.Visible = true;
+            this.mFileLinkButton.Visible = true;
+            this.mWebLinkButton.Visible = true;
 
             Module1.GetDelayedBinding().Register(
                 this.mTextBox);
@@ -177,6 +180,9 @@ namespace bc
             // Routes, like tracks, always bind and show their links.
             this.mUserData.DataBindings.Add("List", aRoute,
                 "Links", false, DataSourceUpdateMode.OnPropertyChanged);
+            this.mUserData.Visible = true;
+            this.mFileLinkButton.Visible = true;
+            this.mWebLinkButton.Visible = true;
 
             Module1.GetDelayedBinding().Register(
                 this.mTextBox);

@@ -104,6 +104,31 @@ namespace HomePort.Tests
         }
 
         [Fact]
+        public void ATracksNotesShowItsLinksAfterAPhotosNotes()
+        {
+            string gpx = Path.Combine(folder, "ride.gpx");
+            File.WriteAllText(gpx, @"<gpx version=""1.1"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/1""><trk><name>Ride</name><trkseg>
+<trkpt lat=""44.0"" lon=""-121.0""></trkpt><trkpt lat=""44.1"" lon=""-121.0""></trkpt></trkseg></trk></gpx>");
+            Imported(gpx, Jpeg("dock.jpg", t => { t.Latitude = 44.05; t.Longitude = -121.0; }));
+            var data = MainWindowFixture.All(window).OfType<bc.FolderDataList_t>().Single();
+            int photo = Enumerable.Range(0, data.VirtualListSize).Single(i => data.Items[i].Tag is bc.WaypointTag_t);
+            data.Items[photo].Selected = true;
+            Application.DoEvents();
+            Native.Singleton_t<bc.PageManager_t>.Instance.ShowPropertiesPage();
+            Application.DoEvents();
+            var properties = Application.OpenForms.Cast<Form>().Single(f => MainWindowFixture.All(f).OfType<bc.NotesPropertyPage_t>().Any());
+            data.Items[photo].Selected = false;
+            data.Items[1 - photo].Selected = true;
+            Application.DoEvents();
+            var notes = MainWindowFixture.All(properties).OfType<bc.NotesPropertyPage_t>().Single();
+            ((TabControl)notes.Parent).SelectedTab = notes;
+            Application.DoEvents();
+            Assert.True(MainWindowFixture.All(notes).OfType<bc.FilesListView_t>().Single().Visible);
+            Assert.True(MainWindowFixture.All(notes).OfType<Button>().Single(b => b.Name == "mFileLinkButton").Visible);
+            properties.Hide();
+        }
+
+        [Fact]
         public void KmlOverlaysShowTheirImageAndTwoSelectedOpenTheDrawOrderTab()
         {
             string kml = Path.Combine(folder, "charts.kml");
