@@ -312,6 +312,7 @@ namespace bc
 			// mControlsTableLayout
 			// 
 			resources.ApplyResources( this.mControlsTableLayout, "mControlsTableLayout" );
+			this.mControlsTableLayout.Controls.Add( this.mGeocachesList, 0, 0 );
 			this.mControlsTableLayout.Controls.Add( this.mButtonFlowLayoutPanel, 1, 0 );
 			this.mControlsTableLayout.MinimumSize = new System.Drawing.Size( 639, 184 );
 			this.mControlsTableLayout.Name = "mControlsTableLayout";
