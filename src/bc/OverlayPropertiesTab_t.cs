@@ -225,6 +225,8 @@ namespace bc
                 Module1.GetSelection().SelectedDisplayGroup()
                        .DescendsFrom(Module1.GetFolderDatabase().Group))
             {
+                mControlsLayout.Visible = true;
+
                 // Each button is shown only while it is enabled, so the button row only offers
                 // actions the editor currently allows.
                 mRedownloadFailedBtn.Enabled =
@@ -260,8 +262,8 @@ namespace bc
             }
             else
             {
-                // Once hidden, mControlsLayout is never made visible again by this method, even if
-                // the overlay later gains downloadable content.
+                // Once hidden, mControlsLayout is made visible again by this method when the
+                // overlay later has downloadable content.
                 mControlsLayout.Visible = false;
             }
 
