@@ -264,6 +264,10 @@ namespace bc
             {
                 lNumPages += lPagingControl.MyNumPages;
             }
+            if (mCurrentPage > lNumPages && lNumPages > 0)
+            {
+                mCurrentPage = lNumPages;
+            }
             NumPages = lNumPages;
         }
 
