@@ -222,7 +222,7 @@ namespace bc
 
 								link = new Uri(thumbnail.Url);
 
-								stream = mPicasaService.Query(link);
+								using (stream = mPicasaService.Query(link))
 
 								// Disposing the temporary ImageHolder here means PhotoAlbum_t must
 								// keep its own copy of the image.
