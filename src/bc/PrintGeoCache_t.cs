@@ -361,12 +361,13 @@ namespace bc
                 details = Module1.GetResManager2().GetString("Tags:") + "    " + tagsList.Trim(trimChars) + "\n\n";
             }
 
-            // The short description is added only when a long description exists.
-            if (!string.IsNullOrEmpty(mGeoCacheTag.LongDescriptionString))
+            // The short and long descriptions are added when either of them exists.
+            string description = mGeoCacheTag.ShortDescriptionString + mGeoCacheTag.LongDescriptionString;
+            if (!string.IsNullOrEmpty(description))
             {
                 // Leading newlines and spaces are trimmed from the start and trailing ones from
                 // the end, so the block does not begin or end with blank lines.
-                details += mGeoCacheTag.ShortDescriptionString.TrimStart(trimChars) + mGeoCacheTag.LongDescriptionString.TrimEnd(trimChars);
+                details += description.Trim(trimChars);
             }
 
             if (!string.IsNullOrEmpty(mGeoCacheTag.EncodedHints) && mPrintProperties.ShowHints)

@@ -248,5 +248,32 @@ namespace HomePort.Tests
             Assert.Null(thrown);
             Assert.Equal(printer, lastPage);
         }
+
+        /// <summary>
+        /// A printed geocache whose GPX gives a short description and no long one shows the short
+        /// description in its details.
+        /// </summary>
+        [Fact]
+        public void APrintedGeocacheShowsItsShortDescriptionWithoutALongOne()
+        {
+            string gpx = Path.Combine(Path.GetTempPath(), "hp-print-short.gpx");
+            File.WriteAllText(gpx, @"<gpx version=""1.0"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/0"" xmlns:g=""http://www.groundspeak.com/cache/1/0/1"">
+  <wpt lat=""47.6"" lon=""-122.3""><name>GC1ABCE</name><g:cache id=""2"" available=""True"" archived=""False""><g:name>Gate Post</g:name><g:placed_by>Jane</g:placed_by>
+    <g:type>Traditional Cache</g:type><g:container>Small</g:container><g:difficulty>2</g:difficulty><g:terrain>2</g:terrain>
+    <g:short_description>A box by the gate.</g:short_description></g:cache></wpt></gpx>");
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            var list = folder.CreateList(true, "Print");
+            window.ImportFiles(new[] { gpx }, list);
+            Application.DoEvents();
+            var cache = Module1.GroupItems(list).OfType<bc.WaypointTag_t>().Single();
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), null, null, cache);
+            string details;
+            using (var printer = new bc.PrintGeoCache_t(new bc.PrintController_t(properties, null), cache))
+                details = (string)typeof(bc.PrintGeoCache_t).GetMethod("GetDetailsString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(printer, null);
+            folder.Delete();
+            File.Delete(gpx);
+            Application.DoEvents();
+            Assert.Contains("A box by the gate.", details);
+        }
     }
 }
