@@ -885,7 +885,12 @@ namespace bc {
             margins.Bottom = Module1.GetMarginInHundredths(this.mMarginsBottom, this.mMarginsInInches);
             global::System.Drawing.Rectangle bounds = Module1.PaperBounds(this.mPrinterSettings.DefaultPageSettings);
             global::System.Drawing.Size size = bounds.Size;
-            // The limit is checked against the bounds of the printer's current default page, with
+            PaperSize selectedPaperSize = this.mPaperSizeCombo.SelectedItem as PaperSize;
+            if (selectedPaperSize != null) {
+                size = this.mLandscape.Checked ? new global::System.Drawing.Size(selectedPaperSize.Height, selectedPaperSize.Width) : new global::System.Drawing.Size(selectedPaperSize.Width, selectedPaperSize.Height);
+            }
+            // The limit is checked against the paper size and orientation chosen in the dialog, or
+            // the bounds of the printer's current default page when no paper size is selected, with
             // the margins as typed. The margins are converted to hundredths of an inch first,
             // whatever unit is shown.
             if (this.mProperties.CheckPageSizeLimits(size, margins)) {
