@@ -175,6 +175,7 @@ namespace bc
 			this.mMapCheckBox.Name = "mMapCheckBox";
 			this.mMapCheckBox.UseVisualStyleBackColor = true;
 			this.mMapCheckBox.Click += new System.EventHandler (this.HandleMainElementCheckBoxCheckedChanged);
+			this.mMapCheckBox.CheckedChanged += new System.EventHandler (this.HandleMapCheckBoxCheckedChanged);
 			// 
 			// mOkButtton
 			// 
