@@ -787,15 +787,15 @@ namespace bc
 			}
 
 			/// <summary>
-			/// A page is last when neither directions nor notes carry over. Both NextPage values
-			/// must be -1.
+			/// A page is last when neither directions, notes nor statistics carry over. All three
+			/// NextPage values must be -1.
 			/// </summary>
 			public bool IsLastPage
 			{
 				get
 				{
 					bool aLastPageFlag;
-					if (NextPageStartingNumber == -1 && NextPageStartingNoteCharacter == -1)
+					if (NextPageStartingNumber == -1 && NextPageStartingNoteCharacter == -1 && NextPageStartingStatisticsCharacter == -1)
 					{
 						aLastPageFlag = true;
 					}

@@ -170,6 +170,39 @@ namespace HomePort.Tests
         }
 
         /// <summary>
+        /// A track printed with its statistics alone, on pages too short to hold them all: the
+        /// first page is not the last, and the statistics go on over the next pages to the end.
+        /// </summary>
+        [Fact]
+        public unsafe void StatisticsLongerThanAPageGoOnOverTheNextPages()
+        {
+            var track = TrackStatisticsTests.HillTrack();
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), null, track, null) { ShowDirections = false, ShowProfile = false };
+            bool firstIsLast;
+            int pages = 1;
+            using (var printer = new bc.PrintTrack_t(new bc.PrintController_t(properties, null), track))
+            {
+                Action print = () =>
+                {
+                    using (var paper = new System.Drawing.Bitmap(850, 1100))
+                    using (var graphics = System.Drawing.Graphics.FromImage(paper))
+                        printer.PrintPage(graphics, new System.Drawing.RectangleF(1f, 1f, 6.5f, 2f));
+                };
+                print();
+                firstIsLast = printer.IsOnLastPage;
+                for (; !printer.IsOnLastPage && pages < 10; pages++)
+                {
+                    printer.MoveToPage(bc.PrintPagingSectionIntf_t.Selector_t.eNext);
+                    print();
+                }
+            }
+            Module1.GetSelection().Clear();
+            Module1.EraseStoredTrack(track.Id);
+            Assert.False(firstIsLast);
+            Assert.InRange(pages, 2, 9);
+        }
+
+        /// <summary>
         /// A printed route shows its length and via points under Statistics and its notes (a GPX
         /// route's description) under Notes.
         /// </summary>
