@@ -220,8 +220,8 @@ namespace bc
         private void HandleActiveRouteDataUpdated()
 		{
 			mPosition = null;
-			// This assigns the field, not the property, so PositionChanged is not raised here.
-			mPosition = CalculateBalloonPosition();
+			// This assigns the property after clearing the field, so PositionChanged is raised here.
+			Position = CalculateBalloonPosition();
 		}
 
 		private void HandleUnitsUpdated()
