@@ -44,6 +44,10 @@ namespace bc
                 ri = new SonarRulerImpl_t(this);
             }
             // ri is non-null only when the view has a geo or sonar projector.
+            if (ri == null)
+            {
+                return;
+            }
             ri.AddTarget(aTarget);
             // Each AddTarget call appends one ruler, so a target added twice gets two.
             mRulers.Add(ri);
