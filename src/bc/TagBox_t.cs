@@ -64,7 +64,11 @@ namespace bc
 				tagBoxItem.RemoveClick -= HandleRemoveClick;
 			}
 
+			Control[] removedItems = new Control[this.Controls.Count];
+			this.Controls.CopyTo(removedItems, 0);
 			this.Controls.Clear();
+			foreach (Control removedItem in removedItems)
+				removedItem.Dispose();
 		}
 
 		public bool Contains(string aTagName)
