@@ -197,6 +197,10 @@ namespace bc
         {
             // going to the previous page
             mNotesTextBox.GotoMyPreviousPage();
+            if (mCurrentPage > 1)
+            {
+                mCurrentPage--;
+            }
             this.UpdatePageLabel();
         }
 
@@ -204,6 +208,10 @@ namespace bc
         {
             // going to the next page
             mNotesTextBox.GotoMyNextPage();
+            if (mCurrentPage < mNumPages)
+            {
+                mCurrentPage++;
+            }
             this.UpdatePageLabel();           
         }
 
@@ -258,6 +266,14 @@ namespace bc
         {
             // Setting NumPages through the property also refreshes the label.
             this.NumPages = mNotesTextBox.MyNumPages;
+            if (mCurrentPage == 0 && mNumPages > 0)
+            {
+                this.CurrentPage = 1;
+            }
+            else if (mCurrentPage > mNumPages)
+            {
+                this.CurrentPage = mNumPages;
+            }
         }
 
         #endregion
