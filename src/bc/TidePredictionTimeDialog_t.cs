@@ -166,7 +166,7 @@ namespace bc
             // Falls back to the first zone when the stored one is not in the system list, so the
             // list never ends up without a selection while it has entries.
             if ((this.mTimezoneComboBox.SelectedIndex == -1) && (this.mTimezoneComboBox.Items.Count > 0))
-                this.mTimezoneComboBox.SelectedIndex = 0;
+                this.UpdateTimeZoneListSelection(this.mTimezoneComboBox.Items[0] as TimeZoneInfo);
         }
         
         /// <summary>

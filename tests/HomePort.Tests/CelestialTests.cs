@@ -73,5 +73,38 @@ namespace HomePort.Tests
             Assert.Equal("--", shown["mSunriseLabel"]);
             Assert.Equal("--", shown["mSunSetLabel"]);
         }
+
+        // View > Tide and Current Prediction Time with a stored custom zone that this machine lacks.
+        [Fact]
+        public void ThePredictionTimeDialogKeepsTheComputerTimezoneWhenTheStoredZoneIsUnknown()
+        {
+            var settings = Module1.GetUserSettings();
+            bool useLocal = settings.UseLocalTimeZone();
+            TimeZoneInfo custom = settings.CustomTimeZone();
+            string[] stored;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort")) stored = key.GetValueNames();
+            settings.UpdateTimeZone(true, TimeZoneInfo.CreateCustomTimeZone("Nowhere/Zone", TimeSpan.FromHours(3), "Nowhere", "Nowhere"));
+            // Mono lists the zones found by id before the list is first read: start from the plain list.
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                    .Single(i => i.Text == "Tide and Current Prediction Time").PerformClick();
+                Assert.True(settings.UseLocalTimeZone());
+                Assert.Same(TimeZoneInfo.Local, Module1.GetTidePredictionTimeInstance().Timezone);
+            }
+            finally
+            {
+                Module1.GetTideDialogViewerInstance().Shutdown();
+                // Back to the list the run had, which holds the computer's zone.
+                TimeZoneInfo.ClearCachedData();
+                TimeZoneInfo.FindSystemTimeZoneById(TimeZoneInfo.Local.Id);
+                settings.UpdateTimeZone(useLocal, custom);
+                using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort"))
+                    foreach (string name in new[] { "UseLocalTimeZone", "TimeZone" }.Except(stored)) key.DeleteValue(name, false);
+                Module1.GetTidePredictionTimeInstance().Timezone = TimeZoneInfo.Local;
+                Module1.GetTidePredictionTimeInstance().StartTimer();
+            }
+        }
     }
 }
