@@ -26,7 +26,8 @@ namespace bc
 
         /// <summary>
         /// Cancelling also drops any queued search, so a reset never triggers a rerun. Known IDs
-        /// are cleared, so the next search reports every device as newly added.
+        /// are cleared, so the next search reports every device as newly added; while a search is
+        /// running, they are cleared once it completes.
         /// </summary>
         public void Reset()
         {
@@ -34,6 +35,8 @@ namespace bc
             {
                 mWorker.CancelAsync();
                 mHasPendingSearch = false;
+                mResetPending = true;
+                return;
             }
             mPnpStorageIds.Clear();
             mAddedDevices.Clear();
@@ -93,6 +96,12 @@ namespace bc
         /// </summary>
         private void HandleWorkerComplete(object aSender, System.ComponentModel.RunWorkerCompletedEventArgs aArgs)
         {
+            if (mResetPending)
+            {
+                mResetPending = false;
+                Reset();
+            }
+
             if (aArgs.Error != null)
                 throw aArgs.Error;
 
@@ -153,5 +162,6 @@ namespace bc
 
         private System.ComponentModel.BackgroundWorker mWorker;
         private bool mHasPendingSearch;
+        private bool mResetPending;
     }
 }

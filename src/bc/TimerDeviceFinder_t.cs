@@ -23,13 +23,17 @@ namespace bc
         }
 
         /// <summary>
-        /// Unlike the device-portable finder, there is no pending flag to clear. Emptying the known
+        /// While a search is running, the reset is deferred until it completes. Emptying the known
         /// sets makes every drive count as new on the next scan.
         /// </summary>
         public void Reset()
         {
             if (mWorker.IsBusy)
+            {
+                mResetPending = true;
                 mWorker.CancelAsync();
+                return;
+            }
             mDriveLetters.Clear();
             mDeviceIds.Clear();
 
@@ -208,6 +212,12 @@ namespace bc
         /// </summary>
         private void HandleWorkerComplete(object aSender, System.ComponentModel.RunWorkerCompletedEventArgs aArgs)
         {
+            if (mResetPending)
+            {
+                mResetPending = false;
+                Reset();
+            }
+
             if (aArgs.Error != null)
                 throw aArgs.Error;
 
@@ -238,5 +248,6 @@ namespace bc
         private List<string> mErrorMessages;
 
         private System.ComponentModel.BackgroundWorker mWorker;
+        private bool mResetPending;
     }
 }
