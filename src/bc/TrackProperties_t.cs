@@ -257,7 +257,7 @@ namespace bc
 		{
 			// Reset tag to regenerate value.
 			mPosition = null;
-			mPosition = CalculateBalloonPosition();
+			Position = CalculateBalloonPosition();
 		}
 
 		/// <sumamry>
