@@ -760,7 +760,7 @@ namespace bc
 		/// </summary>
 		protected float SmallFontSize {
 			get {
-				float tRetval = mLargeFontSize;
+				float tRetval = mSmallFontSize;
 				return tRetval;
 			}
 		}
