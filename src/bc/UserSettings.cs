@@ -40,6 +40,11 @@ namespace bc
 		{
 			// Only a missing key or a different value is written, so repeated calls with the same
 			// state never trigger a Save.
+			if (mOptions.IsDisplayGroupCollapsed == null)
+			{
+				mOptions.IsDisplayGroupCollapsed = new Dictionary<string, bool>();
+			}
+
 			if (!mOptions.IsDisplayGroupCollapsed.ContainsKey(aDisplayGroup.ToString()) || mOptions.IsDisplayGroupCollapsed[aDisplayGroup.ToString()] != aIsCollapsed)
 			{
 				mOptions.IsDisplayGroupCollapsed[aDisplayGroup.ToString()] = aIsCollapsed;

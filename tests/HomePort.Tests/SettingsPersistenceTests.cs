@@ -51,5 +51,26 @@ namespace HomePort.Tests
                 File.Delete(backup);
             }
         }
+
+        /// <summary>
+        /// Options read back from a settings file that holds no collapsed groups (as a restored
+        /// backup's can) have none; collapsing the Devices group then records it.
+        /// </summary>
+        [Fact]
+        public void CollapsingTheDevicesGroupAfterOptionsWithNoCollapsedGroupsWereReadRecordsIt()
+        {
+            bc.ApplicationOptions_t options = Module1.GetUserSettings().ApplicationOptions;
+            bc.DisplayGroup_t group = Module1.GetDeviceManager().Group;
+            options.IsDisplayGroupCollapsed = null;
+            try
+            {
+                Module1.GetUserSettings().IsDisplayGroupCollapsed(group, true);
+                Assert.True(Module1.GetUserSettings().IsDisplayGroupCollapsed(group));
+            }
+            finally
+            {
+                Module1.GetUserSettings().IsDisplayGroupCollapsed(group, false);
+            }
+        }
     }
 }
