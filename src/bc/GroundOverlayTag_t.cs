@@ -97,6 +97,7 @@ namespace bc {
         static public void Flush ()
         {
             Module1.DisposeAll (mTagMap);
+            mTagMap.Clear ();
         }
         
         void Cleanup ()

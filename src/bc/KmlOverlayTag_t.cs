@@ -66,6 +66,7 @@ namespace bc {
         public static void Flush ()
         {
             Module1.DisposeAll (mTagMap);
+            mTagMap.Clear ();
         }
 
         /// <summary>

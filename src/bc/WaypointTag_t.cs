@@ -89,11 +89,12 @@ namespace bc
         }
         /// <summary>
         /// This disposes every cached tag through Module1.DisposeAll. The map entries themselves
-        /// are not removed here.
+        /// are then removed.
         /// </summary>
         public static void Flush()
         {
             Module1.DisposeAll(mTagMap);
+            mTagMap.Clear();
         }
         /// <summary>
         /// Holds one tag per waypoint, keyed by IdToKey. Waypoint adds entries to it, and
