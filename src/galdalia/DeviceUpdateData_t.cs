@@ -85,7 +85,7 @@ namespace galdalia
                 }
                 finally
                 {
-                    ( (IDisposable)mUpdateDateTime ).Dispose();
+                    ( (IDisposable)mUpdateDateTime )?.Dispose();
                 }
             }
         }
