@@ -34,7 +34,7 @@ namespace bc {
 			int endOfPage;
 			int index, nextIndexAfterPage;
 			doneWithPage = true;
-			endOfPage = 0;
+			endOfPage = aPageDetails.StartingNumber - 1;
 
 			if (!mColumnWidthsKnown) { // once should be enough - and only needed after Refresh
 				CalculateColumnWidths(aGraphics);

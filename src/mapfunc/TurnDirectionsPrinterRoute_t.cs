@@ -220,9 +220,9 @@ namespace mapfunc
 			int aNextPageStartingNumber;
 			bool wFitOnPage = true;
 
-			// Stays 0 until a line prints; the next page resumes one past the last index drawn
+			// Starts one before this page's first index; the next page resumes one past the last index drawn
 			// here.
-			int aLastIndexPrinted = 0;
+			int aLastIndexPrinted = aPageDetails.StartingNumber - 1;
 			// Start printing at the number for this page.  This is because we might have lines that span more
 			// then one page.
 			for ( aIndex = aPageDetails.StartingNumber; aIndex < mListOfDirections.Count; ++aIndex )
