@@ -1052,9 +1052,9 @@ internal partial class Module1
         }
         else
         {
-            // Points are 16 bytes each, so the byte span between +12 and +20 is shifted right by
+            // Points are 16 bytes each, so the byte span between +12 and +16 is shifted right by
             // 4; 64 bytes give 4. A null first pointer yields 0.
-            size = (*(int*)((nint)vector + 20) - *(int*)((nint)vector + 12)) >> 4;
+            size = (*(int*)((nint)vector + 16) - *(int*)((nint)vector + 12)) >> 4;
         }
 
         uint result = (uint)size;
