@@ -44,11 +44,67 @@ namespace HomePort.Tests
         }
 
         [Fact]
+        public void TheTimeInASummerPacificDayShowsTheDaylightSavingOffset()
+        {
+            var time = Module1.GetTidePredictionTimeInstance();
+            time.Timezone = TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles");
+            time.SetLocalDate(new DateTime(2027, 6, 21));
+            try
+            {
+                using (var dialog = new bc.CelestialDialog_t(window))
+                {
+                    Label shown = MainWindowFixture.All(dialog).OfType<Label>().Single(c => c.Name == "mTidePredictionTimeLabel");
+                    Assert.EndsWith("( GMT-07:00 )", shown.Text);
+                    time.SetLocalTime(new TimeSpan(13, 0, 0));
+                    Assert.EndsWith("( GMT-07:00 )", shown.Text);
+                }
+            }
+            finally
+            {
+                time.Timezone = TimeZoneInfo.Local;
+                time.StartTimer();
+            }
+        }
+
+        [Fact]
         public void ThePolarDaySunHasNoRiseOrSet()
         {
             var shown = CelestialAt("N78 00.000 E015 00.000");
             Assert.Equal("--", shown["mSunriseLabel"]);
             Assert.Equal("--", shown["mSunSetLabel"]);
+        }
+
+        // View > Tide and Current Prediction Time with a stored custom zone that this machine lacks.
+        [Fact]
+        public void ThePredictionTimeDialogKeepsTheComputerTimezoneWhenTheStoredZoneIsUnknown()
+        {
+            var settings = Module1.GetUserSettings();
+            bool useLocal = settings.UseLocalTimeZone();
+            TimeZoneInfo custom = settings.CustomTimeZone();
+            string[] stored;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort")) stored = key.GetValueNames();
+            settings.UpdateTimeZone(true, TimeZoneInfo.CreateCustomTimeZone("Nowhere/Zone", TimeSpan.FromHours(3), "Nowhere", "Nowhere"));
+            // Mono lists the zones found by id before the list is first read: start from the plain list.
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                    .Single(i => i.Text == "Tide and Current Prediction Time").PerformClick();
+                Assert.True(settings.UseLocalTimeZone());
+                Assert.Same(TimeZoneInfo.Local, Module1.GetTidePredictionTimeInstance().Timezone);
+            }
+            finally
+            {
+                Module1.GetTideDialogViewerInstance().Shutdown();
+                // Back to the list the run had, which holds the computer's zone.
+                TimeZoneInfo.ClearCachedData();
+                TimeZoneInfo.FindSystemTimeZoneById(TimeZoneInfo.Local.Id);
+                settings.UpdateTimeZone(useLocal, custom);
+                using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort"))
+                    foreach (string name in new[] { "UseLocalTimeZone", "TimeZone" }.Except(stored)) key.DeleteValue(name, false);
+                Module1.GetTidePredictionTimeInstance().Timezone = TimeZoneInfo.Local;
+                Module1.GetTidePredictionTimeInstance().StartTimer();
+            }
         }
     }
 }

@@ -101,6 +101,30 @@ namespace HomePort.Tests
         }
 
         /// <summary>
+        /// A route's first stop that does not fit in the room left on a page (below its notes or
+        /// statistics) is left for the next page, which starts with that stop, not the second.
+        /// </summary>
+        [Fact]
+        public void AFirstStopThatDoesNotFitOnAPageStartsTheNextPage()
+        {
+            var route = RoutePropertiesTests.DrawRoute(47.6, -122.5, 47.61, -122.51);
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), route, null, null);
+            Type section = typeof(bc.PrintRouteTrackBase_t);
+            object page = Activator.CreateInstance(section.GetNestedType("PageDetails_t", BindingFlags.NonPublic));
+            using (var printer = new bc.MarineRoutePrinter(new bc.PrintController_t(properties, null), route))
+            using (var paper = new System.Drawing.Bitmap(850, 1100))
+            using (var graphics = System.Drawing.Graphics.FromImage(paper))
+            {
+                section.GetField("mPageRect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(printer, new System.Drawing.RectangleF(1f, 1f, 6.5f, 9f));
+                graphics.PageUnit = System.Drawing.GraphicsUnit.Inch;
+                graphics.SetClip(new System.Drawing.RectangleF(0f, 0f, 6.5f, 0.1f));
+                typeof(bc.MarineRoutePrinter).GetMethod("DrawPageBody", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(printer, new[] { graphics, page });
+            }
+            Module1.GetSelection().Clear();
+            Assert.Equal(0, page.GetType().GetProperty("NextPageStartingNumber").GetValue(page));
+        }
+
+        /// <summary>
         /// Imports the GPX text, prints its first row on the printer (the PDF queue) and gives the
         /// printed text that holds aName; empty when no printer is installed.
         /// </summary>
@@ -143,6 +167,39 @@ namespace HomePort.Tests
             Assert.Contains("Points: 3", text);
             Assert.Contains("Elapsed: 00:12:00", text);
             Assert.Contains("Max elevation: 443 ft", text);
+        }
+
+        /// <summary>
+        /// A track printed with its statistics alone, on pages too short to hold them all: the
+        /// first page is not the last, and the statistics go on over the next pages to the end.
+        /// </summary>
+        [Fact]
+        public unsafe void StatisticsLongerThanAPageGoOnOverTheNextPages()
+        {
+            var track = TrackStatisticsTests.HillTrack();
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), null, track, null) { ShowDirections = false, ShowProfile = false };
+            bool firstIsLast;
+            int pages = 1;
+            using (var printer = new bc.PrintTrack_t(new bc.PrintController_t(properties, null), track))
+            {
+                Action print = () =>
+                {
+                    using (var paper = new System.Drawing.Bitmap(850, 1100))
+                    using (var graphics = System.Drawing.Graphics.FromImage(paper))
+                        printer.PrintPage(graphics, new System.Drawing.RectangleF(1f, 1f, 6.5f, 2f));
+                };
+                print();
+                firstIsLast = printer.IsOnLastPage;
+                for (; !printer.IsOnLastPage && pages < 10; pages++)
+                {
+                    printer.MoveToPage(bc.PrintPagingSectionIntf_t.Selector_t.eNext);
+                    print();
+                }
+            }
+            Module1.GetSelection().Clear();
+            Module1.EraseStoredTrack(track.Id);
+            Assert.False(firstIsLast);
+            Assert.InRange(pages, 2, 9);
         }
 
         /// <summary>
@@ -223,6 +280,33 @@ namespace HomePort.Tests
             Application.ThreadException -= handler;
             Assert.Null(thrown);
             Assert.Equal(printer, lastPage);
+        }
+
+        /// <summary>
+        /// A printed geocache whose GPX gives a short description and no long one shows the short
+        /// description in its details.
+        /// </summary>
+        [Fact]
+        public void APrintedGeocacheShowsItsShortDescriptionWithoutALongOne()
+        {
+            string gpx = Path.Combine(Path.GetTempPath(), "hp-print-short.gpx");
+            File.WriteAllText(gpx, @"<gpx version=""1.0"" creator=""hand"" xmlns=""http://www.topografix.com/GPX/1/0"" xmlns:g=""http://www.groundspeak.com/cache/1/0/1"">
+  <wpt lat=""47.6"" lon=""-122.3""><name>GC1ABCE</name><g:cache id=""2"" available=""True"" archived=""False""><g:name>Gate Post</g:name><g:placed_by>Jane</g:placed_by>
+    <g:type>Traditional Cache</g:type><g:container>Small</g:container><g:difficulty>2</g:difficulty><g:terrain>2</g:terrain>
+    <g:short_description>A box by the gate.</g:short_description></g:cache></wpt></gpx>");
+            var folder = ((bc.ListTag_t)Module1.GetFolderDatabase().AllData).CreateListFolder(true);
+            var list = folder.CreateList(true, "Print");
+            window.ImportFiles(new[] { gpx }, list);
+            Application.DoEvents();
+            var cache = Module1.GroupItems(list).OfType<bc.WaypointTag_t>().Single();
+            var properties = new bc.PrintProperties_t(new PrinterSettings(), null, null, cache);
+            string details;
+            using (var printer = new bc.PrintGeoCache_t(new bc.PrintController_t(properties, null), cache))
+                details = (string)typeof(bc.PrintGeoCache_t).GetMethod("GetDetailsString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(printer, null);
+            folder.Delete();
+            File.Delete(gpx);
+            Application.DoEvents();
+            Assert.Contains("A box by the gate.", details);
         }
     }
 }
