@@ -575,7 +575,7 @@ internal partial class Module1
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static unsafe bool IsSemicircleLessThan(geo.Semicircle_t* lhs, geo.Semicircle_t* rhs)
+   internal static unsafe bool IsSemicircleNotEqual(geo.Semicircle_t* lhs, geo.Semicircle_t* rhs)
    {
       int differs;
       if (!SemicircleLessThan(lhs, rhs) && !SemicircleLessThan(rhs, lhs))
@@ -591,16 +591,16 @@ internal partial class Module1
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static unsafe bool IsPositionLessThan(geo.Position_t* position, geo.Position_t* rhs)
+   internal static unsafe bool IsPositionEqual(geo.Position_t* position, geo.Position_t* rhs)
    {
       bool result;
-      if (IsSemicircleLessThan((geo.Semicircle_t*)position, (geo.Semicircle_t*)rhs))
+      if (IsSemicircleNotEqual((geo.Semicircle_t*)position, (geo.Semicircle_t*)rhs))
       {
          result = false;
       }
       else
       {
-         result = SemicircleNotEquals((geo.Semicircle_t*)((nint)position + 4), (geo.Semicircle_t*)((nint)rhs + 4));
+         result = IsSemicircleEqual((geo.Semicircle_t*)((nint)position + 4), (geo.Semicircle_t*)((nint)rhs + 4));
       }
       return result;
    }
@@ -608,7 +608,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool ArePositionsEqual(geo.Position_t* lhs, geo.Position_t* rhs)
    {
-      bool result = IsPositionLessThan(lhs, rhs);
+      bool result = IsPositionEqual(lhs, rhs);
       return result;
    }
 

@@ -435,7 +435,7 @@ internal partial class Module1
     bool flag;
     // The first 4-byte semicircle field is the primary key and the field at offset 4 is the
     // secondary key. The second field decides the order only when the first test returns false.
-    if (Module1.IsSemicircleLessThan((Semicircle_t*) a, (Semicircle_t*) rhs))
+    if (Module1.IsSemicircleNotEqual((Semicircle_t*) a, (Semicircle_t*) rhs))
       flag = Module1.SemicircleLessThan((Semicircle_t*) a, (Semicircle_t*) rhs);
     else
       flag = Module1.SemicircleLessThan((Semicircle_t*) ((byte*) a + 4), (Semicircle_t*) ((byte*) rhs + 4));

@@ -1015,7 +1015,7 @@ internal partial class Module1
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool SemicircleNotEquals(global::geo.Semicircle_t* lhs, global::geo.Semicircle_t* rhs)
+	internal static unsafe bool IsSemicircleEqual(global::geo.Semicircle_t* lhs, global::geo.Semicircle_t* rhs)
 	{
 		bool a = SemicircleEquals(lhs, rhs);
 		return a;
