@@ -161,29 +161,29 @@ internal partial class Module1 {
         return (TreeMap2.const_iterator*)a;
     }
     
-    internal static unsafe TreeMap2.const_iterator* IncrementIteratorRef(TreeMap2.const_iterator* a)
+    internal static unsafe TreeMap2.const_iterator* StepBackConstIterator(TreeMap2.const_iterator* a)
     {
-        IncrementIterator3(a);
+        StepListenerIteratorBack(a);
         TreeMap2.const_iterator* _Tmp = (TreeMap2.const_iterator*)a;
         return _Tmp;
     }
     
     /// <summary>
-    /// Steps to the previous node in the order. It is invalid on an unbound iterator or on the head
+    /// Steps to the next node in the order. It is invalid on an unbound iterator or on the head
     /// node. If a real subtree hangs off the GetNodeRightLink6 side, it goes to that subtree's far
     /// end. Otherwise it climbs while it arrived from that side.
     /// </summary>
-    internal static unsafe void DecrementIterator(TreeMap2.const_iterator* a)
+    internal static unsafe void StepListenerIteratorForward(TreeMap2.const_iterator* a)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
         // A nonzero color flag means the iterator sits on the head node, so there is nothing
-        // before it.
+        // after it.
         if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
             _invalid_parameter_noinfo();
         else if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
             *(int*)((byte*)a + 4) =
-                (int)RightmostNode((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
+                (int)ListenerLeftmostNode((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
         else
         {
             ListenerTree._Node* _Pnode;
@@ -191,7 +191,7 @@ internal partial class Module1 {
             {
                 _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)((byte*)a + 4));
                 // The climb stops at the head or at the first parent reached from its other side.
-                // That parent is the predecessor.
+                // That parent is the successor.
                 if (*(sbyte*)GetNodeColorFlag3(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeRightLink6(_Pnode))
                     break;
                 *(int*)((byte*)a + 4) = (int)_Pnode;
@@ -237,7 +237,7 @@ internal partial class Module1 {
     /// Follows one child link until the next hop would reach a sentinel. The input must be a real
     /// node, or the walk starts on the sentinel.
     /// </summary>
-    internal static unsafe ListenerTree._Node* LeftmostNode(ListenerTree._Node* _Pnode)
+    internal static unsafe ListenerTree._Node* ListenerRightmostNode(ListenerTree._Node* _Pnode)
     {
         while (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) == 0)
             _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode);
@@ -245,7 +245,7 @@ internal partial class Module1 {
         return _Tmp;
     }
     
-    internal static unsafe ListenerTree._Node* RightmostNode(ListenerTree._Node* _Pnode)
+    internal static unsafe ListenerTree._Node* ListenerLeftmostNode(ListenerTree._Node* _Pnode)
     {
         while (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) == 0)
             _Pnode = (ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode);
@@ -280,10 +280,10 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Steps to the next node in the order. From the head it moves through GetNodeRightLink6.
+    /// Steps to the previous node in the order. From the head it moves through GetNodeRightLink6.
     /// Landing on a sentinel again means the tree is empty, which is reported as invalid.
     /// </summary>
-    internal static unsafe void IncrementIterator3(TreeMap2.const_iterator* a)
+    internal static unsafe void StepListenerIteratorBack(TreeMap2.const_iterator* a)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
@@ -296,7 +296,7 @@ internal partial class Module1 {
         }
         else if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
             *(int*)((byte*)a + 4) =
-                (int)LeftmostNode((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
+                (int)ListenerRightmostNode((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
         else
         {
             ListenerTree._Node* _Pnode;
@@ -304,13 +304,13 @@ internal partial class Module1 {
             {
                 _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)((byte*)a + 4));
                 // Climbs while the node was reached through GetNodeLeftLink6. The first parent
-                // reached from the other side comes next.
+                // reached from the other side comes before it.
                 if (*(sbyte*)GetNodeColorFlag3(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeLeftLink6(_Pnode))
                     break;
                 *(int*)((byte*)a + 4) = (int)_Pnode;
             }
-            // Reaching the head while climbing means the iterator was already at the last node, so
-            // advancing past the end is reported.
+            // Reaching the head while climbing means the iterator was already at the first node, so
+            // stepping before the beginning is reported.
             if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
                 _invalid_parameter_noinfo();
             else

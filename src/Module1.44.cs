@@ -771,7 +771,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeMap2.iterator* StepBackIterator(NativeStd.TreeMap2.iterator* iterator)
 	{
-		Module1.IncrementIteratorRef((NativeStd.TreeMap2.const_iterator*)iterator);
+		Module1.StepBackConstIterator((NativeStd.TreeMap2.const_iterator*)iterator);
 		return iterator;
 	}
 
@@ -794,7 +794,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeMap2.const_iterator* IncrementConstIterator3(NativeStd.TreeMap2.const_iterator* iterator)
 	{
-		Module1.DecrementIterator(iterator);
+		Module1.StepListenerIteratorForward(iterator);
 		return iterator;
 	}
 
