@@ -1041,9 +1041,9 @@ internal partial class Module1
 		}
 		else
 		{
-			// A request larger than GetVectorCapacity raises the length error and allocates
+			// A request larger than GetVectorMaxSize raises the length error and allocates
 			// nothing.
-			if (GetVectorCapacity(vector) < _Capacity)
+			if (GetVectorMaxSize(vector) < _Capacity)
 			{
 				ThrowLengthError();
 			}

@@ -54,7 +54,7 @@ unsafe internal partial class Module1
         return a;
     }
 
-    unsafe internal static uint GetVectorCapacity(NativeStd.NativeMapObject* a)
+    unsafe internal static uint GetVectorMaxSize(NativeStd.NativeMapObject* a)
     {
         uint @return = GetMaxAllocationCount((NativeStd.ValueSwapper*)((byte*)a + 8));
         return @return;

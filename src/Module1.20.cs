@@ -338,7 +338,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (GetVectorCapacity(aVector) < _Capacity)
+			if (GetVectorMaxSize(aVector) < _Capacity)
 			{
 				ThrowLengthError();
 			}
@@ -441,7 +441,7 @@ internal partial class Module1
 		return *(int*)((byte*)lhs + 4) == *(int*)((byte*)_Right + 4);
 	}
 
-	internal static unsafe uint GetVectorCapacity(NativeStd.VectorBase* _This)
+	internal static unsafe uint GetVectorMaxSize(NativeStd.VectorBase* _This)
 	{
 		return GetMaxAllocationCount((NativeStd.NativeCopyable*)((byte*)_This + 8));
 	}

@@ -452,9 +452,9 @@ internal partial class Module1
             return false;
         }
 
-        // Requests above the count from GetStorageCapacity go to ThrowLengthError, and no block is
+        // Requests above the count from GetVectorMaxSize go to ThrowLengthError, and no block is
         // allocated on that branch.
-        if (GetStorageCapacity(vector) < _Capacity)
+        if (GetVectorMaxSize(vector) < _Capacity)
         {
             ThrowLengthError();
         }
@@ -597,7 +597,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetStorageCapacity(ElementVector* vector)
+    internal static unsafe uint GetVectorMaxSize(ElementVector* vector)
     {
         return ComputeMaxSize((NativeStringRef*)((byte*)vector + 8));
     }

@@ -354,7 +354,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetVectorCapacity(NativeStd.RectContainer* a)
+    internal static unsafe uint GetVectorMaxSize(NativeStd.RectContainer* a)
     {
         uint result = GetMaxVectorSize((NativeStd.NativeSlot3*)((byte*)a + 8));
         return result;
@@ -378,7 +378,7 @@ internal partial class Module1
         {
             // Requests above the allocator maximum are routed to the too-long report instead of
             // being allocated.
-            if (GetVectorCapacity(a) < _Capacity)
+            if (GetVectorMaxSize(a) < _Capacity)
             {
                 ThrowLengthError();
             }

@@ -605,7 +605,7 @@ internal unsafe partial class Module1
         }
         // A request above the allocator's maximum element count throws the length error and never
         // allocates.
-        if (GetVectorCapacity(vector) < _Capacity)
+        if (GetVectorMaxSize(vector) < _Capacity)
         {
             ThrowLengthError();
         }
@@ -758,7 +758,7 @@ internal unsafe partial class Module1
         ReleaseSoNodeSlot((NativeStd.SlotNodes._Node**)_Ptr);
     }
 
-    internal static uint GetVectorCapacity(NativeStd.ChangeAllocator* vector)
+    internal static uint GetVectorMaxSize(NativeStd.ChangeAllocator* vector)
     {
         return GetMaxAllocationCount((NativeStd.AllocatorRef*)((byte*)vector + 8));
     }

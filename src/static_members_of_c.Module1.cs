@@ -1079,7 +1079,7 @@ internal partial class Module1
         return capacity;
     }
 
-    internal static unsafe uint GetStorageCapacity(NativeStd.PointVector* vector)
+    internal static unsafe uint GetVectorMaxSize(NativeStd.PointVector* vector)
     {
         uint capacity = GetPointMaxCount((NativeStd.AllocatorStore*)((nint)vector + 8));
         return capacity;
@@ -1103,7 +1103,7 @@ internal partial class Module1
         }
         else
         {
-            if (GetStorageCapacity(vector) < _Capacity)
+            if (GetVectorMaxSize(vector) < _Capacity)
             {
                 ThrowLengthError();
             }
