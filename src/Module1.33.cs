@@ -531,7 +531,7 @@ internal partial class Module1
         NativeStd.NativeRangeView* result = iterator;
         return result;
     }
-    internal static unsafe uint GetVectorCapacity(NativeStd.NativeVector* self)
+    internal static unsafe uint GetVectorSize(NativeStd.NativeVector* self)
     {
         uint result = (uint)((int)((uint)((((int)((*(int*)((byte*)self + 16)) - (*(int*)((byte*)self + 12)))) / ((int)((uint)12))))));
         return result;

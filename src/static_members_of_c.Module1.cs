@@ -1071,7 +1071,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetVectorCapacity(NativeStd.PointVector* vector)
+    internal static unsafe uint GetVectorCount(NativeStd.PointVector* vector)
     {
         // This measures from +12 to +16, the same span that GetVectorEnd uses, in 16-byte
         // elements; 48 bytes give 3.
