@@ -33,7 +33,7 @@ internal partial class Module1
 					InitScalarRange(a, ptr, (byte*)*(int*)((nint)a + 16));
 					*(int*)((nint)a + 16) = *(int*)((nint)a + 12) + (int)GetSizeBytes(_Right);
 				}
-				else if (GetSizeBytes(_Right) <= GetVectorSize(a))
+				else if (GetSizeBytes(_Right) <= GetVectorCapacity(a))
 				{
 					// When the source fits in the capacity but is longer than a's size, the first
 					// GetSizeBytes(a) bytes overwrite the existing ones and the rest is appended

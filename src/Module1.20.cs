@@ -309,7 +309,7 @@ internal partial class Module1
 	/// allocated length, not the number of elements in use. Slots are 4-byte pointers, so begin
 	/// 0x1000 and storage end 0x1028 give 10. A null begin gives 0.
 	/// </summary>
-	internal static unsafe uint GetVectorSize(NativeStd.VectorBase* aVector)
+	internal static unsafe uint GetVectorCapacity(NativeStd.VectorBase* aVector)
 	{
 		return (*(int*)((byte*)aVector + 12) == 0) ? 0u : (uint)(*(int*)((byte*)aVector + 20) - *(int*)((byte*)aVector + 12) >> 2);
 	}

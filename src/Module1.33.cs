@@ -506,7 +506,7 @@ internal partial class Module1
         bc.EraseSegment_t* result = self;
         return result;
     }
-    internal static unsafe uint GetVectorCount(NativeStd.NativeVector* self)
+    internal static unsafe uint GetVectorCapacity(NativeStd.NativeVector* self)
     {
         uint result;
         if ((*(int*)((byte*)self + 12)) == (int)((uint)0))

@@ -326,7 +326,7 @@ internal partial class Module1
     /// Capacity is (end - first) &gt;&gt; 4. For example, 64 bytes gives 4 rects. Empty storage
     /// gives 0.
     /// </summary>
-    internal static unsafe uint GetVectorSize(NativeStd.RectContainer* a)
+    internal static unsafe uint GetVectorCapacity(NativeStd.RectContainer* a)
     {
         int result;
         if (*(int*)((byte*)a + 12) == 0)

@@ -1095,21 +1095,21 @@ internal partial class Module1
         int distance = *(int*)((nint)iterator + 4) - *(int*)((nint)_Right + 4) >> 5;
         return distance;
     }
-    internal static unsafe uint GetVectorCount(NativeStd.DescriptionVector* vector)
+    internal static unsafe uint GetVectorCapacity(NativeStd.DescriptionVector* vector)
     {
-        int count;
+        int capacity;
         if (*(int*)((nint)vector + 12) == 0)
         {
-            count = 0;
+            capacity = 0;
         }
         else
         {
-            // The element count is (end at +20 minus begin at +12) >> 5, which means 32 bytes per
-            // element; for example, a 96-byte span holds 3 elements. A null begin pointer means no
-            // storage, and the count is 0.
-            count = *(int*)((nint)vector + 20) - *(int*)((nint)vector + 12) >> 5;
+            // The capacity is (end of storage at +20 minus begin at +12) >> 5, which means 32
+            // bytes per element; for example, a 96-byte span has room for 3 elements. A null begin
+            // pointer means no storage, and the capacity is 0.
+            capacity = *(int*)((nint)vector + 20) - *(int*)((nint)vector + 12) >> 5;
         }
-        uint result = (uint)count;
+        uint result = (uint)capacity;
         return result;
     }
     internal static unsafe uint GetMaxVectorSize(NativeStd.cxs* allocator)

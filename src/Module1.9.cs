@@ -187,9 +187,9 @@ internal partial class Module1
 
     /// <summary>
     /// A vector that was never allocated has a null first pointer at offset 12 and reports 0.
-    /// Otherwise the size is the byte distance to the pointer at offset 20.
+    /// Otherwise the capacity is the byte distance to the pointer at offset 20.
     /// </summary>
-    internal static unsafe uint GetVectorSize(NativeStd.ArrayBuffer* buffer)
+    internal static unsafe uint GetVectorCapacity(NativeStd.ArrayBuffer* buffer)
     {
         byte* first = *(byte**)((byte*)buffer + 12);
         if (first == null)

@@ -140,7 +140,7 @@ unsafe internal partial class Module1
     {
         NativeStd.ArrayBuffer* lBuffer = (NativeStd.ArrayBuffer*)aStack;
         uint lSize = GetSizeBytes(lBuffer);
-        uint lCapacity = GetVectorSize(lBuffer);
+        uint lCapacity = GetVectorCapacity(lBuffer);
         if (lSize + aCount > lCapacity)
         {
             ReserveByteVector(lBuffer, Math.Max(lSize + aCount, lCapacity * 2));
@@ -174,7 +174,7 @@ unsafe internal partial class Module1
     internal static void FinishBuffer(NativeStd.ArrayBuffer* aBuffer)
     {
         uint lSize = GetSizeBytes(aBuffer);
-        if (lSize > 0 && lSize < GetVectorSize(aBuffer))
+        if (lSize > 0 && lSize < GetVectorCapacity(aBuffer))
         {
             ReserveByteVector(aBuffer, lSize);
         }

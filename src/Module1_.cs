@@ -555,7 +555,7 @@ internal unsafe partial class Module1
         ClearAkjBase((NativeStd.TreeBaseD*)container);
     }
 
-    internal static uint GetVectorSize(NativeStd.ChangeAllocator* vector)
+    internal static uint GetVectorCapacity(NativeStd.ChangeAllocator* vector)
     {
         byte* first = *(byte**)((byte*)vector + 12);
         if (first == null)
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
             return 0u;
         }
         byte* end = *(byte**)((byte*)vector + 20);
-        // The size is measured to the capacity end at offset 20, not the last slot at 16, in
+        // The capacity is measured to the end of storage at offset 20, not the last slot at 16, in
         // 32-byte elements; a null first pointer means no storage and gives 0. E.g. first and end
         // 256 bytes apart gives 8.
         return (uint)((int)(end - first) >> 5);
