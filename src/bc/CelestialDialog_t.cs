@@ -49,11 +49,9 @@ this.UpdatePredictions();
 
 private void HandleTidePredictionTimeZoneChanged()
 {
-// Despite the name, this is the current prediction time converted into the newly selected zone,
-// not January 1.
-var jan1DateTime = Module1.GetTidePredictionTimeInstance().LocalTime;
-var offset = Module1.GetTidePredictionTimeInstance().Timezone.GetUtcOffset(jan1DateTime);
-mTidePredictionTimePanel.UpdateDateTime(jan1DateTime, offset);
+var time = Module1.GetTidePredictionTimeInstance().LocalTime;
+var offset = Module1.GetTidePredictionTimeInstance().Timezone.GetUtcOffset(time);
+mTidePredictionTimePanel.UpdateDateTime(time, offset);
 this.UpdatePredictions();
 }
 
