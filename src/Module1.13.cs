@@ -878,7 +878,7 @@ internal partial class Module1
 		// links.
 		if (*Module1.NodeIsNilAddress(*Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 4))) == 0)
 		{
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = Module1.FindMapLeftmost(*Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 4)));
+			*(NativeStd.awm._Node**)((nint)ptr + 4) = Module1.FindMapRightmost(*Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 4)));
 			return;
 		}
 		NativeStd.awm._Node* _Ptr;
@@ -1090,10 +1090,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Despite the name, this follows right links and returns the largest node of the subtree,
-	/// which is what the predecessor step needs.
+	/// Follows right links and returns the largest node of the subtree, which is what the
+	/// predecessor step needs.
 	/// </summary>
-	internal static unsafe NativeStd.awm._Node* FindMapLeftmost(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.awm._Node* FindMapRightmost(NativeStd.awm._Node* _Pnode)
 	{
 		while (*Module1.NodeIsNilAddress(*Module1.RightLinkAddress(_Pnode)) == 0)
 		{

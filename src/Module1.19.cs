@@ -873,9 +873,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Despite the name, this only reads the pointer; ownership stays with autoPtr.
+    /// Only reads the pointer; ownership stays with autoPtr.
     /// </summary>
-    internal static Globals.OwnedObject* TakeAutoPtrPointer(Globals.AutoPtr* autoPtr)
+    internal static Globals.OwnedObject* PeekAutoPtrPointer(Globals.AutoPtr* autoPtr)
     {
         return PeekAutoPtrPointer((NativeStd.AutoPtrStorage*)autoPtr);
     }

@@ -257,10 +257,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Follows right links despite the name, so this returns the largest node of the subtree.
+    /// Follows right links, so this returns the largest node of the subtree.
     /// _Pnode must not be the nil sentinel.
     /// </summary>
-    internal static unsafe TreeNodeBase._Node* FindLeftmostNode3(TreeNodeBase._Node* _Pnode)
+    internal static unsafe TreeNodeBase._Node* FindRightmostNode3(TreeNodeBase._Node* _Pnode)
     {
         while (*GetNodeIsNilFlag2(*GetNodeRightLink3(_Pnode)) == 0)
         {
@@ -270,10 +270,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Follows left links despite the name, so this returns the smallest node of the subtree. The
-    /// in-order successor step relies on this.
+    /// Follows left links, so this returns the smallest node of the subtree. The in-order
+    /// successor step relies on this.
     /// </summary>
-    internal static unsafe TreeNodeBase._Node* FindRightmostNode2(TreeNodeBase._Node* _Pnode)
+    internal static unsafe TreeNodeBase._Node* FindLeftmostNode3(TreeNodeBase._Node* _Pnode)
     {
         while (*GetNodeIsNilFlag2(*GetNodeLeftLink3(_Pnode)) == 0)
         {
@@ -381,7 +381,7 @@ internal partial class Module1
         }
         else if (*GetNodeIsNilFlag2(*GetNodeRightLink3(*(TreeNodeBase._Node**)((byte*)a + 4))) == 0)
         {
-            *(TreeNodeBase._Node**)((byte*)a + 4) = FindRightmostNode2(*GetNodeRightLink3(*(TreeNodeBase._Node**)((byte*)a + 4)));
+            *(TreeNodeBase._Node**)((byte*)a + 4) = FindLeftmostNode3(*GetNodeRightLink3(*(TreeNodeBase._Node**)((byte*)a + 4)));
         }
         else
         {

@@ -860,7 +860,7 @@ internal unsafe partial class Module1
     internal static NativeStd.EnTree.const_iterator* InitListEnd(Materials.WaypointMapHolder* a, NativeStd.EnTree.const_iterator* b)
     {
         {
-            GetWaypointBeginIterator((NativeStd.EnTree*)a, b);
+            GetWaypointEndIterator((NativeStd.EnTree*)a, b);
             return b;
         }
     }
@@ -966,7 +966,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static NativeStd.EnTree.const_iterator* GetWaypointBeginIterator(NativeStd.EnTree* a, NativeStd.EnTree.const_iterator* b)
+    internal static NativeStd.EnTree.const_iterator* GetWaypointEndIterator(NativeStd.EnTree* a, NativeStd.EnTree.const_iterator* b)
     {
         {
             ConstructConstIterator(b, *(NativeStd.EnNodeBase._Node**)((byte*)a + 24), a);

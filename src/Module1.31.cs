@@ -1005,11 +1005,10 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Despite the name, this returns true when the iterators differ, which is what loop conditions
-    /// over the set use.
+    /// Returns true when the iterators differ, which is what loop conditions over the set use.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsSelectionIteratorEqual(Globals.SelectionSet.iterator* a, Globals.SelectionSet.iterator* rhs)
+    internal static bool IsSelectionIteratorNotEqual(Globals.SelectionSet.iterator* a, Globals.SelectionSet.iterator* rhs)
     {
         bool result;
         result = IsPathIteratorNotEqual((NativeStd.PathIterator*)((byte*)a + 4), (NativeStd.PathIterator*)((byte*)rhs + 4));

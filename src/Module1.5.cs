@@ -126,10 +126,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The head node at tree+24 serves as end(). Despite the name, this builds the end iterator,
-	/// not the first element.
+	/// The head node at tree+24 serves as end().
 	/// </summary>
-	internal static unsafe EnTree.iterator* GetWaypointBeginIterator([In] EnTree* tree, [In] EnTree.iterator* result)
+	internal static unsafe EnTree.iterator* GetWaypointEndIterator([In] EnTree* tree, [In] EnTree.iterator* result)
 	{
 		// The head node doubles as the end position.
 		ConstructIterator(result, *(EnNodeBase._Node**)((byte*)tree + 24), tree);

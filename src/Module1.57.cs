@@ -328,10 +328,10 @@ internal partial class Module1
 		*MapNodeParentLink(_Wherenode) = pivot;
 	}
 
-	internal static unsafe NativeStd.MapNode._Node* LeftmostMapNode(NativeStd.MapNode._Node* _Pnode)
+	internal static unsafe NativeStd.MapNode._Node* RightmostMapNode(NativeStd.MapNode._Node* _Pnode)
 	{
-		// Despite the name, this follows the right links and returns the last non-nil node down
-		// that chain. The starting node must not be nil.
+		// Follows the right links and returns the last non-nil node down that chain. The starting
+		// node must not be nil.
 		while (*MapNodeIsNil(*MapNodeRightLink(_Pnode)) == 0)
 		{
 			_Pnode = *MapNodeRightLink(_Pnode);

@@ -17,8 +17,7 @@ internal partial class Module1
 
     /// <summary>
     /// Replaces the interface pointer stored at offset 4. The old pointee is released before the
-    /// new one is stored, and the new one is then retained through ReleaseSlot. Despite its name,
-    /// ReleaseSlot retains the pointee.
+    /// new one is stored, and the new one is then retained through RetainSlot.
     /// </summary>
     internal static unsafe void ResetPointer(Globals.WorkerIntfRef* self, bc.BackgroundTaskWorkerIntf_t* pointee)
     {
@@ -32,14 +31,14 @@ internal partial class Module1
                 ReleaseWorkerIntf(*slot);
             }
             *slot = pointee;
-            ReleaseSlot(self);
+            RetainSlot(self);
         }
     }
 
     /// <summary>
     /// Retains whatever is stored at offset 4. A null slot is left alone.
     /// </summary>
-    internal static unsafe void ReleaseSlot(Globals.WorkerIntfRef* self)
+    internal static unsafe void RetainSlot(Globals.WorkerIntfRef* self)
     {
         bc.BackgroundTaskWorkerIntf_t* pointee = *(bc.BackgroundTaskWorkerIntf_t**)((byte*)self + 4);
         if (pointee != null)

@@ -342,12 +342,12 @@ internal partial class Module1
 				Module1.ReleaseImageListItem((gdi.DynamicImageListItem_t*)*(int*)((IntPtr)self + 4));
 			}
 			*(int*)((IntPtr)self + 4) = (int)aPointee;
-			// Despite its name, this call adds a reference to the newly stored item. The old item
-			// has already been released above, so reference counts stay balanced.
-			Module1.ReleaseTrailHandle(self);
+			// This call adds a reference to the newly stored item. The old item has already been
+			// released above, so reference counts stay balanced.
+			Module1.RetainTrailHandle(self);
 		}
 	}
-	internal static unsafe void ReleaseTrailHandle(Globals.ImageListHolder* self)
+	internal static unsafe void RetainTrailHandle(Globals.ImageListHolder* self)
 	{
 		// A null item is held without any reference being taken.
 		if (*(int*)((IntPtr)self + 4) == 0)

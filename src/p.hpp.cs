@@ -277,12 +277,9 @@ internal unsafe partial class Module1
         return c;
     }
 
-    /// <summary>
-    /// The name says end, but the iterator is filled by GetWaypointBeginIterator.
-    /// </summary>
     internal static EnTree.iterator* InitListEnd(WaypointMapHolder* a, EnTree.iterator* b)
     {
-        GetWaypointBeginIterator((EnTree*)a, b);
+        GetWaypointEndIterator((EnTree*)a, b);
         EnTree.iterator* c;
         c = b;
         return c;

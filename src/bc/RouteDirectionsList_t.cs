@@ -706,17 +706,16 @@ namespace bc
 
       private void HandleMenuOpening(object aSender, CancelEventArgs aArgs)
       {
-         // MousePosition is in screen coordinates, despite the name client_pt. Both the header
-         // check and Show take that value.
-         Point client_pt = MousePosition;
-         if (Module1.IsPointOverHeader(this, client_pt))
+         // MousePosition is in screen coordinates. Both the header check and Show take that value.
+         Point screen_pt = MousePosition;
+         if (Module1.IsPointOverHeader(this, screen_pt))
          {
             // Don't open the menu
             aArgs.Cancel = true;
 
             // Show the header context menu
-            client_pt = MousePosition;
-            mHeaderContextMenu.Show(client_pt);
+            screen_pt = MousePosition;
+            mHeaderContextMenu.Show(screen_pt);
          }
          else
          {
