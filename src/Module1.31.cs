@@ -94,7 +94,7 @@ unsafe partial class Module1
         }
         // The base collection is told about the removal in every case, after the selection check,
         // so the selection is dropped before the product disappears.
-        axvq((map.DisplayCollection_t*)((byte*)a - 16 + 16), aProductId);
+        axvq((map.DisplayCollection_t*)a, aProductId);
     }
 
     /// <summary>

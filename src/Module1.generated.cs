@@ -34,7 +34,7 @@ internal unsafe partial class Module1
 	internal static ushort* GetVersionString(doc.Info_t* a)
 	{
 		// The version data starts 4 bytes into the info block.
-		ushort* b = FormatVersion(GetVersionData((doc.ApplicationDataVersion_t*)((int)(a) + 4-0)));
+		ushort* b = FormatVersion(GetVersionData((doc.ApplicationDataVersion_t*)((int)(a) + 4)));
 		return b;
 	}
 
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
 	internal static bin.ostream* GetOutputStream(doc.Output_t* a)
 	{
 		// The output stream pointer is stored at offset 136 of the output object.
-		bin.ostream* b = *(bin.ostream**)((int)(a) + 136-0);
+		bin.ostream* b = *(bin.ostream**)((int)(a) + 136);
 		return b;
 	}
 
@@ -89,14 +89,14 @@ internal unsafe partial class Module1
 	internal static NativeStd.NodeList._Node* GetNodeNext(NativeStd.NodeHeader2.NodeLink* a)
 	{
 		// The next-node pointer is the second 4-byte field of the link.
-		NativeStd.NodeList._Node* b = *(NativeStd.NodeList._Node**)((int)(a) + 4-0);
+		NativeStd.NodeList._Node* b = *(NativeStd.NodeList._Node**)((int)(a) + 4);
 		return b;
 	}
 
 	internal static uint GetNodeSize(NativeStd.NodeHeader2* a)
 	{
 		// The maximum size is read from the allocator stored 16 bytes into the header.
-		uint b = GetMaxSize((NativeStd.NameAllocator*)((int)(a) + 16-0));
+		uint b = GetMaxSize((NativeStd.NameAllocator*)((int)(a) + 16));
 		return b;
 	}
 
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 	{
 		// The display group is read from the handle at offset 132; it is null until a group is
 		// set.
-		bc.DisplayGroup_t b = GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132-0));
+		bc.DisplayGroup_t b = GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132));
 		return b;
 	}
 
@@ -157,147 +157,147 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void RouteKeyChanged(bc.SelectionGdbObserver_t* a, Database.RouteId_t* aOldKey, Database.RouteId_t* aNewKey)
 	{
-		OnRouteKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aOldKey, aNewKey);
+		OnRouteKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4), aOldKey, aNewKey);
 	}
 
 	internal static void ClearRoutes(bc.SelectionGdbObserver_t* a)
 	{
-		OnRoutesCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnRoutesCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseRoute(bc.SelectionGdbObserver_t* a, Database.RouteId_t* key)
 	{
-		OnRouteErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), key);
+		OnRouteErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), key);
 	}
 
 	internal static void InsertRoute(bc.SelectionGdbObserver_t* a, Database.RouteId_t* aKey, Database.Route_t* aValue)
 	{
-		OnRouteInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnRouteInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void UpdateRoute(bc.SelectionGdbObserver_t* a, Database.RouteId_t* aKey, Database.Route_t* aValue)
 	{
-		OnRouteUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnRouteUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void BeginTransaction(bc.SelectionGdbObserver_t* a)
 	{
-		OnStartTransaction2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnStartTransaction2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void TrackKeyChanged(bc.SelectionGdbObserver_t* a, Database.TrackId_t* aOldKey, Database.TrackId_t* aNewKey)
 	{
-		OnTrackKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aOldKey, aNewKey);
+		OnTrackKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4), aOldKey, aNewKey);
 	}
 
 	internal static void ClearTracks(bc.SelectionGdbObserver_t* a)
 	{
-		OnTracksCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnTracksCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseTrack(bc.SelectionGdbObserver_t* a, Database.TrackId_t* key)
 	{
-		OnTrackErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), key);
+		OnTrackErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), key);
 	}
 
 	internal static void InsertTrack(bc.SelectionGdbObserver_t* a, Database.TrackId_t* aKey, Database.Track_t* aValue)
 	{
-		OnTrackInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnTrackInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void UpdateTrack(bc.SelectionGdbObserver_t* a, Database.TrackId_t* aKey, Database.Track_t* aValue)
 	{
-		OnTrackUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnTrackUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void WaypointKeyChanged(bc.SelectionGdbObserver_t* a, Database.WaypointId_t* aOldKey, Database.WaypointId_t* aNewKey)
 	{
-		OnWaypointKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aOldKey, aNewKey);
+		OnWaypointKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4), aOldKey, aNewKey);
 	}
 
 	internal static void ClearWaypoints(bc.SelectionGdbObserver_t* a)
 	{
-		OnWaypointsCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnWaypointsCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseWaypoint(bc.SelectionGdbObserver_t* a, Database.WaypointId_t* key)
 	{
-		OnWaypointErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), key);
+		OnWaypointErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), key);
 	}
 
 	internal static void InsertWaypoint(bc.SelectionGdbObserver_t* a, Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
 	{
-		OnWaypointInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnWaypointInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void UpdateWaypoint(bc.SelectionGdbObserver_t* a, Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
 	{
-		OnWaypointUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnWaypointUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void KmlOverlayKeyChanged(bc.SelectionGdbObserver_t* a, Database.KmlOverlayDataId_t* aOldKey, Database.KmlOverlayDataId_t* aNewKey)
 	{
-		OnKmlOverlayDataKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aOldKey, aNewKey);
+		OnKmlOverlayDataKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4), aOldKey, aNewKey);
 	}
 
 	internal static void ClearKmlOverlays(bc.SelectionGdbObserver_t* a)
 	{
-		OnKmlOverlayDataCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnKmlOverlayDataCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseKmlOverlay(bc.SelectionGdbObserver_t* a, Database.KmlOverlayDataId_t* aKey)
 	{
-		OnKmlOverlayDataErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey);
+		OnKmlOverlayDataErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey);
 	}
 
 	internal static void InsertKmlOverlay(bc.SelectionGdbObserver_t* a, Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue, NativeStd.GovlsList* aGovls)
 	{
-		OnKmlOverlayDataInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue, aGovls);
+		OnKmlOverlayDataInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue, aGovls);
 	}
 
 	internal static void UpdateKmlOverlay(bc.SelectionGdbObserver_t* a, Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue)
 	{
-		OnKmlOverlayDataUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnKmlOverlayDataUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void JnxOverlayKeyChanged(bc.SelectionGdbObserver_t* a, Database.JnxOverlayDataId_t* aOldKey, Database.JnxOverlayDataId_t* aNewKey)
 	{
-		OnJnxOverlayDataKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aOldKey, aNewKey);
+		OnJnxOverlayDataKeyChanged2(*(bc.SelectionImpl_t**)((int)(a) + 4), aOldKey, aNewKey);
 	}
 
 	internal static void ClearJnxOverlays(bc.SelectionGdbObserver_t* a)
 	{
-		OnJnxOverlayDataCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnJnxOverlayDataCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseJnxOverlay(bc.SelectionGdbObserver_t* a, Database.JnxOverlayDataId_t* aKey)
 	{
-		OnJnxOverlayDataErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey);
+		OnJnxOverlayDataErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey);
 	}
 
 	internal static void InsertJnxOverlay(bc.SelectionGdbObserver_t* a, Database.JnxOverlayDataId_t* aKey, Database.JnxOverlayData_t* aValue)
 	{
-		OnJnxOverlayDataInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnJnxOverlayDataInsert2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void UpdateJnxOverlay(bc.SelectionGdbObserver_t* a, Database.JnxOverlayDataId_t* aKey, Database.JnxOverlayData_t* aValue)
 	{
-		OnJnxOverlayDataUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnJnxOverlayDataUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	internal static void ClearKmlGroundOverlays(bc.SelectionGdbObserver_t* a)
 	{
-		OnKmlGroundOverlaysCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4-0));
+		OnKmlGroundOverlaysCleared2(*(bc.SelectionImpl_t**)((int)(a) + 4));
 	}
 
 	internal static void EraseKmlGroundOverlay(bc.SelectionGdbObserver_t* a, Database.KmlGroundOverlayId_t* key)
 	{
-		OnKmlGroundOverlayErase2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), key);
+		OnKmlGroundOverlayErase2(*(bc.SelectionImpl_t**)((int)(a) + 4), key);
 	}
 
 	internal static void UpdateKmlGroundOverlay(bc.SelectionGdbObserver_t* a, Database.KmlGroundOverlayId_t* aKey, Database.KmlGroundOverlay_t* aValue)
 	{
-		OnKmlGroundOverlayUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aKey, aValue);
+		OnKmlGroundOverlayUpdate2(*(bc.SelectionImpl_t**)((int)(a) + 4), aKey, aValue);
 	}
 
 	/// <summary>
@@ -306,7 +306,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void ReplaceAllEntries(bc.SelectionGdbObserver_t* a, NativeStd.JsItem* aWpts, NativeStd.ForeachSource* aRtes, NativeStd.TrackIdSet* aTrks, NativeStd.KmlOverlayDataIdSet* aKovls, NativeStd.JnxOverlayDataIdSet* aJovls, NativeStd.GovlList* aGovls)
 	{
-		OnReplaceAllEntries2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aWpts, aRtes, aTrks, aKovls, aJovls, aGovls);
+		OnReplaceAllEntries2(*(bc.SelectionImpl_t**)((int)(a) + 4), aWpts, aRtes, aTrks, aKovls, aJovls, aGovls);
 	}
 
 	/// <summary>
@@ -314,7 +314,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void TransactionComplete(bc.SelectionGdbObserver_t* a, NativeStd.TableChangeSet* aTableChanges)
 	{
-		OnTransactionComplete2(*(bc.SelectionImpl_t**)((int)(a) + 4-0), aTableChanges);
+		OnTransactionComplete2(*(bc.SelectionImpl_t**)((int)(a) + 4), aTableChanges);
 	}
 
 	/// <summary>
@@ -323,37 +323,37 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static NativeStd.ChangeObserverList* GetChangeObservers(Database.Selection_t* a)
 	{
-		NativeStd.ChangeObserverList* b = (NativeStd.ChangeObserverList*)((int)(a) + 4-0);
+		NativeStd.ChangeObserverList* b = (NativeStd.ChangeObserverList*)((int)(a) + 4);
 		return b;
 	}
 
 	internal static boost.multi_index.ContainerC* GetRouteIndex(Database.Selection_t* a)
 	{
-		boost.multi_index.ContainerC* b = (boost.multi_index.ContainerC*)((int)(a) + 100-0);
+		boost.multi_index.ContainerC* b = (boost.multi_index.ContainerC*)((int)(a) + 100);
 		return b;
 	}
 
 	internal static boost.multi_index.ContainerB* GetTrackIndex(Database.Selection_t* a)
 	{
-		boost.multi_index.ContainerB* b = (boost.multi_index.ContainerB*)((int)(a) + 84-0);
+		boost.multi_index.ContainerB* b = (boost.multi_index.ContainerB*)((int)(a) + 84);
 		return b;
 	}
 
 	internal static boost.multi_index.ContainerA* GetWaypointIndex(Database.Selection_t* a)
 	{
-		boost.multi_index.ContainerA* b = (boost.multi_index.ContainerA*)((int)(a) + 68-0);
+		boost.multi_index.ContainerA* b = (boost.multi_index.ContainerA*)((int)(a) + 68);
 		return b;
 	}
 
 	internal static boost.multi_index.ContainerD* GetKmlOverlayIndex(Database.Selection_t* a)
 	{
-		boost.multi_index.ContainerD* b = (boost.multi_index.ContainerD*)((int)(a) + 36-0);
+		boost.multi_index.ContainerD* b = (boost.multi_index.ContainerD*)((int)(a) + 36);
 		return b;
 	}
 
 	internal static boost.multi_index.ContainerE* GetJnxOverlayIndex(Database.Selection_t* a)
 	{
-		boost.multi_index.ContainerE* b = (boost.multi_index.ContainerE*)((int)(a) + 52-0);
+		boost.multi_index.ContainerE* b = (boost.multi_index.ContainerE*)((int)(a) + 52);
 		return b;
 	}
 
@@ -383,7 +383,7 @@ internal unsafe partial class Module1
 		System.Guid c = aGroup.Id;
 		// Only a group whose Id matches the currently held one is re-selected, so updates to other
 		// groups leave the selection alone.
-		if (GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132-0)) != null && GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132-0)).Id == c)
+		if (GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132)) != null && GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132)).Id == c)
 		{
 			b = aGroup.Id;
 			SelectGroupById(a, b);
@@ -394,7 +394,7 @@ internal unsafe partial class Module1
 	{
 		// The group is re-selected when none is set or when its Id differs; checking the target
 		// for null first keeps the Id read from running on a null group.
-		if (GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132-0)) == null || GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132-0)).Id != aId)
+		if (GetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132)) == null || GetDisplayGroupFromHandle((DisplayGroupHandle*)((int)(a) + 132)).Id != aId)
 		{
 			SelectGroupById(a, aId);
 		}
@@ -402,7 +402,7 @@ internal unsafe partial class Module1
 
 	internal static void NotifySelectionChanged(bc.SelectionImpl_t* a)
 	{
-		GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((int)(a) + 136-0)).OnSelectionChanged();
+		GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((int)(a) + 136)).OnSelectionChanged();
 	}
 
 	/// <summary>
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void NotifyBeforeSelectionChanged(bc.SelectionImpl_t* a)
 	{
-		GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((int)(a) + 136-0)).OnBeforeSelectionChanged();
+		GetSelectionEventsImplOf((Interop.SelectionSinkSlot*)((int)(a) + 136)).OnBeforeSelectionChanged();
 		// The same object is reinterpreted as the native selection type, so the two layouts must
 		// start at the same address.
 		NotifySelectionChanging((Database.Selection_t*)(a));
@@ -472,13 +472,13 @@ internal unsafe partial class Module1
 	{
 		// Selection listeners live behind the handle at offset 136, database listeners at 144, and
 		// the sorted order at 156.
-		bc.SelectionEvents_t b = GetSelectionEventsImpl((Interop.SelectionSinkSlot*)((int)(a) + 136-0));
+		bc.SelectionEvents_t b = GetSelectionEventsImpl((Interop.SelectionSinkSlot*)((int)(a) + 136));
 		return b;
 	}
 
 	internal static bc.DatabaseEvents_t GetDatabaseEvents(bc.SelectionImpl_t* a)
 	{
-		bc.DatabaseEvents_t b = GetDatabaseEventsImpl((Interop.DatabaseEventsHandle*)((int)(a) + 144-0));
+		bc.DatabaseEvents_t b = GetDatabaseEventsImpl((Interop.DatabaseEventsHandle*)((int)(a) + 144));
 		return b;
 	}
 
@@ -500,7 +500,7 @@ internal unsafe partial class Module1
 	{
 		// Only the target of the existing handle is replaced, so the handle must have been
 		// allocated beforehand.
-		SetSortedOrderTarget((SortedOrderHandle*)((int)(a) + 156-0), aSortedOrder);
+		SetSortedOrderTarget((SortedOrderHandle*)((int)(a) + 156), aSortedOrder);
 	}
 
 	internal static void ResetSelection(bc.SelectionImpl_t* a)
@@ -508,12 +508,12 @@ internal unsafe partial class Module1
 		// Reset clears every managed slot of the selection: display group, selection sink,
 		// database sink, sorted order, the int field at offset 148 and the observer pointer, and
 		// then flushes the tag caches.
-		SetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132-0), null);
-		ReplaceSelectionEvents((Interop.SelectionSinkSlot*)((int)(a) + 136-0), null);
-		ReplaceDatabaseEvents((Interop.DatabaseEventsHandle*)((int)(a) + 144-0), null);
-		SetSortedOrderTarget((SortedOrderHandle*)((int)(a) + 156-0), null);
-		*(int*)((int)(a) + 148-0) = 0;
-		SetObserverPtr((Globals.EntryTable*)((int)(a) + 152-0), null);
+		SetDisplayGroupTarget((DisplayGroupHandle*)((int)(a) + 132), null);
+		ReplaceSelectionEvents((Interop.SelectionSinkSlot*)((int)(a) + 136), null);
+		ReplaceDatabaseEvents((Interop.DatabaseEventsHandle*)((int)(a) + 144), null);
+		SetSortedOrderTarget((SortedOrderHandle*)((int)(a) + 156), null);
+		*(int*)((int)(a) + 148) = 0;
+		SetObserverPtr((Globals.EntryTable*)((int)(a) + 152), null);
 		// Tags are flushed last, after all sinks are detached, so no listener is called while the
 		// caches are emptied.
 		FlushTags(a);
@@ -523,7 +523,7 @@ internal unsafe partial class Module1
 	{
 		// The handler removed here is built on the cached proxy from GetDelegateProxy, which is
 		// what lets the -= match the handler added with the same proxy.
-		GetDisplayGroupManager().DisplayGroupUpdated -= new bc.DisplayGroupUpdatedHandler_t(GetDelegateProxy((Interop.delegate_map.@internal.DelegateMap2*)((int)(a) + 124-0), a).DisplayGroupUpdated);
+		GetDisplayGroupManager().DisplayGroupUpdated -= new bc.DisplayGroupUpdatedHandler_t(GetDelegateProxy((Interop.delegate_map.@internal.DelegateMap2*)((int)(a) + 124), a).DisplayGroupUpdated);
 	}
 
 	/// <summary>
@@ -531,7 +531,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void OnRouteInsert2(bc.SelectionImpl_t* a, Database.RouteId_t* aKey, Database.Route_t* aValue)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnRouteInsert(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnRouteInsert(aKey, aValue);
 	}
 
 	/// <summary>
@@ -541,17 +541,17 @@ internal unsafe partial class Module1
 	internal static void OnRouteUpdate2(bc.SelectionImpl_t* a, Database.RouteId_t* aKey, Database.Route_t* aValue)
 	{
 		bc.RouteTag_t.HandleRouteUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnRouteUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnRouteUpdate(aKey, aValue);
 	}
 
 	internal static void OnStartTransaction2(bc.SelectionImpl_t* a)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnStartTransaction();
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnStartTransaction();
 	}
 
 	internal static void OnTrackInsert2(bc.SelectionImpl_t* a, Database.TrackId_t* aKey, Database.Track_t* aValue)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnTrackInsert(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnTrackInsert(aKey, aValue);
 	}
 
 	/// <summary>
@@ -560,12 +560,12 @@ internal unsafe partial class Module1
 	internal static void OnTrackUpdate2(bc.SelectionImpl_t* a, Database.TrackId_t* aKey, Database.Track_t* aValue)
 	{
 		bc.TrackTag_t.HandleTrackUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnTrackUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnTrackUpdate(aKey, aValue);
 	}
 
 	internal static void OnWaypointInsert2(bc.SelectionImpl_t* a, Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnWaypointInsert(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnWaypointInsert(aKey, aValue);
 	}
 
 	/// <summary>
@@ -574,12 +574,12 @@ internal unsafe partial class Module1
 	internal static void OnWaypointUpdate2(bc.SelectionImpl_t* a, Database.WaypointId_t* aKey, Database.Waypoint_t* aValue)
 	{
 		bc.WaypointTag_t.HandleWaypointUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnWaypointUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnWaypointUpdate(aKey, aValue);
 	}
 
 	internal static void OnKmlOverlayDataInsert2(bc.SelectionImpl_t* a, Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue, NativeStd.GovlsList* aGovls)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnKmlOverlayDataInsert(aKey, aValue, aGovls);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnKmlOverlayDataInsert(aKey, aValue, aGovls);
 	}
 
 	/// <summary>
@@ -588,12 +588,12 @@ internal unsafe partial class Module1
 	internal static void OnKmlOverlayDataUpdate2(bc.SelectionImpl_t* a, Database.KmlOverlayDataId_t* aKey, Database.KmlOverlayData_t* aValue)
 	{
 		bc.KmlOverlayTag_t.HandleKmlOverlayDataUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnKmlOverlayDataUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnKmlOverlayDataUpdate(aKey, aValue);
 	}
 
 	internal static void OnJnxOverlayDataInsert2(bc.SelectionImpl_t* a, Database.JnxOverlayDataId_t* aKey, Database.JnxOverlayData_t* aValue)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnJnxOverlayDataInsert(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnJnxOverlayDataInsert(aKey, aValue);
 	}
 
 	/// <summary>
@@ -602,7 +602,7 @@ internal unsafe partial class Module1
 	internal static void OnJnxOverlayDataUpdate2(bc.SelectionImpl_t* a, Database.JnxOverlayDataId_t* aKey, Database.JnxOverlayData_t* aValue)
 	{
 		bc.JnxOverlayTag_t.HandleJnxOverlayDataUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnJnxOverlayDataUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnJnxOverlayDataUpdate(aKey, aValue);
 	}
 
 	/// <summary>
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
 	internal static void OnKmlGroundOverlaysCleared2(bc.SelectionImpl_t* a)
 	{
 		bc.GroundOverlayTag_t.HandleKmlGroundOverlaysCleared();
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnKmlGroundOverlaysCleared();
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnKmlGroundOverlaysCleared();
 	}
 
 	/// <summary>
@@ -621,18 +621,18 @@ internal unsafe partial class Module1
 	internal static void OnKmlGroundOverlayErase2(bc.SelectionImpl_t* a, Database.KmlGroundOverlayId_t* key)
 	{
 		bc.GroundOverlayTag_t.HandleKmlGroundOverlayErase(key);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnKmlGroundOverlayErase(key);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnKmlGroundOverlayErase(key);
 	}
 
 	internal static void OnKmlGroundOverlayUpdate2(bc.SelectionImpl_t* a, Database.KmlGroundOverlayId_t* aKey, Database.KmlGroundOverlay_t* aValue)
 	{
 		bc.GroundOverlayTag_t.HandleKmlGroundOverlayUpdate(aKey, aValue);
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnKmlGroundOverlayUpdate(aKey, aValue);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnKmlGroundOverlayUpdate(aKey, aValue);
 	}
 
 	internal static void OnTransactionComplete2(bc.SelectionImpl_t* a, NativeStd.TableChangeSet* aTableChanges)
 	{
-		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144-0)).OnTransactionComplete(aTableChanges);
+		GetDatabaseEventsImplOf((Interop.DatabaseEventsHandle*)((int)(a) + 144)).OnTransactionComplete(aTableChanges);
 	}
 
 	/// <summary>
@@ -704,11 +704,11 @@ internal unsafe partial class Module1
 		// The proxy is created once per selection and cached in the GC handle, so every subscribe
 		// and unsubscribe uses the same delegate target; removing a handler built on a different
 		// proxy would leave the original one attached.
-		if (GetDelegateTarget((DelegateHandle2*)((int)(a) + 4-0)) == null)
+		if (GetDelegateTarget((DelegateHandle2*)((int)(a) + 4)) == null)
 		{
-			SetDelegateTarget((DelegateHandle2*)((int)(a) + 4-0), new bc.SelectionImpl_t.delegate_proxy_type(pNativeTarget));
+			SetDelegateTarget((DelegateHandle2*)((int)(a) + 4), new bc.SelectionImpl_t.delegate_proxy_type(pNativeTarget));
 		}
-		bc.SelectionImpl_t.delegate_proxy_type b = GetDelegateTarget((DelegateHandle2*)((int)(a) + 4-0));
+		bc.SelectionImpl_t.delegate_proxy_type b = GetDelegateTarget((DelegateHandle2*)((int)(a) + 4));
 		return b;
 	}
 
