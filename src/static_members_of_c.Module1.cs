@@ -1075,14 +1075,12 @@ internal partial class Module1
     {
         // This measures from +12 to +16, the same span that GetVectorEnd uses, in 16-byte
         // elements; 48 bytes give 3.
-        uint capacity = (uint)((*(int*)((nint)vector + 16) - *(int*)((nint)vector + 12)) >> 4);
-        return capacity;
+        return (uint)((*(int*)((nint)vector + 16) - *(int*)((nint)vector + 12)) >> 4);
     }
 
     internal static unsafe uint GetVectorMaxSize(NativeStd.PointVector* vector)
     {
-        uint capacity = GetPointMaxCount((NativeStd.AllocatorStore*)((nint)vector + 8));
-        return capacity;
+        return GetPointMaxCount((NativeStd.AllocatorStore*)((nint)vector + 8));
     }
 
     /// <summary>
