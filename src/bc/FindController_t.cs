@@ -507,7 +507,7 @@ namespace bc
 			}
 			// add to the world
 			// really hacky - need to know how many items we are displaying
-			int numItemsDisplayed = 5;
+			int numItemsDisplayed = cNumItemsTop;
 			if (mViewType == FindViewType_t.eDetailed)
 			{
 				numItemsDisplayed = (int)MaxResults;
