@@ -2,8 +2,8 @@
 // (bc::SoftwareUpdateObserver_t, an upd::SoftwareUpdateObserver_t) and the calls the update
 // manager makes on an observer. The observer lies on the native heap: its class at +0, where the
 // native object holds its virtual table, and the main window's handle at +4 (GetMainForm). The
-// main window's observer raises the main window's handlers (Module1.50.cs); an observer of
-// another class ignores these calls, as the base class does with the rest (Module1.20.cs).
+// main window's observer raises the main window's handlers (Module1.SonarViews.cs); an observer of
+// another class ignores these calls, as the base class does with the rest (Module1.DataExporters.cs).
 
 using System.Runtime.InteropServices;
 

@@ -3,7 +3,7 @@
 // header), the UTC offset option at +104 (the entries) and the custom time zone id, an option
 // at +240 (node A). Each option keeps its registry key at +4 (the key's path at +36 of it), its
 // value name at +68 and the value set by the user behind the slot at +96; the flag's default is
-// the byte at +100 (see Module1.F1.Options.cs).
+// the byte at +100 (see Module1.Options.cs).
 
 using Microsoft.Win32;
 

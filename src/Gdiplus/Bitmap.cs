@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 8 bytes (Gdiplus.GpBitmap*), in src/Module1.11.cs:417
+    // furthest access: +4, 8 bytes (Gdiplus.GpBitmap*), in src/Module1.AlertTrees.cs:417
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

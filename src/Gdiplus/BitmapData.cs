@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.F1.Paths.cs:65
+    // furthest access: +0, 4 bytes (int), in src/Module1.Paths.cs:65
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 8 bytes (Gdiplus.GpBrush*), in src/Module1.40.cs:32
+    // furthest access: +4, 8 bytes (Gdiplus.GpBrush*), in src/Module1.PrintDrawing.cs:32
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

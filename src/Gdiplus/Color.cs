@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.40.cs:113
+    // furthest access: +0, 4 bytes (int), in src/Module1.PrintDrawing.cs:113
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

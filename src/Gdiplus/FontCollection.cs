@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 8 bytes (Gdiplus.GpFontCollection*), in src/Module1.40.cs:229
+    // furthest access: +4, 8 bytes (Gdiplus.GpFontCollection*), in src/Module1.PrintDrawing.cs:229
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

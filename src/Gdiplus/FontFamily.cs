@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +0, 8 bytes (Gdiplus.GpFontFamily*), in src/Module1.40.cs:204
+    // furthest access: +0, 8 bytes (Gdiplus.GpFontFamily*), in src/Module1.PrintDrawing.cs:204
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

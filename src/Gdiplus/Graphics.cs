@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +0, 8 bytes (Gdiplus.GpGraphics*), in src/Module1.38.cs:524
+    // furthest access: +0, 8 bytes (Gdiplus.GpGraphics*), in src/Module1.CanvasLayers.cs:524
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 8 bytes (Gdiplus.GpImage*), in src/Module1.39.cs:991
+    // furthest access: +4, 8 bytes (Gdiplus.GpImage*), in src/Module1.PrintFooter.cs:991
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

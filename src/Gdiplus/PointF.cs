@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 4 bytes (float), in src/Module1.21.cs:981
+    // furthest access: +4, 4 bytes (float), in src/Module1.Stylesheets.cs:981
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +12, 4 bytes (float), in src/Module1.21.cs:983
+    // furthest access: +12, 4 bytes (float), in src/Module1.Stylesheets.cs:983
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

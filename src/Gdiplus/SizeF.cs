@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +4, 4 bytes (float), in src/Module1.21.cs:983
+    // furthest access: +4, 4 bytes (float), in src/Module1.Stylesheets.cs:983
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // used as Gdiplus.Brush (12 bytes) in src/Module1.40.cs:12
+    // used as Gdiplus.Brush (12 bytes) in src/Module1.PrintDrawing.cs:12
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Gdiplus
 {
-    // furthest access: +0, 8 bytes (Gdiplus.GpStringFormat*), in src/Module1.40.cs:99
+    // furthest access: +0, 8 bytes (Gdiplus.GpStringFormat*), in src/Module1.PrintDrawing.cs:99
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

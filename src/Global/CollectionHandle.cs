@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.31.cs:131
+// furthest access: +0, 4 bytes (int), in src/Module1.TileDescriptors.cs:131
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

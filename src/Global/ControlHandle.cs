@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.31.cs:971
+// furthest access: +0, 4 bytes (int), in src/Module1.TileDescriptors.cs:971
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

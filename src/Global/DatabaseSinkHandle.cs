@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.16.cs:745
+// furthest access: +0, 8 bytes (void*), in src/Module1.DatabaseEvents.cs:745
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/static_members_of_c.Module1.cs:464
+// furthest access: +0, 4 bytes (int), in src/Module1.CurrentPredictions.cs:464
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.25.cs:588
+// furthest access: +0, 8 bytes (void*), in src/Module1.FolderLists.cs:588
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

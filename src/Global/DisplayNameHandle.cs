@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.29.cs:701
+// furthest access: +0, 4 bytes (int), in src/Module1.LoginDialogs.cs:701
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.46.cs:114
+// furthest access: +0, 4 bytes (int), in src/Module1.ItemRendering.cs:114
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/p.hpp.cs:69
+// furthest access: +0, 4 bytes (int), in src/Module1.ActiveData.cs:69
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

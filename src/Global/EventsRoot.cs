@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.60.cs:302
+// furthest access: +0, 4 bytes (int), in src/Module1.GeocacheDescriptions.cs:302
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.24.cs:73
+// furthest access: +0, 4 bytes (int), in src/Module1.EntryMaps.cs:73
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

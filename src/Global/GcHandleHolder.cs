@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.9.cs:68
+// furthest access: +0, 8 bytes (void*), in src/Module1.WorkerThreads.cs:68
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

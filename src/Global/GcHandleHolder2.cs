@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.49.cs:758
+// furthest access: +0, 4 bytes (int), in src/Module1.TreeBounds.cs:758
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.20.cs:182
+// furthest access: +0, 4 bytes (int), in src/Module1.DataExporters.cs:182
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -9,7 +9,7 @@ using Microsoft.VisualC;
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct Graphics2
 {
-    // furthest access: +56, 8 bytes (uint*), in src/Module1.11.cs:426
+    // furthest access: +56, 8 bytes (uint*), in src/Module1.AlertTrees.cs:426
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.47.cs:723
+// furthest access: +0, 4 bytes (int), in src/Module1.ListViewDrawing.cs:723
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.F2.FolderDatabase.cs:45
+// furthest access: +0, 8 bytes (void*), in src/Module1.FolderEvents.cs:45
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

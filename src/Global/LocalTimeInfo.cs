@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +20, 4 bytes (int), in src/Module1.58.cs:122
+// furthest access: +20, 4 bytes (int), in src/Module1.ProviderOverlays.cs:122
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.15.cs:15
+// furthest access: +0, 4 bytes (int), in src/Module1.ChartViewports.cs:15
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,14 +2,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +8, 4 bytes (int), in src/Module1.35.cs:898
+// furthest access: +8, 4 bytes (int), in src/Module1.HashedTrees.cs:898
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NodeTree
 {
-    // furthest access: a NativeStd.HashedContainer.const_iterator at +20, in src/Module1.35.cs:985
+    // furthest access: a NativeStd.HashedContainer.const_iterator at +20, in src/Module1.HashedTrees.cs:985
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

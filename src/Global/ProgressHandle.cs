@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.13.cs:341
+// furthest access: +0, 4 bytes (int), in src/Module1.TreeHeaders.cs:341
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +4, 8 bytes (void*), in src/0x00400000+0x5b18d0.exe.cs:228
+// furthest access: +4, 8 bytes (void*), in src/Module1.SyncRequests.cs:228
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

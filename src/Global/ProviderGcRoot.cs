@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.45.cs:592
+// furthest access: +0, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:592
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.50.cs:16
+// furthest access: +0, 4 bytes (int), in src/Module1.SonarViews.cs:16
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

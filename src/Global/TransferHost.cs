@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.18.cs:643
+// furthest access: +0, 8 bytes (void*), in src/Module1.GroundOverlays.cs:643
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

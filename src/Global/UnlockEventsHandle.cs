@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.55.cs:767
+// furthest access: +0, 4 bytes (int), in src/Module1.Datums.cs:767
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (gdb.LineIntf_t*), in src/Module1.7.cs:123
+// furthest access: +0, 8 bytes (gdb.LineIntf_t*), in src/Module1.PointVectors.cs:123
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.7.cs:287
+// furthest access: +0, 8 bytes (void*), in src/Module1.PointVectors.cs:287
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (gdi.BrushDescriptor_t*), in src/Module1.7.cs:584
+// furthest access: +0, 8 bytes (gdi.BrushDescriptor_t*), in src/Module1.PointVectors.cs:584
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

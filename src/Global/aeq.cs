@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// used as aes (32 bytes) in src/Module1.7.cs:573
+// used as aes (32 bytes) in src/Module1.PointVectors.cs:573
 [StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 [DebugInfoInPDB]

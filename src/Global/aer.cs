@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// used as NativeStd._Container_base_aux (32 bytes) in src/Module1.F1.Drawing.cs:97
+// used as NativeStd._Container_base_aux (32 bytes) in src/Module1.Drawing.cs:97
 [StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 [DebugInfoInPDB]

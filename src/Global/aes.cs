@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +28, 4 bytes (int), in src/Module1.7.cs:806
+// furthest access: +28, 4 bytes (int), in src/Module1.PointVectors.cs:806
 [StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// used as afb (8 bytes) in src/Module1.7.cs:889
+// used as afb (8 bytes) in src/Module1.PointVectors.cs:889
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.36.cs:1014
+// furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.ForeachContainers.cs:1014
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

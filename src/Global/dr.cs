@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// used as NativeStd.VectorIterator3 (12 bytes) in src/Module1.7.cs:1076
+// used as NativeStd.VectorIterator3 (12 bytes) in src/Module1.PointVectors.cs:1076
 [StructLayout(LayoutKind.Sequential, Size = 12)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 8 bytes (void*), in src/Module1.54.cs:869
+// furthest access: +0, 8 bytes (void*), in src/Module1.TrackSegments.cs:869
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [DebugInfoInPDB]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// furthest access: +0, 4 bytes (int), in src/Module1.59.cs:1023
+// furthest access: +0, 4 bytes (int), in src/Module1.ProviderMetadata.cs:1023
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [NativeCppClass]
 [DebugInfoInPDB]

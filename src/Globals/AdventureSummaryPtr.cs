@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (adv.AdventureSummary_t*), in src/Module1.F2.Maps.cs:25
+    // furthest access: +4, 8 bytes (adv.AdventureSummary_t*), in src/Module1.DibSectionMaps.cs:25
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (doc.AppName_t*), in src/Module1.21.cs:434
+    // furthest access: +0, 8 bytes (doc.AppName_t*), in src/Module1.Stylesheets.cs:434
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.AreaPlotPtr (8 bytes) in src/Module1.41.cs:290
+    // used as NativeStd.AreaPlotPtr (8 bytes) in src/Module1.PlotParams.cs:290
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.AutoPtrStorage (8 bytes) in src/Module1.19.cs:864
+    // used as NativeStd.AutoPtrStorage (8 bytes) in src/Module1.ListTrees.cs:864
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct AutoPtr
     {
-        // furthest access: +0, 8 bytes (Globals.AutoPtr*), in src/Module1.19.cs:922
+        // furthest access: +0, 8 bytes (Globals.AutoPtr*), in src/Module1.ListTrees.cs:922
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

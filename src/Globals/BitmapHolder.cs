@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.F2.Layers.cs:87
+    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.Layers.cs:87
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.BitmapHolder (8 bytes) in src/Module1.22.cs:115
+    // used as Globals.BitmapHolder (8 bytes) in src/Module1.HashContainers.cs:115
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.F2.Matrices.cs:77
+    // furthest access: +4, 4 bytes (int), in src/Module1.LayerMatrices.cs:77
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

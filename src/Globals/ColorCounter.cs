@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.36.cs:71
+    // furthest access: +0, 8 bytes (void*), in src/Module1.ForeachContainers.cs:71
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.DepthSource (9 bytes) in src/Module1.14.cs:949
+    // used as Globals.DepthSource (9 bytes) in src/Module1.BrowserDialogs.cs:949
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (void*), in src/Module1_.cs:665
+    // furthest access: +4, 8 bytes (void*), in src/Module1.OverlayDownloads.cs:665
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

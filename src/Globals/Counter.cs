@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (int*), in src/Module1.F3.Misc.cs:80
+    // furthest access: +0, 8 bytes (int*), in src/Module1.PointerDeques.cs:80
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

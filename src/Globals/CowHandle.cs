@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.CowCore (8 bytes) in src/Module1.41.cs:1086
+    // used as NativeStd.CowCore (8 bytes) in src/Module1.PlotParams.cs:1086
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.36.cs:63
+    // furthest access: +0, 8 bytes (void*), in src/Module1.ForeachContainers.cs:63
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.LayerIntfHolder (8 bytes) in src/Module1.42.cs:655
+    // used as NativeStd.LayerIntfHolder (8 bytes) in src/Module1.TickMarks.cs:655
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gcs.Credentials_t*), in src/Module1.F2.Credentials.cs:27
+    // furthest access: +0, 8 bytes (gcs.Credentials_t*), in src/Module1.Credentials.cs:27
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.FlagState (5 bytes) in src/Module1.31.cs:388
+    // used as Globals.FlagState (5 bytes) in src/Module1.TileDescriptors.cs:388
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (sql.DatabaseIntf_t*), in src/Module1.60.cs:843
+    // furthest access: +4, 8 bytes (sql.DatabaseIntf_t*), in src/Module1.GeocacheDescriptions.cs:843
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

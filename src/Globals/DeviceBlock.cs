@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (gdx.Device_t*), in src/Module1.34.cs:133
+    // furthest access: +4, 8 bytes (gdx.Device_t*), in src/Module1.DeviceDownloads.cs:133
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gdi.DibSection_t*), in src/Module1.F3.Misc.cs:349
+    // furthest access: +0, 8 bytes (gdi.DibSection_t*), in src/Module1.PointerDeques.cs:349
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct DibCanvasHandle
     {
-        // furthest access: +0, 8 bytes (Globals.DibCanvasHandle*), in src/Module1.7.cs:350
+        // furthest access: +0, 8 bytes (Globals.DibCanvasHandle*), in src/Module1.PointVectors.cs:350
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.HandleBox (8 bytes) in src/Module1.15.cs:128
+    // used as NativeStd.HandleBox (8 bytes) in src/Module1.ChartViewports.cs:128
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

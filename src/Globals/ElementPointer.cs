@@ -10,7 +10,7 @@ namespace Globals
     [MiscellaneousBits(64)]
     internal struct ElementPointer
     {
-        // furthest access: +4, 12 bytes (NativeStd.PointerVectorIterator), in src/Module1.30.cs:967
+        // furthest access: +4, 12 bytes (NativeStd.PointerVectorIterator), in src/Module1.GeocacheData.cs:967
         [StructLayout(LayoutKind.Sequential, Size = 16)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ElementPointerStore (4 bytes) in src/static_members_of_c.Module1.cs:274
+    // used as NativeStd.ElementPointerStore (4 bytes) in src/Module1.CurrentPredictions.cs:274
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ElevationSelectorPtr (8 bytes) in src/Module1.41.cs:165
+    // used as NativeStd.ElevationSelectorPtr (8 bytes) in src/Module1.PlotParams.cs:165
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (bc.EraseSegment_t*), in src/Module1.21.cs:671
+    // furthest access: +0, 8 bytes (bc.EraseSegment_t*), in src/Module1.Stylesheets.cs:671
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +104, 28 bytes (NativeStd.IlBuffer), in src/Module1.21.cs:1002
+    // furthest access: +104, 28 bytes (NativeStd.IlBuffer), in src/Module1.Stylesheets.cs:1002
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

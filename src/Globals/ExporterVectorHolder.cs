@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.VectorHolder2 (8 bytes) in src/Module1.20.cs:224
+    // used as NativeStd.VectorHolder2 (8 bytes) in src/Module1.DataExporters.cs:224
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.FileWriterPointer (8 bytes) in src/Module1_.cs:382
+    // used as NativeStd.FileWriterPointer (8 bytes) in src/Module1.OverlayDownloads.cs:382
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +1, 1 byte (byte), in src/Module1.40.cs:699
+    // furthest access: +1, 1 byte (byte), in src/Module1.PrintDrawing.cs:699
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

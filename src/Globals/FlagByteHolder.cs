@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (byte), in src/Module1.19.cs:814
+    // furthest access: +4, 1 byte (byte), in src/Module1.ListTrees.cs:814
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.Flag (2 bytes) in src/Module1.14.cs:989
+    // used as Globals.Flag (2 bytes) in src/Module1.BrowserDialogs.cs:989
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

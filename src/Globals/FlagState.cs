@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (byte), in src/Module1.F4.Geo.cs:51
+    // furthest access: +4, 1 byte (byte), in src/Module1.GeoValues.cs:51
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

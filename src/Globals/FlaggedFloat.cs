@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (sbyte), in src/Module1.44.cs:434
+    // furthest access: +4, 1 byte (sbyte), in src/Module1.ProfileListeners.cs:434
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

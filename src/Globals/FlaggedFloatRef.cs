@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.FlaggedFloat (5 bytes) in src/Module1.44.cs:439
+    // used as Globals.FlaggedFloat (5 bytes) in src/Module1.ProfileListeners.cs:439
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

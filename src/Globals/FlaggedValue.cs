@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +8, 1 byte (byte), in src/Module1.14.cs:883
+    // furthest access: +8, 1 byte (byte), in src/Module1.BrowserDialogs.cs:883
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

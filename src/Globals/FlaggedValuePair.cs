@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.FlaggedValue (9 bytes) in src/Module1.14.cs:893
+    // used as Globals.FlaggedValue (9 bytes) in src/Module1.BrowserDialogs.cs:893
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.FontFamilyAutoPtr (8 bytes) in src/Module1.39.cs:737
+    // used as NativeStd.FontFamilyAutoPtr (8 bytes) in src/Module1.PrintFooter.cs:737
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

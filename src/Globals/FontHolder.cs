@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.FontAutoPtr (8 bytes) in src/Module1.39.cs:838
+    // used as NativeStd.FontAutoPtr (8 bytes) in src/Module1.PrintFooter.cs:838
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (gdx.DorlerenDeviceFileIntf_t*), in src/Module1.28.cs:638
+    // furthest access: +4, 8 bytes (gdx.DorlerenDeviceFileIntf_t*), in src/Module1.DeviceFiles.cs:638
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.28.cs:964
+    // furthest access: +4, 8 bytes (byte*), in src/Module1.DeviceFiles.cs:964
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

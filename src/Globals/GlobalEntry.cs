@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +136, 1 byte (byte), in src/Module1.55.cs:919
+    // furthest access: +136, 1 byte (byte), in src/Module1.Datums.cs:919
     [StructLayout(LayoutKind.Sequential, Size = 137)]
     [NativeCppClass]
     [DebugInfoInPDB]

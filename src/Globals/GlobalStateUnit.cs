@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (geo.Position_t*), in src/Module1.F4.Geo.cs:46
+    // furthest access: +0, 8 bytes (geo.Position_t*), in src/Module1.GeoValues.cs:46
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.GraphParamPtr (8 bytes) in src/Module1.41.cs:150
+    // used as NativeStd.GraphParamPtr (8 bytes) in src/Module1.PlotParams.cs:150
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

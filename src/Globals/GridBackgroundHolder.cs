@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.GridBackgroundPtr (8 bytes) in src/Module1.41.cs:160
+    // used as NativeStd.GridBackgroundPtr (8 bytes) in src/Module1.PlotParams.cs:160
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

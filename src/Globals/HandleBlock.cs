@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.NativeSlot (8 bytes) in src/Module1.20.cs:116
+    // used as NativeStd.NativeSlot (8 bytes) in src/Module1.DataExporters.cs:116
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

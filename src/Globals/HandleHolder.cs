@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (NativeStd.ArrayBuffer*), in src/Module1.8.cs:620
+    // furthest access: +0, 8 bytes (NativeStd.ArrayBuffer*), in src/Module1.NodeLists.cs:620
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.25.cs:236
+    // furthest access: +4, 4 bytes (int), in src/Module1.FolderLists.cs:236
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

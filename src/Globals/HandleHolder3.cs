@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (uint*), in src/Module1.56.cs:863
+    // furthest access: +0, 8 bytes (uint*), in src/Module1.UserDataIds.cs:863
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.VectorHolder (8 bytes) in src/Module1.60.cs:406
+    // used as NativeStd.VectorHolder (8 bytes) in src/Module1.GeocacheDescriptions.cs:406
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.HeadPointer (8 bytes) in src/HomePort.main.cs:742
+    // used as NativeStd.HeadPointer (8 bytes) in src/Module1.TrackProfiles.cs:742
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

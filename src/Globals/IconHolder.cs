@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gdb.KmlGroundOverlay_t.Icon_t*), in src/Module1.18.cs:188
+    // furthest access: +0, 8 bytes (gdb.KmlGroundOverlay_t.Icon_t*), in src/Module1.GroundOverlays.cs:188
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

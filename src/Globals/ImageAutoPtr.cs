@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.GdiImageAutoPtr (8 bytes) in src/Module1.21.cs:808
+    // used as NativeStd.GdiImageAutoPtr (8 bytes) in src/Module1.Stylesheets.cs:808
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct ImageAutoPtr
     {
-        // furthest access: +0, 8 bytes (Globals.ImageAutoPtr*), in src/Module1.21.cs:942
+        // furthest access: +0, 8 bytes (Globals.ImageAutoPtr*), in src/Module1.Stylesheets.cs:942
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

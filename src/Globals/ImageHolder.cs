@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.GdiImageAutoPtr (8 bytes) in src/Module1.39.cs:845
+    // used as NativeStd.GdiImageAutoPtr (8 bytes) in src/Module1.PrintFooter.cs:845
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

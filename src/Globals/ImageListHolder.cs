@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (gdi.DynamicImageListItem_t*), in src/Module1.25.cs:230
+    // furthest access: +4, 8 bytes (gdi.DynamicImageListItem_t*), in src/Module1.FolderLists.cs:230
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

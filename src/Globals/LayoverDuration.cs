@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.FlagHolder (9 bytes) in src/Module1.27.cs:384
+    // used as Globals.FlagHolder (9 bytes) in src/Module1.SortKeys.cs:384
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.LinearScalePtr (8 bytes) in src/Module1.41.cs:155
+    // used as NativeStd.LinearScalePtr (8 bytes) in src/Module1.PlotParams.cs:155
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.LoginGuiPointer (8 bytes) in src/Module1.29.cs:536
+    // used as NativeStd.LoginGuiPointer (8 bytes) in src/Module1.LoginDialogs.cs:536
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

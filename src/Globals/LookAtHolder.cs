@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gdb.KmlGroundOverlay_t.LookAtType_t*), in src/Module1.18.cs:151
+    // furthest access: +0, 8 bytes (gdb.KmlGroundOverlay_t.LookAtType_t*), in src/Module1.GroundOverlays.cs:151
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

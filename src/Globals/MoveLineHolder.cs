@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (bc.MoveLine_t*), in src/Module1.21.cs:772
+    // furthest access: +0, 8 bytes (bc.MoveLine_t*), in src/Module1.Stylesheets.cs:772
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

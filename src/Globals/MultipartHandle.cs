@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.MultipartPostPtr (8 bytes) in src/Module1_.cs:123
+    // used as Globals.MultipartPostPtr (8 bytes) in src/Module1.OverlayDownloads.cs:123
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (net.MultipartFormPost_t*), in src/Module1.9.cs:797
+    // furthest access: +0, 8 bytes (net.MultipartFormPost_t*), in src/Module1.WorkerThreads.cs:797
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.22.cs:258
+    // furthest access: +4, 4 bytes (int), in src/Module1.HashContainers.cs:258
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (Native.GpiFileManagerItem_t*), in stubs/devices/Module1.F4.Devices.cs:79
+    // furthest access: +0, 8 bytes (Native.GpiFileManagerItem_t*), in stubs/devices/Module1.DeviceEngine.cs:79
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

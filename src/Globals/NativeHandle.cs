@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.39.cs:472
+    // furthest access: +0, 8 bytes (void*), in src/Module1.PrintFooter.cs:472
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.56.cs:748
+    // furthest access: +0, 4 bytes (int), in src/Module1.UserDataIds.cs:748
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

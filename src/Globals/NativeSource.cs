@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (gdx.DorlerenCloudConflictsProxy_t*), in src/0x00400000+0x5b18d0.exe.cs:824
+    // furthest access: +4, 8 bytes (gdx.DorlerenCloudConflictsProxy_t*), in src/Module1.SyncRequests.cs:824
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.LocalReferencePtr (8 bytes) in src/Module1.9.cs:14
+    // used as NativeStd.LocalReferencePtr (8 bytes) in src/Module1.WorkerThreads.cs:14
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct NativeValue
     {
-        // furthest access: +0, 8 bytes (Globals.NativeValue*), in src/Module1.9.cs:126
+        // furthest access: +0, 8 bytes (Globals.NativeValue*), in src/Module1.WorkerThreads.cs:126
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

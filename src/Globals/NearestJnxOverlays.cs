@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (NativeStd.JnxOverlayNearestList), in src/Module1.52.cs:192
+    // furthest access: +4, 1 byte (NativeStd.JnxOverlayNearestList), in src/Module1.NearestLists.cs:192
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (NativeStd.OverlayNearestList), in src/Module1.52.cs:172
+    // furthest access: +4, 1 byte (NativeStd.OverlayNearestList), in src/Module1.NearestLists.cs:172
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

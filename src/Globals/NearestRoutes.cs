@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (NativeStd.RouteNearestList), in src/Module1.52.cs:131
+    // furthest access: +4, 1 byte (NativeStd.RouteNearestList), in src/Module1.NearestLists.cs:131
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

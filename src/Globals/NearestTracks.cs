@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (NativeStd.TrackNearestList), in src/Module1.52.cs:152
+    // furthest access: +4, 1 byte (NativeStd.TrackNearestList), in src/Module1.NearestLists.cs:152
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

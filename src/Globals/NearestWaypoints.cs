@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 1 byte (NativeStd.WaypointNearestList), in src/Module1.52.cs:110
+    // furthest access: +4, 1 byte (NativeStd.WaypointNearestList), in src/Module1.NearestLists.cs:110
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

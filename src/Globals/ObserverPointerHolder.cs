@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/static_members_of_c.Module1.cs:418
+    // furthest access: +4, 4 bytes (int), in src/Module1.CurrentPredictions.cs:418
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

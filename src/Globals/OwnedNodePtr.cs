@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.33.cs:715
+    // furthest access: +0, 4 bytes (int), in src/Module1.RouteIterators.cs:715
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.21.cs:549
+    // furthest access: +0, 4 bytes (int), in src/Module1.Stylesheets.cs:549
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/module1.48.cs:29
+    // furthest access: +0, 4 bytes (int), in src/Module1.RouteWaypoints.cs:29
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.18.cs:202
+    // furthest access: +0, 8 bytes (void*), in src/Module1.GroundOverlays.cs:202
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +16, 8 bytes (gdi.Point_t*), in src/Module1.33.cs:917
+    // furthest access: +16, 8 bytes (gdi.Point_t*), in src/Module1.RouteIterators.cs:917
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (tdb.ProductSelection_t*), in src/Module1.F2.Products.cs:9
+    // furthest access: +0, 8 bytes (tdb.ProductSelection_t*), in src/Module1.ProductHolders.cs:9
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ProductViewManagerStorage (8 bytes) in src/Module1.31.cs:181
+    // used as NativeStd.ProductViewManagerStorage (8 bytes) in src/Module1.TileDescriptors.cs:181
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.CoxCore (8 bytes) in src/Module1.41.cs:1051
+    // used as NativeStd.CoxCore (8 bytes) in src/Module1.PlotParams.cs:1051
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ProjectorHolder (4 bytes) in src/Module1.31.cs:627
+    // used as NativeStd.ProjectorHolder (4 bytes) in src/Module1.TileDescriptors.cs:627
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

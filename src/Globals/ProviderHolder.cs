@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ProviderAutoPtr (4 bytes) in src/Module1.45.cs:426
+    // used as NativeStd.ProviderAutoPtr (4 bytes) in src/Module1.PropertiesDisplay.cs:426
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.RegionPointer (8 bytes) in src/module1.48.cs:20
+    // used as NativeStd.RegionPointer (8 bytes) in src/Module1.RouteWaypoints.cs:20
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct RegionAutoPtr
     {
-        // furthest access: +0, 4 bytes (int), in src/module1.48.cs:118
+        // furthest access: +0, 4 bytes (int), in src/Module1.RouteWaypoints.cs:118
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         [NativeCppClass]
         [DebugInfoInPDB]

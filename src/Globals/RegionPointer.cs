@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (geo.Region_t*), in src/Module1.F3.Containers.cs:115
+    // furthest access: +0, 8 bytes (geo.Region_t*), in src/Module1.ContainerDestructors.cs:115
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (map.RegionShapeOverlay_t*), in src/Module1_.cs:439
+    // furthest access: +4, 8 bytes (map.RegionShapeOverlay_t*), in src/Module1.OverlayDownloads.cs:439
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

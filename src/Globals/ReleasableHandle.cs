@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.24.cs:666
+    // furthest access: +4, 4 bytes (int), in src/Module1.EntryMaps.cs:666
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

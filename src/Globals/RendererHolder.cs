@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gdi.GdiPlusRenderer_t*), in src/Module1.F2.Layers.cs:85
+    // furthest access: +0, 8 bytes (gdi.GdiPlusRenderer_t*), in src/Module1.Layers.cs:85
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct RendererHolder
     {
-        // furthest access: +0, 4 bytes (int), in src/Module1.31.cs:819
+        // furthest access: +0, 4 bytes (int), in src/Module1.TileDescriptors.cs:819
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         [NativeCppClass]
         [DebugInfoInPDB]

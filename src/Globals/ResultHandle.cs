@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.23.cs:936
+    // furthest access: +0, 8 bytes (void*), in src/Module1.FindCriteria.cs:936
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

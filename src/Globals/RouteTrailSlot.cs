@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (gdb.RouteTrail_t*), in src/Module1.F3.String.cs:13
+    // furthest access: +0, 8 bytes (gdb.RouteTrail_t*), in src/Module1.StringChecks.cs:13
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (plt.ScaleIntf_t*), in src/Module1.F2.Plots.cs:39
+    // furthest access: +0, 8 bytes (plt.ScaleIntf_t*), in src/Module1.Plots.cs:39
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.ScreenMapCachePtr (4 bytes) in src/Module1.33.cs:163
+    // used as NativeStd.ScreenMapCachePtr (4 bytes) in src/Module1.RouteIterators.cs:163
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -10,7 +10,7 @@ namespace Globals
     [MiscellaneousBits(64)]
     internal struct ScreenMapSet
     {
-        // furthest access: +4, 8 bytes (NativeStd.ScreenMapList.const_iterator), in src/Module1.33.cs:894
+        // furthest access: +4, 8 bytes (NativeStd.ScreenMapList.const_iterator), in src/Module1.RouteIterators.cs:894
         [StructLayout(LayoutKind.Sequential, Size = 12)]
         [NativeCppClass]
         [DebugInfoInPDB]

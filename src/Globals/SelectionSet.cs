@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 24 bytes (NativeStd.PathVector), in src/Module1.31.cs:995
+    // furthest access: +4, 24 bytes (NativeStd.PathVector), in src/Module1.TileDescriptors.cs:995
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct SelectionSet
     {
-        // furthest access: +4, 8 bytes (NativeStd.PathIterator), in src/Module1.31.cs:1014
+        // furthest access: +4, 8 bytes (NativeStd.PathIterator), in src/Module1.TileDescriptors.cs:1014
         [StructLayout(LayoutKind.Sequential, Size = 12)]
         [NativeCppClass]
         [DebugInfoInPDB]

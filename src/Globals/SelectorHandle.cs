@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.SelectorIntfHolder (8 bytes) in src/Module1.42.cs:622
+    // used as NativeStd.SelectorIntfHolder (8 bytes) in src/Module1.TickMarks.cs:622
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.45.cs:446
+    // furthest access: +4, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:446
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

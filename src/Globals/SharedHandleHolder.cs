@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.SharedHandle (8 bytes) in src/Module1.15.cs:560
+    // used as NativeStd.SharedHandle (8 bytes) in src/Module1.ChartViewports.cs:560
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

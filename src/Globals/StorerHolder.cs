@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.StorerPointer (8 bytes) in src/Module1.29.cs:408
+    // used as NativeStd.StorerPointer (8 bytes) in src/Module1.LoginDialogs.cs:408
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

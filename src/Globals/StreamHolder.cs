@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.NodeList2 (32 bytes) in src/Module1.20.cs:658
+    // used as NativeStd.NodeList2 (32 bytes) in src/Module1.DataExporters.cs:658
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.TickMarkHolder (8 bytes) in src/Module1.42.cs:145
+    // used as NativeStd.TickMarkHolder (8 bytes) in src/Module1.TickMarks.cs:145
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

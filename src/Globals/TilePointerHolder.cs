@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (map.Tile_t*), in src/Module1.F2.Products.cs:73
+    // furthest access: +4, 8 bytes (map.Tile_t*), in src/Module1.ProductHolders.cs:73
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.TimerInterfaceStore (4 bytes) in src/static_members_of_c.Module1.cs:572
+    // used as NativeStd.TimerInterfaceStore (4 bytes) in src/Module1.CurrentPredictions.cs:572
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct TimerInterfaceHolder
     {
-        // furthest access: +0, 4 bytes (int), in src/static_members_of_c.Module1.cs:651
+        // furthest access: +0, 4 bytes (int), in src/Module1.CurrentPredictions.cs:651
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.TrackFilterAutoPtr (4 bytes) in src/Module1.52.cs:1268
+    // used as NativeStd.TrackFilterAutoPtr (4 bytes) in src/Module1.NearestLists.cs:1268
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

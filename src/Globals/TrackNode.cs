@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +280, 1 byte (byte), in src/Module1.55.cs:912
+    // furthest access: +280, 1 byte (byte), in src/Module1.Datums.cs:912
     [StructLayout(LayoutKind.Sequential, Size = 281)]
     [NativeCppClass]
     [DebugInfoInPDB]

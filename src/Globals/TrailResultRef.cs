@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.TrailResultHolder (4 bytes) in src/Module1.22.cs:60
+    // used as NativeStd.TrailResultHolder (4 bytes) in src/Module1.HashContainers.cs:60
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.HandleStorage (8 bytes) in src/Module1.29.cs:148
+    // used as NativeStd.HandleStorage (8 bytes) in src/Module1.LoginDialogs.cs:148
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

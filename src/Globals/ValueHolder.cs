@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (jnx.TileInfo_t*), in src/Module1.34.cs:807
+    // furthest access: +4, 8 bytes (jnx.TileInfo_t*), in src/Module1.DeviceDownloads.cs:807
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.NativeSlotBase (5 bytes) in src/0x00400000+0x5b18d0.exe.cs:101
+    // used as Globals.NativeSlotBase (5 bytes) in src/Module1.SyncRequests.cs:101
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

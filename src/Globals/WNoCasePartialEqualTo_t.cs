@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 8 bytes (Globals.Locale_t*), in src/Module1.15.cs:766
+    // furthest access: +0, 8 bytes (Globals.Locale_t*), in src/Module1.ChartViewports.cs:766
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (bc.BackgroundTaskWorkerIntf_t*), in src/Module1.9.cs:44
+    // furthest access: +4, 8 bytes (bc.BackgroundTaskWorkerIntf_t*), in src/Module1.WorkerThreads.cs:44
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

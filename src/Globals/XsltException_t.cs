@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as Globals.Exception_t (132 bytes) in src/static_members_of_c.Module1.cs:657
+    // used as Globals.Exception_t (132 bytes) in src/Module1.CurrentPredictions.cs:657
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 8 bytes (map.OverlayIntf_t*), in src/Module1.34.cs:769
+    // furthest access: +4, 8 bytes (map.OverlayIntf_t*), in src/Module1.DeviceDownloads.cs:769
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.43.cs:624
+    // furthest access: +0, 4 bytes (int), in src/Module1.PlotVectors.cs:624
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

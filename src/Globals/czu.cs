@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.TickMarkHolder (8 bytes) in src/Module1.43.cs:413
+    // used as NativeStd.TickMarkHolder (8 bytes) in src/Module1.PlotVectors.cs:413
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

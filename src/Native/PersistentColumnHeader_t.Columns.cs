@@ -27,7 +27,7 @@ namespace Native {
         public PersistentColumnHeader_t (Windows2.RegKey_t* aSuperKey, string aName, uint aCapacity)
             : base ((int)aCapacity) {
             string lSuperPath = aSuperKey != null ? Module1.ToManagedString (Module1.GetKeyName (aSuperKey)) : string.Empty;
-            // a key without a path stands for the program's own key (see Module1.F1.Registry.cs)
+            // a key without a path stands for the program's own key (see Module1.Registry.cs)
             if (string.IsNullOrEmpty (lSuperPath)) {
                 lSuperPath = "Software\\HomePort";
             }

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct AlertTree
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.11.cs:19
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.AlertTrees.cs:19
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

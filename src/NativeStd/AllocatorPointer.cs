@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.16.cs:53
+    // furthest access: +0, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.DatabaseEvents.cs:53
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct AqsTree
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.35.cs:384
+        // furthest access: +4, 4 bytes (int), in src/Module1.HashedTrees.cs:384
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

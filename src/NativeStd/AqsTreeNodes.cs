@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct AqsTreeNodes
     {
-        // furthest access: +88, 1 bytes (sbyte), in src/Module1.F2.Matrices.cs:54
+        // furthest access: +88, 1 bytes (sbyte), in src/Module1.LayerMatrices.cs:54
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

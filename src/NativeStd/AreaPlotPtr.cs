@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.AreaPlotParam_t*), in src/Module1.41.cs:592
+    // furthest access: +0, 8 bytes (plt.AreaPlotParam_t*), in src/Module1.PlotParams.cs:592
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

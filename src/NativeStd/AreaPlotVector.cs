@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plt.AreaPlotParam_t*), in src/Module1.42.cs:500
+    // furthest access: +4, 8 bytes (plt.AreaPlotParam_t*), in src/Module1.TickMarks.cs:500
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.24.cs:220
+    // furthest access: +20, 4 bytes (int), in src/Module1.EntryMaps.cs:220
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.9.cs:199
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.WorkerThreads.cs:199
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (bc.AsyncDeviceXferIntf_t*), in src/Module1.F2.FileTypes.cs:76
+    // furthest access: +0, 8 bytes (bc.AsyncDeviceXferIntf_t*), in src/Module1.FileTypes.cs:76
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

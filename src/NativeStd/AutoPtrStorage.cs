@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Globals.OwnedObject*), in src/Module1.19.cs:890
+    // furthest access: +0, 8 bytes (Globals.OwnedObject*), in src/Module1.ListTrees.cs:890
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BaseG
     {
-        // furthest access: +25, 1 bytes (sbyte), in src/Module1.F2.Matrices.cs:28
+        // furthest access: +25, 1 bytes (sbyte), in src/Module1.LayerMatrices.cs:28
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

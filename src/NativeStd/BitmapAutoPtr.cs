@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.21.cs:899
+    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.Stylesheets.cs:899
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

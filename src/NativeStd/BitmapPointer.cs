@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.38.cs:630
+    // furthest access: +0, 8 bytes (Gdiplus.Bitmap*), in src/Module1.CanvasLayers.cs:630
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plg.Stylesheet_t*), in src/Module1.21.cs:226
+    // furthest access: +4, 8 bytes (plg.Stylesheet_t*), in src/Module1.Stylesheets.cs:226
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.GroundOverlayTree._Node*), in src/Module1.18.cs:309
+    // furthest access: +24, 8 bytes (NativeStd.GroundOverlayTree._Node*), in src/Module1.GroundOverlays.cs:309
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct BlockList
     {
-        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:364
+        // furthest access: +4, 8 bytes (void*), in src/Module1.GroundOverlays.cs:364
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BlockTreeNodes
     {
-        // furthest access: +240, 1 bytes (sbyte), in src/Module1.17.cs:676
+        // furthest access: +240, 1 bytes (sbyte), in src/Module1.OverlayMaps.cs:676
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

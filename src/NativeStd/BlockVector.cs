@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (gdb.TrackLinePointBlock_t*), in src/Module1.4.cs:455
+    // furthest access: +16, 8 bytes (gdb.TrackLinePointBlock_t*), in src/Module1.RouteTrees.cs:455
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

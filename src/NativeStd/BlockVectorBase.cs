@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (plg.Stylesheet_t*), in src/Module1.20.cs:837
+    // furthest access: +20, 8 bytes (plg.Stylesheet_t*), in src/Module1.DataExporters.cs:837
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

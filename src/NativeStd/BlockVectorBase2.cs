@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (plt.TickMark_t*), in src/Module1.42.cs:689
+    // furthest access: +16, 8 bytes (plt.TickMark_t*), in src/Module1.TickMarks.cs:689
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BrowserContainerC
     {
-        // furthest access: +12, 8 bytes (bc.BrowserIntf_t.Listener_t*), in src/Module1.14.cs:545
+        // furthest access: +12, 8 bytes (bc.BrowserIntf_t.Listener_t*), in src/Module1.BrowserDialogs.cs:545
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.14.cs:561
+    // furthest access: +28, 4 bytes (int), in src/Module1.BrowserDialogs.cs:561
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct BrowserList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.14.cs:419
+        // furthest access: +4, 4 bytes (int), in src/Module1.BrowserDialogs.cs:419
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 8 bytes (BucketPair*), in src/Module1.22.cs:683
+    // furthest access: +8, 8 bytes (BucketPair*), in src/Module1.HashContainers.cs:683
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.22.cs:970
+    // furthest access: +4, 4 bytes (int), in src/Module1.HashContainers.cs:970
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

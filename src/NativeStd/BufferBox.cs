@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.60.cs:1032
+    // furthest access: +0, 8 bytes (void*), in src/Module1.GeocacheDescriptions.cs:1032
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 12 bytes (Globals.GloTrackBuffer), in src/Module1.29.cs:144
+    // furthest access: +8, 12 bytes (Globals.GloTrackBuffer), in src/Module1.LoginDialogs.cs:144
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

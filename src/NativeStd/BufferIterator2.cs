@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.9.cs:396
+    // furthest access: +4, 8 bytes (byte*), in src/Module1.WorkerThreads.cs:396
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

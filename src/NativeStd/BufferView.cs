@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +12, 8 bytes (sbyte*), in src/Module1.50.cs:1030
+    // furthest access: +12, 8 bytes (sbyte*), in src/Module1.SonarViews.cs:1030
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

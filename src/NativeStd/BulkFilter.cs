@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BulkFilter
     {
-        // furthest access: a RouteTagListHandle at +4, in src/Module1.5.cs:476
+        // furthest access: a RouteTagListHandle at +4, in src/Module1.ActivityProfiles.cs:476
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (ValueHandle), in src/Module1.25.cs:446
+    // furthest access: +4, 4 bytes (ValueHandle), in src/Module1.FolderLists.cs:446
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

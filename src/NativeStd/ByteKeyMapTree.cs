@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ByteKeyMapTree
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.32.cs:893
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.ProductCodes.cs:893
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

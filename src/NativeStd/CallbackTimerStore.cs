@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/static_members_of_c.Module1.cs:613
+    // furthest access: +0, 4 bytes (int), in src/Module1.CurrentPredictions.cs:613
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (bc.SonarCanvas_t*), in src/Module1.F3.Sonar.cs:13
+    // furthest access: +0, 8 bytes (bc.SonarCanvas_t*), in src/Module1.SonarPointers.cs:13
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (bc.SonarCanvas_t*), in src/Module1.50.cs:200
+    // furthest access: +0, 8 bytes (bc.SonarCanvas_t*), in src/Module1.SonarViews.cs:200
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.CapabilitySet._Node*), in src/Module1.18.cs:571
+    // furthest access: +24, 8 bytes (NativeStd.CapabilitySet._Node*), in src/Module1.GroundOverlays.cs:571
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

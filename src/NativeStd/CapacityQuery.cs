@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (plt.ConverterDataType_t*), in src/Module1.42.cs:59
+    // furthest access: +20, 8 bytes (plt.ConverterDataType_t*), in src/Module1.TickMarks.cs:59
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1_.cs:565
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.OverlayDownloads.cs:565
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

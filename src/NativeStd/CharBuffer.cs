@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 2 bytes (char), in src/Module1.8.cs:293
+    // furthest access: +0, 2 bytes (char), in src/Module1.NodeLists.cs:293
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

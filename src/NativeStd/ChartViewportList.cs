@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.ChartViewportTree._Node*), in src/Module1.15.cs:340
+    // furthest access: +24, 8 bytes (NativeStd.ChartViewportTree._Node*), in src/Module1.ChartViewports.cs:340
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ChartViewportList
     {
-        // furthest access: +4, 8 bytes (NativeStd.ChartViewportTree._Node*), in src/Module1.15.cs:391
+        // furthest access: +4, 8 bytes (NativeStd.ChartViewportTree._Node*), in src/Module1.ChartViewports.cs:391
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

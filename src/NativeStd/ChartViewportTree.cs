@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ChartViewportTree
     {
-        // furthest access: +45, 1 bytes (void), in src/Module1.15.cs:500
+        // furthest access: +45, 1 bytes (void), in src/Module1.ChartViewports.cs:500
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (char*), in src/Module1.F3.Misc.cs:460
+    // furthest access: +4, 8 bytes (char*), in src/Module1.PointerDeques.cs:460
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.22.cs:244
+    // furthest access: +20, 4 bytes (int), in src/Module1.HashContainers.cs:244
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.DorlerenCloudProxy_t*), in src/0x00400000+0x5b18d0.exe.cs:829
+    // furthest access: +4, 8 bytes (bc.DorlerenCloudProxy_t*), in src/Module1.SyncRequests.cs:829
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (ColorTree._Node*), in src/Module1.27.cs:605
+    // furthest access: +24, 8 bytes (ColorTree._Node*), in src/Module1.SortKeys.cs:605
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ColorSet
     {
-        // furthest access: +4, 8 bytes (ColorTree._Node*), in src/Module1.27.cs:663
+        // furthest access: +4, 8 bytes (ColorTree._Node*), in src/Module1.SortKeys.cs:663
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ColorTree
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F2.FileTypes.cs:94
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.FileTypes.cs:94
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ConditionListBase
     {
-        // furthest access: +4, 8 bytes (ConditionListBase._Node*), in src/Module1.F4.ActiveData.cs:356
+        // furthest access: +4, 8 bytes (ConditionListBase._Node*), in src/Module1.ActiveContainers.cs:356
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

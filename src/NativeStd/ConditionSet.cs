@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.3.cs:1000
+    // furthest access: +24, 4 bytes (int), in src/Module1.KeyedLookups.cs:1000
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ConditionSet
     {
-        // furthest access: +4, 8 bytes (NativeStd.ConditionNodeBase._Node*), in src/Module1.3.cs:1076
+        // furthest access: +4, 8 bytes (NativeStd.ConditionNodeBase._Node*), in src/Module1.KeyedLookups.cs:1076
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 4 bytes (int), in src/Module1.52.cs:1168
+        // furthest access: +4, 4 bytes (int), in src/Module1.NearestLists.cs:1168
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -38,7 +38,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.lg._Node*), in src/Module1.54.cs:28
+        // furthest access: +4, 8 bytes (NativeStd.lg._Node*), in src/Module1.TrackSegments.cs:28
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.14.cs:1067
+    // furthest access: +20, 4 bytes (int), in src/Module1.BrowserDialogs.cs:1067
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

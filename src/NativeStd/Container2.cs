@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.29.cs:206
+    // furthest access: +28, 4 bytes (int), in src/Module1.LoginDialogs.cs:206
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct Container2
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.29.cs:323
+        // furthest access: +4, 4 bytes (int), in src/Module1.LoginDialogs.cs:323
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.31.cs:311
+    // furthest access: +28, 4 bytes (int), in src/Module1.TileDescriptors.cs:311
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ContainerData
     {
-        // furthest access: +4, 8 bytes (NativeStd.NodeTree._Node*), in src/Module1.22.cs:387
+        // furthest access: +4, 8 bytes (NativeStd.NodeTree._Node*), in src/Module1.HashContainers.cs:387
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.22.cs:400
+    // furthest access: +0, 4 bytes (int), in src/Module1.HashContainers.cs:400
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

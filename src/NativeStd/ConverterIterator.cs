@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plt.ConverterDataType_t*), in src/Module1.44.cs:122
+    // furthest access: +4, 8 bytes (plt.ConverterDataType_t*), in src/Module1.ProfileListeners.cs:122
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

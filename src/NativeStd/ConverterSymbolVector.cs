@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (plt.ConverterSymbolType_t*), in src/Module1.42.cs:267
+    // furthest access: +20, 8 bytes (plt.ConverterSymbolType_t*), in src/Module1.TickMarks.cs:267
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

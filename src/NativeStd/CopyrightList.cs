@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct CopyrightList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.15.cs:575
+        // furthest access: +4, 4 bytes (int), in src/Module1.ChartViewports.cs:575
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.53.cs:1124
+    // furthest access: +0, 4 bytes (int), in src/Module1.TrackVectors.cs:1124
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

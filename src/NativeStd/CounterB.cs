@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.53.cs:1130
+    // furthest access: +0, 4 bytes (int), in src/Module1.TrackVectors.cs:1130
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.ScaleIntf_t*), in src/Module1.F2.Plots.cs:36
+    // furthest access: +0, 8 bytes (plt.ScaleIntf_t*), in src/Module1.Plots.cs:36
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

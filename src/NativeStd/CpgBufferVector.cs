@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.F2.Plots.cs:279
+    // furthest access: +20, 4 bytes (int), in src/Module1.Plots.cs:279
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

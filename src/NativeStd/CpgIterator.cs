@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plt.Cpg**), in src/Module1.44.cs:308
+    // furthest access: +4, 8 bytes (plt.Cpg**), in src/Module1.ProfileListeners.cs:308
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

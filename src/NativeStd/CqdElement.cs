@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 8 bytes (double), in src/Module1.42.cs:780
+    // furthest access: +8, 8 bytes (double), in src/Module1.TickMarks.cs:780
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

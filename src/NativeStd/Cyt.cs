@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdi.Rect_t*), in src/Module1.39.cs:706
+    // furthest access: +4, 8 bytes (gdi.Rect_t*), in src/Module1.PrintFooter.cs:706
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.41.cs:553
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.PlotParams.cs:553
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

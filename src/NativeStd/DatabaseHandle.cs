@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gfi.Database_t*), in src/Module1.16.cs:850
+    // furthest access: +0, 8 bytes (gfi.Database_t*), in src/Module1.DatabaseEvents.cs:850
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

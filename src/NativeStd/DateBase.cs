@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (NativeStd.NativeString*), in src/Module1.6.cs:23
+    // furthest access: +4, 8 bytes (NativeStd.NativeString*), in src/Module1.CopyrightInfo.cs:23
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

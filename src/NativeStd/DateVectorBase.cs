@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 1 bytes (addr), in src/Module1.23.cs:847
+    // furthest access: +20, 1 bytes (addr), in src/Module1.FindCriteria.cs:847
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.50.cs:242
+    // furthest access: +0, 4 bytes (int), in src/Module1.SonarViews.cs:242
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

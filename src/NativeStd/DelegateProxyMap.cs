@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a ProxyHandle at +4, in src/p.hpp.cs:440
+    // furthest access: a ProxyHandle at +4, in src/Module1.ActiveData.cs:440
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/HomePort.main.cs:953
+    // furthest access: +4, 4 bytes (int), in src/Module1.TrackProfiles.cs:953
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

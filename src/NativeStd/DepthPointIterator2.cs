@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t*), in src/Module1.58.cs:106
+    // furthest access: +4, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t*), in src/Module1.ProviderOverlays.cs:106
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

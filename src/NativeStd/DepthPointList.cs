@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +12, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*), in src/Module1.42.cs:152
+    // furthest access: +12, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*), in src/Module1.TickMarks.cs:152
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

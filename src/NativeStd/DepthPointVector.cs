@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.45.cs:101
+    // furthest access: +20, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:101
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +12, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t*), in src/Module1.57.cs:996
+    // furthest access: +12, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t*), in src/Module1.TideExtremes.cs:996
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

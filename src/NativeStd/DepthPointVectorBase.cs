@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 1 bytes (NativeStd.NativeStructOne), in src/Module1.44.cs:50
+    // furthest access: +8, 1 bytes (NativeStd.NativeStructOne), in src/Module1.ProfileListeners.cs:50
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

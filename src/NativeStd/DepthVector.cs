@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/HomePort.main.cs:1013
+    // furthest access: +20, 4 bytes (int), in src/Module1.TrackProfiles.cs:1013
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdb.GeocacheData_t.Description_t*), in src/Module1.60.cs:202
+    // furthest access: +4, 8 bytes (gdb.GeocacheData_t.Description_t*), in src/Module1.GeocacheDescriptions.cs:202
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

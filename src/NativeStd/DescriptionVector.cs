@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.59.cs:1110
+    // furthest access: +20, 4 bytes (int), in src/Module1.ProviderMetadata.cs:1110
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +12, 8 bytes (Globals.DeviceBlock*), in src/Module1.F3.Misc.cs:275
+    // furthest access: +12, 8 bytes (Globals.DeviceBlock*), in src/Module1.PointerDeques.cs:275
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

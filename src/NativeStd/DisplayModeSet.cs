@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (DisplayModeTree._Node*), in src/Module1.27.cs:521
+    // furthest access: +24, 8 bytes (DisplayModeTree._Node*), in src/Module1.SortKeys.cs:521
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct DisplayModeSet
     {
-        // furthest access: +4, 8 bytes (DisplayModeTree._Node*), in src/Module1.27.cs:586
+        // furthest access: +4, 8 bytes (DisplayModeTree._Node*), in src/Module1.SortKeys.cs:586
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 4 bytes (int), in src/Module1.52.cs:1375
+    // furthest access: +8, 4 bytes (int), in src/Module1.NearestLists.cs:1375
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a NativeStd.DoubleAllocator at +8, in src/Module1.44.cs:40
+    // furthest access: a NativeStd.DoubleAllocator at +8, in src/Module1.ProfileListeners.cs:40
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.34.cs:874
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.DeviceDownloads.cs:874
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

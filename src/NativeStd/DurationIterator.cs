@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.24.cs:25
+    // furthest access: +4, 4 bytes (int), in src/Module1.EntryMaps.cs:25
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

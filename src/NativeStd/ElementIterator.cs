@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (map.OverlayChangeInfo_t*), in src/Module1_.cs:938
+    // furthest access: +4, 8 bytes (map.OverlayChangeInfo_t*), in src/Module1.OverlayDownloads.cs:938
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +32, 12 bytes (Globals.GloTrackBuffer), in src/Module1.29.cs:14
+    // furthest access: +32, 12 bytes (Globals.GloTrackBuffer), in src/Module1.LoginDialogs.cs:14
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (PlotInfoElement*), in src/Module1.26.cs:444
+    // furthest access: +20, 8 bytes (PlotInfoElement*), in src/Module1.LinkNodes.cs:444
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.ElevationProfileSelectorParam_t*), in src/Module1.41.cs:281
+    // furthest access: +0, 8 bytes (plt.ElevationProfileSelectorParam_t*), in src/Module1.PlotParams.cs:281
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct EnNodeBase
     {
-        // furthest access: +705, 1 bytes (sbyte), in src/Module1.5.cs:297
+        // furthest access: +705, 1 bytes (sbyte), in src/Module1.ActivityProfiles.cs:297
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.EnNodeBase._Node*), in src/Module1.F1.Trees.cs:54
+    // furthest access: +24, 8 bytes (NativeStd.EnNodeBase._Node*), in src/Module1.TreeLookups.cs:54
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct EnTree
     {
-        // furthest access: +4, 8 bytes (NativeStd.EnNodeBase._Node*), in src/Module1.4.cs:1119
+        // furthest access: +4, 8 bytes (NativeStd.EnNodeBase._Node*), in src/Module1.RouteTrees.cs:1119
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

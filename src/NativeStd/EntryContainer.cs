@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct EntryContainer
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.60.cs:1044
+        // furthest access: +4, 4 bytes (int), in src/Module1.GeocacheDescriptions.cs:1044
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.F2.Maps.cs:46
+    // furthest access: +28, 4 bytes (int), in src/Module1.DibSectionMaps.cs:46
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct EntryMap
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.24.cs:297
+        // furthest access: +4, 4 bytes (int), in src/Module1.EntryMaps.cs:297
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct EntryTree
     {
-        // furthest access: a NativeStd.EntryValue at +12, in src/Module1.24.cs:385
+        // furthest access: a NativeStd.EntryValue at +12, in src/Module1.EntryMaps.cs:385
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

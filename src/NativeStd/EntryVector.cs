@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.NativeString*), in src/Module1.6.cs:113
+    // furthest access: +20, 8 bytes (NativeStd.NativeString*), in src/Module1.CopyrightInfo.cs:113
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

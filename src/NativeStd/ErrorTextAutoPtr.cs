@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (err.ErrorTextModuleIntf_t*), in src/Module1.21.cs:487
+    // furthest access: +0, 8 bytes (err.ErrorTextModuleIntf_t*), in src/Module1.Stylesheets.cs:487
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

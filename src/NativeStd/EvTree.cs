@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct EvTree
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:64
+        // furthest access: +4, 4 bytes (int), in src/Module1.RouteIterators.cs:64
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.8.cs:680
+    // furthest access: +0, 4 bytes (int), in src/Module1.NodeLists.cs:680
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

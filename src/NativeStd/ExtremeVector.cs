@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (mpl.TideExtreme_t*), in src/Module1.57.cs:790
+    // furthest access: +16, 8 bytes (mpl.TideExtreme_t*), in src/Module1.TideExtremes.cs:790
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

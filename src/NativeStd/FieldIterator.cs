@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (net.MultipartFormPost_t.Field_t*), in src/Module1.8.cs:908
+    // furthest access: +4, 8 bytes (net.MultipartFormPost_t.Field_t*), in src/Module1.NodeLists.cs:908
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

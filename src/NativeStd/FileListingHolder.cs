@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gcs.FileListing_t*), in src/0x00400000+0x5b18d0.exe.cs:37
+    // furthest access: +4, 8 bytes (gcs.FileListing_t*), in src/Module1.SyncRequests.cs:37
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.28.cs:604
+    // furthest access: +16, 4 bytes (int), in src/Module1.DeviceFiles.cs:604
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (jnx.FileWriter_t*), in src/Module1_.cs:412
+    // furthest access: +0, 8 bytes (jnx.FileWriter_t*), in src/Module1.OverlayDownloads.cs:412
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

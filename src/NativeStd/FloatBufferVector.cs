@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.43.cs:20
+    // furthest access: +20, 4 bytes (int), in src/Module1.PlotVectors.cs:20
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (SlotHandle), in src/Module1.25.cs:442
+    // furthest access: +4, 4 bytes (SlotHandle), in src/Module1.FolderLists.cs:442
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (SlotHandle), in src/Module1.25.cs:438
+    // furthest access: +4, 4 bytes (SlotHandle), in src/Module1.FolderLists.cs:438
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Gdiplus.Font*), in src/Module1.39.cs:869
+    // furthest access: +0, 8 bytes (Gdiplus.Font*), in src/Module1.PrintFooter.cs:869
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Gdiplus.FontFamily*), in src/Module1.39.cs:904
+    // furthest access: +0, 8 bytes (Gdiplus.FontFamily*), in src/Module1.PrintFooter.cs:904
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

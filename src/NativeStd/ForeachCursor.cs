@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 1 bytes (addr), in src/Module1.F3.Sets.cs:26
+    // furthest access: +4, 1 bytes (addr), in src/Module1.SetIterators.cs:26
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

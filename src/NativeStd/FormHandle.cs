@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.14.cs:511
+    // furthest access: +0, 4 bytes (int), in src/Module1.BrowserDialogs.cs:511
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

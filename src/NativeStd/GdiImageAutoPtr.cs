@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdi.GdiPlusImage_t*), in src/Module1.21.cs:911
+    // furthest access: +0, 8 bytes (gdi.GdiPlusImage_t*), in src/Module1.Stylesheets.cs:911
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

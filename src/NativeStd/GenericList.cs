@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct GenericList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.32.cs:210
+        // furthest access: +4, 4 bytes (int), in src/Module1.ProductCodes.cs:210
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

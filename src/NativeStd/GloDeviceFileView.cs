@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdx.DorlerenDeviceFileIntf_t*), in src/Module1.28.cs:819
+    // furthest access: +4, 8 bytes (gdx.DorlerenDeviceFileIntf_t*), in src/Module1.DeviceFiles.cs:819
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

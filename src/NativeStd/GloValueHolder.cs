@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.FileTypes.cs:67
+    // furthest access: +0, 8 bytes (void*), in src/Module1.FileTypes.cs:67
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

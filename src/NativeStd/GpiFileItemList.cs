@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (the end of its entries), in stubs/devices/Module1.F4.Devices.cs
+    // furthest access: +4, 4 bytes (the end of its entries), in stubs/devices/Module1.DeviceEngine.cs
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

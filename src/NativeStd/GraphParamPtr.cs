@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.GraphParam_t*), in src/Module1.41.cs:209
+    // furthest access: +0, 8 bytes (plt.GraphParam_t*), in src/Module1.PlotParams.cs:209
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct GroundOverlayTree
     {
-        // furthest access: +241, 1 bytes (sbyte), in src/Module1.18.cs:314
+        // furthest access: +241, 1 bytes (sbyte), in src/Module1.GroundOverlays.cs:314
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (NativeStd.NativeRecord*), in src/Module1.56.cs:390
+    // furthest access: +0, 8 bytes (NativeStd.NativeRecord*), in src/Module1.UserDataIds.cs:390
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 1 bytes (NativeStd.SwapOperator), in src/Module1.19.cs:295
+    // furthest access: +20, 1 bytes (NativeStd.SwapOperator), in src/Module1.ListTrees.cs:295
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 21)]
     internal struct HashTable
     {
-        // furthest access: +4, 8 bytes (NativeStd.HashTableTree._Node*), in src/Module1.19.cs:437
+        // furthest access: +4, 8 bytes (NativeStd.HashTableTree._Node*), in src/Module1.ListTrees.cs:437
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct HashTableTree
     {
-        // furthest access: +12, 64 bytes (gdb.TrackId_t), in src/Module1.F1.Lists.cs:35
+        // furthest access: +12, 64 bytes (gdb.TrackId_t), in src/Module1.ListTreeNodes.cs:35
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.35.cs:695
+    // furthest access: +28, 4 bytes (int), in src/Module1.HashedTrees.cs:695
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 4 bytes (int), in src/Module1.35.cs:869
+        // furthest access: +4, 4 bytes (int), in src/Module1.HashedTrees.cs:869
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

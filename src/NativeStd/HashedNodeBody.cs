@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 12 bytes (Globals.HashedNodeHolder), in src/Module1.35.cs:924
+    // furthest access: +4, 12 bytes (Globals.HashedNodeHolder), in src/Module1.HashedTrees.cs:924
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.SeriesHead*), in src/Module1.F3.Vectors.cs:95
+    // furthest access: +0, 8 bytes (plt.SeriesHead*), in src/Module1.VectorIterators.cs:95
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // allocated with @new(28u) in src/Module1.F1.Slots.cs:45
+    // allocated with @new(28u) in src/Module1.OptionalValues.cs:45
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

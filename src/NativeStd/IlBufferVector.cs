@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.60.cs:491
+    // furthest access: +20, 4 bytes (int), in src/Module1.GeocacheDescriptions.cs:491
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

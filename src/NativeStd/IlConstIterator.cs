@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (NativeStd.IlBuffer*), in src/Module1.60.cs:681
+    // furthest access: +4, 8 bytes (NativeStd.IlBuffer*), in src/Module1.GeocacheDescriptions.cs:681
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdi.GdiPlusImage_t*), in src/Module1.F2.Rects.cs:41
+    // furthest access: +0, 8 bytes (gdi.GdiPlusImage_t*), in src/Module1.Rects.cs:41
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

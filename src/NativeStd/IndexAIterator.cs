@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerA*), in src/p.hpp.cs:451
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerA*), in src/Module1.ActiveData.cs:451
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerB*), in src/p.hpp.cs:458
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerB*), in src/Module1.ActiveData.cs:458
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

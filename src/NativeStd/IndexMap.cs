@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +32, 1 bytes (sbyte), in src/Module1.22.cs:449
+    // furthest access: +32, 1 bytes (sbyte), in src/Module1.HashContainers.cs:449
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 4 bytes (int), in src/Module1.4.cs:56
+        // furthest access: +4, 4 bytes (int), in src/Module1.RouteTrees.cs:56
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

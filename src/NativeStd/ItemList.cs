@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.ItemList._Node*), in src/Module1.44.cs:543
+    // furthest access: +20, 8 bytes (NativeStd.ItemList._Node*), in src/Module1.ProfileListeners.cs:543
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ItemList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.F2.FolderDatabase.cs:249
+        // furthest access: +4, 4 bytes (int), in src/Module1.FolderEvents.cs:249
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (snr.SonarPoint_t*), in src/Module1.8.cs:194
+    // furthest access: +16, 8 bytes (snr.SonarPoint_t*), in src/Module1.NodeLists.cs:194
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

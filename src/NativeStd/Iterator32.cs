@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*), in src/Module1.44.cs:303
+    // furthest access: +4, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*), in src/Module1.ProfileListeners.cs:303
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

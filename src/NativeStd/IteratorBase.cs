@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (geo.Polyline_t*), in src/Module1.16.cs:94
+    // furthest access: +4, 8 bytes (geo.Polyline_t*), in src/Module1.DatabaseEvents.cs:94
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

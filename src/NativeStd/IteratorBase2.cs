@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.DataExporter_t**), in src/Module1.20.cs:414
+    // furthest access: +4, 8 bytes (bc.DataExporter_t**), in src/Module1.DataExporters.cs:414
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.SortElement*), in src/Module1.23.cs:446
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.SortElement*), in src/Module1.FindCriteria.cs:446
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

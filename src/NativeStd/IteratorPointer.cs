@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.F1.Containers.cs:47
+    // furthest access: +4, 8 bytes (byte*), in src/Module1.ContainerElements.cs:47
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:165
+    // furthest access: +4, 8 bytes (ulong), in src/Module1.OverlaySets.cs:165
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueE*), in src/Module1.26.cs:732
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueE*), in src/Module1.LinkNodes.cs:732
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

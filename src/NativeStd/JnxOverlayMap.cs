@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.58.cs:649
+    // furthest access: +28, 4 bytes (int), in src/Module1.ProviderOverlays.cs:649
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct JnxOverlayMap
     {
-        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:96
+        // furthest access: +4, 8 bytes (void*), in src/Module1.GroundOverlays.cs:96
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:165
+        // furthest access: +0, 8 bytes (ulong), in src/Module1.OverlaySets.cs:165
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

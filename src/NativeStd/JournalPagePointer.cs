@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (sql.JournalPage_t*), in src/Module1.60.cs:866
+    // furthest access: +0, 8 bytes (sql.JournalPage_t*), in src/Module1.GeocacheDescriptions.cs:866
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

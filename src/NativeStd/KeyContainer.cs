@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.4.cs:105
+    // furthest access: +20, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.RouteTrees.cs:105
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct KeyContainer
     {
-        // furthest access: +4, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.4.cs:85
+        // furthest access: +4, 8 bytes (NativeStd.KeyContainerNodes._Node*), in src/Module1.RouteTrees.cs:85
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct KeyListBase
     {
-        // furthest access: +4, 8 bytes (KeyListBase._Node*), in src/Module1.F4.ActiveData.cs:352
+        // furthest access: +4, 8 bytes (KeyListBase._Node*), in src/Module1.ActiveContainers.cs:352
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.KeyTree._Node*), in src/Module1.15.cs:615
+    // furthest access: +24, 8 bytes (NativeStd.KeyTree._Node*), in src/Module1.ChartViewports.cs:615
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct KeySet
     {
-        // furthest access: +4, 8 bytes (NativeStd.KeyTree._Node*), in src/Module1.15.cs:603
+        // furthest access: +4, 8 bytes (NativeStd.KeyTree._Node*), in src/Module1.ChartViewports.cs:603
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct KeyTree
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Options.cs:180
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.Options.cs:180
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 80 bytes (gdb.JnxOverlayData_t.JnxDeviceUnlock_t), in src/Module1.3.cs:51
+    // furthest access: +4, 80 bytes (gdb.JnxOverlayData_t.JnxDeviceUnlock_t), in src/Module1.KeyedLookups.cs:51
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

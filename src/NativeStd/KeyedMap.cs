@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1111
+    // furthest access: +28, 4 bytes (int), in src/Module1.CopyrightInfo.cs:1111
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.TreeNodeBase2._Node*), in src/Module1.3.cs:472
+        // furthest access: +4, 8 bytes (NativeStd.TreeNodeBase2._Node*), in src/Module1.KeyedLookups.cs:472
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

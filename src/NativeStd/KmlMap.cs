@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1093
+    // furthest access: +28, 4 bytes (int), in src/Module1.CopyrightInfo.cs:1093
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.tv._Node*), in src/Module1.16.cs:798
+        // furthest access: +4, 8 bytes (NativeStd.tv._Node*), in src/Module1.DatabaseEvents.cs:798
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/p.hpp.cs:1060
+    // furthest access: +0, 4 bytes (int), in src/Module1.ActiveData.cs:1060
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

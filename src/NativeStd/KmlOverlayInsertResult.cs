@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 1 bytes (addr), in src/Module1.F1.OverlaySets.cs:102
+    // furthest access: +8, 1 bytes (addr), in src/Module1.OverlaySets.cs:102
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.F4.Geo.cs:83
+    // furthest access: +28, 4 bytes (int), in src/Module1.GeoValues.cs:83
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct KmlOverlayMap
     {
-        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:89
+        // furthest access: +4, 8 bytes (void*), in src/Module1.GroundOverlays.cs:89
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.OverlaySets.cs:111
+        // furthest access: +0, 8 bytes (ulong), in src/Module1.OverlaySets.cs:111
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

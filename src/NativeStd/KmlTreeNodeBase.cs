@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct KmlTreeNodeBase
     {
-        // furthest access: +173, 1 bytes (sbyte), in src/Module1.3.cs:616
+        // furthest access: +173, 1 bytes (sbyte), in src/Module1.KeyedLookups.cs:616
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

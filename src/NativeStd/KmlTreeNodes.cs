@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct KmlTreeNodes
     {
-        // furthest access: +12, 60 bytes (gdb.KmlOverlayDataId_t), in src/Module1.17.cs:308
+        // furthest access: +12, 60 bytes (gdb.KmlOverlayDataId_t), in src/Module1.OverlayMaps.cs:308
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (mpl.ItemLabel_t*), in src/Module1.25.cs:78
+    // furthest access: +4, 8 bytes (mpl.ItemLabel_t*), in src/Module1.FolderLists.cs:78
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.25.cs:84
+    // furthest access: +4, 4 bytes (int), in src/Module1.FolderLists.cs:84
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

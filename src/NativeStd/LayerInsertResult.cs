@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +12, 1 bytes (addr), in src/Module1.38.cs:707
+    // furthest access: +12, 1 bytes (addr), in src/Module1.CanvasLayers.cs:707
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LayerMap
     {
-        // furthest access: a LayerTree.iterator at +4, in src/Module1.38.cs:692
+        // furthest access: a LayerTree.iterator at +4, in src/Module1.CanvasLayers.cs:692
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

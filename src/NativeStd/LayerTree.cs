@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (LayerTreeNodes._Node*), in src/Module1.38.cs:737
+    // furthest access: +24, 8 bytes (LayerTreeNodes._Node*), in src/Module1.CanvasLayers.cs:737
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct LayerTree
     {
-        // furthest access: +4, 8 bytes (NativeStd.LayerTreeVal._Node*), in src/Module1.39.cs:21
+        // furthest access: +4, 8 bytes (NativeStd.LayerTreeVal._Node*), in src/Module1.PrintFooter.cs:21
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (LayerTreeNodes._Node*), in src/Module1.F2.Layers.cs:46
+        // furthest access: +4, 8 bytes (LayerTreeNodes._Node*), in src/Module1.Layers.cs:46
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

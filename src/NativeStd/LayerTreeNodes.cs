@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LayerTreeNodes
     {
-        // furthest access: +12, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.F2.Layers.cs:29
+        // furthest access: +12, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.Layers.cs:29
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LayerTreeVal
     {
-        // furthest access: +12, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.39.cs:71
+        // furthest access: +12, 8 bytes (map.DisplayLayerIntf_t*), in src/Module1.PrintFooter.cs:71
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.LinearScaleParam_t*), in src/Module1.41.cs:233
+    // furthest access: +0, 8 bytes (plt.LinearScaleParam_t*), in src/Module1.PlotParams.cs:233
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct LinkNodeE
     {
-        // furthest access: +21, 1 bytes (sbyte), in src/Module1.25.cs:847
+        // furthest access: +21, 1 bytes (sbyte), in src/Module1.FolderLists.cs:847
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

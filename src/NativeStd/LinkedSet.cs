@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.6.cs:1129
+    // furthest access: +28, 4 bytes (int), in src/Module1.CopyrightInfo.cs:1129
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.TreeNodes2._Node*), in src/Module1.3.cs:1264
+        // furthest access: +4, 8 bytes (NativeStd.TreeNodes2._Node*), in src/Module1.KeyedLookups.cs:1264
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

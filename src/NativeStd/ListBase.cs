@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.21.cs:74
+    // furthest access: +16, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.Stylesheets.cs:74
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct ListBase
     {
-        // furthest access: +4, 8 bytes (NativeStd.ListBase._Node*), in src/Module1.45.cs:672
+        // furthest access: +4, 8 bytes (NativeStd.ListBase._Node*), in src/Module1.PropertiesDisplay.cs:672
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NodeChainO._Node*), in src/Module1.50.cs:338
+    // furthest access: +20, 8 bytes (NodeChainO._Node*), in src/Module1.SonarViews.cs:338
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ListContainer
     {
-        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.50.cs:937
+        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.SonarViews.cs:937
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.50.cs:582
+        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.SonarViews.cs:582
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (map.Clickable_t**), in src/Module1.36.cs:976
+    // furthest access: +4, 8 bytes (map.Clickable_t**), in src/Module1.ForeachContainers.cs:976
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

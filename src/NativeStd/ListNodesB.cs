@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListNodesB
     {
-        // furthest access: +4, 8 bytes (NativeStd.ListNodesB._Node*), in src/Module1_.cs:778
+        // furthest access: +4, 8 bytes (NativeStd.ListNodesB._Node*), in src/Module1.OverlayDownloads.cs:778
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

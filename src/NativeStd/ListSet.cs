@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListSet
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.F2.FolderDatabase.cs:142
+        // furthest access: +4, 4 bytes (int), in src/Module1.FolderEvents.cs:142
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

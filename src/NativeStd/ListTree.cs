@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.19.cs:191
+    // furthest access: +24, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.ListTrees.cs:191
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ListTree
     {
-        // furthest access: +4, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.19.cs:284
+        // furthest access: +4, 8 bytes (NativeStd.ListTreeBase._Node*), in src/Module1.ListTrees.cs:284
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListTreeBase
     {
-        // furthest access: +133, 1 bytes (sbyte), in src/Module1.19.cs:403
+        // furthest access: +133, 1 bytes (sbyte), in src/Module1.ListTrees.cs:403
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

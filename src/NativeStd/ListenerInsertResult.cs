@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 1 bytes (bool), in src/Module1.F3.TreeInsert.cs:74
+    // furthest access: +8, 1 bytes (bool), in src/Module1.TreeInsert.cs:74
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListenerTree
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/HomePort.main.cs:331
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.TrackProfiles.cs:331
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ListenerTreeNodes
     {
-        // furthest access: +12, 8 bytes (bc.ProfileSelection_t.Listener_t*), in src/Module1.44.cs:829
+        // furthest access: +12, 8 bytes (bc.ProfileSelection_t.Listener_t*), in src/Module1.ProfileListeners.cs:829
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

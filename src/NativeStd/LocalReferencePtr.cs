@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (thr.LocalReference_t*), in src/Module1.9.cs:103
+    // furthest access: +0, 8 bytes (thr.LocalReference_t*), in src/Module1.WorkerThreads.cs:103
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

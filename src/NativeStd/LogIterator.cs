@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdb.GeocacheData_t.Log_t*), in src/Module1.30.cs:132
+    // furthest access: +4, 8 bytes (gdb.GeocacheData_t.Log_t*), in src/Module1.GeocacheData.cs:132
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/static_members_of_c.Module1.cs:822
+    // furthest access: +28, 4 bytes (int), in src/Module1.CurrentPredictions.cs:822
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct MapContainer
     {
-        // furthest access: +4, 8 bytes (NativeStd.MapNode._Node*), in src/Module1.57.cs:495
+        // furthest access: +4, 8 bytes (NativeStd.MapNode._Node*), in src/Module1.TideExtremes.cs:495
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.3.cs:186
+    // furthest access: +28, 4 bytes (int), in src/Module1.KeyedLookups.cs:186
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct MapContainer2
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.2.cs:880
+        // furthest access: +4, 4 bytes (int), in src/Module1.MapContainers.cs:880
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapNode
     {
-        // furthest access: +49, 1 bytes (sbyte), in src/Module1.F3.Tree.cs:112
+        // furthest access: +49, 1 bytes (sbyte), in src/Module1.TreeNodes.cs:112
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapNodeBase
     {
-        // furthest access: +93, 1 bytes (sbyte), in src/Module1.3.cs:210
+        // furthest access: +93, 1 bytes (sbyte), in src/Module1.KeyedLookups.cs:210
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

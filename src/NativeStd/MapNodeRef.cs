@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.F2.FolderDatabase.cs:182
+    // furthest access: +4, 4 bytes (int), in src/Module1.FolderEvents.cs:182
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

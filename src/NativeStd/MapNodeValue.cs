@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a NativeStd.NativeString at +4, in src/Module1.19.cs:98
+    // furthest access: a NativeStd.NativeString at +4, in src/Module1.ListTrees.cs:98
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.32.cs:241
+    // furthest access: +0, 4 bytes (int), in src/Module1.ProductCodes.cs:241
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

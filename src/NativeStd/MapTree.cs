@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapTree
     {
-        // furthest access: +4, 8 bytes (NativeStd.MapTreeBase._Node*), in src/Module1.19.cs:41
+        // furthest access: +4, 8 bytes (NativeStd.MapTreeBase._Node*), in src/Module1.ListTrees.cs:41
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

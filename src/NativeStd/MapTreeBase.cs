@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapTreeBase
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.F1.Lists.cs:14
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.ListTreeNodes.cs:14
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapTreeCore
     {
-        // furthest access: +49, 1 bytes (sbyte), in src/Module1.22.cs:1088
+        // furthest access: +49, 1 bytes (sbyte), in src/Module1.HashContainers.cs:1088
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct MapTreeNode
     {
-        // furthest access: +161, 1 bytes (addr), in src/Module1.49.cs:635
+        // furthest access: +161, 1 bytes (addr), in src/Module1.TreeBounds.cs:635
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (uint), in src/Module1.8.cs:631
+    // furthest access: +20, 4 bytes (uint), in src/Module1.NodeLists.cs:631
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

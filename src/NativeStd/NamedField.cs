@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a NativeStd.NativeString at +4, in src/Module1.60.cs:1016
+    // furthest access: a NativeStd.NativeString at +4, in src/Module1.GeocacheDescriptions.cs:1016
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeContainer._Node*), in src/Module1.5.cs:939
+    // furthest access: +24, 8 bytes (NativeContainer._Node*), in src/Module1.ActivityProfiles.cs:939
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NativeContainer
     {
-        // furthest access: +12, 61 bytes (gdb.RouteId_t), in src/Module1.F1.Routes.cs:62
+        // furthest access: +12, 61 bytes (gdb.RouteId_t), in src/Module1.RoutePreferences.cs:62
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (void*), in src/Module1.5.cs:965
+        // furthest access: +4, 8 bytes (void*), in src/Module1.ActivityProfiles.cs:965
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:557
+    // furthest access: +4, 4 bytes (int), in src/Module1.RouteIterators.cs:557
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

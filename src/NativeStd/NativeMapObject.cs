@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (geo.Polyline_t*), in src/Module1.16.cs:30
+    // furthest access: +20, 8 bytes (geo.Polyline_t*), in src/Module1.DatabaseEvents.cs:30
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

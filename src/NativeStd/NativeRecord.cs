@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (NativeStd.ElementNode*), in src/Module1.15.cs:898
+    // furthest access: +16, 8 bytes (NativeStd.ElementNode*), in src/Module1.ChartViewports.cs:898
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.WindowHandle*), in src/Module1.20.cs:111
+    // furthest access: +0, 8 bytes (win.WindowHandle*), in src/Module1.DataExporters.cs:111
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeChainN
     {
-        // furthest access: +8, 8 bytes (snr.SonarDisplay_t*), in src/Module1.50.cs:613
+        // furthest access: +8, 8 bytes (snr.SonarDisplay_t*), in src/Module1.SonarViews.cs:613
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeChainO
     {
-        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.50.cs:520
+        // furthest access: +4, 8 bytes (NodeChainO._Node*), in src/Module1.SonarViews.cs:520
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

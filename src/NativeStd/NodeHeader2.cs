@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.45.cs:686
+    // furthest access: +24, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:686
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     internal struct NodeHeader2
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.45.cs:509
+        // furthest access: +4, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:509
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

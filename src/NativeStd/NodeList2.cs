@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (int*), in src/Module1.F4.WebPlot.cs:215
+    // furthest access: +24, 8 bytes (int*), in src/Module1.HtmlViews.cs:215
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NodeList2
     {
-        // furthest access: +4, 4 bytes (uint), in src/Module1.8.cs:891
+        // furthest access: +4, 4 bytes (uint), in src/Module1.NodeLists.cs:891
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.AlertTree._Node*), in src/Module1.11.cs:48
+    // furthest access: +24, 8 bytes (NativeStd.AlertTree._Node*), in src/Module1.AlertTrees.cs:48
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NodeList3
     {
-        // furthest access: +4, 8 bytes (NativeStd.AlertTree._Node*), in src/Module1.11.cs:262
+        // furthest access: +4, 8 bytes (NativeStd.AlertTree._Node*), in src/Module1.AlertTrees.cs:262
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.24.cs:333
+    // furthest access: +28, 4 bytes (int), in src/Module1.EntryMaps.cs:333
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct NodeMap
     {
-        // furthest access: +4, 8 bytes (NativeStd.MapTreeCore._Node*), in src/Module1.22.cs:1245
+        // furthest access: +4, 8 bytes (NativeStd.MapTreeCore._Node*), in src/Module1.HashContainers.cs:1245
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

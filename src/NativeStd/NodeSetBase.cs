@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeSetBase
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.19.cs:704
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.ListTrees.cs:704
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

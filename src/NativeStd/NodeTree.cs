@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal partial struct NodeTree
     {
-        // furthest access: +12, 8 bytes (tdb.ProductSelectionListener_t*), in src/Module1.22.cs:508
+        // furthest access: +12, 8 bytes (tdb.ProductSelectionListener_t*), in src/Module1.HashContainers.cs:508
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdb.Observer_t*), in src/Module1.F3.Selection.cs:25
+    // furthest access: +0, 8 bytes (gdb.Observer_t*), in src/Module1.SelectionSinks.cs:25
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 1 bytes (addr), in src/Module1.5.cs:673
+    // furthest access: +4, 1 bytes (addr), in src/Module1.ActivityProfiles.cs:673
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 1 bytes (sbyte), in src/Module1.14.cs:970
+    // furthest access: +8, 1 bytes (sbyte), in src/Module1.BrowserDialogs.cs:970
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (void*), in src/Module1.F2.FolderDatabase.cs:220
+    // furthest access: +24, 8 bytes (void*), in src/Module1.FolderEvents.cs:220
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct OrderedSet
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.F2.FolderDatabase.cs:124
+        // furthest access: +4, 4 bytes (int), in src/Module1.FolderEvents.cs:124
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1_.cs:685
+    // furthest access: +28, 4 bytes (int), in src/Module1.OverlayDownloads.cs:685
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct OverlayDataMap
     {
-        // furthest access: +4, 8 bytes (NativeStd.OverlayDataTree._Node*), in src/Module1_.cs:913
+        // furthest access: +4, 8 bytes (NativeStd.OverlayDataTree._Node*), in src/Module1.OverlayDownloads.cs:913
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct OverlayDataTree
     {
-        // furthest access: +49, 1 bytes (sbyte), in src/Module1.F3.Containers.cs:132
+        // furthest access: +49, 1 bytes (sbyte), in src/Module1.ContainerDestructors.cs:132
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

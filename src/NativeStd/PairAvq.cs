@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.49.cs:208
+    // furthest access: +4, 4 bytes (int), in src/Module1.TreeBounds.cs:208
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

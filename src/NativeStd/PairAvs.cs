@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.49.cs:222
+    // furthest access: +4, 4 bytes (int), in src/Module1.TreeBounds.cs:222
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

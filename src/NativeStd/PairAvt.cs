@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.49.cs:229
+    // furthest access: +4, 4 bytes (int), in src/Module1.TreeBounds.cs:229
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

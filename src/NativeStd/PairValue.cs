@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 1 bytes (addr), in src/Module1.23.cs:64
+    // furthest access: +4, 1 bytes (addr), in src/Module1.FindCriteria.cs:64
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

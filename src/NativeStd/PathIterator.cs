@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.31.cs:1122
+    // furthest access: +4, 4 bytes (int), in src/Module1.TileDescriptors.cs:1122
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

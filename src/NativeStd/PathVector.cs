@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.31.cs:1069
+    // furthest access: +20, 4 bytes (int), in src/Module1.TileDescriptors.cs:1069
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

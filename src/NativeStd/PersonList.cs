@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.29.cs:883
+    // furthest access: +16, 4 bytes (int), in src/Module1.LoginDialogs.cs:883
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

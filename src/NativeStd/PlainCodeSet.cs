@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (PlainCodeSetTree._Node*), in src/Module1.32.cs:498
+    // furthest access: +24, 8 bytes (PlainCodeSetTree._Node*), in src/Module1.ProductCodes.cs:498
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct PlainCodeSet
     {
-        // furthest access: +4, 8 bytes (PlainCodeSetTree._Node*), in src/Module1.32.cs:646
+        // furthest access: +4, 8 bytes (PlainCodeSetTree._Node*), in src/Module1.ProductCodes.cs:646
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

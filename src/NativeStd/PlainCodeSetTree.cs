@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct PlainCodeSetTree
     {
-        // furthest access: +161, 1 bytes (sbyte), in src/Module1.32.cs:784
+        // furthest access: +161, 1 bytes (sbyte), in src/Module1.ProductCodes.cs:784
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a PlotInfoElement at +56, in src/Module1.27.cs:72
+    // furthest access: a PlotInfoElement at +56, in src/Module1.SortKeys.cs:72
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.ProfilePlotBase_t.DataSeriesInfo_t*), in src/Module1.41.cs:48
+    // furthest access: +4, 8 bytes (bc.ProfilePlotBase_t.DataSeriesInfo_t*), in src/Module1.PlotParams.cs:48
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

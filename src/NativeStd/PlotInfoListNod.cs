@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct PlotInfoListNod
     {
-        // furthest access: +4, 1 bytes (void), in src/Module1.15.cs:198
+        // furthest access: +4, 1 bytes (void), in src/Module1.ChartViewports.cs:198
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

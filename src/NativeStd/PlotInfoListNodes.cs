@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct PlotInfoListNodes
     {
-        // furthest access: a NativeStd.PlotInfoElement at +8, in src/Module1.46.cs:208
+        // furthest access: a NativeStd.PlotInfoElement at +8, in src/Module1.ItemRendering.cs:208
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.21.cs:211
+    // furthest access: +4, 8 bytes (plg.ConverterPlugin_t*), in src/Module1.Stylesheets.cs:211
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

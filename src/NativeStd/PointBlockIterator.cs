@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdb.TrackLinePointBlock_t*), in src/Module1.49.cs:910
+    // furthest access: +4, 8 bytes (gdb.TrackLinePointBlock_t*), in src/Module1.TreeBounds.cs:910
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

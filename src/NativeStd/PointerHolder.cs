@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.13.cs:398
+    // furthest access: +0, 8 bytes (void*), in src/Module1.TreeHeaders.cs:398
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

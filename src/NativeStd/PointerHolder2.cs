@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.PositionVectors.cs:87
+    // furthest access: +0, 8 bytes (void*), in src/Module1.PositionVectors.cs:87
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdi.DibSection_t*), in src/Module1.7.cs:278
+    // furthest access: +0, 8 bytes (gdi.DibSection_t*), in src/Module1.PointVectors.cs:278
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (NativeStd.RouteList.const_iterator*), in src/Module1.42.cs:309
+    // furthest access: +16, 8 bytes (NativeStd.RouteList.const_iterator*), in src/Module1.TickMarks.cs:309
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (NativeStd.RouteList.const_iterator*), in src/Module1.42.cs:323
+    // furthest access: +4, 8 bytes (NativeStd.RouteList.const_iterator*), in src/Module1.TickMarks.cs:323
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.FolderDatabase.cs:269
+    // furthest access: +0, 8 bytes (void*), in src/Module1.FolderEvents.cs:269
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.25.cs:224
+    // furthest access: +16, 4 bytes (int), in src/Module1.FolderLists.cs:224
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

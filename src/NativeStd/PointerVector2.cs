@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.F2.PositionVectors.cs:53
+    // furthest access: +20, 4 bytes (int), in src/Module1.PositionVectors.cs:53
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

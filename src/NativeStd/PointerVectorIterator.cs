@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (NativeStd.PointerVector2**), in src/Module1.30.cs:1060
+    // furthest access: +4, 8 bytes (NativeStd.PointerVector2**), in src/Module1.GeocacheData.cs:1060
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (NativeStd.PointerVector2**), in src/Module1.30.cs:998
+    // furthest access: +16, 8 bytes (NativeStd.PointerVector2**), in src/Module1.GeocacheData.cs:998
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

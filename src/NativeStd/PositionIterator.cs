@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.24.cs:724
+    // furthest access: +4, 4 bytes (int), in src/Module1.EntryMaps.cs:724
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

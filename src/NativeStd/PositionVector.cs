@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.16.cs:228
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.DatabaseEvents.cs:228
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 1 bytes (Globals.PrimaryStore), in src/Module1.37.cs:746
+    // furthest access: +4, 1 bytes (Globals.PrimaryStore), in src/Module1.LineSections.cs:746
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.31.cs:215
+    // furthest access: +0, 4 bytes (int), in src/Module1.TileDescriptors.cs:215
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

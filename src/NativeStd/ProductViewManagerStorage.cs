@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.Products.cs:31
+    // furthest access: +0, 8 bytes (void*), in src/Module1.ProductHolders.cs:31
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (ProfileIdTree._Node*), in src/Module1.5.cs:985
+    // furthest access: +24, 8 bytes (ProfileIdTree._Node*), in src/Module1.ActivityProfiles.cs:985
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.57.cs:1052
+    // furthest access: +4, 4 bytes (int), in src/Module1.TideExtremes.cs:1052
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t*), in src/Module1.57.cs:1014
+    // furthest access: +16, 8 bytes (bc.TidePredictionPlot_t.TideProfileSeries_t*), in src/Module1.TideExtremes.cs:1014
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.31.cs:741
+    // furthest access: +0, 4 bytes (int), in src/Module1.TileDescriptors.cs:741
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.45.cs:562
+    // furthest access: +0, 4 bytes (int), in src/Module1.PropertiesDisplay.cs:562
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.59.cs:167
+    // furthest access: +24, 4 bytes (int), in src/Module1.ProviderMetadata.cs:167
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ProviderList
     {
-        // furthest access: +4, 8 bytes (NativeStd.dyg._Node*), in src/Module1.58.cs:480
+        // furthest access: +4, 8 bytes (NativeStd.dyg._Node*), in src/Module1.ProviderOverlays.cs:480
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

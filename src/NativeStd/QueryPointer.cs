@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (sql.Query_t*), in src/Module1.60.cs:892
+    // furthest access: +0, 8 bytes (sql.Query_t*), in src/Module1.GeocacheDescriptions.cs:892
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.29.cs:24
+    // furthest access: +28, 4 bytes (int), in src/Module1.LoginDialogs.cs:24
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

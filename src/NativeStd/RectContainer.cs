@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (gdi.Rect_t*), in src/Module1.39.cs:371
+    // furthest access: +20, 8 bytes (gdi.Rect_t*), in src/Module1.PrintFooter.cs:371
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

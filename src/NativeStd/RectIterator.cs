@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdi.Rect_t*), in src/Module1.40.cs:592
+    // furthest access: +4, 8 bytes (gdi.Rect_t*), in src/Module1.PrintDrawing.cs:592
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdi.Region_t*), in src/Module1.39.cs:301
+    // furthest access: +0, 8 bytes (gdi.Region_t*), in src/Module1.PrintFooter.cs:301
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

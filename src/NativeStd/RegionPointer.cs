@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F3.Routes.cs:164
+    // furthest access: +0, 8 bytes (void*), in src/Module1.RouteLinks.cs:164
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdi.GdiPlusRenderer_t*), in src/Module1.F2.Layers.cs:91
+    // furthest access: +0, 8 bytes (gdi.GdiPlusRenderer_t*), in src/Module1.Layers.cs:91
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

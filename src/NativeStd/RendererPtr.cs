@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (map.MarineStationInfoRenderer_t*), in src/Module1.F2.Routes.cs:84
+    // furthest access: +0, 8 bytes (map.MarineStationInfoRenderer_t*), in src/Module1.RouteVias.cs:84
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (RequestTreeNodes._Node*), in src/0x00400000+0x5b18d0.exe.cs:163
+    // furthest access: +24, 8 bytes (RequestTreeNodes._Node*), in src/Module1.SyncRequests.cs:163
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct RequestTree
     {
-        // furthest access: +4, 8 bytes (RequestTreeNodes._Node*), in src/0x00400000+0x5b18d0.exe.cs:428
+        // furthest access: +4, 8 bytes (RequestTreeNodes._Node*), in src/Module1.SyncRequests.cs:428
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RequestTreeNodes
     {
-        // furthest access: +21, 1 bytes (sbyte), in src/0x00400000+0x5b18d0.exe.cs:279
+        // furthest access: +21, 1 bytes (sbyte), in src/Module1.SyncRequests.cs:279
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

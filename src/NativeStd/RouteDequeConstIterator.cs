@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.52.cs:840
+    // furthest access: +4, 4 bytes (int), in src/Module1.NearestLists.cs:840
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

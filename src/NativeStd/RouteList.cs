@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.4.cs:149
+    // furthest access: +24, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.RouteTrees.cs:149
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.4.cs:256
+        // furthest access: +4, 8 bytes (NativeStd.RouteListNodes._Node*), in src/Module1.RouteTrees.cs:256
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RouteListNodes
     {
-        // furthest access: +249, 1 bytes (sbyte), in src/Module1.4.cs:158
+        // furthest access: +249, 1 bytes (sbyte), in src/Module1.RouteTrees.cs:158
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/Module1.52.cs:451
+    // furthest access: +28, 4 bytes (int), in src/Module1.NearestLists.cs:451
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

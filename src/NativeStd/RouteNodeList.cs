@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.33.cs:375
+    // furthest access: +24, 4 bytes (int), in src/Module1.RouteIterators.cs:375
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:351
+        // furthest access: +4, 4 bytes (int), in src/Module1.RouteIterators.cs:351
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RouteNodeListBase
     {
-        // furthest access: +8, 265 bytes (gdb.RouteNode_t), in src/Module1.33.cs:456
+        // furthest access: +8, 265 bytes (gdb.RouteNode_t), in src/Module1.RouteIterators.cs:456
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

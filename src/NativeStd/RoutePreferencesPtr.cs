@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdb.RoutePreferences_t*), in src/Module1.5.cs:663
+    // furthest access: +0, 8 bytes (gdb.RoutePreferences_t*), in src/Module1.ActivityProfiles.cs:663
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

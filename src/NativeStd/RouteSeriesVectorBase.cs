@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t*), in src/Module1.42.cs:289
+    // furthest access: +16, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t*), in src/Module1.TickMarks.cs:289
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.5.cs:590
+    // furthest access: +0, 8 bytes (void*), in src/Module1.ActivityProfiles.cs:590
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.RouteTree._Node*), in src/Module1.18.cs:438
+    // furthest access: +24, 8 bytes (NativeStd.RouteTree._Node*), in src/Module1.GroundOverlays.cs:438
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:295
+        // furthest access: +4, 8 bytes (void*), in src/Module1.GroundOverlays.cs:295
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RouteTreeNodeBase
     {
-        // furthest access: +41, 1 bytes (sbyte), in src/Module1.4.cs:839
+        // furthest access: +41, 1 bytes (sbyte), in src/Module1.RouteTrees.cs:839
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

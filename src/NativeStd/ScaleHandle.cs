@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (snr.SonarScale_t*), in src/Module1.F3.Sonar.cs:15
+    // furthest access: +0, 8 bytes (snr.SonarScale_t*), in src/Module1.SonarPointers.cs:15
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (snr.SonarScale_t*), in src/Module1.50.cs:123
+    // furthest access: +0, 8 bytes (snr.SonarScale_t*), in src/Module1.SonarViews.cs:123
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (uint), in src/Module1.F4.ActiveData.cs:296
+    // furthest access: +0, 4 bytes (uint), in src/Module1.ActiveContainers.cs:296
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.33.cs:168
+    // furthest access: +0, 4 bytes (int), in src/Module1.RouteIterators.cs:168
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.33.cs:933
+    // furthest access: +24, 4 bytes (int), in src/Module1.RouteIterators.cs:933
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ScreenMapList
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.33.cs:954
+        // furthest access: +4, 4 bytes (int), in src/Module1.RouteIterators.cs:954
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

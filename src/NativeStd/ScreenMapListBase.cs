@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ScreenMapListBase
     {
-        // furthest access: +8, 1 bytes (addr), in src/Module1.F2.Routes.cs:90
+        // furthest access: +8, 1 bytes (addr), in src/Module1.RouteVias.cs:90
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

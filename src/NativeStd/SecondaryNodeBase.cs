@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 44 bytes (mat.MatrixContainer), in src/Module1.35.cs:652
+    // furthest access: +8, 44 bytes (mat.MatrixContainer), in src/Module1.HashedTrees.cs:652
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

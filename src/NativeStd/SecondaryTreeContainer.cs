@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeNodesD._Node*), in src/Module1_.cs:219
+    // furthest access: +24, 8 bytes (NativeStd.TreeNodesD._Node*), in src/Module1.OverlayDownloads.cs:219
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct SecondaryTreeContainer
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.35.cs:475
+        // furthest access: +4, 4 bytes (int), in src/Module1.HashedTrees.cs:475
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

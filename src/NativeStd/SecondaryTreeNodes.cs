@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SecondaryTreeNodes
     {
-        // furthest access: +88, 1 bytes (sbyte), in src/Module1.35.cs:246
+        // furthest access: +88, 1 bytes (sbyte), in src/Module1.HashedTrees.cs:246
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

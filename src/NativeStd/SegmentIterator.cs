@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdb.TrackLineSegment_t*), in src/Module1.49.cs:897
+    // furthest access: +4, 8 bytes (gdb.TrackLineSegment_t*), in src/Module1.TreeBounds.cs:897
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

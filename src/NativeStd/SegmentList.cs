@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SegmentList
     {
-        // furthest access: +8, 1 bytes (addr), in src/HomePort.main.cs:430
+        // furthest access: +8, 1 bytes (addr), in src/Module1.TrackProfiles.cs:430
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

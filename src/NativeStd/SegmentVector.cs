@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (gdb.TrackLineSegment_t*), in src/Module1.54.cs:258
+    // furthest access: +20, 8 bytes (gdb.TrackLineSegment_t*), in src/Module1.TrackSegments.cs:258
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

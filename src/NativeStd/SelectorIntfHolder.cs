@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (plt.SelectorIntf_t*), in src/Module1.F2.Plots.cs:64
+    // furthest access: +0, 8 bytes (plt.SelectorIntf_t*), in src/Module1.Plots.cs:64
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.2.cs:334
+    // furthest access: +24, 4 bytes (int), in src/Module1.MapContainers.cs:334
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -29,7 +29,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.mj._Node*), in src/Module1.54.cs:150
+        // furthest access: +4, 8 bytes (NativeStd.mj._Node*), in src/Module1.TrackSegments.cs:150
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

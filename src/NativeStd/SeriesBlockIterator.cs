@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/static_members_of_c.Module1.cs:927
+    // furthest access: +4, 4 bytes (int), in src/Module1.CurrentPredictions.cs:927
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

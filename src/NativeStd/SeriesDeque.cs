@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/static_members_of_c.Module1.cs:1218
+    // furthest access: +20, 4 bytes (int), in src/Module1.CurrentPredictions.cs:1218
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

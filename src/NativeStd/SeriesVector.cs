@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 4 bytes (int), in src/HomePort.main.cs:797
+    // furthest access: +16, 4 bytes (int), in src/Module1.TrackProfiles.cs:797
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NodeChainN._Node*), in src/Module1.50.cs:399
+    // furthest access: +20, 8 bytes (NodeChainN._Node*), in src/Module1.SonarViews.cs:399
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct SetContainer
     {
-        // furthest access: +4, 8 bytes (NodeChainN._Node*), in src/Module1.50.cs:593
+        // furthest access: +4, 8 bytes (NodeChainN._Node*), in src/Module1.SonarViews.cs:593
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.SetNode._Node*), in src/Module1.57.cs:135
+    // furthest access: +24, 8 bytes (NativeStd.SetNode._Node*), in src/Module1.TideExtremes.cs:135
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct SetContainer2
     {
-        // furthest access: +4, 8 bytes (NativeStd.SetNode._Node*), in src/Module1.57.cs:501
+        // furthest access: +4, 8 bytes (NativeStd.SetNode._Node*), in src/Module1.TideExtremes.cs:501
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

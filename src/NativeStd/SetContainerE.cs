@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.WaypointIdTree._Node*), in src/Module1.18.cs:1050
+    // furthest access: +24, 8 bytes (NativeStd.WaypointIdTree._Node*), in src/Module1.GroundOverlays.cs:1050
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct SetContainerE
     {
-        // furthest access: +4, 8 bytes (void*), in src/Module1.18.cs:1060
+        // furthest access: +4, 8 bytes (void*), in src/Module1.GroundOverlays.cs:1060
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SetNode
     {
-        // furthest access: +81, 1 bytes (sbyte), in src/Module1.57.cs:195
+        // furthest access: +81, 1 bytes (sbyte), in src/Module1.TideExtremes.cs:195
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

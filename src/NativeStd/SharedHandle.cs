@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.SharedObject*), in src/Module1.15.cs:554
+    // furthest access: +0, 8 bytes (win.SharedObject*), in src/Module1.ChartViewports.cs:554
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

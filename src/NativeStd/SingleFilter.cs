@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SingleFilter
     {
-        // furthest access: a RouteTagHandle at +4, in src/Module1.5.cs:580
+        // furthest access: a RouteTagHandle at +4, in src/Module1.ActivityProfiles.cs:580
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

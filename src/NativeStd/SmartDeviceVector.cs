@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (Globals.DeviceBlock*), in src/Module1.34.cs:154
+    // furthest access: +20, 8 bytes (Globals.DeviceBlock*), in src/Module1.DeviceDownloads.cs:154
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

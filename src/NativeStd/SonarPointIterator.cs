@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (snr.SonarPoint_t*), in src/Module1.8.cs:209
+    // furthest access: +4, 8 bytes (snr.SonarPoint_t*), in src/Module1.NodeLists.cs:209
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

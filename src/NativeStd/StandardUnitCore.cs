@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (double*), in src/Module1.38.cs:115
+    // furthest access: +4, 8 bytes (double*), in src/Module1.CanvasLayers.cs:115
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (double*), in src/Module1.44.cs:288
+    // furthest access: +4, 8 bytes (double*), in src/Module1.ProfileListeners.cs:288
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

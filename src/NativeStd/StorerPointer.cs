@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.Credentials.cs:56
+    // furthest access: +0, 8 bytes (void*), in src/Module1.Credentials.cs:56
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (bin.ostream*), in src/Module1.21.cs:449
+    // furthest access: +0, 8 bytes (bin.ostream*), in src/Module1.Stylesheets.cs:449
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (SubRegionKeyMapTree._Node*), in src/Module1.32.cs:458
+    // furthest access: +24, 8 bytes (SubRegionKeyMapTree._Node*), in src/Module1.ProductCodes.cs:458
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct SubRegionKeyMap
     {
-        // furthest access: +4, 8 bytes (SubRegionKeyMapTree._Node*), in src/Module1.32.cs:605
+        // furthest access: +4, 8 bytes (SubRegionKeyMapTree._Node*), in src/Module1.ProductCodes.cs:605
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

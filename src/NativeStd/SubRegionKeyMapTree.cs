@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct SubRegionKeyMapTree
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.32.cs:863
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.ProductCodes.cs:863
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (plt.ConverterSymbolType_t*), in src/Module1.44.cs:137
+    // furthest access: +4, 8 bytes (plt.ConverterSymbolType_t*), in src/Module1.ProfileListeners.cs:137
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/0x00400000+0x5b18d0.exe.cs:256
+    // furthest access: +0, 4 bytes (int), in src/Module1.SyncRequests.cs:256
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.42.cs:741
+    // furthest access: +4, 4 bytes (int), in src/Module1.TickMarks.cs:741
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

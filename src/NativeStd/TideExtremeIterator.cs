@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (mpl.TideExtreme_t*), in src/Module1.57.cs:846
+    // furthest access: +4, 8 bytes (mpl.TideExtreme_t*), in src/Module1.TideExtremes.cs:846
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (mpl.TidePoint_t*), in src/Module1.57.cs:983
+    // furthest access: +16, 8 bytes (mpl.TidePoint_t*), in src/Module1.TideExtremes.cs:983
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.Routes.cs:75
+    // furthest access: +0, 8 bytes (void*), in src/Module1.RouteVias.cs:75
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

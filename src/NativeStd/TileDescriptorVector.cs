@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.31.cs:640
+    // furthest access: +20, 4 bytes (int), in src/Module1.TileDescriptors.cs:640
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

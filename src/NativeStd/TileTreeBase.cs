@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TileTreeBase
     {
-        // allocated with @new(108u) in src/Module1.F4.ActiveData.cs:218
+        // allocated with @new(108u) in src/Module1.ActiveContainers.cs:218
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

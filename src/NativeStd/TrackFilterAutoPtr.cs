@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.52.cs:1324
+    // furthest access: +0, 4 bytes (int), in src/Module1.NearestLists.cs:1324
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

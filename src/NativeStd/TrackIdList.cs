@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TrackIdList
     {
-        // furthest access: +4, 8 bytes (void*), in src/Module1.28.cs:884
+        // furthest access: +4, 8 bytes (void*), in src/Module1.DeviceFiles.cs:884
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 1 bytes (NativeStd.SwapOperator), in src/Module1.18.cs:1111
+    // furthest access: +20, 1 bytes (NativeStd.SwapOperator), in src/Module1.GroundOverlays.cs:1111
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.46.cs:610
+    // furthest access: +24, 4 bytes (int), in src/Module1.ItemRendering.cs:610
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.53.cs:31
+    // furthest access: +4, 4 bytes (int), in src/Module1.TrackVectors.cs:31
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.53.cs:881
+    // furthest access: +4, 4 bytes (int), in src/Module1.TrackVectors.cs:881
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueC*), in src/Module1.26.cs:718
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueC*), in src/Module1.LinkNodes.cs:718
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (NativeStd.ElementNode*), in src/Module1.18.cs:745
+    // furthest access: +4, 8 bytes (NativeStd.ElementNode*), in src/Module1.GroundOverlays.cs:745
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/Module1.53.cs:127
+    // furthest access: +20, 4 bytes (int), in src/Module1.TrackVectors.cs:127
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

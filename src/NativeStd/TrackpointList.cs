@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TrackpointList
     {
-        // furthest access: +8, 1 bytes (addr), in src/HomePort.main.cs:481
+        // furthest access: +8, 1 bytes (addr), in src/Module1.TrackProfiles.cs:481
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

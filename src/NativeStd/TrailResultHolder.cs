@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.22.cs:274
+    // furthest access: +0, 4 bytes (int), in src/Module1.HashContainers.cs:274
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeBase
     {
-        // furthest access: +21, 1 bytes (addr), in src/Module1.23.cs:183
+        // furthest access: +21, 1 bytes (addr), in src/Module1.FindCriteria.cs:183
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

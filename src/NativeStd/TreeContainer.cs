@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeNodesC._Node*), in src/Module1_.cs:834
+    // furthest access: +24, 8 bytes (NativeStd.TreeNodesC._Node*), in src/Module1.OverlayDownloads.cs:834
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeContainer
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.35.cs:54
+        // furthest access: +4, 4 bytes (int), in src/Module1.HashedTrees.cs:54
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

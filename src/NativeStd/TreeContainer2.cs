@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (void*), in src/Module1.F2.FileTypes.cs:107
+    // furthest access: +24, 8 bytes (void*), in src/Module1.FileTypes.cs:107
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeContainer2
     {
-        // furthest access: +4, 8 bytes (TreeNodeBase._Node*), in src/Module1.28.cs:335
+        // furthest access: +4, 8 bytes (TreeNodeBase._Node*), in src/Module1.DeviceFiles.cs:335
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

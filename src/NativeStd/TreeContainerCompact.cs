@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (uint), in src/Module1.F3.Tree.cs:108
+    // furthest access: +28, 4 bytes (uint), in src/Module1.TreeNodes.cs:108
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeContainerCompact
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Forms.cs:84
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.FormFields.cs:84
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 4 bytes (int), in src/Module1.58.cs:608
+        // furthest access: +4, 4 bytes (int), in src/Module1.ProviderOverlays.cs:608
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (void*), in src/Module1.16.cs:871
+    // furthest access: +24, 8 bytes (void*), in src/Module1.DatabaseEvents.cs:871
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeHeader
     {
-        // furthest access: +4, 8 bytes (NativeStd.axj._Node*), in src/Module1.13.cs:577
+        // furthest access: +4, 8 bytes (NativeStd.axj._Node*), in src/Module1.TreeHeaders.cs:577
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (int), in src/module1.12.cs:1174
+    // furthest access: +28, 4 bytes (int), in src/Module1.MultiIndexUnlink.cs:1174
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.awm._Node*), in src/Module1.13.cs:34
+        // furthest access: +4, 8 bytes (NativeStd.awm._Node*), in src/Module1.TreeHeaders.cs:34
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

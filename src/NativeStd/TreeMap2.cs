@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.ListenerTreeNodes._Node*), in src/Module1.44.cs:666
+    // furthest access: +24, 8 bytes (NativeStd.ListenerTreeNodes._Node*), in src/Module1.ProfileListeners.cs:666
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeMap2
     {
-        // furthest access: +4, 8 bytes (NativeStd.ListenerTreeNodes._Node*), in src/Module1.44.cs:792
+        // furthest access: +4, 8 bytes (NativeStd.ListenerTreeNodes._Node*), in src/Module1.ProfileListeners.cs:792
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

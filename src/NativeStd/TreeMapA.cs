@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsA._Node*), in src/Module1.9.cs:972
+    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsA._Node*), in src/Module1.WorkerThreads.cs:972
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

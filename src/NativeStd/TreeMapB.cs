@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsB._Node*), in src/Module1.9.cs:1012
+    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsB._Node*), in src/Module1.WorkerThreads.cs:1012
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsD._Node*), in src/Module1.9.cs:1086
+    // furthest access: +24, 8 bytes (NativeStd.TreeTraitsD._Node*), in src/Module1.WorkerThreads.cs:1086
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodeBase
     {
-        // furthest access: +81, 1 bytes (sbyte), in src/Module1.28.cs:137
+        // furthest access: +81, 1 bytes (sbyte), in src/Module1.DeviceFiles.cs:137
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodeBase2
     {
-        // furthest access: +389, 1 bytes (sbyte), in src/Module1.3.cs:360
+        // furthest access: +389, 1 bytes (sbyte), in src/Module1.KeyedLookups.cs:360
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodeTraits
     {
-        // furthest access: +25, 1 bytes (sbyte), in src/Module1.38.cs:26
+        // furthest access: +25, 1 bytes (sbyte), in src/Module1.CanvasLayers.cs:26
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodes
     {
-        // furthest access: +89, 1 bytes (sbyte), in src/Module1.35.cs:107
+        // furthest access: +89, 1 bytes (sbyte), in src/Module1.HashedTrees.cs:107
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodes2
     {
-        // furthest access: +1353, 1 bytes (sbyte), in src/Module1.3.cs:1155
+        // furthest access: +1353, 1 bytes (sbyte), in src/Module1.KeyedLookups.cs:1155
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodesC
     {
-        // furthest access: +8, 8 bytes (NativeStd.TreeNodesC._Node*), in src/Module1_.cs:823
+        // furthest access: +8, 8 bytes (NativeStd.TreeNodesC._Node*), in src/Module1.OverlayDownloads.cs:823
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

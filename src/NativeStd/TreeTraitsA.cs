@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeTraitsA
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Paths.cs:230
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.Paths.cs:230
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.54.cs:685
+    // furthest access: +4, 8 bytes (byte*), in src/Module1.TrackSegments.cs:685
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

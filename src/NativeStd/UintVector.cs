@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.54.cs:819
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.TrackSegments.cs:819
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

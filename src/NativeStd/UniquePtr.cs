@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (bc.DataExporter_t*), in src/Module1.20.cs:254
+    // furthest access: +0, 8 bytes (bc.DataExporter_t*), in src/Module1.DataExporters.cs:254
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

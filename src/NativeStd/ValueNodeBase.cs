@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 64 bytes (jnx.Layer_t), in src/Module1.35.cs:648
+    // furthest access: +8, 64 bytes (jnx.Layer_t), in src/Module1.HashedTrees.cs:648
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

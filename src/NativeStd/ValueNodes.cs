@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ValueNodes
     {
-        // furthest access: +8, 12 bytes (Globals.ValueHolder), in src/Module1.35.cs:636
+        // furthest access: +8, 12 bytes (Globals.ValueHolder), in src/Module1.HashedTrees.cs:636
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

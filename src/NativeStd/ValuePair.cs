@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.29.cs:313
+    // furthest access: +4, 4 bytes (int), in src/Module1.LoginDialogs.cs:313
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.ValueTreeNodes._Node*), in src/Module1.18.cs:812
+    // furthest access: +24, 8 bytes (NativeStd.ValueTreeNodes._Node*), in src/Module1.GroundOverlays.cs:812
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ValueTree
     {
-        // furthest access: +4, 8 bytes (NativeStd.ValueTreeNodes._Node*), in src/Module1.18.cs:857
+        // furthest access: +4, 8 bytes (NativeStd.ValueTreeNodes._Node*), in src/Module1.GroundOverlays.cs:857
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

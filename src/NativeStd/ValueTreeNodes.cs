@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ValueTreeNodes
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.18.cs:954
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.GroundOverlays.cs:954
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (bc.DataExporter_t**), in src/Module1.20.cs:333
+    // furthest access: +20, 8 bytes (bc.DataExporter_t**), in src/Module1.DataExporters.cs:333
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

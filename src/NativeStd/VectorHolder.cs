@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (NativeStd.IlBufferVector*), in src/Module1.60.cs:436
+    // furthest access: +0, 8 bytes (NativeStd.IlBufferVector*), in src/Module1.GeocacheDescriptions.cs:436
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

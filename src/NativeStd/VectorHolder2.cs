@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (Globals.ExporterVector*), in src/Module1.21.cs:61
+    // furthest access: +0, 8 bytes (Globals.ExporterVector*), in src/Module1.Stylesheets.cs:61
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

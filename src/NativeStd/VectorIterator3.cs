@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (void*), in src/Module1.16.cs:210
+    // furthest access: +4, 8 bytes (void*), in src/Module1.DatabaseEvents.cs:210
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

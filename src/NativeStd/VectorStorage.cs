@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (map.Clickable_t**), in src/Module1.36.cs:950
+    // furthest access: +16, 8 bytes (map.Clickable_t**), in src/Module1.ForeachContainers.cs:950
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

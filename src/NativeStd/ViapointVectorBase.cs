@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*), in src/Module1.42.cs:162
+    // furthest access: +16, 8 bytes (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*), in src/Module1.TickMarks.cs:162
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct VisitTree
     {
-        // furthest access: +145, 1 bytes (sbyte), in src/Module1.30.cs:850
+        // furthest access: +145, 1 bytes (sbyte), in src/Module1.GeocacheData.cs:850
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/module1.48.cs:396
+    // furthest access: +4, 4 bytes (int), in src/Module1.RouteWaypoints.cs:396
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct WaypointIdTree
     {
-        // furthest access: +12, 64 bytes (gdb.WaypointId_t), in src/Module1.F1.Overloads.cs:33
+        // furthest access: +12, 64 bytes (gdb.WaypointId_t), in src/Module1.Overloads.cs:33
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +8, 8 bytes (WaypointRTree.Node*), in src/Module1.5.cs:237
+    // furthest access: +8, 8 bytes (WaypointRTree.Node*), in src/Module1.ActivityProfiles.cs:237
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct WaypointRTree
     {
-        // furthest access: a EnTree.const_iterator at +20, in src/Module1.5.cs:276
+        // furthest access: a EnTree.const_iterator at +20, in src/Module1.ActivityProfiles.cs:276
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // allocated with @new(232u) in src/Module1.F1.Routes.cs:171
+        // allocated with @new(232u) in src/Module1.RoutePreferences.cs:171
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

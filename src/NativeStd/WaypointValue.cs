@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +64, 616 bytes (gdb.Waypoint_t), in src/Module1.2.cs:536
+    // furthest access: +64, 616 bytes (gdb.Waypoint_t), in src/Module1.MapContainers.cs:536
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 4 bytes (int), in src/module1.48.cs:258
+    // furthest access: +20, 4 bytes (int), in src/Module1.RouteWaypoints.cs:258
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

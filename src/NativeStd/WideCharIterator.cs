@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (char*), in src/0x00400000+0x5b18d0.exe.cs:71
+    // furthest access: +4, 8 bytes (char*), in src/Module1.SyncRequests.cs:71
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

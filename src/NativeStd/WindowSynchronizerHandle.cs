@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (bc.Synchronizer_t*), in src/Module1.8.cs:357
+    // furthest access: +4, 8 bytes (bc.Synchronizer_t*), in src/Module1.NodeLists.cs:357
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.28.cs:622
+    // furthest access: +4, 4 bytes (int), in src/Module1.DeviceFiles.cs:622
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

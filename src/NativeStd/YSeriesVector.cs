@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (byte*), in src/Module1.41.cs:488
+    // furthest access: +20, 8 bytes (byte*), in src/Module1.PlotParams.cs:488
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

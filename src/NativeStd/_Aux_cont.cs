@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (NativeStd._Container_base_aux*), in src/Module1.3.cs:826
+    // furthest access: +0, 8 bytes (NativeStd._Container_base_aux*), in src/Module1.KeyedLookups.cs:826
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (void*), in src/Module1.18.cs:295
+    // furthest access: +24, 8 bytes (void*), in src/Module1.GroundOverlays.cs:295
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

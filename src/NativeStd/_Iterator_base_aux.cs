@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (NativeStd._Aux_cont*), in src/Module1.F2.Iterators.cs:22
+    // furthest access: +0, 8 bytes (NativeStd._Aux_cont*), in src/Module1.IteratorContainer.cs:22
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.6.cs:853
+    // furthest access: +0, 4 bytes (int), in src/Module1.CopyrightInfo.cs:853
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct aav
     {
-        // furthest access: +537, 1 bytes (sbyte), in src/Module1.6.cs:428
+        // furthest access: +537, 1 bytes (sbyte), in src/Module1.CopyrightInfo.cs:428
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct acs
     {
-        // furthest access: +53, 1 bytes (sbyte), in src/Module1.6.cs:918
+        // furthest access: +53, 1 bytes (sbyte), in src/Module1.CopyrightInfo.cs:918
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (gdi.Point_t*), in src/Module1.36.cs:812
+    // furthest access: +4, 8 bytes (gdi.Point_t*), in src/Module1.ForeachContainers.cs:812
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (gdi.Point_t*), in src/Module1.36.cs:782
+    // furthest access: +16, 8 bytes (gdi.Point_t*), in src/Module1.ForeachContainers.cs:782
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

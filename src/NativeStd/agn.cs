@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (byte*), in src/Module1.34.cs:901
+    // furthest access: +4, 8 bytes (byte*), in src/Module1.DeviceDownloads.cs:901
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

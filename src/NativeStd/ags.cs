@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.59.cs:83
+    // furthest access: +24, 4 bytes (int), in src/Module1.ProviderMetadata.cs:83
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ags
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.59.cs:104
+        // furthest access: +4, 4 bytes (int), in src/Module1.ProviderMetadata.cs:104
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

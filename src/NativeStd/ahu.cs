@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ahu
     {
-        // furthest access: +8, 5 bytes (gcs.ProviderResolutionOption_t), in src/Module1.58.cs:1075
+        // furthest access: +8, 5 bytes (gcs.ProviderResolutionOption_t), in src/Module1.ProviderOverlays.cs:1075
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ahv
     {
-        // furthest access: +4, 8 bytes (NativeStd.ahv._Node*), in src/Module1.59.cs:280
+        // furthest access: +4, 8 bytes (NativeStd.ahv._Node*), in src/Module1.ProviderMetadata.cs:280
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

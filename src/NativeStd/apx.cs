@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal partial struct apx
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.F2.DeviceLists.cs:70
+        // furthest access: +4, 4 bytes (int), in src/Module1.DeviceLists.cs:70
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal partial struct aqu
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Paths.cs:195
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.Paths.cs:195
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (uint), in src/Module1.F1.Paths.cs:143
+    // furthest access: +0, 4 bytes (uint), in src/Module1.Paths.cs:143
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +28, 4 bytes (uint), in src/Module1.F1.Paths.cs:259
+    // furthest access: +28, 4 bytes (uint), in src/Module1.Paths.cs:259
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal unsafe partial struct atk
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.F1.Paths.cs:251
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.Paths.cs:251
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.atk._Node*), in src/Module1.13.cs:557
+        // furthest access: +4, 8 bytes (NativeStd.atk._Node*), in src/Module1.TreeHeaders.cs:557
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct awm
     {
-        // furthest access: +345, 1 bytes (sbyte), in src/Module1.13.cs:148
+        // furthest access: +345, 1 bytes (sbyte), in src/Module1.TreeHeaders.cs:148
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

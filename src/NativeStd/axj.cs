@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct axj
     {
-        // furthest access: +17, 1 bytes (sbyte), in src/Module1.13.cs:943
+        // furthest access: +17, 1 bytes (sbyte), in src/Module1.TreeHeaders.cs:943
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +16, 8 bytes (char*), in src/Module1.13.cs:841
+    // furthest access: +16, 8 bytes (char*), in src/Module1.TreeHeaders.cs:841
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

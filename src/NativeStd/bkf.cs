@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: a NativeStd.bkf at +72, in src/Module1.54.cs:592
+    // furthest access: a NativeStd.bkf at +72, in src/Module1.TrackSegments.cs:592
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (gdx.MtpXfer_t*), in src/Module1.34.cs:211
+    // furthest access: +0, 8 bytes (gdx.MtpXfer_t*), in src/Module1.DeviceDownloads.cs:211
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.cla._Node*), in src/Module1.34.cs:1136
+    // furthest access: +24, 8 bytes (NativeStd.cla._Node*), in src/Module1.DeviceDownloads.cs:1136
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct ckk
     {
-        // furthest access: +4, 8 bytes (byte*), in src/Module1.34.cs:1160
+        // furthest access: +4, 8 bytes (byte*), in src/Module1.DeviceDownloads.cs:1160
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct cla
     {
-        // furthest access: +81, 1 bytes (sbyte), in src/Module1.34.cs:1105
+        // furthest access: +81, 1 bytes (sbyte), in src/Module1.DeviceDownloads.cs:1105
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.F2.Marquee.cs:47
+    // furthest access: +24, 4 bytes (int), in src/Module1.Marquee.cs:47
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.55.cs:35
+    // furthest access: +0, 4 bytes (int), in src/Module1.Datums.cs:35
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

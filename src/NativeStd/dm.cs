@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (uint), in src/Module1.F1.Text.cs:46
+    // furthest access: +4, 4 bytes (uint), in src/Module1.StringIterators.cs:46
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

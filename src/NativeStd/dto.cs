@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 20 bytes (gdb.Track_t.iterator), in src/Module1.54.cs:355
+    // furthest access: +20, 20 bytes (gdb.Track_t.iterator), in src/Module1.TrackSegments.cs:355
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

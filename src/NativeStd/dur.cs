@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.bkf*), in src/Module1.54.cs:479
+    // furthest access: +20, 8 bytes (NativeStd.bkf*), in src/Module1.TrackSegments.cs:479
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.55.cs:286
+    // furthest access: +24, 4 bytes (int), in src/Module1.Datums.cs:286
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct dve
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.55.cs:466
+        // furthest access: +4, 4 bytes (int), in src/Module1.Datums.cs:466
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct dvf
     {
-        // furthest access: +73, 1 bytes (sbyte), in src/Module1.55.cs:659
+        // furthest access: +73, 1 bytes (sbyte), in src/Module1.Datums.cs:659
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.59.cs:1095
+    // furthest access: +4, 4 bytes (int), in src/Module1.ProviderMetadata.cs:1095
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

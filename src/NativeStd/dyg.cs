@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct dyg
     {
-        // furthest access: +8, 232 bytes (gcs.Provider_t), in src/Module1.58.cs:487
+        // furthest access: +8, 232 bytes (gcs.Provider_t), in src/Module1.ProviderOverlays.cs:487
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

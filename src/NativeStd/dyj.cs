@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (jnx.File_t*), in src/Module1.58.cs:697
+    // furthest access: +0, 8 bytes (jnx.File_t*), in src/Module1.ProviderOverlays.cs:697
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

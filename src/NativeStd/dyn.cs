@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct dyn
     {
-        // furthest access: +45, 1 bytes (void), in src/Module1.58.cs:1081
+        // furthest access: +45, 1 bytes (void), in src/Module1.ProviderOverlays.cs:1081
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct lf
     {
-        // furthest access: +8, 376 bytes (gdb.Route_t.Segment_t), in src/Module1.16.cs:318
+        // furthest access: +8, 376 bytes (gdb.Route_t.Segment_t), in src/Module1.DatabaseEvents.cs:318
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct lg
     {
-        // furthest access: +4, 8 bytes (NativeStd.lg._Node*), in src/Module1.2.cs:447
+        // furthest access: +4, 8 bytes (NativeStd.lg._Node*), in src/Module1.MapContainers.cs:447
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ma
     {
-        // furthest access: +4, 8 bytes (NativeStd.ma._Node*), in src/Module1.2.cs:275
+        // furthest access: +4, 8 bytes (NativeStd.ma._Node*), in src/Module1.MapContainers.cs:275
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct mj
     {
-        // furthest access: +8, 129 bytes (gdb.Trackpoint_t), in src/Module1.2.cs:302
+        // furthest access: +8, 129 bytes (gdb.Trackpoint_t), in src/Module1.MapContainers.cs:302
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

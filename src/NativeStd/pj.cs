@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.55.cs:180
+    // furthest access: +24, 4 bytes (int), in src/Module1.Datums.cs:180
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct pj
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.55.cs:202
+        // furthest access: +4, 4 bytes (int), in src/Module1.Datums.cs:202
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.55.cs:223
+    // furthest access: +24, 4 bytes (int), in src/Module1.Datums.cs:223
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct pl
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.55.cs:249
+        // furthest access: +4, 4 bytes (int), in src/Module1.Datums.cs:249
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

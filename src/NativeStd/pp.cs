@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct pp
     {
-        // furthest access: +45, 1 bytes (sbyte), in src/Module1.55.cs:697
+        // furthest access: +45, 1 bytes (sbyte), in src/Module1.Datums.cs:697
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 4 bytes (int), in src/Module1.2.cs:259
+    // furthest access: +24, 4 bytes (int), in src/Module1.MapContainers.cs:259
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct rc
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.2.cs:21
+        // furthest access: +4, 4 bytes (int), in src/Module1.MapContainers.cs:21
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct su
     {
-        // furthest access: +8, 28 bytes (gdb.JnxTileId_t), in src/Module1.2.cs:86
+        // furthest access: +8, 28 bytes (gdb.JnxTileId_t), in src/Module1.MapContainers.cs:86
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

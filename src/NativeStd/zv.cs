@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +24, 8 bytes (NativeStd.aav._Node*), in src/Module1.6.cs:266
+    // furthest access: +24, 8 bytes (NativeStd.aav._Node*), in src/Module1.CopyrightInfo.cs:266
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct zv
     {
-        // furthest access: +4, 8 bytes (NativeStd.aav._Node*), in src/Module1.6.cs:329
+        // furthest access: +4, 8 bytes (NativeStd.aav._Node*), in src/Module1.CopyrightInfo.cs:329
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

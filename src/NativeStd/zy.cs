@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +4, 8 bytes (char*), in src/Module1.6.cs:797
+    // furthest access: +4, 8 bytes (char*), in src/Module1.CopyrightInfo.cs:797
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace art
 {
-    // used as Globals.Exception_t (132 bytes) in src/Module1.47.cs:489
+    // used as Globals.Exception_t (132 bytes) in src/Module1.ListViewDrawing.cs:489
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace art
 {
-    // used as gdb.RoutePreferences_t (80 bytes) in src/Module1.20.cs:83
+    // used as gdb.RoutePreferences_t (80 bytes) in src/Module1.DataExporters.cs:83
     [StructLayout(LayoutKind.Sequential, Size = 80)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -362,7 +362,7 @@ namespace bc
         private unsafe bool HasFailedALaCarteJnxOverlays(Database.Database_t* aDatabase) => Module1.HasFailedALaCarteJnxOverlays(aDatabase);
 
         // ---- the queued overlays (the overlays that wait for their download before the send):
-        // trees of ids, the count at +28 and the id at +12 of a node (Module1.F4.Geo.cs) ----
+        // trees of ids, the count at +28 and the id at +12 of a node (Module1.GeoValues.cs) ----
 
         private static unsafe uint QueueCount(void* aQueue) => *(uint*)((byte*)aQueue + 28);
 

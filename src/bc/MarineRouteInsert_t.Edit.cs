@@ -3,7 +3,7 @@ namespace bc
 	/// <summary>
 	/// Inserting into a marine route with the insert tool: the points go into the active route's
 	/// leg closest to the click (mClosestLeg). The stored routes are the database's, which holds
-	/// none here (stubs/gdb/Module1.L.RouteEdits.cs): no insert can start.
+	/// none here (stubs/gdb/Module1.RouteEdits.cs): no insert can start.
 	/// </summary>
 	internal partial class MarineRouteInsert_t
 	{

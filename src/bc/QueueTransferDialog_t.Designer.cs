@@ -55,7 +55,7 @@ namespace bc
 
 		/// <summary>
 		/// Lists the overlays by name: the KML overlays, then the BirdsEye overlays, each set in
-		/// its own order. The id sets are the program's native sets (Module1.F1.TreeWalk.cs): an
+		/// its own order. The id sets are the program's native sets (Module1.TreeWalk.cs): an
 		/// id is 12 bytes into its node.
 		/// </summary>
 		unsafe void AddItems(NativeStd.KmlOverlayDataIdSet* aKovls, NativeStd.JnxOverlayDataIdSet* aJovls)

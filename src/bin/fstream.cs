@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace bin
 {
-    // furthest access: +1144, 1 byte (bin.ios), in src/Module1_.cs:367
+    // furthest access: +1144, 1 byte (bin.ios), in src/Module1.OverlayDownloads.cs:367
     [StructLayout(LayoutKind.Sequential, Size = 1145)]
     [NativeCppClass]
     [DebugInfoInPDB]

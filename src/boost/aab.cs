@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost
 {
-    // furthest access: +4, 8 bytes (boost.detail.shared_count), in src/Module1.6.cs:219
+    // furthest access: +4, 8 bytes (boost.detail.shared_count), in src/Module1.CopyrightInfo.cs:219
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

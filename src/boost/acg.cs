@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost
 {
-    // furthest access: +8, 12 bytes (NativeStd.zy), in src/Module1.6.cs:785
+    // furthest access: +8, 12 bytes (NativeStd.zy), in src/Module1.CopyrightInfo.cs:785
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

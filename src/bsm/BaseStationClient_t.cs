@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace bsm
 {
-    // furthest access: +112, 64 bytes (gdb.TrackId_t), in src/Module1.13.cs:194
+    // furthest access: +112, 64 bytes (gdb.TrackId_t), in src/Module1.TreeHeaders.cs:194
     [StructLayout(LayoutKind.Sequential, Size = 176)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace bsm
 {
-    // furthest access: +288, 1 byte (byte), in src/Module1.13.cs:215
+    // furthest access: +288, 1 byte (byte), in src/Module1.TreeHeaders.cs:215
     [StructLayout(LayoutKind.Explicit, Size = 289)]
     [NativeCppClass]
     [DebugInfoInPDB]

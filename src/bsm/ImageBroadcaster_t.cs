@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace bsm
 {
-    // furthest access: +44, 12 bytes (gdi.ImageList_t), in src/Module1.10.cs:1024
+    // furthest access: +44, 12 bytes (gdi.ImageList_t), in src/Module1.GraphicsPaths.cs:1024
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +52, 1 byte (NativeStd.TreeSlot), in src/Module1.57.cs:740
+    // furthest access: +52, 1 byte (NativeStd.TreeSlot), in src/Module1.TideExtremes.cs:740
     [StructLayout(LayoutKind.Sequential, Size = 53)]
     [NativeCppClass]
     [DebugInfoInPDB]

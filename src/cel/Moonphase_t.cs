@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +52, 8 bytes (Globals.DibSectionHolder), in src/Module1.15.cs:90
+    // furthest access: +52, 8 bytes (Globals.DibSectionHolder), in src/Module1.ChartViewports.cs:90
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +12, 8 bytes (Globals.DibSectionHolder), in src/Module1.15.cs:123
+    // furthest access: +12, 8 bytes (Globals.DibSectionHolder), in src/Module1.ChartViewports.cs:123
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.57.cs:9
+    // furthest access: +16, 4 bytes (int), in src/Module1.TideExtremes.cs:9
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +44, 24 bytes (NativeStd.TidePointVector), in src/Module1.57.cs:934
+    // furthest access: +44, 24 bytes (NativeStd.TidePointVector), in src/Module1.TideExtremes.cs:934
     [StructLayout(LayoutKind.Sequential, Size = 68)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace cel
 {
-    // furthest access: +8, 1 byte (byte), in src/Module1.57.cs:725
+    // furthest access: +8, 1 byte (byte), in src/Module1.TideExtremes.cs:725
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

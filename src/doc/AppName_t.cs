@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace doc
 {
-    // used as NativeStd.NativeString (28 bytes) in src/Module1.21.cs:408
+    // used as NativeStd.NativeString (28 bytes) in src/Module1.Stylesheets.cs:408
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace doc
 {
-    // furthest access: +0, 4 bytes (uint), in src/module1.48.cs:931
+    // furthest access: +0, 4 bytes (uint), in src/Module1.RouteWaypoints.cs:931
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

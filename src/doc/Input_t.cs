@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace doc
 {
-    // furthest access: +136, 4 bytes (int), in src/module1.48.cs:920
+    // furthest access: +136, 4 bytes (int), in src/Module1.RouteWaypoints.cs:920
     [StructLayout(LayoutKind.Sequential, Size = 140)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace doc
 {
-    // used as Globals.Exception_t (132 bytes) in src/module1.48.cs:908
+    // used as Globals.Exception_t (132 bytes) in src/Module1.RouteWaypoints.cs:908
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

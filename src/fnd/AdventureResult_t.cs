@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +8, 12 bytes (Globals.AdventureSummaryPtr), in src/Module1.24.cs:81
+    // furthest access: +8, 12 bytes (Globals.AdventureSummaryPtr), in src/Module1.EntryMaps.cs:81
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +156, 4 bytes (int), in src/Module1.15.cs:742
+    // furthest access: +156, 4 bytes (int), in src/Module1.ChartViewports.cs:742
     [StructLayout(LayoutKind.Sequential, Size = 160)]
     [NativeCppClass]
     [DebugInfoInPDB]

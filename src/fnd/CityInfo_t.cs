@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // element stride 152 in src/Module1.23.cs:364
+    // element stride 152 in src/Module1.FindCriteria.cs:364
     [StructLayout(LayoutKind.Sequential, Size = 152)]
     [NativeCppClass]
     [DebugInfoInPDB]

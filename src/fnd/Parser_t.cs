@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +8, 1 byte (NativeStd.ParserDataVector), in src/Module1.21.cs:1261
+    // furthest access: +8, 1 byte (NativeStd.ParserDataVector), in src/Module1.Stylesheets.cs:1261
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

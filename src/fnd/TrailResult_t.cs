@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +324, 28 bytes (NativeStd.NativeMapObject), in src/Module1.24.cs:88
+    // furthest access: +324, 28 bytes (NativeStd.NativeMapObject), in src/Module1.EntryMaps.cs:88
     [StructLayout(LayoutKind.Sequential, Size = 352)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +340, 1 byte (fnd.UserDataResult_t.GdbType_t), in src/Module1.56.cs:507
+    // furthest access: +340, 1 byte (fnd.UserDataResult_t.GdbType_t), in src/Module1.UserDataIds.cs:507
     [StructLayout(LayoutKind.Sequential, Size = 341)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace fnd
 {
-    // furthest access: +380, 4 bytes (int), in src/static_members_of_c.Module1.cs:716
+    // furthest access: +380, 4 bytes (int), in src/Module1.CurrentPredictions.cs:716
     [StructLayout(LayoutKind.Sequential, Size = 384)]
     [NativeCppClass]
     [DebugInfoInPDB]

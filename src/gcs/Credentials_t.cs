@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // allocated with new(196) in src/Module1.F2.Credentials.cs:34
+    // allocated with new(196) in src/Module1.Credentials.cs:34
     [StructLayout(LayoutKind.Sequential, Size = 196)]
     [NativeCppClass]
     [DebugInfoInPDB]

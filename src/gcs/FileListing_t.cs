@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +16, 4 bytes (Globals.PointerSlot), in src/Module1.15.cs:1105
+    // furthest access: +16, 4 bytes (Globals.PointerSlot), in src/Module1.ChartViewports.cs:1105
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +204, 28 bytes (NativeStd.NativeString), in src/0x00400000+0x5b18d0.exe.cs:32
+    // furthest access: +204, 28 bytes (NativeStd.NativeString), in src/Module1.SyncRequests.cs:32
     [StructLayout(LayoutKind.Sequential, Size = 232)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.29.cs:519
+    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.LoginDialogs.cs:519
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

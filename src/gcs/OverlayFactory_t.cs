@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +252, 44 bytes (geo.Region_t), in src/Module1.58.cs:535
+    // furthest access: +252, 44 bytes (geo.Region_t), in src/Module1.ProviderOverlays.cs:535
     [StructLayout(LayoutKind.Sequential, Size = 296)]
     [NativeCppClass]
     [DebugInfoInPDB]

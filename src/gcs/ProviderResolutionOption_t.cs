@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +4, 1 byte (NativeStd.StdObjectXj), in src/Module1.59.cs:813
+    // furthest access: +4, 1 byte (NativeStd.StdObjectXj), in src/Module1.ProviderMetadata.cs:813
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

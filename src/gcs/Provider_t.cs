@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +212, 20 bytes (geo.Box_t), in src/Module1.58.cs:523
+    // furthest access: +212, 20 bytes (geo.Box_t), in src/Module1.ProviderOverlays.cs:523
     [StructLayout(LayoutKind.Sequential, Size = 232)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +52, 4 bytes (int), in src/Module1.58.cs:529
+    // furthest access: +52, 4 bytes (int), in src/Module1.ProviderOverlays.cs:529
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gcs
 {
-    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.29.cs:513
+    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.LoginDialogs.cs:513
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.NativeString (28 bytes) in src/Module1.56.cs:1166
+    // used as NativeStd.NativeString (28 bytes) in src/Module1.UserDataIds.cs:1166
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

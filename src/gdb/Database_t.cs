@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +624, 32 bytes (NativeStd.ListContainer2), in src/Module1.15.cs:983
+    // furthest access: +624, 32 bytes (NativeStd.ListContainer2), in src/Module1.ChartViewports.cs:983
     [StructLayout(LayoutKind.Explicit, Size = 656)]
     [NativeCppClass]
     [DebugInfoInPDB]

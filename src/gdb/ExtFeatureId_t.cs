@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.ArrayBuffer (28 bytes) in src/Module1.2.cs:188
+    // used as NativeStd.ArrayBuffer (28 bytes) in src/Module1.MapContainers.cs:188
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

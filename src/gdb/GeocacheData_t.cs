@@ -4,21 +4,21 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +440, 1 byte (bool), in src/Module1.59.cs:1045
+    // furthest access: +440, 1 byte (bool), in src/Module1.ProviderMetadata.cs:1045
     [StructLayout(LayoutKind.Sequential, Size = 441)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct GeocacheData_t
     {
-        // element stride 32 in src/Module1.60.cs:129
+        // element stride 32 in src/Module1.GeocacheDescriptions.cs:129
         [StructLayout(LayoutKind.Sequential, Size = 32)]
         [NativeCppClass]
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         internal struct Description_t { }
 
-        // furthest access: +128, 28 bytes (NativeStd.NativeString), in src/Module1.29.cs:893
+        // furthest access: +128, 28 bytes (NativeStd.NativeString), in src/Module1.LoginDialogs.cs:893
         [StructLayout(LayoutKind.Sequential, Size = 156)]
         [NativeCppClass]
         [DebugInfoInPDB]

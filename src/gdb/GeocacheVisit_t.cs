@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +112, 1 byte (bool), in src/Module1.30.cs:889
+    // furthest access: +112, 1 byte (bool), in src/Module1.GeocacheData.cs:889
     [StructLayout(LayoutKind.Sequential, Size = 113)]
     [NativeCppClass]
     [DebugInfoInPDB]

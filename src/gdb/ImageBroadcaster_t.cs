@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +92, 1 byte (gdb.DirectionImages_t), in src/Module1.47.cs:464
+    // furthest access: +92, 1 byte (gdb.DirectionImages_t), in src/Module1.ListViewDrawing.cs:464
     [StructLayout(LayoutKind.Sequential, Size = 93)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as Globals.Exception_t (132 bytes) in src/Module1.56.cs:168
+    // used as Globals.Exception_t (132 bytes) in src/Module1.UserDataIds.cs:168
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +4, 56 bytes (gdb.Name_t), in src/Module1.2.cs:404
+    // furthest access: +4, 56 bytes (gdb.Name_t), in src/Module1.MapContainers.cs:404
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +312, 4 bytes (int), in src/Module1.35.cs:1044
+    // furthest access: +312, 4 bytes (int), in src/Module1.HashedTrees.cs:1044
     [StructLayout(LayoutKind.Sequential, Size = 316)]
     [NativeCppClass]
     [DebugInfoInPDB]
@@ -19,7 +19,7 @@ namespace gdb
             DownloadCompletedFail = 3,
         }
 
-        // furthest access: +52, 28 bytes (NativeStd.ArrayBuffer), in src/Module1.3.cs:86
+        // furthest access: +52, 28 bytes (NativeStd.ArrayBuffer), in src/Module1.KeyedLookups.cs:86
         [StructLayout(LayoutKind.Sequential, Size = 80)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.2.cs:182
+    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.MapContainers.cs:182
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

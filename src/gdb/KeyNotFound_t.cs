@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as Globals.Exception_t (132 bytes) in src/Module1.16.cs:312
+    // used as Globals.Exception_t (132 bytes) in src/Module1.DatabaseEvents.cs:312
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

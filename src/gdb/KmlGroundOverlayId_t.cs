@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.18.cs:376
+    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.GroundOverlays.cs:376
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +176, 4 bytes (float), in src/Module1.18.cs:466
+    // furthest access: +176, 4 bytes (float), in src/Module1.GroundOverlays.cs:466
     [StructLayout(LayoutKind.Sequential, Size = 180)]
     [NativeCppClass]
     [DebugInfoInPDB]
@@ -31,7 +31,7 @@ namespace gdb
         [MiscellaneousBits(64)]
         internal struct Icon_t { }
 
-        // used as Globals.GlobalStateUnit (8 bytes) in src/Module1.18.cs:129
+        // used as Globals.GlobalStateUnit (8 bytes) in src/Module1.GroundOverlays.cs:129
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +96, 4 bytes (int), in src/Module1.35.cs:1040
+    // furthest access: +96, 4 bytes (int), in src/Module1.HashedTrees.cs:1040
     [StructLayout(LayoutKind.Sequential, Size = 100)]
     [NativeCppClass]
     [DebugInfoInPDB]

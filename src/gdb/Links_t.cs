@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.EntryVector (28 bytes) in src/p.hpp.cs:114
+    // used as NativeStd.EntryVector (28 bytes) in src/Module1.ActiveData.cs:114
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +16, 28 bytes (gdb.ExtFeatureId_t), in src/Module1.56.cs:743
+    // furthest access: +16, 28 bytes (gdb.ExtFeatureId_t), in src/Module1.UserDataIds.cs:743
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.2.cs:430
+    // furthest access: +28, 28 bytes (NativeStd.NativeString), in src/Module1.MapContainers.cs:430
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

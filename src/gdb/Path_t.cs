@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +136, 9 bytes (Globals.CoordinateSlot), in src/module1.48.cs:639
+    // furthest access: +136, 9 bytes (Globals.CoordinateSlot), in src/Module1.RouteWaypoints.cs:639
     [StructLayout(LayoutKind.Sequential, Size = 145)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +60, 1 byte (byte), in src/Module1.2.cs:441
+    // furthest access: +60, 1 byte (byte), in src/Module1.MapContainers.cs:441
     [StructLayout(LayoutKind.Sequential, Size = 61)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +256, 9 bytes (Globals.CoordinateSlot), in src/module1.48.cs:649
+    // furthest access: +256, 9 bytes (Globals.CoordinateSlot), in src/Module1.RouteWaypoints.cs:649
     [StructLayout(LayoutKind.Sequential, Size = 265)]
     [NativeCppClass]
     [DebugInfoInPDB]

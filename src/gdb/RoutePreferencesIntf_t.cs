@@ -5,7 +5,7 @@ using Microsoft.VisualC;
 namespace gdb
 {
     // the interface part at +0 of gdb.RoutePreferences_t: its first word, which
-    // AssignRoutePreferences (src/Module1.5.cs:626) leaves alone while it copies bytes 4 to 75
+    // AssignRoutePreferences (src/Module1.ActivityProfiles.cs:626) leaves alone while it copies bytes 4 to 75
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

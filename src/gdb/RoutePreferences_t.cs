@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // allocated with new(80) in src/Module1.5.cs:668
+    // allocated with new(80) in src/Module1.ActivityProfiles.cs:668
     [StructLayout(LayoutKind.Sequential, Size = 80)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +112, 9 bytes (Globals.CoordinateSlot), in src/Module1.40.cs:500
+    // furthest access: +112, 9 bytes (Globals.CoordinateSlot), in src/Module1.PrintDrawing.cs:500
     [StructLayout(LayoutKind.Sequential, Size = 121)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +32, 4 bytes (int), in src/module1.48.cs:699
+    // furthest access: +32, 4 bytes (int), in src/Module1.RouteWaypoints.cs:699
     [StructLayout(LayoutKind.Sequential, Size = 36)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // element stride 376 in src/module1.48.cs:496
+    // element stride 376 in src/Module1.RouteWaypoints.cs:496
     [StructLayout(LayoutKind.Sequential, Size = 376)]
     [NativeCppClass]
     [DebugInfoInPDB]

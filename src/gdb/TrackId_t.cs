@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // element stride 64 in src/Module1.53.cs:702
+    // element stride 64 in src/Module1.TrackVectors.cs:702
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +20, 32 bytes (geo.Polyline_t), in src/Module1.4.cs:390
+    // furthest access: +20, 32 bytes (geo.Polyline_t), in src/Module1.RouteTrees.cs:390
     [StructLayout(LayoutKind.Sequential, Size = 52)]
     [NativeCppClass]
     [DebugInfoInPDB]

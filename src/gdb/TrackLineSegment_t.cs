@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // element stride 24 in src/Module1.4.cs:497
+    // element stride 24 in src/Module1.RouteTrees.cs:497
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     [DebugInfoInPDB]

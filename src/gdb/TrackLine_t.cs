@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.SegmentVector (28 bytes) in src/Module1.54.cs:110
+    // used as NativeStd.SegmentVector (28 bytes) in src/Module1.TrackSegments.cs:110
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // used as NativeStd.SequenceNode (28 bytes) in src/HomePort.main.cs:424
+    // used as NativeStd.SequenceNode (28 bytes) in src/Module1.TrackProfiles.cs:424
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct TrackSegment_t
     {
-        // furthest access: +896, 9 bytes (Globals.CoordinateSlot), in src/Module1.40.cs:727
+        // furthest access: +896, 9 bytes (Globals.CoordinateSlot), in src/Module1.PrintDrawing.cs:727
         [StructLayout(LayoutKind.Sequential, Size = 905)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.F1.Exporters.cs:117
+    // furthest access: +0, 4 bytes (int), in src/Module1.ExporterHolders.cs:117
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

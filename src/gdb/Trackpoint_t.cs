@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +120, 9 bytes (Globals.CoordinateSlot), in src/Module1.53.cs:1073
+    // furthest access: +120, 9 bytes (Globals.CoordinateSlot), in src/Module1.TrackVectors.cs:1073
     [StructLayout(LayoutKind.Sequential, Size = 129)]
     [NativeCppClass]
     [DebugInfoInPDB]

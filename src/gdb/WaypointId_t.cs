@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +60, 4 bytes (gdb.WaypointType_t), in src/Module1.6.cs:1039
+    // furthest access: +60, 4 bytes (gdb.WaypointType_t), in src/Module1.CopyrightInfo.cs:1039
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

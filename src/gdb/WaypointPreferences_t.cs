@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +416, 1 byte (win.PrefsNodeA), in src/Module1.56.cs:869
+    // furthest access: +416, 1 byte (win.PrefsNodeA), in src/Module1.UserDataIds.cs:869
     [StructLayout(LayoutKind.Sequential, Size = 417)]
     [NativeCppClass]
     [DebugInfoInPDB]

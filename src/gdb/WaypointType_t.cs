@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.20.cs:66
+    // furthest access: +0, 4 bytes (int), in src/Module1.DataExporters.cs:66
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdb
 {
-    // furthest access: +588, 28 bytes (NativeStd.NativeString), in src/Module1.56.cs:811
+    // furthest access: +588, 28 bytes (NativeStd.NativeString), in src/Module1.UserDataIds.cs:811
     [StructLayout(LayoutKind.Sequential, Size = 616)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.8.cs:334
+    // furthest access: +16, 4 bytes (int), in src/Module1.NodeLists.cs:334
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

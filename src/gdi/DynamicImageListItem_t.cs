@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +16, 8 bytes (gdi.Size_t), in src/Module1.41.cs:809
+    // furthest access: +16, 8 bytes (gdi.Size_t), in src/Module1.PlotParams.cs:809
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +12, 20 bytes (NativeStd.PointerVector), in src/Module1.25.cs:210
+    // furthest access: +12, 20 bytes (NativeStd.PointerVector), in src/Module1.FolderLists.cs:210
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +28, 4 bytes (float), in src/Module1.24.cs:101
+    // furthest access: +28, 4 bytes (float), in src/Module1.EntryMaps.cs:101
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.21.cs:802
+    // furthest access: +16, 4 bytes (int), in src/Module1.Stylesheets.cs:802
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

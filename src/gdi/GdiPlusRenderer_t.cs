@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +12, 8 bytes (Gdiplus.Graphics), in src/Module1.38.cs:519
+    // furthest access: +12, 8 bytes (Gdiplus.Graphics), in src/Module1.CanvasLayers.cs:519
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

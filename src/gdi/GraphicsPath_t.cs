@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // used as Gdiplus.GraphicsPath (4 bytes) in src/Module1.10.cs:450
+    // used as Gdiplus.GraphicsPath (4 bytes) in src/Module1.GraphicsPaths.cs:450
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

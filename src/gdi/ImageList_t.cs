@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +8, 4 bytes (int), in src/Module1.49.cs:805
+    // furthest access: +8, 4 bytes (int), in src/Module1.TreeBounds.cs:805
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // element stride 16 in src/Module1.39.cs:655
+    // element stride 16 in src/Module1.PrintFooter.cs:655
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // used as Globals.Exception_t (132 bytes) in src/Module1.10.cs:1034
+    // used as Globals.Exception_t (132 bytes) in src/Module1.GraphicsPaths.cs:1034
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

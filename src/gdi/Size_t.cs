@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // furthest access: +4, 4 bytes (float), in src/Module1.43.cs:897
+    // furthest access: +4, 4 bytes (float), in src/Module1.PlotVectors.cs:897
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

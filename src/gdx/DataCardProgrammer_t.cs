@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.19.cs:107
+    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.ListTrees.cs:107
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // furthest access: +104, 28 bytes (NativeStd.NativeString), in src/Module1.29.cs:332
+    // furthest access: +104, 28 bytes (NativeStd.NativeString), in src/Module1.LoginDialogs.cs:332
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // furthest access: +8, 4 bytes (int), in src/Module1.28.cs:797
+    // furthest access: +8, 4 bytes (int), in src/Module1.DeviceFiles.cs:797
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

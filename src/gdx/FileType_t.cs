@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.29.cs:137
+    // furthest access: +0, 4 bytes (int), in src/Module1.LoginDialogs.cs:137
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // furthest access: +160, 1 byte (byte), in src/Module1.34.cs:300
+    // furthest access: +160, 1 byte (byte), in src/Module1.DeviceDownloads.cs:300
     [StructLayout(LayoutKind.Sequential, Size = 161)]
     [NativeCppClass]
     [DebugInfoInPDB]

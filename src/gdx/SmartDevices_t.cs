@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdx
 {
-    // used as NativeStd.SmartDeviceVector (28 bytes) in src/Module1.51.cs:1044
+    // used as NativeStd.SmartDeviceVector (28 bytes) in src/Module1.SonarEvents.cs:1044
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

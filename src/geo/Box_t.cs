@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // allocated with new(20) in stubs/map/Module1.F3.Map.cs:39
+    // allocated with new(20) in stubs/map/Module1.MapQueries.cs:39
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

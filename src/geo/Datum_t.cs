@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +48, 1 byte (byte), in src/Module1.55.cs:97
+    // furthest access: +48, 1 byte (byte), in src/Module1.Datums.cs:97
     [StructLayout(LayoutKind.Sequential, Size = 49)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +8, 8 bytes (geo.Position_t), in src/Module1.2.cs:524
+    // furthest access: +8, 8 bytes (geo.Position_t), in src/Module1.MapContainers.cs:524
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

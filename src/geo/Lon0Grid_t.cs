@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // used as geo.UserGrid_t (40 bytes) in src/Module1.55.cs:111
+    // used as geo.UserGrid_t (40 bytes) in src/Module1.Datums.cs:111
     [StructLayout(LayoutKind.Sequential, Size = 40)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +4, 28 bytes (NativeStd.PositionVector), in src/module1.12.cs:1082
+    // furthest access: +4, 28 bytes (NativeStd.PositionVector), in src/Module1.MultiIndexUnlink.cs:1082
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // used as NativeStd.NativeString (28 bytes) in src/Module1.17.cs:134
+    // used as NativeStd.NativeString (28 bytes) in src/Module1.OverlayMaps.cs:134
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

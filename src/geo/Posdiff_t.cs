@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +4, 4 bytes (geo.Semidiff_t), in src/module1.12.cs:593
+    // furthest access: +4, 4 bytes (geo.Semidiff_t), in src/Module1.MultiIndexUnlink.cs:593
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

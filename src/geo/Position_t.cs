@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +0, 8 bytes (ulong), in src/Module1.F1.Media.cs:30
+    // furthest access: +0, 8 bytes (ulong), in src/Module1.Media.cs:30
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

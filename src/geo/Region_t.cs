@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +24, 20 bytes (geo.Box_t), in src/Module1.25.cs:334
+    // furthest access: +24, 20 bytes (geo.Box_t), in src/Module1.FolderLists.cs:334
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     [NativeCppClass]
     [DebugInfoInPDB]

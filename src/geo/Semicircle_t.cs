@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +0, 4 bytes (int), in src/module1.12.cs:1005
+    // furthest access: +0, 4 bytes (int), in src/Module1.MultiIndexUnlink.cs:1005
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +0, 4 bytes (int), in src/module1.12.cs:1106
+    // furthest access: +0, 4 bytes (int), in src/Module1.MultiIndexUnlink.cs:1106
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

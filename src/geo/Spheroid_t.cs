@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +8, 8 bytes (double), in src/Module1.55.cs:59
+    // furthest access: +8, 8 bytes (double), in src/Module1.Datums.cs:59
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +32, 8 bytes (double), in src/Module1.55.cs:158
+    // furthest access: +32, 8 bytes (double), in src/Module1.Datums.cs:158
     [StructLayout(LayoutKind.Sequential, Size = 40)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace geo
 {
-    // furthest access: +32, 8 bytes (double), in src/Module1.56.cs:485
+    // furthest access: +32, 8 bytes (double), in src/Module1.UserDataIds.cs:485
     [StructLayout(LayoutKind.Sequential, Size = 40)]
     [NativeCppClass]
     [DebugInfoInPDB]

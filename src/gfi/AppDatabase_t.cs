@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gfi
 {
-    // furthest access: +936, 8 bytes (win.Mutex_t), in src/Module1.9.cs:550
+    // furthest access: +936, 8 bytes (win.Mutex_t), in src/Module1.WorkerThreads.cs:550
     [StructLayout(LayoutKind.Sequential, Size = 944)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gfi
 {
-    // furthest access: +908, 1 byte (byte), in src/Module1.26.cs:66
+    // furthest access: +908, 1 byte (byte), in src/Module1.LinkNodes.cs:66
     [StructLayout(LayoutKind.Sequential, Size = 909)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gfi
 {
-    // furthest access: +128, 4 bytes (int), in src/Module1.F4.Library.cs:17
+    // furthest access: +128, 4 bytes (int), in src/Module1.Library.cs:17
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

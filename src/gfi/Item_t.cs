@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gfi
 {
-    // furthest access: +8, 56 bytes (gdb.Name_t), in src/Module1.17.cs:120
+    // furthest access: +8, 56 bytes (gdb.Name_t), in src/Module1.OverlayMaps.cs:120
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gfi
 {
-    // furthest access: +96, 4 bytes (int), in src/Module1.17.cs:127
+    // furthest access: +96, 4 bytes (int), in src/Module1.OverlayMaps.cs:127
     [StructLayout(LayoutKind.Sequential, Size = 100)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace ih
 {
-    // furthest access: +4, 1 byte (sbyte), in src/Module1.7.cs:51
+    // furthest access: +4, 1 byte (sbyte), in src/Module1.PointVectors.cs:51
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

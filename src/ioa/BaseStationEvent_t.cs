@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace ioa
 {
-    // furthest access: +68, 28 bytes (NativeStd.NativeString), in src/Module1.13.cs:208
+    // furthest access: +68, 28 bytes (NativeStd.NativeString), in src/Module1.TreeHeaders.cs:208
     [StructLayout(LayoutKind.Sequential, Size = 96)]
     [NativeCppClass]
     [DebugInfoInPDB]

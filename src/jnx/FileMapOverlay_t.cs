@@ -10,7 +10,7 @@ namespace jnx
     [MiscellaneousBits(64)]
     internal struct FileMapOverlay_t
     {
-        // furthest access: +4, 4 bytes (int), in src/Module1.34.cs:709
+        // furthest access: +4, 4 bytes (int), in src/Module1.DeviceDownloads.cs:709
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace jnx
 {
-    // furthest access: +392, 1 byte (Globals.ajq), in src/Module1.34.cs:721
+    // furthest access: +392, 1 byte (Globals.ajq), in src/Module1.DeviceDownloads.cs:721
     [StructLayout(LayoutKind.Sequential, Size = 393)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace jnx
 {
-    // furthest access: +136, 1 byte (Globals.aqf), in src/Module1.34.cs:715
+    // furthest access: +136, 1 byte (Globals.aqf), in src/Module1.DeviceDownloads.cs:715
     [StructLayout(LayoutKind.Sequential, Size = 137)]
     [NativeCppClass]
     [DebugInfoInPDB]

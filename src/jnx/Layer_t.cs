@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace jnx
 {
-    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.35.cs:656
+    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.HashedTrees.cs:656
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

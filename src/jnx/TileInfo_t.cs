@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace jnx
 {
-    // furthest access: +16, 28 bytes (NativeStd.IlBuffer), in src/Module1.34.cs:634
+    // furthest access: +16, 28 bytes (NativeStd.IlBuffer), in src/Module1.DeviceDownloads.cs:634
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace jnx
 {
-    // furthest access: +76, 12 bytes (Globals.ValueHolder), in src/Module1.34.cs:654
+    // furthest access: +76, 12 bytes (Globals.ValueHolder), in src/Module1.DeviceDownloads.cs:654
     [StructLayout(LayoutKind.Sequential, Size = 88)]
     [NativeCppClass]
     [DebugInfoInPDB]

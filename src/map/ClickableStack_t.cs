@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +28, 8 bytes (gdi.Point_t), in src/Module1.36.cs:908
+    // furthest access: +28, 8 bytes (gdi.Point_t), in src/Module1.ForeachContainers.cs:908
     [StructLayout(LayoutKind.Sequential, Size = 36)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +100, 1 byte (map.ScaleCollection_t), in src/Module1.31.cs:30
+    // furthest access: +100, 1 byte (map.ScaleCollection_t), in src/Module1.TileDescriptors.cs:30
     [StructLayout(LayoutKind.Sequential, Size = 101)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +1804, 1 byte (byte), in src/Module1.15.cs:322
+    // furthest access: +1804, 1 byte (byte), in src/Module1.ChartViewports.cs:322
     [StructLayout(LayoutKind.Sequential, Size = 1805)]
     [NativeCppClass]
     [DebugInfoInPDB]

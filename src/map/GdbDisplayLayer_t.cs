@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +151, 1 byte (sbyte), in src/Module1.40.cs:242
+    // furthest access: +151, 1 byte (sbyte), in src/Module1.PrintDrawing.cs:242
     [StructLayout(LayoutKind.Sequential, Size = 152)]
     [NativeCppClass]
     [DebugInfoInPDB]

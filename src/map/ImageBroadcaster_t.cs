@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +52, 1 byte (map.TrailImageList_t), in src/Module1.54.cs:427
+    // furthest access: +52, 1 byte (map.TrailImageList_t), in src/Module1.TrackSegments.cs:427
     [StructLayout(LayoutKind.Sequential, Size = 53)]
     [NativeCppClass]
     [DebugInfoInPDB]

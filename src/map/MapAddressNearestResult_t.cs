@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +240, 4 bytes (int), in src/Module1.56.cs:708
+    // furthest access: +240, 4 bytes (int), in src/Module1.UserDataIds.cs:708
     [StructLayout(LayoutKind.Sequential, Size = 244)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +344, 4 bytes (int), in src/Module1.56.cs:726
+    // furthest access: +344, 4 bytes (int), in src/Module1.UserDataIds.cs:726
     [StructLayout(LayoutKind.Sequential, Size = 348)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +28, 1 byte (sbyte), in src/Module1_.cs:319
+    // furthest access: +28, 1 byte (sbyte), in src/Module1.OverlayDownloads.cs:319
     [StructLayout(LayoutKind.Sequential, Size = 29)]
     [NativeCppClass]
     [DebugInfoInPDB]

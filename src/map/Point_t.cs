@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // element stride 16 in src/module1.48.cs:131
+    // element stride 16 in src/Module1.RouteWaypoints.cs:131
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

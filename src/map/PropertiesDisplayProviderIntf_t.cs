@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +8, 1 byte (Globals.RefCounter_t), in src/Module1.45.cs:307
+    // furthest access: +8, 1 byte (Globals.RefCounter_t), in src/Module1.PropertiesDisplay.cs:307
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

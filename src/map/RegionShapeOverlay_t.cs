@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +24, 8 bytes (Globals.RegionPointer), in src/Module1_.cs:392
+    // furthest access: +24, 8 bytes (Globals.RegionPointer), in src/Module1.OverlayDownloads.cs:392
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

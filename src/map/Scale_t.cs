@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +12, 4 bytes (Globals.ProjectorStorage), in src/Module1.31.cs:395
+    // furthest access: +12, 4 bytes (Globals.ProjectorStorage), in src/Module1.TileDescriptors.cs:395
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // element stride 120 in src/Module1.31.cs:836
+    // element stride 120 in src/Module1.TileDescriptors.cs:836
     [StructLayout(LayoutKind.Sequential, Size = 120)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace map
 {
-    // furthest access: +8, 64 bytes (gdb.WaypointId_t), in src/Module1.36.cs:921
+    // furthest access: +8, 64 bytes (gdb.WaypointId_t), in src/Module1.ForeachContainers.cs:921
     [StructLayout(LayoutKind.Sequential, Size = 72)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NativeStd.BlockList (32 bytes) in src/Module1.18.cs:421
+    // used as NativeStd.BlockList (32 bytes) in src/Module1.GroundOverlays.cs:421
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NativeStd.KeyedMap (32 bytes) in src/Module1.14.cs:116
+    // used as NativeStd.KeyedMap (32 bytes) in src/Module1.BrowserDialogs.cs:116
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

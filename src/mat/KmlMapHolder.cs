@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NativeStd.KmlMap (32 bytes) in src/Module1.15.cs:1060
+    // used as NativeStd.KmlMap (32 bytes) in src/Module1.ChartViewports.cs:1060
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

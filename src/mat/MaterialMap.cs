@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NativeStd.LinkedSet (32 bytes) in src/Module1.15.cs:1039
+    // used as NativeStd.LinkedSet (32 bytes) in src/Module1.ChartViewports.cs:1039
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

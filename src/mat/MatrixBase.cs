@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NodeTree (12 bytes) in src/Module1.35.cs:701
+    // used as NodeTree (12 bytes) in src/Module1.HashedTrees.cs:701
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

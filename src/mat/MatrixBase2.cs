@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // used as NativeStd.RouteList (32 bytes) in src/Module1.15.cs:997
+    // used as NativeStd.RouteList (32 bytes) in src/Module1.ChartViewports.cs:997
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // furthest access: +32, 12 bytes (mat.MatrixBase), in src/Module1.35.cs:668
+    // furthest access: +32, 12 bytes (mat.MatrixBase), in src/Module1.HashedTrees.cs:668
     [StructLayout(LayoutKind.Sequential, Size = 44)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // furthest access: +136, 4 bytes (Globals.NativePointer), in src/Module1.55.cs:47
+    // furthest access: +136, 4 bytes (Globals.NativePointer), in src/Module1.Datums.cs:47
     [StructLayout(LayoutKind.Sequential, Size = 140)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mat
 {
-    // furthest access: +32, 1 byte (NativeStd.WaypointSpatialIndex), in src/Module1.5.cs:384
+    // furthest access: +32, 1 byte (NativeStd.WaypointSpatialIndex), in src/Module1.ActivityProfiles.cs:384
     [StructLayout(LayoutKind.Sequential, Size = 33)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // element stride 164 in src/Module1.24.cs:649
+    // element stride 164 in src/Module1.EntryMaps.cs:649
     [StructLayout(LayoutKind.Sequential, Size = 164)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +24, 5 bytes (mpl.Filter_t), in src/Module1.33.cs:815
+    // furthest access: +24, 5 bytes (mpl.Filter_t), in src/Module1.RouteIterators.cs:815
     [StructLayout(LayoutKind.Sequential, Size = 29)]
     [NativeCppClass]
     [DebugInfoInPDB]

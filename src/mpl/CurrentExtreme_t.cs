@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +32, 28 bytes (NativeStd.NativeString), in src/Module1.57.cs:662
+    // furthest access: +32, 28 bytes (NativeStd.NativeString), in src/Module1.TideExtremes.cs:662
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +24, 8 bytes (double), in src/static_members_of_c.Module1.cs:736
+    // furthest access: +24, 8 bytes (double), in src/Module1.CurrentPredictions.cs:736
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

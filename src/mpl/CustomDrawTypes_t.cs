@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.6.cs:124
+    // furthest access: +0, 4 bytes (int), in src/Module1.CopyrightInfo.cs:124
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +4, 1 byte (NativeStd.FilterList), in src/Module1.33.cs:820
+    // furthest access: +4, 1 byte (NativeStd.FilterList), in src/Module1.RouteIterators.cs:820
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +20, 1 byte (byte), in src/Module1.15.cs:848
+    // furthest access: +20, 1 byte (byte), in src/Module1.ChartViewports.cs:848
     [StructLayout(LayoutKind.Sequential, Size = 21)]
     [NativeCppClass]
     [DebugInfoInPDB]

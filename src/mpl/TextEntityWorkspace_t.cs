@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +40, 1 byte (byte), in src/Module1.45.cs:776
+    // furthest access: +40, 1 byte (byte), in src/Module1.PropertiesDisplay.cs:776
     [StructLayout(LayoutKind.Sequential, Size = 41)]
     [NativeCppClass]
     [DebugInfoInPDB]

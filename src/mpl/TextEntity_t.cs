@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.46.cs:198
+    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.ItemRendering.cs:198
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

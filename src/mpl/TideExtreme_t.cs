@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // element stride 32 in src/Module1.58.cs:366
+    // element stride 32 in src/Module1.ProviderOverlays.cs:366
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

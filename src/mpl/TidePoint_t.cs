@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace mpl
 {
-    // furthest access: +16, 8 bytes (double), in src/Module1.57.cs:750
+    // furthest access: +16, 8 bytes (double), in src/Module1.TideExtremes.cs:750
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as NativeStd.AnimatorEventsHandle (4 bytes) in src/Module1.26.cs:350
+    // used as NativeStd.AnimatorEventsHandle (4 bytes) in src/Module1.LinkNodes.cs:350
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as AuthDialogHandle (4 bytes) in src/Module1.29.cs:570
+    // used as AuthDialogHandle (4 bytes) in src/Module1.LoginDialogs.cs:570
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

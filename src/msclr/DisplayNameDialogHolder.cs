@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as DisplayNameHandle (4 bytes) in src/Module1.29.cs:603
+    // used as DisplayNameHandle (4 bytes) in src/Module1.LoginDialogs.cs:603
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as GcHandleSlot2 (4 bytes) in src/Module1.51.cs:386
+    // used as GcHandleSlot2 (4 bytes) in src/Module1.SonarEvents.cs:386
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as ListEventsHandleRaw (8 bytes) in src/Module1.25.cs:1019
+    // used as ListEventsHandleRaw (8 bytes) in src/Module1.FolderLists.cs:1019
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as ListFolderEventsHandleRaw (8 bytes) in src/Module1.25.cs:561
+    // used as ListFolderEventsHandleRaw (8 bytes) in src/Module1.FolderLists.cs:561
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as GcHandleHolder (8 bytes) in src/Module1.47.cs:514
+    // used as GcHandleHolder (8 bytes) in src/Module1.ListViewDrawing.cs:514
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as ProviderGcRoot (4 bytes) in src/Module1.45.cs:468
+    // used as ProviderGcRoot (4 bytes) in src/Module1.PropertiesDisplay.cs:468
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // used as ByteBuffer (4 bytes) in src/static_members_of_c.Module1.cs:431
+    // used as ByteBuffer (4 bytes) in src/Module1.CurrentPredictions.cs:431
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace msclr
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.F2.Records.cs:87
+    // furthest access: +0, 4 bytes (int), in src/Module1.FileTypeRecords.cs:87
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

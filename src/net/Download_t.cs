@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace net
 {
-    // element stride 92 in src/Module1_.cs:23
+    // element stride 92 in src/Module1.OverlayDownloads.cs:23
     [StructLayout(LayoutKind.Sequential, Size = 92)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace occ
 {
-    // furthest access: +512, 4 bytes (uint), in src/Module1.60.cs:285
+    // furthest access: +512, 4 bytes (uint), in src/Module1.GeocacheDescriptions.cs:285
     [StructLayout(LayoutKind.Sequential, Size = 516)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace occ
 {
-    // furthest access: +548, 5 bytes (Globals.Vector2), in src/Module1.30.cs:29
+    // furthest access: +548, 5 bytes (Globals.Vector2), in src/Module1.GeocacheData.cs:29
     [StructLayout(LayoutKind.Sequential, Size = 553)]
     [NativeCppClass]
     [DebugInfoInPDB]

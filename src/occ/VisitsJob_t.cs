@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace occ
 {
-    // furthest access: +32, 4 bytes (uint), in src/Module1.30.cs:733
+    // furthest access: +32, 4 bytes (uint), in src/Module1.GeocacheData.cs:733
     [StructLayout(LayoutKind.Sequential, Size = 36)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace od
 {
-    // furthest access: +4, 4 bytes (int), in src/Module1.2.cs:707
+    // furthest access: +4, 4 bytes (int), in src/Module1.MapContainers.cs:707
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace od
 {
-    // furthest access: +8, 1 byte (byte), in src/Module1.F1.Containers.cs:73
+    // furthest access: +8, 1 byte (byte), in src/Module1.ContainerElements.cs:73
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace od
 {
-    // furthest access: +136, 1 byte (byte), in src/Module1.2.cs:694
+    // furthest access: +136, 1 byte (byte), in src/Module1.MapContainers.cs:694
     [StructLayout(LayoutKind.Sequential, Size = 137)]
     [NativeCppClass]
     [DebugInfoInPDB]

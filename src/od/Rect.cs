@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace od
 {
-    // furthest access: +8, 1 byte (byte), in src/Module1.2.cs:550
+    // furthest access: +8, 1 byte (byte), in src/Module1.MapContainers.cs:550
     [StructLayout(LayoutKind.Sequential, Size = 9)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plg
 {
-    // element stride 176 in src/Module1.21.cs:319
+    // element stride 176 in src/Module1.Stylesheets.cs:319
     [StructLayout(LayoutKind.Sequential, Size = 176)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plg
 {
-    // element stride 60 in src/Module1.21.cs:300
+    // element stride 60 in src/Module1.Stylesheets.cs:300
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +20, 8 bytes (Globals.ScaleHolder), in src/HomePort.main.cs:871
+    // furthest access: +20, 8 bytes (Globals.ScaleHolder), in src/Module1.TrackProfiles.cs:871
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct AreaPlot
     {
-        // furthest access: +8, 4 bytes (int), in src/HomePort.main.cs:880
+        // furthest access: +8, 4 bytes (int), in src/Module1.TrackProfiles.cs:880
         [StructLayout(LayoutKind.Sequential, Size = 12)]
         [NativeCppClass]
         [DebugInfoInPDB]

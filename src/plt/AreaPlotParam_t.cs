@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +41, 1 byte (bool), in src/Module1.41.cs:123
+    // furthest access: +41, 1 byte (bool), in src/Module1.PlotParams.cs:123
     [StructLayout(LayoutKind.Sequential, Size = 42)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +105, 1 byte (sbyte), in src/Module1.42.cs:360
+    // furthest access: +105, 1 byte (sbyte), in src/Module1.TickMarks.cs:360
     [StructLayout(LayoutKind.Sequential, Size = 106)]
     [NativeCppClass]
     [DebugInfoInPDB]

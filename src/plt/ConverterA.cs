@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +104, 4 bytes (int), in src/Module1.41.cs:992
+    // furthest access: +104, 4 bytes (int), in src/Module1.PlotParams.cs:992
     [StructLayout(LayoutKind.Sequential, Size = 108)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +4, 28 bytes (NativeStd.ConverterSymbolVector), in src/Module1.42.cs:218
+    // furthest access: +4, 28 bytes (NativeStd.ConverterSymbolVector), in src/Module1.TickMarks.cs:218
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +8, 8 bytes (double), in src/Module1.41.cs:858
+    // furthest access: +8, 8 bytes (double), in src/Module1.PlotParams.cs:858
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +4, 28 bytes (NativeStd.CapacityQuery), in src/Module1.41.cs:1123
+    // furthest access: +4, 28 bytes (NativeStd.CapacityQuery), in src/Module1.PlotParams.cs:1123
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
     [DebugInfoInPDB]

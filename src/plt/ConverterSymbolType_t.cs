@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +16, 4 bytes (int), in src/Module1.41.cs:870
+    // furthest access: +16, 4 bytes (int), in src/Module1.PlotParams.cs:870
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

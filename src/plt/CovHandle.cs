@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +88, 1 byte (sbyte), in src/Module1.42.cs:106
+    // furthest access: +88, 1 byte (sbyte), in src/Module1.TickMarks.cs:106
     [StructLayout(LayoutKind.Sequential, Size = 89)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +100, 16 bytes (gdi.Rect_t), in src/Module1.41.cs:1072
+    // furthest access: +100, 16 bytes (gdi.Rect_t), in src/Module1.PlotParams.cs:1072
     [StructLayout(LayoutKind.Sequential, Size = 116)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // used as plt.SelectorParam_t (88 bytes) in src/Module1.41.cs:364
+    // used as plt.SelectorParam_t (88 bytes) in src/Module1.PlotParams.cs:364
     [StructLayout(LayoutKind.Sequential, Size = 88)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // used as plt.SolidBackgroundParam_t (12 bytes) in src/Module1.41.cs:129
+    // used as plt.SolidBackgroundParam_t (12 bytes) in src/Module1.PlotParams.cs:129
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

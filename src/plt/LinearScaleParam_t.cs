@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +20, 32 bytes (gdi.FontDescription_t), in src/Module1.41.cs:359
+    // furthest access: +20, 32 bytes (gdi.FontDescription_t), in src/Module1.PlotParams.cs:359
     [StructLayout(LayoutKind.Sequential, Size = 52)]
     [NativeCppClass]
     [DebugInfoInPDB]

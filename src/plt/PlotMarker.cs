@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +124, 4 bytes (int), in src/HomePort.main.cs:688
+    // furthest access: +124, 4 bytes (int), in src/Module1.TrackProfiles.cs:688
     [StructLayout(LayoutKind.Sequential, Size = 128)]
     [NativeCppClass]
     [DebugInfoInPDB]

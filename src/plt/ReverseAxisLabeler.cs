@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // used as plt.AxisLabeler (106 bytes) in src/Module1.42.cs:458
+    // used as plt.AxisLabeler (106 bytes) in src/Module1.TickMarks.cs:458
     [StructLayout(LayoutKind.Sequential, Size = 106)]
     [NativeCppClass]
     [DebugInfoInPDB]

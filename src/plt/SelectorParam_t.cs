@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +56, 32 bytes (gdi.FontDescription_t), in src/Module1.35.cs:1094
+    // furthest access: +56, 32 bytes (gdi.FontDescription_t), in src/Module1.HashedTrees.cs:1094
     [StructLayout(LayoutKind.Sequential, Size = 88)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +4, 8 bytes (Globals.ColorCounter), in src/Module1.35.cs:1098
+    // furthest access: +4, 8 bytes (Globals.ColorCounter), in src/Module1.HashedTrees.cs:1098
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +20, 1 byte (bool), in src/Module1.41.cs:852
+    // furthest access: +20, 1 byte (bool), in src/Module1.PlotParams.cs:852
     [StructLayout(LayoutKind.Sequential, Size = 21)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace plt
 {
-    // furthest access: +8, 4 bytes (float), in src/Module1.41.cs:825
+    // furthest access: +8, 4 bytes (float), in src/Module1.PlotParams.cs:825
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace pro
 {
-    // used as win.ProfileManagerBase (4 bytes) in src/Module1.5.cs:675
+    // used as win.ProfileManagerBase (4 bytes) in src/Module1.ActivityProfiles.cs:675
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

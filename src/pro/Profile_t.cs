@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace pro
 {
-    // furthest access: +64, 4 bytes (int), in src/Module1.5.cs:559
+    // furthest access: +64, 4 bytes (int), in src/Module1.ActivityProfiles.cs:559
     [StructLayout(LayoutKind.Sequential, Size = 68)]
     [NativeCppClass]
     [DebugInfoInPDB]

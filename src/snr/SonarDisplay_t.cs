@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace snr
 {
-    // furthest access: +145, 1 byte (byte), in src/Module1.50.cs:324
+    // furthest access: +145, 1 byte (byte), in src/Module1.SonarViews.cs:324
     [StructLayout(LayoutKind.Sequential, Size = 146)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace snr
 {
-    // furthest access: +52, 16 bytes (bc.CallbackTimer_t), in src/Module1.F4.Animators.cs:20
+    // furthest access: +52, 16 bytes (bc.CallbackTimer_t), in src/Module1.AnimatorPlayback.cs:20
     [StructLayout(LayoutKind.Sequential, Size = 68)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace snr
 {
-    // furthest access: +76, 1 byte (bool), in src/Module1.8.cs:189
+    // furthest access: +76, 1 byte (bool), in src/Module1.NodeLists.cs:189
     [StructLayout(LayoutKind.Sequential, Size = 77)]
     [NativeCppClass]
     [DebugInfoInPDB]

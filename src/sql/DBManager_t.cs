@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace sql
 {
-    // furthest access: +77, 1 byte (sbyte), in src/Module1.60.cs:401
+    // furthest access: +77, 1 byte (sbyte), in src/Module1.GeocacheDescriptions.cs:401
     [StructLayout(LayoutKind.Sequential, Size = 78)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace sql
 {
-    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.60.cs:827
+    // used as NativeStd.IlBuffer (28 bytes) in src/Module1.GeocacheDescriptions.cs:827
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace std
 {
-    // used as NativeStd.NativeString (28 bytes) in src/bc/Module1.Composite.cs:536
+    // used as NativeStd.NativeString (28 bytes) in src/bc/RouteDialog_t.cs:536
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +4, 1 byte (NativeStd.aas), in src/Module1.6.cs:1211
+    // furthest access: +4, 1 byte (NativeStd.aas), in src/Module1.CopyrightInfo.cs:1211
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct Copyright_t
     {
-        // furthest access: +36, 4 bytes (float), in src/Module1.39.cs:219
+        // furthest access: +36, 4 bytes (float), in src/Module1.PrintFooter.cs:219
         [StructLayout(LayoutKind.Sequential, Size = 40)]
         [NativeCppClass]
         [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +0, 8 bytes (tdb.Product_t*), in src/Module1.F2.Products.cs:16
+    // furthest access: +0, 8 bytes (tdb.Product_t*), in src/Module1.ProductHolders.cs:16
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +492, 1 byte (byte), in src/Module1.10.cs:994
+    // furthest access: +492, 1 byte (byte), in src/Module1.GraphicsPaths.cs:994
     [StructLayout(LayoutKind.Sequential, Size = 493)]
     [NativeCppClass]
     [DebugInfoInPDB]

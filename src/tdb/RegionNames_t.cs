@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +4, 1 byte (NativeStd.RegionNameList), in src/Module1.33.cs:97
+    // furthest access: +4, 1 byte (NativeStd.RegionNameList), in src/Module1.RouteIterators.cs:97
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +1, 1 byte (byte), in src/Module1.32.cs:915
+    // furthest access: +1, 1 byte (byte), in src/Module1.ProductCodes.cs:915
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +4, 1 byte (NativeStd.SubRegionNameList), in src/Module1.33.cs:53
+    // furthest access: +4, 1 byte (NativeStd.SubRegionNameList), in src/Module1.RouteIterators.cs:53
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +0, 2 bytes (ushort), in src/Module1.15.cs:661
+    // furthest access: +0, 2 bytes (ushort), in src/Module1.ChartViewports.cs:661
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

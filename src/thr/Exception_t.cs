@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // used as Globals.Exception_t (132 bytes) in src/Module1.9.cs:344
+    // used as Globals.Exception_t (132 bytes) in src/Module1.WorkerThreads.cs:344
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
     [DebugInfoInPDB]

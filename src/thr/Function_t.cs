@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // furthest access: +0, 4 bytes (uint), in src/Module1.9.cs:132
+    // furthest access: +0, 4 bytes (uint), in src/Module1.WorkerThreads.cs:132
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.F2.Records.cs:75
+    // furthest access: +0, 8 bytes (void*), in src/Module1.FileTypeRecords.cs:75
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // used as thr.LockBase (8 bytes) in src/Module1.29.cs:367
+    // used as thr.LockBase (8 bytes) in src/Module1.LoginDialogs.cs:367
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

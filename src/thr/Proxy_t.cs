@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // furthest access: +0, 4 bytes (int), in stubs/thr/Module1.F1.Threads.cs:45
+    // furthest access: +0, 4 bytes (int), in stubs/thr/Module1.ThreadObjects.cs:45
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

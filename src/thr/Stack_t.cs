@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace thr
 {
-    // used as NativeStd.ArrayBuffer (28 bytes) in src/Module1.51.cs:1020
+    // used as NativeStd.ArrayBuffer (28 bytes) in src/Module1.SonarEvents.cs:1020
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     [DebugInfoInPDB]

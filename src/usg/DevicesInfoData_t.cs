@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace usg
 {
-    // furthest access: +52, 4 bytes (Globals.PointerSlot), in src/Module1.6.cs:160
+    // furthest access: +52, 4 bytes (Globals.PointerSlot), in src/Module1.CopyrightInfo.cs:160
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace usg
 {
-    // furthest access: +76, 4 bytes (Globals.NativeFlag2), in src/Module1.6.cs:204
+    // furthest access: +76, 4 bytes (Globals.NativeFlag2), in src/Module1.CopyrightInfo.cs:204
     [StructLayout(LayoutKind.Sequential, Size = 80)]
     [NativeCppClass]
     [DebugInfoInPDB]

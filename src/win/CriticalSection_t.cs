@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +24, 1 byte (byte), in src/Module1.9.cs:487
+    // furthest access: +24, 1 byte (byte), in src/Module1.WorkerThreads.cs:487
     [StructLayout(LayoutKind.Sequential, Size = 25)]
     [NativeCppClass]
     [DebugInfoInPDB]

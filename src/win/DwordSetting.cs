@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.11.cs:8
+    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.AlertTrees.cs:8
     [StructLayout(LayoutKind.Sequential, Size = 104)]
     [NativeCppClass]
     [DebugInfoInPDB]

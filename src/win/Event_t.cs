@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // used as win.Handle_t (8 bytes) in src/Module1.29.cs:371
+    // used as win.Handle_t (8 bytes) in src/Module1.LoginDialogs.cs:371
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +0, 8 bytes (void*), in src/Module1.10.cs:444
+    // furthest access: +0, 8 bytes (void*), in src/Module1.GraphicsPaths.cs:444
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

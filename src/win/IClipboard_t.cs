@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +4, 1 byte (byte), in src/Module1.33.cs:797
+    // furthest access: +4, 1 byte (byte), in src/Module1.RouteIterators.cs:797
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // used as win.Handle_t (8 bytes) in src/Module1.9.cs:541
+    // used as win.Handle_t (8 bytes) in src/Module1.WorkerThreads.cs:541
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

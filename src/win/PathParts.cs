@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +1030, 2 bytes (char), in src/Module1.15.cs:709
+    // furthest access: +1030, 2 bytes (char), in src/Module1.ChartViewports.cs:709
     [StructLayout(LayoutKind.Sequential, Size = 1032)]
     [NativeCppClass]
     [DebugInfoInPDB]

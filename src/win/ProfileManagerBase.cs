@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +0, 4 bytes (int), in stubs/profiles/Module1.F1.Profiles.cs:34
+    // furthest access: +0, 4 bytes (int), in stubs/profiles/Module1.Profiles.cs:34
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

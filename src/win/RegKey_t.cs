@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.F1.Registry.cs:77
+    // furthest access: +36, 28 bytes (NativeStd.NativeString), in src/Module1.Registry.cs:77
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

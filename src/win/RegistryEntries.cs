@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +104, 9 bytes (Globals.FlagHolder), in src/Module1.56.cs:599
+    // furthest access: +104, 9 bytes (Globals.FlagHolder), in src/Module1.UserDataIds.cs:599
     [StructLayout(LayoutKind.Sequential, Size = 113)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +96, 4 bytes (Globals.PointerSlot), in src/Module1.6.cs:1005
+    // furthest access: +96, 4 bytes (Globals.PointerSlot), in src/Module1.CopyrightInfo.cs:1005
     [StructLayout(LayoutKind.Sequential, Size = 100)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +240, 100 bytes (win.RegistryNodeA), in src/Module1.56.cs:578
+    // furthest access: +240, 100 bytes (win.RegistryNodeA), in src/Module1.UserDataIds.cs:578
     [StructLayout(LayoutKind.Sequential, Size = 340)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +8, 28 bytes (NativeStd.NativeString), in src/Module1.20.cs:663
+    // furthest access: +8, 28 bytes (NativeStd.NativeString), in src/Module1.DataExporters.cs:663
     [StructLayout(LayoutKind.Sequential, Size = 36)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.29.cs:772
+    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.LoginDialogs.cs:772
     [StructLayout(LayoutKind.Sequential, Size = 104)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.10.cs:1195
+    // furthest access: +96, 8 bytes (Globals.BufferSlot), in src/Module1.GraphicsPaths.cs:1195
     [StructLayout(LayoutKind.Sequential, Size = 104)]
     [NativeCppClass]
     [DebugInfoInPDB]

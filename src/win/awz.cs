@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace win
 {
-    // used as NativeStd.PointerHolder (8 bytes) in src/Module1.13.cs:269
+    // used as NativeStd.PointerHolder (8 bytes) in src/Module1.TreeHeaders.cs:269
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

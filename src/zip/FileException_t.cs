@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace zip
 {
-    // furthest access: +132, 28 bytes (NativeStd.NativeString), in src/Module1.9.cs:555
+    // furthest access: +132, 28 bytes (NativeStd.NativeString), in src/Module1.WorkerThreads.cs:555
     [StructLayout(LayoutKind.Sequential, Size = 160)]
     [NativeCppClass]
     [DebugInfoInPDB]

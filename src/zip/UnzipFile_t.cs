@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace zip
 {
-    // furthest access: +56, 8 bytes (zip.ProgressMonitorIntf_t*), in src/Module1.9.cs:563
+    // furthest access: +56, 8 bytes (zip.ProgressMonitorIntf_t*), in src/Module1.WorkerThreads.cs:563
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

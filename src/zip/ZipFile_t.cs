@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace zip
 {
-    // furthest access: +88, 8 bytes (zip.ProgressMonitorIntf_t*), in src/Module1.9.cs:581
+    // furthest access: +88, 8 bytes (zip.ProgressMonitorIntf_t*), in src/Module1.WorkerThreads.cs:581
     [StructLayout(LayoutKind.Sequential, Size = 96)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -1,5 +1,5 @@
 // Stands in for the user database's store of a waypoint made from a find result (its name, symbol
-// and position, in the current list): the database stand-in (stubs/gdb/Module1.L.UserData.cs)
+// and position, in the current list): the database stand-in (stubs/gdb/Module1.WaypointStore.cs)
 // stores a new waypoint at the result's position in the selected library list, which then takes
 // the result's symbol (if it has one) and, through its tag, the result's name; no id comes back
 // for a result without a position or when the selected group takes no new data.

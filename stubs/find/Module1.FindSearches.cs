@@ -6,7 +6,7 @@
 // engine). Each search starts and ends at once. The user data search finds, in the waypoints,
 // routes and tracks the user database stand-in keeps (stubs/gdb), those whose names contain the
 // text (any case; an empty text, every one) and reports each as a user data result (its name,
-// symbol and position: stubs/find/Module1.B16.FindResults.cs), which is copied for the client;
+// symbol and position: stubs/find/Module1.FindResults.cs), which is copied for the client;
 // the searches of map products, addresses, geocaches, trails and the web find nothing here, a
 // route takes no trail, and no page is printed.
 

@@ -206,7 +206,7 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a GPX track in the list through the track store (Module1.L.TrackStore.cs), named as
+    /// Stores a GPX track in the list through the track store (Module1.TrackStore.cs), named as
     /// in the file: the points of all its segments, each with its position, and its time and
     /// elevation where the file gives them.
     /// </summary>
@@ -363,7 +363,7 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Stores a GPX route in the list through the route store (Module1.F4.Routes.cs), named as
+    /// Stores a GPX route in the list through the route store (Module1.RouteStore.cs), named as
     /// in the file: a route point that is one of the file's waypoints (the same name and
     /// position) is that waypoint, any other is a waypoint of the route alone, outside the lists.
     /// </summary>

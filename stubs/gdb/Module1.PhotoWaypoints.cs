@@ -1,5 +1,5 @@
 // Stands in for the native user database's links of stored waypoints to photo files, beside the
-// photo waypoints of stubs/gdb/Module1.C15.PhotoWaypoint.cs: the photo file of a waypoint is the
+// photo waypoints of stubs/gdb/Module1.PhotoWaypointStore.cs: the photo file of a waypoint is the
 // one kept in its details (stubs/gdb/Module1.GpxFiles.cs), and a waypoint linked to a file becomes
 // a photo waypoint. It also finds the position of the stored tracks at a time (between the two points whose times
 // are on either side of it, in proportion to the time), and moves a stored waypoint to a position.

@@ -1,6 +1,6 @@
 // Stands in for the native user database's copies and point edits of whole stored items, beside
-// the stores of waypoints, routes and tracks (stubs/gdb/Module1.L.UserData.cs, Module1.F4.Routes.cs,
-// Module1.L.TrackStore.cs) that the user data editor's commands work on: a stored waypoint, route or
+// the stores of waypoints, routes and tracks (stubs/gdb/Module1.WaypointStore.cs, Module1.RouteStore.cs,
+// Module1.TrackStore.cs) that the user data editor's commands work on: a stored waypoint, route or
 // track copied as a new item (a new id, the same name, position or points, details, colour and
 // notes) into a library list, a route's points replaced (its tag's via points following, with
 // their legs), and a track's points replaced. Each tells the program as the stores do (the inserts

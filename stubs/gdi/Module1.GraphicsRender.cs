@@ -1,7 +1,7 @@
 // Stands in for the native graphics library's renderer over a window's drawing surface
 // (gdi::RenderIntf_t), through which the profile views paint (bc.ProfileControl_t.OnPaint). The
 // renderer is a native block that keeps the framework Graphics it is made over, for the plot
-// stand-ins to draw with (stubs/plot/Module1.C15.ProfileViews.cs), until it is destroyed.
+// stand-ins to draw with (stubs/plot/Module1.ProfileViews.cs), until it is destroyed.
 
 using System.Collections.Generic;
 using System.Drawing;

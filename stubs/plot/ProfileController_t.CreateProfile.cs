@@ -1,7 +1,7 @@
 // Stands in for the building of the elevation profile of the profile page by the plot library:
 // the stored route or track of the input (the database stand-in's, Module1.FindRoute/FindTrack) is
 // handed to both profile views (SetProfile), which make their plotters through the plot stand-ins
-// of Module1.C15.ProfileViews.cs: a track's elevations against the distance along it. The plot
+// of Module1.ProfileViews.cs: a track's elevations against the distance along it. The plot
 // stand-in makes no plotter of several routes or tracks, so no profile of them is made.
 
 namespace bc

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (NativeStd.ForeachSource*), in src/Module1.56.cs:1061
+    // furthest access: +0, 8 bytes (NativeStd.ForeachSource*), in src/Module1.UserDataIds.cs:1061
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

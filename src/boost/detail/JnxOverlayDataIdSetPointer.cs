@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (NativeStd.JnxOverlayDataIdSet*), in src/Module1.18.cs:72
+    // furthest access: +0, 8 bytes (NativeStd.JnxOverlayDataIdSet*), in src/Module1.GroundOverlays.cs:72
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.49.cs:240
+    // furthest access: +0, 4 bytes (int), in src/Module1.TreeBounds.cs:240
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (mat.MatrixContainer*), in src/Module1_.cs:101
+    // furthest access: +0, 8 bytes (mat.MatrixContainer*), in src/Module1.OverlayDownloads.cs:101
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (NativeStd.SecondaryTreeWrapper*), in src/Module1_.cs:85
+    // furthest access: +0, 8 bytes (NativeStd.SecondaryTreeWrapper*), in src/Module1.OverlayDownloads.cs:85
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.46.cs:577
+    // furthest access: +0, 4 bytes (int), in src/Module1.ItemRendering.cs:577
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

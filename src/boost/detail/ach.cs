@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +12, 8 bytes (usg.MapsInfoData_t*), in src/Module1.6.cs:647
+    // furthest access: +12, 8 bytes (usg.MapsInfoData_t*), in src/Module1.CopyrightInfo.cs:647
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +12, 8 bytes (usg.DevicesInfoData_t*), in src/Module1.6.cs:679
+    // furthest access: +12, 8 bytes (usg.DevicesInfoData_t*), in src/Module1.CopyrightInfo.cs:679
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
     [DebugInfoInPDB]

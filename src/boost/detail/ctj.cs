@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.ContainerB*), in src/Module1.36.cs:587
+    // furthest access: +0, 8 bytes (boost.multi_index.ContainerB*), in src/Module1.ForeachContainers.cs:587
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

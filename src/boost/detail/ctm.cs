@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.ContainerD*), in src/Module1.36.cs:641
+    // furthest access: +0, 8 bytes (boost.multi_index.ContainerD*), in src/Module1.ForeachContainers.cs:641
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (boost.detail.sp_counted_base*), in src/Module1.6.cs:1169
+    // furthest access: +0, 8 bytes (boost.detail.sp_counted_base*), in src/Module1.CopyrightInfo.cs:1169
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

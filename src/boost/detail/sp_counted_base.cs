@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +8, 4 bytes (int), in src/Module1.F1.Text.cs:142
+    // furthest access: +8, 4 bytes (int), in src/Module1.StringIterators.cs:142
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

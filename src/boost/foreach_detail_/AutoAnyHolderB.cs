@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.49.cs:104
+    // furthest access: +0, 4 bytes (int), in src/Module1.TreeBounds.cs:104
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.49.cs:110
+    // furthest access: +0, 4 bytes (int), in src/Module1.TreeBounds.cs:110
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

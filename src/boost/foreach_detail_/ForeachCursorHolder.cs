@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.56.cs:981
+    // furthest access: +0, 4 bytes (int), in src/Module1.UserDataIds.cs:981
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.17.cs:1049
+    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.OverlayMaps.cs:1049
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.46.cs:307
+    // furthest access: +0, 4 bytes (int), in src/Module1.ItemRendering.cs:307
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 4 bytes (int), in src/Module1.46.cs:533
+    // furthest access: +0, 4 bytes (int), in src/Module1.ItemRendering.cs:533
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // used as NativeStd.eu.const_iterator (12 bytes) in src/Module1.6.cs:627
+    // used as NativeStd.eu.const_iterator (12 bytes) in src/Module1.CopyrightInfo.cs:627
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

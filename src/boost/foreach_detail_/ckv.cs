@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // used as mat.MatrixContainer (33 bytes) in src/Module1.34.cs:1042
+    // used as mat.MatrixContainer (33 bytes) in src/Module1.DeviceDownloads.cs:1042
     [StructLayout(LayoutKind.Sequential, Size = 33)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.36.cs:443
+    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.ForeachContainers.cs:443
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

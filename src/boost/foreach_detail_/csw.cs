@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.36.cs:449
+    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.ForeachContainers.cs:449
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index
 {
-    // furthest access: +9, 8 bytes (boost.multi_index.detail.HeaderB), in src/module1.12.cs:220
+    // furthest access: +9, 8 bytes (boost.multi_index.detail.HeaderB), in src/Module1.MultiIndexUnlink.cs:220
     [StructLayout(LayoutKind.Sequential, Size = 17)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index
 {
-    // furthest access: +9, 8 bytes (boost.multi_index.detail.HeaderC), in src/module1.12.cs:316
+    // furthest access: +9, 8 bytes (boost.multi_index.detail.HeaderC), in src/Module1.MultiIndexUnlink.cs:316
     [StructLayout(LayoutKind.Sequential, Size = 17)]
     [NativeCppClass]
     [DebugInfoInPDB]

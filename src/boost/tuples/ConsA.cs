@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TailA), in src/Module1.11.cs:768
+    // furthest access: +1, 1 byte (boost.tuples.TailA), in src/Module1.AlertTrees.cs:768
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TailD), in src/Module1.11.cs:798
+    // furthest access: +1, 1 byte (boost.tuples.TailD), in src/Module1.AlertTrees.cs:798
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TailE), in src/Module1.11.cs:808
+    // furthest access: +1, 1 byte (boost.tuples.TailE), in src/Module1.AlertTrees.cs:808
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

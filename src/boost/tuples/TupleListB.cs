@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TupleTailB), in src/module1.12.cs:629
+    // furthest access: +1, 1 byte (boost.tuples.TupleTailB), in src/Module1.MultiIndexUnlink.cs:629
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

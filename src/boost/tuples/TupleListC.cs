@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TupleTailC), in src/module1.12.cs:646
+    // furthest access: +1, 1 byte (boost.tuples.TupleTailC), in src/Module1.MultiIndexUnlink.cs:646
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

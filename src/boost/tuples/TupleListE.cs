@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.tuples
 {
-    // furthest access: +1, 1 byte (boost.tuples.TupleTailE), in src/module1.12.cs:680
+    // furthest access: +1, 1 byte (boost.tuples.TupleTailE), in src/Module1.MultiIndexUnlink.cs:680
     [StructLayout(LayoutKind.Sequential, Size = 2)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.algorithm.detail
 {
-    // furthest access: +0, 8 bytes (NativeStd.locale*), in src/Module1.6.cs:585
+    // furthest access: +0, 8 bytes (NativeStd.locale*), in src/Module1.CopyrightInfo.cs:585
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

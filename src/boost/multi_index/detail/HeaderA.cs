@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueA*), in src/Module1.F4.ActiveData.cs:71
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueA*), in src/Module1.ActiveContainers.cs:71
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

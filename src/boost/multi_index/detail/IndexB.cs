@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.HeaderB (8 bytes) in src/Module1.11.cs:642
+    // used as boost.multi_index.detail.HeaderB (8 bytes) in src/Module1.AlertTrees.cs:642
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

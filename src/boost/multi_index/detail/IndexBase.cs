@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.HeaderD (8 bytes) in src/module1.12.cs:404
+    // used as boost.multi_index.detail.HeaderD (8 bytes) in src/Module1.MultiIndexUnlink.cs:404
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct IndexBase
     {
-        // furthest access: +0, 4 bytes (int), in src/Module1.26.cs:854
+        // furthest access: +0, 4 bytes (int), in src/Module1.LinkNodes.cs:854
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         [NativeCppClass]
         [DebugInfoInPDB]

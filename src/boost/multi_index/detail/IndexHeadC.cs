@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.HeaderC (8 bytes) in src/module1.12.cs:322
+    // used as boost.multi_index.detail.HeaderC (8 bytes) in src/Module1.MultiIndexUnlink.cs:322
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     internal struct IndexHeadC
     {
-        // furthest access: +0, 4 bytes (int), in src/Module1.26.cs:848
+        // furthest access: +0, 4 bytes (int), in src/Module1.LinkNodes.cs:848
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         [NativeCppClass]
         [DebugInfoInPDB]

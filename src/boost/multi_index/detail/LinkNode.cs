@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.NodeValueD (148 bytes) in src/Module1.26.cs:684
+    // used as boost.multi_index.detail.NodeValueD (148 bytes) in src/Module1.LinkNodes.cs:684
     [StructLayout(LayoutKind.Sequential, Size = 148)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueB*), in src/Module1.26.cs:360
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeValueB*), in src/Module1.LinkNodes.cs:360
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

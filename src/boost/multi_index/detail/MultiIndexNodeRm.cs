@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerC*), in src/p.hpp.cs:464
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerC*), in src/Module1.ActiveData.cs:464
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerD*), in src/p.hpp.cs:471
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerD*), in src/Module1.ActiveData.cs:471
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerE*), in src/p.hpp.cs:478
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeHandlerE*), in src/Module1.ActiveData.cs:478
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

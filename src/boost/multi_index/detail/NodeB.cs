@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.NodeValueC (152 bytes) in src/Module1.26.cs:671
+    // used as boost.multi_index.detail.NodeValueC (152 bytes) in src/Module1.LinkNodes.cs:671
     [StructLayout(LayoutKind.Sequential, Size = 152)]
     [NativeCppClass]
     [DebugInfoInPDB]

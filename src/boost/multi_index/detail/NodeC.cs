@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +64, 16 bytes (boost.multi_index.detail.LinkB), in src/module1.12.cs:159
+    // furthest access: +64, 16 bytes (boost.multi_index.detail.LinkB), in src/Module1.MultiIndexUnlink.cs:159
     [StructLayout(LayoutKind.Sequential, Size = 80)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as gdb.WaypointId_t (64 bytes) in src/p.hpp.cs:682
+    // used as gdb.WaypointId_t (64 bytes) in src/Module1.ActiveData.cs:682
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as gdb.RouteId_t (61 bytes) in src/p.hpp.cs:743
+    // used as gdb.RouteId_t (61 bytes) in src/Module1.ActiveData.cs:743
     [StructLayout(LayoutKind.Sequential, Size = 61)]
     [NativeCppClass]
     [DebugInfoInPDB]

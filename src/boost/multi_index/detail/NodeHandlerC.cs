@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as gdb.TrackId_t (64 bytes) in src/p.hpp.cs:796
+    // used as gdb.TrackId_t (64 bytes) in src/Module1.ActiveData.cs:796
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [DebugInfoInPDB]

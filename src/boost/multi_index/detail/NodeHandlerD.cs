@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as gdb.KmlOverlayDataId_t (60 bytes) in src/p.hpp.cs:849
+    // used as gdb.KmlOverlayDataId_t (60 bytes) in src/Module1.ActiveData.cs:849
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

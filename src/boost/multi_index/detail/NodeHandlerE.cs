@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as gdb.JnxOverlayDataId_t (60 bytes) in src/p.hpp.cs:909
+    // used as gdb.JnxOverlayDataId_t (60 bytes) in src/Module1.ActiveData.cs:909
     [StructLayout(LayoutKind.Sequential, Size = 60)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeA*), in src/Module1.F3.Selection.cs:31
+    // furthest access: +0, 8 bytes (boost.multi_index.detail.NodeA*), in src/Module1.SelectionSinks.cs:31
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +76, 148 bytes (boost.multi_index.detail.LinkNode), in src/p.hpp.cs:750
+    // furthest access: +76, 148 bytes (boost.multi_index.detail.LinkNode), in src/Module1.ActiveData.cs:750
     [StructLayout(LayoutKind.Sequential, Size = 224)]
     [NativeCppClass]
     [DebugInfoInPDB]

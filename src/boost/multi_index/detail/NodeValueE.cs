@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +72, 148 bytes (boost.multi_index.detail.LinkNode), in src/p.hpp.cs:916
+    // furthest access: +72, 148 bytes (boost.multi_index.detail.LinkNode), in src/Module1.ActiveData.cs:916
     [StructLayout(LayoutKind.Sequential, Size = 220)]
     [NativeCppClass]
     [DebugInfoInPDB]

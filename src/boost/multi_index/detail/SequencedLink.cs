@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +4, 8 bytes (boost.multi_index.detail.SequencedLink*), in src/Module1.F1.Alerts.cs:45
+    // furthest access: +4, 8 bytes (boost.multi_index.detail.SequencedLink*), in src/Module1.Alerts.cs:45
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // furthest access: +4, 8 bytes (boost.multi_index.detail.SequencedNode*), in src/Module1.F1.Alerts.cs:50
+    // furthest access: +4, 8 bytes (boost.multi_index.detail.SequencedNode*), in src/Module1.Alerts.cs:50
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.multi_index.detail
 {
-    // used as boost.multi_index.detail.MultiIndexNodeRk (8 bytes) in src/Module1.36.cs:168
+    // used as boost.multi_index.detail.MultiIndexNodeRk (8 bytes) in src/Module1.ForeachContainers.cs:168
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -1,0 +1,286 @@
+// Module1.Paths.cs: GDI+ memory, matrices and paths from libgdiplus, the graphics path
+// vector, the cancel-request holder, and the word-valued trees of Module1.GraphicsPaths.cs.
+
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+unsafe internal partial class Module1
+{
+    [DllImport("gdiplus", EntryPoint = "GdipAlloc")]
+    static extern void* GdipAllocNative(UIntPtr size);
+
+    internal static void* GdipAlloc(uint aSize) => GdipAllocNative(new UIntPtr(aSize));
+
+    [DllImport("gdiplus")]
+    internal static extern void GdipFree(void* ptr);
+
+    [DllImport("gdiplus")]
+    internal static extern Gdiplus.Status GdipDeleteMatrix(void* matrix);
+
+    [DllImport("gdiplus")]
+    internal static extern Gdiplus.Status GdipDeletePath(void* path);
+
+    [DllImport("gdiplus")]
+    internal static extern Gdiplus.Status GdipTransformPath(void* path, void* matrix);
+
+    [DllImport("gdiplus")]
+    internal static extern Gdiplus.Status GdipTranslateMatrix(void* matrix, float offsetX, float offsetY, Gdiplus.MatrixOrder order);
+
+    // GDI+'s BitmapData with 64-bit pointers, as libgdiplus fills it.
+    [StructLayout(LayoutKind.Sequential)]
+    struct LockedBits
+    {
+        public int Width;
+        public int Height;
+        public int Stride;
+        public int PixelFormat;
+        public IntPtr Scan0;
+        public IntPtr Reserved;
+    }
+
+    [DllImport("gdiplus", EntryPoint = "GdipBitmapLockBits")]
+    static extern Gdiplus.Status GdipBitmapLockBitsNative(void* bitmap, Gdiplus.Rect* rect, uint flags, int format, LockedBits* lockedBitmapData);
+
+    [DllImport("gdiplus", EntryPoint = "GdipBitmapUnlockBits")]
+    static extern Gdiplus.Status GdipBitmapUnlockBitsNative(void* bitmap, LockedBits* lockedBitmapData);
+
+    // The program reads BitmapData in its 32-bit layout (width, height, stride, format, then the
+    // pixels' address in a 32-bit slot), so a lock hands it a copy of the pixels below 4 GiB and
+    // the unlock copies them back for a writable lock.
+    static readonly Dictionary<uint, LockedBits> sLockedBitmaps = new Dictionary<uint, LockedBits>();
+
+    internal static Gdiplus.Status GdipBitmapLockBits(void* bitmap, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
+    {
+        LockedBits lBits;
+        Gdiplus.Status lStatus = GdipBitmapLockBitsNative(bitmap, rect, flags, format, &lBits);
+        if (lStatus != Gdiplus.Status.Ok)
+        {
+            return lStatus;
+        }
+        long lBytes = (long)Math.Abs(lBits.Stride) * lBits.Height;
+        byte* lCopy = (byte*)@new((uint)lBytes);
+        byte* lFirst = lBits.Stride < 0 ? (byte*)lBits.Scan0 + (long)lBits.Stride * (lBits.Height - 1) : (byte*)lBits.Scan0;
+        Buffer.MemoryCopy(lFirst, lCopy, lBytes, lBytes);
+        int* lData = (int*)lockedBitmapData;
+        lData[0] = lBits.Width;
+        lData[1] = lBits.Height;
+        lData[2] = lBits.Stride;
+        lData[3] = lBits.PixelFormat;
+        lData[4] = (int)(lBits.Stride < 0 ? lCopy - (long)lBits.Stride * (lBits.Height - 1) : lCopy);
+        lData[5] = (int)flags;
+        lock (sLockedBitmaps)
+        {
+            sLockedBitmaps[(uint)lockedBitmapData] = lBits;
+        }
+        return lStatus;
+    }
+
+    internal static Gdiplus.Status GdipBitmapUnlockBits(void* bitmap, Gdiplus.BitmapData* lockedBitmapData)
+    {
+        LockedBits lBits;
+        lock (sLockedBitmaps)
+        {
+            if (!sLockedBitmaps.TryGetValue((uint)lockedBitmapData, out lBits))
+            {
+                return Gdiplus.Status.InvalidParameter;
+            }
+            sLockedBitmaps.Remove((uint)lockedBitmapData);
+        }
+        int* lData = (int*)lockedBitmapData;
+        long lBytes = (long)Math.Abs(lBits.Stride) * lBits.Height;
+        byte* lCopy = lBits.Stride < 0 ? (byte*)(uint)lData[4] + (long)lBits.Stride * (lBits.Height - 1) : (byte*)(uint)lData[4];
+        byte* lFirst = lBits.Stride < 0 ? (byte*)lBits.Scan0 + (long)lBits.Stride * (lBits.Height - 1) : (byte*)lBits.Scan0;
+        // ImageLockModeWrite is 2.
+        if ((lData[5] & 2) != 0)
+        {
+            Buffer.MemoryCopy(lCopy, lFirst, lBytes, lBytes);
+        }
+        @delete(lCopy);
+        return GdipBitmapUnlockBitsNative(bitmap, &lBits);
+    }
+
+    // The graphics path vector holds plain pointers.
+
+    /// <summary>
+    /// Fills _Count raw slots at _Ptr with the pointer *_Val.
+    /// </summary>
+    internal static void xjy(gdi.GraphicsPath_t** _Ptr, uint _Count, gdi.GraphicsPath_t** _Val, NativeStd.NativeBlock* _Al)
+    {
+        xkn(_Ptr, _Count, _Val);
+    }
+
+    internal static void xkn(gdi.GraphicsPath_t** _First, uint _Count, gdi.GraphicsPath_t** _Val)
+    {
+        uint lValue = *(uint*)_Val;
+        for (uint i = 0; i < _Count; i++)
+        {
+            ((uint*)_First)[i] = lValue;
+        }
+    }
+
+    static gdi.GraphicsPath_t** CopyPathPointers(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Dest)
+    {
+        long lBytes = (byte*)_Last - (byte*)_First;
+        if (lBytes > 0)
+        {
+            Buffer.MemoryCopy(_First, _Dest, lBytes, lBytes);
+        }
+        return (gdi.GraphicsPath_t**)((byte*)_Dest + lBytes);
+    }
+
+    internal static gdi.GraphicsPath_t** xkj(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Ptr, NativeStd.NativeBlock* _Al) =>
+        CopyPathPointers(_First, _Last, _Ptr);
+
+    internal static gdi.GraphicsPath_t** xks(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Dest, NativeStd.NativeBlock* _Al) =>
+        CopyPathPointers(_First, _Last, _Dest);
+
+    /// <summary>
+    /// The cancel-request holder's destructor: the request it owns goes with it.
+    /// </summary>
+    internal static void xlu(NativeStd.atf* aHolder)
+    {
+        thr.CancelRequested_t* lRequest = (thr.CancelRequested_t*)*(uint*)aHolder;
+        if (lRequest != null)
+        {
+            DisposeCancelRequested(lRequest);
+            @delete(lRequest);
+        }
+        *(uint*)aHolder = 0;
+    }
+
+    /// <summary>
+    /// The overlay pointer of a download status owns nothing: the overlay belongs to the map.
+    /// </summary>
+    internal static void xig(Globals.aqc* aPointer)
+    {
+        *(uint*)aPointer = 0;
+    }
+
+    /// <summary>
+    /// A JNX overlay id's destructor: the strings of its name (key at +0, name at +4).
+    /// </summary>
+    internal static void tna(gdb.JnxOverlayDataId_t* aId)
+    {
+        DestroyKeyedIdValue((byte*)aId);
+    }
+
+    // The trees of Module1.GraphicsPaths.cs whose values the sources never show (aqs to aqw, and atk) are laid
+    // out for a one-word value: 20-byte nodes, value at +12, colour at +16, nil flag at +17.
+    const int WordNodeNil = 17;
+    const uint WordNodeSize = 20;
+
+    internal static sbyte* xea(NativeStd.aqs._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.aqs._Node* xee(NativeStd.aqs._Node* aNode) => (NativeStd.aqs._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    /// <summary>
+    /// Destroys a node's value: a one-word value owns nothing.
+    /// </summary>
+    internal static void xhr(byte* aValue)
+    {
+    }
+
+    internal static sbyte* xek(NativeStd.aqt._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.aqt._Node* xeo(NativeStd.aqt._Node* aNode) => (NativeStd.aqt._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    /// <summary>
+    /// Destroys a node's value: a one-word value owns nothing.
+    /// </summary>
+    internal static void xhs(byte* aValue)
+    {
+    }
+
+    internal static sbyte* xeu(NativeStd.aqu._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.aqu._Node* xey(NativeStd.aqu._Node* aNode) => (NativeStd.aqu._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    /// <summary>
+    /// Destroys a node's value: a one-word value owns nothing.
+    /// </summary>
+    internal static void xht(byte* aValue)
+    {
+    }
+
+    internal static sbyte* xfe(NativeStd.aqv._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.aqv._Node* xfi(NativeStd.aqv._Node* aNode) => (NativeStd.aqv._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    /// <summary>
+    /// Destroys a node's value: a one-word value owns nothing.
+    /// </summary>
+    internal static void xhu(byte* aValue)
+    {
+    }
+
+    internal static sbyte* xfo(NativeStd.aqw._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.aqw._Node* xfs(NativeStd.aqw._Node* aNode) => (NativeStd.aqw._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    /// <summary>
+    /// Destroys a node's value: a one-word value owns nothing.
+    /// </summary>
+    internal static void xhv(byte* aValue)
+    {
+    }
+
+    // The same nodes as the five maps of Module1.WorkerThreads.cs name them.
+
+    internal static sbyte* xea(NativeStd.TreeTraitsA._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsA._Node* xee(NativeStd.TreeTraitsA._Node* aNode) => (NativeStd.TreeTraitsA._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xek(NativeStd.TreeTraitsB._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsB._Node* xeo(NativeStd.TreeTraitsB._Node* aNode) => (NativeStd.TreeTraitsB._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xeu(NativeStd.TreeTraitsC._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsC._Node* xey(NativeStd.TreeTraitsC._Node* aNode) => (NativeStd.TreeTraitsC._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xfe(NativeStd.TreeTraitsD._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsD._Node* xfi(NativeStd.TreeTraitsD._Node* aNode) => (NativeStd.TreeTraitsD._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static sbyte* xfo(NativeStd.TreeTraitsE._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.TreeTraitsE._Node* xfs(NativeStd.TreeTraitsE._Node* aNode) => (NativeStd.TreeTraitsE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    // The atk tree.
+    internal static sbyte* xoa(NativeStd.atk._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+
+    internal static NativeStd.atk._Node** xom(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 4);
+
+    internal static NativeStd.atk._Node** xoi(NativeStd.atk* aTree) => (NativeStd.atk._Node**)TreeHead(aTree);
+
+    internal static NativeStd.atk._Node** xol(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 8);
+
+    internal static uint xog(NativeStd.atk* aTree) => *(uint*)((byte*)aTree + 28);
+
+    internal static NativeStd.atk._Node* xok(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+
+    internal static NativeStd.atk._Node* xoj(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMaximum((byte*)aNode, WordNodeNil);
+
+    internal static NativeStd.atk._Node* xon(NativeStd.atk* aTree) => (NativeStd.atk._Node*)BuyTreeHeadNode((int)WordNodeSize, WordNodeNil);
+
+    internal static NativeStd.atk._Node* xnq(NativeStd.atk* aTree, NativeStd.atk._Node* aRoot, NativeStd.atk._Node* aWhere) =>
+        (NativeStd.atk._Node*)CopyTreeSubtree(aTree, (byte*)aRoot, (byte*)aWhere, (int)WordNodeSize, WordNodeNil);
+
+    /// <summary>
+    /// The tree's destructor.
+    /// </summary>
+    internal static void xmy(NativeStd.atk* aTree) => TreeDestroy(aTree, null);
+
+    /// <summary>
+    /// The tree's operator=.
+    /// </summary>
+    internal static void xmx(NativeStd.atk* aTree, NativeStd.atk* aRight)
+    {
+        if (aTree != aRight)
+        {
+            TreeClear(aTree, null);
+            CopyTreeFrom(aTree, aRight);
+        }
+    }
+}
