@@ -72,12 +72,12 @@ unsafe internal partial class Module1
     /// <summary>
     /// The alert held by a node.
     /// </summary>
-    internal static ioa.BaseStationEvent_t.UserAlert_t* xos(NativeStd.atk._Node* aNode)
+    internal static ioa.BaseStationEvent_t.UserAlert_t* GetAlertNodeValue(NativeStd.atk._Node* aNode)
     {
         return (ioa.BaseStationEvent_t.UserAlert_t*)((byte*)aNode + 12);
     }
 
-    internal static void xpa(NativeStd.atk.const_iterator* aIterator)
+    internal static void IncrementAlertTreeIterator(NativeStd.atk.const_iterator* aIterator)
     {
         TreeIteratorIncrement(aIterator);
     }
@@ -87,17 +87,17 @@ unsafe internal partial class Module1
     /// <summary>
     /// The most characters the allocator can hand out: 4 GiB of two-byte characters.
     /// </summary>
-    internal static uint awzs(NativeStd.jh* aAllocator)
+    internal static uint GetWideCharAllocatorMaxSize(NativeStd.jh* aAllocator)
     {
         return 0x7FFFFFFFu;
     }
 
-    internal static char* awzt(NativeStd.jh* aAllocator, uint aCount)
+    internal static char* AllocateWideCharArray(NativeStd.jh* aAllocator, uint aCount)
     {
         return AllocateArray<char>(aCount, null);
     }
 
-    internal static void awzv(NativeStd.jh* aAllocator, char* aPointer, uint aCount)
+    internal static void DeallocateWideCharArray(NativeStd.jh* aAllocator, char* aPointer, uint aCount)
     {
         @delete(aPointer);
     }
@@ -105,14 +105,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a range of characters: characters own nothing.
     /// </summary>
-    internal static void yjt(char* _First, char* _Last, NativeStd.jh* _Al)
+    internal static void DestroyWideCharRange(char* _First, char* _Last, NativeStd.jh* _Al)
     {
     }
 
     /// <summary>
     /// Fills aCount raw characters at _Ptr with *_Val.
     /// </summary>
-    internal static void yju(char* _Ptr, uint _Count, char* _Val, NativeStd.jh* _Al)
+    internal static void UninitializedFillWideChars(char* _Ptr, uint _Count, char* _Val, NativeStd.jh* _Al)
     {
         for (uint i = 0; i < _Count; i++)
         {
@@ -125,7 +125,7 @@ unsafe internal partial class Module1
     const int NamedNodeSize = 348;
     const int NamedNodeNil = 345;
 
-    internal static NativeStd.awm._Node* yhm(NativeStd.TreeMap* aTree)
+    internal static NativeStd.awm._Node* BuyWideStringMapHeadNode(NativeStd.TreeMap* aTree)
     {
         return (NativeStd.awm._Node*)BuyTreeHeadNode(NamedNodeSize, NamedNodeNil);
     }
@@ -133,7 +133,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The map's key order: wide strings compared character by character.
     /// </summary>
-    internal static bool ykm(NativeStd.ValueHolder* aCompare, NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
+    internal static bool IsWideStringMapKeyLess(NativeStd.ValueHolder* aCompare, NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
     {
         return IsNativeStringLess(aLeft, aRight);
     }
@@ -141,7 +141,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a node's value: its key string.
     /// </summary>
-    internal static void yjo(NativeStd.awm._Node* aNode)
+    internal static void DestroyWideStringMapNodeValue(NativeStd.awm._Node* aNode)
     {
         TidyNativeString((NativeStd.NativeString*)((byte*)aNode + 12));
     }
@@ -149,18 +149,18 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a node pointer: pointers own nothing.
     /// </summary>
-    internal static void yjp(NativeStd.awm._Node** aLink)
+    internal static void DestroyWideStringMapNodeLink(NativeStd.awm._Node** aLink)
     {
     }
 
-    internal static void yjn(NativeStd.axj._Node** aLink)
+    internal static void DestroyUintSetNodeLink(NativeStd.axj._Node** aLink)
     {
     }
 
     /// <summary>
     /// Copy-constructs a node pointer.
     /// </summary>
-    internal static void yjx(NativeStd.awm._Node** aLink, NativeStd.awm._Node** aValue)
+    internal static void CopyConstructWideStringMapNodeLink(NativeStd.awm._Node** aLink, NativeStd.awm._Node** aValue)
     {
         *(uint*)aLink = *(uint*)aValue;
     }
@@ -168,11 +168,11 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a set node's value: a plain value owns nothing.
     /// </summary>
-    internal static void yjs(NativeStd.axj._Node* aNode)
+    internal static void DestroyUintSetNodeValue(NativeStd.axj._Node* aNode)
     {
     }
 
-    internal static void yji(NativeStd.TreeHeader.const_iterator* aIterator)
+    internal static void IncrementUintSetIterator(NativeStd.TreeHeader.const_iterator* aIterator)
     {
         TreeIteratorIncrement(aIterator);
     }
@@ -180,14 +180,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// The contact snapshot map's destructor: every node, then the head.
     /// </summary>
-    internal static void yen(NativeStd.TreeMap* aTree)
+    internal static void DestroyWideStringMapTree(NativeStd.TreeMap* aTree)
     {
-        TreeDestroy(aTree, lNode => yjo((NativeStd.awm._Node*)lNode));
+        TreeDestroy(aTree, lNode => DestroyWideStringMapNodeValue((NativeStd.awm._Node*)lNode));
     }
 
     // Base destructors of the containers: a base owns nothing of its own.
 
-    internal static void yej(NativeStd.TreeHeader* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
+    internal static void ReleaseUintSetContainerBase(NativeStd.TreeHeader* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 
     internal static void ygb(NativeStd.axp* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 

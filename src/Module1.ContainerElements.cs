@@ -8,7 +8,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copy-constructs a tile id, which is a narrow string, in place at _Ptr.
     /// </summary>
-    internal static void tlf(gdb.JnxTileId_t* _Ptr, gdb.JnxTileId_t* _Val)
+    internal static void CopyConstructJnxTileId(gdb.JnxTileId_t* _Ptr, gdb.JnxTileId_t* _Val)
     {
         ConstructIlBuffer((NativeStd.IlBuffer*)_Ptr);
         CopyIlBufferValue((NativeStd.IlBuffer*)_Ptr, (NativeStd.IlBuffer*)_Val);
@@ -26,7 +26,7 @@ unsafe internal partial class Module1
     /// Copies the checked byte range [_First, _Last) into raw storage at _Ptr and returns the end
     /// of the copy.
     /// </summary>
-    internal static byte* trj(NativeStd.IteratorPointer _First, NativeStd.IteratorPointer _Last, byte* _Ptr, NativeStd.BufferAllocator3* _Al)
+    internal static byte* UninitializedCopyCheckedBytes(NativeStd.IteratorPointer _First, NativeStd.IteratorPointer _Last, byte* _Ptr, NativeStd.BufferAllocator3* _Al)
     {
         byte* lFirst = UncheckedPointerOf(&_First);
         byte* lLast = UncheckedPointerOf(&_Last);
@@ -41,7 +41,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Constructs a checked byte iterator at _Ptr in the container _Pcont.
     /// </summary>
-    internal static NativeStd.IteratorPointer* tro(NativeStd.IteratorPointer* aIterator, byte* _Ptr, NativeStd._Container_base_aux* _Pcont)
+    internal static NativeStd.IteratorPointer* InitCheckedByteIterator(NativeStd.IteratorPointer* aIterator, byte* _Ptr, NativeStd._Container_base_aux* _Pcont)
     {
         AdoptContainer((NativeStd._Iterator_base_aux*)aIterator, _Pcont);
         *(byte**)((byte*)aIterator + 4) = _Ptr;
@@ -51,7 +51,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Default-constructs a waypoint tree iterator: no container and no node.
     /// </summary>
-    internal static NativeStd.EnTree.const_iterator* ucp(NativeStd.EnTree.const_iterator* aIterator)
+    internal static NativeStd.EnTree.const_iterator* InitEmptyWaypointTreeIterator(NativeStd.EnTree.const_iterator* aIterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)aIterator);
         *(int*)((byte*)aIterator + 4) = 0;
@@ -63,7 +63,7 @@ unsafe internal partial class Module1
     /// slots start at +8. Returns false when the branch fitted; the nodes the partition fills
     /// always have room, a full node would need a split.
     /// </summary>
-    internal static bool tow(NativeStd.WaypointRTree* aThis, od.Branch* a_branch, od.Node* a_node, od.Node** a_newNode)
+    internal static bool AddWaypointRTreeBranch(NativeStd.WaypointRTree* aThis, od.Branch* a_branch, od.Node* a_node, od.Node** a_newNode)
     {
         int lCount = *(int*)a_node;
         if (lCount >= 8)

@@ -138,7 +138,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Device fields live at fixed offsets. The id is copied with awoz, while model, version and
-	/// info go through spa slots at 44, 48 and 52.
+	/// info go through AccessPointerSlotString slots at 44, 48 and 52.
 	/// </summary>
 	internal static unsafe void SetDeviceId(usg.DevicesInfoData_t* a, NativeStd.NativeString* aDeviceId)
 	{
@@ -147,22 +147,22 @@ internal partial class Module1
 
 	internal static unsafe void SetDeviceModel(usg.DevicesInfoData_t* a, NativeStd.NativeString* aDeviceModel)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 44), aDeviceModel);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 44), aDeviceModel);
 	}
 
 	internal static unsafe void SetSoftwareVersion(usg.DevicesInfoData_t* a, NativeStd.NativeString* aSoftwareVersion)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 48), aSoftwareVersion);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 48), aSoftwareVersion);
 	}
 
 	internal static unsafe void SetDeviceInfo(usg.DevicesInfoData_t* a, NativeStd.NativeString* aDeviceInfo)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 52), aDeviceInfo);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 52), aDeviceInfo);
 	}
 
 	/// <summary>
 	/// Map fields are written at fixed offsets. Plain values are stored directly, strings go
-	/// through awoz or spa, and flags through uqq.
+	/// through awoz or AccessPointerSlotString, and flags through AssignOptionalBoolFlag.
 	/// </summary>
 	internal static unsafe void SetMapProductId(usg.MapsInfoData_t* a, long aMapProductId)
 	{
@@ -181,27 +181,27 @@ internal partial class Module1
 
 	internal static unsafe void SetMapVersion(usg.MapsInfoData_t* a, NativeStd.NativeString* aVersion)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 56), aVersion);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 56), aVersion);
 	}
 
 	internal static unsafe void SetIsDem(usg.MapsInfoData_t* a, bool* aIsDem)
 	{
-		uqq((Globals.NativeFlag2*)((byte*)a + 64), aIsDem);
+		AssignOptionalBoolFlag((Globals.NativeFlag2*)((byte*)a + 64), aIsDem);
 	}
 
 	internal static unsafe void SetMapOrigin(usg.MapsInfoData_t* a, NativeStd.NativeString* aOrigin)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 68), aOrigin);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 68), aOrigin);
 	}
 
 	internal static unsafe void SetMapType(usg.MapsInfoData_t* a, NativeStd.NativeString* aType)
 	{
-		spa((Globals.PointerSlot*)((byte*)a + 72), aType);
+		AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 72), aType);
 	}
 
 	internal static unsafe void SetIsCustomDrawnMap(usg.MapsInfoData_t* a, bool* aIsCustomDrawnMap)
 	{
-		uqq((Globals.NativeFlag2*)((byte*)a + 76), aIsCustomDrawnMap);
+		AssignOptionalBoolFlag((Globals.NativeFlag2*)((byte*)a + 76), aIsCustomDrawnMap);
 	}
 
 	internal static unsafe NativeStd.ContactSnapshotList* GetBaseStationList(bsm.BaseStationClient_t* a)
@@ -225,20 +225,20 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Does nothing unless the awte/awtf check passes. Otherwise it uses the screen that
+	/// Does nothing unless the IsManagedObjectNotNull/awtf check passes. Otherwise it uses the screen that
 	/// Screen.FromRectangle picks for the rectangle, which is the one with the largest overlap or
-	/// the nearest one, and passes that screen's full bounds size to vdx.
+	/// the nearest one, and passes that screen's full bounds size to StoreMainWindowScreenSize.
 	/// </summary>
 	internal static void MoveToScreenContaining(Rectangle aScreenBoundsRect)
 	{
 		Screen screen = null;
-		if (!awte(GetUserDataEditor()))
+		if (!IsManagedObjectNotNull(GetUserDataEditor()))
 		{
 			return;
 		}
 		screen = Screen.FromRectangle(aScreenBoundsRect);
 		Rectangle bounds = screen.Bounds;
-		vdx(bounds.Width, bounds.Height);
+		StoreMainWindowScreenSize(bounds.Width, bounds.Height);
 	}
 
 	/// <summary>
@@ -639,12 +639,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Hands the held maps-info pointer at offset 12 of the counted block to vhg. The counted block
+	/// Hands the held maps-info pointer at offset 12 of the counted block to DeleteMapsInfoData. The counted block
 	/// owns that pointer, not the caller.
 	/// </summary>
 	internal static unsafe void DisposeHeldPointer(boost.detail.ach* a)
 	{
-		vhg(*(usg.MapsInfoData_t**)((byte*)a + 12));
+		DeleteMapsInfoData(*(usg.MapsInfoData_t**)((byte*)a + 12));
 	}
 
 	internal static unsafe void* GetDeleter(boost.detail.ach* a, type_info* b)
@@ -672,11 +672,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Devices-info counterpart of the maps disposal above, using the pointer at offset 12 and vho.
+	/// Devices-info counterpart of the maps disposal above, using the pointer at offset 12 and DeleteDevicesInfoData.
 	/// </summary>
 	internal static unsafe void DisposeHeldPointer(boost.detail.acj* a)
 	{
-		vho(*(usg.DevicesInfoData_t**)((byte*)a + 12));
+		DeleteDevicesInfoData(*(usg.DevicesInfoData_t**)((byte*)a + 12));
 	}
 
 	internal static unsafe void* GetDeleter(boost.detail.acj* a, type_info* b)
@@ -687,12 +687,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyCountedBase(boost.detail.ach* a)
 	{
-		vkc((boost.detail.sp_counted_base*)a);
+		DestroySharedCountBase((boost.detail.sp_counted_base*)a);
 	}
 
 	internal static unsafe void DestroyCountedBase(boost.detail.acj* a)
 	{
-		vkc((boost.detail.sp_counted_base*)a);
+		DestroySharedCountBase((boost.detail.sp_counted_base*)a);
 	}
 
 	internal static unsafe NativeStd.eu.const_iterator* GetContainerBegin(NativeStd.eu.const_iterator* a, NativeStd.aas* c)
@@ -746,14 +746,14 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.zy* GetRangeBegin(NativeStd.zy* a, boost.acg* c)
 	{
-		vhx(c, a);
+		CopyStringRangeBeginIterator(c, a);
 		NativeStd.zy* result = a;
 		return result;
 	}
 
 	internal static unsafe NativeStd.zy* GetRangeEnd(NativeStd.zy* a, boost.acg* c)
 	{
-		vhy(c, a);
+		CopyStringRangeEndIterator(c, a);
 		NativeStd.zy* result = a;
 		return result;
 	}
@@ -781,8 +781,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe boost.acg* InitStringRange(boost.acg* a, NativeStd.NativeString* r, boost.iterator_range_detail.range_tag unused)
 	{
-		awsg(r, (NativeStd.zy*)a);
-		awsf(r, (NativeStd.zy*)((byte*)a + 8));
+		MakeNativeStringBeginIterator(r, (NativeStd.zy*)a);
+		MakeNativeStringEndIterator(r, (NativeStd.zy*)((byte*)a + 8));
 		return a;
 	}
 
@@ -812,7 +812,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U2)]
 	internal static unsafe char FoldCaseChar([MarshalAs(UnmanagedType.U2)] char _Ch, NativeStd.locale* _Loc)
 	{
-		char result = awsh(vko(_Loc), _Ch);
+		char result = ToLowerByCtypeFacet(GetLocaleCtypeFacet(_Loc), _Ch);
 		return result;
 	}
 
@@ -832,14 +832,14 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.zy* StoreBeginIterator(NativeStd.zy* a, NativeStd.NativeString* c)
 	{
-		awsg(c, a);
+		MakeNativeStringBeginIterator(c, a);
 		NativeStd.zy* result = a;
 		return result;
 	}
 
 	internal static unsafe NativeStd.zy* StoreEndIterator(NativeStd.zy* a, NativeStd.NativeString* c)
 	{
-		awsf(c, a);
+		MakeNativeStringEndIterator(c, a);
 		NativeStd.zy* result = a;
 		return result;
 	}
@@ -856,7 +856,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.zy* OffsetIterator(NativeStd.zy* a, int _Off)
 	{
-		vim((NativeStd.dm*)a, _Off);
+		AdvanceCheckedStringIterator((NativeStd.dm*)a, _Off);
 		NativeStd.zy* result = a;
 		return result;
 	}
@@ -993,7 +993,7 @@ internal partial class Module1
 
 	internal static unsafe void WriteRegistryString(win.RegKey_t* a, NativeStd.NativeString* aName, NativeStd.NativeString* aString)
 	{
-		awsj(a, aName, aString);
+		SetRegKeyStringValue(a, aName, aString);
 	}
 
 	/// <summary>
@@ -1004,7 +1004,7 @@ internal partial class Module1
 	{
 		if (HasPointerSlot((Globals.PointerSlot*)((byte*)a + 96)))
 		{
-			WriteRegistryString((win.RegKey_t*)((byte*)a + 4), (NativeStd.NativeString*)((byte*)a + 68), spa((Globals.PointerSlot*)((byte*)a + 96)));
+			WriteRegistryString((win.RegKey_t*)((byte*)a + 4), (NativeStd.NativeString*)((byte*)a + 68), AccessPointerSlotString((Globals.PointerSlot*)((byte*)a + 96)));
 		}
 	}
 
@@ -1162,13 +1162,13 @@ internal partial class Module1
 
 	/// <summary>
 	/// A shared count with no counted base (an empty pointer) is left alone, so releasing an empty
-	/// holder is a no-op. Otherwise vke handles the release.
+	/// holder is a no-op. Otherwise ReleaseSharedCountUse handles the release.
 	/// </summary>
 	internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* a)
 	{
 		if (*(boost.detail.sp_counted_base**)a != null)
 		{
-			vke(*(boost.detail.sp_counted_base**)a);
+			ReleaseSharedCountUse(*(boost.detail.sp_counted_base**)a);
 		}
 	}
 

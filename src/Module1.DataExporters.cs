@@ -58,7 +58,7 @@ internal partial class Module1
 
 	internal static unsafe bool TrackTypesEqual(gdb.TrackType_t* lhs, gdb.TrackType_t* rhs)
 	{
-		return axhw(lhs, rhs);
+		return AreTrackTypeValuesEqual(lhs, rhs);
 	}
 
 	internal static unsafe bool IsStartWaypoint(gdb.WaypointType_t* aWayType)
@@ -119,7 +119,7 @@ internal partial class Module1
 	internal static unsafe mat.DistUnitsTypes_t GetDistanceUnits(mat.Units_t* lhs)
 	{
 		// The units value is reached through the handle block stored 104 bytes into Units_t.
-		return (mat.DistUnitsTypes_t)(*(int*)aboj((win.HandleWrapper*)abom((Globals.HandleBlock*)((byte*)lhs + 104))));
+		return (mat.DistUnitsTypes_t)(*(int*)GetDistanceUnitsOptionValue((win.HandleWrapper*)GetHandleBlockSharedObject((Globals.HandleBlock*)((byte*)lhs + 104))));
 	}
 
 	/// <summary>
@@ -216,12 +216,12 @@ internal partial class Module1
 
 	internal static unsafe void ClearAutoPtr(Globals.NativeResource* lhs)
 	{
-		abpv((NativeStd.UniquePtr*)lhs);
+		DestroyExporterAutoPtr((NativeStd.UniquePtr*)lhs);
 	}
 
 	internal static unsafe void ClearExporterList(Globals.ExporterVectorHolder* lhs)
 	{
-		abqb((NativeStd.VectorHolder2*)lhs);
+		DestroyExporterVectorHolder((NativeStd.VectorHolder2*)lhs);
 	}
 
 	[SpecialName]
@@ -246,7 +246,7 @@ internal partial class Module1
 
 	internal static unsafe void ResetAutoPtr(Globals.NativeResource* _AutoPtr, bc.DataExporter_t* aPtr)
 	{
-		abqt((NativeStd.UniquePtr*)_AutoPtr, aPtr);
+		ResetExporterAutoPtr((NativeStd.UniquePtr*)_AutoPtr, aPtr);
 	}
 
 	internal static unsafe NativeStd.UniquePtr* SetUniquePointer(NativeStd.UniquePtr* _AutoPtr, bc.DataExporter_t* _Ptr)
@@ -371,7 +371,7 @@ internal partial class Module1
 
 	internal static unsafe bc.DataExporter_t** FillRange(NativeStd.VectorBase* lhs, bc.DataExporter_t** _Ptr, uint _Count, bc.DataExporter_t** _Val)
 	{
-		absb(_Ptr, _Count, _Val, (NativeStd.NativeCopyable*)((byte*)lhs + 8));
+		UninitializedFillExporterPointers(_Ptr, _Count, _Val, (NativeStd.NativeCopyable*)((byte*)lhs + 8));
 		return (bc.DataExporter_t**)((byte*)_Ptr + (int)(_Count * 4u));
 	}
 
@@ -448,7 +448,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyRange(NativeStd.VectorBase* _This, bc.DataExporter_t** _First, bc.DataExporter_t** _Last)
 	{
-		absc(_First, _Last, (NativeStd.NativeCopyable*)((byte*)_This + 8));
+		DestroyExporterPointerRange(_First, _Last, (NativeStd.NativeCopyable*)((byte*)_This + 8));
 	}
 
 	internal static unsafe void DeallocateBlock(NativeStd.NativeCopyable* lhs, bc.DataExporter_t** _Ptr, uint __unnamed001)
@@ -537,7 +537,7 @@ internal partial class Module1
 
 	internal static unsafe bc.DataExporter_t** EraseRange(NativeStd.VectorBase* lhs, bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Ptr)
 	{
-		return abso(_First, _Last, _Ptr, (NativeStd.NativeCopyable*)((byte*)lhs + 8));
+		return UninitializedMoveExporterPointers(_First, _Last, _Ptr, (NativeStd.NativeCopyable*)((byte*)lhs + 8));
 	}
 
 	internal static unsafe NativeStd.AllocatorHolder* GetNullAllocator(NativeStd.AllocatorHolder* lhs, NativeStd.NativeCopyable* rhs)
@@ -582,7 +582,7 @@ internal partial class Module1
 
 	internal static unsafe void FillRangeCount(bc.DataExporter_t** _First, uint _Count, bc.DataExporter_t** _Val, NativeStd.NativeCopyable* __unnamed003, NativeStd._Scalar_ptr_iterator_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
 	{
-		abss(_First, _Count, _Val);
+		FillExporterPointerSlots(_First, _Count, _Val);
 	}
 
 	internal static unsafe void DeallocateRange(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, NativeStd.NativeCopyable* _Al, NativeStd._Scalar_ptr_iterator_tag __unnamed003)
@@ -611,7 +611,7 @@ internal partial class Module1
 
 	internal static unsafe bc.DataExporter_t** MoveRangeForward(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Dest, NativeStd.NativeCopyable* _Al, NativeStd._Undefined_move_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
 	{
-		return absx(_First, _Last, _Dest, _Al);
+		return UninitializedCopyExporterPointers(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe bc.DataExporter_t** MoveRangeBackward(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Dest, NativeStd.random_access_iterator_tag __unnamed003, NativeStd._Scalar_ptr_iterator_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
@@ -672,12 +672,12 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseGdbExporter(bx.GdbExporter_t* _This)
 	{
-		abur((bc.DataExporter_t*)_This);
+		DestroyDataExporterBase((bc.DataExporter_t*)_This);
 	}
 
 	internal static unsafe void ReleaseGpxExporter(bx.GpxExporter_t* _This)
 	{
-		abur((bc.DataExporter_t*)_This);
+		DestroyDataExporterBase((bc.DataExporter_t*)_This);
 	}
 
 	internal static unsafe uint GetIndexCountA(boost.multi_index.detail.IndexA* _This)
@@ -794,22 +794,22 @@ internal partial class Module1
 
 	internal static unsafe uint GetOrderedCount(boost.multi_index.detail.HeaderB* _This)
 	{
-		return GetMultiIndexSizeB(tfi(_This));
+		return GetMultiIndexSizeB(GetMultiIndexContainerOfHeaderB(_This));
 	}
 
 	internal static unsafe uint GetHashedCount(boost.multi_index.detail.HeaderC* _This)
 	{
-		return GetMultiIndexSizeC(tfl(_This));
+		return GetMultiIndexSizeC(GetMultiIndexContainerOfHeaderC(_This));
 	}
 
 	internal static unsafe uint GetRankedCount(boost.multi_index.detail.HeaderD* _This)
 	{
-		return GetMultiIndexSizeD(tfo(_This));
+		return GetMultiIndexSizeD(GetMultiIndexContainerOfHeaderD(_This));
 	}
 
 	internal static unsafe uint GetSequencedCount(boost.multi_index.detail.HeaderE* _This)
 	{
-		return GetMultiIndexSizeE(tfr(_This));
+		return GetMultiIndexSizeE(GetMultiIndexContainerOfHeaderE(_This));
 	}
 
 	internal static unsafe NativeStd.BlockIterator* GetBeginIteratorBlock(NativeStd.BlockVectorBase* lhs, NativeStd.BlockIterator* rhs)

@@ -117,7 +117,7 @@ unsafe internal partial class Module1
 
     unsafe internal static geo.Polyline_t* EmplacePolylineRange(NativeStd.NativeMapObject* a, NativeStd.IteratorBase _First, NativeStd.IteratorBase _Last, geo.Polyline_t* _Ptr)
     {
-        geo.Polyline_t* @return = zyy(_First, _Last, _Ptr, (NativeStd.ValueSwapper*)((byte*)a + 8));
+        geo.Polyline_t* @return = UninitializedCopyPolylines(_First, _Last, _Ptr, (NativeStd.ValueSwapper*)((byte*)a + 8));
         return @return;
     }
 
@@ -161,7 +161,7 @@ unsafe internal partial class Module1
     //void std::allocator<geo::Polyline_t>::construct(geo::Polyline_t*,geo::Polyline_t const &)
     unsafe internal static void ConstructElement(NativeStd.ValueSwapper* a, geo.Polyline_t* _Ptr, geo.Polyline_t* _Val)
     {
-        zzh(_Ptr, _Val);
+        CopyConstructPolylineAt(_Ptr, _Val);
     }
 
     unsafe internal static geo.Polyline_t* GetCheckedIteratorPointer(NativeStd.IteratorBase* _It, NativeStd._Different_checked_iterator_base_type_tag __unnamed001)
@@ -178,7 +178,7 @@ unsafe internal partial class Module1
 
     unsafe internal static gdi.Rect_t* InitRect(gdi.Rect_t* a, int aX, int aY, int aWidth, int aHeight)
     {
-        vvk((Gdiplus.RectF*)a, aX, aY, aWidth, aHeight);
+        SetGdiplusRectFields((Gdiplus.RectF*)a, aX, aY, aWidth, aHeight);
         return a;
     }
 
@@ -234,7 +234,7 @@ unsafe internal partial class Module1
 
     unsafe internal static geo.Position_t* InsertPositions(NativeStd.PositionVector* a, geo.Position_t* _First, geo.Position_t* _Last, geo.Position_t* _Ptr)
     {
-        geo.Position_t* @return = zzw(_First, _Last, _Ptr, (NativeStd.PositionAllocator*)((byte*)a + 8));
+        geo.Position_t* @return = UninitializedCopyVectorPositions(_First, _Last, _Ptr, (NativeStd.PositionAllocator*)((byte*)a + 8));
         return @return;
     }
 
@@ -251,22 +251,22 @@ unsafe internal partial class Module1
             geo.Position_t* rightLast = *(geo.Position_t**)((byte*)_Right + 16);
 
             // When the source is empty, the target is cleared and keeps no elements.
-            if (wie(_Right) == 0u)
+            if (GetPositionVectorCount(_Right) == 0u)
             {
-                wji(a);
+                ClearPositionVector(a);
             }
-            else if (wie(_Right) <= wie(a))
+            else if (GetPositionVectorCount(_Right) <= GetPositionVectorCount(a))
             {
-                geo.Position_t* newLast = wjg(rightFirst, rightLast, *myFirst);
+                geo.Position_t* newLast = CopyPositionValues(rightFirst, rightLast, *myFirst);
                 DestroyPositions(a, newLast, *myLast);
-                *myLast = (geo.Position_t*)((byte*)*myFirst + wie(_Right) * 8u);
+                *myLast = (geo.Position_t*)((byte*)*myFirst + GetPositionVectorCount(_Right) * 8u);
             }
-            else if (wie(_Right) <= GetElementCount(a))
+            else if (GetPositionVectorCount(_Right) <= GetElementCount(a))
             {
                 // This is the split point in the source, at the target's current size. For
                 // example, with 3 current elements it is rightFirst plus 24 bytes.
-                geo.Position_t* rightMid = (geo.Position_t*)((byte*)rightFirst + wie(a) * 8u);
-                wjg(rightFirst, rightMid, *myFirst);
+                geo.Position_t* rightMid = (geo.Position_t*)((byte*)rightFirst + GetPositionVectorCount(a) * 8u);
+                CopyPositionValues(rightFirst, rightMid, *myFirst);
                 *myLast = InsertPositions(a, rightMid, rightLast, *myLast);
             }
             else
@@ -281,7 +281,7 @@ unsafe internal partial class Module1
                     // element count.
                     DeallocatePositions((NativeStd.PositionAllocator*)((byte*)a + 8), *myFirst, (uint)(((byte*)*myEnd - (byte*)*myFirst) >> 3));
                 }
-                if (wja(a, wie(_Right)))
+                if (BuyPositionVectorStorage(a, GetPositionVectorCount(_Right)))
                 {
                     *myLast = InsertPositions(a, rightFirst, rightLast, *myFirst);
                 }
@@ -578,7 +578,7 @@ unsafe internal partial class Module1
 
     unsafe internal static void DispatchObserver(gdb.StdObserver_t* a)
     {
-        aacu((gdb.Observer_t*)a);
+        DestroyGdbObserverBase((gdb.Observer_t*)a);
     }
 
     unsafe internal static void ForwardWaypointChangeKey(bc.DatabaseEventsObserver_t* a, gdb.WaypointId_t* aOldKey, gdb.WaypointId_t* aNewKey)
@@ -766,7 +766,7 @@ unsafe internal partial class Module1
 
     unsafe internal static void ClearDatabaseHandle(Globals.DatabaseHandleWrapper* a)
     {
-        aadb((NativeStd.DatabaseHandle*)a);
+        DestroyNativeDatabaseHandle((NativeStd.DatabaseHandle*)a);
     }
 
     unsafe internal static NativeStd.KmlMap.const_iterator* AdvanceConstIterator(NativeStd.KmlMap.const_iterator* a)
@@ -867,7 +867,7 @@ unsafe internal partial class Module1
         // The sentinel head node is stored at offset 24 and marked nil. Its left, parent and right
         // links all point to itself, so an empty tree's begin equals its end. The count at offset
         // 28 starts at zero.
-        var head = aadn(a);
+        var head = BuyUintSetHeadNode(a);
         *(void**)((byte*)a + 24) = head;
         *GetSetNodeNilAt17(head) = 1;
         *GetSetHeaderLeftLink(a) = head;

@@ -678,7 +678,7 @@ static partial class Module1
             {
                 if (HasPointerSlot(GetDownloadTargetSlot(aDownload)))
                 {
-                    return IsFqLess(spa(GetDownloadTargetSlot(aDownload)), spa(GetDownloadTargetSlot(aRhs)));
+                    return IsFqLess(AccessPointerSlotString(GetDownloadTargetSlot(aDownload)), AccessPointerSlotString(GetDownloadTargetSlot(aRhs)));
                 }
             }
             else

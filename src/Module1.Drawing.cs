@@ -9,14 +9,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// A locale facet's destructor: a facet owns nothing.
     /// </summary>
-    internal static void awnk(locale.facet* aFacet)
+    internal static void DestroyLocaleFacetBase(locale.facet* aFacet)
     {
     }
 
     /// <summary>
     /// The line holder's destructor: deletes the line it owns.
     /// </summary>
-    internal static void vmi(adt* aHolder)
+    internal static void DestroyLineAutoPtrBase(adt* aHolder)
     {
         void* lLine = (void*)*(uint*)aHolder;
         if (lLine != null)
@@ -29,7 +29,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// auto_ptr::reset: deletes the line held unless it is aPtr, then holds aPtr.
     /// </summary>
-    internal static void vml(adt* aHolder, Database.LineIntf_t* aPtr)
+    internal static void ResetLineAutoPtrBase(adt* aHolder, Database.LineIntf_t* aPtr)
     {
         void* lLine = (void*)*(uint*)aHolder;
         if (lLine != null && lLine != aPtr)
@@ -42,7 +42,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The DIB section holder's destructor: deletes the section it owns.
     /// </summary>
-    internal static void vnt(PointerHolder3* aHolder)
+    internal static void DestroyDibSectionHolder(PointerHolder3* aHolder)
     {
         void* lSection = (void*)*(uint*)aHolder;
         if (lSection != null)
@@ -55,7 +55,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The brush descriptor holder's destructor.
     /// </summary>
-    internal static void vrd(ael* aHolder)
+    internal static void DestroyBrushDescriptorHolder(ael* aHolder)
     {
         void* lBrush = (void*)*(uint*)aHolder;
         if (lBrush != null)
@@ -68,7 +68,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The pen descriptor holder's destructor.
     /// </summary>
-    internal static void vrg(aem* aHolder)
+    internal static void DestroyPenDescriptorHolder(aem* aHolder)
     {
         void* lPen = (void*)*(uint*)aHolder;
         if (lPen != null)
@@ -81,7 +81,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Drops the reference the slot holds on the object it points at.
     /// </summary>
-    internal static void vqw(bc.AnnotatedRubberBandImpl_t* aSlot)
+    internal static void ReleaseAnnotatedBandReferent(bc.AnnotatedRubberBandImpl_t* aSlot)
     {
         if (*(int*)aSlot != 0)
         {
@@ -113,7 +113,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Constructs an empty deque.
     /// </summary>
-    internal static void vth(aes* aDeque)
+    internal static void InitEmptyNearestDeque(aes* aDeque)
     {
         *(int*)((byte*)aDeque + 16) = 0;
         *(int*)((byte*)aDeque + 20) = 0;
@@ -124,7 +124,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// front() of the deque; an empty deque is reported.
     /// </summary>
-    internal static map.NearestResultIntf_t** vtj(aes* aDeque)
+    internal static map.NearestResultIntf_t** GetNearestDequeFrontSlot(aes* aDeque)
     {
         if (*(int*)((byte*)aDeque + 28) == 0)
         {
@@ -136,7 +136,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Empties the deque and frees its blocks and map (the pointers it holds are not owned).
     /// </summary>
-    internal static void vtr(aes* aDeque)
+    internal static void ClearNearestDequeStorage(aes* aDeque)
     {
         uint lMapSize = *(uint*)((byte*)aDeque + 20);
         uint* lMap = (uint*)*(uint*)((byte*)aDeque + 16);
@@ -151,22 +151,22 @@ unsafe internal partial class Module1
         {
             @delete(lMap);
         }
-        vth(aDeque);
+        InitEmptyNearestDeque(aDeque);
     }
 
     /// <summary>
     /// The deque's destructor.
     /// </summary>
-    internal static void vsr(aes* aDeque)
+    internal static void DestroyNearestDequeStorage(aes* aDeque)
     {
-        vtr(aDeque);
+        ClearNearestDequeStorage(aDeque);
     }
 
     /// <summary>
     /// Dereferences a deque iterator (container, then the element's offset at +4); an iterator
     /// outside the elements is reported.
     /// </summary>
-    internal static map.NearestResultIntf_t** vud(afb* aIterator)
+    internal static map.NearestResultIntf_t** DereferenceNearestDequeIterator(afb* aIterator)
     {
         if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
@@ -187,7 +187,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Fills aCount raw points at _Ptr with copies of _Val.
     /// </summary>
-    internal static void vui(gdi.Point_t* _Ptr, uint _Count, gdi.Point_t* _Val, NativeStructA* _Al)
+    internal static void UninitializedFillPoints(gdi.Point_t* _Ptr, uint _Count, gdi.Point_t* _Val, NativeStructA* _Al)
     {
         for (uint i = 0; i < _Count; i++)
         {
@@ -198,7 +198,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a range of points: points own nothing.
     /// </summary>
-    internal static void vuj(gdi.Point_t* _First, gdi.Point_t* _Last, NativeStructA* _Al)
+    internal static void DestroyGdiPointRange(gdi.Point_t* _First, gdi.Point_t* _Last, NativeStructA* _Al)
     {
     }
 
@@ -215,7 +215,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Moves [_First, _Last) into raw storage at _Ptr; returns the end of the copy.
     /// </summary>
-    internal static gdi.Point_t* vuv(gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Ptr, NativeStructA* _Al)
+    internal static gdi.Point_t* UninitializedMoveGdiPoints(gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Ptr, NativeStructA* _Al)
     {
         return CopyPointRange(_First, _Last, _Ptr);
     }
@@ -223,7 +223,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copies [_First, _Last) into raw storage at _Dest; returns the end of the copy.
     /// </summary>
-    internal static gdi.Point_t* vvh(gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Dest, NativeStructA* _Al)
+    internal static gdi.Point_t* UninitializedCopyGdiPoints(gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Dest, NativeStructA* _Al)
     {
         return CopyPointRange(_First, _Last, _Dest);
     }
@@ -231,7 +231,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copy-constructs a point at _Ptr.
     /// </summary>
-    internal static void vvf(gdi.Point_t* _Ptr, gdi.Point_t* _Val)
+    internal static void CopyConstructGdiPoint(gdi.Point_t* _Ptr, gdi.Point_t* _Val)
     {
         *(ulong*)_Ptr = *(ulong*)_Val;
     }
@@ -248,7 +248,7 @@ unsafe internal partial class Module1
     /// Builds a checked position iterator at _Ptr, which must lie within the vector (its end
     /// included).
     /// </summary>
-    internal static void vwj(VectorIterator3* aIterator, geo.Position_t* _Ptr, _Container_base_aux* _Pvector)
+    internal static void InitCheckedPositionIterator(VectorIterator3* aIterator, geo.Position_t* _Ptr, _Container_base_aux* _Pvector)
     {
         InitIteratorBaseAux((_Iterator_base_aux*)aIterator);
         if (_Pvector == null || (byte*)*(uint*)((byte*)_Pvector + 12) > (byte*)_Ptr || (byte*)_Ptr > (byte*)*(uint*)((byte*)_Pvector + 16))
@@ -262,7 +262,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Moves a checked position iterator by _Off positions, staying within the vector.
     /// </summary>
-    internal static void vwd(VectorIterator3* aIterator, int _Off)
+    internal static void AdvanceCheckedPositionIterator(VectorIterator3* aIterator, int _Off)
     {
         if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
@@ -280,7 +280,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Dereferences a checked position iterator; the end position is reported.
     /// </summary>
-    internal static geo.Position_t* vwn(VectorIterator3* aIterator)
+    internal static geo.Position_t* DereferenceCheckedPositionIterator(VectorIterator3* aIterator)
     {
         if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {

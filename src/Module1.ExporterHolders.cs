@@ -8,7 +8,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The object a handle block shares (its first word).
     /// </summary>
-    internal static void* abom(Globals.HandleBlock* aBlock)
+    internal static void* GetHandleBlockSharedObject(Globals.HandleBlock* aBlock)
     {
         return (void*)*(uint*)aBlock;
     }
@@ -16,7 +16,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The value of a units option: the user's when set, the default otherwise.
     /// </summary>
-    internal static int* aboj(win.HandleWrapper* aOption)
+    internal static int* GetDistanceUnitsOptionValue(win.HandleWrapper* aOption)
     {
         return OptionValue<int>(aOption);
     }
@@ -24,7 +24,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// auto_ptr's destructor for an exporter: the exporter it owns is deleted.
     /// </summary>
-    internal static void abpv(NativeStd.UniquePtr* aPointer)
+    internal static void DestroyExporterAutoPtr(NativeStd.UniquePtr* aPointer)
     {
         void* lExporter = (void*)*(uint*)aPointer;
         if (lExporter != null)
@@ -37,7 +37,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// auto_ptr::reset: the exporter held is deleted unless it is aExporter, which is then held.
     /// </summary>
-    internal static void abqt(NativeStd.UniquePtr* aPointer, bc.DataExporter_t* aExporter)
+    internal static void ResetExporterAutoPtr(NativeStd.UniquePtr* aPointer, bc.DataExporter_t* aExporter)
     {
         void* lExporter = (void*)*(uint*)aPointer;
         if (lExporter != null && lExporter != aExporter)
@@ -51,7 +51,7 @@ unsafe internal partial class Module1
     /// The exporter list holder's destructor: the vector it owns (of exporter pointers, which it
     /// does not own) is released and deleted.
     /// </summary>
-    internal static void abqb(NativeStd.VectorHolder2* aHolder)
+    internal static void DestroyExporterVectorHolder(NativeStd.VectorHolder2* aHolder)
     {
         Globals.ExporterVector* lVector = GetHolderValue(aHolder);
         if (lVector != null)
@@ -65,12 +65,12 @@ unsafe internal partial class Module1
     /// <summary>
     /// Fills _Count raw slots at _Ptr with the pointer *_Val.
     /// </summary>
-    internal static void absb(bc.DataExporter_t** _Ptr, uint _Count, bc.DataExporter_t** _Val, NativeStd.NativeCopyable* _Al)
+    internal static void UninitializedFillExporterPointers(bc.DataExporter_t** _Ptr, uint _Count, bc.DataExporter_t** _Val, NativeStd.NativeCopyable* _Al)
     {
-        abss(_Ptr, _Count, _Val);
+        FillExporterPointerSlots(_Ptr, _Count, _Val);
     }
 
-    internal static void abss(bc.DataExporter_t** _First, uint _Count, bc.DataExporter_t** _Val)
+    internal static void FillExporterPointerSlots(bc.DataExporter_t** _First, uint _Count, bc.DataExporter_t** _Val)
     {
         uint lValue = *(uint*)_Val;
         for (uint i = 0; i < _Count; i++)
@@ -82,7 +82,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a range of exporter pointers: pointers own nothing.
     /// </summary>
-    internal static void absc(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, NativeStd.NativeCopyable* _Al)
+    internal static void DestroyExporterPointerRange(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, NativeStd.NativeCopyable* _Al)
     {
     }
 
@@ -96,38 +96,38 @@ unsafe internal partial class Module1
         return (bc.DataExporter_t**)((byte*)_Dest + lBytes);
     }
 
-    internal static bc.DataExporter_t** abso(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Ptr, NativeStd.NativeCopyable* _Al) =>
+    internal static bc.DataExporter_t** UninitializedMoveExporterPointers(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Ptr, NativeStd.NativeCopyable* _Al) =>
         CopyExporterPointers(_First, _Last, _Ptr);
 
-    internal static bc.DataExporter_t** absx(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Dest, NativeStd.NativeCopyable* _Al) =>
+    internal static bc.DataExporter_t** UninitializedCopyExporterPointers(bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Dest, NativeStd.NativeCopyable* _Al) =>
         CopyExporterPointers(_First, _Last, _Dest);
 
     /// <summary>
     /// The exporter base's destructor: it owns nothing of its own.
     /// </summary>
-    internal static void abur(bc.DataExporter_t* aExporter)
+    internal static void DestroyDataExporterBase(bc.DataExporter_t* aExporter)
     {
     }
 
     /// <summary>
     /// Two track types are equal when their values are.
     /// </summary>
-    internal static bool axhw(gdb.TrackType_t* aLeft, gdb.TrackType_t* aRight)
+    internal static bool AreTrackTypeValuesEqual(gdb.TrackType_t* aLeft, gdb.TrackType_t* aRight)
     {
         return *(int*)aLeft == *(int*)aRight;
     }
 
     // The index headers sit 9 bytes into their multi-index containers.
 
-    internal static boost.multi_index.ContainerB* tfi(boost.multi_index.detail.HeaderB* aHeader) =>
+    internal static boost.multi_index.ContainerB* GetMultiIndexContainerOfHeaderB(boost.multi_index.detail.HeaderB* aHeader) =>
         aHeader == null ? null : (boost.multi_index.ContainerB*)((byte*)aHeader - 9);
 
-    internal static boost.multi_index.ContainerC* tfl(boost.multi_index.detail.HeaderC* aHeader) =>
+    internal static boost.multi_index.ContainerC* GetMultiIndexContainerOfHeaderC(boost.multi_index.detail.HeaderC* aHeader) =>
         aHeader == null ? null : (boost.multi_index.ContainerC*)((byte*)aHeader - 9);
 
-    internal static boost.multi_index.ContainerD* tfo(boost.multi_index.detail.HeaderD* aHeader) =>
+    internal static boost.multi_index.ContainerD* GetMultiIndexContainerOfHeaderD(boost.multi_index.detail.HeaderD* aHeader) =>
         aHeader == null ? null : (boost.multi_index.ContainerD*)((byte*)aHeader - 9);
 
-    internal static boost.multi_index.ContainerE* tfr(boost.multi_index.detail.HeaderE* aHeader) =>
+    internal static boost.multi_index.ContainerE* GetMultiIndexContainerOfHeaderE(boost.multi_index.detail.HeaderE* aHeader) =>
         aHeader == null ? null : (boost.multi_index.ContainerE*)((byte*)aHeader - 9);
 }

@@ -52,7 +52,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Steps a tree iterator to the next node in order. A node whose flag byte (read through xea)
+    /// Steps a tree iterator to the next node in order. A node whose flag byte (read through GetWordTreeNodeNilFlagA)
     /// is non-zero marks the head, so stepping from the head is rejected as an invalid parameter.
     /// </summary>
     internal static unsafe void MoveNextTreeA(NativeStd.apv.const_iterator* a)
@@ -63,15 +63,15 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*xea((NativeStd.aqs._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagA((NativeStd.aqs._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xea((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)))) == 0)
+        else if (*GetWordTreeNodeNilFlagA((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)))) == 0)
         {
-            // With a real right subtree, the next node is the one xee returns for that subtree,
+            // With a real right subtree, the next node is the one FindWordTreeMinimumA returns for that subtree,
             // and no climb is needed.
-            a->Ptr = xee((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))));
+            a->Ptr = FindWordTreeMinimumA((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))));
         }
         else
         {
@@ -82,7 +82,7 @@ internal partial class Module1
             do
             {
                 _P = (global::NativeStd.aqs._Node*)(*NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.aqs._Node*)a->Ptr)));
-                if (*xea(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
+                if (*GetWordTreeNodeNilFlagA(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
                 {
                     break;
                 }
@@ -105,13 +105,13 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*xek((NativeStd.aqt._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagB((NativeStd.aqt._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xek(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xeo(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
         }
         else
         {
@@ -119,7 +119,7 @@ internal partial class Module1
             do
             {
                 _P = (global::NativeStd.aqt._Node*)(*NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
-                if (*xek(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
+                if (*GetWordTreeNodeNilFlagB(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
                 {
                     break;
                 }
@@ -142,13 +142,13 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*xeu((NativeStd.aqu._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagC((NativeStd.aqu._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xeu(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xey(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
         }
         else
         {
@@ -156,7 +156,7 @@ internal partial class Module1
             do
             {
                 _P = (global::NativeStd.aqu._Node*)(*NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
-                if (*xeu(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
+                if (*GetWordTreeNodeNilFlagC(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
                 {
                     break;
                 }
@@ -179,13 +179,13 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*xfe((NativeStd.aqv._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagD((NativeStd.aqv._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xfe(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xfi(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
         }
         else
         {
@@ -193,7 +193,7 @@ internal partial class Module1
             do
             {
                 _P = (global::NativeStd.aqv._Node*)(*NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
-                if (*xfe(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
+                if (*GetWordTreeNodeNilFlagD(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
                 {
                     break;
                 }
@@ -216,13 +216,13 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*xfo((NativeStd.aqw._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagE((NativeStd.aqw._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*xfo(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = xfs(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
         }
         else
         {
@@ -230,7 +230,7 @@ internal partial class Module1
             do
             {
                 _P = (global::NativeStd.aqw._Node*)(*NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
-                if (*xfo(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
+                if (*GetWordTreeNodeNilFlagE(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
                 {
                     break;
                 }
@@ -353,37 +353,37 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeValueA(NativeStd.aqs._Node* ptr)
     {
-        xhr(&ptr->Myval);
+        DestroyWordTreeValueA(&ptr->Myval);
     }
 
     internal static unsafe void DestroyNodeValueB(NativeStd.aqt._Node* ptr)
     {
-        xhs(&ptr->Myval);
+        DestroyWordTreeValueB(&ptr->Myval);
     }
 
     internal static unsafe void DestroyNodeValueC(NativeStd.aqu._Node* ptr)
     {
-        xht(&ptr->Myval);
+        DestroyWordTreeValueC(&ptr->Myval);
     }
 
     internal static unsafe void DestroyNodeValueD(NativeStd.aqv._Node* ptr)
     {
-        xhu(&ptr->Myval);
+        DestroyWordTreeValueD(&ptr->Myval);
     }
 
     internal static unsafe void DestroyNodeValueE(NativeStd.aqw._Node* ptr)
     {
-        xhv(&ptr->Myval);
+        DestroyWordTreeValueE(&ptr->Myval);
     }
 
     internal static unsafe void ReleaseDownloadStatus(bc.DownloadStatus_t* ptr)
     {
-        xig((Globals.aqc*)((byte*)ptr + 8));
+        ReleaseDownloadOverlayPointer((Globals.aqc*)((byte*)ptr + 8));
     }
 
     internal static unsafe void ReleaseOverlayDataId(NativeStd.asl* ptr)
     {
-        tna((gdb.JnxOverlayDataId_t*)ptr);
+        DestroyJnxOverlayDataId((gdb.JnxOverlayDataId_t*)ptr);
     }
 
     /// <summary>
@@ -574,7 +574,7 @@ internal partial class Module1
 
     internal static unsafe gdi.GraphicsPath_t** FillPathRange(NativeStd.PathVector* _This, gdi.GraphicsPath_t** _Ptr, uint _Count, gdi.GraphicsPath_t** _Val)
     {
-        xjy(_Ptr, _Count, _Val, &_This->Myval);
+        UninitializedFillPathPointers(_Ptr, _Count, _Val, &_This->Myval);
         return &_Ptr[_Count];
     }
 
@@ -696,7 +696,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe gdi.GraphicsPath_t** UninitMovePaths(NativeStd.PathVector* _This, gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Ptr)
     {
-        return xkj(_First, _Last, _Ptr, &_This->Myval);
+        return UninitializedMovePathPointers(_First, _Last, _Ptr, &_This->Myval);
     }
 
     internal static unsafe Globals.NativeRecord.asq* SetAutoPtrOwner(Globals.NativeRecord.asq* _This, Globals.NativeRecord* aAutoPtr)
@@ -713,7 +713,7 @@ internal partial class Module1
 
     internal static unsafe void FillRangeScalar(gdi.GraphicsPath_t** _First, uint _Count, gdi.GraphicsPath_t** _Val, NativeStd.NativeBlock* _Al, NativeStd._Scalar_ptr_iterator_tag _Tag, NativeStd._Range_checked_iterator_tag _CheckedTag)
     {
-        xkn(_First, _Count, _Val);
+        FillPathPointerSlots(_First, _Count, _Val);
     }
 
     internal static unsafe gdi.GraphicsPath_t** UnwrapIterator(gdi.GraphicsPath_t*** _It)
@@ -759,7 +759,7 @@ internal partial class Module1
 
     internal static unsafe gdi.GraphicsPath_t** MoveRangeUninit(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Dest, NativeStd.NativeBlock* _Al, NativeStd._Undefined_move_tag _MoveTag, NativeStd._Range_checked_iterator_tag _CheckedTag)
     {
-        gdi.GraphicsPath_t** _Ptr = xks(_First, _Last, _Dest, _Al);
+        gdi.GraphicsPath_t** _Ptr = UninitializedCopyPathPointers(_First, _Last, _Dest, _Al);
         return _Ptr;
     }
 
@@ -971,7 +971,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseCancelRequest(Globals.ate* _This)
     {
-        xlu((NativeStd.atf*)_This);
+        DestroyCancelRequestHolder((NativeStd.atf*)_This);
     }
 
     internal static unsafe Globals.ate* AssignCancelRequest(Globals.ate* _This, thr.CancelRequested_t* aPtr)
@@ -1016,7 +1016,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAtm(NativeStd.atm* _This)
     {
-        xmy((NativeStd.atk*)_This);
+        DestroyAlertTree((NativeStd.atk*)_This);
     }
 
     internal static unsafe gdi.ImageList_t* GetImageListAtOffset44(bsm.ImageBroadcaster_t* _This)
@@ -1086,7 +1086,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe NativeStd.atm* AssignAtm(NativeStd.atm* _This, NativeStd.atm* _Right)
     {
-        xmx((NativeStd.atk*)_This, (NativeStd.atk*)_Right);
+        AssignAlertTree((NativeStd.atk*)_This, (NativeStd.atk*)_Right);
         return _This;
     }
 
@@ -1105,12 +1105,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The key is always handled by sou first. Bit 0 of _Flags then decides whether its memory is
+    /// The key is always handled by DestroyRegKeyPath first. Bit 0 of _Flags then decides whether its memory is
     /// freed.
     /// </summary>
     internal static unsafe void* DisposeRegKey(win.RegKey_t* ptr, uint _Flags)
     {
-        sou(ptr);
+        DestroyRegKeyPath(ptr);
         if ((_Flags & 1) != 0)
         {
             delete(ptr);
@@ -1154,19 +1154,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CopyTreeFrom(NativeStd.atk* _This, NativeStd.atk* _Right)
     {
-        *xom(_This) = xnq(_This, *xom(_Right), _This->Myhead);
-        _This->Mysize = xog(_Right);
+        *GetAlertTreeRootLink(_This) = CopyAlertSubtree(_This, *GetAlertTreeRootLink(_Right), _This->Myhead);
+        _This->Mysize = GetAlertTreeSize(_Right);
         // A root without the head flag means the copy is non-empty, so the extremes come from it.
         // Otherwise every link points back at the head.
-        if (*xoa(*xom(_This)) == 0)
+        if (*GetAlertTreeNodeNilFlag(*GetAlertTreeRootLink(_This)) == 0)
         {
-            *xoi(_This) = xok(*xom(_This));
-            *xol(_This) = xoj(*xom(_This));
+            *GetAlertTreeLeftmostLink(_This) = FindAlertTreeMinimum(*GetAlertTreeRootLink(_This));
+            *GetAlertTreeRightmostLink(_This) = FindAlertTreeMaximum(*GetAlertTreeRootLink(_This));
         }
         else
         {
-            *xoi(_This) = _This->Myhead;
-            *xol(_This) = _This->Myhead;
+            *GetAlertTreeLeftmostLink(_This) = _This->Myhead;
+            *GetAlertTreeRightmostLink(_This) = _This->Myhead;
         }
     }
 
@@ -1176,11 +1176,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void InitTreeHead(NativeStd.atk* _This)
     {
-        _This->Myhead = xon(_This);
-        *xoa(_This->Myhead) = 1;
-        *xom(_This) = _This->Myhead;
-        *xoi(_This) = _This->Myhead;
-        *xol(_This) = _This->Myhead;
+        _This->Myhead = BuyAlertTreeHeadNode(_This);
+        *GetAlertTreeNodeNilFlag(_This->Myhead) = 1;
+        *GetAlertTreeRootLink(_This) = _This->Myhead;
+        *GetAlertTreeLeftmostLink(_This) = _This->Myhead;
+        *GetAlertTreeRightmostLink(_This) = _This->Myhead;
         _This->Mysize = 0u;
     }
 

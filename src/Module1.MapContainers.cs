@@ -122,7 +122,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructElement(NativeStd.sv* aThis, gdb.JnxTileId_t* _Ptr, gdb.JnxTileId_t* _Val)
 	{
-		tlf(_Ptr, _Val);
+		CopyConstructJnxTileId(_Ptr, _Val);
 	}
 
 	internal unsafe static ListNode* AllocateNodes(NativeStd.sw* aThis, uint _Count)
@@ -533,7 +533,7 @@ internal partial class Module1
 
 	internal unsafe static MDB_bbox_type* GetWaypointBoundingBox(mat.WaypointMapHolder.FunctorIndirector_t* aThis, MDB_bbox_type* aBoundingBox, NativeStd.EnTree.const_iterator* aIter)
 	{
-		tnz((gdb.WaypointProximityBoundingBoxFunctor_t*)aThis, aBoundingBox, (gdb.Waypoint_t*)((byte*)GetWaypointValue(aIter) + 64));
+		GetWaypointProximityBox((gdb.WaypointProximityBoundingBoxFunctor_t*)aThis, aBoundingBox, (gdb.Waypoint_t*)((byte*)GetWaypointValue(aIter) + 64));
 		return aBoundingBox;
 	}
 
@@ -691,11 +691,11 @@ internal partial class Module1
 		{
 			if (*(int*)((byte*)a_parVars + num * 4) == 0)
 			{
-				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeA, null);
+				AddWaypointRTreeBranch(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeA, null);
 			}
 			else if (*(int*)((byte*)a_parVars + num * 4) == 1)
 			{
-				tow(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeB, null);
+				AddWaypointRTreeBranch(aThis, (od.Branch*)((byte*)a_parVars + 136 + num * 28), a_nodeB, null);
 			}
 			num++;
 		}
@@ -777,7 +777,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.EnTree.iterator* PrepareIterator(NativeStd.EnTree.iterator* aIterator)
 	{
-		ucp((NativeStd.EnTree.const_iterator*)aIterator);
+		InitEmptyWaypointTreeIterator((NativeStd.EnTree.const_iterator*)aIterator);
 		NativeStd.EnTree.iterator* result = aIterator;
 		return result;
 	}
@@ -792,7 +792,7 @@ internal partial class Module1
 		{
 			if (HasPointerSlot(rhs))
 			{
-				spa(aThis, (NativeStd.NativeString*)(*(int*)rhs));
+				AccessPointerSlotString(aThis, (NativeStd.NativeString*)(*(int*)rhs));
 			}
 			else
 			{
@@ -841,7 +841,7 @@ internal partial class Module1
 		{
 			if (HasValue(rhs))
 			{
-				tpq(aThis, (NativeStd.IlBuffer*)(*(int*)rhs));
+				AssignOptionalIlBuffer(aThis, (NativeStd.IlBuffer*)(*(int*)rhs));
 			}
 			else
 			{
@@ -1203,13 +1203,13 @@ internal partial class Module1
 
 	internal unsafe static byte* CopyRangeToBuffer(NativeStd.ArrayBuffer* aThis, NativeStd.IteratorPointer _First, NativeStd.IteratorPointer _Last, byte* _Ptr)
 	{
-		byte* result = trj(_First, _Last, _Ptr, (NativeStd.BufferAllocator3*)((byte*)aThis + 8));
+		byte* result = UninitializedCopyCheckedBytes(_First, _Last, _Ptr, (NativeStd.BufferAllocator3*)((byte*)aThis + 8));
 		return result;
 	}
 
 	internal unsafe static NativeStd.IteratorPointer* CreateBeginByteIterator(NativeStd.ArrayBuffer* aThis, NativeStd.IteratorPointer* aIterator)
 	{
-		tro(aIterator, (byte*)(*(int*)((byte*)aThis + 16)), (NativeStd._Container_base_aux*)aThis);
+		InitCheckedByteIterator(aIterator, (byte*)(*(int*)((byte*)aThis + 16)), (NativeStd._Container_base_aux*)aThis);
 		return aIterator;
 	}
 

@@ -6,7 +6,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Stores a copy of aValue in the slot: into the string already held, or into a new one.
     /// </summary>
-    internal static void spa(Globals.PointerSlot* aSlot, NativeStd.NativeString* aValue)
+    internal static void AccessPointerSlotString(Globals.PointerSlot* aSlot, NativeStd.NativeString* aValue)
     {
         if (HasPointerSlot(aSlot))
         {
@@ -21,7 +21,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The string held in the slot; the slot must hold one.
     /// </summary>
-    internal static NativeStd.NativeString* spa(Globals.PointerSlot* aSlot)
+    internal static NativeStd.NativeString* AccessPointerSlotString(Globals.PointerSlot* aSlot)
     {
         if (!HasPointerSlot(aSlot))
         {
@@ -34,7 +34,7 @@ unsafe internal partial class Module1
     /// Stores a copy of the narrow string aValue in the block: into the string already held, or
     /// into a new one.
     /// </summary>
-    internal static void tpq(Globals.SecondaryBlock* aBlock, NativeStd.IlBuffer* aValue)
+    internal static void AssignOptionalIlBuffer(Globals.SecondaryBlock* aBlock, NativeStd.IlBuffer* aValue)
     {
         if (HasValue(aBlock))
         {

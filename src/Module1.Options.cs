@@ -159,7 +159,7 @@ unsafe internal partial class Module1
         uint lCount = *(uint*)((byte*)aHolder + 4);
         if (lCount != 0)
         {
-            vke((boost.detail.sp_counted_base*)lCount);
+            ReleaseSharedCountUse((boost.detail.sp_counted_base*)lCount);
         }
         *(uint*)aHolder = 0;
         *(uint*)((byte*)aHolder + 4) = 0;

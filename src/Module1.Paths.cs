@@ -105,12 +105,12 @@ unsafe internal partial class Module1
     /// <summary>
     /// Fills _Count raw slots at _Ptr with the pointer *_Val.
     /// </summary>
-    internal static void xjy(gdi.GraphicsPath_t** _Ptr, uint _Count, gdi.GraphicsPath_t** _Val, NativeStd.NativeBlock* _Al)
+    internal static void UninitializedFillPathPointers(gdi.GraphicsPath_t** _Ptr, uint _Count, gdi.GraphicsPath_t** _Val, NativeStd.NativeBlock* _Al)
     {
-        xkn(_Ptr, _Count, _Val);
+        FillPathPointerSlots(_Ptr, _Count, _Val);
     }
 
-    internal static void xkn(gdi.GraphicsPath_t** _First, uint _Count, gdi.GraphicsPath_t** _Val)
+    internal static void FillPathPointerSlots(gdi.GraphicsPath_t** _First, uint _Count, gdi.GraphicsPath_t** _Val)
     {
         uint lValue = *(uint*)_Val;
         for (uint i = 0; i < _Count; i++)
@@ -129,16 +129,16 @@ unsafe internal partial class Module1
         return (gdi.GraphicsPath_t**)((byte*)_Dest + lBytes);
     }
 
-    internal static gdi.GraphicsPath_t** xkj(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Ptr, NativeStd.NativeBlock* _Al) =>
+    internal static gdi.GraphicsPath_t** UninitializedMovePathPointers(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Ptr, NativeStd.NativeBlock* _Al) =>
         CopyPathPointers(_First, _Last, _Ptr);
 
-    internal static gdi.GraphicsPath_t** xks(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Dest, NativeStd.NativeBlock* _Al) =>
+    internal static gdi.GraphicsPath_t** UninitializedCopyPathPointers(gdi.GraphicsPath_t** _First, gdi.GraphicsPath_t** _Last, gdi.GraphicsPath_t** _Dest, NativeStd.NativeBlock* _Al) =>
         CopyPathPointers(_First, _Last, _Dest);
 
     /// <summary>
     /// The cancel-request holder's destructor: the request it owns goes with it.
     /// </summary>
-    internal static void xlu(NativeStd.atf* aHolder)
+    internal static void DestroyCancelRequestHolder(NativeStd.atf* aHolder)
     {
         thr.CancelRequested_t* lRequest = (thr.CancelRequested_t*)*(uint*)aHolder;
         if (lRequest != null)
@@ -152,7 +152,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The overlay pointer of a download status owns nothing: the overlay belongs to the map.
     /// </summary>
-    internal static void xig(Globals.aqc* aPointer)
+    internal static void ReleaseDownloadOverlayPointer(Globals.aqc* aPointer)
     {
         *(uint*)aPointer = 0;
     }
@@ -160,7 +160,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// A JNX overlay id's destructor: the strings of its name (key at +0, name at +4).
     /// </summary>
-    internal static void tna(gdb.JnxOverlayDataId_t* aId)
+    internal static void DestroyJnxOverlayDataId(gdb.JnxOverlayDataId_t* aId)
     {
         DestroyKeyedIdValue((byte*)aId);
     }
@@ -170,112 +170,112 @@ unsafe internal partial class Module1
     const int WordNodeNil = 17;
     const uint WordNodeSize = 20;
 
-    internal static sbyte* xea(NativeStd.aqs._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagA(NativeStd.aqs._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqs._Node* xee(NativeStd.aqs._Node* aNode) => (NativeStd.aqs._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.aqs._Node* FindWordTreeMinimumA(NativeStd.aqs._Node* aNode) => (NativeStd.aqs._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
     /// </summary>
-    internal static void xhr(byte* aValue)
+    internal static void DestroyWordTreeValueA(byte* aValue)
     {
     }
 
-    internal static sbyte* xek(NativeStd.aqt._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagB(NativeStd.aqt._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqt._Node* xeo(NativeStd.aqt._Node* aNode) => (NativeStd.aqt._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.aqt._Node* FindWordTreeMinimumB(NativeStd.aqt._Node* aNode) => (NativeStd.aqt._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
     /// </summary>
-    internal static void xhs(byte* aValue)
+    internal static void DestroyWordTreeValueB(byte* aValue)
     {
     }
 
-    internal static sbyte* xeu(NativeStd.aqu._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagC(NativeStd.aqu._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqu._Node* xey(NativeStd.aqu._Node* aNode) => (NativeStd.aqu._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.aqu._Node* FindWordTreeMinimumC(NativeStd.aqu._Node* aNode) => (NativeStd.aqu._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
     /// </summary>
-    internal static void xht(byte* aValue)
+    internal static void DestroyWordTreeValueC(byte* aValue)
     {
     }
 
-    internal static sbyte* xfe(NativeStd.aqv._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagD(NativeStd.aqv._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqv._Node* xfi(NativeStd.aqv._Node* aNode) => (NativeStd.aqv._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.aqv._Node* FindWordTreeMinimumD(NativeStd.aqv._Node* aNode) => (NativeStd.aqv._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
     /// </summary>
-    internal static void xhu(byte* aValue)
+    internal static void DestroyWordTreeValueD(byte* aValue)
     {
     }
 
-    internal static sbyte* xfo(NativeStd.aqw._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagE(NativeStd.aqw._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqw._Node* xfs(NativeStd.aqw._Node* aNode) => (NativeStd.aqw._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.aqw._Node* FindWordTreeMinimumE(NativeStd.aqw._Node* aNode) => (NativeStd.aqw._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
     /// </summary>
-    internal static void xhv(byte* aValue)
+    internal static void DestroyWordTreeValueE(byte* aValue)
     {
     }
 
     // The same nodes as the five maps of Module1.WorkerThreads.cs name them.
 
-    internal static sbyte* xea(NativeStd.TreeTraitsA._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagA(NativeStd.TreeTraitsA._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.TreeTraitsA._Node* xee(NativeStd.TreeTraitsA._Node* aNode) => (NativeStd.TreeTraitsA._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeTraitsA._Node* FindWordTreeMinimumA(NativeStd.TreeTraitsA._Node* aNode) => (NativeStd.TreeTraitsA._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static sbyte* xek(NativeStd.TreeTraitsB._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagB(NativeStd.TreeTraitsB._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.TreeTraitsB._Node* xeo(NativeStd.TreeTraitsB._Node* aNode) => (NativeStd.TreeTraitsB._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeTraitsB._Node* FindWordTreeMinimumB(NativeStd.TreeTraitsB._Node* aNode) => (NativeStd.TreeTraitsB._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static sbyte* xeu(NativeStd.TreeTraitsC._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagC(NativeStd.TreeTraitsC._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.TreeTraitsC._Node* xey(NativeStd.TreeTraitsC._Node* aNode) => (NativeStd.TreeTraitsC._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeTraitsC._Node* FindWordTreeMinimumC(NativeStd.TreeTraitsC._Node* aNode) => (NativeStd.TreeTraitsC._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static sbyte* xfe(NativeStd.TreeTraitsD._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagD(NativeStd.TreeTraitsD._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.TreeTraitsD._Node* xfi(NativeStd.TreeTraitsD._Node* aNode) => (NativeStd.TreeTraitsD._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeTraitsD._Node* FindWordTreeMinimumD(NativeStd.TreeTraitsD._Node* aNode) => (NativeStd.TreeTraitsD._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static sbyte* xfo(NativeStd.TreeTraitsE._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagE(NativeStd.TreeTraitsE._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.TreeTraitsE._Node* xfs(NativeStd.TreeTraitsE._Node* aNode) => (NativeStd.TreeTraitsE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeTraitsE._Node* FindWordTreeMinimumE(NativeStd.TreeTraitsE._Node* aNode) => (NativeStd.TreeTraitsE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     // The atk tree.
-    internal static sbyte* xoa(NativeStd.atk._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetAlertTreeNodeNilFlag(NativeStd.atk._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.atk._Node** xom(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 4);
+    internal static NativeStd.atk._Node** GetAlertTreeRootLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 4);
 
-    internal static NativeStd.atk._Node** xoi(NativeStd.atk* aTree) => (NativeStd.atk._Node**)TreeHead(aTree);
+    internal static NativeStd.atk._Node** GetAlertTreeLeftmostLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)TreeHead(aTree);
 
-    internal static NativeStd.atk._Node** xol(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 8);
+    internal static NativeStd.atk._Node** GetAlertTreeRightmostLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 8);
 
-    internal static uint xog(NativeStd.atk* aTree) => *(uint*)((byte*)aTree + 28);
+    internal static uint GetAlertTreeSize(NativeStd.atk* aTree) => *(uint*)((byte*)aTree + 28);
 
-    internal static NativeStd.atk._Node* xok(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.atk._Node* FindAlertTreeMinimum(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static NativeStd.atk._Node* xoj(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMaximum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.atk._Node* FindAlertTreeMaximum(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMaximum((byte*)aNode, WordNodeNil);
 
-    internal static NativeStd.atk._Node* xon(NativeStd.atk* aTree) => (NativeStd.atk._Node*)BuyTreeHeadNode((int)WordNodeSize, WordNodeNil);
+    internal static NativeStd.atk._Node* BuyAlertTreeHeadNode(NativeStd.atk* aTree) => (NativeStd.atk._Node*)BuyTreeHeadNode((int)WordNodeSize, WordNodeNil);
 
-    internal static NativeStd.atk._Node* xnq(NativeStd.atk* aTree, NativeStd.atk._Node* aRoot, NativeStd.atk._Node* aWhere) =>
+    internal static NativeStd.atk._Node* CopyAlertSubtree(NativeStd.atk* aTree, NativeStd.atk._Node* aRoot, NativeStd.atk._Node* aWhere) =>
         (NativeStd.atk._Node*)CopyTreeSubtree(aTree, (byte*)aRoot, (byte*)aWhere, (int)WordNodeSize, WordNodeNil);
 
     /// <summary>
     /// The tree's destructor.
     /// </summary>
-    internal static void xmy(NativeStd.atk* aTree) => TreeDestroy(aTree, null);
+    internal static void DestroyAlertTree(NativeStd.atk* aTree) => TreeDestroy(aTree, null);
 
     /// <summary>
     /// The tree's operator=.
     /// </summary>
-    internal static void xmx(NativeStd.atk* aTree, NativeStd.atk* aRight)
+    internal static void AssignAlertTree(NativeStd.atk* aTree, NativeStd.atk* aRight)
     {
         if (aTree != aRight)
         {

@@ -54,7 +54,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyFacet(locale.facet* a)
 	{
-		awnk(a);
+		DestroyLocaleFacetBase(a);
 	}
 
 	internal unsafe static Globals.NativeFlag2* ResetFlag(Globals.NativeFlag2* a)
@@ -84,7 +84,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyLineAutoPtr(Globals.ado* a)
 	{
-		vmi((adt*)a);
+		DestroyLineAutoPtrBase((adt*)a);
 	}
 
 	internal static bc.Animator_t GetAnimator()
@@ -115,7 +115,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetLineAutoPtr(Globals.ado* a, Database.LineIntf_t* aPtr)
 	{
-		vml((adt*)a, aPtr);
+		ResetLineAutoPtrBase((adt*)a, aPtr);
 	}
 
 	internal unsafe static adt* InitAutoPtrBase(adt* a, Database.LineIntf_t* _Ptr)
@@ -232,7 +232,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyDibCanvasHandle(Globals.DibCanvasHandle* a)
 	{
-		vnt((PointerHolder3*)a);
+		DestroyDibSectionHolder((PointerHolder3*)a);
 	}
 
 	[SpecialName]
@@ -396,7 +396,7 @@ internal partial class Module1
 
 	internal unsafe static void MoveAnnotatedRubberBand(bc.AnnotatedRubberBandImpl_t* a, gdi.Point_t* aPoint)
 	{
-		aqva((bc.RubberBandImpl_t*)(void*)a, aPoint);
+		MoveRubberBandLooseEnd((bc.RubberBandImpl_t*)(void*)a, aPoint);
 		// The annotation text at +104 is refreshed after the move, so it reflects the new
 		// position.
 		UpdateAnnotationText((NativeString*)((IntPtr)((void*)a) + 104));
@@ -404,7 +404,7 @@ internal partial class Module1
 
 	internal unsafe static void MoveAnnotatedRubberBand(bc.AnnotatedRubberBandImpl_t* a, geo.Position_t* aPosition)
 	{
-		aqva((bc.RubberBandImpl_t*)(void*)a, aPosition);
+		MoveRubberBandLooseEnd((bc.RubberBandImpl_t*)(void*)a, aPosition);
 		UpdateAnnotationText((NativeString*)((IntPtr)((void*)a) + 104));
 	}
 
@@ -437,18 +437,18 @@ internal partial class Module1
 
 	internal unsafe static void DestroyPenHolder(Globals.aej* a)
 	{
-		vrg((aem*)(void*)a);
+		DestroyPenDescriptorHolder((aem*)(void*)a);
 	}
 
 	internal unsafe static void DestroyBrushHolder(Globals.aek* a)
 	{
-		vrd((ael*)(void*)a);
+		DestroyBrushDescriptorHolder((ael*)(void*)a);
 	}
 
 	internal unsafe static void ReleaseAnnotatedRubberBandRef(bc.AnnotatedRubberBandImpl_t* a)
 	{
 		// The referenced object at +152 is released before its counter is updated.
-		vqw((bc.AnnotatedRubberBandImpl_t*)((IntPtr)((void*)a) + 152));
+		ReleaseAnnotatedBandReferent((bc.AnnotatedRubberBandImpl_t*)((IntPtr)((void*)a) + 152));
 		DestroyRefCounter((Globals.RefCounter_t*)((IntPtr)((void*)a) + 152));
 	}
 
@@ -570,7 +570,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyNearestDeque(aeq* a)
 	{
-		vsr((aes*)a);
+		DestroyNearestDequeStorage((aes*)a);
 	}
 
 	internal unsafe static gdi.BrushDescriptor_t* GetBrushDescriptor(Globals.aek* a)
@@ -659,7 +659,7 @@ internal partial class Module1
 
 	internal unsafe static gdi.Point_t* PointVectorFill(aei* a, gdi.Point_t* _Ptr, uint _Count, gdi.Point_t* _Val)
 	{
-		vui(_Ptr, _Count, _Val, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
+		UninitializedFillPoints(_Ptr, _Count, _Val, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 		gdi.Point_t* result = (gdi.Point_t*)((IntPtr)((void*)_Ptr) + (int)(_Count * 8u));
 		// Returns the position one past the last filled point, so the caller can continue from
 		// there.
@@ -706,7 +706,7 @@ internal partial class Module1
 
 	internal unsafe static aeq* InitNearestDeque(aeq* a)
 	{
-		vth((aes*)a);
+		InitEmptyNearestDeque((aes*)a);
 		return a;
 	}
 
@@ -719,7 +719,7 @@ internal partial class Module1
 
 	internal unsafe static map.NearestResultIntf_t** NearestDequeFront(aeq* a)
 	{
-		map.NearestResultIntf_t** result = vtj((aes*)a);
+		map.NearestResultIntf_t** result = GetNearestDequeFrontSlot((aes*)a);
 		return result;
 	}
 
@@ -753,7 +753,7 @@ internal partial class Module1
 
 	internal unsafe static void PointVectorDestroyRange(aei* a, gdi.Point_t* _First, gdi.Point_t* _Last)
 	{
-		vuj(_First, _Last, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
+		DestroyGdiPointRange(_First, _Last, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 	}
 
 	internal unsafe static void DeallocatePoints(NativeStructA* a, gdi.Point_t* _Ptr, uint __unnamed001)
@@ -795,7 +795,7 @@ internal partial class Module1
 
 	internal unsafe static void ClearNearestDeque(aeq* a)
 	{
-		vtr((aes*)a);
+		ClearNearestDequeStorage((aes*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -886,7 +886,7 @@ internal partial class Module1
 
 	internal unsafe static map.NearestResultIntf_t** DereferenceNearestIterator(aez* a)
 	{
-		map.NearestResultIntf_t** result = vud((afb*)a);
+		map.NearestResultIntf_t** result = DereferenceNearestDequeIterator((afb*)a);
 		return result;
 	}
 
@@ -946,7 +946,7 @@ internal partial class Module1
 
 	internal unsafe static gdi.Point_t* PointVectorMove(aei* a, gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Ptr)
 	{
-		gdi.Point_t* result = vuv(_First, _Last, _Ptr, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
+		gdi.Point_t* result = UninitializedMoveGdiPoints(_First, _Last, _Ptr, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 		return result;
 	}
 
@@ -1010,7 +1010,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructPointAt(NativeStructA* a, gdi.Point_t* _Ptr, gdi.Point_t* _Val)
 	{
-		vvf(_Ptr, _Val);
+		CopyConstructGdiPoint(_Ptr, _Val);
 	}
 
 	internal unsafe static void DestroyPointAt(NativeStructA* a, gdi.Point_t* _Ptr)
@@ -1020,7 +1020,7 @@ internal partial class Module1
 
 	internal unsafe static gdi.Point_t* UninitializedMovePoints(gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Dest, NativeStructA* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
 	{
-		gdi.Point_t* result = vvh(_First, _Last, _Dest, _Al);
+		gdi.Point_t* result = UninitializedCopyGdiPoints(_First, _Last, _Dest, _Al);
 		return result;
 	}
 
@@ -1073,13 +1073,13 @@ internal partial class Module1
 
 	internal unsafe static geo.Position_t* PositionIteratorDeref(dr* a)
 	{
-		geo.Position_t* result = vwn((VectorIterator3*)a);
+		geo.Position_t* result = DereferenceCheckedPositionIterator((VectorIterator3*)a);
 		return result;
 	}
 
 	internal unsafe static dr* PositionIteratorAddAssign(dr* a, int _Off)
 	{
-		vwd((VectorIterator3*)a, _Off);
+		AdvanceCheckedPositionIterator((VectorIterator3*)a, _Off);
 		dr* result = a;
 		return result;
 	}
@@ -1093,7 +1093,7 @@ internal partial class Module1
 
 	internal unsafe static dr* InitPositionIterator(dr* a, geo.Position_t* _Ptr, _Container_base_aux* _Pvector)
 	{
-		vwj((VectorIterator3*)a, _Ptr, _Pvector);
+		InitCheckedPositionIterator((VectorIterator3*)a, _Ptr, _Pvector);
 		return a;
 	}
 

@@ -9,7 +9,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The number of positions the vector holds.
     /// </summary>
-    internal static uint wie(NativeStd.PositionVector* aVector)
+    internal static uint GetPositionVectorCount(NativeStd.PositionVector* aVector)
     {
         return (*(uint*)((byte*)aVector + 16) - *(uint*)((byte*)aVector + 12)) >> 3;
     }
@@ -17,7 +17,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// vector::clear: the positions (plain values) go, the storage stays.
     /// </summary>
-    internal static void wji(NativeStd.PositionVector* aVector)
+    internal static void ClearPositionVector(NativeStd.PositionVector* aVector)
     {
         *(uint*)((byte*)aVector + 16) = *(uint*)((byte*)aVector + 12);
     }
@@ -25,7 +25,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// std::copy of positions; returns the end of the copy.
     /// </summary>
-    internal static geo.Position_t* wjg(geo.Position_t* _First, geo.Position_t* _Last, geo.Position_t* _Dest)
+    internal static geo.Position_t* CopyPositionValues(geo.Position_t* _First, geo.Position_t* _Last, geo.Position_t* _Dest)
     {
         long lBytes = (byte*)_Last - (byte*)_First;
         if (lBytes > 0)
@@ -38,16 +38,16 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copies positions into the vector's raw storage at _Ptr; returns the end of the copy.
     /// </summary>
-    internal static geo.Position_t* zzw(geo.Position_t* _First, geo.Position_t* _Last, geo.Position_t* _Ptr, NativeStd.PositionAllocator* _Al)
+    internal static geo.Position_t* UninitializedCopyVectorPositions(geo.Position_t* _First, geo.Position_t* _Last, geo.Position_t* _Ptr, NativeStd.PositionAllocator* _Al)
     {
-        return wjg(_First, _Last, _Ptr);
+        return CopyPositionValues(_First, _Last, _Ptr);
     }
 
     /// <summary>
     /// vector::_Buy: fresh storage for aCapacity positions, empty. False for no capacity; a
     /// capacity past the allocator's maximum is a length error.
     /// </summary>
-    internal static bool wja(NativeStd.PositionVector* aVector, uint aCapacity)
+    internal static bool BuyPositionVectorStorage(NativeStd.PositionVector* aVector, uint aCapacity)
     {
         *(uint*)((byte*)aVector + 12) = 0;
         *(uint*)((byte*)aVector + 16) = 0;
@@ -71,7 +71,7 @@ unsafe internal partial class Module1
     /// Copy-constructs a polyline in raw storage: its first word, then an empty position vector
     /// that takes _Val's positions.
     /// </summary>
-    internal static void zzh(geo.Polyline_t* _Ptr, geo.Polyline_t* _Val)
+    internal static void CopyConstructPolylineAt(geo.Polyline_t* _Ptr, geo.Polyline_t* _Val)
     {
         *(int*)_Ptr = *(int*)_Val;
         byte* lVector = (byte*)_Ptr + 4;
@@ -86,13 +86,13 @@ unsafe internal partial class Module1
     /// Copy-constructs the polylines of a checked range into raw storage at _Ptr; returns the end
     /// of the copies.
     /// </summary>
-    internal static geo.Polyline_t* zyy(NativeStd.IteratorBase _First, NativeStd.IteratorBase _Last, geo.Polyline_t* _Ptr, NativeStd.ValueSwapper* _Al)
+    internal static geo.Polyline_t* UninitializedCopyPolylines(NativeStd.IteratorBase _First, NativeStd.IteratorBase _Last, geo.Polyline_t* _Ptr, NativeStd.ValueSwapper* _Al)
     {
         geo.Polyline_t* lFirst = (geo.Polyline_t*)*(uint*)((byte*)&_First + 4);
         geo.Polyline_t* lLast = (geo.Polyline_t*)*(uint*)((byte*)&_Last + 4);
         for (; lFirst != lLast; lFirst = (geo.Polyline_t*)((byte*)lFirst + 28))
         {
-            zzh(_Ptr, lFirst);
+            CopyConstructPolylineAt(_Ptr, lFirst);
             _Ptr = (geo.Polyline_t*)((byte*)_Ptr + 28);
         }
         return _Ptr;
@@ -101,7 +101,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Sets an integer rectangle: x, y, width and height.
     /// </summary>
-    internal static void vvk(Gdiplus.RectF* aRect, int aX, int aY, int aWidth, int aHeight)
+    internal static void SetGdiplusRectFields(Gdiplus.RectF* aRect, int aX, int aY, int aWidth, int aHeight)
     {
         int* lRect = (int*)aRect;
         lRect[0] = aX;
@@ -113,7 +113,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Sets a floating-point rectangle: x, y, width and height.
     /// </summary>
-    internal static void vvk(Gdiplus.RectF* aRect, float aX, float aY, float aWidth, float aHeight)
+    internal static void SetGdiplusRectFields(Gdiplus.RectF* aRect, float aX, float aY, float aWidth, float aHeight)
     {
         float* lRect = (float*)aRect;
         lRect[0] = aX;
@@ -125,7 +125,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The head node of a set of one-word values (20-byte nodes, nil flag at +17).
     /// </summary>
-    internal static NativeStd.axj._Node* aadn(NativeStd.TreeHeader* aTree)
+    internal static NativeStd.axj._Node* BuyUintSetHeadNode(NativeStd.TreeHeader* aTree)
     {
         return (NativeStd.axj._Node*)BuyTreeHeadNode(UintNodeSize, UintNodeNil);
     }

@@ -16,7 +16,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Writes a string value under the key.
     /// </summary>
-    internal static void awsj(win.RegKey_t* aKey, NativeStd.NativeString* aName, NativeStd.NativeString* aString)
+    internal static void SetRegKeyStringValue(win.RegKey_t* aKey, NativeStd.NativeString* aName, NativeStd.NativeString* aString)
     {
         using (RegistryKey lKey = Registry.CurrentUser.CreateSubKey(RegistryKeyPath(aKey)))
         {
@@ -72,7 +72,7 @@ unsafe internal partial class Module1
     /// The key's destructor: the framework's keys are opened per call, so only the path string
     /// is released.
     /// </summary>
-    internal static void sou(win.RegKey_t* aKey)
+    internal static void DestroyRegKeyPath(win.RegKey_t* aKey)
     {
         TidyNativeString((NativeStd.NativeString*)((byte*)aKey + 36));
     }

@@ -18,7 +18,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// begin() of the string: an iterator at its first character.
     /// </summary>
-    internal static void awsg(NativeStd.NativeString* aString, NativeStd.zy* aIterator)
+    internal static void MakeNativeStringBeginIterator(NativeStd.NativeString* aString, NativeStd.zy* aIterator)
     {
         StringIteratorAt(aIterator, aString, GetNativeStringChars(aString));
     }
@@ -26,7 +26,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// end() of the string: an iterator just past its last character.
     /// </summary>
-    internal static void awsf(NativeStd.NativeString* aString, NativeStd.zy* aIterator)
+    internal static void MakeNativeStringEndIterator(NativeStd.NativeString* aString, NativeStd.zy* aIterator)
     {
         StringIteratorAt(aIterator, aString, GetNativeStringChars(aString) + NativeStringLength(aString));
     }
@@ -35,7 +35,7 @@ unsafe internal partial class Module1
     /// Moves a string iterator by aOffset characters; the result must stay within the string,
     /// its end included.
     /// </summary>
-    internal static void vim(NativeStd.dm* aIterator, int aOffset)
+    internal static void AdvanceCheckedStringIterator(NativeStd.dm* aIterator, int aOffset)
     {
         NativeStd.NativeString* lString = (NativeStd.NativeString*)*(uint*)aIterator;
         if (lString == null)
@@ -54,7 +54,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The begin iterator of a string range (offset 0 of the range).
     /// </summary>
-    internal static void vhx(boost.acg* aRange, NativeStd.zy* aIterator)
+    internal static void CopyStringRangeBeginIterator(boost.acg* aRange, NativeStd.zy* aIterator)
     {
         *(ulong*)aIterator = *(ulong*)aRange;
     }
@@ -62,7 +62,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The end iterator of a string range (offset 8 of the range).
     /// </summary>
-    internal static void vhy(boost.acg* aRange, NativeStd.zy* aIterator)
+    internal static void CopyStringRangeEndIterator(boost.acg* aRange, NativeStd.zy* aIterator)
     {
         *(ulong*)aIterator = *(ulong*)((byte*)aRange + 8);
     }
@@ -71,7 +71,7 @@ unsafe internal partial class Module1
     /// The wide character classification facet of a locale. The program's locales are the
     /// framework's culture, so the facet is the locale object itself.
     /// </summary>
-    internal static NativeStd.locale* vko(NativeStd.locale* aLocale)
+    internal static NativeStd.locale* GetLocaleCtypeFacet(NativeStd.locale* aLocale)
     {
         return aLocale;
     }
@@ -79,7 +79,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// ctype::tolower of one character, in the current culture.
     /// </summary>
-    internal static char awsh(NativeStd.locale* aFacet, char aChar)
+    internal static char ToLowerByCtypeFacet(NativeStd.locale* aFacet, char aChar)
     {
         return char.ToLower(aChar, CultureInfo.CurrentCulture);
     }
@@ -87,7 +87,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Sets an optional flag: its value byte at +1, then its initialised byte at +0.
     /// </summary>
-    internal static void uqq(Globals.NativeFlag2* aFlag, bool* aValue)
+    internal static void AssignOptionalBoolFlag(Globals.NativeFlag2* aFlag, bool* aValue)
     {
         *((byte*)aFlag + 1) = *aValue ? (byte)1 : (byte)0;
         *(byte*)aFlag = 1;
@@ -96,7 +96,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Deletes a maps-info record: its name at +28 and the optional strings at +56, +68 and +72.
     /// </summary>
-    internal static void vhg(usg.MapsInfoData_t* aData)
+    internal static void DeleteMapsInfoData(usg.MapsInfoData_t* aData)
     {
         if (aData == null)
         {
@@ -112,7 +112,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Deletes a devices-info record: its id at +16 and the optional strings at +44, +48, +52.
     /// </summary>
-    internal static void vho(usg.DevicesInfoData_t* aData)
+    internal static void DeleteDevicesInfoData(usg.DevicesInfoData_t* aData)
     {
         if (aData == null)
         {
@@ -128,7 +128,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The counted base's destructor: the counts hold nothing to release.
     /// </summary>
-    internal static void vkc(boost.detail.sp_counted_base* aCounted)
+    internal static void DestroySharedCountBase(boost.detail.sp_counted_base* aCounted)
     {
     }
 
@@ -136,7 +136,7 @@ unsafe internal partial class Module1
     /// Drops one use of a shared count (use count at +4, weak count at +8). The last use drops
     /// the weak reference the uses hold together, and the last weak reference frees the block.
     /// </summary>
-    internal static void vke(boost.detail.sp_counted_base* aCounted)
+    internal static void ReleaseSharedCountUse(boost.detail.sp_counted_base* aCounted)
     {
         int* lUses = (int*)((byte*)aCounted + 4);
         int* lWeak = (int*)((byte*)aCounted + 8);
@@ -144,7 +144,7 @@ unsafe internal partial class Module1
         {
             if (System.Threading.Interlocked.Decrement(ref *lWeak) == 0)
             {
-                vkc(aCounted);
+                DestroySharedCountBase(aCounted);
                 @delete(aCounted);
             }
         }
@@ -153,7 +153,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// True when the object is there.
     /// </summary>
-    internal static bool awte(object aObject)
+    internal static bool IsManagedObjectNotNull(object aObject)
     {
         return aObject != null;
     }
@@ -164,7 +164,7 @@ unsafe internal partial class Module1
     internal static int MScreenWidth;
     internal static int MScreenHeight;
 
-    internal static void vdx(int aWidth, int aHeight)
+    internal static void StoreMainWindowScreenSize(int aWidth, int aHeight)
     {
         MScreenWidth = aWidth;
         MScreenHeight = aHeight;

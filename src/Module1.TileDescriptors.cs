@@ -931,7 +931,7 @@ unsafe partial class Module1
 
     internal static gdi.Rect_t* ZeroRect(gdi.Rect_t* a)
     {
-        vvk((Gdiplus.RectF*)a, 0f, 0f, 0f, 0f);
+        SetGdiplusRectFields((Gdiplus.RectF*)a, 0f, 0f, 0f, 0f);
         return a;
     }
 

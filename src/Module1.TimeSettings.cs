@@ -72,7 +72,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static NativeStd.NativeString* GetSessionStateValue(Windows2.SessionState* aOption)
     {
-        return spa((Globals.PointerSlot*)((byte*)aOption + 96));
+        return AccessPointerSlotString((Globals.PointerSlot*)((byte*)aOption + 96));
     }
 
     /// <summary>

@@ -230,7 +230,7 @@ internal partial class Module1
 
 	internal static unsafe void FlushDatabaseStore(bc.DatabaseDataStore_t* _ddsCopy)
 	{
-		Module1.ydr((bc.DataStore_t*)_ddsCopy);
+		Module1.FlushDataStoreChanges((bc.DataStore_t*)_ddsCopy);
 	}
 
 	internal static unsafe void MarkOwnerFinished(cg.BaseStationOwner_t* bsmRef)
@@ -256,12 +256,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyZrBase(NativeStd.ContactSnapshotList* _Myptr)
 	{
-		Module1.yen((NativeStd.TreeMap*)_Myptr);
+		Module1.DestroyWideStringMapTree((NativeStd.TreeMap*)_Myptr);
 	}
 
 	internal static unsafe void DestroyAwyBase(NativeStd.awy* _Ptr)
 	{
-		Module1.yej((NativeStd.TreeHeader*)_Ptr);
+		Module1.ReleaseUintSetContainerBase((NativeStd.TreeHeader*)_Ptr);
 	}
 
 	internal static unsafe void DestroyAwzBase(win.awz* _Ptr)
@@ -540,7 +540,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.atk.iterator* IncrementAlertIterator(NativeStd.atk.iterator* ptr)
 	{
-		Module1.xpa((NativeStd.atk.const_iterator*)ptr);
+		Module1.IncrementAlertTreeIterator((NativeStd.atk.const_iterator*)ptr);
 		return ptr;
 	}
 
@@ -554,7 +554,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.xos(*(NativeStd.atk._Node**)((nint)ptr + 4));
+		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.GetAlertNodeValue(*(NativeStd.atk._Node**)((nint)ptr + 4));
 		return result;
 	}
 
@@ -639,7 +639,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyNodeLink(NativeStd.NodePointerAllocator* allocator, NativeStd.axj._Node** _Ptr)
 	{
-		Module1.yjn(_Ptr);
+		Module1.DestroyUintSetNodeLink(_Ptr);
 	}
 
 	internal static unsafe uint GetStringLength(NativeStd.axu* ptr)
@@ -677,7 +677,7 @@ internal partial class Module1
 
 	internal static unsafe void InitMapHeader(NativeStd.TreeMap* ptr)
 	{
-		*(NativeStd.awm._Node**)((nint)ptr + 24) = Module1.yhm(ptr);
+		*(NativeStd.awm._Node**)((nint)ptr + 24) = Module1.BuyWideStringMapHeadNode(ptr);
 		*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 24)) = 1;
 		*Module1.GetHeaderLeftLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
 		*Module1.GetHeadLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
@@ -687,14 +687,14 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.awm._Node* FindLowerBound(NativeStd.TreeMap* ptr, NativeStd.NativeString* _Keyval)
 	{
-		// Descends from the root. Nodes whose key ykm orders before the search key send the walk
+		// Descends from the root. Nodes whose key IsWideStringMapKeyLess orders before the search key send the walk
 		// right; otherwise the node is remembered and the walk goes left. The result is the first
 		// node not ordered before the key, or the head when every key is.
 		NativeStd.awm._Node* _Node = *Module1.GetHeaderLeftLink(ptr);
 		NativeStd.awm._Node* _Ptr = *(NativeStd.awm._Node**)((nint)ptr + 24);
 		while (*Module1.NodeIsNilAddress(_Node) == 0)
 		{
-			if (Module1.ykm((NativeStd.ValueHolder*)((nint)ptr + 8), Module1.GetNodeKeyValue(_Node), _Keyval))
+			if (Module1.IsWideStringMapKeyLess((NativeStd.ValueHolder*)((nint)ptr + 8), Module1.GetNodeKeyValue(_Node), _Keyval))
 			{
 				_Node = *Module1.RightLinkAddress(_Node);
 				continue;
@@ -774,12 +774,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyMapNode(NativeStd.axv* allocator, NativeStd.awm._Node* _Ptr)
 	{
-		Module1.yjo(_Ptr);
+		Module1.DestroyWideStringMapNodeValue(_Ptr);
 	}
 
 	internal static unsafe void DestroyMapNodeLink(NativeStd.axw* allocator, NativeStd.awm._Node** _Ptr)
 	{
-		Module1.yjp(_Ptr);
+		Module1.DestroyWideStringMapNodeLink(_Ptr);
 	}
 
 	internal static unsafe NativeStd.TreeMap.const_iterator* DecrementConstIterator2(NativeStd.TreeMap.const_iterator* ptr)
@@ -839,7 +839,7 @@ internal partial class Module1
 			// Elements are released before the buffer, and the buffer size passed is the capacity
 			// from begin to storage end, not the length.
 			Module1.FreeStringBuffer(ptr, *(char**)((nint)ptr + 12), *(char**)((nint)ptr + 16));
-			Module1.awzv((NativeStd.jh*)((nint)ptr + 8), *(char**)((nint)ptr + 12), (uint)(*(int*)((nint)ptr + 20) - *(int*)((nint)ptr + 12) >> 1));
+			Module1.DeallocateWideCharArray((NativeStd.jh*)((nint)ptr + 8), *(char**)((nint)ptr + 12), (uint)(*(int*)((nint)ptr + 20) - *(int*)((nint)ptr + 12) >> 1));
 		}
 		*(int*)((nint)ptr + 12) = 0;
 		*(int*)((nint)ptr + 16) = 0;
@@ -1044,7 +1044,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroySetNodeValue(NativeStd.NodeAllocator3* allocator, NativeStd.axj._Node* _Ptr)
 	{
-		Module1.yjs(_Ptr);
+		Module1.DestroyUintSetNodeValue(_Ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1067,7 +1067,7 @@ internal partial class Module1
 			}
 			else
 			{
-				*(char**)((nint)ptr + 12) = Module1.awzt((NativeStd.jh*)((nint)ptr + 8), _Capacity);
+				*(char**)((nint)ptr + 12) = Module1.AllocateWideCharArray((NativeStd.jh*)((nint)ptr + 8), _Capacity);
 				*(int*)((nint)ptr + 16) = *(int*)((nint)ptr + 12);
 				*(int*)((nint)ptr + 20) = *(int*)((nint)ptr + 12) + (int)_Capacity * 2;
 			}
@@ -1078,12 +1078,12 @@ internal partial class Module1
 
 	internal static unsafe void FreeStringBuffer(NativeStd.axu* ptr, char* _First, char* _Last)
 	{
-		Module1.yjt(_First, _Last, (NativeStd.jh*)((nint)ptr + 8));
+		Module1.DestroyWideCharRange(_First, _Last, (NativeStd.jh*)((nint)ptr + 8));
 	}
 
 	internal static unsafe char* AssignStringChars(NativeStd.axu* ptr, char* _Ptr, uint _Count, char* _Val)
 	{
-		Module1.yju(_Ptr, _Count, _Val, (NativeStd.jh*)((nint)ptr + 8));
+		Module1.UninitializedFillWideChars(_Ptr, _Count, _Val, (NativeStd.jh*)((nint)ptr + 8));
 		// Returns the position just past the written chars, 2 bytes per char.
 		char* end = (char*)((nint)_Ptr + (int)(_Count * 2u));
 		return end;
@@ -1104,12 +1104,12 @@ internal partial class Module1
 
 	internal static unsafe void AssignNodePointers(NativeStd.axw* allocator, NativeStd.awm._Node** _Ptr, NativeStd.awm._Node** _Val)
 	{
-		Module1.yjx(_Ptr, _Val);
+		Module1.CopyConstructWideStringMapNodeLink(_Ptr, _Val);
 	}
 
 	internal static unsafe NativeStd.TreeHeader.const_iterator* IncrementSetConstIterator2(NativeStd.TreeHeader.const_iterator* ptr)
 	{
-		Module1.yji(ptr);
+		Module1.IncrementUintSetIterator(ptr);
 		return ptr;
 	}
 
@@ -1121,6 +1121,6 @@ internal partial class Module1
 
 	internal static unsafe uint GetStringCapacity(NativeStd.axu* ptr)
 	{
-		return Module1.awzs((NativeStd.jh*)((nint)ptr + 8));
+		return Module1.GetWideCharAllocatorMaxSize((NativeStd.jh*)((nint)ptr + 8));
 	}
 }

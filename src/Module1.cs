@@ -116,11 +116,11 @@ partial class Module1 {
   }
 
   internal static unsafe void SetRegistryValue(Windows2.RegKey_t* a, NativeStd.NativeString* aName, NativeStd.NativeString* aString) {
-    awsj((win.RegKey_t*)a, aName, aString);
+    SetRegKeyStringValue((win.RegKey_t*)a, aName, aString);
   }
 
   internal static unsafe Globals.PointerSlot* AssignPointerSlot(Globals.PointerSlot* a, NativeStd.NativeString* rhs) {
-    spa(a, rhs);
+    AccessPointerSlotString(a, rhs);
     Globals.PointerSlot* b = a;
     return b;
   }

@@ -73,7 +73,7 @@ namespace bc
 			{
 				if (value)
 				{
-					Module1.uqq(mFullTank.op_MemberSelection(), &value);
+					Module1.AssignOptionalBoolFlag(mFullTank.op_MemberSelection(), &value);
 				}
 				else
 				{

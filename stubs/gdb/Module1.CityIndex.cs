@@ -17,7 +17,7 @@ unsafe internal partial class Module1
     /// Writes a data store's pending changes to its database. The stand-in keeps its data in
     /// memory, so there is nothing to write.
     /// </summary>
-    internal static void ydr(bc.DataStore_t* aStore)
+    internal static void FlushDataStoreChanges(bc.DataStore_t* aStore)
     {
     }
 
@@ -50,7 +50,7 @@ unsafe internal partial class Module1
     /// An observer's base destructor detaches it from the database it watched. The stand-in's
     /// databases keep no native observer list, so there is nothing to detach.
     /// </summary>
-    internal static void aacu(gdb.Observer_t* aObserver)
+    internal static void DestroyGdbObserverBase(gdb.Observer_t* aObserver)
     {
     }
 
@@ -58,7 +58,7 @@ unsafe internal partial class Module1
     /// A database handle's destructor: the handle lets go of the engine's database, which the
     /// engine owns.
     /// </summary>
-    internal static void aadb(NativeStd.DatabaseHandle* aHandle)
+    internal static void DestroyNativeDatabaseHandle(NativeStd.DatabaseHandle* aHandle)
     {
         ReleaseDatabasePointer(aHandle);
     }

@@ -16,7 +16,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Moves the rubber band's free end to a screen point (two floats).
     /// </summary>
-    internal static void aqva(bc.RubberBandImpl_t* aRubberBand, gdi.Point_t* aPoint)
+    internal static void MoveRubberBandLooseEnd(bc.RubberBandImpl_t* aRubberBand, gdi.Point_t* aPoint)
     {
         lock (sRubberBandEnds)
         {
@@ -27,7 +27,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Moves the rubber band's free end to a map position (latitude and longitude semicircles).
     /// </summary>
-    internal static void aqva(bc.RubberBandImpl_t* aRubberBand, geo.Position_t* aPosition)
+    internal static void MoveRubberBandLooseEnd(bc.RubberBandImpl_t* aRubberBand, geo.Position_t* aPosition)
     {
         *(geo.Position_t*)((byte*)aRubberBand + 64) = *aPosition;
     }

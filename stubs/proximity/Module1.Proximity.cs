@@ -7,7 +7,7 @@ unsafe internal partial class Module1
     /// The proximity box of a waypoint for the engine's spatial index. The index is not here, so
     /// the box is handed back as it came: no area is covered.
     /// </summary>
-    internal static MDB_bbox_type* tnz(gdb.WaypointProximityBoundingBoxFunctor_t* aThis, MDB_bbox_type* aBoundingBox, gdb.Waypoint_t* aWaypoint)
+    internal static MDB_bbox_type* GetWaypointProximityBox(gdb.WaypointProximityBoundingBoxFunctor_t* aThis, MDB_bbox_type* aBoundingBox, gdb.Waypoint_t* aWaypoint)
     {
         return aBoundingBox;
     }
