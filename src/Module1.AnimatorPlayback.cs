@@ -11,7 +11,7 @@ unsafe internal partial class Module1
         bc.CallbackTimer_t* lTimer = (bc.CallbackTimer_t*)((byte*)aAnimator + 52);
         if (*(int*)((byte*)lTimer + 12) != 0)
         {
-            zib((msclr.TimerSynchronizer*)((byte*)lTimer + 12)).Start();
+            GetCallbackFrameworkTimer((msclr.TimerSynchronizer*)((byte*)lTimer + 12)).Start();
         }
     }
 

@@ -10,7 +10,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The credentials' destructor: their strings, last first.
     /// </summary>
-    internal static void aewi(gcs.Credentials_t* aCredentials)
+    internal static void DestructCredentials(gcs.Credentials_t* aCredentials)
     {
         for (int lOffset = 168; lOffset >= 0; lOffset -= 28)
         {
@@ -22,7 +22,7 @@ unsafe internal partial class Module1
     /// Assigns credentials to the holder: copied into the record it owns, or into a new record when
     /// it owns none yet.
     /// </summary>
-    internal static void aewr(Globals.CredentialsHolder* aHolder, gcs.Credentials_t* aCredentials)
+    internal static void AssignCredentialsToHolder(Globals.CredentialsHolder* aHolder, gcs.Credentials_t* aCredentials)
     {
         gcs.Credentials_t* lOwned = *(gcs.Credentials_t**)aHolder;
         if (lOwned == aCredentials)
@@ -44,14 +44,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// The storer interface's own destructor: the interface holds no members.
     /// </summary>
-    internal static void aevw(gcs.CredentialsStorerIntf_t* aStorer)
+    internal static void DestructCredentialsStorerIntf(gcs.CredentialsStorerIntf_t* aStorer)
     {
     }
 
     /// <summary>
     /// The owning pointer's destructor: deletes the storer it holds.
     /// </summary>
-    internal static void aewq(NativeStd.StorerPointer* aPointer)
+    internal static void DestructStorerPointer(NativeStd.StorerPointer* aPointer)
     {
         @delete(*(void**)aPointer);
     }
@@ -59,7 +59,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Makes the owning pointer hold aStorer, deleting the one held before unless it is the same.
     /// </summary>
-    internal static void aeww(NativeStd.StorerPointer* aPointer, gcs.CredentialsStorerIntf_t* aStorer)
+    internal static void ReplaceCredentialsStorerPointer(NativeStd.StorerPointer* aPointer, gcs.CredentialsStorerIntf_t* aStorer)
     {
         if (*(gcs.CredentialsStorerIntf_t**)aPointer != aStorer)
         {
@@ -68,12 +68,12 @@ unsafe internal partial class Module1
         *(gcs.CredentialsStorerIntf_t**)aPointer = aStorer;
     }
 
-    internal static void aeyd(NativeStd.LoginGuiPointer* aPointer)
+    internal static void DestructLoginGuiPointer(NativeStd.LoginGuiPointer* aPointer)
     {
         @delete(*(void**)aPointer);
     }
 
-    internal static void aeyq(NativeStd.LoginGuiPointer* aPointer, gcs.LoginGuiControllerIntf_t* aController)
+    internal static void ReplaceLoginGuiControllerPointer(NativeStd.LoginGuiPointer* aPointer, gcs.LoginGuiControllerIntf_t* aController)
     {
         if (*(gcs.LoginGuiControllerIntf_t**)aPointer != aController)
         {

@@ -514,9 +514,9 @@ internal partial class Module1
 
         if (*(int*)((nint)holder + 4) != 0)
         {
-            // The old observer is released through uxq before the new pointer is stored, and the
-            // new one is then passed to uuf.
-            uxq(*(int*)((nint)holder + 4));
+            // The old observer is released through ReleaseCountedReference before the new pointer is stored, and the
+            // new one is then passed to AddCountedReference.
+            ReleaseCountedReference(*(int*)((nint)holder + 4));
         }
 
         *(int*)((nint)holder + 4) = (int)aPointee;
@@ -531,7 +531,7 @@ internal partial class Module1
             return;
         }
 
-        uuf(*(int*)((nint)holder + 4));
+        AddCountedReference(*(int*)((nint)holder + 4));
     }
 
     internal static unsafe bool HasStringValue(msclr.StringHolder* holder)

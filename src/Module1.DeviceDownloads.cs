@@ -80,7 +80,7 @@ static partial class Module1
     #region Device vector helpers
     internal static unsafe void DestroyMtpXferPointer(Globals.cjw* aPointer)
     {
-        aixp((NativeStd.cka*)aPointer);
+        DestructMtpXferPointer((NativeStd.cka*)aPointer);
     }
 
 
@@ -215,7 +215,7 @@ static partial class Module1
 
     internal static unsafe void DestroyDeviceRange(NativeStd.SmartDeviceVector* aVector, Globals.DeviceBlock* aFirst, Globals.DeviceBlock* aLast)
     {
-        aiyc(aFirst, aLast, (NativeStd.NativeSlot2*)((byte*)aVector + 8));
+        DestroyDeviceBlockRange(aFirst, aLast, (NativeStd.NativeSlot2*)((byte*)aVector + 8));
     }
 
 
@@ -278,7 +278,7 @@ static partial class Module1
 
     internal static unsafe void DestroyBlock(NativeStd.NativeSlot2* anAllocator, Globals.DeviceBlock* aPtr)
     {
-        aiyf(aPtr);
+        DestructDeviceBlock(aPtr);
     }
     #endregion
 
@@ -310,7 +310,7 @@ static partial class Module1
         // is zero. Otherwise the finish call is skipped entirely.
         if (GetDataDeviceTarget(theHost) != null && *((byte*)aTransfer + 76) == 0)
         {
-            afpb((GpsDataTransfer_t*)aTransfer);
+            FinishGpsDataTransferBase((GpsDataTransfer_t*)aTransfer);
             ReadDataDeviceTarget(theHost).FinishedSending();
         }
     }
@@ -322,7 +322,7 @@ static partial class Module1
 
         if (GetDataDeviceTarget(theHost) != null && *((byte*)aTransfer + 76) == 0)
         {
-            afpb((GpsDataTransfer_t*)aTransfer);
+            FinishGpsDataTransferBase((GpsDataTransfer_t*)aTransfer);
             ReadDataDeviceTarget(theHost).FinishedReceiving();
         }
     }
@@ -353,7 +353,7 @@ static partial class Module1
         // The progress handle at offset 72 must point to the current control before the transfer
         // is started with the given direction.
         SetGcTarget((ProgressHandle*)((byte*)aTransfer + 72), ReadDataDeviceTarget(theHost).ProgressControl);
-        afpc((GpsDataTransfer_t*)aTransfer, aXferDirection);
+        StartGpsDataTransferBase((GpsDataTransfer_t*)aTransfer, aXferDirection);
     }
     #endregion
 
@@ -672,7 +672,7 @@ static partial class Module1
         // When the ids pass the first check, entries with a target slot are ordered by target. An
         // entry without a target sorts before one that has a target. Every other case falls back
         // to ordering by id alone.
-        if (awpr(GetDownloadId(aDownload), GetDownloadId(aRhs)))
+        if (NativeStringsEqual(GetDownloadId(aDownload), GetDownloadId(aRhs)))
         {
             if (HasPointerSlot(GetDownloadTargetSlot(aDownload)) == HasPointerSlot(GetDownloadTargetSlot(aRhs)))
             {
@@ -741,7 +741,7 @@ static partial class Module1
         *(int*)((byte*)aStatus + 4) = 0;
         // The two leading ints are cleared and the overlay pointer at offset 8 is assigned a null
         // pointee.
-        ajcg((Globals.aqc*)((byte*)aStatus + 8), 0);
+        AssignDownloadOverlayPointer((Globals.aqc*)((byte*)aStatus + 8), 0);
 
         return aStatus;
     }
@@ -751,7 +751,7 @@ static partial class Module1
     {
         *(int*)aStatus = *(int*)aSource;
         *(int*)((byte*)aStatus + 4) = *(int*)((byte*)aSource + 4);
-        ajcg((Globals.aqc*)((byte*)aStatus + 8), (Globals.aqc*)((byte*)aSource + 8));
+        AssignDownloadOverlayPointer((Globals.aqc*)((byte*)aStatus + 8), (Globals.aqc*)((byte*)aSource + 8));
 
         return aStatus;
     }
@@ -833,14 +833,14 @@ static partial class Module1
 
     internal static unsafe NativeStd.agn* GetDownloadListBegin(NativeStd.DownloadList* aList, NativeStd.agn* aResult)
     {
-        ajga(aResult, *(net.Download_t**)((byte*)aList + 12), (NativeStd._Container_base_aux*)aList);
+        InitDownloadIteratorAt(aResult, *(net.Download_t**)((byte*)aList + 12), (NativeStd._Container_base_aux*)aList);
         return aResult;
     }
 
 
     internal static unsafe NativeStd.agn* GetDownloadListEnd(NativeStd.DownloadList* aList, NativeStd.agn* aResult)
     {
-        ajga(aResult, *(net.Download_t**)((byte*)aList + 16), (NativeStd._Container_base_aux*)aList);
+        InitDownloadIteratorAt(aResult, *(net.Download_t**)((byte*)aList + 16), (NativeStd._Container_base_aux*)aList);
         return aResult;
     }
 
@@ -935,7 +935,7 @@ static partial class Module1
 
     internal static unsafe Boolean AreDownloadIteratorsNotEqual(NativeStd.agn* anIterator, NativeStd.agn* aRight)
     {
-        return !ajgb(anIterator, aRight);
+        return !DownloadIteratorsEqual(anIterator, aRight);
     }
     #endregion
 
@@ -1110,7 +1110,7 @@ static partial class Module1
 
     internal static unsafe gdb.JnxOverlayDataId_t* GetNodeOverlayDataId(NativeStd.cla._Node* aNode)
     {
-        return GetOverlayDataKey(ajil(aNode));
+        return GetOverlayDataKey(GetOverlayMapNodeValue(aNode));
     }
 
 
@@ -1128,14 +1128,14 @@ static partial class Module1
 
     internal static unsafe NativeStd.ckk.iterator* GetOverlayMapBegin(NativeStd.ckk* aMap, NativeStd.ckk.iterator* aResult)
     {
-        ajie(aResult, *ajiq(aMap), aMap);
+        InitOverlayMapIteratorAt(aResult, *GetOverlayMapLeftmostLink(aMap), aMap);
         return aResult;
     }
 
 
     internal static unsafe NativeStd.cla._Node** GetOverlayMapHeadLink(NativeStd.ckk* aMap)
     {
-        return ajik(*(NativeStd.cla._Node**)((byte*)aMap + 24));
+        return GetOverlayMapNodeParentLink(*(NativeStd.cla._Node**)((byte*)aMap + 24));
     }
 
 

@@ -5,15 +5,15 @@
 
 unsafe internal partial class Module1
 {
-    internal static void ajcg(Globals.aqc* aPointer, int aNull) => SetOverlayPointee(aPointer, (map.OverlayIntf_t*)aNull);
+    internal static void AssignDownloadOverlayPointer(Globals.aqc* aPointer, int aNull) => SetOverlayPointee(aPointer, (map.OverlayIntf_t*)aNull);
 
-    internal static void ajcg(Globals.aqc* aPointer, Globals.aqc* aSource) => SetOverlayPointee(aPointer, GetOverlayPointee(aSource));
+    internal static void AssignDownloadOverlayPointer(Globals.aqc* aPointer, Globals.aqc* aSource) => SetOverlayPointee(aPointer, GetOverlayPointee(aSource));
 
     internal static void ajgc(NativeStd.ahg* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
 
-    internal static void ajga(NativeStd.agn* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
+    internal static void InitDownloadIteratorAt(NativeStd.agn* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
 
-    internal static bool ajgb(NativeStd.agn* aLeft, NativeStd.agn* aRight) => CheckedIteratorsEqual(aLeft, aRight);
+    internal static bool DownloadIteratorsEqual(NativeStd.agn* aLeft, NativeStd.agn* aRight) => CheckedIteratorsEqual(aLeft, aRight);
 
     static uint NativeListSize(void* aList) => *(uint*)((byte*)aList + 24);
 
@@ -75,21 +75,21 @@ unsafe internal partial class Module1
         *lNode = *(int*)*lNode;
     }
 
-    internal static NativeStd.cko* ajil(NativeStd.cla._Node* aNode) => (NativeStd.cko*)((byte*)aNode + 12);
+    internal static NativeStd.cko* GetOverlayMapNodeValue(NativeStd.cla._Node* aNode) => (NativeStd.cko*)((byte*)aNode + 12);
 
     /// <summary>
     /// The head's parent link, which holds the root.
     /// </summary>
-    internal static NativeStd.cla._Node** ajik(NativeStd.cla._Node* aNode) => (NativeStd.cla._Node**)((byte*)aNode + 4);
+    internal static NativeStd.cla._Node** GetOverlayMapNodeParentLink(NativeStd.cla._Node* aNode) => (NativeStd.cla._Node**)((byte*)aNode + 4);
 
     /// <summary>
     /// The head's left link, which holds the leftmost node.
     /// </summary>
-    internal static NativeStd.cla._Node** ajiq(NativeStd.ckk* aMap) => (NativeStd.cla._Node**)*(int*)((byte*)aMap + 24);
+    internal static NativeStd.cla._Node** GetOverlayMapLeftmostLink(NativeStd.ckk* aMap) => (NativeStd.cla._Node**)*(int*)((byte*)aMap + 24);
 
-    internal static void ajie(NativeStd.ckk.iterator* aIterator, NativeStd.cla._Node* aNode, NativeStd.ckk* aMap) => InitNodeIteratorAt(aIterator, aNode, aMap);
+    internal static void InitOverlayMapIteratorAt(NativeStd.ckk.iterator* aIterator, NativeStd.cla._Node* aNode, NativeStd.ckk* aMap) => InitNodeIteratorAt(aIterator, aNode, aMap);
 
-    internal static void aixp(NativeStd.cka* aPointer) => @delete(*(void**)aPointer);
+    internal static void DestructMtpXferPointer(NativeStd.cka* aPointer) => @delete(*(void**)aPointer);
 
     internal static void aixs(NativeStd.ckc* aStorage) => FreeContainerProxy(aStorage);
 
@@ -98,7 +98,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The block's destructor: the reference on its device is released.
     /// </summary>
-    internal static void aiyf(Globals.DeviceBlock* aBlock)
+    internal static void DestructDeviceBlock(Globals.DeviceBlock* aBlock)
     {
         void* lDevice = *(void**)((byte*)aBlock + 4);
         if (lDevice != null)
@@ -107,11 +107,11 @@ unsafe internal partial class Module1
         }
     }
 
-    internal static void aiyc(Globals.DeviceBlock* aFirst, Globals.DeviceBlock* aLast, NativeStd.NativeSlot2* aAllocator)
+    internal static void DestroyDeviceBlockRange(Globals.DeviceBlock* aFirst, Globals.DeviceBlock* aLast, NativeStd.NativeSlot2* aAllocator)
     {
         for (; aFirst != aLast; aFirst = (Globals.DeviceBlock*)((byte*)aFirst + 8))
         {
-            aiyf(aFirst);
+            DestructDeviceBlock(aFirst);
         }
     }
 }

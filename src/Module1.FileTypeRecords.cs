@@ -11,7 +11,7 @@ unsafe internal partial class Module1
     /// Builds a copy of a 40-byte element in raw storage: the record (string at 0, file type at 28)
     /// and the database holder at 32 (its pointee at 36), which takes a reference of its own.
     /// </summary>
-    internal static void aesg(NativeStd.ElementNode* aPlace, NativeStd.ElementNode* aValue)
+    internal static void ConstructFileTypeElementCopy(NativeStd.ElementNode* aPlace, NativeStd.ElementNode* aValue)
     {
         InitEmptyNativeString((NativeStd.NativeString*)aPlace);
         *(int*)((byte*)aPlace + 32) = *(int*)((byte*)aValue + 32);
@@ -22,7 +22,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Swaps the pointees of two database holders.
     /// </summary>
-    internal static void aesn(Globals.GloTrackBuffer* aLeft, Globals.GloTrackBuffer* aRight)
+    internal static void SwapDatabaseHolderPointees(Globals.GloTrackBuffer* aLeft, Globals.GloTrackBuffer* aRight)
     {
         if (aLeft != aRight)
         {
@@ -36,7 +36,7 @@ unsafe internal partial class Module1
     /// The database holder's destructor: the reference it holds (counter 8 bytes into the database)
     /// is released.
     /// </summary>
-    internal static void zpg(Globals.GloTrackBuffer* aHolder)
+    internal static void DestructDatabaseHolder(Globals.GloTrackBuffer* aHolder)
     {
         int lPointee = *(int*)((byte*)aHolder + 4);
         if (lPointee != 0)
@@ -47,12 +47,12 @@ unsafe internal partial class Module1
 
     // The string set's nodes keep the string at 12, the colour at 40 and the nil flag at 41.
 
-    internal static void ypk(NativeStd.Container2.const_iterator* aIterator)
+    internal static void StepStringSetIterator(NativeStd.Container2.const_iterator* aIterator)
     {
         StepTreeIterator(aIterator, 41);
     }
 
-    internal static NativeStd.NativeString* ynv(int aNode)
+    internal static NativeStd.NativeString* GetStringSetNodeValue(int aNode)
     {
         return (NativeStd.NativeString*)(aNode + 12);
     }
@@ -60,7 +60,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The iterator base's default state: bound to no container, pointing nowhere.
     /// </summary>
-    internal static void abbq(NativeStd.DateBase* aIterator)
+    internal static void ResetDateValueIteratorBase(NativeStd.DateBase* aIterator)
     {
         *(int*)aIterator = 0;
         *(int*)((byte*)aIterator + 4) = 0;
@@ -70,7 +70,7 @@ unsafe internal partial class Module1
     /// The scoped lock's destructor: it leaves the critical section it entered, whose address it
     /// keeps in its first word.
     /// </summary>
-    internal static void aevc(thr.LockBase* aLock)
+    internal static void DestructScopedLock(thr.LockBase* aLock)
     {
         void* lSection = *(void**)aLock;
         if (lSection != null && Monitor.IsEntered(GetCriticalSectionMonitor(lSection)))
@@ -82,7 +82,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The framework timer that the rooted handle in the first word refers to.
     /// </summary>
-    internal static System.Timers.Timer zib(msclr.TimerSynchronizer* aRoot)
+    internal static System.Timers.Timer GetCallbackFrameworkTimer(msclr.TimerSynchronizer* aRoot)
     {
         return (System.Timers.Timer)GCHandle.FromIntPtr(new IntPtr(*(int*)aRoot)).Target;
     }
@@ -91,7 +91,7 @@ unsafe internal partial class Module1
     /// The callback timer's destructor: its framework timer (rooted at offset 12) is stopped and
     /// disposed, and the root freed.
     /// </summary>
-    internal static void zhr(bc.CallbackTimer_t* aTimer)
+    internal static void DestructCallbackTimer(bc.CallbackTimer_t* aTimer)
     {
         int* lRoot = (int*)((byte*)aTimer + 12);
         if (*lRoot == 0)

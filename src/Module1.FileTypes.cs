@@ -23,7 +23,7 @@ unsafe internal partial class Module1
     {
         for (; aFirst != aLast; aFirst = (ElementNode*)((byte*)aFirst + 40), aDest = (ElementNode*)((byte*)aDest + 40))
         {
-            aesg((NativeStd.ElementNode*)aDest, (NativeStd.ElementNode*)aFirst);
+            ConstructFileTypeElementCopy((NativeStd.ElementNode*)aDest, (NativeStd.ElementNode*)aFirst);
         }
         return aDest;
     }
@@ -35,7 +35,7 @@ unsafe internal partial class Module1
     {
         for (uint i = 0; i < aCount; i++)
         {
-            aesg((NativeStd.ElementNode*)((byte*)aDest + i * 40u), (NativeStd.ElementNode*)aValue);
+            ConstructFileTypeElementCopy((NativeStd.ElementNode*)((byte*)aDest + i * 40u), (NativeStd.ElementNode*)aValue);
         }
     }
 

@@ -753,14 +753,14 @@ internal partial class Module1
 		// The member to release is at offset 48. It is released first and then its reference count
 		// is dropped, so keep that order.
 		bc.PersistentMarqueeImpl_t* ptr = (bc.PersistentMarqueeImpl_t*)((byte*)a + (nint)48);
-		akmw(ptr);
+		ReleaseMarqueeMemberReference(ptr);
 		DestroyRefCounter((Globals.RefCounter_t*)ptr);
 	}
 
 	[SpecialName]
 	internal unsafe static gdi.PointBuffer_t* AssignPointBuffer(gdi.PointBuffer_t* a, gdi.PointBuffer_t* b)
 	{
-		vrh((NativeStd.aei*)a, (NativeStd.aei*)b);
+		AssignPointVectorContents((NativeStd.aei*)a, (NativeStd.aei*)b);
 		return a;
 	}
 
@@ -774,20 +774,20 @@ internal partial class Module1
 	{
 		// Begin pointer at offset 12; PointVectorEnd reads the end pointer at offset 16. The
 		// iterator is tied to the vector for checked iteration.
-		vtd(b, *(gdi.Point_t**)((byte*)a + (nint)12), (NativeStd._Container_base_aux*)((void*)a));
+		InitPointVectorIteratorAt(b, *(gdi.Point_t**)((byte*)a + (nint)12), (NativeStd._Container_base_aux*)((void*)a));
 		return b;
 	}
 
 	internal static unsafe NativeStd.aeh* PointVectorEnd(NativeStd.aei* a, NativeStd.aeh* b)
 	{
-		vtd(b, *(gdi.Point_t**)((byte*)a + (nint)16), (NativeStd._Container_base_aux*)((void*)a));
+		InitPointVectorIteratorAt(b, *(gdi.Point_t**)((byte*)a + (nint)16), (NativeStd._Container_base_aux*)((void*)a));
 		return b;
 	}
 
 	internal unsafe static gdi.Point_t* CopyPointRange(NativeStd.aei* a, NativeStd.aeh _First, NativeStd.aeh _Last, gdi.Point_t* _Ptr)
 	{
 		// The allocator used for the copy sits at offset 8 of the vector.
-		gdi.Point_t* result = akni(_First, _Last, _Ptr, (NativeStd.NativeStructA*)((byte*)a + (nint)8));
+		gdi.Point_t* result = UninitializedCopyPointIteratorRange(_First, _Last, _Ptr, (NativeStd.NativeStructA*)((byte*)a + (nint)8));
 		return result;
 	}
 
@@ -845,7 +845,7 @@ internal partial class Module1
 		}
 		else
 		{
-			uint* lhs = yqt(a);
+			uint* lhs = GetFlagStateValue(a);
 			// The comparison covers only the first 4 bytes of each side.
 			result = (*(int*)lhs == *(int*)rhs);
 		}
@@ -1007,7 +1007,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyClickableList(NativeStd.cua* a)
 	{
-		akqi((NativeStd.cub*)((void*)a));
+		DestructClickableList((NativeStd.cub*)((void*)a));
 	}
 
 	internal unsafe static afp* AllocPopupListHandle(afp* a, bc.PopupList_t t)

@@ -52,7 +52,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Records a failed status as the image's last status (Gdiplus::Image::SetStatus); returns it.
     /// </summary>
-    internal static Status xqe(Image* aImage, Status aStatus)
+    internal static Status RecordImageStatus(Image* aImage, Status aStatus)
     {
         if (aStatus != Status.Ok)
         {
@@ -64,7 +64,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The image's destructor: its native image (at offset 4) is disposed.
     /// </summary>
-    internal static void ahri(Image* aImage)
+    internal static void DestructGdiplusImage(Image* aImage)
     {
         GdipDisposeImage(*(void**)((byte*)aImage + 4));
     }
@@ -78,7 +78,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The brush's destructor: its native brush (at offset 4) is deleted.
     /// </summary>
-    internal static void alot(Brush* aBrush)
+    internal static void DestructGdiplusBrush(Brush* aBrush)
     {
         GdipDeleteBrush(*(void**)((byte*)aBrush + 4));
     }
@@ -86,31 +86,31 @@ unsafe internal partial class Module1
     // Image::GetWidth, GetHeight, GetHorizontalResolution and GetVerticalResolution: a failure is
     // recorded as the image's last status and gives 0.
 
-    internal static uint accq(Image* aImage)
+    internal static uint GetImageWidth(Image* aImage)
     {
         uint lWidth = 0;
-        xqe(aImage, GdipGetImageWidth(*(void**)((byte*)aImage + 4), &lWidth));
+        RecordImageStatus(aImage, GdipGetImageWidth(*(void**)((byte*)aImage + 4), &lWidth));
         return lWidth;
     }
 
-    internal static uint accr(Image* aImage)
+    internal static uint GetImageHeight(Image* aImage)
     {
         uint lHeight = 0;
-        xqe(aImage, GdipGetImageHeight(*(void**)((byte*)aImage + 4), &lHeight));
+        RecordImageStatus(aImage, GdipGetImageHeight(*(void**)((byte*)aImage + 4), &lHeight));
         return lHeight;
     }
 
-    internal static float alra(Image* aImage)
+    internal static float GetImageHorizontalResolution(Image* aImage)
     {
         float lResolution = 0f;
-        xqe(aImage, GdipGetImageHorizontalResolution(*(void**)((byte*)aImage + 4), &lResolution));
+        RecordImageStatus(aImage, GdipGetImageHorizontalResolution(*(void**)((byte*)aImage + 4), &lResolution));
         return lResolution;
     }
 
-    internal static float alrb(Image* aImage)
+    internal static float GetImageVerticalResolution(Image* aImage)
     {
         float lResolution = 0f;
-        xqe(aImage, GdipGetImageVerticalResolution(*(void**)((byte*)aImage + 4), &lResolution));
+        RecordImageStatus(aImage, GdipGetImageVerticalResolution(*(void**)((byte*)aImage + 4), &lResolution));
         return lResolution;
     }
 }

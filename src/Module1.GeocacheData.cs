@@ -901,7 +901,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyAutoBuffer(Globals.AutoBuffer* buffer)
 	{
-		afdo((NativeStd.PointerHolder2*)buffer);
+		DestructAutoBuffer((NativeStd.PointerHolder2*)buffer);
 	}
 
 	/// <summary>
@@ -914,25 +914,25 @@ internal partial class Module1
 		if ((IntPtr)target != (IntPtr)_Right)
 		{
 			// An empty source only clears the target.
-			if (wni(_Right) == 0)
+			if (GetScaledPositionVectorSize(_Right) == 0)
 			{
-				affa(target);
+				ClearScaledPositionVector(target);
 			}
-			else if (wni(_Right) <= wni(target))
+			else if (GetScaledPositionVectorSize(_Right) <= GetScaledPositionVectorSize(target))
 			{
 				// The source is no larger than the target: copy over the front, destroy the
 				// leftover tail, then move the end pointer to begin + 8 × count.
-				scposn_type* newLast = afex(*(scposn_type**)((sbyte*)_Right + 12L), *(scposn_type**)((sbyte*)_Right + 16L), *(scposn_type**)((sbyte*)target + 12L));
-				woe(target, newLast, *(scposn_type**)((sbyte*)target + 16L));
-				*(int*)((sbyte*)target + 16L) = *(int*)((sbyte*)target + 12L) + (int)unchecked(wni(_Right) * 8u);
+				scposn_type* newLast = AssignScaledPositionRange(*(scposn_type**)((sbyte*)_Right + 12L), *(scposn_type**)((sbyte*)_Right + 16L), *(scposn_type**)((sbyte*)target + 12L));
+				DestroyScaledPositionRange(target, newLast, *(scposn_type**)((sbyte*)target + 16L));
+				*(int*)((sbyte*)target + 16L) = *(int*)((sbyte*)target + 12L) + (int)unchecked(GetScaledPositionVectorSize(_Right) * 8u);
 			}
-			else if (wni(_Right) <= GetPointerVectorCapacity(target))
+			else if (GetScaledPositionVectorSize(_Right) <= GetPointerVectorCapacity(target))
 			{
-				// The source is larger than the size but fits the capacity. The first wni(target)
+				// The source is larger than the size but fits the capacity. The first GetScaledPositionVectorSize(target)
 				// elements are assigned over existing ones. The rest, from middle onward, are
 				// constructed in place after the old end.
-				scposn_type* middle = (scposn_type*)(*(int*)((sbyte*)_Right + 12L) + (int)unchecked(wni(target) * 8u));
-				afex(*(scposn_type**)((sbyte*)_Right + 12L), middle, *(scposn_type**)((sbyte*)target + 12L));
+				scposn_type* middle = (scposn_type*)(*(int*)((sbyte*)_Right + 12L) + (int)unchecked(GetScaledPositionVectorSize(target) * 8u));
+				AssignScaledPositionRange(*(scposn_type**)((sbyte*)_Right + 12L), middle, *(scposn_type**)((sbyte*)target + 12L));
 				*(scposn_type**)((sbyte*)target + 16L) = CopyPointerRange(target, middle, *(scposn_type**)((sbyte*)_Right + 16L), *(scposn_type**)((sbyte*)target + 16L));
 			}
 			else
@@ -941,11 +941,11 @@ internal partial class Module1
 				// (capacity end − begin) / 8, before allocating for the source count.
 				if (*(int*)((sbyte*)target + 12L) != 0)
 				{
-					woe(target, *(scposn_type**)((sbyte*)target + 12L), *(scposn_type**)((sbyte*)target + 16L));
-					wof((NativeStd.AnyPointer*)((sbyte*)target + 8L), *(scposn_type**)((sbyte*)target + 12L), (uint)(*(int*)((sbyte*)target + 20L) - *(int*)((sbyte*)target + 12L) >> 3));
+					DestroyScaledPositionRange(target, *(scposn_type**)((sbyte*)target + 12L), *(scposn_type**)((sbyte*)target + 16L));
+					DeallocateScaledPositions((NativeStd.AnyPointer*)((sbyte*)target + 8L), *(scposn_type**)((sbyte*)target + 12L), (uint)(*(int*)((sbyte*)target + 20L) - *(int*)((sbyte*)target + 12L) >> 3));
 				}
 				// Elements are copied only if the new allocation succeeded.
-				if (wnh(target, wni(_Right)))
+				if (AllocateScaledPositionBuffer(target, GetScaledPositionVectorSize(_Right)))
 				{
 					*(scposn_type**)((sbyte*)target + 16L) = CopyPointerRange(target, *(scposn_type**)((sbyte*)_Right + 12L), *(scposn_type**)((sbyte*)_Right + 16L), *(scposn_type**)((sbyte*)target + 12L));
 				}
@@ -1129,7 +1129,7 @@ internal partial class Module1
 
 	internal static unsafe scposn_type* CopyPointerRange(NativeStd.PointerVector2* vector, scposn_type* _First, scposn_type* _Last, scposn_type* _Ptr)
 	{
-		scposn_type* result = afeq(_First, _Last, _Ptr, (NativeStd.AnyPointer*)((sbyte*)vector + 8L));
+		scposn_type* result = UninitializedCopyScaledPositions(_First, _Last, _Ptr, (NativeStd.AnyPointer*)((sbyte*)vector + 8L));
 		return result;
 	}
 
@@ -1185,7 +1185,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.ReverseIterator* InitReverseIterator(NativeStd.ReverseIterator* iterator, scposn_type* _Ptr, NativeStd._Container_base_aux* _Pvector)
 	{
-		wnv((NativeStd.ReverseIteratorBase*)iterator, _Ptr, _Pvector);
+		InitScaledPositionIteratorBase((NativeStd.ReverseIteratorBase*)iterator, _Ptr, _Pvector);
 		return iterator;
 	}
 
@@ -1204,7 +1204,7 @@ internal partial class Module1
 
 	internal static unsafe mdb_ual_type_tag* InitUalTypeTag(mdb_ual_type_tag* tag)
 	{
-		wnx((NativeStd.PointerVector2*)((sbyte*)tag + 88L));
+		ConstructScaledPositionVector((NativeStd.PointerVector2*)((sbyte*)tag + 88L));
 		return tag;
 	}
 

@@ -630,7 +630,7 @@ internal partial class Module1
         // The control must be attached at offset 72 before the transfer runs, so the transfer
         // reports into the control just prepared.
         SetGcTarget((ProgressHandle*) ((byte*) a + 72), ReadDataDeviceTarget((TransferHost*) ((byte*) a + 140)).ProgressControl);
-        afpc((bc.GpsDataTransfer_t*) a, aXferDirection);
+        StartGpsDataTransferBase((bc.GpsDataTransfer_t*) a, aXferDirection);
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ unsafe internal partial class Module1
         bc.CallbackTimer_t* lTimer = (bc.CallbackTimer_t*)*aSlot;
         if (lTimer != null)
         {
-            zhr(lTimer);
+            DestructCallbackTimer(lTimer);
             @delete(lTimer);
         }
         *aSlot = 0;

@@ -26,7 +26,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ConstructSlot(NativeStd.ElementSlot* slot, NativeStd.ElementNode* _Ptr, NativeStd.ElementNode* _Val) {
-        aesg(_Ptr, _Val);
+        ConstructFileTypeElementCopy(_Ptr, _Val);
     }
 
     internal static unsafe Globals.GloTrackBuffer* AssignPointerHolder(Globals.GloTrackBuffer* holder, Globals.GloTrackBuffer* rhs) {
@@ -41,7 +41,7 @@ internal partial class Module1
     internal static unsafe void ReplacePointee(Globals.GloTrackBuffer* holder, gfi.Database_t* aPointee) {
         if (*(int*)((byte*)holder + 4) != (int)aPointee) {
             if (*(int*)((byte*)holder + 4) != 0) {
-                // A non-null old pointee is passed, offset by 8, to uxq before it is replaced.
+                // A non-null old pointee is passed, offset by 8, to ReleaseCountedReference before it is replaced.
                 ReleaseReference(*(int*)((byte*)holder + 4) + 8);
             }
             *(int*)((byte*)holder + 4) = (int)aPointee;
@@ -108,7 +108,7 @@ internal partial class Module1
     }
 
     internal static unsafe void SwapPointerHolders(Globals.GloTrackBuffer* _Left, Globals.GloTrackBuffer* _Right) {
-        aesn(_Left, _Right);
+        SwapDatabaseHolderPointees(_Left, _Right);
     }
 
     internal static unsafe void SwapRecordsUnchecked(NativeStd.RecordNode* _Left, NativeStd.RecordNode* _Right) {
@@ -141,7 +141,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseBufferIterator(NativeStd.BufferIterator* iterator) {
-        zpg((Globals.GloTrackBuffer*)((byte*)iterator + 8));
+        DestructDatabaseHolder((Globals.GloTrackBuffer*)((byte*)iterator + 8));
     }
 
     internal static unsafe void ReleaseOwnedHandle(Globals.TreeMoveSource* source) {
@@ -296,12 +296,12 @@ internal partial class Module1
     }
 
     internal static unsafe NativeStd.Container2.iterator* IncrementContainerIterator(NativeStd.Container2.iterator* iterator) {
-        ypk((NativeStd.Container2.const_iterator*)iterator);
+        StepStringSetIterator((NativeStd.Container2.const_iterator*)iterator);
         return iterator;
     }
 
     internal static unsafe NativeStd.DateValue* ResetDateValue(NativeStd.DateValue* date) {
-        abbq((NativeStd.DateBase*)date);
+        ResetDateValueIteratorBase((NativeStd.DateBase*)date);
         return date;
     }
 
@@ -323,7 +323,7 @@ internal partial class Module1
         if (*(int*)((byte*)iterator + 4) == *(int*)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 24)) {
             _invalid_parameter_noinfo();
         }
-        NativeStd.NativeString* value = ynv(*(int*)((byte*)iterator + 4));
+        NativeStd.NativeString* value = GetStringSetNodeValue(*(int*)((byte*)iterator + 4));
         return value;
     }
 
@@ -364,7 +364,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseLockHandle(thr.LockHandle* handle) {
-        aevc((thr.LockBase*)handle);
+        DestructScopedLock((thr.LockBase*)handle);
     }
 
     internal static unsafe void CloseEventHandle(win.Event_t* evt) {
@@ -405,11 +405,11 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseStorerHolder(Globals.StorerHolder* holder) {
-        aewq((NativeStd.StorerPointer*)holder);
+        DestructStorerPointer((NativeStd.StorerPointer*)holder);
     }
 
     internal static unsafe void DisposeStorer(bc.GcsCredentialsStorer_t* storer) {
-        aevw((gcs.CredentialsStorerIntf_t*)storer);
+        DestructCredentialsStorerIntf((gcs.CredentialsStorerIntf_t*)storer);
     }
 
     /// <summary>
@@ -425,7 +425,7 @@ internal partial class Module1
     }
 
     internal static unsafe Globals.CredentialsHolder* AssignCredentials(Globals.CredentialsHolder* holder, gcs.Credentials_t* rhs) {
-        aewr(holder, rhs);
+        AssignCredentialsToHolder(holder, rhs);
         return holder;
     }
 
@@ -443,7 +443,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ResetStorer(Globals.StorerHolder* holder, gcs.CredentialsStorerIntf_t* aPtr) {
-        aeww((NativeStd.StorerPointer*)holder, aPtr);
+        ReplaceCredentialsStorerPointer((NativeStd.StorerPointer*)holder, aPtr);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -494,7 +494,7 @@ internal partial class Module1
     /// original address is returned either way.
     /// </summary>
     internal static unsafe void* DestroyCredentials(gcs.Credentials_t* credentials, uint flags) {
-        aewi(credentials);
+        DestructCredentials(credentials);
         if ((flags & 1u) != 0u) {
             delete((void*)credentials);
         }
@@ -533,7 +533,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseLoginGuiHolder(Globals.LoginGuiHolder* holder) {
-        aeyd((NativeStd.LoginGuiPointer*)holder);
+        DestructLoginGuiPointer((NativeStd.LoginGuiPointer*)holder);
     }
 
     internal static unsafe void NotifyCredentialsInvalid(bc.GcsLoginGuiController_t* controller, NativeStd.NativeString* aErrorMessage) {
@@ -644,7 +644,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ResetLoginGuiPointer(Globals.LoginGuiHolder* holder, gcs.LoginGuiControllerIntf_t* aPtr) {
-        aeyq((NativeStd.LoginGuiPointer*)holder, aPtr);
+        ReplaceLoginGuiControllerPointer((NativeStd.LoginGuiPointer*)holder, aPtr);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -750,7 +750,7 @@ internal partial class Module1
     internal static unsafe void SetSynchronizingObject(bc.CallbackTimer_t* timer, ISynchronizeInvoke aSynchronizingObject) {
         // The timer's synchronizer sits at offset 12. Setting SynchronizingObject makes callbacks
         // run on that object's thread, such as a form.
-        zib((msclr.TimerSynchronizer*)((byte*)timer + 12)).SynchronizingObject = aSynchronizingObject;
+        GetCallbackFrameworkTimer((msclr.TimerSynchronizer*)((byte*)timer + 12)).SynchronizingObject = aSynchronizingObject;
     }
 
     internal static unsafe win.CallbackTimerIntf_t* GetCallbackTimerIntf(bc.GdbDisplayLayer_t* layer) {
@@ -763,8 +763,8 @@ internal partial class Module1
     /// layer that is being destroyed.
     /// </summary>
     internal static unsafe void DisposeGdbDisplayLayer(bc.GdbDisplayLayer_t* layer) {
-        zhr((bc.CallbackTimer_t*)((byte*)layer + 152));
-        axoj((map.GdbDisplayLayer_t*)layer);
+        DestructCallbackTimer((bc.CallbackTimer_t*)((byte*)layer + 152));
+        DestructEngineGdbDisplayLayer((map.GdbDisplayLayer_t*)layer);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

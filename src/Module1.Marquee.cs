@@ -8,13 +8,13 @@ using NativeStd;
 
 unsafe internal partial class Module1
 {
-    internal static void vtd(NativeStd.aeh* aIterator, gdi.Point_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
+    internal static void InitPointVectorIteratorAt(NativeStd.aeh* aIterator, gdi.Point_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
     /// <summary>
     /// Copies the points between two vector iterators into raw storage at aDest; returns the end of
     /// the copy.
     /// </summary>
-    internal static gdi.Point_t* akni(NativeStd.aeh aFirst, NativeStd.aeh aLast, gdi.Point_t* aDest, NativeStd.NativeStructA* aAllocator)
+    internal static gdi.Point_t* UninitializedCopyPointIteratorRange(NativeStd.aeh aFirst, NativeStd.aeh aLast, gdi.Point_t* aDest, NativeStd.NativeStructA* aAllocator)
     {
         void* lFirst = (void*)*(int*)((byte*)&aFirst + 4);
         void* lLast = (void*)*(int*)((byte*)&aLast + 4);
@@ -24,13 +24,13 @@ unsafe internal partial class Module1
     /// <summary>
     /// Point vector assignment (points own nothing).
     /// </summary>
-    internal static void vrh(NativeStd.aei* aTarget, NativeStd.aei* aSource) => AssignPlainVector(aTarget, aSource);
+    internal static void AssignPointVectorContents(NativeStd.aei* aTarget, NativeStd.aei* aSource) => AssignPlainVector(aTarget, aSource);
 
     /// <summary>
     /// The clickable list's destructor: its nodes (next link at 0) and its head (at 20) are freed,
     /// then its proxy. The clickables it lists belong to their layers.
     /// </summary>
-    internal static void akqi(NativeStd.cub* aList)
+    internal static void DestructClickableList(NativeStd.cub* aList)
     {
         byte* lHead = (byte*)*(int*)((byte*)aList + 20);
         if (lHead != null)
@@ -86,7 +86,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The marquee's referenced member (its pointer in the first word of the slot) is released.
     /// </summary>
-    internal static void akmw(bc.PersistentMarqueeImpl_t* aSlot)
+    internal static void ReleaseMarqueeMemberReference(bc.PersistentMarqueeImpl_t* aSlot)
     {
         if (*(int*)aSlot != 0)
         {

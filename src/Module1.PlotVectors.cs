@@ -62,7 +62,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe plt.PlotIntf_t** FillPlotIntfRange(NativeStd.FloatBufferVector* a, plt.PlotIntf_t** _Ptr, uint _Count, plt.PlotIntf_t** _Val)
 	{
-		aofp(_Ptr, _Count, _Val, (NativeStd.BufferAllocator*)((nint)a + 8));
+		UninitializedFillPlotIntfPointers(_Ptr, _Count, _Val, (NativeStd.BufferAllocator*)((nint)a + 8));
 		plt.PlotIntf_t** b = (plt.PlotIntf_t**)((nint)_Ptr + (int)(_Count * 4u));
 		return b;
 	}
@@ -239,7 +239,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe plt.ConverterDataType_t* FillConverterRange(NativeStd.CapacityQuery* a, plt.ConverterDataType_t* _Ptr, uint _Count, plt.ConverterDataType_t* _Val)
 	{
-		aofr(_Ptr, _Count, _Val, (NativeStd.Capacity24*)((nint)a + 8));
+		UninitializedFillConverterDataTypes(_Ptr, _Count, _Val, (NativeStd.Capacity24*)((nint)a + 8));
 		plt.ConverterDataType_t* b = (plt.ConverterDataType_t*)((nint)_Ptr + (int)(_Count * 24u));
 		return b;
 	}
@@ -265,17 +265,17 @@ internal partial class Module1
 	{
 		if (a != _Right)
 		{
-			// An empty source only needs the target cleared, through antk.
+			// An empty source only needs the target cleared, through ClearCpgBufferVector.
 			if (CapacityCpgBuffer(_Right) == 0u)
 			{
-				antk(a);
+				ClearCpgBufferVector(a);
 			}
 			else if (CapacityCpgBuffer(_Right) <= CapacityCpgBuffer(a))
 			{
 				// The whole source fits within what the target already holds. It is copied over
 				// the existing elements, and the leftover tail from the copy end to the old used
 				// end is destroyed.
-				plt.Cpg** ptr = aofs((plt.Cpg**)*(int*)((nint)_Right + 12), (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 12));
+				plt.Cpg** ptr = AssignCpgPointerRange((plt.Cpg**)*(int*)((nint)_Right + 12), (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 12));
 				DestroyCpgBufferRange(a, ptr, (plt.Cpg**)*(int*)((nint)a + 16));
 				*(int*)((nint)a + 16) = *(int*)((nint)a + 12) + (int)CapacityCpgBuffer(_Right) * 4;
 			}
@@ -283,10 +283,10 @@ internal partial class Module1
 			{
 				// b3 splits the source at the target's current length. The first part is copied
 				// over existing elements, and the rest is built into uninitialized space after
-				// them, via aoft, which also yields the new used end.
+				// them, via UninitializedCopyCpgPointers, which also yields the new used end.
 				plt.Cpg** b3 = (plt.Cpg**)(*(int*)((nint)_Right + 12) + (int)(CapacityCpgBuffer(a) * 4u));
-				aofs((plt.Cpg**)*(int*)((nint)_Right + 12), b3, (plt.Cpg**)*(int*)((nint)a + 12));
-				*(int*)((nint)a + 16) = (int)aoft(a, b3, (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 16));
+				AssignCpgPointerRange((plt.Cpg**)*(int*)((nint)_Right + 12), b3, (plt.Cpg**)*(int*)((nint)a + 12));
+				*(int*)((nint)a + 16) = (int)UninitializedCopyCpgPointers(a, b3, (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 16));
 			}
 			else
 			{
@@ -301,7 +301,7 @@ internal partial class Module1
 
 				if (ReserveCpgBufferCapacity(a, CapacityCpgBuffer(_Right)))
 				{
-					*(int*)((nint)a + 16) = (int)aoft(a, (plt.Cpg**)*(int*)((nint)_Right + 12), (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 12));
+					*(int*)((nint)a + 16) = (int)UninitializedCopyCpgPointers(a, (plt.Cpg**)*(int*)((nint)_Right + 12), (plt.Cpg**)*(int*)((nint)_Right + 16), (plt.Cpg**)*(int*)((nint)a + 12));
 				}
 			}
 		}
@@ -374,7 +374,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe bc.ProfilePlotBase_t.YSeriesInfo_t* FillYSeriesRange(NativeStd.YSeriesVector* a, bc.ProfilePlotBase_t.YSeriesInfo_t* _Ptr, uint _Count, bc.ProfilePlotBase_t.YSeriesInfo_t* _Val)
 	{
-		aofu(_Ptr, _Count, _Val, (NativeStd.YSeriesAllocator*)((nint)a + 8));
+		UninitializedFillYSeriesInfos(_Ptr, _Count, _Val, (NativeStd.YSeriesAllocator*)((nint)a + 8));
 		bc.ProfilePlotBase_t.YSeriesInfo_t* b = (bc.ProfilePlotBase_t.YSeriesInfo_t*)((nint)_Ptr + (int)(_Count * 36u));
 		return b;
 	}
@@ -403,7 +403,7 @@ internal partial class Module1
 
 	internal static unsafe bc.ProfilePlotBase_t.DataSeriesInfo_t* FillDataSeriesRange(NativeStd.DataSeriesVector* a, bc.ProfilePlotBase_t.DataSeriesInfo_t* _Ptr, uint _Count, bc.ProfilePlotBase_t.DataSeriesInfo_t* _Val)
 	{
-		aofv(_Ptr, _Count, _Val, (NativeStd.DataSeriesAllocator*)((nint)a + 8));
+		UninitializedFillDataSeriesInfos(_Ptr, _Count, _Val, (NativeStd.DataSeriesAllocator*)((nint)a + 8));
 		bc.ProfilePlotBase_t.DataSeriesInfo_t* b = (bc.ProfilePlotBase_t.DataSeriesInfo_t*)((nint)_Ptr + (int)(_Count * 36u));
 		return b;
 	}
@@ -516,7 +516,7 @@ internal partial class Module1
 
 	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* FillDepthPointRange(NativeStd.czm* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Ptr, uint _Count, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Val)
 	{
-		aofy(_Ptr, _Count, _Val, (NativeStd.NativeStructOne*)((nint)a + 8));
+		UninitializedFillDepthPoints(_Ptr, _Count, _Val, (NativeStd.NativeStructOne*)((nint)a + 8));
 		bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* b = (bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*)((nint)_Ptr + (int)(_Count * 16u));
 		return b;
 	}
@@ -533,7 +533,7 @@ internal partial class Module1
 
 	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* AllocateDepthPoints(NativeStd.NativeStructOne* a, uint _Count)
 	{
-		bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* b = aofz(_Count, 0);
+		bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* b = AllocateDepthPointElements(_Count, 0);
 		return b;
 	}
 
@@ -605,7 +605,7 @@ internal partial class Module1
 
 	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* FillViapointRange(NativeStd.ViapointVectorBase* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* _Ptr, uint _Count, bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* _Val)
 	{
-		aogb(_Ptr, _Count, _Val, (NativeStd.NativeStructTwo*)((nint)a + 8));
+		UninitializedFillViapointInfos(_Ptr, _Count, _Val, (NativeStd.NativeStructTwo*)((nint)a + 8));
 		bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* b = (bc.ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t*)((nint)_Ptr + (int)(_Count * 32u));
 		return b;
 	}
@@ -756,7 +756,7 @@ internal partial class Module1
 
 	internal static unsafe plt.ConverterSymbolType_t* FillSymbolRange(NativeStd.dah* a, plt.ConverterSymbolType_t* _Ptr, uint _Count, plt.ConverterSymbolType_t* _Val)
 	{
-		aogd(_Ptr, _Count, _Val, (NativeStd.NativeStructThree*)((nint)a + 8));
+		UninitializedFillConverterSymbols(_Ptr, _Count, _Val, (NativeStd.NativeStructThree*)((nint)a + 8));
 		plt.ConverterSymbolType_t* b = (plt.ConverterSymbolType_t*)((nint)_Ptr + (int)(_Count * 24u));
 		return b;
 	}
@@ -773,7 +773,7 @@ internal partial class Module1
 
 	internal static unsafe plt.ConverterSymbolType_t* AllocateSymbols(NativeStd.NativeStructThree* a, uint _Count)
 	{
-		plt.ConverterSymbolType_t* b = aoge(_Count, 0);
+		plt.ConverterSymbolType_t* b = AllocateConverterSymbolElements(_Count, 0);
 		return b;
 	}
 
@@ -844,7 +844,7 @@ internal partial class Module1
 
 	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t* FillRouteSeriesRange(NativeStd.RouteSeriesVectorBase* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t* _Ptr, uint _Count, bc.ProfileRoutePlot_t.RouteProfileSeries_t* _Val)
 	{
-		aogf(_Ptr, _Count, _Val, (NativeStd.Capacity7561562*)((nint)a + 8));
+		UninitializedFillRouteProfileSeries(_Ptr, _Count, _Val, (NativeStd.Capacity7561562*)((nint)a + 8));
 		bc.ProfileRoutePlot_t.RouteProfileSeries_t* b = (bc.ProfileRoutePlot_t.RouteProfileSeries_t*)((nint)_Ptr + (int)(_Count * 568u));
 		return b;
 	}
@@ -878,12 +878,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The base reset runs before ansx.
+	/// The base reset runs before DestructCpdPlotBase.
 	/// </summary>
 	internal static unsafe void DisposePlotDetail(plt.PlotDetail* a)
 	{
 		ResetCpdBase((plt.CpdPlot*)a);
-		ansx((plt.CpdPlot*)a);
+		DestructCpdPlotBase((plt.CpdPlot*)a);
 	}
 
 	/// <summary>
@@ -1020,7 +1020,7 @@ internal partial class Module1
 
 	internal static unsafe plt.AreaPlotParam_t* FillAreaPlotRange(NativeStd.AreaPlotVectorBase* a, plt.AreaPlotParam_t* _Ptr, uint _Count, plt.AreaPlotParam_t* _Val)
 	{
-		aogi(_Ptr, _Count, _Val, (NativeStd.AreaPlotAllocator*)((nint)a + 8));
+		UninitializedFillAreaPlotParams(_Ptr, _Count, _Val, (NativeStd.AreaPlotAllocator*)((nint)a + 8));
 		plt.AreaPlotParam_t* b = (plt.AreaPlotParam_t*)((nint)_Ptr + (int)(_Count * 44u));
 		return b;
 	}

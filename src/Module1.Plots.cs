@@ -191,7 +191,7 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void aofr(plt.ConverterDataType_t* aDest, uint aCount, plt.ConverterDataType_t* aValue, NativeStd.Capacity24* aAllocator) => FillPlainElements(aDest, aCount, aValue, 24u);
+    internal static void UninitializedFillConverterDataTypes(plt.ConverterDataType_t* aDest, uint aCount, plt.ConverterDataType_t* aValue, NativeStd.Capacity24* aAllocator) => FillPlainElements(aDest, aCount, aValue, 24u);
 
     internal static void AssignConverterCursorRange(NativeStd.ConverterCursor* aIterator, plt.ConverterDataType_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -237,9 +237,9 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void aogd(plt.ConverterSymbolType_t* aDest, uint aCount, plt.ConverterSymbolType_t* aValue, NativeStd.NativeStructThree* aAllocator) => FillPlainElements(aDest, aCount, aValue, 24u);
+    internal static void UninitializedFillConverterSymbols(plt.ConverterSymbolType_t* aDest, uint aCount, plt.ConverterSymbolType_t* aValue, NativeStd.NativeStructThree* aAllocator) => FillPlainElements(aDest, aCount, aValue, 24u);
 
-    internal static plt.ConverterSymbolType_t* aoge(uint aCount, int aType) => (plt.ConverterSymbolType_t*)AllocateElements(aCount, 24u);
+    internal static plt.ConverterSymbolType_t* AllocateConverterSymbolElements(uint aCount, int aType) => (plt.ConverterSymbolType_t*)AllocateElements(aCount, 24u);
 
     internal static void AssignSymbolCursorRange(NativeStd.SymbolCursor* aIterator, plt.ConverterSymbolType_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -247,7 +247,7 @@ unsafe internal partial class Module1
 
     // The plot interface pointers and the series pointers (4 bytes).
 
-    internal static void aofp(plt.PlotIntf_t** aDest, uint aCount, plt.PlotIntf_t** aValue, NativeStd.BufferAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 4u);
+    internal static void UninitializedFillPlotIntfPointers(plt.PlotIntf_t** aDest, uint aCount, plt.PlotIntf_t** aValue, NativeStd.BufferAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 4u);
 
     internal static void AssignPlotHandleRange(NativeStd.PlotIntfVector* aIterator, plt.PlotIntf_t** aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -257,11 +257,11 @@ unsafe internal partial class Module1
 
     internal static uint CountCpgBufferElements(NativeStd.CpgBufferVector* aVector) => PlainVectorCapacity(aVector, 4u);
 
-    internal static void antk(NativeStd.CpgBufferVector* aVector) => *(int*)((byte*)aVector + 16) = *(int*)((byte*)aVector + 12);
+    internal static void ClearCpgBufferVector(NativeStd.CpgBufferVector* aVector) => *(int*)((byte*)aVector + 16) = *(int*)((byte*)aVector + 12);
 
-    internal static plt.Cpg** aofs(plt.Cpg** aFirst, plt.Cpg** aLast, plt.Cpg** aDest) => (plt.Cpg**)CopyPlainElements(aFirst, aLast, aDest, 4u);
+    internal static plt.Cpg** AssignCpgPointerRange(plt.Cpg** aFirst, plt.Cpg** aLast, plt.Cpg** aDest) => (plt.Cpg**)CopyPlainElements(aFirst, aLast, aDest, 4u);
 
-    internal static plt.Cpg** aoft(NativeStd.CpgBufferVector* aVector, plt.Cpg** aFirst, plt.Cpg** aLast, plt.Cpg** aDest) => (plt.Cpg**)CopyPlainElements(aFirst, aLast, aDest, 4u);
+    internal static plt.Cpg** UninitializedCopyCpgPointers(NativeStd.CpgBufferVector* aVector, plt.Cpg** aFirst, plt.Cpg** aLast, plt.Cpg** aDest) => (plt.Cpg**)CopyPlainElements(aFirst, aLast, aDest, 4u);
 
     internal static void DestroyCpgBufferRange(NativeStd.CpgBufferVector* aVector, plt.Cpg** aFirst, plt.Cpg** aLast)
     {
@@ -308,15 +308,15 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void aofu(ProfilePlotBase_t.YSeriesInfo_t* aDest, uint aCount, ProfilePlotBase_t.YSeriesInfo_t* aValue, NativeStd.YSeriesAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 36u);
+    internal static void UninitializedFillYSeriesInfos(ProfilePlotBase_t.YSeriesInfo_t* aDest, uint aCount, ProfilePlotBase_t.YSeriesInfo_t* aValue, NativeStd.YSeriesAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 36u);
 
-    internal static void aofv(ProfilePlotBase_t.DataSeriesInfo_t* aDest, uint aCount, ProfilePlotBase_t.DataSeriesInfo_t* aValue, NativeStd.DataSeriesAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 36u);
+    internal static void UninitializedFillDataSeriesInfos(ProfilePlotBase_t.DataSeriesInfo_t* aDest, uint aCount, ProfilePlotBase_t.DataSeriesInfo_t* aValue, NativeStd.DataSeriesAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 36u);
 
     internal static void AssignYSeriesRange(NativeStd.RangeVectorView* aIterator, ProfilePlotBase_t.YSeriesInfo_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
     // The depth points (16 bytes).
 
-    internal static ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aofz(uint aCount, int aType) => (ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*)AllocateElements(aCount, 16u);
+    internal static ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* AllocateDepthPointElements(uint aCount, int aType) => (ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*)AllocateElements(aCount, 16u);
 
     internal static uint MaxElementCountA(NativeStd.NativeStructOne* aAllocator) => uint.MaxValue / 16u;
 
@@ -324,7 +324,7 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void aofy(ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aValue, NativeStd.NativeStructOne* aAllocator) => FillPlainElements(aDest, aCount, aValue, 16u);
+    internal static void UninitializedFillDepthPoints(ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aValue, NativeStd.NativeStructOne* aAllocator) => FillPlainElements(aDest, aCount, aValue, 16u);
 
     internal static void InitDepthPointVector(NativeStd.DepthPointVector* aIterator, ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -346,7 +346,7 @@ unsafe internal partial class Module1
 
     internal static void FreeViapointBlock(NativeStd.NativeStructTwo* aAllocator, ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aBuffer, uint aCount) => @delete(aBuffer);
 
-    internal static void aogb(ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aValue, NativeStd.NativeStructTwo* aAllocator) => FillPlainElements(aDest, aCount, aValue, 32u);
+    internal static void UninitializedFillViapointInfos(ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aValue, NativeStd.NativeStructTwo* aAllocator) => FillPlainElements(aDest, aCount, aValue, 32u);
 
     internal static void InitViapointVector(NativeStd.DfdCursor* aIterator, ProfileRoutePlot_t.RouteProfileSeries_t.ViapointInfo_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -366,7 +366,7 @@ unsafe internal partial class Module1
 
     internal static void FreeRouteSeriesBlock(NativeStd.Capacity7561562* aAllocator, ProfileRoutePlot_t.RouteProfileSeries_t* aBuffer, uint aCount) => @delete(aBuffer);
 
-    internal static void aogf(ProfileRoutePlot_t.RouteProfileSeries_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t* aValue, NativeStd.Capacity7561562* aAllocator) => FillPlainElements(aDest, aCount, aValue, 568u);
+    internal static void UninitializedFillRouteProfileSeries(ProfileRoutePlot_t.RouteProfileSeries_t* aDest, uint aCount, ProfileRoutePlot_t.RouteProfileSeries_t* aValue, NativeStd.Capacity7561562* aAllocator) => FillPlainElements(aDest, aCount, aValue, 568u);
 
     internal static void InitRouteSeriesHandle(NativeStd.Cursor568* aIterator, ProfileRoutePlot_t.RouteProfileSeries_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
@@ -390,7 +390,7 @@ unsafe internal partial class Module1
 
     internal static void FreeAreaPlotBlock(NativeStd.AreaPlotAllocator* aAllocator, plt.AreaPlotParam_t* aBuffer, uint aCount) => @delete(aBuffer);
 
-    internal static void aogi(plt.AreaPlotParam_t* aDest, uint aCount, plt.AreaPlotParam_t* aValue, NativeStd.AreaPlotAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 44u);
+    internal static void UninitializedFillAreaPlotParams(plt.AreaPlotParam_t* aDest, uint aCount, plt.AreaPlotParam_t* aValue, NativeStd.AreaPlotAllocator* aAllocator) => FillPlainElements(aDest, aCount, aValue, 44u);
 
     internal static void InitAreaPlotVectorView(NativeStd.AreaPlotVectorView* aIterator, plt.AreaPlotParam_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 

@@ -14,12 +14,12 @@ unsafe internal partial class Module1
         *(int**)aContainer = lProxy;
     }
 
-    internal static uint wni(NativeStd.PointerVector2* aVector) => PlainVectorSize(aVector, 8u);
+    internal static uint GetScaledPositionVectorSize(NativeStd.PointerVector2* aVector) => PlainVectorSize(aVector, 8u);
 
     /// <summary>
     /// Empties the vector (its elements own nothing) and keeps its buffer.
     /// </summary>
-    internal static void affa(NativeStd.PointerVector2* aVector)
+    internal static void ClearScaledPositionVector(NativeStd.PointerVector2* aVector)
     {
         *(int*)((byte*)aVector + 16) = *(int*)((byte*)aVector + 12);
     }
@@ -27,26 +27,26 @@ unsafe internal partial class Module1
     /// <summary>
     /// Assigns [aFirst, aLast) over the elements at aDest; returns the end of the copy.
     /// </summary>
-    internal static scposn_type* afex(scposn_type* aFirst, scposn_type* aLast, scposn_type* aDest) => (scposn_type*)CopyPlainElements(aFirst, aLast, aDest, 8u);
+    internal static scposn_type* AssignScaledPositionRange(scposn_type* aFirst, scposn_type* aLast, scposn_type* aDest) => (scposn_type*)CopyPlainElements(aFirst, aLast, aDest, 8u);
 
     /// <summary>
     /// Copies [aFirst, aLast) into raw storage at aDest; returns the end of the copy.
     /// </summary>
-    internal static scposn_type* afeq(scposn_type* aFirst, scposn_type* aLast, scposn_type* aDest, NativeStd.AnyPointer* aAllocator) => (scposn_type*)CopyPlainElements(aFirst, aLast, aDest, 8u);
+    internal static scposn_type* UninitializedCopyScaledPositions(scposn_type* aFirst, scposn_type* aLast, scposn_type* aDest, NativeStd.AnyPointer* aAllocator) => (scposn_type*)CopyPlainElements(aFirst, aLast, aDest, 8u);
 
     /// <summary>
     /// Destroys the elements of [aFirst, aLast): positions own nothing, so nothing is released.
     /// </summary>
-    internal static void woe(NativeStd.PointerVector2* aVector, scposn_type* aFirst, scposn_type* aLast)
+    internal static void DestroyScaledPositionRange(NativeStd.PointerVector2* aVector, scposn_type* aFirst, scposn_type* aLast)
     {
     }
 
-    internal static void wof(NativeStd.AnyPointer* aAllocator, scposn_type* aBuffer, uint aCount) => @delete(aBuffer);
+    internal static void DeallocateScaledPositions(NativeStd.AnyPointer* aAllocator, scposn_type* aBuffer, uint aCount) => @delete(aBuffer);
 
     /// <summary>
     /// Gives an empty vector a buffer for aCount positions; false (and no buffer) for a count of 0.
     /// </summary>
-    internal static bool wnh(NativeStd.PointerVector2* aVector, uint aCount)
+    internal static bool AllocateScaledPositionBuffer(NativeStd.PointerVector2* aVector, uint aCount)
     {
         *(int*)((byte*)aVector + 12) = 0;
         *(int*)((byte*)aVector + 16) = 0;
@@ -66,12 +66,12 @@ unsafe internal partial class Module1
         return true;
     }
 
-    internal static void wnv(NativeStd.ReverseIteratorBase* aIterator, scposn_type* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
+    internal static void InitScaledPositionIteratorBase(NativeStd.ReverseIteratorBase* aIterator, scposn_type* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
     /// <summary>
     /// Constructs an empty vector: its proxy, and no buffer.
     /// </summary>
-    internal static void wnx(NativeStd.PointerVector2* aVector)
+    internal static void ConstructScaledPositionVector(NativeStd.PointerVector2* aVector)
     {
         NewContainerProxy(aVector);
         *(int*)((byte*)aVector + 12) = 0;
@@ -82,7 +82,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The auto buffer's destructor: the buffer it owns (its first word) is freed.
     /// </summary>
-    internal static void afdo(NativeStd.PointerHolder2* aHolder)
+    internal static void DestructAutoBuffer(NativeStd.PointerHolder2* aHolder)
     {
         @delete(*(void**)aHolder);
     }

@@ -9,7 +9,7 @@ internal partial class Module1
 {
     internal static unsafe void ReleaseSolidBrush(Gdiplus.SolidBrush* brush)
     {
-        alot((Gdiplus.Brush*)brush);
+        DestructGdiplusBrush((Gdiplus.Brush*)brush);
     }
 
     /// <summary>
@@ -340,7 +340,7 @@ internal partial class Module1
 
     internal static unsafe gdi.Rect_t* SetRect(gdi.Rect_t* aResult, RectangleF aRectangle)
     {
-        vvl(aResult, aRectangle.X, aRectangle.Y, aRectangle.Width, aRectangle.Height);
+        SetGdiRectComponents(aResult, aRectangle.X, aRectangle.Y, aRectangle.Width, aRectangle.Height);
         return aResult;
     }
 
@@ -569,7 +569,7 @@ internal partial class Module1
 
     internal static unsafe gdi.Rect_t* CopyRectRange(NativeStd.RectContainer* container, NativeStd.RectIterator _First, NativeStd.RectIterator _Last, gdi.Rect_t* _Ptr)
     {
-        return alun(_First, _Last, _Ptr, (NativeStd.NativeSlot3*)((byte*)container + 8));
+        return UninitializedCopyRectRange(_First, _Last, _Ptr, (NativeStd.NativeSlot3*)((byte*)container + 8));
     }
 
     internal static unsafe gdi.Rect_t* UncheckedIteratorToRect(NativeStd.RectIterator* _It)
@@ -621,8 +621,8 @@ internal partial class Module1
     {
         Gdiplus.Image* image = aMapImage;
         return new Size(
-            (int)((double)(float)accq(image) * aGraphics.DpiX / alra(image)),
-            (int)((double)(float)accr(image) * aGraphics.DpiY / alrb(image)));
+            (int)((double)(float)GetImageWidth(image) * aGraphics.DpiX / GetImageHorizontalResolution(image)),
+            (int)((double)(float)GetImageHeight(image) * aGraphics.DpiY / GetImageVerticalResolution(image)));
     }
 
     /// <summary>
@@ -809,7 +809,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ValidatePrintPermission(ref string aErrorMessage, ref string aCaption)
     {
-        if (!aaxh(GetMapDisplayCollection().ProductSelection()) || IsProductFlagged(GetMapDisplayCollection().CurrentProduct()))
+        if (!SelectionHoldsProduct(GetMapDisplayCollection().ProductSelection()) || IsProductFlagged(GetMapDisplayCollection().CurrentProduct()))
         {
             aCaption = GetResManager().GetString("Print Map");
             aErrorMessage = GetResManager().GetString("Map printing is restricted");

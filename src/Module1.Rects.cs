@@ -45,7 +45,7 @@ unsafe internal partial class Module1
         *(gdi.GdiPlusImage_t**)aPointer = aImage;
     }
 
-    internal static void vvl(gdi.Rect_t* aRect, float aX, float aY, float aWidth, float aHeight)
+    internal static void SetGdiRectComponents(gdi.Rect_t* aRect, float aX, float aY, float aWidth, float aHeight)
     {
         float* lRect = (float*)aRect;
         lRect[0] = aX;
@@ -54,7 +54,7 @@ unsafe internal partial class Module1
         lRect[3] = aHeight;
     }
 
-    internal static gdi.Rect_t* alun(NativeStd.RectIterator aFirst, NativeStd.RectIterator aLast, gdi.Rect_t* aDest, NativeStd.NativeSlot3* aAllocator)
+    internal static gdi.Rect_t* UninitializedCopyRectRange(NativeStd.RectIterator aFirst, NativeStd.RectIterator aLast, gdi.Rect_t* aDest, NativeStd.NativeSlot3* aAllocator)
     {
         return (gdi.Rect_t*)CopyPlainElements((void*)*(int*)((byte*)&aFirst + 4), (void*)*(int*)((byte*)&aLast + 4), aDest, RectSize);
     }

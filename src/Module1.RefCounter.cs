@@ -25,11 +25,11 @@ unsafe internal partial class Module1
 
     internal static void ReleaseReference(int aCounter) => ReleaseReference((void*)aCounter);
 
-    internal static void uxq(void* aCounter) => ReleaseReference(aCounter);
+    internal static void ReleaseCountedReference(void* aCounter) => ReleaseReference(aCounter);
 
-    internal static void uxq(int aCounter) => ReleaseReference((void*)aCounter);
+    internal static void ReleaseCountedReference(int aCounter) => ReleaseReference((void*)aCounter);
 
-    internal static void uuf(void* aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
+    internal static void AddCountedReference(void* aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
 
-    internal static void uuf(int aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
+    internal static void AddCountedReference(int aCounter) => AddReference((Globals.RefCounter_t*)aCounter);
 }

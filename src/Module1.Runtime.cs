@@ -16,7 +16,7 @@ unsafe internal partial class Module1
 
     /// <summary>
     /// The callback timer's constructor: its framework timer, stopped, rooted at offset 12 (the
-    /// slot that zib reads and zhr frees).
+    /// slot that GetCallbackFrameworkTimer reads and DestructCallbackTimer frees).
     /// </summary>
     internal static bc.CallbackTimer_t* ConstructCallbackTimer(bc.CallbackTimer_t* aTimer)
     {

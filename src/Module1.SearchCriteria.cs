@@ -68,7 +68,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void DestroyElementNodeValue(NativeStd.ElementNode* aElement)
     {
-        zpg((Globals.GloTrackBuffer*)((byte*)aElement + 32));
+        DestructDatabaseHolder((Globals.GloTrackBuffer*)((byte*)aElement + 32));
         TidyNativeString((NativeStd.NativeString*)aElement);
     }
 

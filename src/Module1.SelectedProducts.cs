@@ -8,16 +8,16 @@ unsafe internal partial class Module1
     /// <summary>
     /// True when the selection holds a product.
     /// </summary>
-    internal static bool IsSelectionValid(tdb.ProductSelection_t* aSelection) => aaxh(aSelection);
+    internal static bool IsSelectionValid(tdb.ProductSelection_t* aSelection) => SelectionHoldsProduct(aSelection);
 
-    internal static tdb.Product_t* GetSelectedProduct(tdb.ProductSelection_t* aSelection) => axgf(aSelection);
+    internal static tdb.Product_t* GetSelectedProduct(tdb.ProductSelection_t* aSelection) => ReadSelectionProduct(aSelection);
 
     /// <summary>
     /// The master selection is the one the collection implementation holds at offset 268.
     /// </summary>
     internal static tdb.ProductSelection_t* MapDisplayCollectionImpl_MasterProductSelection(bc.MapDisplayCollectionImpl_t* aCollection)
     {
-        return ahmj((Globals.ProductSelectionHolder*)((byte*)aCollection + 268));
+        return GetHeldProductSelection((Globals.ProductSelectionHolder*)((byte*)aCollection + 268));
     }
 
     static NativeStd.NativeString* sByteSizeText;

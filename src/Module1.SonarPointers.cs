@@ -15,13 +15,13 @@ unsafe internal partial class Module1
     internal static snr.SonarScale_t* ResolveScale(ScaleHandle* _This) => *(snr.SonarScale_t**)_This;
 
     /// <summary>
-    /// Stops the callback timer: its framework timer is rooted at offset 12 (see zhr).
+    /// Stops the callback timer: its framework timer is rooted at offset 12 (see DestructCallbackTimer).
     /// </summary>
     internal static void StopCallbackTimer(bc.CallbackTimer_t* _This)
     {
         if (*(int*)((byte*)_This + 12) != 0)
         {
-            zib((msclr.TimerSynchronizer*)((byte*)_This + 12)).Stop();
+            GetCallbackFrameworkTimer((msclr.TimerSynchronizer*)((byte*)_This + 12)).Stop();
         }
     }
 

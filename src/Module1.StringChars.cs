@@ -40,7 +40,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Two strings are equal when they hold the same characters.
     /// </summary>
-    internal static bool awpr(NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
+    internal static bool NativeStringsEqual(NativeStd.NativeString* aLeft, NativeStd.NativeString* aRight)
     {
         uint lLength = NativeStringLength(aLeft);
         if (lLength != NativeStringLength(aRight))

@@ -12,7 +12,7 @@ unsafe partial class Module1
 
     internal static void ResetContainerProxy(NativeStd.ContainerProxy* a)
     {
-        ahlx((NativeStd.ContainerData*)a);
+        FreeContainerDataProxy((NativeStd.ContainerData*)a);
     }
 
     internal static map.GeoScaleIntf_t* GetGeoScaleInterface(map.DisplayCollection_t* a)
@@ -33,7 +33,7 @@ unsafe partial class Module1
 
     internal static void ResetProductViewManagerHolder(Globals.ProductViewManagerHolder* a)
     {
-        ahmh((NativeStd.ProductViewManagerStorage*)a);
+        DestructViewManagerStorage((NativeStd.ProductViewManagerStorage*)a);
     }
 
     internal static void ResetProductSelectionHolder(Globals.ProductSelectionHolder* a)
@@ -50,7 +50,7 @@ unsafe partial class Module1
         // The handle is only retargeted to null, not freed; FreeGcHandle must still run on it
         // later or the GCHandle slot leaks.
         SetGcHandleTarget((CollectionHandle*)((byte*)a + 260), null);
-        axvs((map.DisplayCollection_t*)a);
+        DestructEngineDisplayCollection((map.DisplayCollection_t*)a);
     }
 
     internal static void NotifyMasterChanged(bc.MapDisplayCollectionImpl_t* a, map.GeoScaleIntf_t* aMaster)
@@ -61,7 +61,7 @@ unsafe partial class Module1
         if (TryGetCollectionTarget((CollectionHandle*)((byte*)a - 252 + 260)) != null)
         {
             GetCollectionTarget((CollectionHandle*)((byte*)a - 252 + 260))
-                .OnMasterChanged(axvr((map.DisplayCollection_t*)((byte*)a - 252), (map.ScaleIntf_t*)aMaster));
+                .OnMasterChanged(GetEngineDisplayForScale((map.DisplayCollection_t*)((byte*)a - 252), (map.ScaleIntf_t*)aMaster));
         }
     }
 
@@ -87,14 +87,14 @@ unsafe partial class Module1
         // The current selection is cleared only when it exists and its product id's low 16 bits
         // match the removed id; the comparison is against the full 32-bit value, so an id with
         // high bits set never matches.
-        if (aaxh(ahmj((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)))
-            && GetProductIdLowBits(axgf(ahmj((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)))) == *(int*)aProductId)
+        if (SelectionHoldsProduct(GetHeldProductSelection((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)))
+            && GetProductIdLowBits(ReadSelectionProduct(GetHeldProductSelection((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)))) == *(int*)aProductId)
         {
-            ClearProductSelection(ahmj((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)));
+            ClearProductSelection(GetHeldProductSelection((Globals.ProductSelectionHolder*)((byte*)a - 16 + 268)));
         }
         // The base collection is told about the removal in every case, after the selection check,
         // so the selection is dropped before the product disappears.
-        axvq((map.DisplayCollection_t*)a, aProductId);
+        HandleEngineProductRemoved((map.DisplayCollection_t*)a, aProductId);
     }
 
     /// <summary>
@@ -104,10 +104,10 @@ unsafe partial class Module1
     internal static void ApplyPendingProductSelection(bc.MapDisplayCollectionImpl_t* a)
     {
         if (HasFlagSet((Globals.FlagState*)((byte*)a - 16 + 272))
-            && ProductDirectoryHasProduct(GetProductDirectory(), (uint)(*(int*)yqt((Globals.FlagState*)((byte*)a - 16 + 272)))))
+            && ProductDirectoryHasProduct(GetProductDirectory(), (uint)(*(int*)GetFlagStateValue((Globals.FlagState*)((byte*)a - 16 + 272)))))
         {
             GetCollectionTarget((CollectionHandle*)((byte*)a - 16 + 260))
-                .SelectProduct((uint)(*(int*)yqt((Globals.FlagState*)((byte*)a - 16 + 272))), true);
+                .SelectProduct((uint)(*(int*)GetFlagStateValue((Globals.FlagState*)((byte*)a - 16 + 272))), true);
             // The pending flag is cleared only after SelectProduct returns, so an exception there
             // leaves the request pending.
             ClearPendingSelection((Globals.FlagState*)((byte*)a - 16 + 272));
@@ -192,7 +192,7 @@ unsafe partial class Module1
 
     internal static void AssignProductViewManager(Globals.ProductViewManagerHolder* a, map.ProductViewManager_t* aPtr)
     {
-        ahmx((NativeStd.ProductViewManagerStorage*)a, aPtr);
+        ReplaceViewManagerPointer((NativeStd.ProductViewManagerStorage*)a, aPtr);
     }
 
     internal static Globals.ProductSelectionHolder* SetProductSelection(Globals.ProductSelectionHolder* a, tdb.ProductSelection_t* aPtr)
@@ -231,7 +231,7 @@ unsafe partial class Module1
     /// </summary>
     internal static void* DestroyProductSelection(tdb.ProductSelection_t* a, uint b)
     {
-        ahmp(a);
+        DestructProductSelection(a);
         if ((b & 1u) != 0u)
         {
             delete((void*)a);
@@ -252,7 +252,7 @@ unsafe partial class Module1
 
     internal static void DestroyNodeHeader(NativeStd.NodeHeader* a)
     {
-        ahmu((NativeStd.NodeBase*)a);
+        FreeNodeBaseProxy((NativeStd.NodeBase*)a);
     }
 
     internal static NativeStd.NativeValue* PassThroughNodeHandle(NativeStd.NativeValue* a)
@@ -303,7 +303,7 @@ unsafe partial class Module1
     /// </summary>
     internal static void InitializeContainerData(NativeStd.ContainerData* a)
     {
-        var head = acjl(a);
+        var head = CreateContainerDataHeadNode(a);
         *(int*)((byte*)a + 24) = (int)head;
         *GetNilFlagAddress(head) = 1;
         *(int*)GetHeadSlot(a) = *(int*)((byte*)a + 24);
@@ -485,7 +485,7 @@ unsafe partial class Module1
     /// </summary>
     internal static void RefreshLayerFilters(bc.MapDisplayLayer_t* a)
     {
-        axxh(*(int*)((byte*)a - 4 + 152),
+        ApplyLayerTileFilters(*(int*)((byte*)a - 4 + 152),
             (NativeStd.LayerFilterList*)((byte*)a - 4 + 300),
             (NativeStd.LayerFilterList*)((byte*)a - 4 + 324),
             (mpl.Filter_t*)((byte*)a - 4 + 348),
@@ -494,7 +494,7 @@ unsafe partial class Module1
 
     internal static void UpdateLayerFilters(bc.MapDisplayLayer_t* a)
     {
-        axxh(*(int*)((byte*)a - 4 + 152),
+        ApplyLayerTileFilters(*(int*)((byte*)a - 4 + 152),
             (NativeStd.LayerFilterList*)((byte*)a - 4 + 300),
             (NativeStd.LayerFilterList*)((byte*)a - 4 + 324),
             (mpl.Filter_t*)((byte*)a - 4 + 348),
@@ -503,7 +503,7 @@ unsafe partial class Module1
 
     internal static void ReleaseRendererPointer(Globals.RendererHolder* a)
     {
-        ahpo((NativeStd.RendererStorage*)a);
+        DestructRendererStorage((NativeStd.RendererStorage*)a);
     }
 
     internal static map.Tile_t* GetTilePointer(Globals.TilePointerHolder* a)
@@ -523,10 +523,10 @@ unsafe partial class Module1
         {
             if (*(int*)((byte*)a + 4) != 0)
             {
-                awov((map.Tile_t*)*(int*)((byte*)a + 4));
+                ReleaseTileReference((map.Tile_t*)*(int*)((byte*)a + 4));
             }
             *(int*)((byte*)a + 4) = (int)aPointee;
-            aazn(a);
+            AddHeldTileReference(a);
         }
     }
 
@@ -599,12 +599,12 @@ unsafe partial class Module1
 
     internal static void SetRendererInterface(Globals.RendererHolder* a, map.MapRendererIntf_t* aPtr)
     {
-        ahqb((NativeStd.RendererStorage*)a, aPtr);
+        ReplaceRendererPointer((NativeStd.RendererStorage*)a, aPtr);
     }
 
     internal static void ReleaseRendererNode(NativeStd.RendererNode* a)
     {
-        ahpr((NativeStd.RendererNodeBase*)a);
+        FreeRendererNodeBaseProxy((NativeStd.RendererNodeBase*)a);
     }
 
     internal static NativeStd.TileAllocator* GetAllocatorSelf(NativeStd.TileAllocator* a)
@@ -732,7 +732,7 @@ unsafe partial class Module1
     internal static map.TileDescriptor_t* AllocateTileDescriptors(NativeStd.TileAllocator* a, uint _Count)
     {
         map.TileDescriptor_t* b;
-        b = ahqp(_Count, null);
+        b = AllocateTileDescriptorElements(_Count, null);
         return b;
     }
 
@@ -752,7 +752,7 @@ unsafe partial class Module1
 
     internal static void DestroyTileRange(NativeStd.TileDescriptorVector* a, map.TileDescriptor_t* _First, map.TileDescriptor_t* _Last)
     {
-        ahqr(_First, _Last, (NativeStd.TileAllocator*)((byte*)a + 8));
+        DestroyTileDescriptorRange(_First, _Last, (NativeStd.TileAllocator*)((byte*)a + 8));
     }
 
     /// <summary>
@@ -883,13 +883,13 @@ unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.Status SetBitmapResolution(Gdiplus.Bitmap* a, float xdpi, float ydpi)
     {
-        Gdiplus.Status b = xqe((Gdiplus.Image*)a, GdipBitmapSetResolution((Gdiplus.GpBitmap*)*(int*)((byte*)a + 4), xdpi, ydpi));
+        Gdiplus.Status b = RecordImageStatus((Gdiplus.Image*)a, GdipBitmapSetResolution((Gdiplus.GpBitmap*)*(int*)((byte*)a + 4), xdpi, ydpi));
         return b;
     }
 
     internal static void ReleaseBitmap(Gdiplus.Bitmap* a)
     {
-        ahri((Gdiplus.Image*)a);
+        DestructGdiplusImage((Gdiplus.Image*)a);
     }
 
     internal static void FreeNativeMemory(void* in_pVoid)
@@ -1054,7 +1054,7 @@ unsafe partial class Module1
 
     internal static void ReleasePathVectorHolder(NativeStd.PathVectorHolder* a)
     {
-        ahtl((NativeStd.PathVectorProxy*)a);
+        FreePathVectorProxy((NativeStd.PathVectorProxy*)a);
     }
 
     /// <summary>

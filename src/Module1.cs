@@ -604,7 +604,7 @@ partial class Module1 {
   /// </summary>
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool NamesEqual(Database.Name_t* a, Database.Name_t* rhs) {
-    bool b = awpr((NativeStd.NativeString*)((nint)a + 28), (NativeStd.NativeString*)((nint)rhs + 28));
+    bool b = NativeStringsEqual((NativeStd.NativeString*)((nint)a + 28), (NativeStd.NativeString*)((nint)rhs + 28));
     return b;
   }
 

@@ -44,7 +44,7 @@ internal partial class NativeRef : IDisposable
     // A null pointer is allowed and takes no reference.
     if ((IntPtr) this.mPtr == IntPtr.Zero)
       return;
-    Module1.uuf((RefCounter_t*) this.mPtr);
+    Module1.AddCountedReference((RefCounter_t*) this.mPtr);
   }
 
   [SpecialName]
@@ -84,7 +84,7 @@ internal partial class NativeRef : IDisposable
     // Release the old reference before adopting the new one so each pointer is counted exactly
     // once.
     if ((IntPtr) this.mPtr != IntPtr.Zero)
-      Module1.uxq((RefCounter_t*) this.mPtr);
+      Module1.ReleaseCountedReference((RefCounter_t*) this.mPtr);
     this.mPtr = aPtr;
     this.Init();
   }

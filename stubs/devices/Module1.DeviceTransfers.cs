@@ -7,14 +7,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// The base transfer's own finishing step.
     /// </summary>
-    internal static void afpb(bc.GpsDataTransfer_t* aTransfer)
+    internal static void FinishGpsDataTransferBase(bc.GpsDataTransfer_t* aTransfer)
     {
     }
 
     /// <summary>
     /// The base transfer's start in the given direction.
     /// </summary>
-    internal static void afpc(bc.GpsDataTransfer_t* aTransfer, gdx.XferDirection_t aDirection)
+    internal static void StartGpsDataTransferBase(bc.GpsDataTransfer_t* aTransfer, gdx.XferDirection_t aDirection)
     {
     }
 }

@@ -7,7 +7,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The engine's database display layer base destructor.
     /// </summary>
-    internal static void axoj(map.GdbDisplayLayer_t* aLayer)
+    internal static void DestructEngineGdbDisplayLayer(map.GdbDisplayLayer_t* aLayer)
     {
     }
 
@@ -35,19 +35,19 @@ unsafe internal partial class Module1
     /// <summary>
     /// The engine's display collection destructor.
     /// </summary>
-    internal static void axvs(map.DisplayCollection_t* aCollection)
+    internal static void DestructEngineDisplayCollection(map.DisplayCollection_t* aCollection)
     {
     }
 
     /// <summary>
     /// The engine's display for a scale of the collection: the engine keeps no displays here.
     /// </summary>
-    internal static map.DisplayIntf_t* axvr(map.DisplayCollection_t* aCollection, map.ScaleIntf_t* aScale) => null;
+    internal static map.DisplayIntf_t* GetEngineDisplayForScale(map.DisplayCollection_t* aCollection, map.ScaleIntf_t* aScale) => null;
 
     /// <summary>
     /// The engine's handling of a removed map product: no product views are kept here.
     /// </summary>
-    internal static void axvq(map.DisplayCollection_t* aCollection, uint* aProductId)
+    internal static void HandleEngineProductRemoved(map.DisplayCollection_t* aCollection, uint* aProductId)
     {
     }
 
@@ -59,14 +59,14 @@ unsafe internal partial class Module1
     /// <summary>
     /// The engine applies a layer's filters to its tiles; there are no tiles to filter here.
     /// </summary>
-    internal static void axxh(int aLayer, NativeStd.LayerFilterList* aIncluded, NativeStd.LayerFilterList* aExcluded, mpl.Filter_t* aFilter, map.TileType_t aTileType)
+    internal static void ApplyLayerTileFilters(int aLayer, NativeStd.LayerFilterList* aIncluded, NativeStd.LayerFilterList* aExcluded, mpl.Filter_t* aFilter, map.TileType_t aTileType)
     {
     }
 
     /// <summary>
     /// The engine's tile descriptors own nothing the program handed them.
     /// </summary>
-    internal static void ahqr(map.TileDescriptor_t* aFirst, map.TileDescriptor_t* aLast, NativeStd.TileAllocator* aAllocator)
+    internal static void DestroyTileDescriptorRange(map.TileDescriptor_t* aFirst, map.TileDescriptor_t* aLast, NativeStd.TileAllocator* aAllocator)
     {
     }
 

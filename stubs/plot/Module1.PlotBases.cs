@@ -6,7 +6,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The plotting library's plot base destructor.
     /// </summary>
-    internal static void ansx(plt.CpdPlot* aPlot)
+    internal static void DestructCpdPlotBase(plt.CpdPlot* aPlot)
     {
     }
 }
