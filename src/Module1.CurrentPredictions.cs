@@ -41,7 +41,7 @@ internal partial class Module1
         System.Diagnostics.Process process = default;
         string fileName = default;
         // If this check is true, nothing is launched and the user only sees the error box.
-        if (awoq(GetWebUpdaterPath()))
+        if (IsNativeStringEmpty(GetWebUpdaterPath()))
         {
             System.Windows.Forms.MessageBox.Show(
                 owner: GetApplication().MainWindowHandle,

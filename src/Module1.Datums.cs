@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Materials.TemperatureUnits_t GetTemperatureUnits(Materials.Units_t* units)
     {
-        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)atld((Windows2.cvu*)GetNativeSettingsPointer((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
+        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)GetTemperatureUnitsOptionValue((Windows2.cvu*)GetNativeSettingsPointer((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
         return temperatureUnits;
     }
 
@@ -44,7 +44,7 @@ internal partial class Module1
 
     internal static unsafe Materials.PressureUnits_t GetPressureUnits(Materials.Units_t* units)
     {
-        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)atlk((Windows2.cvv*)GetPointerValueFrom((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
+        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)GetPressureUnitsOptionValue((Windows2.cvv*)GetPointerValueFrom((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
         return pressureUnits;
     }
 
@@ -118,7 +118,7 @@ internal partial class Module1
 
     internal static unsafe void ResetZoneless(geo.Zoneless_t* grid)
     {
-        Module1.agqp((geo.Grid_t*)grid);
+        Module1.DestroyGridBase((geo.Grid_t*)grid);
     }
 
     internal static unsafe geo.Datum_t* GetSettingsDatum(geo.Settings_t* settings)
@@ -166,7 +166,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe geo.Lon0Grid_t* AssignLon0Grid(geo.Lon0Grid_t* target, geo.Lon0Grid_t* source)
     {
-        Module1.atnd((geo.UserGrid_t*)target, (geo.UserGrid_t*)source);
+        Module1.AssignUserGridLon0((geo.UserGrid_t*)target, (geo.UserGrid_t*)source);
         return target;
     }
 
@@ -801,7 +801,7 @@ internal partial class Module1
         }
         else
         {
-            axyh(awre());
+            RunPostBackCallQueue(GetPostBackCallQueue());
             result = 0;
         }
         return result;
@@ -908,14 +908,14 @@ internal partial class Module1
     internal static unsafe Globals.TrackNode* CopyTrackNode(Globals.TrackNode* target, Globals.TrackNode* aOther)
     {
         Module1.CopyNodeBase((Globals.GlobalEntry*)target, (Globals.GlobalEntry*)aOther);
-        aymq((Database.Trackpoint_t*)((ulong)target + (ulong)((long)144)), (Database.Trackpoint_t*)((ulong)aOther + (ulong)((long)144)));
+        AssignDatabaseTrackpoint((Database.Trackpoint_t*)((ulong)target + (ulong)((long)144)), (Database.Trackpoint_t*)((ulong)aOther + (ulong)((long)144)));
         *(byte*)((ulong)target + (ulong)((long)280)) = *(byte*)((ulong)aOther + (ulong)((long)280));
         return target;
     }
 
     internal static unsafe Globals.GlobalEntry* CopyNodeBase(Globals.GlobalEntry* target, Globals.GlobalEntry* aOther)
     {
-        aymq((Database.Trackpoint_t*)target, (Database.Trackpoint_t*)aOther);
+        AssignDatabaseTrackpoint((Database.Trackpoint_t*)target, (Database.Trackpoint_t*)aOther);
         *(byte*)((ulong)target + (ulong)((long)136)) = *(byte*)((ulong)aOther + (ulong)((long)136));
         return target;
     }
@@ -1053,14 +1053,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// An empty overlay box never overlaps, so aymp is not called for it.
+    /// An empty overlay box never overlaps, so MapBoxOverlapsExtent is not called for it.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool OverlapsKmlBox(Database.KmlOverlayData_t* aOverlay, map.GenericMapBox_t* aBox)
     {
         bool flag;
-        geo.Box_t* boxT = agmu(aOverlay);
-        if (Module1.IsBoxEmpty(boxT) || !aymp(aBox, boxT))
+        geo.Box_t* boxT = GetKmlOverlayExtent(aOverlay);
+        if (Module1.IsBoxEmpty(boxT) || !MapBoxOverlapsExtent(aBox, boxT))
         {
             flag = false;
         }
@@ -1078,8 +1078,8 @@ internal partial class Module1
     internal static unsafe bool OverlapsJnxBox(Database.JnxOverlayData_t* aOverlay, map.GenericMapBox_t* aBox)
     {
         bool flag;
-        geo.Box_t* boxT = agkz(aOverlay);
-        if (Module1.IsBoxEmpty(boxT) || !aymp(aBox, boxT))
+        geo.Box_t* boxT = GetJnxOverlayExtent(aOverlay);
+        if (Module1.IsBoxEmpty(boxT) || !MapBoxOverlapsExtent(aBox, boxT))
         {
             flag = false;
         }
@@ -1107,7 +1107,7 @@ internal partial class Module1
 
     internal static unsafe void RefreshHeightIntf(af.HeightImpl_t* height)
     {
-        Module1.atsf((Database.HeightIntf_t*)height);
+        Module1.DestroyHeightIntfBase((Database.HeightIntf_t*)height);
     }
 
     internal static unsafe boost.multi_index.detail.IndexIteratorNode* ResolveMultiIndexNode(boost.multi_index.detail.IndexBase* index, boost.multi_index.detail.IndexIteratorNode* node)

@@ -22,7 +22,7 @@ unsafe internal partial class Module1
     }
 
     // An optional value keeps its value at 0 and its set flag at 8.
-    internal static Globals.TimeSpan_t* sqa(Globals.FlagHolder* _This) => (Globals.TimeSpan_t*)_This;
+    internal static Globals.TimeSpan_t* GetOptionalTimeSpanValue(Globals.FlagHolder* _This) => (Globals.TimeSpan_t*)_This;
     internal static long* GetStoredValue(Globals.FlaggedValue* _This) => (long*)_This;
 
     /// <summary>
@@ -38,11 +38,11 @@ unsafe internal partial class Module1
 
     // ---- unit options: the user's value or the default (OptionValue of Module1.Options.cs) ----
 
-    internal static int* atki(win.cvr* aOption) => OptionValue<int>(aOption);
-    internal static int* atkp(win.cvs* aOption) => OptionValue<int>(aOption);
-    internal static int* atkw(win.cvt* aOption) => OptionValue<int>(aOption);
-    internal static int* atld(Windows2.cvu* aOption) => OptionValue<int>(aOption);
-    internal static int* atlk(Windows2.cvv* aOption) => OptionValue<int>(aOption);
+    internal static int* GetAreaUnitsOptionValue(win.cvr* aOption) => OptionValue<int>(aOption);
+    internal static int* GetElevationUnitsOptionValue(win.cvs* aOption) => OptionValue<int>(aOption);
+    internal static int* GetLiquidVolumeUnitsOptionValue(win.cvt* aOption) => OptionValue<int>(aOption);
+    internal static int* GetTemperatureUnitsOptionValue(Windows2.cvu* aOption) => OptionValue<int>(aOption);
+    internal static int* GetPressureUnitsOptionValue(Windows2.cvv* aOption) => OptionValue<int>(aOption);
 
     // ---- rectangles and colors of GDI+ (RectF: x, y, width, height; Color: one ARGB word) ----
 
@@ -59,8 +59,8 @@ unsafe internal partial class Module1
 
     // ---- owning pointers (the object in the first word) ----
 
-    internal static void adlk(PointerStore* _This, map.NearestResultIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
-    internal static void avou(dyj* _This) => ResetOwnedPointer(_This, null);
+    internal static void ResetNearestResultPointer(PointerStore* _This, map.NearestResultIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
+    internal static void ReleaseJnxFilePointer(dyj* _This) => ResetOwnedPointer(_This, null);
     internal static void ResetFilterPointer(TrackFilterAutoPtr* _This, gdb.TrackFilterIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
     internal static void ResetRawProviderPointer(ProviderAutoPtr* _This, map.PropertiesDisplayProviderIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
     internal static void ReleaseRawProviderPointer(ProviderAutoPtr* _This) => ResetOwnedPointer(_This, null);
@@ -80,13 +80,13 @@ unsafe internal partial class Module1
     }
 
     /// <summary>A buffer that an owned-buffer holder frees.</summary>
-    internal static void awou(int aBuffer) => @delete((void*)aBuffer);
+    internal static void FreeOwnedBufferBlock(int aBuffer) => @delete((void*)aBuffer);
 
     /// <summary>
     /// A counter slot owns a 32-bit value on the heap: assigning copies the value into the one it
     /// holds, or into a new one.
     /// </summary>
-    internal static void sps(Globals.Counter* _This, int aValue)
+    internal static void StoreHandleSlotValue(Globals.Counter* _This, int aValue)
     {
         int* lOwn = *(int**)_This;
         if (lOwn == null)
@@ -101,9 +101,9 @@ unsafe internal partial class Module1
 
     internal static void avmf(dxe* _This) => ReleaseContainerProxy(_This);
     internal static void avmj(dxf* _This) => ReleaseContainerProxy(_This);
-    internal static void avss(ahy* _This) => ReleaseContainerProxy(_This);
-    internal static void avtc(aia* _This) => ReleaseContainerProxy(_This);
-    internal static void avtq(dyz* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseResolutionOptionListProxy(ahy* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseProviderMetadataListProxy(aia* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseProviderListProxy(dyz* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseListenerAllocHolder(ListenerAllocHolder* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseStorageRoot(RequestTreeBase* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseVectorAllocator(PolylineVectorAllocator* _This) => ReleaseContainerProxy(_This);
@@ -111,7 +111,7 @@ unsafe internal partial class Module1
 
     // Classes whose destructors release nothing: allocators, interface bases, the filter base and
     // elements held as plain records.
-    internal static void snu(BaseAllocator* _This)
+    internal static void DestroyBaseAllocator(BaseAllocator* _This)
     {
     }
 
@@ -123,11 +123,11 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void zkq(Native.AbortIntf_t* _This)
+    internal static void DestroyAbortIntfBase(Native.AbortIntf_t* _This)
     {
     }
 
-    internal static void agqp(geo.Grid_t* _This)
+    internal static void DestroyGridBase(geo.Grid_t* _This)
     {
     }
 
@@ -151,19 +151,19 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void aqad(gdb.Filter_t* _This) => ClearFilter(_This);
+    internal static void DestroyUserWaypointFilterBase(gdb.Filter_t* _This) => ClearFilter(_This);
 
     // ---- the service providers' records (plain: 36, 120 and 236 bytes) ----
 
-    internal static void avwh(gcs.ProviderResolutionOption_t* _Ptr, gcs.ProviderResolutionOption_t* _Val) => CopyBlock(_Ptr, _Val, 36);
-    internal static void avwj(gcs.ProviderMetadata_t* _Ptr, gcs.ProviderMetadata_t* _Val) => CopyBlock(_Ptr, _Val, 120);
-    internal static void avxd(gcs.Provider_t* _Ptr, gcs.Provider_t* _Val) => CopyBlock(_Ptr, _Val, 236);
+    internal static void ConstructProviderResolutionOption(gcs.ProviderResolutionOption_t* _Ptr, gcs.ProviderResolutionOption_t* _Val) => CopyBlock(_Ptr, _Val, 36);
+    internal static void ConstructProviderMetadata(gcs.ProviderMetadata_t* _Ptr, gcs.ProviderMetadata_t* _Val) => CopyBlock(_Ptr, _Val, 120);
+    internal static void ConstructProviderRecord(gcs.Provider_t* _Ptr, gcs.Provider_t* _Val) => CopyBlock(_Ptr, _Val, 236);
 
-    internal static void avww(gcs.ProviderMetadata_t* _This)
+    internal static void DestroyProviderMetadata(gcs.ProviderMetadata_t* _This)
     {
     }
 
-    internal static void avwx(gcs.Provider_t* _This)
+    internal static void DestroyProviderRecord(gcs.Provider_t* _This)
     {
     }
 
@@ -216,7 +216,7 @@ unsafe internal partial class Module1
         *(int*)((byte*)_This + 16) = (int)(lLast + 32);
     }
 
-    internal static void awbz(DescriptionVector* _This, Database.GeocacheData_t.Description_t* aValue) =>
+    internal static void PushBackDatabaseGeocacheDescription(DescriptionVector* _This, Database.GeocacheData_t.Description_t* aValue) =>
         PushBackDescription(_This, (gdb.GeocacheData_t.Description_t*)aValue);
 
     // ---- narrow strings (IlBuffer, 28 bytes) and their vectors ----
@@ -419,10 +419,10 @@ unsafe internal partial class Module1
     internal static gdi.DibSection_t* CanvasOf(Globals.DibCanvasHandle* _This) => *(gdi.DibSection_t**)_This;
 
     /// <summary>The managed map view that a rooted handle holds.</summary>
-    internal static Control zjg(MapView* _This) => (Control)GetRootedTarget(_This);
+    internal static Control GetMapViewControl(MapView* _This) => (Control)GetRootedTarget(_This);
 
     /// <summary>The address typed on the clipboard, when it is an absolute URI.</summary>
-    internal static Uri agpg(string aText) => Uri.TryCreate(aText.Trim(), UriKind.Absolute, out Uri lUri) ? lUri : null;
+    internal static Uri ParseAbsoluteUri(string aText) => Uri.TryCreate(aText.Trim(), UriKind.Absolute, out Uri lUri) ? lUri : null;
 
     /// <summary>The ANSI code page (GetACP): the framework's default encoding's.</summary>
     internal static uint GetCodePage() => (uint)System.Text.Encoding.Default.CodePage;
@@ -436,7 +436,7 @@ unsafe internal partial class Module1
     internal static byte[] GetProtectionEntropy() => null;
 
     /// <summary>A user grid's assignment copies its longitude of origin (offset 8).</summary>
-    internal static void atnd(geo.UserGrid_t* _This, geo.UserGrid_t* aSource) => *(double*)((byte*)_This + 8) = *(double*)((byte*)aSource + 8);
+    internal static void AssignUserGridLon0(geo.UserGrid_t* _This, geo.UserGrid_t* aSource) => *(double*)((byte*)_This + 8) = *(double*)((byte*)aSource + 8);
 
     /// <summary>
     /// The profile selection every profile shares: its flags (36 to 38) clear until a value is
@@ -456,7 +456,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copies an adventure (84 bytes), which the program handles as a plain record.
     /// </summary>
-    internal static void ahkq(gdx.Adventure_t* aDestination, gdx.Adventure_t* aSource) => CopyBlock(aDestination, aSource, 84);
+    internal static void CopyAdventureRecord(gdx.Adventure_t* aDestination, gdx.Adventure_t* aSource) => CopyBlock(aDestination, aSource, 84);
 
     /// <summary>
     /// The position of a checked wide-character iterator (proxy at 0, character pointer at 4),

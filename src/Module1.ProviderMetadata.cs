@@ -231,15 +231,15 @@ internal partial class Module1
     }
     internal static unsafe void FreeCacheNodeLinks(NativeStd.ahu* links)
     {
-        avss((NativeStd.ahy*)links);
+        ReleaseResolutionOptionListProxy((NativeStd.ahy*)links);
     }
     internal static unsafe void FreeMetadataNodeLinks(NativeStd.ahv* links)
     {
-        avtc((NativeStd.aia*)links);
+        ReleaseProviderMetadataListProxy((NativeStd.aia*)links);
     }
     internal static unsafe void FreeProviderNodeLinks(NativeStd.dyg* links)
     {
-        avtq((NativeStd.dyz*)links);
+        ReleaseProviderListProxy((NativeStd.dyz*)links);
     }
     internal static unsafe NativeStd.ahu._Node** GetCacheNodeNextLink(NativeStd.ahu._Node* _Pnode)
     {
@@ -558,7 +558,7 @@ internal partial class Module1
     }
     internal static unsafe void ConstructResolutionOptionPointer(NativeStd.NativeMoveAssigner* allocator, gcs.ProviderResolutionOption_t* _Ptr, gcs.ProviderResolutionOption_t* _Val)
     {
-        avwh(_Ptr, _Val);
+        ConstructProviderResolutionOption(_Ptr, _Val);
     }
     internal static unsafe uint GetMetadataMaxSize(NativeStd.ags* map)
     {
@@ -567,7 +567,7 @@ internal partial class Module1
     }
     internal static unsafe void ConstructMetadataPointer(NativeStd.NativeSwapper* allocator, gcs.ProviderMetadata_t* _Ptr, gcs.ProviderMetadata_t* _Val)
     {
-        avwj(_Ptr, _Val);
+        ConstructProviderMetadata(_Ptr, _Val);
     }
     internal static unsafe uint GetProviderMaxSize(NativeStd.ProviderList* list)
     {
@@ -802,11 +802,11 @@ internal partial class Module1
     }
     internal static unsafe void DestroyMetadataNodeContents(NativeStd.ahv._Node* node)
     {
-        avww((gcs.ProviderMetadata_t*)((nint)node + 8));
+        DestroyProviderMetadata((gcs.ProviderMetadata_t*)((nint)node + 8));
     }
     internal static unsafe void DestroyProviderNodeContents(NativeStd.dyg._Node* node)
     {
-        avwx((gcs.Provider_t*)((nint)node + 8));
+        DestroyProviderRecord((gcs.Provider_t*)((nint)node + 8));
     }
     internal static unsafe void DestroyResolutionOption(gcs.ProviderResolutionOption_t* option)
     {
@@ -837,7 +837,7 @@ internal partial class Module1
     }
     internal static unsafe void ConstructProviderPointer(NativeStd.NativePairOps* allocator, gcs.Provider_t* _Ptr, gcs.Provider_t* _Val)
     {
-        avxd(_Ptr, _Val);
+        ConstructProviderRecord(_Ptr, _Val);
     }
     /// <summary>
     /// Begin position of the metadata map: the sentinel's head link.
@@ -1077,11 +1077,11 @@ internal partial class Module1
         CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 256), aEncodedHints);
     }
     /// <summary>
-    /// The description vector at +208 is assigned as a whole through awbz.
+    /// The description vector at +208 is assigned as a whole through PushBackDatabaseGeocacheDescription.
     /// </summary>
     internal static unsafe void SetDescription(Database.GeocacheData_t* geocache, Database.GeocacheData_t.Description_t* aDescription)
     {
-        awbz((NativeStd.DescriptionVector*)((nint)geocache + 208), aDescription);
+        PushBackDatabaseGeocacheDescription((NativeStd.DescriptionVector*)((nint)geocache + 208), aDescription);
     }
     internal static unsafe int ComputeIteratorDistance(NativeStd.dw* iterator, NativeStd.dw* _Right)
     {

@@ -6,7 +6,7 @@ internal partial class Module1
 {
 	internal unsafe static bc.TidePredictionPlot_t.TideProfileSeries_t* MoveRange(bc.TidePredictionPlot_t.TideProfileSeries_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t* _Dest, NativeStd.NativeValueS* _Al, NativeStd._Undefined_move_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
 	{
-		bc.TidePredictionPlot_t.TideProfileSeries_t* result = Module1.avkb(_First, _Last, _Dest, _Al);
+		bc.TidePredictionPlot_t.TideProfileSeries_t* result = Module1.UninitializedMoveTideProfileSeries(_First, _Last, _Dest, _Al);
 		return result;
 	}
 
@@ -31,7 +31,7 @@ internal partial class Module1
 	internal unsafe static bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* GetDepthPointAt(NativeStd.DepthPointVector2* _Al, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Ptr)
 	{
 		// The allocator passed on sits 8 bytes into the depth-point vector.
-		bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* result = Module1.avjz(_First, _Last, _Ptr, (NativeStd.NativeValueQ*)((long)_Al + 8L));
+		bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* result = Module1.UninitializedCopyTideDepthPoints(_First, _Last, _Ptr, (NativeStd.NativeValueQ*)((long)_Al + 8L));
 		return result;
 	}
 
@@ -45,12 +45,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of bDeleting decides whether the memory is freed after avdr runs. With 0, as from
-	/// DeleteProfileSeries, only avdr runs and the block stays allocated.
+	/// Bit 0 of bDeleting decides whether the memory is freed after DestructTideProfileSeries runs. With 0, as from
+	/// DeleteProfileSeries, only DestructTideProfileSeries runs and the block stays allocated.
 	/// </summary>
 	internal unsafe static void* DeallocateProfileSeries(bc.TidePredictionPlot_t.TideProfileSeries_t* _This, uint bDeleting)
 	{
-		Module1.avdr(_This);
+		Module1.DestructTideProfileSeries(_This);
 		if ((bDeleting & 1u) != 0u)
 		{
 			void* ptr = (void*)_This;
@@ -80,7 +80,7 @@ internal partial class Module1
 			// copying, because _Last and _Dest are one past the end.
 			_Last = (bc.TidePredictionPlot_t.TideProfileSeries_t*)((long)_Last - 352L);
 			_Dest = (bc.TidePredictionPlot_t.TideProfileSeries_t*)((long)_Dest - 352L);
-			Module1.avja(_Dest, _Last);
+			Module1.AssignTideProfileSeries(_Dest, _Last);
 		}
 		// Returns the start of the destination range. For n elements this is the original _Dest
 		// minus n * 352.
@@ -288,7 +288,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyExtremeRange(NativeStd.ExtremeVector* _This, mpl.TideExtreme_t* _First, mpl.TideExtreme_t* _Last)
 	{
-		Module1.avmy(_First, _Last, (NativeStd.NativeValueA*)((long)_This + 8L));
+		Module1.DestroyTideExtremeElements(_First, _Last, (NativeStd.NativeValueA*)((long)_This + 8L));
 	}
 
 	internal unsafe static void DeallocateExtremes(NativeStd.NativeValueA* _This, mpl.TideExtreme_t* _Ptr, uint __unnamed001)
@@ -311,7 +311,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyPointRange(NativeStd.TidePointVector* _This, mpl.TidePoint_t* _First, mpl.TidePoint_t* _Last)
 	{
-		Module1.avnb(_First, _Last, (NativeStd.NativeValueC*)((long)_This + 8L));
+		Module1.DestroyTidePointElements(_First, _Last, (NativeStd.NativeValueC*)((long)_This + 8L));
 	}
 
 	internal unsafe static void DeallocatePoints(NativeStd.NativeValueC* _This, mpl.TidePoint_t* _Ptr, uint __unnamed001)
@@ -448,12 +448,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Uses the same bit-0 rule as DeallocateProfileSeries. awqk always runs, and the memory is
+	/// Uses the same bit-0 rule as DeallocateProfileSeries. DestructJnxOverlayData always runs, and the memory is
 	/// freed only when the bit is set.
 	/// </summary>
 	internal unsafe static void* DeleteOverlayData(gdb.JnxOverlayData_t* _This, uint bDeleting)
 	{
-		Module1.awqk(_This);
+		Module1.DestructJnxOverlayData(_This);
 		if ((bDeleting & 1u) != 0u)
 		{
 			void* ptr = (void*)_This;
@@ -547,7 +547,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static NativeStd.JnxOverlayDataIdSet* AssignStdObject(NativeStd.JnxOverlayDataIdSet* _Result, NativeStd.JnxOverlayDataIdSet* _Right)
 	{
-		Module1.ysw((NativeStd.JnxOverlayMap*)_Result, (NativeStd.JnxOverlayMap*)_Right);
+		Module1.AssignJnxOverlayIdSet((NativeStd.JnxOverlayMap*)_Result, (NativeStd.JnxOverlayMap*)_Right);
 		return _Result;
 	}
 
@@ -572,7 +572,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetOverlayHolder(Globals.dyi* __unnamed000)
 	{
-		Module1.avou((NativeStd.dyj*)__unnamed000);
+		Module1.ReleaseJnxFilePointer((NativeStd.dyj*)__unnamed000);
 	}
 
 	internal unsafe static gdb.JnxOverlayDataId_t* GetOverlayDataIdFromIterator(NativeStd.JnxOverlayMap.const_iterator* _This)
@@ -584,8 +584,8 @@ internal partial class Module1
 	internal unsafe static bool IsContainerEmpty(NativeStd.TreeContainerCompact* _Tree)
 	{
 		int num;
-		// The container is empty exactly when wca reports a count of zero.
-		if (Module1.wca(_Tree) == 0u)
+		// The container is empty exactly when GetUintKeySetSize reports a count of zero.
+		if (Module1.GetUintKeySetSize(_Tree) == 0u)
 		{
 			num = 1;
 		}
@@ -609,7 +609,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		uint* result = Module1.usw(*(int*)((long)_This + 4L));
+		uint* result = Module1.GetUintKeyNodeValue(*(int*)((long)_This + 4L));
 		return result;
 	}
 
@@ -632,7 +632,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.AssignOperator* CopyStdNodeFrom(NativeStd.JnxOverlayMap* _Tree, NativeStd.AssignOperator* _Result)
 	{
-		Module1.xqy(_Result, (NativeStd.AssignOperator*)((long)_Tree + 20L));
+		Module1.AssignStatelessKeyComparer(_Result, (NativeStd.AssignOperator*)((long)_Tree + 20L));
 		NativeStd.AssignOperator* result = _Result;
 		return result;
 	}
@@ -645,19 +645,19 @@ internal partial class Module1
 
 	internal unsafe static void CopyTreeFrom(NativeStd.JnxOverlayMap* _Tree, NativeStd.JnxOverlayMap* _Right)
 	{
-		*(int*)Module1.uuu(_Tree) = (int)Module1.avox(_Tree, *(int*)Module1.uuu(_Right), *(int*)((long)_Tree + 24L));
-		*(int*)((long)_Tree + 28L) = (int)Module1.uru(_Right);
+		*(int*)Module1.GetJnxOverlayTreeRootSlot(_Tree) = (int)Module1.CopyJnxOverlaySubtree(_Tree, *(int*)Module1.GetJnxOverlayTreeRootSlot(_Right), *(int*)((long)_Tree + 24L));
+		*(int*)((long)_Tree + 28L) = (int)Module1.GetJnxOverlayTreeSize(_Right);
 		// When the copied root is not a nil node, the leftmost and rightmost pointers come from
 		// the new tree. When the copy is empty, both point back at the head node.
-		if (*Module1.uvd(*(int*)Module1.uuu(_Tree)) == 0)
+		if (*Module1.JnxOverlayNodeIsNil(*(int*)Module1.GetJnxOverlayTreeRootSlot(_Tree)) == 0)
 		{
-			*(int*)Module1.uvm(_Tree) = (int)Module1.uvc(*(int*)Module1.uuu(_Tree));
-			*(int*)Module1.uur(_Tree) = (int)Module1.uus(*(int*)Module1.uuu(_Tree));
+			*(int*)Module1.GetJnxOverlayTreeLeftmostSlot(_Tree) = (int)Module1.JnxOverlaySubtreeMin(*(int*)Module1.GetJnxOverlayTreeRootSlot(_Tree));
+			*(int*)Module1.GetJnxOverlayTreeRightmostSlot(_Tree) = (int)Module1.JnxOverlaySubtreeMax(*(int*)Module1.GetJnxOverlayTreeRootSlot(_Tree));
 		}
 		else
 		{
-			*(int*)Module1.uvm(_Tree) = *(int*)((long)_Tree + 24L);
-			*(int*)Module1.uur(_Tree) = *(int*)((long)_Tree + 24L);
+			*(int*)Module1.GetJnxOverlayTreeLeftmostSlot(_Tree) = *(int*)((long)_Tree + 24L);
+			*(int*)Module1.GetJnxOverlayTreeRightmostSlot(_Tree) = *(int*)((long)_Tree + 24L);
 		}
 	}
 

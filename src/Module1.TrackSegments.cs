@@ -7,7 +7,7 @@ internal unsafe partial class Module1
 {
 	internal static gdb.TrackLine_t* UninitializedFillTrackLines(NativeStd.TrackLineContainer* container, gdb.TrackLine_t* _Ptr, uint _Count, gdb.TrackLine_t* _Val)
 	{
-		atdo(_Ptr, _Count, _Val, (NativeStd.LineAllocator*)((byte*)container + 8));
+		UninitializedFillTrackLineRange(_Ptr, _Count, _Val, (NativeStd.LineAllocator*)((byte*)container + 8));
 		// Returns one past the last filled line. With 24-byte lines, 5 lines end 120 bytes after
 		// _Ptr.
 		return (gdb.TrackLine_t*)((byte*)_Ptr + (int)(_Count * 24u));
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
 
 	internal static void ConstructTrackSegment(NativeStd.NativeBlockB* allocator, gdb.TrackSegment_t* _Ptr, gdb.TrackSegment_t* _Val)
 	{
-		atdt(_Ptr, _Val);
+		ConstructTrackSegmentElement(_Ptr, _Val);
 	}
 
 	internal static NativeStd.ConditionSet.kl* IncrementConditionIterator(NativeStd.ConditionSet.kl* iterator)
@@ -102,18 +102,18 @@ internal unsafe partial class Module1
 
 	internal static void AllocatorConstructTrackLine(NativeStd.LineAllocator* allocator, gdb.TrackLine_t* _Ptr, gdb.TrackLine_t* _Val)
 	{
-		atdy(_Ptr, _Val);
+		CopyConstructTrackLineElement(_Ptr, _Val);
 	}
 
 	internal static gdb.TrackLine_t* ConstructTrackLine(gdb.TrackLine_t* line, gdb.TrackLine_t* other)
 	{
-		atea((NativeStd.SegmentVector*)line, (NativeStd.SegmentVector*)other);
+		ConstructTrackLineSegmentVector((NativeStd.SegmentVector*)line, (NativeStd.SegmentVector*)other);
 		return line;
 	}
 
 	internal static gdb.TrackLineSegment_t* UninitializedCopySegments(NativeStd.SegmentVector* vector, NativeStd.SegmentIterator _First, NativeStd.SegmentIterator _Last, gdb.TrackLineSegment_t* _Ptr)
 	{
-		return atee(_First, _Last, _Ptr, (NativeStd.SegmentAllocator*)((byte*)vector + 8));
+		return UninitializedCopyTrackLineSegments(_First, _Last, _Ptr, (NativeStd.SegmentAllocator*)((byte*)vector + 8));
 	}
 
 	internal static gdb.TrackLineSegment_t* GetSegmentIteratorBase(NativeStd.SegmentIterator* _It)
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
 
 	internal static void ConstructTrackLineSegment(NativeStd.SegmentAllocator* allocator, gdb.TrackLineSegment_t* _Ptr, gdb.TrackLineSegment_t* _Val)
 	{
-		atek(_Ptr, _Val);
+		ConstructTrackLineSegmentElement(_Ptr, _Val);
 	}
 
 	internal static NativeStd.SequenceNode.SequenceNodeLink* IncrementSequenceNodeLink(NativeStd.SequenceNode.SequenceNodeLink* iterator)
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
 
 	internal static void ConstructTrackpoint(NativeStd.cvw* allocator, gdb.Trackpoint_t* _Ptr, gdb.Trackpoint_t* _Val)
 	{
-		ateq(_Ptr, _Val);
+		ConstructTrackpointElement(_Ptr, _Val);
 	}
 
 	internal static uint TrackpointAllocatorMaxSize(NativeStd.cvw* allocator)
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
 
 	internal static gdb.TrackLine_t* ConstructTrackLine(gdb.TrackLine_t* line)
 	{
-		atea((NativeStd.SegmentVector*)line);
+		ConstructTrackLineSegmentVector((NativeStd.SegmentVector*)line);
 		return line;
 	}
 
@@ -300,11 +300,11 @@ internal unsafe partial class Module1
 
 	internal static Globals.CoordinateSlot* GetTrackCoordinates(gdb.Track_t* track)
 	{
-		// Byte 173 acts as a computed flag. When it is zero, axba fills the derived fields before
+		// Byte 173 acts as a computed flag. When it is zero, CalculateTrackDerivedFields fills the derived fields before
 		// the coordinate slot at offset 88 is handed out, so callers never see stale values.
 		if (*((byte*)track + 173) == 0)
 		{
-			axba(track);
+			CalculateTrackDerivedFields(track);
 		}
 		return (Globals.CoordinateSlot*)((byte*)track + 88);
 	}
@@ -312,10 +312,10 @@ internal unsafe partial class Module1
 	internal static Globals.LayoverDuration* GetTrackDuration(gdb.Track_t* track)
 	{
 		// Same lazy check as GetTrackCoordinates. The duration at offset 128 is only valid once
-		// axba has run.
+		// CalculateTrackDerivedFields has run.
 		if (*((byte*)track + 173) == 0)
 		{
-			axba(track);
+			CalculateTrackDerivedFields(track);
 		}
 		return (Globals.LayoverDuration*)((byte*)track + 128);
 	}
@@ -635,7 +635,7 @@ internal unsafe partial class Module1
 
 	internal static NativeStd.bgu.iterator* IncrementTrackIdIterator(NativeStd.bgu.iterator* iterator)
 	{
-		aaua((NativeStd.bgu.const_iterator*)iterator);
+		IncrementTrackIdConstIterator((NativeStd.bgu.const_iterator*)iterator);
 		return iterator;
 	}
 
@@ -647,30 +647,30 @@ internal unsafe partial class Module1
 
 	internal static void CheckBirdsEyeSupport(bc.DataDevice_t aDevice, gdb.Database_t* aDatabase)
 	{
-		// The warning and the axif call happen only when the device lacks support and the database
+		// The warning and the RemoveJnxOverlaysFromDatabase call happen only when the device lacks support and the database
 		// actually holds data, so an empty database triggers nothing.
 		if (!aDevice.SupportsReceivingJnxOverlays && !IsDatabaseToEmpty(aDatabase))
 		{
 			// The message is formatted with the device name into the localized text, and the
 			// window handle parents the dialog.
 			MessageBox.Show((IWin32Window)GetApplication().MainWindowHandle, string.Format(GetResManager2().GetString("BirdsEye Imagery feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			axif(aDatabase);
+			RemoveJnxOverlaysFromDatabase(aDatabase);
 		}
 	}
 
 	internal static void CheckCustomMapSupport(bc.DataDevice_t aDevice, gdb.Database_t* aDatabase)
 	{
-		// Same rule as CheckBirdsEyeSupport, applied to custom map data with axig.
+		// Same rule as CheckBirdsEyeSupport, applied to custom map data with RemoveKmlOverlaysFromDatabase.
 		if (!aDevice.SupportsReceivingKmlOverlays && !IsDatabaseTuEmpty(aDatabase))
 		{
 			MessageBox.Show((IWin32Window)GetApplication().MainWindowHandle, string.Format(GetResManager2().GetString("Custom Map feature is not supported"), aDevice.DeviceName), GetResManager2().GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			axig(aDatabase);
+			RemoveKmlOverlaysFromDatabase(aDatabase);
 		}
 	}
 
 	internal static uint* UninitializedFillUints(NativeStd.UintVector* vector, uint* _Ptr, uint _Count, uint* _Val)
 	{
-		atit(_Ptr, _Count, _Val, (NativeStd.NativeMoveAdapter*)((byte*)vector + 8));
+		UninitializedFillUintRange(_Ptr, _Count, _Val, (NativeStd.NativeMoveAdapter*)((byte*)vector + 8));
 		return (uint*)((byte*)_Ptr + (int)(_Count * 4u));
 	}
 
@@ -718,7 +718,7 @@ internal unsafe partial class Module1
 
 	internal static uint* UninitializedCopyUints(NativeStd.UintVector* vector, uint* _First, uint* _Last, uint* _Ptr)
 	{
-		return atiz(_First, _Last, _Ptr, (NativeStd.NativeMoveAdapter*)((byte*)vector + 8));
+		return UninitializedCopyUintRange(_First, _Last, _Ptr, (NativeStd.NativeMoveAdapter*)((byte*)vector + 8));
 	}
 
 	internal static Globals.DatabaseHandleWrapper.beg* ConstructDatabaseHandleRef(Globals.DatabaseHandleWrapper.beg* reference, Globals.DatabaseHandleWrapper* aAutoPtr)
@@ -729,7 +729,7 @@ internal unsafe partial class Module1
 
 	internal static void UninitializedFillUintsN(uint* _First, uint _Count, uint* _Val, NativeStd.NativeMoveAdapter* __unnamed003, NativeStd._Scalar_ptr_iterator_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
 	{
-		atjd(_First, _Count, _Val);
+		FillUintElements(_First, _Count, _Val);
 	}
 
 	internal static void FillUints(uint* _First, uint* _Last, uint* _Val)
@@ -747,7 +747,7 @@ internal unsafe partial class Module1
 
 	internal static uint* UninitializedMoveUints(uint* _First, uint* _Last, uint* _Dest, NativeStd.NativeMoveAdapter* _Al, NativeStd._Undefined_move_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
 	{
-		return atjj(_First, _Last, _Dest, _Al);
+		return UninitializedMoveUintRange(_First, _Last, _Dest, _Al);
 	}
 
 	internal static uint* CopyUintsBackward(uint* _First, uint* _Last, uint* _Dest, NativeStd.random_access_iterator_tag __unnamed003, NativeStd._Scalar_ptr_iterator_tag __unnamed004, NativeStd._Range_checked_iterator_tag __unnamed005)
@@ -847,7 +847,7 @@ internal unsafe partial class Module1
 
 	internal static void DestroyUnabortable(bc.Unabortable_t* unabortable)
 	{
-		zkq((Native.AbortIntf_t*)unabortable);
+		DestroyAbortIntfBase((Native.AbortIntf_t*)unabortable);
 	}
 
 	internal static void NotifyUnitsUpdated(bc.UnitsEventsObserver_t* observer)
@@ -906,7 +906,7 @@ internal unsafe partial class Module1
 	{
 		// The area units setting lives at offset 116 of Units_t and is read through two lookups as
 		// an int enum value.
-		return (mat.AreaUnits_t)(*(int*)atki((win.cvr*)GetCvjPointer((Globals.cvj*)((byte*)units + 116))));
+		return (mat.AreaUnits_t)(*(int*)GetAreaUnitsOptionValue((win.cvr*)GetCvjPointer((Globals.cvj*)((byte*)units + 116))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -928,7 +928,7 @@ internal unsafe partial class Module1
 	internal static mat.ElevationUnits_t GetElevationUnits(mat.Units_t* units)
 	{
 		// Elevation units sit at offset 108 of Units_t.
-		return (mat.ElevationUnits_t)(*(int*)atkp((win.cvs*)GetCvhPointer((Globals.cvh*)((byte*)units + 108))));
+		return (mat.ElevationUnits_t)(*(int*)GetElevationUnitsOptionValue((win.cvs*)GetCvhPointer((Globals.cvh*)((byte*)units + 108))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -950,7 +950,7 @@ internal unsafe partial class Module1
 	internal static mat.LiquidVolumeUnits_t GetLiquidVolumeUnits(mat.Units_t* units)
 	{
 		// Liquid volume units sit at offset 128 of Units_t.
-		return (mat.LiquidVolumeUnits_t)(*(int*)atkw((win.cvt*)GetCvnPointer((Globals.cvn*)((byte*)units + 128))));
+		return (mat.LiquidVolumeUnits_t)(*(int*)GetLiquidVolumeUnitsOptionValue((win.cvt*)GetCvnPointer((Globals.cvn*)((byte*)units + 128))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

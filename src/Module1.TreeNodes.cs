@@ -50,14 +50,14 @@ unsafe internal partial class Module1
     }
 
     // The set of JNX overlay ids.
-    internal static int* uuu(NativeStd.JnxOverlayMap* _Tree) => (int*)(TreeHead(_Tree) + 4);
-    internal static int* uvm(NativeStd.JnxOverlayMap* _Tree) => (int*)TreeHead(_Tree);
-    internal static int* uur(NativeStd.JnxOverlayMap* _Tree) => (int*)(TreeHead(_Tree) + 8);
-    internal static uint uru(NativeStd.JnxOverlayMap* _Tree) => *(uint*)((byte*)_Tree + 28);
-    internal static sbyte* uvd(int _Pnode) => (sbyte*)((byte*)_Pnode + JnxNodeNil);
-    internal static int uvc(int _Pnode) => (int)TreeMinNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
-    internal static int uus(int _Pnode) => (int)TreeMaxNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
-    internal static int avox(NativeStd.JnxOverlayMap* _Tree, int _Rootnode, int _Wherenode) =>
+    internal static int* GetJnxOverlayTreeRootSlot(NativeStd.JnxOverlayMap* _Tree) => (int*)(TreeHead(_Tree) + 4);
+    internal static int* GetJnxOverlayTreeLeftmostSlot(NativeStd.JnxOverlayMap* _Tree) => (int*)TreeHead(_Tree);
+    internal static int* GetJnxOverlayTreeRightmostSlot(NativeStd.JnxOverlayMap* _Tree) => (int*)(TreeHead(_Tree) + 8);
+    internal static uint GetJnxOverlayTreeSize(NativeStd.JnxOverlayMap* _Tree) => *(uint*)((byte*)_Tree + 28);
+    internal static sbyte* JnxOverlayNodeIsNil(int _Pnode) => (sbyte*)((byte*)_Pnode + JnxNodeNil);
+    internal static int JnxOverlaySubtreeMin(int _Pnode) => (int)TreeMinNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
+    internal static int JnxOverlaySubtreeMax(int _Pnode) => (int)TreeMaxNode((byte*)_Pnode, (byte*)*(uint*)((byte*)_Pnode + 4));
+    internal static int CopyJnxOverlaySubtree(NativeStd.JnxOverlayMap* _Tree, int _Rootnode, int _Wherenode) =>
         (int)TreeCopySubtree((byte*)_Rootnode, (byte*)*(uint*)((byte*)_Rootnode + 4), (byte*)_Wherenode, TreeHead(_Tree), JnxNodeSize, JnxNodeNil - 1,
             (aTarget, aSource) => ConstructJnxOverlayId(aTarget + 12, aSource + 12));
 
@@ -77,7 +77,7 @@ unsafe internal partial class Module1
     }
 
     /// <summary>operator= of the set: a copy of _Right replaces the contents, unless both are one.</summary>
-    internal static void ysw(NativeStd.JnxOverlayMap* _Tree, NativeStd.JnxOverlayMap* _Right)
+    internal static void AssignJnxOverlayIdSet(NativeStd.JnxOverlayMap* _Tree, NativeStd.JnxOverlayMap* _Right)
     {
         if (_Tree != _Right)
         {
@@ -87,7 +87,7 @@ unsafe internal partial class Module1
     }
 
     /// <summary>The key comparer holds no state, so assigning it copies nothing.</summary>
-    internal static void xqy(NativeStd.AssignOperator* _This, NativeStd.AssignOperator* _Right)
+    internal static void AssignStatelessKeyComparer(NativeStd.AssignOperator* _This, NativeStd.AssignOperator* _Right)
     {
     }
 
@@ -105,8 +105,8 @@ unsafe internal partial class Module1
         TreeIteratorAt(_This, (void*)_Pnode, _Plist);
 
     // The set of 32-bit keys.
-    internal static uint wca(NativeStd.TreeContainerCompact* _Tree) => *(uint*)((byte*)_Tree + 28);
-    internal static uint* usw(int _Pnode) => (uint*)((byte*)_Pnode + 12);
+    internal static uint GetUintKeySetSize(NativeStd.TreeContainerCompact* _Tree) => *(uint*)((byte*)_Tree + 28);
+    internal static uint* GetUintKeyNodeValue(int _Pnode) => (uint*)((byte*)_Pnode + 12);
 
     // The map of 36-byte values (MapContainer) and the set of 68-byte values (SetContainer2).
     internal static sbyte* MapNodeIsNil(NativeStd.MapNode._Node* _Pnode) => (sbyte*)((byte*)_Pnode + MapNodeNil);

@@ -69,7 +69,7 @@ internal partial class Module1
     {
         boost.multi_index.detail.IndexIteratorNode* result;
         NativeStd._Unchanged_checked_iterator_base_type_tag tag = default(NativeStd._Unchanged_checked_iterator_base_type_tag);
-        atva(a, _It, tag);
+        CopyUncheckedIndexIteratorNode(a, _It, tag);
         result = a;
         return result;
     }
@@ -90,7 +90,7 @@ internal partial class Module1
     {
         boost.multi_index.detail.IndexNode* result;
         NativeStd._Unchanged_checked_iterator_base_type_tag tag = default(NativeStd._Unchanged_checked_iterator_base_type_tag);
-        atve(a, _It, tag);
+        CopyUncheckedIndexNodeIterator(a, _It, tag);
         result = a;
         return result;
     }
@@ -152,7 +152,7 @@ internal partial class Module1
         if (!IsTrackEmpty(a))
         {
             ReleaseEmptyTrack(a);
-            atvm(assh((NativeStd.ConditionSet*)((nint)a + 1136)), b);
+            GetTrackSegmentEndTime(ConditionSetLastSegment((NativeStd.ConditionSet*)((nint)a + 1136)), b);
             result = b;
         }
         else
@@ -257,7 +257,7 @@ internal partial class Module1
 
     internal static unsafe void FocusUserDataMap(bc.UserDataMapDisplay_t* a)
     {
-        zjg((MapView*)((nint)a + 344)).Focus();
+        GetMapViewControl((MapView*)((nint)a + 344)).Focus();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -598,7 +598,7 @@ internal partial class Module1
         // never set is not saved.
         if (IsFlagSet((Globals.FlagHolder*)((nint)a + 104)))
         {
-            WriteTimeSpanToRegistry((win.RegKey_t*)((nint)a + 8), (NativeStd.NativeString*)((nint)a + 72), sqa((Globals.FlagHolder*)((nint)a + 104)));
+            WriteTimeSpanToRegistry((win.RegKey_t*)((nint)a + 8), (NativeStd.NativeString*)((nint)a + 72), GetOptionalTimeSpanValue((Globals.FlagHolder*)((nint)a + 104)));
         }
     }
 
@@ -627,7 +627,7 @@ internal partial class Module1
         // An empty or missing clipboard text gives null without being parsed.
         if (!string.IsNullOrEmpty(myClipBoard))
         {
-            result = agpg(myClipBoard);
+            result = ParseAbsoluteUri(myClipBoard);
         }
         else {
             result = null; 
@@ -735,7 +735,7 @@ internal partial class Module1
 
     internal static unsafe void ClearUserWaypointFilter2(bc.UserWaypointFilter_t* a)
     {
-        aqad((gdb.Filter_t*)a);
+        DestroyUserWaypointFilterBase((gdb.Filter_t*)a);
     }
 
     internal static unsafe void ResetMapIds(gdb.MapIds_t* a)
@@ -795,7 +795,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.PointerStore* AssignTreeBase(NativeStd.PointerStore* a, NativeStd.PointerStore* _Right)
     {
-        adlk(a, TakePointer(_Right));
+        ResetNearestResultPointer(a, TakePointer(_Right));
         NativeStd.PointerStore* result = a;
         return result;
     }
@@ -814,8 +814,8 @@ internal partial class Module1
     internal static unsafe void SetWaypointMapIds(gdb.Waypoint_t* a, gdb.MapIds_t* aValue)
     {
         AssignMapIds((gdb.MapIds_t*)((nint)a + 468), aValue);
-        // awvi runs after the assignment so that it sees the new map ids.
-        awvi(a);
+        // UpdateWaypointMapIdIndex runs after the assignment so that it sees the new map ids.
+        UpdateWaypointMapIdIndex(a);
     }
 
     internal static unsafe gdb.ExtFeatureId_t* AssignExtFeatureId(gdb.ExtFeatureId_t* a, gdb.ExtFeatureId_t* b)
@@ -841,7 +841,7 @@ internal partial class Module1
     {
         AssignMapIds((gdb.MapIds_t*)((nint)a + 508), aValue);
         // Same as SetWaypointMapIds but for the map ids stored at offset 508.
-        awvi(a);
+        UpdateWaypointMapIdIndex(a);
     }
 
     internal static unsafe Globals.HandleHolder3* CreateHandleFromValue(Globals.HandleHolder3* a, uint* aValue)
@@ -905,14 +905,14 @@ internal partial class Module1
 
     internal static unsafe NativeStd.SetContainerE.iterator* AdvanceWaypointIterator2(NativeStd.SetContainerE.iterator* a)
     {
-        aawi((NativeStd.SetContainerE.const_iterator*)a);
+        IncrementWaypointIdConstIterator((NativeStd.SetContainerE.const_iterator*)a);
         NativeStd.SetContainerE.iterator* result = a;
         return result;
     }
 
     internal static unsafe gdb.RouteId_t* GetRouteIdFromIterator(NativeStd.NativeContainer.iterator* a)
     {
-        gdb.RouteId_t* result = ujs((NativeStd.NativeContainer.const_iterator*)a);
+        gdb.RouteId_t* result = GetRouteIdAtConstIterator((NativeStd.NativeContainer.const_iterator*)a);
         return result;
     }
 
@@ -931,7 +931,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsForeachEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.ForeachTag* tag)
     {
-        bool result = uph((NativeStd.NativeContainer.const_iterator*)ToRouteIterator(cur), (NativeStd.NativeContainer.const_iterator*)ToRouteIterator(end));
+        bool result = RouteIdConstIteratorsEqual((NativeStd.NativeContainer.const_iterator*)ToRouteIterator(cur), (NativeStd.NativeContainer.const_iterator*)ToRouteIterator(end));
         return result;
     }
 
@@ -964,14 +964,14 @@ internal partial class Module1
 
     internal static unsafe NativeStd.ForeachCursor* InsertSequenceAt(NativeStd.ForeachCursor* a, NativeStd.ForeachSource* _Cont, NativeStd.NativeContainer.iterator _Where)
     {
-        auhc(a, _Cont, _Where);
+        ConstructRouteIdInsertIterator(a, _Cont, _Where);
         NativeStd.ForeachCursor* result = a;
         return result;
     }
 
     internal static unsafe NativeStd.NativeContainer.iterator* AdvanceRouteIterator(NativeStd.NativeContainer.iterator* a)
     {
-        upy((NativeStd.NativeContainer.const_iterator*)a);
+        IncrementRouteIdConstIterator((NativeStd.NativeContainer.const_iterator*)a);
         NativeStd.NativeContainer.iterator* result = a;
         return result;
     }
@@ -1018,7 +1018,7 @@ internal partial class Module1
     {
         NativeStd.NativeContainer.iterator* result;
         NativeStd._Unchanged_checked_iterator_base_type_tag tag = default(NativeStd._Unchanged_checked_iterator_base_type_tag);
-        auhh(a, _It, tag);
+        CopyUncheckedRouteIdIterator(a, _It, tag);
         result = a;
         return result;
     }
@@ -1027,7 +1027,7 @@ internal partial class Module1
     {
         boost.multi_index.detail.NodeRefA* result;
         NativeStd._Unchanged_checked_iterator_base_type_tag tag = default(NativeStd._Unchanged_checked_iterator_base_type_tag);
-        auhi(a, _It, tag);
+        CopyUncheckedOrderedIndexIterator(a, _It, tag);
         result = a;
         return result;
     }
@@ -1072,21 +1072,21 @@ internal partial class Module1
     {
         // The base part is reset first and then the second word is zeroed, which leaves the
         // iterator pointing at no container and no node.
-        uqb((NativeStd.ListHeadBase*)a);
+        ClearRouteIdIteratorProxy((NativeStd.ListHeadBase*)a);
         *(int*)((nint)a + 4) = 0;
         return a;
     }
 
     internal static unsafe NativeStd.NativeContainer.iterator* InsertRouteNode(NativeStd.NativeContainer.iterator* a, NativeStd.ForeachSource* c)
     {
-        ujn((NativeStd.NativeContainer*)c, a);
+        SetRouteIdIteratorToBegin((NativeStd.NativeContainer*)c, a);
         NativeStd.NativeContainer.iterator* result = a;
         return result;
     }
 
     internal static unsafe NativeStd.NativeContainer.iterator* InsertRouteNodeAlt(NativeStd.NativeContainer.iterator* a, NativeStd.ForeachSource* c)
     {
-        ujo((NativeStd.NativeContainer*)c, a);
+        SetRouteIdIteratorToEnd((NativeStd.NativeContainer*)c, a);
         NativeStd.NativeContainer.iterator* result = a;
         return result;
     }

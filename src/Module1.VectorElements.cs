@@ -128,44 +128,44 @@ unsafe internal partial class Module1
     }
 
     // Tide profile series (352 bytes), extremes (32) and points (24).
-    internal static void avja(bc.TidePredictionPlot_t.TideProfileSeries_t* _Dest, bc.TidePredictionPlot_t.TideProfileSeries_t* _Src) => CopyBlock(_Dest, _Src, 352);
-    internal static bc.TidePredictionPlot_t.TideProfileSeries_t* avkb(bc.TidePredictionPlot_t.TideProfileSeries_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t* _Dest, NativeStd.NativeValueS* _Al) =>
+    internal static void AssignTideProfileSeries(bc.TidePredictionPlot_t.TideProfileSeries_t* _Dest, bc.TidePredictionPlot_t.TideProfileSeries_t* _Src) => CopyBlock(_Dest, _Src, 352);
+    internal static bc.TidePredictionPlot_t.TideProfileSeries_t* UninitializedMoveTideProfileSeries(bc.TidePredictionPlot_t.TideProfileSeries_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t* _Dest, NativeStd.NativeValueS* _Al) =>
         (bc.TidePredictionPlot_t.TideProfileSeries_t*)CopyPlainElements(_First, _Last, _Dest, 352);
-    internal static bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* avjz(bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Dest, NativeStd.NativeValueQ* _Al) =>
+    internal static bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* UninitializedCopyTideDepthPoints(bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _First, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Last, bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t* _Dest, NativeStd.NativeValueQ* _Al) =>
         (bc.TidePredictionPlot_t.TideProfileSeries_t.DepthPoint_t*)CopyPlainElements(_First, _Last, _Dest, 1);
-    internal static void avdr(bc.TidePredictionPlot_t.TideProfileSeries_t* _This)
+    internal static void DestructTideProfileSeries(bc.TidePredictionPlot_t.TideProfileSeries_t* _This)
     {
     }
-    internal static void avmy(mpl.TideExtreme_t* _First, mpl.TideExtreme_t* _Last, NativeStd.NativeValueA* _Al)
+    internal static void DestroyTideExtremeElements(mpl.TideExtreme_t* _First, mpl.TideExtreme_t* _Last, NativeStd.NativeValueA* _Al)
     {
     }
-    internal static void avnb(mpl.TidePoint_t* _First, mpl.TidePoint_t* _Last, NativeStd.NativeValueC* _Al)
+    internal static void DestroyTidePointElements(mpl.TidePoint_t* _First, mpl.TidePoint_t* _Last, NativeStd.NativeValueC* _Al)
     {
     }
 
     // Tracks: lines (vectors of 24-byte segments), segments (944 bytes), trackpoints (136 bytes).
-    internal static void atdo(gdb.TrackLine_t* _First, uint _Count, gdb.TrackLine_t* _Val, NativeStd.LineAllocator* _Al)
+    internal static void UninitializedFillTrackLineRange(gdb.TrackLine_t* _First, uint _Count, gdb.TrackLine_t* _Val, NativeStd.LineAllocator* _Al)
     {
         for (uint i = 0; i < _Count; i++)
         {
             CopyConstructPlainVector((byte*)_First + i * 24, _Val);
         }
     }
-    internal static void atdy(gdb.TrackLine_t* _Ptr, gdb.TrackLine_t* _Val) => CopyConstructPlainVector(_Ptr, _Val);
-    internal static void atea(NativeStd.SegmentVector* _This, NativeStd.SegmentVector* _Right) => CopyConstructPlainVector(_This, _Right);
-    internal static void atea(NativeStd.SegmentVector* _This) => ConstructPlainVector(_This);
-    internal static gdb.TrackLineSegment_t* atee(NativeStd.SegmentIterator _First, NativeStd.SegmentIterator _Last, gdb.TrackLineSegment_t* _Dest, NativeStd.SegmentAllocator* _Al) =>
+    internal static void CopyConstructTrackLineElement(gdb.TrackLine_t* _Ptr, gdb.TrackLine_t* _Val) => CopyConstructPlainVector(_Ptr, _Val);
+    internal static void ConstructTrackLineSegmentVector(NativeStd.SegmentVector* _This, NativeStd.SegmentVector* _Right) => CopyConstructPlainVector(_This, _Right);
+    internal static void ConstructTrackLineSegmentVector(NativeStd.SegmentVector* _This) => ConstructPlainVector(_This);
+    internal static gdb.TrackLineSegment_t* UninitializedCopyTrackLineSegments(NativeStd.SegmentIterator _First, NativeStd.SegmentIterator _Last, gdb.TrackLineSegment_t* _Dest, NativeStd.SegmentAllocator* _Al) =>
         (gdb.TrackLineSegment_t*)CopyPlainElements((void*)*(int*)((byte*)&_First + 4), (void*)*(int*)((byte*)&_Last + 4), _Dest, 24);
-    internal static void atek(gdb.TrackLineSegment_t* _Ptr, gdb.TrackLineSegment_t* _Val) => CopyBlock(_Ptr, _Val, 24);
-    internal static void atdt(gdb.TrackSegment_t* _Ptr, gdb.TrackSegment_t* _Val) => CopyBlock(_Ptr, _Val, 944);
-    internal static void ateq(gdb.Trackpoint_t* _Ptr, gdb.Trackpoint_t* _Val) => CopyBlock(_Ptr, _Val, 136);
-    internal static void aymq(Database.Trackpoint_t* _This, Database.Trackpoint_t* _Right) => CopyBlock(_This, _Right, 136);
+    internal static void ConstructTrackLineSegmentElement(gdb.TrackLineSegment_t* _Ptr, gdb.TrackLineSegment_t* _Val) => CopyBlock(_Ptr, _Val, 24);
+    internal static void ConstructTrackSegmentElement(gdb.TrackSegment_t* _Ptr, gdb.TrackSegment_t* _Val) => CopyBlock(_Ptr, _Val, 944);
+    internal static void ConstructTrackpointElement(gdb.Trackpoint_t* _Ptr, gdb.Trackpoint_t* _Val) => CopyBlock(_Ptr, _Val, 136);
+    internal static void AssignDatabaseTrackpoint(Database.Trackpoint_t* _This, Database.Trackpoint_t* _Right) => CopyBlock(_This, _Right, 136);
 
     // 32-bit values.
-    internal static void atit(uint* _First, uint _Count, uint* _Val, NativeStd.NativeMoveAdapter* _Al) => FillPlainElements(_First, _Count, _Val, 4);
-    internal static void atjd(uint* _First, uint _Count, uint* _Val) => FillPlainElements(_First, _Count, _Val, 4);
-    internal static uint* atiz(uint* _First, uint* _Last, uint* _Dest, NativeStd.NativeMoveAdapter* _Al) => (uint*)CopyPlainElements(_First, _Last, _Dest, 4);
-    internal static uint* atjj(uint* _First, uint* _Last, uint* _Dest, NativeStd.NativeMoveAdapter* _Al) => (uint*)CopyPlainElements(_First, _Last, _Dest, 4);
+    internal static void UninitializedFillUintRange(uint* _First, uint _Count, uint* _Val, NativeStd.NativeMoveAdapter* _Al) => FillPlainElements(_First, _Count, _Val, 4);
+    internal static void FillUintElements(uint* _First, uint _Count, uint* _Val) => FillPlainElements(_First, _Count, _Val, 4);
+    internal static uint* UninitializedCopyUintRange(uint* _First, uint* _Last, uint* _Dest, NativeStd.NativeMoveAdapter* _Al) => (uint*)CopyPlainElements(_First, _Last, _Dest, 4);
+    internal static uint* UninitializedMoveUintRange(uint* _First, uint* _Last, uint* _Dest, NativeStd.NativeMoveAdapter* _Al) => (uint*)CopyPlainElements(_First, _Last, _Dest, 4);
 
     // Route waypoints (376 bytes).
     internal static void AssignWaypoint(gdb.RouteWaypoint_t* _Dest, gdb.RouteWaypoint_t* _Src) => CopyBlock(_Dest, _Src, 376);

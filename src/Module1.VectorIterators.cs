@@ -87,7 +87,7 @@ unsafe internal partial class Module1
 
     // A track's segments (a list at offset 1136), a segment's trackpoints, a route's points.
     internal static gdb.TrackSegment_t* ConditionSetFirstSegment(ConditionSet* _This) => (gdb.TrackSegment_t*)ListFront(_This);
-    internal static gdb.TrackSegment_t* assh(ConditionSet* _This) => (gdb.TrackSegment_t*)ListBack(_This);
+    internal static gdb.TrackSegment_t* ConditionSetLastSegment(ConditionSet* _This) => (gdb.TrackSegment_t*)ListBack(_This);
     internal static gdb.Trackpoint_t* SequenceFirstTrackpoint(SequenceNode* _This) => (gdb.Trackpoint_t*)ListFront(_This);
     internal static gdb.RouteWaypoint_t* KeyContainerFirst(KeyContainer* _This) => (gdb.RouteWaypoint_t*)ListFront(_This);
 

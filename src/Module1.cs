@@ -42,7 +42,7 @@ partial class Module1 {
   }
 
   internal static unsafe void ReleaseBufferAllocator(NativeStd.BufferAllocator2* a) {
-    snu((NativeStd.BaseAllocator*)a);
+    DestroyBaseAllocator((NativeStd.BaseAllocator*)a);
   }
 
   internal static unsafe void ConstructScalarRange(byte* _First, byte* _Last, NativeStd.BufferAllocator3* _Al, NativeStd._Scalar_ptr_iterator_tag __unnamed003) {
@@ -82,7 +82,7 @@ partial class Module1 {
 
   internal static unsafe string ToManagedString(NativeStd.NativeString* aString) {
     string a;
-    if (awoq(aString)) a = string.Empty;
+    if (IsNativeStringEmpty(aString)) a = string.Empty;
     else a = new string(GetNativeStringChars(aString));
     return a;
   }
@@ -103,7 +103,7 @@ partial class Module1 {
 
   internal static unsafe void ReleaseOwnedBuffer(Globals.OwnedBuffer* a) {
     if (*(int*)((nint)a + 4) == 0) { }
-    else awou(*(int*)((nint)a + 4));
+    else FreeOwnedBufferBlock(*(int*)((nint)a + 4));
   }
 
   internal static unsafe Globals.PointerSlot* ClearPointerSlot(Globals.PointerSlot* a) {
@@ -240,7 +240,7 @@ partial class Module1 {
   /// </summary>
   internal static unsafe void CopyHandleSlot(Globals.Counter* a, Globals.Counter* rhs) {
     if ((nint)a != (nint)rhs) {
-      if (HasHandleSlot(rhs)) sps(a, *(int*)rhs);
+      if (HasHandleSlot(rhs)) StoreHandleSlotValue(a, *(int*)rhs);
       else FreeHandleSlot(a);
     }
   }
@@ -551,7 +551,7 @@ partial class Module1 {
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool CompareRouteTrailSlots(Globals.RouteTrailSlot* a, Globals.RouteTrailSlot* rhs) {
     bool b;
-    if (HasRouteTrailPointer(a) && HasRouteTrailPointer(rhs)) b = RouteTrailsEqual(ssz(a), ssz(rhs));
+    if (HasRouteTrailPointer(a) && HasRouteTrailPointer(rhs)) b = RouteTrailsEqual(GetRouteTrailFromSlot(a), GetRouteTrailFromSlot(rhs));
     else {
       int c;
       if (HasRouteTrailPointer(a) == HasRouteTrailPointer(rhs)) c = 1;
@@ -563,7 +563,7 @@ partial class Module1 {
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool RouteTrailsEqual(Database.RouteTrail_t* lhs, Database.RouteTrail_t* rhs) {
-    bool a = awpp(lhs, rhs);
+    bool a = RouteTrailTextsEqual(lhs, rhs);
     return a;
   }
 

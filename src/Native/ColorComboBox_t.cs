@@ -53,7 +53,7 @@ namespace NativeStd
         [SpecialName]
         public static unsafe void AssignFrom(AssignOperator* destination, AssignOperator* source)
         {
-            Module1.xqy(destination, source);
+            Module1.AssignStatelessKeyComparer(destination, source);
         }
     }
 }
@@ -207,11 +207,11 @@ namespace Native
 		{
 			if (disposing)
 			{
-				this.azlo();
+				this.ReleaseDataStoreOnDispose();
 			}
 			else
 			{
-				this.azlp();
+				this.ReleaseDataStoreOnFinalize();
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace Native
 		/// <summary>
 		/// Explicit dispose: deletes the held object and leaves the handle empty.
 		/// </summary>
-		private unsafe void azlo()
+		private unsafe void ReleaseDataStoreOnDispose()
 		{
 			Reset((bc.DataStore_t*)null);
 		}
@@ -283,7 +283,7 @@ namespace Native
 		/// <summary>
 		/// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
 		/// </summary>
-		private unsafe void azlp()
+		private unsafe void ReleaseDataStoreOnFinalize()
 		{
 			Reset((bc.DataStore_t*)mcFinalizedPtr);
 		}

@@ -10,17 +10,17 @@ namespace Native
         private unsafe Database.Observer_t* mPtr;
 
         /// <summary>
-        /// The explicit Dispose path calls ayxy, while the finalizer path calls ayxz.
+        /// The explicit Dispose path calls ReleaseDatabaseObserverOnDispose, while the finalizer path calls ReleaseDatabaseObserverOnFinalize.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                ayxy();
+                ReleaseDatabaseObserverOnDispose();
             }
             else
             {
-                ayxz();
+                ReleaseDatabaseObserverOnFinalize();
             }
         }
 
@@ -63,7 +63,7 @@ namespace Native
         /// <summary>
         /// Explicit dispose: deletes the held object and leaves the handle empty.
         /// </summary>
-        private unsafe void ayxy()
+        private unsafe void ReleaseDatabaseObserverOnDispose()
         {
             Reset((Database.Observer_t*)null);
         }
@@ -71,7 +71,7 @@ namespace Native
         /// <summary>
         /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
         /// </summary>
-        private unsafe void ayxz()
+        private unsafe void ReleaseDatabaseObserverOnFinalize()
         {
             Reset((Database.Observer_t*)mcFinalizedPtr);
         }

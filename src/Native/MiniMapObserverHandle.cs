@@ -35,12 +35,12 @@ namespace Native {
         /// </summary>
         /// <param name="disposing">True when called from Dispose(), false when finalizing.</param>
         protected virtual void Dispose(bool disposing) {
-            // Only the explicit Dispose path reaches bake; the finalizer path gets bakf.
+            // Only the explicit Dispose path reaches ReleaseMiniMapObserverOnDispose; the finalizer path gets ReleaseMiniMapObserverOnFinalize.
             if (disposing) {
-                bake();
+                ReleaseMiniMapObserverOnDispose();
             }
             else {
-                bakf();
+                ReleaseMiniMapObserverOnFinalize();
             }
         }
         public void Dispose() {
@@ -67,7 +67,7 @@ namespace Native {
         /// <summary>
         /// Explicit dispose: deletes the held object and leaves the handle empty.
         /// </summary>
-        private unsafe void bake()
+        private unsafe void ReleaseMiniMapObserverOnDispose()
         {
             Reset((bc.MiniMapObserver_t*)null);
         }
@@ -75,7 +75,7 @@ namespace Native {
         /// <summary>
         /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
         /// </summary>
-        private unsafe void bakf()
+        private unsafe void ReleaseMiniMapObserverOnFinalize()
         {
             Reset((bc.MiniMapObserver_t*)mcFinalizedPtr);
         }

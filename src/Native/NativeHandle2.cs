@@ -21,11 +21,11 @@ internal partial class NativeHandle2 : IDisposable
       // Only the true branch is ever reached through the public Dispose below.
       if (aFinalizing)
       {
-         azqw();
+         ReleaseMapObjectOnDispose();
       }
       else
       {
-         azqx();
+         ReleaseMapObjectOnFinalize();
       }
    }
    unsafe static NativeHandle2()
@@ -57,7 +57,7 @@ internal partial class NativeHandle2 : IDisposable
    /// <summary>
    /// Explicit dispose: deletes the held object and leaves the handle empty.
    /// </summary>
-   private unsafe void azqw()
+   private unsafe void ReleaseMapObjectOnDispose()
    {
       Reset((NativeStd.NativeMapObject*)null);
    }
@@ -65,7 +65,7 @@ internal partial class NativeHandle2 : IDisposable
    /// <summary>
    /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
    /// </summary>
-   private unsafe void azqx()
+   private unsafe void ReleaseMapObjectOnFinalize()
    {
       Reset((NativeStd.NativeMapObject*)mcFinalizedPtr);
    }

@@ -19,9 +19,9 @@ internal partial class NativeRef : IDisposable
     // Both paths hand teardown to native helpers; the finalizer path must not touch other managed
     // objects.
     if (disposing)
-      this.azvb();
+      this.ReleaseMassStorageOnDispose();
     else
-      this.azvc();
+      this.ReleaseMassStorageOnFinalize();
   }
 
   public void Dispose()
@@ -105,7 +105,7 @@ internal partial class NativeRef : IDisposable
   /// <summary>
   /// Explicit dispose: deletes the held object and leaves the handle empty.
   /// </summary>
-  private unsafe void azvb()
+  private unsafe void ReleaseMassStorageOnDispose()
   {
     Reset((DorlerenMassStorage_t*)null);
   }
@@ -113,7 +113,7 @@ internal partial class NativeRef : IDisposable
   /// <summary>
   /// Finalizer: deletes the held object and leaves the handle empty.
   /// </summary>
-  private unsafe void azvc()
+  private unsafe void ReleaseMassStorageOnFinalize()
   {
     Reset((DorlerenMassStorage_t*)null);
   }

@@ -13,11 +13,11 @@ internal partial class NativeTrailHandle : IDisposable
       // The public Dispose always passes true, so only the first branch runs from it.
       if (aFinalizing)
       {
-         azqz();
+         ReleaseTrailOnDispose();
       }
       else
       {
-         azra();
+         ReleaseTrailOnFinalize();
       }
    }
    unsafe static NativeTrailHandle()
@@ -57,7 +57,7 @@ internal partial class NativeTrailHandle : IDisposable
    /// <summary>
    /// Explicit dispose: deletes the held object and leaves the handle empty.
    /// </summary>
-   private unsafe void azqz()
+   private unsafe void ReleaseTrailOnDispose()
    {
       Reset((Trail_t*)null);
    }
@@ -65,7 +65,7 @@ internal partial class NativeTrailHandle : IDisposable
    /// <summary>
    /// Finalizer: deletes the held object and marks the handle finalized (mcFinalizedPtr).
    /// </summary>
-   private unsafe void azra()
+   private unsafe void ReleaseTrailOnFinalize()
    {
       Reset((Trail_t*)mcFinalizedPtr);
    }

@@ -38,9 +38,9 @@ namespace Native
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       if (disposing)
-        this.bakr();
+        this.ReleasePenOnDispose();
       else
-        this.baks();
+        this.ReleasePenOnFinalize();
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ namespace Native
     /// <summary>
     /// Explicit dispose: disposes the held object and leaves the holder empty.
     /// </summary>
-    private void bakr()
+    private void ReleasePenOnDispose()
     {
       Reset((Pen)null);
     }
@@ -63,7 +63,7 @@ namespace Native
     /// <summary>
     /// Finalizer: the held object is managed and finalizes itself, so the holder only lets go of it.
     /// </summary>
-    private void baks()
+    private void ReleasePenOnFinalize()
     {
       mHandle = null;
     }

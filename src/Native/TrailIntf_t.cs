@@ -22,7 +22,7 @@ internal abstract partial class TrailIntf_t : IDisposable
          // throws.
          try
          {
-            azqy();
+            DestructTrailIntf();
          }
          finally
          {
@@ -34,7 +34,7 @@ internal abstract partial class TrailIntf_t : IDisposable
    /// The interface's own destructor: it holds nothing but mSegments, which Dispose releases
    /// after it; derived classes tear down their own parts in their Dispose.
    /// </summary>
-   private void azqy()
+   private void DestructTrailIntf()
    {
    }
    public void Dispose ()

@@ -7,8 +7,8 @@ namespace ae
 	{
 		#region Public Members
 
-		public readonly clr.cbp	mTrackId;
-		public readonly clr.dtq	mTrack;
+		public readonly clr.TrackIdSmartPtr	mTrackId;
+		public readonly clr.TrackSmartPtr	mTrack;
 		public string mName;
 
 		#endregion Public Members
@@ -26,7 +26,7 @@ namespace ae
 
 		#region Public Methods
 
-		public void blhe()
+		public void DestructJoinTrackFeature()
 		{
 		}
 
@@ -49,7 +49,7 @@ namespace ae
 			{
 				try
 				{
-					blhe();
+					DestructJoinTrackFeature();
 				}
 				finally
 				{

@@ -12,7 +12,7 @@ namespace bc
         /// Disposed last in Dispose(true), after this class's and the base class's cleanup. The
         /// finalizer path never touches it.
         /// </summary>
-        private readonly clr.bwm mInsertPoint;
+        private readonly clr.RouteWaypointSmartPtr mInsertPoint;
 
         /// <summary>
         /// Native C++ code.

@@ -214,7 +214,7 @@ namespace bc
 		/// <summary>
 		/// Stops following the waypoint and disposes the components the designer made.
 		/// </summary>
-		private void baej()
+		private void DetachGeoCacheLogsPage()
 		{
 			if ( mWaypoint != null )
 			{
@@ -232,8 +232,8 @@ namespace bc
 			{
 				try
 				{
-					// base.Dispose still runs if baej throws.
-					baej();
+					// base.Dispose still runs if DetachGeoCacheLogsPage throws.
+					DetachGeoCacheLogsPage();
 				}
 				finally
 				{

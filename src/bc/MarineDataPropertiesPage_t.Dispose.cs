@@ -8,7 +8,7 @@ namespace bc
         /// The page's own cleanup: every editor it made and is not showing goes (the one it shows
         /// is one of its controls, which the base disposes).
         /// </summary>
-        private void baio()
+        private void DisposeUnhostedPropertyEditors()
         {
             DisposeUnhosted(mGeoCacheProperties);
             DisposeUnhosted(mGeotaggedPhotoProperties);

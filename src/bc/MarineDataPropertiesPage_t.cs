@@ -473,7 +473,7 @@ internal partial class MarineDataPropertiesPage_t : ClearableTabPage_t
         {
             try
             {
-                baio();
+                DisposeUnhostedPropertyEditors();
             }
             finally
             {

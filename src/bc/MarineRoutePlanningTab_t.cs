@@ -162,7 +162,7 @@ namespace bc
         /// Stops following the active route and the boat list, and disposes the components the
         /// designer made.
         /// </summary>
-        private void azlg()
+        private void DetachMarineRoutePlanningTab()
         {
             Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(this.HandleActiveRouteSubSelectionChanged);
             this.mController.RoutePlan.RoutePlanningWaypointCollection.ListChanged -= this.HandleStopsChanged;
@@ -543,8 +543,8 @@ namespace bc
         }
 
         /// <summary>
-        /// With disposing true, azlg runs first and base.Dispose(true) is in a finally block, so
-        /// the base cleanup still runs if azlg throws.
+        /// With disposing true, DetachMarineRoutePlanningTab runs first and base.Dispose(true) is in a finally block, so
+        /// the base cleanup still runs if DetachMarineRoutePlanningTab throws.
         /// </summary>
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -556,7 +556,7 @@ namespace bc
             {
                 try
                 {
-                    this.azlg();
+                    this.DetachMarineRoutePlanningTab();
                 }
                 finally
                 {

@@ -76,7 +76,7 @@ namespace bc
 		/// <summary>
 		/// The pages laid out go; the logo is disposed after this.
 		/// </summary>
-		private void baou()
+		private void ClearPrintPageDetails()
 		{
 			mPageDetailsStack.Clear();
 		}
@@ -87,7 +87,7 @@ namespace bc
 		/// <summary>
 		/// The formatter holds nothing but its fonts, which Dispose releases after this.
 		/// </summary>
-		private void bapd()
+		private void DestructDrivingDirectionsLineFormatter()
 		{
 		}
 	}

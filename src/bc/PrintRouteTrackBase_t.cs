@@ -945,7 +945,7 @@ namespace bc
 			{
 				try
 				{
-					baou();
+					ClearPrintPageDetails();
 				}
 				finally
 				{
@@ -1246,7 +1246,7 @@ namespace bc
 			{
 				try
 				{
-					bapd();
+					DestructDrivingDirectionsLineFormatter();
 				}
 				finally
 				{

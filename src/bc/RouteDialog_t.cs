@@ -13,11 +13,11 @@ namespace bc
 {
     internal partial class DorlerenMassStorageAdventure_t : bc.DorlerenMassStorage_t
     {
-        private readonly clr.byw mDeviceObserver;
+        private readonly clr.GpsDataObserverSmartPtr mDeviceObserver;
         private readonly clr.ddm mTransferAlgorithm;
         private readonly clr.ddn mTransferAdvInfo;
-        private readonly clr.aye mReceivingUserData;
-        private readonly clr.aye mSendingUserData;
+        private readonly clr.DataStoreSmartPtr mReceivingUserData;
+        private readonly clr.DataStoreSmartPtr mSendingUserData;
         private readonly clr.ddn mAdventureListInfo;
         private readonly clr.axy mAdventureDirPath;
 
@@ -48,7 +48,7 @@ namespace bc
             }
             else
             {
-                Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mSendingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), gdx.XferDirection_t.Send, true);
+                Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.DataStoreSmartPtr.op_PointerDereference(this.mSendingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), gdx.XferDirection_t.Send, true);
             }
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace bc
                 {
                     gdx.XferDirection_t aDirection = gdx.XferDirection_t.Receive;
                     bool aSync = false;
-                    Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.aye.op_PointerDereference(this.mReceivingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), aDirection, aSync);
+                    Module1.StartSyncTransfer(this.mTransferAlgorithm.op_MemberSelection(), clr.DataStoreSmartPtr.op_PointerDereference(this.mReceivingUserData), clr.ddn.op_PointerDereference(this.mTransferAdvInfo), aDirection, aSync);
                 }
             }
         }
@@ -121,13 +121,13 @@ namespace bc
         /// The destructor's step before the handles go: pending transfer tasks are aborted, as the
         /// other device classes do.
         /// </summary>
-        private void bbvj()
+        private void AbortMassStorageAdventureTasks()
         {
             AbortPendingTasks();
         }
 
         /// <summary>
-        /// Disposes in a fixed order: bbvj first, then the base class, then the owned members in
+        /// Disposes in a fixed order: AbortMassStorageAdventureTasks first, then the base class, then the owned members in
         /// reverse order of declaration, ending with mDeviceObserver. Each step sits in the finally
         /// of the one before, so an exception from one member still lets every later member be
         /// disposed.
@@ -138,7 +138,7 @@ namespace bc
             {
                 try
                 {
-                    this.bbvj();
+                    this.AbortMassStorageAdventureTasks();
                 }
                 finally
                 {
@@ -215,7 +215,7 @@ namespace gdx
         [SpecialName]
         public unsafe static void MarshalCopy(Adventure_t* aDestination, Adventure_t* aSource)
         {
-            Module1.ahkq(aDestination, aSource);
+            Module1.CopyAdventureRecord(aDestination, aSource);
         }
         [SpecialName]
         public unsafe static void MarshalDestroy(Adventure_t* aAdventure)
@@ -903,7 +903,7 @@ namespace bc
         /// <summary>
         /// Disposes the components the designer made.
         /// </summary>
-        private void bcki()
+        private void DisposeRouteDialogComponents()
         {
             if (this.components != null)
             {
@@ -1022,7 +1022,7 @@ namespace bc
         }
 
         /// <summary>
-        /// bcki runs before the base dispose. The base dispose still runs if bcki throws.
+        /// DisposeRouteDialogComponents runs before the base dispose. The base dispose still runs if DisposeRouteDialogComponents throws.
         /// </summary>
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -1030,7 +1030,7 @@ namespace bc
             {
                 try
                 {
-                    this.bcki();
+                    this.DisposeRouteDialogComponents();
                 }
                 finally
                 {

@@ -122,7 +122,7 @@ namespace bc
         /// <summary>
         /// Lets go of the rulers (each is disposed when it holds resources).
         /// </summary>
-        private void bail()
+        private void DisposeRulerImplementations()
         {
             foreach (RulerImplIntf_t u in mRulers)
             {
@@ -139,10 +139,10 @@ namespace bc
         {
             if (disposing)
             {
-                // The finally block still disposes the base if bail throws.
+                // The finally block still disposes the base if DisposeRulerImplementations throws.
                 try
                 {
-                    bail();
+                    DisposeRulerImplementations();
                 }
                 finally
                 {

@@ -49,7 +49,7 @@ namespace bc
 		/// <summary>
 		/// Takes the filter off the thread's message loop.
 		/// </summary>
-		private void blfi ()
+		private void RemoveThreadMessageFilter ()
 		{
 			Application.RemoveMessageFilter (this);
 		}
@@ -58,7 +58,7 @@ namespace bc
 		protected virtual void Dispose (bool aDisposing)
 		{
 			if (aDisposing)
-				blfi();
+				RemoveThreadMessageFilter();
 		}
 
 		#endregion Based Overrides

@@ -26,7 +26,7 @@ namespace bc
         /// <summary>
         /// Shuts the native server down and frees it; a second call finds nothing to free.
         /// </summary>
-        private unsafe void blbg()
+        private unsafe void FreeThreadMessagingServerImpl()
         {
             if (mImpl != null)
             {
@@ -42,8 +42,8 @@ namespace bc
         private void Destroy()
         {
             // Reached from both Dispose paths: Dispose(true) comes here, and Dispose(false) calls
-            // blbg directly.
-            blbg();
+            // FreeThreadMessagingServerImpl directly.
+            FreeThreadMessagingServerImpl();
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace bc
             }
             else
             {
-                this.blbg();
+                this.FreeThreadMessagingServerImpl();
             }
         }
 

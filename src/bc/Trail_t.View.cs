@@ -38,7 +38,7 @@ namespace bc
         /// <summary>
         /// Leaves the map's events and the view.
         /// </summary>
-        private void azrb()
+        private void DetachTrailFromMapView()
         {
             if (mMapView == null)
             {

@@ -28,7 +28,7 @@ internal partial class Trail_t : Native.TrailIntf_t
          // overlay, and each still runs if an earlier step throws.
          try
          {
-            azrb();
+            DetachTrailFromMapView();
          }
          finally
          {

@@ -68,7 +68,7 @@ namespace bc
         /// <summary>
         /// Leaves the map's events and the view.
         /// </summary>
-        private void azrc()
+        private void DetachWorldOverlayFromMapView()
         {
             if (mMapView == null)
             {

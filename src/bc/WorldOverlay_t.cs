@@ -33,7 +33,7 @@ internal partial class WorldOverlay_t : Native.WorldOverlayIntf_t, IDisposable
          // later steps run after a failure.
          try
          {
-            azrc();
+            DetachWorldOverlayFromMapView();
          }
          finally
          {

@@ -7,11 +7,11 @@
 
 unsafe internal partial class Module1
 {
-    internal static void awqk(gdb.JnxOverlayData_t* aOverlay)
+    internal static void DestructJnxOverlayData(gdb.JnxOverlayData_t* aOverlay)
     {
     }
 
-    internal static void awvi(gdb.Waypoint_t* aWaypoint)
+    internal static void UpdateWaypointMapIdIndex(gdb.Waypoint_t* aWaypoint)
     {
     }
 
@@ -23,11 +23,11 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void axif(gdb.Database_t* aDatabase)
+    internal static void RemoveJnxOverlaysFromDatabase(gdb.Database_t* aDatabase)
     {
     }
 
-    internal static void axig(gdb.Database_t* aDatabase)
+    internal static void RemoveKmlOverlaysFromDatabase(gdb.Database_t* aDatabase)
     {
     }
 

@@ -16,12 +16,12 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static void axba(gdb.Track_t* aTrack)
+    internal static void CalculateTrackDerivedFields(gdb.Track_t* aTrack)
     {
     }
 
     /// <summary>The time range of a track segment: none is known, so the value stays unset.</summary>
-    internal static void atvm(gdb.TrackSegment_t* aSegment, Globals.Vector2* aTime) => ResetTimeWrapper(aTime);
+    internal static void GetTrackSegmentEndTime(gdb.TrackSegment_t* aSegment, Globals.Vector2* aTime) => ResetTimeWrapper(aTime);
 
     internal static void DestructTrack(gdb.Track_t* aTrack)
     {

@@ -25,12 +25,12 @@ unsafe internal partial class Module1
     internal static map.SubselectionIntf_t* GetSubselection() => null;
 
     /// <summary>No map box overlaps an extent the stand-in does not know.</summary>
-    internal static bool aymp(map.GenericMapBox_t* aBox, geo.Box_t* aExtent) => false;
+    internal static bool MapBoxOverlapsExtent(map.GenericMapBox_t* aBox, geo.Box_t* aExtent) => false;
 
     /// <summary>The extent of an overlay: the stand-in knows none, so it is the empty box.</summary>
-    internal static geo.Box_t* agkz(Database.JnxOverlayData_t* aOverlay) => EmptyBox();
+    internal static geo.Box_t* GetJnxOverlayExtent(Database.JnxOverlayData_t* aOverlay) => EmptyBox();
 
-    internal static geo.Box_t* agmu(Database.KmlOverlayData_t* aOverlay) => EmptyBox();
+    internal static geo.Box_t* GetKmlOverlayExtent(Database.KmlOverlayData_t* aOverlay) => EmptyBox();
 
     static geo.Box_t* EmptyBox()
     {
@@ -55,7 +55,7 @@ unsafe internal partial class Module1
     }
 
     /// <summary>The terrain height interface's base destructor: nothing to release.</summary>
-    internal static void atsf(Database.HeightIntf_t* aHeight)
+    internal static void DestroyHeightIntfBase(Database.HeightIntf_t* aHeight)
     {
     }
 

@@ -18,9 +18,9 @@ unsafe internal partial class Module1
     internal static ThreadGlobals_t GetThreadGlobals() => sThreadGlobals;
 
     /// <summary>The queue of calls posted back to the user interface thread: there is none.</summary>
-    internal static void* awre() => null;
+    internal static void* GetPostBackCallQueue() => null;
 
-    internal static void axyh(void* aQueue)
+    internal static void RunPostBackCallQueue(void* aQueue)
     {
     }
 

@@ -7,19 +7,19 @@ namespace clr
     /// The handle owns the object: disposing or finalizing it frees the memory through
     /// Module1.@delete.
     /// </summary>
-    internal class cbp : IDisposable
+    internal class TrackIdSmartPtr : IDisposable
     {
-        public unsafe cbp()
+        public unsafe TrackIdSmartPtr()
         {
             mPtr = null;
         }
 
-        public unsafe cbp( gdb.TrackId_t* aPtr )
+        public unsafe TrackIdSmartPtr( gdb.TrackId_t* aPtr )
         {
             mPtr = aPtr;
         }
 
-        ~cbp()
+        ~TrackIdSmartPtr()
         {
             Dispose( false );
         }

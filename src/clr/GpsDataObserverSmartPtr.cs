@@ -7,19 +7,19 @@ namespace clr
     /// The handle owns the object: disposing or finalizing it frees the memory through
     /// Module1.@delete.
     /// </summary>
-    internal class byw : IDisposable
+    internal class GpsDataObserverSmartPtr : IDisposable
     {
-        public unsafe byw()
+        public unsafe GpsDataObserverSmartPtr()
         {
             mPtr = null;
         }
 
-        public unsafe byw( bc.GpsDataObserver_t* aPtr )
+        public unsafe GpsDataObserverSmartPtr( bc.GpsDataObserver_t* aPtr )
         {
             mPtr = aPtr;
         }
 
-        ~byw()
+        ~GpsDataObserverSmartPtr()
         {
             Dispose( false );
         }

@@ -7,19 +7,19 @@ namespace clr
     /// The handle owns the object: disposing or finalizing it frees the memory through
     /// Module1.@delete.
     /// </summary>
-    internal class aye : IDisposable
+    internal class DataStoreSmartPtr : IDisposable
     {
-        public unsafe aye()
+        public unsafe DataStoreSmartPtr()
         {
             mPtr = null;
         }
 
-        public unsafe aye( bc.DataStore_t* aPtr )
+        public unsafe DataStoreSmartPtr( bc.DataStore_t* aPtr )
         {
             mPtr = aPtr;
         }
 
-        ~aye()
+        ~DataStoreSmartPtr()
         {
             Dispose( false );
         }
@@ -27,7 +27,7 @@ namespace clr
         /// <summary>
         /// The held pointer, or null when the handle is empty.
         /// </summary>
-        public static unsafe bc.DataStore_t* op_PointerDereference( aye aHandle )
+        public static unsafe bc.DataStore_t* op_PointerDereference( DataStoreSmartPtr aHandle )
         {
             return aHandle.mPtr;
         }

@@ -3,23 +3,23 @@ using System;
 namespace clr
 {
     /// <summary>
-    /// Holds the native track listed in a join.
+    /// Holds the native route point after which a filtered route insert adds points.
     /// The handle owns the object: disposing or finalizing it frees the memory through
     /// Module1.@delete.
     /// </summary>
-    internal class dtq : IDisposable
+    internal class RouteWaypointSmartPtr : IDisposable
     {
-        public unsafe dtq()
+        public unsafe RouteWaypointSmartPtr()
         {
             mPtr = null;
         }
 
-        public unsafe dtq( gdb.Track_t* aPtr )
+        public unsafe RouteWaypointSmartPtr( gdb.RouteWaypoint_t* aPtr )
         {
             mPtr = aPtr;
         }
 
-        ~dtq()
+        ~RouteWaypointSmartPtr()
         {
             Dispose( false );
         }
@@ -49,6 +49,6 @@ namespace clr
             GC.SuppressFinalize( this );
         }
 
-        private unsafe gdb.Track_t* mPtr;
+        private unsafe gdb.RouteWaypoint_t* mPtr;
     }
 }

@@ -3,23 +3,23 @@ using System;
 namespace clr
 {
     /// <summary>
-    /// Holds the native route point after which a filtered route insert adds points.
+    /// Holds the native track listed in a join.
     /// The handle owns the object: disposing or finalizing it frees the memory through
     /// Module1.@delete.
     /// </summary>
-    internal class bwm : IDisposable
+    internal class TrackSmartPtr : IDisposable
     {
-        public unsafe bwm()
+        public unsafe TrackSmartPtr()
         {
             mPtr = null;
         }
 
-        public unsafe bwm( gdb.RouteWaypoint_t* aPtr )
+        public unsafe TrackSmartPtr( gdb.Track_t* aPtr )
         {
             mPtr = aPtr;
         }
 
-        ~bwm()
+        ~TrackSmartPtr()
         {
             Dispose( false );
         }
@@ -49,6 +49,6 @@ namespace clr
             GC.SuppressFinalize( this );
         }
 
-        private unsafe gdb.RouteWaypoint_t* mPtr;
+        private unsafe gdb.Track_t* mPtr;
     }
 }
