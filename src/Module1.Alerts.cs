@@ -67,17 +67,17 @@ unsafe internal partial class Module1
         return (boost.multi_index.detail.SequencedNode**)((byte*)aLink + 4);
     }
 
-    // The alert tree (atk): 20-byte nodes holding one alert kind at +12.
+    // The alert tree (UserAlertTree): 20-byte nodes holding one alert kind at +12.
 
     /// <summary>
     /// The alert held by a node.
     /// </summary>
-    internal static ioa.BaseStationEvent_t.UserAlert_t* GetAlertNodeValue(NativeStd.atk._Node* aNode)
+    internal static ioa.BaseStationEvent_t.UserAlert_t* GetAlertNodeValue(NativeStd.UserAlertTree._Node* aNode)
     {
         return (ioa.BaseStationEvent_t.UserAlert_t*)((byte*)aNode + 12);
     }
 
-    internal static void IncrementAlertTreeIterator(NativeStd.atk.const_iterator* aIterator)
+    internal static void IncrementAlertTreeIterator(NativeStd.UserAlertTree.const_iterator* aIterator)
     {
         TreeIteratorIncrement(aIterator);
     }
@@ -120,14 +120,14 @@ unsafe internal partial class Module1
         }
     }
 
-    // The map of wide strings (TreeMap, awm nodes): 348-byte nodes, key string at +12, nil flag at
+    // The map of wide strings (TreeMap, ContactSnapshotTreeNodes nodes): 348-byte nodes, key string at +12, nil flag at
     // +345 (Module1.TreeHeaders.cs NodeIsNilAddress).
     const int NamedNodeSize = 348;
     const int NamedNodeNil = 345;
 
-    internal static NativeStd.awm._Node* BuyWideStringMapHeadNode(NativeStd.TreeMap* aTree)
+    internal static NativeStd.ContactSnapshotTreeNodes._Node* BuyWideStringMapHeadNode(NativeStd.TreeMap* aTree)
     {
-        return (NativeStd.awm._Node*)BuyTreeHeadNode(NamedNodeSize, NamedNodeNil);
+        return (NativeStd.ContactSnapshotTreeNodes._Node*)BuyTreeHeadNode(NamedNodeSize, NamedNodeNil);
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a node's value: its key string.
     /// </summary>
-    internal static void DestroyWideStringMapNodeValue(NativeStd.awm._Node* aNode)
+    internal static void DestroyWideStringMapNodeValue(NativeStd.ContactSnapshotTreeNodes._Node* aNode)
     {
         TidyNativeString((NativeStd.NativeString*)((byte*)aNode + 12));
     }
@@ -149,18 +149,18 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a node pointer: pointers own nothing.
     /// </summary>
-    internal static void DestroyWideStringMapNodeLink(NativeStd.awm._Node** aLink)
+    internal static void DestroyWideStringMapNodeLink(NativeStd.ContactSnapshotTreeNodes._Node** aLink)
     {
     }
 
-    internal static void DestroyUintSetNodeLink(NativeStd.axj._Node** aLink)
+    internal static void DestroyUintSetNodeLink(NativeStd.IntSetTreeNodes._Node** aLink)
     {
     }
 
     /// <summary>
     /// Copy-constructs a node pointer.
     /// </summary>
-    internal static void CopyConstructWideStringMapNodeLink(NativeStd.awm._Node** aLink, NativeStd.awm._Node** aValue)
+    internal static void CopyConstructWideStringMapNodeLink(NativeStd.ContactSnapshotTreeNodes._Node** aLink, NativeStd.ContactSnapshotTreeNodes._Node** aValue)
     {
         *(uint*)aLink = *(uint*)aValue;
     }
@@ -168,7 +168,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Destroys a set node's value: a plain value owns nothing.
     /// </summary>
-    internal static void DestroyUintSetNodeValue(NativeStd.axj._Node* aNode)
+    internal static void DestroyUintSetNodeValue(NativeStd.IntSetTreeNodes._Node* aNode)
     {
     }
 
@@ -182,7 +182,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static void DestroyWideStringMapTree(NativeStd.TreeMap* aTree)
     {
-        TreeDestroy(aTree, lNode => DestroyWideStringMapNodeValue((NativeStd.awm._Node*)lNode));
+        TreeDestroy(aTree, lNode => DestroyWideStringMapNodeValue((NativeStd.ContactSnapshotTreeNodes._Node*)lNode));
     }
 
     // Base destructors of the containers: a base owns nothing of its own.

@@ -297,9 +297,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.aas* GetForeachContainer(boost.foreach_detail_.aar* a)
+	internal static unsafe NativeStd.CopyrightInfoSet* GetForeachContainer(boost.foreach_detail_.aar* a)
 	{
-		NativeStd.aas* result = (NativeStd.aas*)a;
+		NativeStd.CopyrightInfoSet* result = (NativeStd.CopyrightInfoSet*)a;
 		return result;
 	}
 
@@ -476,7 +476,7 @@ internal partial class Module1
 	/// These foreach trait helpers always return null. Only their parameter and return types matter
 	/// to the callers that select overloads by them.
 	/// </summary>
-	internal static unsafe boost.abq* ForeachIsArray(NativeStd.aas* a)
+	internal static unsafe boost.abq* ForeachIsArray(NativeStd.CopyrightInfoSet* a)
 	{
 		boost.abq* result = null;
 		return result;
@@ -488,7 +488,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.ForeachMarker* ForeachIsRvalue(NativeStd.aas* a, int b)
+	internal static unsafe boost.mpl.ForeachMarker* ForeachIsRvalue(NativeStd.CopyrightInfoSet* a, int b)
 	{
 		boost.mpl.ForeachMarker* result = null;
 		return result;
@@ -500,7 +500,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.abv* ForeachIsLightweightProxy(NativeStd.aas** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.abv* ForeachIsLightweightProxy(NativeStd.CopyrightInfoSet** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
 		boost.@foreach.abv* result = null;
 		return result;
@@ -512,7 +512,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.abx* ForeachIsNoncopyable(NativeStd.aas** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.abx* ForeachIsNoncopyable(NativeStd.CopyrightInfoSet** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
 		boost.@foreach.abx* result = null;
 		return result;
@@ -530,13 +530,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.EndSentinelSeed* ForeachEncodeType(NativeStd.aas* a)
+	internal static unsafe boost.mpl.EndSentinelSeed* ForeachEncodeType(NativeStd.CopyrightInfoSet* a)
 	{
 		boost.mpl.EndSentinelSeed* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.acc* ForeachTypeTag(NativeStd.aas* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.acc* ForeachTypeTag(NativeStd.CopyrightInfoSet* a, boost.mpl.EndSentinelSeed* b)
 	{
 		boost.foreach_detail_.acc* result = null;
 		return result;
@@ -566,17 +566,17 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		if (*(NativeStd.acs._Node**)((byte*)a + 4) == *(NativeStd.acs._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 24))
+		if (*(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 4) == *(NativeStd.CopyrightTreeNodes._Node**)((byte*)GetIteratorContainer((NativeStd._Iterator_base_aux*)a) + 24))
 		{
 			_invalid_parameter_noinfo();
 		}
-		tdb.Copyright_t.CopyrightInfo_t* result = GetNodeCopyrightInfo(*(NativeStd.acs._Node**)((byte*)a + 4));
+		tdb.Copyright_t.CopyrightInfo_t* result = GetNodeCopyrightInfo(*(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 4));
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.aca* StoreContainerPointer(boost.foreach_detail_.aca* a, NativeStd.aas** t)
+	internal static unsafe boost.foreach_detail_.aca* StoreContainerPointer(boost.foreach_detail_.aca* a, NativeStd.CopyrightInfoSet** t)
 	{
-		*(NativeStd.aas**)a = *t;
+		*(NativeStd.CopyrightInfoSet**)a = *t;
 		return a;
 	}
 
@@ -596,26 +596,26 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe NativeStd.aas** GetContainerHolder(boost.foreach_detail_.auto_any_base* a)
+	internal static unsafe NativeStd.CopyrightInfoSet** GetContainerHolder(boost.foreach_detail_.auto_any_base* a)
 	{
-		NativeStd.aas** result = (NativeStd.aas**)a;
+		NativeStd.CopyrightInfoSet** result = (NativeStd.CopyrightInfoSet**)a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.aas* PassContainer(NativeStd.aas* t)
+	internal static unsafe NativeStd.CopyrightInfoSet* PassContainer(NativeStd.CopyrightInfoSet* t)
 	{
-		NativeStd.aas* result = t;
+		NativeStd.CopyrightInfoSet* result = t;
 		return result;
 	}
 
-	internal static unsafe NativeStd.eu.const_iterator* BeginCopyrightIterator(NativeStd.eu.const_iterator* a, NativeStd.aas* r)
+	internal static unsafe NativeStd.eu.const_iterator* BeginCopyrightIterator(NativeStd.eu.const_iterator* a, NativeStd.CopyrightInfoSet* r)
 	{
 		GetContainerBegin(a, r);
 		NativeStd.eu.const_iterator* result = a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.eu.const_iterator* EndCopyrightIterator(NativeStd.eu.const_iterator* a, NativeStd.aas* r)
+	internal static unsafe NativeStd.eu.const_iterator* EndCopyrightIterator(NativeStd.eu.const_iterator* a, NativeStd.CopyrightInfoSet* r)
 	{
 		GetContainerEnd(a, r);
 		NativeStd.eu.const_iterator* result = a;
@@ -653,21 +653,21 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.aas* PassThroughContainer(NativeStd.aas* v, int unused)
+	internal static unsafe NativeStd.CopyrightInfoSet* PassThroughContainer(NativeStd.CopyrightInfoSet* v, int unused)
 	{
-		NativeStd.aas* result = v;
+		NativeStd.CopyrightInfoSet* result = v;
 		return result;
 	}
 
-	internal static unsafe boost.detail.aci* SetAnyPointer(boost.detail.aci* a, NativeStd.aas* v)
+	internal static unsafe boost.detail.aci* SetAnyPointer(boost.detail.aci* a, NativeStd.CopyrightInfoSet* v)
 	{
-		*(NativeStd.aas**)a = v;
+		*(NativeStd.CopyrightInfoSet**)a = v;
 		return a;
 	}
 
-	internal static unsafe NativeStd.aas* GetAnyPointer(boost.detail.aci* a)
+	internal static unsafe NativeStd.CopyrightInfoSet* GetAnyPointer(boost.detail.aci* a)
 	{
-		NativeStd.aas* result = *(NativeStd.aas**)a;
+		NativeStd.CopyrightInfoSet* result = *(NativeStd.CopyrightInfoSet**)a;
 		return result;
 	}
 
@@ -695,14 +695,14 @@ internal partial class Module1
 		DestroySharedCountBase((boost.detail.sp_counted_base*)a);
 	}
 
-	internal static unsafe NativeStd.eu.const_iterator* GetContainerBegin(NativeStd.eu.const_iterator* a, NativeStd.aas* c)
+	internal static unsafe NativeStd.eu.const_iterator* GetContainerBegin(NativeStd.eu.const_iterator* a, NativeStd.CopyrightInfoSet* c)
 	{
 		GetListBegin((NativeStd.eu*)c, a);
 		NativeStd.eu.const_iterator* result = a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.eu.const_iterator* GetContainerEnd(NativeStd.eu.const_iterator* a, NativeStd.aas* c)
+	internal static unsafe NativeStd.eu.const_iterator* GetContainerEnd(NativeStd.eu.const_iterator* a, NativeStd.CopyrightInfoSet* c)
 	{
 		GetListEnd((NativeStd.eu*)c, a);
 		NativeStd.eu.const_iterator* result = a;
@@ -739,7 +739,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.eu.const_iterator* GetListEnd(NativeStd.eu* a, NativeStd.eu.const_iterator* b)
 	{
-		ResetConstIterator(b, *(NativeStd.acs._Node**)((byte*)a + 24), a);
+		ResetConstIterator(b, *(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 24), a);
 		NativeStd.eu.const_iterator* result = b;
 		return result;
 	}
@@ -861,28 +861,28 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe tdb.Copyright_t.CopyrightInfo_t* GetNodeCopyrightInfo(NativeStd.acs._Node* _Pnode)
+	internal static unsafe tdb.Copyright_t.CopyrightInfo_t* GetNodeCopyrightInfo(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
 		tdb.Copyright_t.CopyrightInfo_t* result = (tdb.Copyright_t.CopyrightInfo_t*)((byte*)_Pnode + 12);
 		return result;
 	}
 
-	internal static unsafe NativeStd.ade* ConstructListIteratorBase(NativeStd.ade* a)
+	internal static unsafe NativeStd.CopyrightTreeIteratorRoot* ConstructListIteratorBase(NativeStd.CopyrightTreeIteratorRoot* a)
 	{
 		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)a);
 		return a;
 	}
 
-	internal static unsafe NativeStd.adf* ConstructListIterator(NativeStd.adf* a)
+	internal static unsafe NativeStd.CopyrightTreeIteratorBase* ConstructListIterator(NativeStd.CopyrightTreeIteratorBase* a)
 	{
-		ConstructListIteratorBase((NativeStd.ade*)a);
+		ConstructListIteratorBase((NativeStd.CopyrightTreeIteratorRoot*)a);
 		return a;
 	}
 
-	internal static unsafe NativeStd.eu.const_iterator* ResetConstIterator(NativeStd.eu.const_iterator* a, NativeStd.acs._Node* _Pnode, NativeStd.eu* _Plist)
+	internal static unsafe NativeStd.eu.const_iterator* ResetConstIterator(NativeStd.eu.const_iterator* a, NativeStd.CopyrightTreeNodes._Node* _Pnode, NativeStd.eu* _Plist)
 	{
-		ConstructListIterator((NativeStd.adf*)a);
-		*(NativeStd.acs._Node**)((byte*)a + 4) = _Pnode;
+		ConstructListIterator((NativeStd.CopyrightTreeIteratorBase*)a);
+		*(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 4) = _Pnode;
 		if (_Plist == null)
 		{
 			_invalid_parameter_noinfo();
@@ -891,49 +891,49 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe NativeStd.acs._Node** GetCopyrightLeftmostNode(NativeStd.eu* a)
+	internal static unsafe NativeStd.CopyrightTreeNodes._Node** GetCopyrightLeftmostNode(NativeStd.eu* a)
 	{
-		NativeStd.acs._Node** result = GetCopyrightLeftNode(*(NativeStd.acs._Node**)((byte*)a + 24));
+		NativeStd.CopyrightTreeNodes._Node** result = GetCopyrightLeftNode(*(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 24));
 		return result;
 	}
 
-	internal static unsafe NativeStd.acs._Node** GetCopyrightLeftNode(NativeStd.acs._Node* _Pnode)
+	internal static unsafe NativeStd.CopyrightTreeNodes._Node** GetCopyrightLeftNode(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
-		NativeStd.acs._Node** result = (NativeStd.acs._Node**)_Pnode;
+		NativeStd.CopyrightTreeNodes._Node** result = (NativeStd.CopyrightTreeNodes._Node**)_Pnode;
 		return result;
 	}
 
-	internal static unsafe NativeStd.acs._Node* GetCopyrightMinNode(NativeStd.acs._Node* _Pnode)
+	internal static unsafe NativeStd.CopyrightTreeNodes._Node* GetCopyrightMinNode(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
 		while (*GetCopyrightIsNil(*GetCopyrightLeftNode(_Pnode)) == 0)
 		{
 			_Pnode = *GetCopyrightLeftNode(_Pnode);
 		}
-		NativeStd.acs._Node* result = _Pnode;
+		NativeStd.CopyrightTreeNodes._Node* result = _Pnode;
 		return result;
 	}
 
-	internal static unsafe sbyte* GetCopyrightIsNil(NativeStd.acs._Node* _Pnode)
+	internal static unsafe sbyte* GetCopyrightIsNil(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
 		sbyte* result = (sbyte*)((byte*)_Pnode + 53);
 		return result;
 	}
 
-	internal static unsafe NativeStd.acs._Node** GetCopyrightParentNode(NativeStd.acs._Node* _Pnode)
+	internal static unsafe NativeStd.CopyrightTreeNodes._Node** GetCopyrightParentNode(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
-		NativeStd.acs._Node** result = (NativeStd.acs._Node**)((byte*)_Pnode + 4);
+		NativeStd.CopyrightTreeNodes._Node** result = (NativeStd.CopyrightTreeNodes._Node**)((byte*)_Pnode + 4);
 		return result;
 	}
 
-	internal static unsafe NativeStd.acs._Node** GetCopyrightRightNode(NativeStd.acs._Node* _Pnode)
+	internal static unsafe NativeStd.CopyrightTreeNodes._Node** GetCopyrightRightNode(NativeStd.CopyrightTreeNodes._Node* _Pnode)
 	{
-		NativeStd.acs._Node** result = (NativeStd.acs._Node**)((byte*)_Pnode + 8);
+		NativeStd.CopyrightTreeNodes._Node** result = (NativeStd.CopyrightTreeNodes._Node**)((byte*)_Pnode + 8);
 		return result;
 	}
 
 	internal static unsafe void AdvanceCopyrightIterator(NativeStd.eu.const_iterator* a)
 	{
-		NativeStd.acs._Node** current = (NativeStd.acs._Node**)((byte*)a + 4);
+		NativeStd.CopyrightTreeNodes._Node** current = (NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 4);
 		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
 		{
 			_invalid_parameter_noinfo();
@@ -948,7 +948,7 @@ internal partial class Module1
 		}
 		else
 		{
-			NativeStd.acs._Node* ptr;
+			NativeStd.CopyrightTreeNodes._Node* ptr;
 			// Climbs until the current node is no longer a right child; the parent found then, or
 			// the nil head, becomes the new position.
 			while (true)
@@ -978,7 +978,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool result = *(NativeStd.acs._Node**)((byte*)a + 4) == *(NativeStd.acs._Node**)((byte*)_Right + 4);
+		bool result = *(NativeStd.CopyrightTreeNodes._Node**)((byte*)a + 4) == *(NativeStd.CopyrightTreeNodes._Node**)((byte*)_Right + 4);
 		return result;
 	}
 
@@ -1206,9 +1206,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.aas* GetCopyrightList(tdb.Copyright_t* a)
+	internal static unsafe NativeStd.CopyrightInfoSet* GetCopyrightList(tdb.Copyright_t* a)
 	{
-		NativeStd.aas* result = (NativeStd.aas*)((byte*)a + 4);
+		NativeStd.CopyrightInfoSet* result = (NativeStd.CopyrightInfoSet*)((byte*)a + 4);
 		return result;
 	}
 

@@ -891,13 +891,13 @@ unsafe internal partial class Module1
         return database;
     }
 
-    unsafe internal static NativeStd.axj._Node* AllocateNodes(NativeStd.NodeAllocator3* a, uint _Count)
+    unsafe internal static NativeStd.IntSetTreeNodes._Node* AllocateNodes(NativeStd.NodeAllocator3* a, uint _Count)
     {
-        NativeStd.axj._Node* @return = AllocateArray<NativeStd.axj._Node>(_Count, null);
+        NativeStd.IntSetTreeNodes._Node* @return = AllocateArray<NativeStd.IntSetTreeNodes._Node>(_Count, null);
         return @return;
     }
 
-    unsafe internal static void ConstructNodePointer(NativeStd.NodePointerAllocator* a, NativeStd.axj._Node** _Ptr, NativeStd.axj._Node** _Val)
+    unsafe internal static void ConstructNodePointer(NativeStd.NodePointerAllocator* a, NativeStd.IntSetTreeNodes._Node** _Ptr, NativeStd.IntSetTreeNodes._Node** _Val)
     {
         AllocateAndCopyNode(_Ptr, _Val);
     }
@@ -912,11 +912,11 @@ unsafe internal partial class Module1
         return a;
     }
 
-    unsafe internal static void AllocateAndCopyNode(NativeStd.axj._Node** _Ptr, NativeStd.axj._Node** _Val)
+    unsafe internal static void AllocateAndCopyNode(NativeStd.IntSetTreeNodes._Node** _Ptr, NativeStd.IntSetTreeNodes._Node** _Val)
     {
         // Placement allocation of a 4-byte pointer slot. The value is only written when a slot is
         // returned.
-        NativeStd.axj._Node** slot = (NativeStd.axj._Node**)PlacementAllocate(4u, _Ptr);
+        NativeStd.IntSetTreeNodes._Node** slot = (NativeStd.IntSetTreeNodes._Node**)PlacementAllocate(4u, _Ptr);
         if (slot != null)
         {
             *slot = *_Val;

@@ -722,9 +722,9 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.ajn* GetFileDrawStack(jnx.File_t* aFile)
+    internal static unsafe NativeStd.JnxFileDrawStack* GetFileDrawStack(jnx.File_t* aFile)
     {
-        return (NativeStd.ajn*)((byte*)aFile + 340);
+        return (NativeStd.JnxFileDrawStack*)((byte*)aFile + 340);
     }
 
 
@@ -824,28 +824,28 @@ static partial class Module1
     #endregion
 
     #region Download list
-    internal static unsafe NativeStd.ahg* GetDownloadListBegin(NativeStd.DownloadList* aList, NativeStd.ahg* aResult)
+    internal static unsafe NativeStd.DownloadListIterator* GetDownloadListBegin(NativeStd.DownloadList* aList, NativeStd.DownloadListIterator* aResult)
     {
         ajgc(aResult, *(net.Download_t**)((byte*)aList + 12), (NativeStd._Container_base_aux*)aList);
         return aResult;
     }
 
 
-    internal static unsafe NativeStd.agn* GetDownloadListBegin(NativeStd.DownloadList* aList, NativeStd.agn* aResult)
+    internal static unsafe NativeStd.DownloadListConstIterator* GetDownloadListBegin(NativeStd.DownloadList* aList, NativeStd.DownloadListConstIterator* aResult)
     {
         InitDownloadIteratorAt(aResult, *(net.Download_t**)((byte*)aList + 12), (NativeStd._Container_base_aux*)aList);
         return aResult;
     }
 
 
-    internal static unsafe NativeStd.agn* GetDownloadListEnd(NativeStd.DownloadList* aList, NativeStd.agn* aResult)
+    internal static unsafe NativeStd.DownloadListConstIterator* GetDownloadListEnd(NativeStd.DownloadList* aList, NativeStd.DownloadListConstIterator* aResult)
     {
         InitDownloadIteratorAt(aResult, *(net.Download_t**)((byte*)aList + 16), (NativeStd._Container_base_aux*)aList);
         return aResult;
     }
 
 
-    internal static unsafe NativeStd.ahg* GetDownloadListEnd(NativeStd.DownloadList* aList, NativeStd.ahg* aResult)
+    internal static unsafe NativeStd.DownloadListIterator* GetDownloadListEnd(NativeStd.DownloadList* aList, NativeStd.DownloadListIterator* aResult)
     {
         ajgc(aResult, *(net.Download_t**)((byte*)aList + 16), (NativeStd._Container_base_aux*)aList);
         return aResult;
@@ -893,7 +893,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe net.Download_t* GetDownloadIteratorPointer(NativeStd.agn* anIterator)
+    internal static unsafe net.Download_t* GetDownloadIteratorPointer(NativeStd.DownloadListConstIterator* anIterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
@@ -909,14 +909,14 @@ static partial class Module1
     }
 
 
-    internal static unsafe net.Download_t* DereferenceDownloadIterator(NativeStd.agn* anIterator)
+    internal static unsafe net.Download_t* DereferenceDownloadIterator(NativeStd.DownloadListConstIterator* anIterator)
     {
         net.Download_t* theDownload = GetDownloadIteratorPointer(anIterator);
         return theDownload;
     }
 
 
-    internal static unsafe NativeStd.agn* IncrementDownloadIterator(NativeStd.agn* anIterator)
+    internal static unsafe NativeStd.DownloadListConstIterator* IncrementDownloadIterator(NativeStd.DownloadListConstIterator* anIterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator))
         {
@@ -933,7 +933,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe Boolean AreDownloadIteratorsNotEqual(NativeStd.agn* anIterator, NativeStd.agn* aRight)
+    internal static unsafe Boolean AreDownloadIteratorsNotEqual(NativeStd.DownloadListConstIterator* anIterator, NativeStd.DownloadListConstIterator* aRight)
     {
         return !DownloadIteratorsEqual(anIterator, aRight);
     }
@@ -1033,9 +1033,9 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.ajn* UnwrapForeachStack(boost.foreach_detail_.cku* aContainer)
+    internal static unsafe NativeStd.JnxFileDrawStack* UnwrapForeachStack(boost.foreach_detail_.cku* aContainer)
     {
-        return (NativeStd.ajn*)aContainer;
+        return (NativeStd.JnxFileDrawStack*)aContainer;
     }
 
 

@@ -9,11 +9,11 @@ unsafe internal partial class Module1
 
     internal static void AssignDownloadOverlayPointer(Globals.aqc* aPointer, Globals.aqc* aSource) => SetOverlayPointee(aPointer, GetOverlayPointee(aSource));
 
-    internal static void ajgc(NativeStd.ahg* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
+    internal static void ajgc(NativeStd.DownloadListIterator* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
 
-    internal static void InitDownloadIteratorAt(NativeStd.agn* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
+    internal static void InitDownloadIteratorAt(NativeStd.DownloadListConstIterator* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
 
-    internal static bool DownloadIteratorsEqual(NativeStd.agn* aLeft, NativeStd.agn* aRight) => CheckedIteratorsEqual(aLeft, aRight);
+    internal static bool DownloadIteratorsEqual(NativeStd.DownloadListConstIterator* aLeft, NativeStd.DownloadListConstIterator* aRight) => CheckedIteratorsEqual(aLeft, aRight);
 
     static uint NativeListSize(void* aList) => *(uint*)((byte*)aList + 24);
 

@@ -488,14 +488,14 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedMap.iterator* BeginOrderedMap(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(*(int*)GetMapLeftmost(a)), (NativeStd.TreeMap*)a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.ContactSnapshotTreeNodes._Node*)(*(int*)GetMapLeftmost(a)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
 
   internal static unsafe NativeStd.OrderedMap.iterator* EndOrderedMap(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(*(int*)((nint)a + 24)), (NativeStd.TreeMap*)a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.ContactSnapshotTreeNodes._Node*)(*(int*)((nint)a + 24)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
@@ -868,7 +868,7 @@ internal partial class Module1 {
 
   internal static unsafe NativeStd.OrderedMap.iterator* FindOrderedMapIterator(NativeStd.OrderedMap* a, NativeStd.OrderedMap.iterator* b, int* _Keyval) {
     NativeStd.OrderedMap.iterator* c;
-    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.awm._Node*)(LocateMapNode(a, _Keyval)), (NativeStd.TreeMap*)a);
+    InitMapIterator((NativeStd.TreeMap.iterator*)b, (NativeStd.ContactSnapshotTreeNodes._Node*)(LocateMapNode(a, _Keyval)), (NativeStd.TreeMap*)a);
     c = b;
     return c;
   }
@@ -891,7 +891,7 @@ internal partial class Module1 {
       // The current node is destroyed only after its left child has been read into the walk
       // pointer, so no freed memory gets read.
       DestroyMapNodeValue((NativeStd.RootHeadA*)((nint)a + 12), _Rootnode);
-      DeallocateMapNode((NativeStd.axv*)((NativeStd.RootHeadA*)((nint)a + 12)), (NativeStd.awm._Node*)_Rootnode, 1u);
+      DeallocateMapNode((NativeStd.axv*)((NativeStd.RootHeadA*)((nint)a + 12)), (NativeStd.ContactSnapshotTreeNodes._Node*)_Rootnode, 1u);
       _Rootnode = _Pnode;
     }
   }
@@ -934,7 +934,7 @@ internal partial class Module1 {
 
   internal static unsafe int* GetSetNodeValueField(NativeStd.LinkNodeF._Node* _Pnode) {
     int* a;
-    a = GetFolderIdValuePointer((NativeStd.FolderIdValueBox*)GetSetNodeValue((NativeStd.axj._Node*)_Pnode));
+    a = GetFolderIdValuePointer((NativeStd.FolderIdValueBox*)GetSetNodeValue((NativeStd.IntSetTreeNodes._Node*)_Pnode));
     return a;
   }
 
@@ -971,8 +971,8 @@ internal partial class Module1 {
     while (*GetSetNodeColorField(_Pnode) == 0) {
       DestroyOrderedSetTree(a, *GetSetNodeRightLink(_Pnode));
       _Pnode = *GetSetNodeLeftLink(_Pnode);
-      DestroySetNodeValue((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.axj._Node*)_Rootnode);
-      DeallocateSetNode((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.axj._Node*)_Rootnode, 1u);
+      DestroySetNodeValue((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.IntSetTreeNodes._Node*)_Rootnode);
+      DeallocateSetNode((NativeStd.NodeAllocator3*)((NativeStd.SetHeadRef*)((nint)a + 12)), (NativeStd.IntSetTreeNodes._Node*)_Rootnode, 1u);
       _Rootnode = _Pnode;
     }
   }

@@ -760,7 +760,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static gdi.PointBuffer_t* AssignPointBuffer(gdi.PointBuffer_t* a, gdi.PointBuffer_t* b)
 	{
-		AssignPointVectorContents((NativeStd.aei*)a, (NativeStd.aei*)b);
+		AssignPointVectorContents((NativeStd.GdiPointVector*)a, (NativeStd.GdiPointVector*)b);
 		return a;
 	}
 
@@ -770,7 +770,7 @@ internal partial class Module1
 		ApplyToolDisplayLayer(*(map.ToolDisplayLayer_t**)((byte*)a + (nint)12));
 	}
 
-	internal static unsafe NativeStd.aeh* PointVectorBegin(NativeStd.aei* a, NativeStd.aeh* b)
+	internal static unsafe NativeStd.GdiPointConstIterator* PointVectorBegin(NativeStd.GdiPointVector* a, NativeStd.GdiPointConstIterator* b)
 	{
 		// Begin pointer at offset 12; PointVectorEnd reads the end pointer at offset 16. The
 		// iterator is tied to the vector for checked iteration.
@@ -778,36 +778,36 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe NativeStd.aeh* PointVectorEnd(NativeStd.aei* a, NativeStd.aeh* b)
+	internal static unsafe NativeStd.GdiPointConstIterator* PointVectorEnd(NativeStd.GdiPointVector* a, NativeStd.GdiPointConstIterator* b)
 	{
 		InitPointVectorIteratorAt(b, *(gdi.Point_t**)((byte*)a + (nint)16), (NativeStd._Container_base_aux*)((void*)a));
 		return b;
 	}
 
-	internal unsafe static gdi.Point_t* CopyPointRange(NativeStd.aei* a, NativeStd.aeh _First, NativeStd.aeh _Last, gdi.Point_t* _Ptr)
+	internal unsafe static gdi.Point_t* CopyPointRange(NativeStd.GdiPointVector* a, NativeStd.GdiPointConstIterator _First, NativeStd.GdiPointConstIterator _Last, gdi.Point_t* _Ptr)
 	{
 		// The allocator used for the copy sits at offset 8 of the vector.
 		gdi.Point_t* result = UninitializedCopyPointIteratorRange(_First, _Last, _Ptr, (NativeStd.NativeStructA*)((byte*)a + (nint)8));
 		return result;
 	}
 
-	internal static unsafe gdi.Point_t* UnwrapPointIterator(NativeStd.aeh* _It)
+	internal static unsafe gdi.Point_t* UnwrapPointIterator(NativeStd.GdiPointConstIterator* _It)
 	{
 		NativeStd._Different_checked_iterator_base_type_tag tag = default(NativeStd._Different_checked_iterator_base_type_tag);
 		return UnwrapPointIteratorChecked(_It, tag);
 	}
 
-	internal static unsafe NativeStd._Nonscalar_ptr_iterator_tag GetPointIteratorCategory(NativeStd.aeh* a, gdi.Point_t** b)
+	internal static unsafe NativeStd._Nonscalar_ptr_iterator_tag GetPointIteratorCategory(NativeStd.GdiPointConstIterator* a, gdi.Point_t** b)
 	{
 		return default(NativeStd._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal static unsafe gdi.Point_t* UnwrapPointIteratorChecked(NativeStd.aeh* _It, NativeStd._Different_checked_iterator_base_type_tag __unnamed001)
+	internal static unsafe gdi.Point_t* UnwrapPointIteratorChecked(NativeStd.GdiPointConstIterator* _It, NativeStd._Different_checked_iterator_base_type_tag __unnamed001)
 	{
 		return GetPointIteratorPtr(_It);
 	}
 
-	internal static unsafe gdi.Point_t* GetPointIteratorPtr(NativeStd.aeh* a)
+	internal static unsafe gdi.Point_t* GetPointIteratorPtr(NativeStd.GdiPointConstIterator* a)
 	{
 		// The raw element pointer of a checked iterator is at offset 4.
 		gdi.Point_t* result = *(gdi.Point_t**)((byte*)a + (nint)4);

@@ -63,26 +63,26 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*GetWordTreeNodeNilFlagA((NativeStd.aqs._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagA((NativeStd.TreeMapNodesA._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagA((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr)))) == 0)
+        else if (*GetWordTreeNodeNilFlagA((global::NativeStd.TreeMapNodesA._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)))) == 0)
         {
             // With a real right subtree, the next node is the one FindWordTreeMinimumA returns for that subtree,
             // and no climb is needed.
-            a->Ptr = FindWordTreeMinimumA((global::NativeStd.aqs._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.aqs._Node*)a->Ptr))));
+            a->Ptr = FindWordTreeMinimumA((global::NativeStd.TreeMapNodesA._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr))));
         }
         else
         {
             // With no right subtree, the walk climbs through the link read as _P while the current
             // node is _P's right child. It stops at the head or at the first _P reached from its
             // left side, and that _P is the result.
-            NativeStd.aqs._Node* _P;
+            NativeStd.TreeMapNodesA._Node* _P;
             do
             {
-                _P = (global::NativeStd.aqs._Node*)(*NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.aqs._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagA(_P) != 0 || (NativeStd.aqs._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesA._Node*)(*NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagA(_P) != 0 || (NativeStd.TreeMapNodesA._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
                 {
                     break;
                 }
@@ -96,7 +96,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same stepping rules as MoveNextTreeA, applied to aqt nodes.
+    /// Same stepping rules as MoveNextTreeA, applied to TreeMapNodesB nodes.
     /// </summary>
     internal static unsafe void MoveNextTreeB(NativeStd.apw.const_iterator* a)
     {
@@ -105,21 +105,21 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*GetWordTreeNodeNilFlagB((NativeStd.aqt._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagB((NativeStd.TreeMapNodesB._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
         }
         else
         {
-            NativeStd.aqt._Node* _P;
+            NativeStd.TreeMapNodesB._Node* _P;
             do
             {
-                _P = (global::NativeStd.aqt._Node*)(*NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.aqt._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagB(_P) != 0 || (NativeStd.aqt._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesB._Node*)(*NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagB(_P) != 0 || (NativeStd.TreeMapNodesB._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
                 {
                     break;
                 }
@@ -133,7 +133,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same stepping rules as MoveNextTreeA, applied to aqu nodes.
+    /// Same stepping rules as MoveNextTreeA, applied to TreeMapNodesC nodes.
     /// </summary>
     internal static unsafe void MoveNextTreeC(NativeStd.apx.const_iterator* a)
     {
@@ -142,21 +142,21 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*GetWordTreeNodeNilFlagC((NativeStd.aqu._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagC((NativeStd.TreeMapNodesC._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
         }
         else
         {
-            NativeStd.aqu._Node* _P;
+            NativeStd.TreeMapNodesC._Node* _P;
             do
             {
-                _P = (global::NativeStd.aqu._Node*)(*NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.aqu._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagC(_P) != 0 || (NativeStd.aqu._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesC._Node*)(*NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagC(_P) != 0 || (NativeStd.TreeMapNodesC._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
                 {
                     break;
                 }
@@ -170,7 +170,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same stepping rules as MoveNextTreeA, applied to aqv nodes.
+    /// Same stepping rules as MoveNextTreeA, applied to TreeMapNodesD nodes.
     /// </summary>
     internal static unsafe void MoveNextTreeD(NativeStd.apy.const_iterator* a)
     {
@@ -179,21 +179,21 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*GetWordTreeNodeNilFlagD((NativeStd.aqv._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagD((NativeStd.TreeMapNodesD._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
         }
         else
         {
-            NativeStd.aqv._Node* _P;
+            NativeStd.TreeMapNodesD._Node* _P;
             do
             {
-                _P = (global::NativeStd.aqv._Node*)(*NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.aqv._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagD(_P) != 0 || (NativeStd.aqv._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesD._Node*)(*NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagD(_P) != 0 || (NativeStd.TreeMapNodesD._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
                 {
                     break;
                 }
@@ -207,7 +207,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same stepping rules as MoveNextTreeA, applied to aqw nodes.
+    /// Same stepping rules as MoveNextTreeA, applied to TreeMapNodesE nodes.
     /// </summary>
     internal static unsafe void MoveNextTreeE(NativeStd.apz.const_iterator* a)
     {
@@ -216,21 +216,21 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*GetWordTreeNodeNilFlagE((NativeStd.aqw._Node*)a->Ptr) != 0)
+        if (*GetWordTreeNodeNilFlagE((NativeStd.TreeMapNodesE._Node*)a->Ptr) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
         }
         else
         {
-            NativeStd.aqw._Node* _P;
+            NativeStd.TreeMapNodesE._Node* _P;
             do
             {
-                _P = (global::NativeStd.aqw._Node*)(*NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.aqw._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagE(_P) != 0 || (NativeStd.aqw._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesE._Node*)(*NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagE(_P) != 0 || (NativeStd.TreeMapNodesE._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
                 {
                     break;
                 }
@@ -243,23 +243,23 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseNodeHeadA(NativeStd.aqs._Node** _Ptr)
+    internal static unsafe void ReleaseNodeHeadA(NativeStd.TreeMapNodesA._Node** _Ptr)
     {
     }
 
-    internal static unsafe void ReleaseNodeHeadB(NativeStd.aqt._Node** _Ptr)
+    internal static unsafe void ReleaseNodeHeadB(NativeStd.TreeMapNodesB._Node** _Ptr)
     {
     }
 
-    internal static unsafe void ReleaseNodeHeadC(NativeStd.aqu._Node** _Ptr)
+    internal static unsafe void ReleaseNodeHeadC(NativeStd.TreeMapNodesC._Node** _Ptr)
     {
     }
 
-    internal static unsafe void ReleaseNodeHeadD(NativeStd.aqv._Node** _Ptr)
+    internal static unsafe void ReleaseNodeHeadD(NativeStd.TreeMapNodesD._Node** _Ptr)
     {
     }
 
-    internal static unsafe void ReleaseNodeHeadE(NativeStd.aqw._Node** _Ptr)
+    internal static unsafe void ReleaseNodeHeadE(NativeStd.TreeMapNodesE._Node** _Ptr)
     {
     }
 
@@ -267,27 +267,27 @@ internal partial class Module1
     /// Passes flags 0, so only the stored value is destroyed. The node memory itself is not freed
     /// here.
     /// </summary>
-    internal static unsafe void DeleteNodeA(NativeStd.aqs._Node* _Ptr)
+    internal static unsafe void DeleteNodeA(NativeStd.TreeMapNodesA._Node* _Ptr)
     {
         DisposeNodeA(_Ptr, 0);
     }
 
-    internal static unsafe void DeleteNodeB(NativeStd.aqt._Node* _Ptr)
+    internal static unsafe void DeleteNodeB(NativeStd.TreeMapNodesB._Node* _Ptr)
     {
         DisposeNodeB(_Ptr, 0);
     }
 
-    internal static unsafe void DeleteNodeC(NativeStd.aqu._Node* _Ptr)
+    internal static unsafe void DeleteNodeC(NativeStd.TreeMapNodesC._Node* _Ptr)
     {
         DisposeNodeC(_Ptr, 0);
     }
 
-    internal static unsafe void DeleteNodeD(NativeStd.aqv._Node* _Ptr)
+    internal static unsafe void DeleteNodeD(NativeStd.TreeMapNodesD._Node* _Ptr)
     {
         DisposeNodeD(_Ptr, 0);
     }
 
-    internal static unsafe void DeleteNodeE(NativeStd.aqw._Node* _Ptr)
+    internal static unsafe void DeleteNodeE(NativeStd.TreeMapNodesE._Node* _Ptr)
     {
         DisposeNodeE(_Ptr, 0);
     }
@@ -296,7 +296,7 @@ internal partial class Module1
     /// Bit 0 of _Flags decides whether the node memory is freed after its value is destroyed. The
     /// value is always destroyed first, and the same pointer is returned either way.
     /// </summary>
-    internal static unsafe void* DisposeNodeA(NativeStd.aqs._Node* ptr, uint _Flags)
+    internal static unsafe void* DisposeNodeA(NativeStd.TreeMapNodesA._Node* ptr, uint _Flags)
     {
         DestroyNodeValueA(ptr);
         if ((_Flags & 1) != 0)
@@ -307,7 +307,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe void* DisposeNodeB(NativeStd.aqt._Node* ptr, uint _Flags)
+    internal static unsafe void* DisposeNodeB(NativeStd.TreeMapNodesB._Node* ptr, uint _Flags)
     {
         DestroyNodeValueB(ptr);
         if ((_Flags & 1) != 0)
@@ -318,7 +318,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe void* DisposeNodeC(NativeStd.aqu._Node* ptr, uint _Flags)
+    internal static unsafe void* DisposeNodeC(NativeStd.TreeMapNodesC._Node* ptr, uint _Flags)
     {
         DestroyNodeValueC(ptr);
         if ((_Flags & 1) != 0)
@@ -329,7 +329,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe void* DisposeNodeD(NativeStd.aqv._Node* ptr, uint _Flags)
+    internal static unsafe void* DisposeNodeD(NativeStd.TreeMapNodesD._Node* ptr, uint _Flags)
     {
         DestroyNodeValueD(ptr);
         if ((_Flags & 1) != 0)
@@ -340,7 +340,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe void* DisposeNodeE(NativeStd.aqw._Node* ptr, uint _Flags)
+    internal static unsafe void* DisposeNodeE(NativeStd.TreeMapNodesE._Node* ptr, uint _Flags)
     {
         DestroyNodeValueE(ptr);
         if ((_Flags & 1) != 0)
@@ -351,27 +351,27 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe void DestroyNodeValueA(NativeStd.aqs._Node* ptr)
+    internal static unsafe void DestroyNodeValueA(NativeStd.TreeMapNodesA._Node* ptr)
     {
         DestroyWordTreeValueA(&ptr->Myval);
     }
 
-    internal static unsafe void DestroyNodeValueB(NativeStd.aqt._Node* ptr)
+    internal static unsafe void DestroyNodeValueB(NativeStd.TreeMapNodesB._Node* ptr)
     {
         DestroyWordTreeValueB(&ptr->Myval);
     }
 
-    internal static unsafe void DestroyNodeValueC(NativeStd.aqu._Node* ptr)
+    internal static unsafe void DestroyNodeValueC(NativeStd.TreeMapNodesC._Node* ptr)
     {
         DestroyWordTreeValueC(&ptr->Myval);
     }
 
-    internal static unsafe void DestroyNodeValueD(NativeStd.aqv._Node* ptr)
+    internal static unsafe void DestroyNodeValueD(NativeStd.TreeMapNodesD._Node* ptr)
     {
         DestroyWordTreeValueD(&ptr->Myval);
     }
 
-    internal static unsafe void DestroyNodeValueE(NativeStd.aqw._Node* ptr)
+    internal static unsafe void DestroyNodeValueE(NativeStd.TreeMapNodesE._Node* ptr)
     {
         DestroyWordTreeValueE(&ptr->Myval);
     }
@@ -381,7 +381,7 @@ internal partial class Module1
         ReleaseDownloadOverlayPointer((Globals.aqc*)((byte*)ptr + 8));
     }
 
-    internal static unsafe void ReleaseOverlayDataId(NativeStd.asl* ptr)
+    internal static unsafe void ReleaseOverlayDataId(NativeStd.JnxOverlayIdRecord* ptr)
     {
         DestroyJnxOverlayDataId((gdb.JnxOverlayDataId_t*)ptr);
     }
@@ -453,7 +453,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAsuPointer(Globals.NativeRecord* _This)
     {
-        ReleaseOwnedPath((NativeStd.asu*)_This);
+        ReleaseOwnedPath((NativeStd.GraphicsPathAutoPtr*)_This);
     }
 
     internal static unsafe void DeleteGraphicsPathNative(gdi.GraphicsPath_t* ptr)
@@ -469,7 +469,7 @@ internal partial class Module1
 
     internal static unsafe Globals.NativeRecord* AssignNativePath(Globals.NativeRecord* _This, gdi.GraphicsPath_t* aPtr)
     {
-        SetPathPointer((NativeStd.asu*)_This, aPtr);
+        SetPathPointer((NativeStd.GraphicsPathAutoPtr*)_This, aPtr);
         return _This;
     }
 
@@ -478,7 +478,7 @@ internal partial class Module1
     {
         // The source holder gives up its path before this holder takes it, so exactly one holder
         // owns it afterwards.
-        SetPathPointer((NativeStd.asu*)_This, TakeAutoPtrPath(aPtr));
+        SetPathPointer((NativeStd.GraphicsPathAutoPtr*)_This, TakeAutoPtrPath(aPtr));
         return _This;
     }
 
@@ -486,7 +486,7 @@ internal partial class Module1
     /// A null pointer is skipped. Otherwise flag 1 both deletes the native path and returns the
     /// wrapper's memory to GDI+.
     /// </summary>
-    internal static unsafe void ReleaseOwnedPath(NativeStd.asu* _This)
+    internal static unsafe void ReleaseOwnedPath(NativeStd.GraphicsPathAutoPtr* _This)
     {
         gdi.GraphicsPath_t* _Ptr = (gdi.GraphicsPath_t*)_This->Myptr;
         if (_Ptr != null)
@@ -512,7 +512,7 @@ internal partial class Module1
 
     internal static unsafe gdi.GraphicsPath_t* GetAutoPtrPath(Globals.NativeRecord* _This)
     {
-        gdi.GraphicsPath_t* _Ptr = PeekPathPointer((NativeStd.asu*)_This);
+        gdi.GraphicsPath_t* _Ptr = PeekPathPointer((NativeStd.GraphicsPathAutoPtr*)_This);
         return _Ptr;
     }
 
@@ -521,20 +521,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe gdi.GraphicsPath_t* TakeAutoPtrPath(Globals.NativeRecord* _This)
     {
-        gdi.GraphicsPath_t* _Ptr = ReleasePathPointer((NativeStd.asu*)_This);
+        gdi.GraphicsPath_t* _Ptr = ReleasePathPointer((NativeStd.GraphicsPathAutoPtr*)_This);
         return _Ptr;
     }
 
     /// <summary>
     /// Overwrites Myptr without freeing any path already held there.
     /// </summary>
-    internal static unsafe NativeStd.asu* SetPathPointer(NativeStd.asu* _This, gdi.GraphicsPath_t* aPtr)
+    internal static unsafe NativeStd.GraphicsPathAutoPtr* SetPathPointer(NativeStd.GraphicsPathAutoPtr* _This, gdi.GraphicsPath_t* aPtr)
     {
         _This->Myptr = aPtr;
         return _This;
     }
 
-    internal static unsafe gdi.GraphicsPath_t* PeekPathPointer(NativeStd.asu* _This)
+    internal static unsafe gdi.GraphicsPath_t* PeekPathPointer(NativeStd.GraphicsPathAutoPtr* _This)
     {
         gdi.GraphicsPath_t* _Ptr = (gdi.GraphicsPath_t*)_This->Myptr;
         return _Ptr;
@@ -543,7 +543,7 @@ internal partial class Module1
     /// <summary>
     /// Clears Myptr after reading it, so the returned path is owned by the caller alone.
     /// </summary>
-    internal static unsafe gdi.GraphicsPath_t* ReleasePathPointer(NativeStd.asu* _This)
+    internal static unsafe gdi.GraphicsPath_t* ReleasePathPointer(NativeStd.GraphicsPathAutoPtr* _This)
     {
         gdi.GraphicsPath_t* _Ptr = (gdi.GraphicsPath_t*)_This->Myptr;
         _This->Myptr = null;
@@ -632,7 +632,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.PathIterator* InitVectorIterator(NativeStd.PathIterator* _This, gdi.GraphicsPath_t** _Ptr, NativeStd._Container_base_aux* _Pvector)
     {
-        DestroyIteratorAdapter((NativeStd.ata*)_This);
+        DestroyIteratorAdapter((NativeStd.PathVectorIteratorBase*)_This);
         if (_Pvector == null || _Ptr < (gdi.GraphicsPath_t**)((NativeStd.PathVector*)_Pvector)->Myfirst || (gdi.GraphicsPath_t**)((NativeStd.PathVector*)_Pvector)->Mylast < _Ptr)
         {
             _invalid_parameter_noinfo();
@@ -643,13 +643,13 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe NativeStd.ata* DestroyIteratorAdapter(NativeStd.ata* _This)
+    internal static unsafe NativeStd.PathVectorIteratorBase* DestroyIteratorAdapter(NativeStd.PathVectorIteratorBase* _This)
     {
-        DestroyIteratorBase((NativeStd.atb*)_This);
+        DestroyIteratorBase((NativeStd.PathVectorIteratorRoot*)_This);
         return _This;
     }
 
-    internal static unsafe NativeStd.atb* DestroyIteratorBase(NativeStd.atb* _This)
+    internal static unsafe NativeStd.PathVectorIteratorRoot* DestroyIteratorBase(NativeStd.PathVectorIteratorRoot* _This)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
         return _This;
@@ -971,16 +971,16 @@ internal partial class Module1
 
     internal static unsafe void ReleaseCancelRequest(Globals.ate* _This)
     {
-        DestroyCancelRequestHolder((NativeStd.atf*)_This);
+        DestroyCancelRequestHolder((NativeStd.CancelRequestAutoPtr*)_This);
     }
 
     internal static unsafe Globals.ate* AssignCancelRequest(Globals.ate* _This, thr.CancelRequested_t* aPtr)
     {
-        SetCancelRequestPointer((NativeStd.atf*)_This, aPtr);
+        SetCancelRequestPointer((NativeStd.CancelRequestAutoPtr*)_This, aPtr);
         return _This;
     }
 
-    internal static unsafe NativeStd.atf* SetCancelRequestPointer(NativeStd.atf* _This, thr.CancelRequested_t* _Ptr)
+    internal static unsafe NativeStd.CancelRequestAutoPtr* SetCancelRequestPointer(NativeStd.CancelRequestAutoPtr* _This, thr.CancelRequested_t* _Ptr)
     {
         _This->Ptr = _Ptr;
         return _This;
@@ -1014,9 +1014,9 @@ internal partial class Module1
         return *((byte*)_This + 35);
     }
 
-    internal static unsafe void ReleaseAtm(NativeStd.atm* _This)
+    internal static unsafe void ReleaseAtm(NativeStd.UserAlertSet* _This)
     {
-        DestroyAlertTree((NativeStd.atk*)_This);
+        DestroyAlertTree((NativeStd.UserAlertTree*)_This);
     }
 
     internal static unsafe gdi.ImageList_t* GetImageListAtOffset44(bsm.ImageBroadcaster_t* _This)
@@ -1084,9 +1084,9 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeStd.atm* AssignAtm(NativeStd.atm* _This, NativeStd.atm* _Right)
+    internal static unsafe NativeStd.UserAlertSet* AssignAtm(NativeStd.UserAlertSet* _This, NativeStd.UserAlertSet* _Right)
     {
-        AssignAlertTree((NativeStd.atk*)_This, (NativeStd.atk*)_Right);
+        AssignAlertTree((NativeStd.UserAlertTree*)_This, (NativeStd.UserAlertTree*)_Right);
         return _This;
     }
 
@@ -1135,15 +1135,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The SwapHelper is taken from offset 20 inside the atk record.
+    /// The SwapHelper is taken from offset 20 inside the UserAlertTree record.
     /// </summary>
-    internal static unsafe NativeStd.SwapHelper* GetAtpFromAtk(NativeStd.atk* _This, NativeStd.SwapHelper* _Ret0)
+    internal static unsafe NativeStd.SwapHelper* GetAtpFromAtk(NativeStd.UserAlertTree* _This, NativeStd.SwapHelper* _Ret0)
     {
         ReturnAtp(_Ret0, (NativeStd.SwapHelper*)((byte*)_This + 20));
         return _Ret0;
     }
 
-    internal static unsafe NativeStd.atl* ReturnAtl(NativeStd.atk* _This, NativeStd.atl* _Ret0)
+    internal static unsafe NativeStd.atl* ReturnAtl(NativeStd.UserAlertTree* _This, NativeStd.atl* _Ret0)
     {
         return _Ret0;
     }
@@ -1152,7 +1152,7 @@ internal partial class Module1
     /// The copied tree hangs off this tree's own head. The extreme-node links are rebuilt from the
     /// new root.
     /// </summary>
-    internal static unsafe void CopyTreeFrom(NativeStd.atk* _This, NativeStd.atk* _Right)
+    internal static unsafe void CopyTreeFrom(NativeStd.UserAlertTree* _This, NativeStd.UserAlertTree* _Right)
     {
         *GetAlertTreeRootLink(_This) = CopyAlertSubtree(_This, *GetAlertTreeRootLink(_Right), _This->Myhead);
         _This->Mysize = GetAlertTreeSize(_Right);
@@ -1174,7 +1174,7 @@ internal partial class Module1
     /// An empty tree is a flagged head whose root and both extreme links point to itself, with a
     /// size of 0.
     /// </summary>
-    internal static unsafe void InitTreeHead(NativeStd.atk* _This)
+    internal static unsafe void InitTreeHead(NativeStd.UserAlertTree* _This)
     {
         _This->Myhead = BuyAlertTreeHeadNode(_This);
         *GetAlertTreeNodeNilFlag(_This->Myhead) = 1;

@@ -8,13 +8,13 @@ using NativeStd;
 
 unsafe internal partial class Module1
 {
-    internal static void InitPointVectorIteratorAt(NativeStd.aeh* aIterator, gdi.Point_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
+    internal static void InitPointVectorIteratorAt(NativeStd.GdiPointConstIterator* aIterator, gdi.Point_t* aPtr, NativeStd._Container_base_aux* aVector) => InitVectorIteratorAt(aIterator, aPtr, aVector);
 
     /// <summary>
     /// Copies the points between two vector iterators into raw storage at aDest; returns the end of
     /// the copy.
     /// </summary>
-    internal static gdi.Point_t* UninitializedCopyPointIteratorRange(NativeStd.aeh aFirst, NativeStd.aeh aLast, gdi.Point_t* aDest, NativeStd.NativeStructA* aAllocator)
+    internal static gdi.Point_t* UninitializedCopyPointIteratorRange(NativeStd.GdiPointConstIterator aFirst, NativeStd.GdiPointConstIterator aLast, gdi.Point_t* aDest, NativeStd.NativeStructA* aAllocator)
     {
         void* lFirst = (void*)*(int*)((byte*)&aFirst + 4);
         void* lLast = (void*)*(int*)((byte*)&aLast + 4);
@@ -24,7 +24,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Point vector assignment (points own nothing).
     /// </summary>
-    internal static void AssignPointVectorContents(NativeStd.aei* aTarget, NativeStd.aei* aSource) => AssignPlainVector(aTarget, aSource);
+    internal static void AssignPointVectorContents(NativeStd.GdiPointVector* aTarget, NativeStd.GdiPointVector* aSource) => AssignPlainVector(aTarget, aSource);
 
     /// <summary>
     /// The clickable list's destructor: its nodes (next link at 0) and its head (at 20) are freed,

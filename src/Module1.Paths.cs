@@ -138,7 +138,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The cancel-request holder's destructor: the request it owns goes with it.
     /// </summary>
-    internal static void DestroyCancelRequestHolder(NativeStd.atf* aHolder)
+    internal static void DestroyCancelRequestHolder(NativeStd.CancelRequestAutoPtr* aHolder)
     {
         thr.CancelRequested_t* lRequest = (thr.CancelRequested_t*)*(uint*)aHolder;
         if (lRequest != null)
@@ -165,14 +165,14 @@ unsafe internal partial class Module1
         DestroyKeyedIdValue((byte*)aId);
     }
 
-    // The trees of Module1.GraphicsPaths.cs whose values the sources never show (aqs to aqw, and atk) are laid
+    // The trees of Module1.GraphicsPaths.cs whose values the sources never show (TreeMapNodesA to TreeMapNodesE, and UserAlertTree) are laid
     // out for a one-word value: 20-byte nodes, value at +12, colour at +16, nil flag at +17.
     const int WordNodeNil = 17;
     const uint WordNodeSize = 20;
 
-    internal static sbyte* GetWordTreeNodeNilFlagA(NativeStd.aqs._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagA(NativeStd.TreeMapNodesA._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqs._Node* FindWordTreeMinimumA(NativeStd.aqs._Node* aNode) => (NativeStd.aqs._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeMapNodesA._Node* FindWordTreeMinimumA(NativeStd.TreeMapNodesA._Node* aNode) => (NativeStd.TreeMapNodesA._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
@@ -181,9 +181,9 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static sbyte* GetWordTreeNodeNilFlagB(NativeStd.aqt._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagB(NativeStd.TreeMapNodesB._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqt._Node* FindWordTreeMinimumB(NativeStd.aqt._Node* aNode) => (NativeStd.aqt._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeMapNodesB._Node* FindWordTreeMinimumB(NativeStd.TreeMapNodesB._Node* aNode) => (NativeStd.TreeMapNodesB._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
@@ -192,9 +192,9 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static sbyte* GetWordTreeNodeNilFlagC(NativeStd.aqu._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagC(NativeStd.TreeMapNodesC._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqu._Node* FindWordTreeMinimumC(NativeStd.aqu._Node* aNode) => (NativeStd.aqu._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeMapNodesC._Node* FindWordTreeMinimumC(NativeStd.TreeMapNodesC._Node* aNode) => (NativeStd.TreeMapNodesC._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
@@ -203,9 +203,9 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static sbyte* GetWordTreeNodeNilFlagD(NativeStd.aqv._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagD(NativeStd.TreeMapNodesD._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqv._Node* FindWordTreeMinimumD(NativeStd.aqv._Node* aNode) => (NativeStd.aqv._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeMapNodesD._Node* FindWordTreeMinimumD(NativeStd.TreeMapNodesD._Node* aNode) => (NativeStd.TreeMapNodesD._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
@@ -214,9 +214,9 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static sbyte* GetWordTreeNodeNilFlagE(NativeStd.aqw._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    internal static sbyte* GetWordTreeNodeNilFlagE(NativeStd.TreeMapNodesE._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.aqw._Node* FindWordTreeMinimumE(NativeStd.aqw._Node* aNode) => (NativeStd.aqw._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.TreeMapNodesE._Node* FindWordTreeMinimumE(NativeStd.TreeMapNodesE._Node* aNode) => (NativeStd.TreeMapNodesE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
     /// <summary>
     /// Destroys a node's value: a one-word value owns nothing.
@@ -247,35 +247,35 @@ unsafe internal partial class Module1
 
     internal static NativeStd.TreeTraitsE._Node* FindWordTreeMinimumE(NativeStd.TreeTraitsE._Node* aNode) => (NativeStd.TreeTraitsE._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    // The atk tree.
-    internal static sbyte* GetAlertTreeNodeNilFlag(NativeStd.atk._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
+    // The UserAlertTree tree.
+    internal static sbyte* GetAlertTreeNodeNilFlag(NativeStd.UserAlertTree._Node* aNode) => (sbyte*)((byte*)aNode + WordNodeNil);
 
-    internal static NativeStd.atk._Node** GetAlertTreeRootLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 4);
+    internal static NativeStd.UserAlertTree._Node** GetAlertTreeRootLink(NativeStd.UserAlertTree* aTree) => (NativeStd.UserAlertTree._Node**)(TreeHead(aTree) + 4);
 
-    internal static NativeStd.atk._Node** GetAlertTreeLeftmostLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)TreeHead(aTree);
+    internal static NativeStd.UserAlertTree._Node** GetAlertTreeLeftmostLink(NativeStd.UserAlertTree* aTree) => (NativeStd.UserAlertTree._Node**)TreeHead(aTree);
 
-    internal static NativeStd.atk._Node** GetAlertTreeRightmostLink(NativeStd.atk* aTree) => (NativeStd.atk._Node**)(TreeHead(aTree) + 8);
+    internal static NativeStd.UserAlertTree._Node** GetAlertTreeRightmostLink(NativeStd.UserAlertTree* aTree) => (NativeStd.UserAlertTree._Node**)(TreeHead(aTree) + 8);
 
-    internal static uint GetAlertTreeSize(NativeStd.atk* aTree) => *(uint*)((byte*)aTree + 28);
+    internal static uint GetAlertTreeSize(NativeStd.UserAlertTree* aTree) => *(uint*)((byte*)aTree + 28);
 
-    internal static NativeStd.atk._Node* FindAlertTreeMinimum(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.UserAlertTree._Node* FindAlertTreeMinimum(NativeStd.UserAlertTree._Node* aNode) => (NativeStd.UserAlertTree._Node*)TreeMinimum((byte*)aNode, WordNodeNil);
 
-    internal static NativeStd.atk._Node* FindAlertTreeMaximum(NativeStd.atk._Node* aNode) => (NativeStd.atk._Node*)TreeMaximum((byte*)aNode, WordNodeNil);
+    internal static NativeStd.UserAlertTree._Node* FindAlertTreeMaximum(NativeStd.UserAlertTree._Node* aNode) => (NativeStd.UserAlertTree._Node*)TreeMaximum((byte*)aNode, WordNodeNil);
 
-    internal static NativeStd.atk._Node* BuyAlertTreeHeadNode(NativeStd.atk* aTree) => (NativeStd.atk._Node*)BuyTreeHeadNode((int)WordNodeSize, WordNodeNil);
+    internal static NativeStd.UserAlertTree._Node* BuyAlertTreeHeadNode(NativeStd.UserAlertTree* aTree) => (NativeStd.UserAlertTree._Node*)BuyTreeHeadNode((int)WordNodeSize, WordNodeNil);
 
-    internal static NativeStd.atk._Node* CopyAlertSubtree(NativeStd.atk* aTree, NativeStd.atk._Node* aRoot, NativeStd.atk._Node* aWhere) =>
-        (NativeStd.atk._Node*)CopyTreeSubtree(aTree, (byte*)aRoot, (byte*)aWhere, (int)WordNodeSize, WordNodeNil);
+    internal static NativeStd.UserAlertTree._Node* CopyAlertSubtree(NativeStd.UserAlertTree* aTree, NativeStd.UserAlertTree._Node* aRoot, NativeStd.UserAlertTree._Node* aWhere) =>
+        (NativeStd.UserAlertTree._Node*)CopyTreeSubtree(aTree, (byte*)aRoot, (byte*)aWhere, (int)WordNodeSize, WordNodeNil);
 
     /// <summary>
     /// The tree's destructor.
     /// </summary>
-    internal static void DestroyAlertTree(NativeStd.atk* aTree) => TreeDestroy(aTree, null);
+    internal static void DestroyAlertTree(NativeStd.UserAlertTree* aTree) => TreeDestroy(aTree, null);
 
     /// <summary>
     /// The tree's operator=.
     /// </summary>
-    internal static void AssignAlertTree(NativeStd.atk* aTree, NativeStd.atk* aRight)
+    internal static void AssignAlertTree(NativeStd.UserAlertTree* aTree, NativeStd.UserAlertTree* aRight)
     {
         if (aTree != aRight)
         {

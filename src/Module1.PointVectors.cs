@@ -464,21 +464,21 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static aen* PointVectorBegin(aei* a, aen* b)
+	internal unsafe static aen* PointVectorBegin(GdiPointVector* a, aen* b)
 	{
 		InitPointVectorIterator(b, *(gdi.Point_t**)((IntPtr)((void*)a) + 12), (_Container_base_aux*)a);
 		aen* result = b;
 		return result;
 	}
 
-	internal unsafe static aen* PointVectorEnd(aei* a, aen* b)
+	internal unsafe static aen* PointVectorEnd(GdiPointVector* a, aen* b)
 	{
 		InitPointVectorIterator(b, *(gdi.Point_t**)((IntPtr)((void*)a) + 16), (_Container_base_aux*)a);
 		aen* result = b;
 		return result;
 	}
 
-	internal unsafe static uint PointVectorSize(aei* a)
+	internal unsafe static uint PointVectorSize(GdiPointVector* a)
 	{
 		// The size is (end - begin) >> 3 because each point is two floats, 8 bytes. For example,
 		// begin at 1000 and end at 1040 gives 5 points.
@@ -486,7 +486,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gdi.Point_t* PointVectorAt(aei* a, uint _Pos)
+	internal unsafe static gdi.Point_t* PointVectorAt(GdiPointVector* a, uint _Pos)
 	{
 		if (_Pos >= PointVectorSize(a))
 		{
@@ -496,7 +496,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gdi.Point_t* PointIteratorDeref(aeh* a)
+	internal unsafe static gdi.Point_t* PointIteratorDeref(GdiPointConstIterator* a)
 	{
 		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
@@ -511,13 +511,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gdi.Point_t* PointIteratorArrow(aeh* a)
+	internal unsafe static gdi.Point_t* PointIteratorArrow(GdiPointConstIterator* a)
 	{
 		gdi.Point_t* result = PointIteratorDeref(a);
 		return result;
 	}
 
-	internal unsafe static aeh* PointIteratorIncrement(aeh* a)
+	internal unsafe static GdiPointConstIterator* PointIteratorIncrement(GdiPointConstIterator* a)
 	{
 		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
@@ -530,12 +530,12 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((IntPtr)((void*)a) + 4) = *(int*)((IntPtr)((void*)a) + 4) + 8;
-		aeh* result = a;
+		GdiPointConstIterator* result = a;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PointIteratorNotEqual(aeh* a, aeh* _Right)
+	internal unsafe static bool PointIteratorNotEqual(GdiPointConstIterator* a, GdiPointConstIterator* _Right)
 	{
 		int num;
 		if (!PointIteratorEqual(a, _Right))
@@ -597,7 +597,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static uint PointVectorCapacity(aei* a)
+	internal unsafe static uint PointVectorCapacity(GdiPointVector* a)
 	{
 		int num;
 		if (*(int*)((IntPtr)((void*)a) + 12) == 0)
@@ -615,7 +615,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PointVectorBuy(aei* a, uint _Capacity)
+	internal unsafe static bool PointVectorBuy(GdiPointVector* a, uint _Capacity)
 	{
 		*(int*)((IntPtr)((void*)a) + 12) = 0;
 		*(int*)((IntPtr)((void*)a) + 16) = 0;
@@ -643,7 +643,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void PointVectorTidy(aei* a)
+	internal unsafe static void PointVectorTidy(GdiPointVector* a)
 	{
 		// Elements are destroyed before their storage is freed. The freed count is the capacity,
 		// not the size.
@@ -657,7 +657,7 @@ internal partial class Module1
 		*(int*)((IntPtr)((void*)a) + 20) = 0;
 	}
 
-	internal unsafe static gdi.Point_t* PointVectorFill(aei* a, gdi.Point_t* _Ptr, uint _Count, gdi.Point_t* _Val)
+	internal unsafe static gdi.Point_t* PointVectorFill(GdiPointVector* a, gdi.Point_t* _Ptr, uint _Count, gdi.Point_t* _Val)
 	{
 		UninitializedFillPoints(_Ptr, _Count, _Val, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 		gdi.Point_t* result = (gdi.Point_t*)((IntPtr)((void*)_Ptr) + (int)(_Count * 8u));
@@ -678,7 +678,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PointIteratorEqual(aeh* a, aeh* _Right)
+	internal unsafe static bool PointIteratorEqual(GdiPointConstIterator* a, GdiPointConstIterator* _Right)
 	{
 		// Comparing iterators requires both to belong to the same container.
 		if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
@@ -700,7 +700,7 @@ internal partial class Module1
 
 	internal unsafe static aen* InitPointVectorIterator(aen* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
 	{
-		InitCheckedPointIterator((aeh*)a, _Ptr, _Pvector);
+		InitCheckedPointIterator((GdiPointConstIterator*)a, _Ptr, _Pvector);
 		return a;
 	}
 
@@ -745,13 +745,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint PointVectorMaxSize(aei* a)
+	internal unsafe static uint PointVectorMaxSize(GdiPointVector* a)
 	{
 		uint result = AllocatorMaxSize((NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 		return result;
 	}
 
-	internal unsafe static void PointVectorDestroyRange(aei* a, gdi.Point_t* _First, gdi.Point_t* _Last)
+	internal unsafe static void PointVectorDestroyRange(GdiPointVector* a, gdi.Point_t* _First, gdi.Point_t* _Last)
 	{
 		DestroyGdiPointRange(_First, _Last, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 	}
@@ -767,7 +767,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static aeh* InitCheckedPointIterator(aeh* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
+	internal unsafe static GdiPointConstIterator* InitCheckedPointIterator(GdiPointConstIterator* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
 	{
 		InitIteratorBaseA((aew*)a);
 		// The iterator position may lie anywhere from begin to end inclusive, so end is a valid
@@ -781,7 +781,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static int PointIteratorDifference(aeh* a, aeh* _Right)
+	internal unsafe static int PointIteratorDifference(GdiPointConstIterator* a, GdiPointConstIterator* _Right)
 	{
 		if (!IteratorHasContainer((_Iterator_base_aux*)a) || !AreIteratorBasesEqual((_Iterator_base_aux*)a, (_Iterator_base_aux*)_Right))
 		{
@@ -846,7 +846,7 @@ internal partial class Module1
 
 	internal unsafe static aen* PointIteratorAdvance(aen* a, int _Off)
 	{
-		CheckedPointIteratorAdvance((aeh*)a, _Off);
+		CheckedPointIteratorAdvance((GdiPointConstIterator*)a, _Off);
 		aen* result = a;
 		return result;
 	}
@@ -890,7 +890,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static aeh* CheckedPointIteratorAdvance(aeh* a, int _Off)
+	internal unsafe static GdiPointConstIterator* CheckedPointIteratorAdvance(GdiPointConstIterator* a, int _Off)
 	{
 		if (!IteratorHasContainer((_Iterator_base_aux*)a))
 		{
@@ -903,7 +903,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((IntPtr)((void*)a) + 4) = *(int*)((IntPtr)((void*)a) + 4) + _Off * 8;
-		aeh* result = a;
+		GdiPointConstIterator* result = a;
 		return result;
 	}
 
@@ -944,7 +944,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static gdi.Point_t* PointVectorMove(aei* a, gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Ptr)
+	internal unsafe static gdi.Point_t* PointVectorMove(GdiPointVector* a, gdi.Point_t* _First, gdi.Point_t* _Last, gdi.Point_t* _Ptr)
 	{
 		gdi.Point_t* result = UninitializedMoveGdiPoints(_First, _Last, _Ptr, (NativeStructA*)(void*)((IntPtr)((void*)a) + 8));
 		return result;

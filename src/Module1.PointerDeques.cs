@@ -101,8 +101,8 @@ unsafe internal partial class Module1
 
     internal static void avmf(dxe* _This) => ReleaseContainerProxy(_This);
     internal static void avmj(dxf* _This) => ReleaseContainerProxy(_This);
-    internal static void ReleaseResolutionOptionListProxy(ahy* _This) => ReleaseContainerProxy(_This);
-    internal static void ReleaseProviderMetadataListProxy(aia* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseResolutionOptionListProxy(ResolutionOptionListContainerBase* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseProviderMetadataListProxy(ProviderMetadataListContainerBase* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseProviderListProxy(dyz* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseListenerAllocHolder(ListenerAllocHolder* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseStorageRoot(RequestTreeBase* _This) => ReleaseContainerProxy(_This);

@@ -125,8 +125,8 @@ unsafe internal partial class Module1
     /// <summary>
     /// The head node of a set of one-word values (20-byte nodes, nil flag at +17).
     /// </summary>
-    internal static NativeStd.axj._Node* BuyUintSetHeadNode(NativeStd.TreeHeader* aTree)
+    internal static NativeStd.IntSetTreeNodes._Node* BuyUintSetHeadNode(NativeStd.TreeHeader* aTree)
     {
-        return (NativeStd.axj._Node*)BuyTreeHeadNode(UintNodeSize, UintNodeNil);
+        return (NativeStd.IntSetTreeNodes._Node*)BuyTreeHeadNode(UintNodeSize, UintNodeNil);
     }
 }

@@ -571,7 +571,7 @@ internal partial class Module1
 
     internal static unsafe NativeStd.SecureIteratorBase* InitDebugIterator(NativeStd.SecureIteratorBase* a)
     {
-        InitIteratorBase((NativeStd.aie*)((NativeStd._Iterator_base_aux*)a));
+        InitIteratorBase((NativeStd.ResolutionOptionIteratorBase*)((NativeStd._Iterator_base_aux*)a));
         return a;
     }
 

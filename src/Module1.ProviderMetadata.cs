@@ -42,19 +42,19 @@ internal partial class Module1
     /// The result iterator is placed on the first real node, which is the sentinel's head link. On
     /// an empty list this is the sentinel itself.
     /// </summary>
-    internal static unsafe NativeStd.ProviderResolutionList.agr* InsertListNode(NativeStd.ProviderResolutionList* list, NativeStd.ProviderResolutionList.agr* result)
+    internal static unsafe NativeStd.ProviderResolutionList.ResolutionOptionIterator* InsertListNode(NativeStd.ProviderResolutionList* list, NativeStd.ProviderResolutionList.ResolutionOptionIterator* result)
     {
-        InitCacheNode(result, (NativeStd.ahu._Node*)*(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)), list);
-        NativeStd.ProviderResolutionList.agr* node = result;
+        InitCacheNode(result, (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)), list);
+        NativeStd.ProviderResolutionList.ResolutionOptionIterator* node = result;
         return node;
     }
     internal static unsafe void ClearList(NativeStd.ProviderResolutionList* list)
     {
         // The first real node is taken from the sentinel stored at +20. On an empty list this is
         // the sentinel itself, so the loop below never runs.
-        NativeStd.ahu._Node* node = (NativeStd.ahu._Node*)*(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20));
-        *(int*)GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
-        *(int*)GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        NativeStd.ResolutionOptionListNodes._Node* node = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20));
+        *(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
         *(int*)((nint)list + 24) = 0;
         // The sentinel's links and the count are reset before the walk, so the list is already
         // empty while the old nodes are freed; the loop stops when it comes back round to the
@@ -63,23 +63,23 @@ internal partial class Module1
         {
             // The next link is read before the node is destroyed and freed, because the node's
             // memory is gone after FreeCacheNode.
-            NativeStd.ahu._Node* next = (NativeStd.ahu._Node*)*(int*)GetNodeHandle(node);
-            DestroyCacheNodeValue((NativeStd.ahz*)((nint)list + 8), node);
-            FreeCacheNode((NativeStd.ahz*)((nint)list + 8), node, 1u);
+            NativeStd.ResolutionOptionListNodes._Node* next = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle(node);
+            DestroyCacheNodeValue((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node);
+            FreeCacheNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node, 1u);
             node = next;
         }
     }
-    internal static unsafe NativeStd.ags.agu* InsertMetadataNode(NativeStd.ags* map, NativeStd.ags.agu* result)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataIterator* InsertMetadataNode(NativeStd.ProviderMetadataList* map, NativeStd.ProviderMetadataList.ProviderMetadataIterator* result)
     {
-        InitMetadataNode(result, (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)), map);
-        NativeStd.ags.agu* node = result;
+        InitMetadataNode(result, (NativeStd.ProviderMetadataListNodes._Node*)*(int*)GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)), map);
+        NativeStd.ProviderMetadataList.ProviderMetadataIterator* node = result;
         return node;
     }
-    internal static unsafe void ClearMetadataMap(NativeStd.ags* map)
+    internal static unsafe void ClearMetadataMap(NativeStd.ProviderMetadataList* map)
     {
-        NativeStd.ahv._Node* node = (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20));
-        *(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
-        *(int*)GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
+        NativeStd.ProviderMetadataListNodes._Node* node = (NativeStd.ProviderMetadataListNodes._Node*)*(int*)GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20));
+        *(int*)GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
+        *(int*)GetMetadataNodeNext((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)) = *(int*)((nint)map + 20);
         *(int*)((nint)map + 24) = 0;
         // The same reset-then-walk order as ClearList: the map's sentinel points to itself and its
         // count is zero before any node is freed.
@@ -87,13 +87,13 @@ internal partial class Module1
         {
             // The following node is read before the current one is released, since the link lives
             // inside the freed memory.
-            NativeStd.ahv._Node* next = (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead(node);
-            DestroyMetadataNodeValue((NativeStd.aib*)((nint)map + 8), node);
-            FreeMetadataNode((NativeStd.aib*)((nint)map + 8), node, 1u);
+            NativeStd.ProviderMetadataListNodes._Node* next = (NativeStd.ProviderMetadataListNodes._Node*)*(int*)GetMetadataNodeHead(node);
+            DestroyMetadataNodeValue((NativeStd.ProviderMetadataNodeAllocator*)((nint)map + 8), node);
+            FreeMetadataNode((NativeStd.ProviderMetadataNodeAllocator*)((nint)map + 8), node, 1u);
             node = next;
         }
     }
-    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValue(NativeStd.ags.agt* iterator)
+    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValue(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -105,10 +105,10 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        gcs.ProviderMetadata_t* value = GetMetadataValuePointer((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
+        gcs.ProviderMetadata_t* value = GetMetadataValuePointer((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)iterator + 4));
         return value;
     }
-    internal static unsafe NativeStd.ags.agt* MoveNextMetadata(NativeStd.ags.agt* iterator)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* MoveNextMetadata(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -120,12 +120,12 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
-        NativeStd.ags.agt* result = iterator;
+        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)iterator + 4));
+        NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* result = iterator;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualMetadataIterator(NativeStd.ags.agt* iterator, NativeStd.ags.agt* _Right)
+    internal static unsafe bool IsNotEqualMetadataIterator(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator, NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* _Right)
     {
         int flag;
         if (!AreMetadataIteratorsEqual(iterator, _Right))
@@ -205,45 +205,45 @@ internal partial class Module1
         bool notEqual = flag != 0;
         return notEqual;
     }
-    internal static unsafe void FreeCacheList(NativeStd.ahl* list)
+    internal static unsafe void FreeCacheList(NativeStd.ResolutionOptionListVal* list)
     {
-        FreeCacheNodes((NativeStd.ahr*)list);
+        FreeCacheNodes((NativeStd.ResolutionOptionListPtr*)list);
     }
-    internal static unsafe void FreeCacheListEntries(NativeStd.ahn* list)
+    internal static unsafe void FreeCacheListEntries(NativeStd.ProviderMetadataListVal* list)
     {
-        FreeMetadataNodes((NativeStd.ahs*)list);
+        FreeMetadataNodes((NativeStd.ProviderMetadataListPtr*)list);
     }
     internal static unsafe void FreeProviderList(NativeStd.dyx* list)
     {
         FreeProviderNodes((NativeStd.dyy*)list);
     }
-    internal static unsafe void FreeCacheNodes(NativeStd.ahr* nodes)
+    internal static unsafe void FreeCacheNodes(NativeStd.ResolutionOptionListPtr* nodes)
     {
-        FreeCacheNodeLinks((NativeStd.ahu*)nodes);
+        FreeCacheNodeLinks((NativeStd.ResolutionOptionListNodes*)nodes);
     }
-    internal static unsafe void FreeMetadataNodes(NativeStd.ahs* nodes)
+    internal static unsafe void FreeMetadataNodes(NativeStd.ProviderMetadataListPtr* nodes)
     {
-        FreeMetadataNodeLinks((NativeStd.ahv*)nodes);
+        FreeMetadataNodeLinks((NativeStd.ProviderMetadataListNodes*)nodes);
     }
     internal static unsafe void FreeProviderNodes(NativeStd.dyy* nodes)
     {
         FreeProviderNodeLinks((NativeStd.dyg*)nodes);
     }
-    internal static unsafe void FreeCacheNodeLinks(NativeStd.ahu* links)
+    internal static unsafe void FreeCacheNodeLinks(NativeStd.ResolutionOptionListNodes* links)
     {
-        ReleaseResolutionOptionListProxy((NativeStd.ahy*)links);
+        ReleaseResolutionOptionListProxy((NativeStd.ResolutionOptionListContainerBase*)links);
     }
-    internal static unsafe void FreeMetadataNodeLinks(NativeStd.ahv* links)
+    internal static unsafe void FreeMetadataNodeLinks(NativeStd.ProviderMetadataListNodes* links)
     {
-        ReleaseProviderMetadataListProxy((NativeStd.aia*)links);
+        ReleaseProviderMetadataListProxy((NativeStd.ProviderMetadataListContainerBase*)links);
     }
     internal static unsafe void FreeProviderNodeLinks(NativeStd.dyg* links)
     {
         ReleaseProviderListProxy((NativeStd.dyz*)links);
     }
-    internal static unsafe NativeStd.ahu._Node** GetCacheNodeNextLink(NativeStd.ahu._Node* _Pnode)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node** GetCacheNodeNextLink(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
     {
-        NativeStd.ahu._Node** link = (NativeStd.ahu._Node**)((nint)_Pnode + 4);
+        NativeStd.ResolutionOptionListNodes._Node** link = (NativeStd.ResolutionOptionListNodes._Node**)((nint)_Pnode + 4);
         return link;
     }
     /// <summary>
@@ -254,36 +254,36 @@ internal partial class Module1
     internal static unsafe void DestroyCacheList(NativeStd.ProviderResolutionList* list)
     {
         ClearList(list);
-        DestroyCacheNodePointer((NativeStd.aik*)((nint)list + 12), GetNodeHandle((NativeStd.ahu._Node*)*(int*)((nint)list + 20)));
-        DestroyCacheNodePointer((NativeStd.aik*)((nint)list + 12), GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)list + 20)));
-        FreeCacheNode((NativeStd.ahz*)((nint)list + 8), (NativeStd.ahu._Node*)*(int*)((nint)list + 20), 1u);
+        DestroyCacheNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
+        DestroyCacheNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
+        FreeCacheNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), (NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20), 1u);
         *(int*)((nint)list + 20) = 0;
     }
     /// <summary>
     /// The count argument is ignored. One delete releases the whole block.
     /// </summary>
-    internal static unsafe void FreeCacheNode(NativeStd.ahz* allocator, NativeStd.ahu._Node* _Ptr, uint count)
+    internal static unsafe void FreeCacheNode(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DestroyCacheNodeValue(NativeStd.ahz* allocator, NativeStd.ahu._Node* _Ptr)
+    internal static unsafe void DestroyCacheNodeValue(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr)
     {
         DestroyCacheNode(_Ptr);
     }
-    internal static unsafe NativeStd.ahv._Node** GetMetadataNodeHead(NativeStd.ahv._Node* _Pnode)
+    internal static unsafe NativeStd.ProviderMetadataListNodes._Node** GetMetadataNodeHead(NativeStd.ProviderMetadataListNodes._Node* _Pnode)
     {
-        NativeStd.ahv._Node** link = (NativeStd.ahv._Node**)_Pnode;
+        NativeStd.ProviderMetadataListNodes._Node** link = (NativeStd.ProviderMetadataListNodes._Node**)_Pnode;
         return link;
     }
-    internal static unsafe NativeStd.ahv._Node** GetMetadataNodeNext(NativeStd.ahv._Node* _Pnode)
+    internal static unsafe NativeStd.ProviderMetadataListNodes._Node** GetMetadataNodeNext(NativeStd.ProviderMetadataListNodes._Node* _Pnode)
     {
-        NativeStd.ahv._Node** link = (NativeStd.ahv._Node**)((nint)_Pnode + 4);
+        NativeStd.ProviderMetadataListNodes._Node** link = (NativeStd.ProviderMetadataListNodes._Node**)((nint)_Pnode + 4);
         return link;
     }
     /// <summary>
     /// The value sits at +8: the head link is at +0 and the second link is at +4.
     /// </summary>
-    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValuePointer(NativeStd.ahv._Node* _Pnode)
+    internal static unsafe gcs.ProviderMetadata_t* GetMetadataValuePointer(NativeStd.ProviderMetadataListNodes._Node* _Pnode)
     {
         gcs.ProviderMetadata_t* value = (gcs.ProviderMetadata_t*)((nint)_Pnode + 8);
         return value;
@@ -292,29 +292,29 @@ internal partial class Module1
     /// The same teardown order as DestroyCacheList: clear the entries, drop the sentinel's link
     /// slots, free the sentinel, then null the sentinel field.
     /// </summary>
-    internal static unsafe void DestroyMetadataMap(NativeStd.ags* map)
+    internal static unsafe void DestroyMetadataMap(NativeStd.ProviderMetadataList* map)
     {
         ClearMetadataMap(map);
-        DestroyMetadataNodePointer((NativeStd.ail*)((nint)map + 12), GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)));
-        DestroyMetadataNodePointer((NativeStd.ail*)((nint)map + 12), GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)map + 20)));
-        FreeMetadataNode((NativeStd.aib*)((nint)map + 8), (NativeStd.ahv._Node*)*(int*)((nint)map + 20), 1u);
+        DestroyMetadataNodePointer((NativeStd.ProviderMetadataNodePtrAllocator*)((nint)map + 12), GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)));
+        DestroyMetadataNodePointer((NativeStd.ProviderMetadataNodePtrAllocator*)((nint)map + 12), GetMetadataNodeNext((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)));
+        FreeMetadataNode((NativeStd.ProviderMetadataNodeAllocator*)((nint)map + 8), (NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20), 1u);
         *(int*)((nint)map + 20) = 0;
     }
-    internal static unsafe void FreeMetadataNode(NativeStd.aib* allocator, NativeStd.ahv._Node* _Ptr, uint count)
+    internal static unsafe void FreeMetadataNode(NativeStd.ProviderMetadataNodeAllocator* allocator, NativeStd.ProviderMetadataListNodes._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DestroyMetadataNodeValue(NativeStd.aib* allocator, NativeStd.ahv._Node* _Ptr)
+    internal static unsafe void DestroyMetadataNodeValue(NativeStd.ProviderMetadataNodeAllocator* allocator, NativeStd.ProviderMetadataListNodes._Node* _Ptr)
     {
         DestroyMetadataNode(_Ptr);
     }
-    internal static unsafe NativeStd.ProviderResolutionList.agr* InitCacheNode(NativeStd.ProviderResolutionList.agr* node, NativeStd.ahu._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
+    internal static unsafe NativeStd.ProviderResolutionList.ResolutionOptionIterator* InitCacheNode(NativeStd.ProviderResolutionList.ResolutionOptionIterator* node, NativeStd.ResolutionOptionListNodes._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
     {
         InitProviderIterator((NativeStd.ProviderResolutionList.ProviderResolution*)node, _Pnode, _Plist);
         return node;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreMetadataIteratorsEqual(NativeStd.ags.agt* iterator, NativeStd.ags.agt* _Right)
+    internal static unsafe bool AreMetadataIteratorsEqual(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator, NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* _Right)
     {
         // Iterators can only be compared when both belong to the same container. A mismatch, or an
         // iterator not attached to any container, is reported before the node pointers are
@@ -335,9 +335,9 @@ internal partial class Module1
         bool equal = flag != 0;
         return equal;
     }
-    internal static unsafe NativeStd.ags.agu* InitMetadataNode(NativeStd.ags.agu* node, NativeStd.ahv._Node* _Pnode, NativeStd.ags* _Plist)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataIterator* InitMetadataNode(NativeStd.ProviderMetadataList.ProviderMetadataIterator* node, NativeStd.ProviderMetadataListNodes._Node* _Pnode, NativeStd.ProviderMetadataList* _Plist)
     {
-        SetMetadataIteratorNode((NativeStd.ags.agt*)node, _Pnode, _Plist);
+        SetMetadataIteratorNode((NativeStd.ProviderMetadataList.ProviderMetadataConstIterator*)node, _Pnode, _Plist);
         return node;
     }
     internal static unsafe NativeStd.dyg._Node** GetProviderNodeHead(NativeStd.dyg._Node* _Pnode)
@@ -411,44 +411,44 @@ internal partial class Module1
         bool equal = flag != 0;
         return equal;
     }
-    internal static unsafe NativeStd.ahu._Node* AllocateCacheNodes(NativeStd.ahz* allocator, uint _Count)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* AllocateCacheNodes(NativeStd.ResolutionOptionNodeAllocator* allocator, uint _Count)
     {
-        NativeStd.ahu._Node* nodes = AllocateArray(_Count, (NativeStd.ahu._Node*)null);
+        NativeStd.ResolutionOptionListNodes._Node* nodes = AllocateArray(_Count, (NativeStd.ResolutionOptionListNodes._Node*)null);
         return nodes;
     }
-    internal static unsafe void ConstructCacheNodePointer(NativeStd.aik* allocator, NativeStd.ahu._Node** _Ptr, NativeStd.ahu._Node** _Val)
+    internal static unsafe void ConstructCacheNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
     {
         ConstructCacheNodeSlot(_Ptr, _Val);
     }
-    internal static unsafe void DestroyCacheNodePointer(NativeStd.aik* allocator, NativeStd.ahu._Node** _Ptr)
+    internal static unsafe void DestroyCacheNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr)
     {
         DestroyCacheNodeSlot(_Ptr);
     }
-    internal static unsafe NativeStd.ahv._Node* AllocateMetadataNodes(NativeStd.aib* allocator, uint _Count)
+    internal static unsafe NativeStd.ProviderMetadataListNodes._Node* AllocateMetadataNodes(NativeStd.ProviderMetadataNodeAllocator* allocator, uint _Count)
     {
-        NativeStd.ahv._Node* nodes = AllocateArray(_Count, (NativeStd.ahv._Node*)null);
+        NativeStd.ProviderMetadataListNodes._Node* nodes = AllocateArray(_Count, (NativeStd.ProviderMetadataListNodes._Node*)null);
         return nodes;
     }
-    internal static unsafe void ConstructMetadataNodePointer(NativeStd.ail* allocator, NativeStd.ahv._Node** _Ptr, NativeStd.ahv._Node** _Val)
+    internal static unsafe void ConstructMetadataNodePointer(NativeStd.ProviderMetadataNodePtrAllocator* allocator, NativeStd.ProviderMetadataListNodes._Node** _Ptr, NativeStd.ProviderMetadataListNodes._Node** _Val)
     {
         ConstructMetadataNodeSlot(_Ptr, _Val);
     }
-    internal static unsafe void DestroyMetadataNodePointer(NativeStd.ail* allocator, NativeStd.ahv._Node** _Ptr)
+    internal static unsafe void DestroyMetadataNodePointer(NativeStd.ProviderMetadataNodePtrAllocator* allocator, NativeStd.ProviderMetadataListNodes._Node** _Ptr)
     {
         DestroyMetadataNodeSlot(_Ptr);
     }
-    internal static unsafe NativeStd.ahu._Node* GetCacheIteratorNode(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* GetCacheIteratorNode(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
     {
-        NativeStd.ahu._Node* node = (NativeStd.ahu._Node*)*(int*)((nint)iterator + 4);
+        NativeStd.ResolutionOptionListNodes._Node* node = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
     }
     /// <summary>
     /// The node is stored before the null-container check, and then the iterator is attached to its
     /// owner with ucr. A null container is reported through the invalid-parameter handler.
     /// </summary>
-    internal static unsafe NativeStd.ags.agt* SetMetadataIteratorNode(NativeStd.ags.agt* iterator, NativeStd.ahv._Node* _Pnode, NativeStd.ags* _Plist)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* SetMetadataIteratorNode(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator, NativeStd.ProviderMetadataListNodes._Node* _Pnode, NativeStd.ProviderMetadataList* _Plist)
     {
-        InitMetadataIteratorBase((NativeStd.aim*)iterator);
+        InitMetadataIteratorBase((NativeStd.ProviderMetadataIteratorBase*)iterator);
         *(int*)((nint)iterator + 4) = (int)_Pnode;
         if (_Plist == null)
         {
@@ -457,9 +457,9 @@ internal partial class Module1
         AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
-    internal static unsafe NativeStd.ahv._Node* GetMetadataIteratorNode(NativeStd.ags.agt* iterator)
+    internal static unsafe NativeStd.ProviderMetadataListNodes._Node* GetMetadataIteratorNode(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator)
     {
-        NativeStd.ahv._Node* node = (NativeStd.ahv._Node*)*(int*)((nint)iterator + 4);
+        NativeStd.ProviderMetadataListNodes._Node* node = (NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
     }
     internal static unsafe NativeStd.dyg._Node** GetProviderNodeNextLink(NativeStd.dyg._Node* _Pnode)
@@ -531,9 +531,9 @@ internal partial class Module1
         NativeStd.dyg._Node* node = (NativeStd.dyg._Node*)*(int*)((nint)iterator + 4);
         return node;
     }
-    internal static unsafe NativeStd.aim* InitMetadataIteratorBase(NativeStd.aim* iterator)
+    internal static unsafe NativeStd.ProviderMetadataIteratorBase* InitMetadataIteratorBase(NativeStd.ProviderMetadataIteratorBase* iterator)
     {
-        InitIteratorBase((NativeStd.ain*)iterator);
+        InitIteratorBase((NativeStd.ProviderMetadataIteratorRoot*)iterator);
         return iterator;
     }
     internal static unsafe NativeStd.dzc* InitProviderIteratorBase(NativeStd.dzc* iterator)
@@ -541,7 +541,7 @@ internal partial class Module1
         InitContainerBase((NativeStd.dzd*)iterator);
         return iterator;
     }
-    internal static unsafe NativeStd.ain* InitIteratorBase(NativeStd.ain* iterator)
+    internal static unsafe NativeStd.ProviderMetadataIteratorRoot* InitIteratorBase(NativeStd.ProviderMetadataIteratorRoot* iterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
@@ -560,7 +560,7 @@ internal partial class Module1
     {
         ConstructProviderResolutionOption(_Ptr, _Val);
     }
-    internal static unsafe uint GetMetadataMaxSize(NativeStd.ags* map)
+    internal static unsafe uint GetMetadataMaxSize(NativeStd.ProviderMetadataList* map)
     {
         uint maxSize = GetMetadataMaxCount((NativeStd.NativeSwapper*)((nint)map + 16));
         return maxSize;
@@ -627,11 +627,11 @@ internal partial class Module1
         uint result = count;
         return result;
     }
-    internal static unsafe void DestroyCacheNode(NativeStd.ahu._Node* _Ptr)
+    internal static unsafe void DestroyCacheNode(NativeStd.ResolutionOptionListNodes._Node* _Ptr)
     {
         FreeCacheNodeAndValue(_Ptr, 0u);
     }
-    internal static unsafe void DestroyMetadataNode(NativeStd.ahv._Node* _Ptr)
+    internal static unsafe void DestroyMetadataNode(NativeStd.ProviderMetadataListNodes._Node* _Ptr)
     {
         FreeMetadataNodeAndValue(_Ptr, 0u);
     }
@@ -668,7 +668,7 @@ internal partial class Module1
             *(int*)_Right = (int)temp;
         }
     }
-    internal static unsafe NativeStd.aik* GetNodeAllocatorCache(NativeStd.aik* allocator, NativeStd.NativeMoveAssigner* source)
+    internal static unsafe NativeStd.ResolutionOptionNodePtrAllocator* GetNodeAllocatorCache(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.NativeMoveAssigner* source)
     {
         return allocator;
     }
@@ -676,10 +676,10 @@ internal partial class Module1
     /// PlacementAllocate returns the given address, and the pointer value is copied only when that
     /// address is non-null.
     /// </summary>
-    internal static unsafe void ConstructCacheNodeSlot(NativeStd.ahu._Node** _Ptr, NativeStd.ahu._Node** _Val)
+    internal static unsafe void ConstructCacheNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        NativeStd.ahu._Node** slot = (NativeStd.ahu._Node**)PlacementAllocate(4u, place);
+        NativeStd.ResolutionOptionListNodes._Node** slot = (NativeStd.ResolutionOptionListNodes._Node**)PlacementAllocate(4u, place);
         if (slot != null)
         {
             *(int*)slot = *(int*)_Val;
@@ -688,23 +688,23 @@ internal partial class Module1
     /// <summary>
     /// Node-pointer slots hold plain pointers, so there is nothing to destroy.
     /// </summary>
-    internal static unsafe void DestroyCacheNodeSlot(NativeStd.ahu._Node** _Ptr)
+    internal static unsafe void DestroyCacheNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr)
     {
     }
-    internal static unsafe NativeStd.ail* GetMetadataNodeAllocator(NativeStd.ail* allocator, NativeStd.NativeSwapper* source)
+    internal static unsafe NativeStd.ProviderMetadataNodePtrAllocator* GetMetadataNodeAllocator(NativeStd.ProviderMetadataNodePtrAllocator* allocator, NativeStd.NativeSwapper* source)
     {
         return allocator;
     }
-    internal static unsafe void ConstructMetadataNodeSlot(NativeStd.ahv._Node** _Ptr, NativeStd.ahv._Node** _Val)
+    internal static unsafe void ConstructMetadataNodeSlot(NativeStd.ProviderMetadataListNodes._Node** _Ptr, NativeStd.ProviderMetadataListNodes._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        NativeStd.ahv._Node** slot = (NativeStd.ahv._Node**)PlacementAllocate(4u, place);
+        NativeStd.ProviderMetadataListNodes._Node** slot = (NativeStd.ProviderMetadataListNodes._Node**)PlacementAllocate(4u, place);
         if (slot != null)
         {
             *(int*)slot = *(int*)_Val;
         }
     }
-    internal static unsafe void DestroyMetadataNodeSlot(NativeStd.ahv._Node** _Ptr)
+    internal static unsafe void DestroyMetadataNodeSlot(NativeStd.ProviderMetadataListNodes._Node** _Ptr)
     {
     }
     internal static unsafe NativeStd.dzb* GetProviderNodeAllocator(NativeStd.dzb* allocator, NativeStd.NativePairOps* source)
@@ -723,11 +723,11 @@ internal partial class Module1
     internal static unsafe void DestroyProviderNodeSlot(NativeStd.dyg._Node** _Ptr)
     {
     }
-    internal static unsafe NativeStd.ahz* GetCacheAllocatorSelf(NativeStd.ahz* allocator, NativeStd.NativeMoveAssigner* source)
+    internal static unsafe NativeStd.ResolutionOptionNodeAllocator* GetCacheAllocatorSelf(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.NativeMoveAssigner* source)
     {
         return allocator;
     }
-    internal static unsafe NativeStd.aib* GetMetadataAllocatorSelf(NativeStd.aib* allocator, NativeStd.NativeSwapper* source)
+    internal static unsafe NativeStd.ProviderMetadataNodeAllocator* GetMetadataAllocatorSelf(NativeStd.ProviderMetadataNodeAllocator* allocator, NativeStd.NativeSwapper* source)
     {
         return allocator;
     }
@@ -755,7 +755,7 @@ internal partial class Module1
     /// Bit 0 of the flags decides whether the node memory is also deleted. The Destroy*Node callers
     /// pass 0, so they only destroy the contents, and the memory is freed separately by Free*Node.
     /// </summary>
-    internal static unsafe void* FreeCacheNodeAndValue(NativeStd.ahu._Node* node, uint flags)
+    internal static unsafe void* FreeCacheNodeAndValue(NativeStd.ResolutionOptionListNodes._Node* node, uint flags)
     {
         DestroyCacheNodeContents(node);
         if ((flags & 1u) != 0u)
@@ -769,7 +769,7 @@ internal partial class Module1
     /// Bit 0 of the flags also deletes the node. Callers here pass 0, so the memory stays allocated
     /// for FreeMetadataNode.
     /// </summary>
-    internal static unsafe void* FreeMetadataNodeAndValue(NativeStd.ahv._Node* node, uint flags)
+    internal static unsafe void* FreeMetadataNodeAndValue(NativeStd.ProviderMetadataListNodes._Node* node, uint flags)
     {
         DestroyMetadataNodeContents(node);
         if ((flags & 1u) != 0u)
@@ -796,11 +796,11 @@ internal partial class Module1
     /// <summary>
     /// The stored value starts at +8, after the two 4-byte link fields of the node.
     /// </summary>
-    internal static unsafe void DestroyCacheNodeContents(NativeStd.ahu._Node* node)
+    internal static unsafe void DestroyCacheNodeContents(NativeStd.ResolutionOptionListNodes._Node* node)
     {
         DestroyResolutionOption((gcs.ProviderResolutionOption_t*)((nint)node + 8));
     }
-    internal static unsafe void DestroyMetadataNodeContents(NativeStd.ahv._Node* node)
+    internal static unsafe void DestroyMetadataNodeContents(NativeStd.ProviderMetadataListNodes._Node* node)
     {
         DestroyProviderMetadata((gcs.ProviderMetadata_t*)((nint)node + 8));
     }
@@ -842,19 +842,19 @@ internal partial class Module1
     /// <summary>
     /// Begin position of the metadata map: the sentinel's head link.
     /// </summary>
-    internal static unsafe NativeStd.ags.agt* InsertMetadataIterator(NativeStd.ags* map, NativeStd.ags.agt* result)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* InsertMetadataIterator(NativeStd.ProviderMetadataList* map, NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* result)
     {
-        SetMetadataIteratorNode(result, (NativeStd.ahv._Node*)*(int*)GetMetadataNodeHead((NativeStd.ahv._Node*)*(int*)((nint)map + 20)), map);
-        NativeStd.ags.agt* iterator = result;
+        SetMetadataIteratorNode(result, (NativeStd.ProviderMetadataListNodes._Node*)*(int*)GetMetadataNodeHead((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20)), map);
+        NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator = result;
         return iterator;
     }
     /// <summary>
     /// End position of the metadata map: the sentinel.
     /// </summary>
-    internal static unsafe NativeStd.ags.agt* AppendMetadataIterator(NativeStd.ags* map, NativeStd.ags.agt* result)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* AppendMetadataIterator(NativeStd.ProviderMetadataList* map, NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* result)
     {
-        SetMetadataIteratorNode(result, (NativeStd.ahv._Node*)*(int*)((nint)map + 20), map);
-        NativeStd.ags.agt* iterator = result;
+        SetMetadataIteratorNode(result, (NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)map + 20), map);
+        NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator = result;
         return iterator;
     }
     internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromCache(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderResolutionList.ProviderResolution* iterator)
@@ -862,7 +862,7 @@ internal partial class Module1
         NativeStd.bidirectional_iterator_tag* result = tag;
         return result;
     }
-    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromMetadata(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ags.agt* iterator)
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromMetadata(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator)
     {
         NativeStd.bidirectional_iterator_tag* result = tag;
         return result;
@@ -877,7 +877,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetCacheNodeNextLink((NativeStd.ahu._Node*)*(int*)((nint)iterator + 4));
+        *(int*)((nint)iterator + 4) = *(int*)GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)iterator + 4));
         if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
@@ -888,18 +888,18 @@ internal partial class Module1
     /// <summary>
     /// The move comes first and the check second, so arriving at the sentinel is what is rejected.
     /// </summary>
-    internal static unsafe NativeStd.ags.agt* AdvanceMetadataIteratorBackward(NativeStd.ags.agt* iterator)
+    internal static unsafe NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* AdvanceMetadataIteratorBackward(NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeNext((NativeStd.ahv._Node*)*(int*)((nint)iterator + 4));
+        *(int*)((nint)iterator + 4) = *(int*)GetMetadataNodeNext((NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)iterator + 4));
         if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
         }
-        NativeStd.ags.agt* result = iterator;
+        NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* result = iterator;
         return result;
     }
     internal static void ComputeRwbValue()

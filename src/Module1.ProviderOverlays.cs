@@ -783,14 +783,14 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.ProviderResolutionList.ProviderResolution* MakeIteratorFromChild(NativeStd.ProviderResolutionList* _This, NativeStd.ProviderResolutionList.ProviderResolution* _Result)
 	{
-		Module1.InitProviderIterator(_Result, *Module1.GetNodeHandle(*(NativeStd.ahu._Node**)((long)_This + 20L)), _This);
+		Module1.InitProviderIterator(_Result, *Module1.GetNodeHandle(*(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 20L)), _This);
 		NativeStd.ProviderResolutionList.ProviderResolution* result = _Result;
 		return result;
 	}
 
 	internal unsafe static NativeStd.ProviderResolutionList.ProviderResolution* MakeIterator(NativeStd.ProviderResolutionList* _This, NativeStd.ProviderResolutionList.ProviderResolution* _Result)
 	{
-		Module1.InitProviderIterator(_Result, *(NativeStd.ahu._Node**)((long)_This + 20L), _This);
+		Module1.InitProviderIterator(_Result, *(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 20L), _This);
 		NativeStd.ProviderResolutionList.ProviderResolution* result = _Result;
 		return result;
 	}
@@ -827,7 +827,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		*(NativeStd.ahu._Node**)((long)_This + 4L) = *Module1.GetNodeHandle(*(NativeStd.ahu._Node**)((long)_This + 4L));
+		*(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 4L) = *Module1.GetNodeHandle(*(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 4L));
 		NativeStd.ProviderResolutionList.ProviderResolution* result = _This;
 		return result;
 	}
@@ -898,16 +898,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.ahu._Node** GetNodeHandle(NativeStd.ahu._Node* _Pnode)
+	internal unsafe static NativeStd.ResolutionOptionListNodes._Node** GetNodeHandle(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
 	{
-		NativeStd.ahu._Node** result = (NativeStd.ahu._Node**)((void*)_Pnode);
+		NativeStd.ResolutionOptionListNodes._Node** result = (NativeStd.ResolutionOptionListNodes._Node**)((void*)_Pnode);
 		return result;
 	}
 
-	internal unsafe static NativeStd.ProviderResolutionList.ProviderResolution* InitProviderIterator(NativeStd.ProviderResolutionList.ProviderResolution* _This, NativeStd.ahu._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
+	internal unsafe static NativeStd.ProviderResolutionList.ProviderResolution* InitProviderIterator(NativeStd.ProviderResolutionList.ProviderResolution* _This, NativeStd.ResolutionOptionListNodes._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
 	{
-		Module1.InitIteratorBase((NativeStd.aie*)_This);
-		*(NativeStd.ahu._Node**)((long)_This + 4L) = _Pnode;
+		Module1.InitIteratorBase((NativeStd.ResolutionOptionIteratorBase*)_This);
+		*(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 4L) = _Pnode;
 		// A null list is reported before ucr attaches the iterator. The node is stored first,
 		// however, so the iterator is partly set on that path.
 		if (_Plist == null)
@@ -928,7 +928,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		gcs.ProviderResolutionOption_t* result = Module1.GetOptionFromNode(*(NativeStd.ahu._Node**)((long)_This + 4L));
+		gcs.ProviderResolutionOption_t* result = Module1.GetOptionFromNode(*(NativeStd.ResolutionOptionListNodes._Node**)((long)_This + 4L));
 		return result;
 	}
 
@@ -1004,9 +1004,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.aie* InitIteratorBase(NativeStd.aie* _This)
+	internal unsafe static NativeStd.ResolutionOptionIteratorBase* InitIteratorBase(NativeStd.ResolutionOptionIteratorBase* _This)
 	{
-		Module1.InitAigBase((NativeStd.aig*)_This);
+		Module1.InitAigBase((NativeStd.ResolutionOptionIteratorRoot*)_This);
 		return _This;
 	}
 
@@ -1016,7 +1016,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeStd.aig* InitAigBase(NativeStd.aig* _This)
+	internal unsafe static NativeStd.ResolutionOptionIteratorRoot* InitAigBase(NativeStd.ResolutionOptionIteratorRoot* _This)
 	{
 		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
@@ -1070,7 +1070,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gcs.ProviderResolutionOption_t* GetOptionFromNode(NativeStd.ahu._Node* _Pnode)
+	internal unsafe static gcs.ProviderResolutionOption_t* GetOptionFromNode(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
 	{
 		gcs.ProviderResolutionOption_t* result = (gcs.ProviderResolutionOption_t*)((long)_Pnode + 8L);
 		return result;

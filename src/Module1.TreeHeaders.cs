@@ -20,18 +20,18 @@ internal partial class Module1
 		return result != 0;
 	}
 
-	internal static unsafe NativeStd.awm._Node** GetHeadLink(NativeStd.TreeMap* ptr)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** GetHeadLink(NativeStd.TreeMap* ptr)
 	{
 		// The head node's first link holds the leftmost node, so this returns the begin position;
 		// on an empty map it is the head itself.
-		NativeStd.awm._Node** _Ptr = Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 24));
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = Module1.NodeAsLink(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.TreeMap.const_iterator* InitIterator(NativeStd.TreeMap.const_iterator* ptr, NativeStd.awm._Node* _Pnode, NativeStd.TreeMap* _Plist)
+	internal static unsafe NativeStd.TreeMap.const_iterator* InitIterator(NativeStd.TreeMap.const_iterator* ptr, NativeStd.ContactSnapshotTreeNodes._Node* _Pnode, NativeStd.TreeMap* _Plist)
 	{
 		Module1.ResetIterator((NativeStd.TreeIteratorBase*)ptr);
-		*(NativeStd.awm._Node**)((nint)ptr + 4) = _Pnode;
+		*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = _Pnode;
 		if (_Plist == null)
 		{
 			Module1._invalid_parameter_noinfo();
@@ -53,7 +53,7 @@ internal partial class Module1
 			Module1._invalid_parameter_noinfo();
 		}
 		// A node's value starts 16 bytes in, after the three links at offsets 0, 4 and 8.
-		NativeStd.NodeValue* result = Module1.NodeValueAddress(*(NativeStd.awm._Node**)((nint)ptr + 4));
+		NativeStd.NodeValue* result = Module1.NodeValueAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4));
 		return result;
 	}
 
@@ -96,13 +96,13 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.awm._Node** NodeAsLink(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** NodeAsLink(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
-		NativeStd.awm._Node** _Ptr = (NativeStd.awm._Node**)_Pnode;
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = (NativeStd.ContactSnapshotTreeNodes._Node**)_Pnode;
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.NodeValue* NodeValueAddress(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.NodeValue* NodeValueAddress(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		return (NativeStd.NodeValue*)((nint)_Pnode + 16);
 	}
@@ -117,31 +117,31 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		if (*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 4)) != 0)
+		if (*Module1.NodeIsNilAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)) != 0)
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		else if (*Module1.NodeIsNilAddress(*Module1.RightLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 4))) == 0)
+		else if (*Module1.NodeIsNilAddress(*Module1.RightLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4))) == 0)
 		{
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = Module1.FindLeftmost2(*Module1.RightLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 4)));
+			*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = Module1.FindLeftmost2(*Module1.RightLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)));
 		}
 		else
 		{
 			// With no right subtree, the walk climbs through the offset-4 link while it arrives
 			// from a right child; the first node reached from the left is the successor, or the
 			// head when the walk runs off the end.
-			NativeStd.awm._Node* _Ptr;
+			NativeStd.ContactSnapshotTreeNodes._Node* _Ptr;
 			while (true)
 			{
-				_Ptr = *Module1.LeftLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 4));
-				if (*Module1.NodeIsNilAddress(_Ptr) != 0 || *(NativeStd.awm._Node**)((nint)ptr + 4) != *Module1.RightLinkAddress(_Ptr)) break;
-				*(NativeStd.awm._Node**)((nint)ptr + 4) = _Ptr;
+				_Ptr = *Module1.LeftLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4));
+				if (*Module1.NodeIsNilAddress(_Ptr) != 0 || *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) != *Module1.RightLinkAddress(_Ptr)) break;
+				*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = _Ptr;
 			}
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = _Ptr;
+			*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = _Ptr;
 		}
 	}
 
-	internal static unsafe sbyte* NodeIsNilAddress(NativeStd.awm._Node* _Pnode)
+	internal static unsafe sbyte* NodeIsNilAddress(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		// Every walk in this file stops on this byte, so the head node must have it set and real
 		// nodes must have it clear.
@@ -149,17 +149,17 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.awm._Node** LeftLinkAddress(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** LeftLinkAddress(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		// In the rotations and in the header links this offset-4 field acts as the parent link,
 		// and on the head node it holds the root.
-		NativeStd.awm._Node** _Ptr = (NativeStd.awm._Node**)((nint)_Pnode + 4);
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = (NativeStd.ContactSnapshotTreeNodes._Node**)((nint)_Pnode + 4);
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.awm._Node** RightLinkAddress(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** RightLinkAddress(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
-		NativeStd.awm._Node** _Ptr = (NativeStd.awm._Node**)((nint)_Pnode + 8);
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = (NativeStd.ContactSnapshotTreeNodes._Node**)((nint)_Pnode + 8);
 		return _Ptr;
 	}
 
@@ -167,7 +167,7 @@ internal partial class Module1
 	/// Follows the offset-0 link, the left child as FindLowerBound uses it, until the next node is
 	/// nil, which gives the smallest node of the subtree.
 	/// </summary>
-	internal static unsafe NativeStd.awm._Node* FindLeftmost2(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* FindLeftmost2(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		while (*Module1.NodeIsNilAddress(*Module1.NodeAsLink(_Pnode)) == 0)
 		{
@@ -318,7 +318,7 @@ internal partial class Module1
 	internal static unsafe NativeStd.TreeMap.iterator* EndMapIterator(NativeStd.TreeMap* ptr, NativeStd.TreeMap.iterator* result)
 	{
 		// The end position is the head node itself.
-		Module1.InitMapIterator(result, *(NativeStd.awm._Node**)((nint)ptr + 24), ptr);
+		Module1.InitMapIterator(result, *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24), ptr);
 		return result;
 	}
 
@@ -327,10 +327,10 @@ internal partial class Module1
 		// Nodes are freed first, then the root, leftmost, size and rightmost are pointed back at
 		// the head, leaving the same state InitMapHeader builds.
 		Module1.EraseSubtree(ptr, *Module1.GetHeaderLeftLink(ptr));
-		*Module1.GetHeaderLeftLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
+		*Module1.GetHeaderLeftLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
 		*(int*)((nint)ptr + 28) = 0;
-		*Module1.GetHeadLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
-		*Module1.GetHeaderRightLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
+		*Module1.GetHeadLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
+		*Module1.GetHeaderRightLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
 	}
 
 	internal static unsafe ProgressHandle* SetGcHandle(ProgressHandle* ptr, Native.ProgressControl_t t)
@@ -381,9 +381,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* DereferenceAlertIterator(NativeStd.atk.iterator* ptr)
+	internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* DereferenceAlertIterator(NativeStd.UserAlertTree.iterator* ptr)
 	{
-		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.GetAlertFromIterator((NativeStd.atk.const_iterator*)ptr);
+		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.GetAlertFromIterator((NativeStd.UserAlertTree.const_iterator*)ptr);
 		return result;
 	}
 
@@ -398,37 +398,37 @@ internal partial class Module1
 		Module1.delete(*(void**)ptr);
 	}
 
-	internal static unsafe void DestroyAxdBase(NativeStd.axd* _Ptr)
+	internal static unsafe void DestroyAxdBase(NativeStd.IntSetTreeVal* _Ptr)
 	{
-		Module1.DestroyAxgBase((NativeStd.axg*)_Ptr);
+		Module1.DestroyAxgBase((NativeStd.IntSetTreePtr*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxeBase(NativeStd.axe* _Ptr)
+	internal static unsafe void DestroyAxeBase(NativeStd.ContactSnapshotTreeVal* _Ptr)
 	{
-		Module1.DestroyAxhBase((NativeStd.axh*)_Ptr);
+		Module1.DestroyAxhBase((NativeStd.ContactSnapshotTreePtr*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxgBase(NativeStd.axg* ptr)
+	internal static unsafe void DestroyAxgBase(NativeStd.IntSetTreePtr* ptr)
 	{
-		Module1.DestroyAxjBase((NativeStd.axj*)ptr);
+		Module1.DestroyAxjBase((NativeStd.IntSetTreeNodes*)ptr);
 	}
 
-	internal static unsafe void DestroyAxhBase(NativeStd.axh* ptr)
+	internal static unsafe void DestroyAxhBase(NativeStd.ContactSnapshotTreePtr* ptr)
 	{
-		Module1.DestroyAwmBase((NativeStd.awm*)ptr);
+		Module1.DestroyAwmBase((NativeStd.ContactSnapshotTreeNodes*)ptr);
 	}
 
-	internal static unsafe void DestroyAxjBase(NativeStd.axj* ptr)
+	internal static unsafe void DestroyAxjBase(NativeStd.IntSetTreeNodes* ptr)
 	{
-		Module1.DestroyAxlBase((NativeStd.axl*)ptr);
+		Module1.DestroyAxlBase((NativeStd.IntSetTreeTraits*)ptr);
 	}
 
-	internal static unsafe void DestroyAwmBase(NativeStd.awm* ptr)
+	internal static unsafe void DestroyAwmBase(NativeStd.ContactSnapshotTreeNodes* ptr)
 	{
 		Module1.DestroyAxmBase((NativeStd.axm*)ptr);
 	}
 
-	internal static unsafe void DestroyAxlBase(NativeStd.axl* _Ptr)
+	internal static unsafe void DestroyAxlBase(NativeStd.IntSetTreeTraits* _Ptr)
 	{
 		Module1.ykl((NativeStd.ayf*)_Ptr);
 	}
@@ -444,13 +444,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.axj._Node** GetSetHeadLink(NativeStd.TreeHeader* ptr)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** GetSetHeadLink(NativeStd.TreeHeader* ptr)
 	{
-		NativeStd.axj._Node** _Ptr = Module1.NodeAsSetLink(*(NativeStd.axj._Node**)((nint)ptr + 24));
+		NativeStd.IntSetTreeNodes._Node** _Ptr = Module1.NodeAsSetLink(*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.NativeString* GetNodeKeyValue(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.NativeString* GetNodeKeyValue(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		NativeStd.NativeString* result = Module1.CastToKeyValue(Module1.NodeValueAddress(_Pnode));
 		return result;
@@ -468,9 +468,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void EraseSubtree(NativeStd.TreeMap* ptr, NativeStd.awm._Node* _Rootnode)
+	internal static unsafe void EraseSubtree(NativeStd.TreeMap* ptr, NativeStd.ContactSnapshotTreeNodes._Node* _Rootnode)
 	{
-		NativeStd.awm._Node* _Ptr;
+		NativeStd.ContactSnapshotTreeNodes._Node* _Ptr;
 		// Recursion runs only down right subtrees while left subtrees are handled by the loop, so
 		// stack depth follows the right-leaning height. The left link is read before the node is
 		// freed.
@@ -486,15 +486,15 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe NativeStd.awm._Node** GetHeaderRightLink(NativeStd.TreeMap* ptr)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** GetHeaderRightLink(NativeStd.TreeMap* ptr)
 	{
-		NativeStd.awm._Node** _Ptr = Module1.RightLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 24));
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = Module1.RightLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.awm._Node** GetHeaderLeftLink(NativeStd.TreeMap* ptr)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node** GetHeaderLeftLink(NativeStd.TreeMap* ptr)
 	{
-		NativeStd.awm._Node** _Ptr = Module1.LeftLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 24));
+		NativeStd.ContactSnapshotTreeNodes._Node** _Ptr = Module1.LeftLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
@@ -508,7 +508,7 @@ internal partial class Module1
 		return _Left;
 	}
 
-	internal static unsafe NativeStd.TreeMap.iterator* InitMapIterator(NativeStd.TreeMap.iterator* ptr, NativeStd.awm._Node* _Pnode, NativeStd.TreeMap* _Plist)
+	internal static unsafe NativeStd.TreeMap.iterator* InitMapIterator(NativeStd.TreeMap.iterator* ptr, NativeStd.ContactSnapshotTreeNodes._Node* _Pnode, NativeStd.TreeMap* _Plist)
 	{
 		Module1.InitIterator((NativeStd.TreeMap.const_iterator*)ptr, _Pnode, _Plist);
 		return ptr;
@@ -532,19 +532,19 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.awm._Node* GetIteratorNode11(NativeStd.TreeMap.const_iterator* ptr)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* GetIteratorNode11(NativeStd.TreeMap.const_iterator* ptr)
 	{
-		NativeStd.awm._Node* _Ptr = *(NativeStd.awm._Node**)((nint)ptr + 4);
+		NativeStd.ContactSnapshotTreeNodes._Node* _Ptr = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4);
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.atk.iterator* IncrementAlertIterator(NativeStd.atk.iterator* ptr)
+	internal static unsafe NativeStd.UserAlertTree.iterator* IncrementAlertIterator(NativeStd.UserAlertTree.iterator* ptr)
 	{
-		Module1.IncrementAlertTreeIterator((NativeStd.atk.const_iterator*)ptr);
+		Module1.IncrementAlertTreeIterator((NativeStd.UserAlertTree.const_iterator*)ptr);
 		return ptr;
 	}
 
-	internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* GetAlertFromIterator(NativeStd.atk.const_iterator* ptr)
+	internal static unsafe ioa.BaseStationEvent_t.UserAlert_t* GetAlertFromIterator(NativeStd.UserAlertTree.const_iterator* ptr)
 	{
 		if (!Module1.IteratorHasContainer((NativeStd._Iterator_base_aux*)ptr))
 		{
@@ -554,11 +554,11 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.GetAlertNodeValue(*(NativeStd.atk._Node**)((nint)ptr + 4));
+		ioa.BaseStationEvent_t.UserAlert_t* result = Module1.GetAlertNodeValue(*(NativeStd.UserAlertTree._Node**)((nint)ptr + 4));
 		return result;
 	}
 
-	internal static unsafe NativeStd.TreeHeader.iterator* InitSetIterator(NativeStd.TreeHeader.iterator* ptr, NativeStd.axj._Node* _Pnode, NativeStd.TreeHeader* _Plist)
+	internal static unsafe NativeStd.TreeHeader.iterator* InitSetIterator(NativeStd.TreeHeader.iterator* ptr, NativeStd.IntSetTreeNodes._Node* _Pnode, NativeStd.TreeHeader* _Plist)
 	{
 		Module1.InitSetConstIterator((NativeStd.TreeHeader.const_iterator*)ptr, _Pnode, _Plist);
 		return ptr;
@@ -574,7 +574,7 @@ internal partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		int* result = Module1.GetSetNodeValue(*(NativeStd.axj._Node**)((nint)ptr + 4));
+		int* result = Module1.GetSetNodeValue(*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 4));
 		return result;
 	}
 
@@ -601,25 +601,25 @@ internal partial class Module1
 		*(win.axr**)ptr = _Ptr;
 	}
 
-	internal static unsafe NativeStd.axj._Node** NodeAsSetLink(NativeStd.axj._Node* _Pnode)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** NodeAsSetLink(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
-		NativeStd.axj._Node** _Ptr = (NativeStd.axj._Node**)_Pnode;
+		NativeStd.IntSetTreeNodes._Node** _Ptr = (NativeStd.IntSetTreeNodes._Node**)_Pnode;
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.axj._Node** GetSetLeftLink2(NativeStd.axj._Node* _Pnode)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** GetSetLeftLink2(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
-		NativeStd.axj._Node** _Ptr = (NativeStd.axj._Node**)((nint)_Pnode + 4);
+		NativeStd.IntSetTreeNodes._Node** _Ptr = (NativeStd.IntSetTreeNodes._Node**)((nint)_Pnode + 4);
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.axj._Node** GetSetRightLink2(NativeStd.axj._Node* _Pnode)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** GetSetRightLink2(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
-		NativeStd.axj._Node** _Ptr = (NativeStd.axj._Node**)((nint)_Pnode + 8);
+		NativeStd.IntSetTreeNodes._Node** _Ptr = (NativeStd.IntSetTreeNodes._Node**)((nint)_Pnode + 8);
 		return _Ptr;
 	}
 
-	internal static unsafe int* GetSetNodeValue(NativeStd.axj._Node* _Pnode)
+	internal static unsafe int* GetSetNodeValue(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
 		// Set nodes keep their int value at offset 12, after three links, with flag bytes at 16
 		// and 17.
@@ -628,16 +628,16 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeHeader.iterator* EndSetIterator(NativeStd.TreeHeader* ptr, NativeStd.TreeHeader.iterator* result)
 	{
-		Module1.InitSetIterator(result, *(NativeStd.axj._Node**)((nint)ptr + 24), ptr);
+		Module1.InitSetIterator(result, *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24), ptr);
 		return result;
 	}
 
-	internal static unsafe void DeallocateSetNode(NativeStd.NodeAllocator3* allocator, NativeStd.axj._Node* _Ptr, uint count)
+	internal static unsafe void DeallocateSetNode(NativeStd.NodeAllocator3* allocator, NativeStd.IntSetTreeNodes._Node* _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal static unsafe void DestroyNodeLink(NativeStd.NodePointerAllocator* allocator, NativeStd.axj._Node** _Ptr)
+	internal static unsafe void DestroyNodeLink(NativeStd.NodePointerAllocator* allocator, NativeStd.IntSetTreeNodes._Node** _Ptr)
 	{
 		Module1.DestroyUintSetNodeLink(_Ptr);
 	}
@@ -661,7 +661,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe sbyte* GetNodeBalanceAddress(NativeStd.awm._Node* _Pnode)
+	internal static unsafe sbyte* GetNodeBalanceAddress(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		// Byte next to the nil flag, read and written by the rebalancing code as per-node balance
 		// state.
@@ -677,21 +677,21 @@ internal partial class Module1
 
 	internal static unsafe void InitMapHeader(NativeStd.TreeMap* ptr)
 	{
-		*(NativeStd.awm._Node**)((nint)ptr + 24) = Module1.BuyWideStringMapHeadNode(ptr);
-		*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 24)) = 1;
-		*Module1.GetHeaderLeftLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
-		*Module1.GetHeadLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
-		*Module1.GetHeaderRightLink(ptr) = *(NativeStd.awm._Node**)((nint)ptr + 24);
+		*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24) = Module1.BuyWideStringMapHeadNode(ptr);
+		*Module1.NodeIsNilAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24)) = 1;
+		*Module1.GetHeaderLeftLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
+		*Module1.GetHeadLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
+		*Module1.GetHeaderRightLink(ptr) = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
 		*(int*)((nint)ptr + 28) = 0;
 	}
 
-	internal static unsafe NativeStd.awm._Node* FindLowerBound(NativeStd.TreeMap* ptr, NativeStd.NativeString* _Keyval)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* FindLowerBound(NativeStd.TreeMap* ptr, NativeStd.NativeString* _Keyval)
 	{
 		// Descends from the root. Nodes whose key IsWideStringMapKeyLess orders before the search key send the walk
 		// right; otherwise the node is remembered and the walk goes left. The result is the first
 		// node not ordered before the key, or the head when every key is.
-		NativeStd.awm._Node* _Node = *Module1.GetHeaderLeftLink(ptr);
-		NativeStd.awm._Node* _Ptr = *(NativeStd.awm._Node**)((nint)ptr + 24);
+		NativeStd.ContactSnapshotTreeNodes._Node* _Node = *Module1.GetHeaderLeftLink(ptr);
+		NativeStd.ContactSnapshotTreeNodes._Node* _Ptr = *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 24);
 		while (*Module1.NodeIsNilAddress(_Node) == 0)
 		{
 			if (Module1.IsWideStringMapKeyLess((NativeStd.ValueHolder*)((nint)ptr + 8), Module1.GetNodeKeyValue(_Node), _Keyval))
@@ -705,11 +705,11 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal static unsafe void RemoveNodeRight(NativeStd.TreeMap* ptr, NativeStd.awm._Node* _Wherenode)
+	internal static unsafe void RemoveNodeRight(NativeStd.TreeMap* ptr, NativeStd.ContactSnapshotTreeNodes._Node* _Wherenode)
 	{
 		// Rotation that lifts the right child into this node's place. Its left subtree moves under
 		// this node, and the parent, or the root held in the header, is relinked to it.
-		NativeStd.awm._Node* _Pnode = *Module1.RightLinkAddress(_Wherenode);
+		NativeStd.ContactSnapshotTreeNodes._Node* _Pnode = *Module1.RightLinkAddress(_Wherenode);
 		*Module1.RightLinkAddress(_Wherenode) = *Module1.NodeAsLink(_Pnode);
 		if (*Module1.NodeIsNilAddress(*Module1.NodeAsLink(_Pnode)) == 0)
 		{
@@ -734,11 +734,11 @@ internal partial class Module1
 		*Module1.LeftLinkAddress(_Wherenode) = _Pnode;
 	}
 
-	internal static unsafe void RemoveNodeLeft(NativeStd.TreeMap* ptr, NativeStd.awm._Node* _Wherenode)
+	internal static unsafe void RemoveNodeLeft(NativeStd.TreeMap* ptr, NativeStd.ContactSnapshotTreeNodes._Node* _Wherenode)
 	{
 		// Mirror of RemoveNodeRight: lifts the left child, hands its right subtree to this node,
 		// and relinks the parent or root.
-		NativeStd.awm._Node* _Pnode = *Module1.NodeAsLink(_Wherenode);
+		NativeStd.ContactSnapshotTreeNodes._Node* _Pnode = *Module1.NodeAsLink(_Wherenode);
 		*Module1.NodeAsLink(_Wherenode) = *Module1.RightLinkAddress(_Pnode);
 		if (*Module1.NodeIsNilAddress(*Module1.RightLinkAddress(_Pnode)) == 0)
 		{
@@ -767,17 +767,17 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe void DeallocateMapNode(NativeStd.axv* allocator, NativeStd.awm._Node* _Ptr, uint count)
+	internal static unsafe void DeallocateMapNode(NativeStd.axv* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal static unsafe void DestroyMapNode(NativeStd.axv* allocator, NativeStd.awm._Node* _Ptr)
+	internal static unsafe void DestroyMapNode(NativeStd.axv* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr)
 	{
 		Module1.DestroyWideStringMapNodeValue(_Ptr);
 	}
 
-	internal static unsafe void DestroyMapNodeLink(NativeStd.axw* allocator, NativeStd.awm._Node** _Ptr)
+	internal static unsafe void DestroyMapNodeLink(NativeStd.axw* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr)
 	{
 		Module1.DestroyWideStringMapNodeLink(_Ptr);
 	}
@@ -788,10 +788,10 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.TreeHeader.const_iterator* InitSetConstIterator(NativeStd.TreeHeader.const_iterator* ptr, NativeStd.axj._Node* _Pnode, NativeStd.TreeHeader* _Plist)
+	internal static unsafe NativeStd.TreeHeader.const_iterator* InitSetConstIterator(NativeStd.TreeHeader.const_iterator* ptr, NativeStd.IntSetTreeNodes._Node* _Pnode, NativeStd.TreeHeader* _Plist)
 	{
 		Module1.ResetAyaIterator((NativeStd.aya*)ptr);
-		*(NativeStd.axj._Node**)((nint)ptr + 4) = _Pnode;
+		*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 4) = _Pnode;
 		if (_Plist == null)
 		{
 			Module1._invalid_parameter_noinfo();
@@ -826,10 +826,10 @@ internal partial class Module1
 	internal static unsafe void InitSetHeader(NativeStd.TreeHeader* ptr)
 	{
 		Module1.EraseSetSubtree(ptr, *Module1.GetSetHeaderLeftLink(ptr));
-		*Module1.GetSetHeaderLeftLink(ptr) = *(NativeStd.axj._Node**)((nint)ptr + 24);
+		*Module1.GetSetHeaderLeftLink(ptr) = *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24);
 		*(int*)((nint)ptr + 28) = 0;
-		*Module1.GetSetHeadLink(ptr) = *(NativeStd.axj._Node**)((nint)ptr + 24);
-		*Module1.GetSetHeaderRightLink(ptr) = *(NativeStd.axj._Node**)((nint)ptr + 24);
+		*Module1.GetSetHeadLink(ptr) = *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24);
+		*Module1.GetSetHeaderRightLink(ptr) = *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24);
 	}
 
 	internal static unsafe void ClearStringBuffer(NativeStd.axu* ptr)
@@ -851,9 +851,9 @@ internal partial class Module1
 		return 13094412u;
 	}
 
-	internal static unsafe NativeStd.awm._Node* AllocateHeadNode(NativeStd.axv* ptr, uint _Count)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* AllocateHeadNode(NativeStd.axv* ptr, uint _Count)
 	{
-		NativeStd.awm._Node* result = AllocateArray<NativeStd.awm._Node>(_Count, null);
+		NativeStd.ContactSnapshotTreeNodes._Node* result = AllocateArray<NativeStd.ContactSnapshotTreeNodes._Node>(_Count, null);
 		return result;
 	}
 
@@ -865,10 +865,10 @@ internal partial class Module1
 		}
 		// Decrementing from the head node moves to the rightmost node; on an empty map that is the
 		// head again, which goes to the invalid-parameter handler.
-		if (*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 4)) != 0)
+		if (*Module1.NodeIsNilAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)) != 0)
 		{
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = *Module1.RightLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 4));
-			if (*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 4)) != 0)
+			*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = *Module1.RightLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4));
+			if (*Module1.NodeIsNilAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)) != 0)
 			{
 				Module1._invalid_parameter_noinfo();
 			}
@@ -876,26 +876,26 @@ internal partial class Module1
 		}
 		// With a left subtree, the predecessor is the largest node in it, found by following right
 		// links.
-		if (*Module1.NodeIsNilAddress(*Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 4))) == 0)
+		if (*Module1.NodeIsNilAddress(*Module1.NodeAsLink(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4))) == 0)
 		{
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = Module1.FindMapRightmost(*Module1.NodeAsLink(*(NativeStd.awm._Node**)((nint)ptr + 4)));
+			*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = Module1.FindMapRightmost(*Module1.NodeAsLink(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)));
 			return;
 		}
-		NativeStd.awm._Node* _Ptr;
+		NativeStd.ContactSnapshotTreeNodes._Node* _Ptr;
 		// Otherwise the walk climbs while it arrives from a left child; the first ancestor reached
 		// from the right is the predecessor.
 		while (true)
 		{
-			_Ptr = *Module1.LeftLinkAddress(*(NativeStd.awm._Node**)((nint)ptr + 4));
-			if (*Module1.NodeIsNilAddress(_Ptr) != 0 || *(NativeStd.awm._Node**)((nint)ptr + 4) != *Module1.NodeAsLink(_Ptr)) break;
-			*(NativeStd.awm._Node**)((nint)ptr + 4) = _Ptr;
+			_Ptr = *Module1.LeftLinkAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4));
+			if (*Module1.NodeIsNilAddress(_Ptr) != 0 || *(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) != *Module1.NodeAsLink(_Ptr)) break;
+			*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = _Ptr;
 		}
-		if (*Module1.NodeIsNilAddress(*(NativeStd.awm._Node**)((nint)ptr + 4)) != 0)
+		if (*Module1.NodeIsNilAddress(*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4)) != 0)
 		{
 			Module1._invalid_parameter_noinfo();
 			return;
 		}
-		*(NativeStd.awm._Node**)((nint)ptr + 4) = _Ptr;
+		*(NativeStd.ContactSnapshotTreeNodes._Node**)((nint)ptr + 4) = _Ptr;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -932,21 +932,21 @@ internal partial class Module1
 		return result != 0;
 	}
 
-	internal static unsafe sbyte* GetSetNodeNilAt16(NativeStd.axj._Node* _Pnode)
+	internal static unsafe sbyte* GetSetNodeNilAt16(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
 		sbyte* ptr = (sbyte*)((nint)_Pnode + 16);
 		return ptr;
 	}
 
-	internal static unsafe sbyte* GetSetNodeNilAt17(NativeStd.axj._Node* _Pnode)
+	internal static unsafe sbyte* GetSetNodeNilAt17(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
 		sbyte* ptr = (sbyte*)((nint)_Pnode + 17);
 		return ptr;
 	}
 
-	internal static unsafe void EraseSetSubtree(NativeStd.TreeHeader* ptr, NativeStd.axj._Node* _Rootnode)
+	internal static unsafe void EraseSetSubtree(NativeStd.TreeHeader* ptr, NativeStd.IntSetTreeNodes._Node* _Rootnode)
 	{
-		NativeStd.axj._Node* _Ptr;
+		NativeStd.IntSetTreeNodes._Node* _Ptr;
 		// Set nodes mark nil at offset 17, not at the map's offset 345, so set and map helpers
 		// must not be mixed.
 		while (*Module1.GetSetNodeNilAt17(_Rootnode) == 0)
@@ -959,9 +959,9 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void RemoveSetNodeRight(NativeStd.TreeHeader* ptr, NativeStd.axj._Node* _Wherenode)
+	internal static unsafe void RemoveSetNodeRight(NativeStd.TreeHeader* ptr, NativeStd.IntSetTreeNodes._Node* _Wherenode)
 	{
-		NativeStd.axj._Node* _Pnode = *Module1.GetSetRightLink2(_Wherenode);
+		NativeStd.IntSetTreeNodes._Node* _Pnode = *Module1.GetSetRightLink2(_Wherenode);
 		*Module1.GetSetRightLink2(_Wherenode) = *Module1.NodeAsSetLink(_Pnode);
 		if (*Module1.GetSetNodeNilAt17(*Module1.NodeAsSetLink(_Pnode)) == 0)
 		{
@@ -987,7 +987,7 @@ internal partial class Module1
 	/// <summary>
 	/// Walks right links down to the largest node of the subtree.
 	/// </summary>
-	internal static unsafe NativeStd.axj._Node* FindSetRightmost(NativeStd.axj._Node* _Pnode)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node* FindSetRightmost(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
 		while (*Module1.GetSetNodeNilAt17(*Module1.GetSetRightLink2(_Pnode)) == 0)
 		{
@@ -996,7 +996,7 @@ internal partial class Module1
 		return _Pnode;
 	}
 
-	internal static unsafe NativeStd.axj._Node* FindSetLeftmost(NativeStd.axj._Node* _Pnode)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node* FindSetLeftmost(NativeStd.IntSetTreeNodes._Node* _Pnode)
 	{
 		while (*Module1.GetSetNodeNilAt17(*Module1.NodeAsSetLink(_Pnode)) == 0)
 		{
@@ -1005,21 +1005,21 @@ internal partial class Module1
 		return _Pnode;
 	}
 
-	internal static unsafe NativeStd.axj._Node** GetSetHeaderRightLink(NativeStd.TreeHeader* ptr)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** GetSetHeaderRightLink(NativeStd.TreeHeader* ptr)
 	{
-		NativeStd.axj._Node** _Ptr = Module1.GetSetRightLink2(*(NativeStd.axj._Node**)((nint)ptr + 24));
+		NativeStd.IntSetTreeNodes._Node** _Ptr = Module1.GetSetRightLink2(*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
-	internal static unsafe NativeStd.axj._Node** GetSetHeaderLeftLink(NativeStd.TreeHeader* ptr)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node** GetSetHeaderLeftLink(NativeStd.TreeHeader* ptr)
 	{
-		NativeStd.axj._Node** _Ptr = Module1.GetSetLeftLink2(*(NativeStd.axj._Node**)((nint)ptr + 24));
+		NativeStd.IntSetTreeNodes._Node** _Ptr = Module1.GetSetLeftLink2(*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24));
 		return _Ptr;
 	}
 
-	internal static unsafe void RemoveSetNodeLeft(NativeStd.TreeHeader* ptr, NativeStd.axj._Node* _Wherenode)
+	internal static unsafe void RemoveSetNodeLeft(NativeStd.TreeHeader* ptr, NativeStd.IntSetTreeNodes._Node* _Wherenode)
 	{
-		NativeStd.axj._Node* _Pnode = *Module1.NodeAsSetLink(_Wherenode);
+		NativeStd.IntSetTreeNodes._Node* _Pnode = *Module1.NodeAsSetLink(_Wherenode);
 		*Module1.NodeAsSetLink(_Wherenode) = *Module1.GetSetRightLink2(_Pnode);
 		if (*Module1.GetSetNodeNilAt17(*Module1.GetSetRightLink2(_Pnode)) == 0)
 		{
@@ -1042,7 +1042,7 @@ internal partial class Module1
 		*Module1.GetSetLeftLink2(_Wherenode) = _Pnode;
 	}
 
-	internal static unsafe void DestroySetNodeValue(NativeStd.NodeAllocator3* allocator, NativeStd.axj._Node* _Ptr)
+	internal static unsafe void DestroySetNodeValue(NativeStd.NodeAllocator3* allocator, NativeStd.IntSetTreeNodes._Node* _Ptr)
 	{
 		Module1.DestroyUintSetNodeValue(_Ptr);
 	}
@@ -1093,7 +1093,7 @@ internal partial class Module1
 	/// Follows right links and returns the largest node of the subtree, which is what the
 	/// predecessor step needs.
 	/// </summary>
-	internal static unsafe NativeStd.awm._Node* FindMapRightmost(NativeStd.awm._Node* _Pnode)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* FindMapRightmost(NativeStd.ContactSnapshotTreeNodes._Node* _Pnode)
 	{
 		while (*Module1.NodeIsNilAddress(*Module1.RightLinkAddress(_Pnode)) == 0)
 		{
@@ -1102,7 +1102,7 @@ internal partial class Module1
 		return _Pnode;
 	}
 
-	internal static unsafe void AssignNodePointers(NativeStd.axw* allocator, NativeStd.awm._Node** _Ptr, NativeStd.awm._Node** _Val)
+	internal static unsafe void AssignNodePointers(NativeStd.axw* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr, NativeStd.ContactSnapshotTreeNodes._Node** _Val)
 	{
 		Module1.CopyConstructWideStringMapNodeLink(_Ptr, _Val);
 	}
@@ -1113,9 +1113,9 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.axj._Node* GetSetConstIteratorNode(NativeStd.TreeHeader.const_iterator* ptr)
+	internal static unsafe NativeStd.IntSetTreeNodes._Node* GetSetConstIteratorNode(NativeStd.TreeHeader.const_iterator* ptr)
 	{
-		NativeStd.axj._Node* _Ptr = *(NativeStd.axj._Node**)((nint)ptr + 4);
+		NativeStd.IntSetTreeNodes._Node* _Ptr = *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 4);
 		return _Ptr;
 	}
 

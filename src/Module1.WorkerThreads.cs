@@ -982,7 +982,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRef(NativeStd.NodeConstructor* constructor, NativeStd.TreeTraitsA._Node** node)
     {
-        ReleaseNodeHeadA((global::NativeStd.aqs._Node**)(node));
+        ReleaseNodeHeadA((global::NativeStd.TreeMapNodesA._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsB._Node** NodeHeadPointerAqt(NativeStd.TreeTraitsB._Node* node)
@@ -1019,7 +1019,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArl(NativeStd.NodeConstructorB* constructor, NativeStd.TreeTraitsB._Node** node)
     {
-        ReleaseNodeHeadB((global::NativeStd.aqt._Node**)(node));
+        ReleaseNodeHeadB((global::NativeStd.TreeMapNodesB._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsC._Node** NodeHeadPointerAqu(NativeStd.TreeTraitsC._Node* node)
@@ -1056,7 +1056,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArn(NativeStd.NodeConstructorC* constructor, NativeStd.TreeTraitsC._Node** node)
     {
-        ReleaseNodeHeadC((global::NativeStd.aqu._Node**)(node));
+        ReleaseNodeHeadC((global::NativeStd.TreeMapNodesC._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsD._Node** NodeHeadPointerAqv(NativeStd.TreeTraitsD._Node* node)
@@ -1093,7 +1093,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArp(NativeStd.NodeConstructorD* constructor, NativeStd.TreeTraitsD._Node** node)
     {
-        ReleaseNodeHeadD((global::NativeStd.aqv._Node**)(node));
+        ReleaseNodeHeadD((global::NativeStd.TreeMapNodesD._Node**)(node));
     }
 
     internal static unsafe NativeStd.TreeTraitsE._Node** NodeHeadPointerAqw(NativeStd.TreeTraitsE._Node* node)
@@ -1130,7 +1130,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeRefArr(NativeStd.NodeConstructorE* constructor, NativeStd.TreeTraitsE._Node** node)
     {
-        ReleaseNodeHeadE((global::NativeStd.aqw._Node**)(node));
+        ReleaseNodeHeadE((global::NativeStd.TreeMapNodesE._Node**)(node));
     }
 
     internal static unsafe void ClearOverlayRange(NativeStd.ChangeAllocator* changes, map.OverlayChangeInfo_t* first, map.OverlayChangeInfo_t* last)

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.atf (4 bytes) in src/Module1.GraphicsPaths.cs:974
+    // used as NativeStd.CancelRequestAutoPtr (4 bytes) in src/Module1.GraphicsPaths.cs:974
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,14 +4,14 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +20, 8 bytes (NativeStd.ahu._Node*), in src/Module1.ProviderOverlays.cs:786
+    // furthest access: +20, 8 bytes (NativeStd.ResolutionOptionListNodes._Node*), in src/Module1.ProviderOverlays.cs:786
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ProviderResolutionList
     {
-        // furthest access: +4, 8 bytes (NativeStd.ahu._Node*), in src/Module1.ProviderOverlays.cs:830
+        // furthest access: +4, 8 bytes (NativeStd.ResolutionOptionListNodes._Node*), in src/Module1.ProviderOverlays.cs:830
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -25,7 +25,7 @@ namespace NativeStd
         [MiscellaneousBits(64)]
         [NativeCppClass]
         [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct agr
+        internal struct ResolutionOptionIterator
         {
         }
     }

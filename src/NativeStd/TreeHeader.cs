@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct TreeHeader
     {
-        // furthest access: +4, 8 bytes (NativeStd.axj._Node*), in src/Module1.TreeHeaders.cs:577
+        // furthest access: +4, 8 bytes (NativeStd.IntSetTreeNodes._Node*), in src/Module1.TreeHeaders.cs:577
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

@@ -20,7 +20,7 @@ namespace NativeStd
         {
         }
 
-        // furthest access: +4, 8 bytes (NativeStd.awm._Node*), in src/Module1.TreeHeaders.cs:34
+        // furthest access: +4, 8 bytes (NativeStd.ContactSnapshotTreeNodes._Node*), in src/Module1.TreeHeaders.cs:34
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]

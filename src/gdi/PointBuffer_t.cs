@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace gdi
 {
-    // used as NativeStd.aei (24 bytes) in src/Module1.ForeachContainers.cs:762
+    // used as NativeStd.GdiPointVector (24 bytes) in src/Module1.ForeachContainers.cs:762
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace tdb
 {
-    // furthest access: +4, 1 byte (NativeStd.aas), in src/Module1.CopyrightInfo.cs:1211
+    // furthest access: +4, 1 byte (NativeStd.CopyrightInfoSet), in src/Module1.CopyrightInfo.cs:1211
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     [NativeCppClass]
     [DebugInfoInPDB]

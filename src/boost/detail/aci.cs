@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.detail
 {
-    // furthest access: +0, 8 bytes (NativeStd.aas*), in src/Module1.CopyrightInfo.cs:664
+    // furthest access: +0, 8 bytes (NativeStd.CopyrightInfoSet*), in src/Module1.CopyrightInfo.cs:664
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace boost.foreach_detail_
 {
-    // furthest access: +0, 8 bytes (NativeStd.aas*), in src/Module1.CopyrightInfo.cs:579
+    // furthest access: +0, 8 bytes (NativeStd.CopyrightInfoSet*), in src/Module1.CopyrightInfo.cs:579
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

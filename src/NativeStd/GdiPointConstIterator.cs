@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    // furthest access: +4, 8 bytes (gdi.Point_t*), in src/Module1.ForeachContainers.cs:812
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    internal struct GdiPointConstIterator
+    {
+    }
+}

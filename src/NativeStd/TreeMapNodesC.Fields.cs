@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace NativeStd
+{
+    internal partial struct TreeMapNodesC
+    {
+        internal unsafe partial struct _Node
+        {
+            [FieldOffset(12)]
+            public byte Myval;
+        }
+    }
+}
