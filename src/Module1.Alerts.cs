@@ -82,7 +82,7 @@ unsafe internal partial class Module1
         TreeIteratorIncrement(aIterator);
     }
 
-    // The vector of wide characters (axu): allocator at +8, first at +12, last at +16, end at +20.
+    // The vector of wide characters (WideCharVector): allocator at +8, first at +12, last at +16, end at +20.
 
     /// <summary>
     /// The most characters the allocator can hand out: 4 GiB of two-byte characters.
@@ -189,9 +189,9 @@ unsafe internal partial class Module1
 
     internal static void ReleaseUintSetContainerBase(NativeStd.TreeHeader* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 
-    internal static void ygb(NativeStd.axp* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
+    internal static void ygb(NativeStd.TreeMapBase5* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 
     internal static void yic(NativeStd.ayc* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 
-    internal static void ykl(NativeStd.ayf* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
+    internal static void ykl(NativeStd.TreeHeaderBase5* aTree) => ReleaseContainerBase((NativeStd._Container_base_aux*)aTree);
 }

@@ -30,7 +30,7 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe Windows2.cvq* GetPointerValue(NativeStd.cxn* list)
+    internal static unsafe Windows2.cvq* GetPointerValue(NativeStd.PressureUnitsOptionPtr* list)
     {
         Windows2.cvq* entry = (Windows2.cvq*)(*(int*)list);
         return entry;
@@ -38,7 +38,7 @@ internal partial class Module1
 
     internal static unsafe Windows2.cvq* GetPointerValueFrom(Globals.NativePointer* pointer)
     {
-        Windows2.cvq* entry = Module1.GetPointerValue((NativeStd.cxn*)pointer);
+        Windows2.cvq* entry = Module1.GetPointerValue((NativeStd.PressureUnitsOptionPtr*)pointer);
         return entry;
     }
 
@@ -274,35 +274,35 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe NativeStd.dve.const_iterator* BeginDveIterator(NativeStd.dve* map, NativeStd.dve.const_iterator* result)
+    internal static unsafe NativeStd.DatumMap.const_iterator* BeginDveIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
     {
-        Module1.InitDveIterator(result, (NativeStd.dvf._Node*)(*(int*)Module1.GetDveHeadLink(map)), map);
-        NativeStd.dve.const_iterator* iterator = result;
+        Module1.InitDveIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDveHeadLink(map)), map);
+        NativeStd.DatumMap.const_iterator* iterator = result;
         return iterator;
     }
 
-    internal static unsafe NativeStd.dve.const_iterator* EndDveIterator(NativeStd.dve* map, NativeStd.dve.const_iterator* result)
+    internal static unsafe NativeStd.DatumMap.const_iterator* EndDveIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
     {
-        Module1.InitDveIterator(result, (NativeStd.dvf._Node*)(*(int*)((ulong)map + (ulong)((long)24))), map);
-        NativeStd.dve.const_iterator* iterator = result;
+        Module1.InitDveIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))), map);
+        NativeStd.DatumMap.const_iterator* iterator = result;
         return iterator;
     }
 
-    internal static unsafe geo.Datum_t* DerefDveIterator(NativeStd.dve.const_iterator* iterator)
+    internal static unsafe geo.Datum_t* DerefDveIterator(NativeStd.DatumMap.const_iterator* iterator)
     {
         geo.Datum_t* datum = Module1.GetDveNodeDatum(iterator);
         return datum;
     }
 
-    internal static unsafe NativeStd.dve.const_iterator* IncrementDveIterator(NativeStd.dve.const_iterator* iterator)
+    internal static unsafe NativeStd.DatumMap.const_iterator* IncrementDveIterator(NativeStd.DatumMap.const_iterator* iterator)
     {
         Module1.IncrementDveNode(iterator);
-        NativeStd.dve.const_iterator* result = iterator;
+        NativeStd.DatumMap.const_iterator* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool NotEqualsDveIterator(NativeStd.dve.const_iterator* iterator, NativeStd.dve.const_iterator* _Right)
+    internal static unsafe bool NotEqualsDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
     {
         int num;
         if (!Module1.EqualsDveIterator(iterator, _Right))
@@ -454,15 +454,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe NativeStd.dvf._Node** GetDveHeadLink(NativeStd.dve* map)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDveHeadLink(NativeStd.DatumMap* map)
     {
-        NativeStd.dvf._Node** link = Module1.GetDvfHeadLink((NativeStd.dvf._Node*)(*(int*)((ulong)map + (ulong)((long)24))));
+        NativeStd.DatumMapNodes._Node** link = Module1.GetDvfHeadLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))));
         return link;
     }
 
-    internal static unsafe NativeStd.dve.const_iterator* InitDveIterator(NativeStd.dve.const_iterator* iterator, NativeStd.dvf._Node* _Pnode, NativeStd.dve* _Plist)
+    internal static unsafe NativeStd.DatumMap.const_iterator* InitDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMapNodes._Node* _Pnode, NativeStd.DatumMap* _Plist)
     {
-        Module1.ResetDvgBase((NativeStd.dvg*)iterator);
+        Module1.ResetDvgBase((NativeStd.DatumMapIteratorAux*)iterator);
         *(int*)((ulong)iterator + (ulong)((long)4)) = (int)_Pnode;
         if (_Plist == null)
         {
@@ -472,7 +472,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe geo.Datum_t* GetDveNodeDatum(NativeStd.dve.const_iterator* iterator)
+    internal static unsafe geo.Datum_t* GetDveNodeDatum(NativeStd.DatumMap.const_iterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -482,12 +482,12 @@ internal partial class Module1
         {
             Module1._invalid_parameter_noinfo();
         }
-        geo.Datum_t* datum = Module1.GetDvfValue((NativeStd.dvf._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))));
+        geo.Datum_t* datum = Module1.GetDvfValue((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))));
         return datum;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EqualsDveIterator(NativeStd.dve.const_iterator* iterator, NativeStd.dve.const_iterator* _Right)
+    internal static unsafe bool EqualsDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
@@ -506,7 +506,7 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe void IncrementDveNode(NativeStd.dve.const_iterator* iterator)
+    internal static unsafe void IncrementDveNode(NativeStd.DatumMap.const_iterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -514,22 +514,22 @@ internal partial class Module1
         }
         // This walk mirrors the advance in IncrementPlNode, with the nil flag at offset 73 and the
         // value at offset 16 because these nodes are laid out differently.
-        if (*Module1.GetDvfIsNil((NativeStd.dvf._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))) != 0)
+        if (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))) != 0)
         {
             Module1._invalid_parameter_noinfo();
         }
-        else if (*Module1.GetDvfIsNil((NativeStd.dvf._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.dvf._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))))) == 0)
+        else if (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))))) == 0)
         {
-            *(int*)((ulong)iterator + (ulong)((long)4)) = (int)Module1.MinDvfNode((NativeStd.dvf._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.dvf._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))))));
+            *(int*)((ulong)iterator + (ulong)((long)4)) = (int)Module1.MinDvfNode((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))))));
         }
         else
         {
             // The climb stops at the nil head or at the first parent reached from its other side;
             // the node found there becomes the iterator's position.
-            NativeStd.dvf._Node* pNodes;
+            NativeStd.DatumMapNodes._Node* pNodes;
             while (true)
             {
-                pNodes = (NativeStd.dvf._Node*)(*(int*)Module1.GetDvfRightLink((NativeStd.dvf._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))));
+                pNodes = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfRightLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))));
                 if (*Module1.GetDvfIsNil(pNodes) != 0 || *(int*)((ulong)iterator + (ulong)((long)4)) != *(int*)Module1.GetDvfLeftLink(pNodes))
                 {
                     break;
@@ -552,9 +552,9 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeStd.dvg* ResetDvgBase(NativeStd.dvg* iterator)
+    internal static unsafe NativeStd.DatumMapIteratorAux* ResetDvgBase(NativeStd.DatumMapIteratorAux* iterator)
     {
-        Module1.ResetDvhBase((NativeStd.dvh*)iterator);
+        Module1.ResetDvhBase((NativeStd.DatumMapIteratorAuxBase*)iterator);
         return iterator;
     }
 
@@ -570,7 +570,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeStd.dvh* ResetDvhBase(NativeStd.dvh* iterator)
+    internal static unsafe NativeStd.DatumMapIteratorAuxBase* ResetDvhBase(NativeStd.DatumMapIteratorAuxBase* iterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
@@ -654,28 +654,28 @@ internal partial class Module1
         return _Pnode;
     }
 
-    internal static unsafe sbyte* GetDvfIsNil(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe sbyte* GetDvfIsNil(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         sbyte* pSBytes = (sbyte*)((ulong)_Pnode + (ulong)((long)73));
         return pSBytes;
     }
 
-    internal static unsafe NativeStd.dvf._Node** GetDvfHeadLink(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfHeadLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
-        return (NativeStd.dvf._Node**)_Pnode;
+        return (NativeStd.DatumMapNodes._Node**)_Pnode;
     }
 
-    internal static unsafe NativeStd.dvf._Node** GetDvfRightLink(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfRightLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
-        return (NativeStd.dvf._Node**)((ulong)_Pnode + (ulong)((long)4));
+        return (NativeStd.DatumMapNodes._Node**)((ulong)_Pnode + (ulong)((long)4));
     }
 
-    internal static unsafe NativeStd.dvf._Node** GetDvfLeftLink(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfLeftLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
-        return (NativeStd.dvf._Node**)((ulong)_Pnode + (ulong)((long)8));
+        return (NativeStd.DatumMapNodes._Node**)((ulong)_Pnode + (ulong)((long)8));
     }
 
-    internal static unsafe geo.Datum_t* GetDvfValue(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe geo.Datum_t* GetDvfValue(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         return (geo.Datum_t*)((ulong)_Pnode + (ulong)((long)16));
     }
@@ -683,11 +683,11 @@ internal partial class Module1
     /// <summary>
     /// The same descent as MinPrNode, using this node layout's nil flag at offset 73.
     /// </summary>
-    internal static unsafe NativeStd.dvf._Node* MinDvfNode(NativeStd.dvf._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node* MinDvfNode(NativeStd.DatumMapNodes._Node* _Pnode)
     {
-        while (*Module1.GetDvfIsNil((NativeStd.dvf._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode))) == 0)
+        while (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode))) == 0)
         {
-            _Pnode = (NativeStd.dvf._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode));
+            _Pnode = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode));
         }
         return _Pnode;
     }

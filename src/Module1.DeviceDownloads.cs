@@ -80,7 +80,7 @@ static partial class Module1
     #region Device vector helpers
     internal static unsafe void DestroyMtpXferPointer(Globals.cjw* aPointer)
     {
-        DestructMtpXferPointer((NativeStd.cka*)aPointer);
+        DestructMtpXferPointer((NativeStd.MtpXferAutoPtr*)aPointer);
     }
 
 
@@ -136,7 +136,7 @@ static partial class Module1
 
     internal static unsafe Globals.cjw* ConstructMtpXferPointer(Globals.cjw* aPointer, gdx.MtpXfer_t* aPtr)
     {
-        SetMtpXferPointer((NativeStd.cka*)aPointer, aPtr);
+        SetMtpXferPointer((NativeStd.MtpXferAutoPtr*)aPointer, aPtr);
         return aPointer;
     }
 
@@ -206,7 +206,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.cka* SetMtpXferPointer(NativeStd.cka* aPointer, gdx.MtpXfer_t* aPtr)
+    internal static unsafe NativeStd.MtpXferAutoPtr* SetMtpXferPointer(NativeStd.MtpXferAutoPtr* aPointer, gdx.MtpXfer_t* aPtr)
     {
         *(gdx.MtpXfer_t**)aPointer = aPtr;
         return aPointer;
@@ -227,7 +227,7 @@ static partial class Module1
 
     internal static unsafe NativeStd.DeviceVectorIteratorBase* ConstructCheckedDeviceIterator(NativeStd.DeviceVectorIteratorBase* anIterator, Globals.DeviceBlock* aPtr, NativeStd._Container_base_aux* aVector)
     {
-        ConstructCheckedIteratorBase((NativeStd.ckg*)anIterator);
+        ConstructCheckedIteratorBase((NativeStd.DeviceVectorIteratorAux*)anIterator);
 
         // The pointer must lie within the container's first and last pointers, inclusive of last,
         // so that an end iterator can be built. A null container is rejected as well.
@@ -246,14 +246,14 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.ckg* ConstructCheckedIteratorBase(NativeStd.ckg* anIterator)
+    internal static unsafe NativeStd.DeviceVectorIteratorAux* ConstructCheckedIteratorBase(NativeStd.DeviceVectorIteratorAux* anIterator)
     {
-        ConstructIteratorBase((NativeStd.ckh*)anIterator);
+        ConstructIteratorBase((NativeStd.DeviceVectorIteratorAuxBase*)anIterator);
         return anIterator;
     }
 
 
-    internal static unsafe NativeStd.ckh* ConstructIteratorBase(NativeStd.ckh* anIterator)
+    internal static unsafe NativeStd.DeviceVectorIteratorAuxBase* ConstructIteratorBase(NativeStd.DeviceVectorIteratorAuxBase* anIterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)anIterator);
         return anIterator;
@@ -757,11 +757,11 @@ static partial class Module1
     }
 
 
-    internal static unsafe void DestroyOverlayDataMap(NativeStd.ckn* aMap)
+    internal static unsafe void DestroyOverlayDataMap(NativeStd.JnxOverlayDataIdMap* aMap)
     {
         // Each node keeps at +12 the overlay id (key, two name strings) and 8 bytes that own
         // no storage; the id's strings are freed with the node.
-        TreeDestroy((NativeStd.ckk*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
+        TreeDestroy((NativeStd.JnxOverlayDataIdTree*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
     }
     #endregion
 
@@ -1046,9 +1046,9 @@ static partial class Module1
     #endregion
 
     #region Native trees
-    internal static unsafe void DestroyNativeMap(NativeStd.ckx* aMap)
+    internal static unsafe void DestroyNativeMap(NativeStd.JnxOverlayDataIdTreeBase1* aMap)
     {
-        DestroyNativeMap((NativeStd.ckz*)aMap);
+        DestroyNativeMap((NativeStd.JnxOverlayDataIdTreeBase2*)aMap);
     }
 
 
@@ -1058,13 +1058,13 @@ static partial class Module1
     }
 
 
-    internal static unsafe void DestroyNativeMap(NativeStd.ckz* aMap)
+    internal static unsafe void DestroyNativeMap(NativeStd.JnxOverlayDataIdTreeBase2* aMap)
     {
-        DestroyNativeMap((NativeStd.cla*)aMap);
+        DestroyNativeMap((NativeStd.JnxOverlayDataIdTreeNodes*)aMap);
     }
 
 
-    internal static unsafe void DestroyNativeMap(NativeStd.cla* aMap)
+    internal static unsafe void DestroyNativeMap(NativeStd.JnxOverlayDataIdTreeNodes* aMap)
     {
         DestroyNativeMap((NativeStd.clb*)aMap);
     }
@@ -1072,7 +1072,7 @@ static partial class Module1
 
     internal static unsafe void DestroyNativeMap(NativeStd.clb* aMap)
     {
-        TreeDestroy((NativeStd.clj*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
+        TreeDestroy((NativeStd.JnxOverlayDataIdTreeBase5*)aMap, lNode => DestroyKeyedIdValue(lNode + 12));
     }
 
 
@@ -1100,7 +1100,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe sbyte* GetNodeIsNil(NativeStd.cla._Node* aNode)
+    internal static unsafe sbyte* GetNodeIsNil(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode)
     {
         // The node's nil flag is the byte at offset 81. The left child link is at offset 0 and the
         // right child link at offset 8.
@@ -1108,38 +1108,38 @@ static partial class Module1
     }
 
 
-    internal static unsafe gdb.JnxOverlayDataId_t* GetNodeOverlayDataId(NativeStd.cla._Node* aNode)
+    internal static unsafe gdb.JnxOverlayDataId_t* GetNodeOverlayDataId(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode)
     {
         return GetOverlayDataKey(GetOverlayMapNodeValue(aNode));
     }
 
 
-    internal static unsafe NativeStd.cla._Node** GetNodeLeft(NativeStd.cla._Node* aNode)
+    internal static unsafe NativeStd.JnxOverlayDataIdTreeNodes._Node** GetNodeLeft(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode)
     {
-        return (NativeStd.cla._Node**)aNode;
+        return (NativeStd.JnxOverlayDataIdTreeNodes._Node**)aNode;
     }
 
 
-    internal static unsafe NativeStd.cla._Node** GetNodeRight(NativeStd.cla._Node* aNode)
+    internal static unsafe NativeStd.JnxOverlayDataIdTreeNodes._Node** GetNodeRight(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode)
     {
-        return (NativeStd.cla._Node**)((byte*)aNode + 8);
+        return (NativeStd.JnxOverlayDataIdTreeNodes._Node**)((byte*)aNode + 8);
     }
 
 
-    internal static unsafe NativeStd.ckk.iterator* GetOverlayMapBegin(NativeStd.ckk* aMap, NativeStd.ckk.iterator* aResult)
+    internal static unsafe NativeStd.JnxOverlayDataIdTree.iterator* GetOverlayMapBegin(NativeStd.JnxOverlayDataIdTree* aMap, NativeStd.JnxOverlayDataIdTree.iterator* aResult)
     {
         InitOverlayMapIteratorAt(aResult, *GetOverlayMapLeftmostLink(aMap), aMap);
         return aResult;
     }
 
 
-    internal static unsafe NativeStd.cla._Node** GetOverlayMapHeadLink(NativeStd.ckk* aMap)
+    internal static unsafe NativeStd.JnxOverlayDataIdTreeNodes._Node** GetOverlayMapHeadLink(NativeStd.JnxOverlayDataIdTree* aMap)
     {
-        return GetOverlayMapNodeParentLink(*(NativeStd.cla._Node**)((byte*)aMap + 24));
+        return GetOverlayMapNodeParentLink(*(NativeStd.JnxOverlayDataIdTreeNodes._Node**)((byte*)aMap + 24));
     }
 
 
-    internal static unsafe gdb.JnxOverlayDataId_t* GetOverlayDataKey(NativeStd.cko* aValue)
+    internal static unsafe gdb.JnxOverlayDataId_t* GetOverlayDataKey(NativeStd.JnxOverlayDataIdMapValue* aValue)
     {
         return (gdb.JnxOverlayDataId_t*)aValue;
     }
@@ -1151,7 +1151,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe Boolean AreOverlayIteratorsEqual(NativeStd.ckk.const_iterator* anIterator, NativeStd.ckk.const_iterator* aRight)
+    internal static unsafe Boolean AreOverlayIteratorsEqual(NativeStd.JnxOverlayDataIdTree.const_iterator* anIterator, NativeStd.JnxOverlayDataIdTree.const_iterator* aRight)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)anIterator) ||
             !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)anIterator, (NativeStd._Iterator_base_aux*)aRight))
@@ -1163,9 +1163,9 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.cla._Node* GetOverlayIteratorNode(NativeStd.ckk.const_iterator* anIterator)
+    internal static unsafe NativeStd.JnxOverlayDataIdTreeNodes._Node* GetOverlayIteratorNode(NativeStd.JnxOverlayDataIdTree.const_iterator* anIterator)
     {
-        return *(NativeStd.cla._Node**)((byte*)anIterator + 4);
+        return *(NativeStd.JnxOverlayDataIdTreeNodes._Node**)((byte*)anIterator + 4);
     }
     #endregion
 }

@@ -75,21 +75,21 @@ unsafe internal partial class Module1
         *lNode = *(int*)*lNode;
     }
 
-    internal static NativeStd.cko* GetOverlayMapNodeValue(NativeStd.cla._Node* aNode) => (NativeStd.cko*)((byte*)aNode + 12);
+    internal static NativeStd.JnxOverlayDataIdMapValue* GetOverlayMapNodeValue(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode) => (NativeStd.JnxOverlayDataIdMapValue*)((byte*)aNode + 12);
 
     /// <summary>
     /// The head's parent link, which holds the root.
     /// </summary>
-    internal static NativeStd.cla._Node** GetOverlayMapNodeParentLink(NativeStd.cla._Node* aNode) => (NativeStd.cla._Node**)((byte*)aNode + 4);
+    internal static NativeStd.JnxOverlayDataIdTreeNodes._Node** GetOverlayMapNodeParentLink(NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode) => (NativeStd.JnxOverlayDataIdTreeNodes._Node**)((byte*)aNode + 4);
 
     /// <summary>
     /// The head's left link, which holds the leftmost node.
     /// </summary>
-    internal static NativeStd.cla._Node** GetOverlayMapLeftmostLink(NativeStd.ckk* aMap) => (NativeStd.cla._Node**)*(int*)((byte*)aMap + 24);
+    internal static NativeStd.JnxOverlayDataIdTreeNodes._Node** GetOverlayMapLeftmostLink(NativeStd.JnxOverlayDataIdTree* aMap) => (NativeStd.JnxOverlayDataIdTreeNodes._Node**)*(int*)((byte*)aMap + 24);
 
-    internal static void InitOverlayMapIteratorAt(NativeStd.ckk.iterator* aIterator, NativeStd.cla._Node* aNode, NativeStd.ckk* aMap) => InitNodeIteratorAt(aIterator, aNode, aMap);
+    internal static void InitOverlayMapIteratorAt(NativeStd.JnxOverlayDataIdTree.iterator* aIterator, NativeStd.JnxOverlayDataIdTreeNodes._Node* aNode, NativeStd.JnxOverlayDataIdTree* aMap) => InitNodeIteratorAt(aIterator, aNode, aMap);
 
-    internal static void DestructMtpXferPointer(NativeStd.cka* aPointer) => @delete(*(void**)aPointer);
+    internal static void DestructMtpXferPointer(NativeStd.MtpXferAutoPtr* aPointer) => @delete(*(void**)aPointer);
 
     internal static void aixs(NativeStd.ckc* aStorage) => FreeContainerProxy(aStorage);
 

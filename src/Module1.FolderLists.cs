@@ -891,7 +891,7 @@ internal partial class Module1 {
       // The current node is destroyed only after its left child has been read into the walk
       // pointer, so no freed memory gets read.
       DestroyMapNodeValue((NativeStd.RootHeadA*)((nint)a + 12), _Rootnode);
-      DeallocateMapNode((NativeStd.axv*)((NativeStd.RootHeadA*)((nint)a + 12)), (NativeStd.ContactSnapshotTreeNodes._Node*)_Rootnode, 1u);
+      DeallocateMapNode((NativeStd.TreeMapNodeAllocator*)((NativeStd.RootHeadA*)((nint)a + 12)), (NativeStd.ContactSnapshotTreeNodes._Node*)_Rootnode, 1u);
       _Rootnode = _Pnode;
     }
   }

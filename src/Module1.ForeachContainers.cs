@@ -1005,9 +1005,9 @@ internal partial class Module1
 		return !IteratorEquals(a, _Right);
 	}
 
-	internal unsafe static void DestroyClickableList(NativeStd.cua* a)
+	internal unsafe static void DestroyClickableList(NativeStd.ClickableList* a)
 	{
-		DestructClickableList((NativeStd.cub*)((void*)a));
+		DestructClickableList((NativeStd.ClickableListBase*)((void*)a));
 	}
 
 	internal unsafe static afp* AllocPopupListHandle(afp* a, bc.PopupList_t t)

@@ -517,7 +517,7 @@ internal partial class Module1
 
 	internal static unsafe void AdvanceForeachC(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackIdTypeTag* tag)
 	{
-		IncrementTrackIdIterator((NativeStd.bgu.iterator*)ConstIteratorFromCursorC(cur));
+		IncrementTrackIdIterator((NativeStd.TrackIdSortedSet.iterator*)ConstIteratorFromCursorC(cur));
 	}
 
 	internal static unsafe gdb.TrackId_t* GetForeachTrackId(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackIdTypeTag* tag)

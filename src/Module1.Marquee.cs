@@ -30,7 +30,7 @@ unsafe internal partial class Module1
     /// The clickable list's destructor: its nodes (next link at 0) and its head (at 20) are freed,
     /// then its proxy. The clickables it lists belong to their layers.
     /// </summary>
-    internal static void DestructClickableList(NativeStd.cub* aList)
+    internal static void DestructClickableList(NativeStd.ClickableListBase* aList)
     {
         byte* lHead = (byte*)*(int*)((byte*)aList + 20);
         if (lHead != null)

@@ -424,7 +424,7 @@ internal partial class Module1
 	/// 16-byte elements, so the byte span is shifted right by 4. Example: 64 bytes gives 4
 	/// elements.
 	/// </summary>
-	internal static unsafe uint DepthPointCapacity(NativeStd.czm* a)
+	internal static unsafe uint DepthPointCapacity(NativeStd.RouteProfileDepthPointVector* a)
 	{
 		int c;
 		if (*(int*)((nint)a + 12) == 0)
@@ -440,20 +440,20 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe NativeStd.DepthPointVector* EndDepthPoints(NativeStd.czm* a, NativeStd.DepthPointVector* b)
+	internal static unsafe NativeStd.DepthPointVector* EndDepthPoints(NativeStd.RouteProfileDepthPointVector* a, NativeStd.DepthPointVector* b)
 	{
 		InitDepthPointVector(b, (bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*)*(int*)((nint)a + 16), (NativeStd._Container_base_aux*)a);
 		NativeStd.DepthPointVector* c = b;
 		return c;
 	}
 
-	internal static unsafe uint DepthPointCount(NativeStd.czm* a)
+	internal static unsafe uint DepthPointCount(NativeStd.RouteProfileDepthPointVector* a)
 	{
 		uint b = (uint)(*(int*)((nint)a + 16) - *(int*)((nint)a + 12) >> 4);
 		return b;
 	}
 
-	internal static unsafe uint DepthPointMaxSize(NativeStd.czm* a)
+	internal static unsafe uint DepthPointMaxSize(NativeStd.RouteProfileDepthPointVector* a)
 	{
 		uint b = MaxElementCountA((NativeStd.NativeStructOne*)((nint)a + 8));
 		return b;
@@ -464,7 +464,7 @@ internal partial class Module1
 	/// above DepthPointMaxSize goes to anka.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool BuyDepthPointStorage(NativeStd.czm* a, uint _Capacity)
+	internal static unsafe bool BuyDepthPointStorage(NativeStd.RouteProfileDepthPointVector* a, uint _Capacity)
 	{
 		*(int*)((nint)a + 12) = 0;
 		*(int*)((nint)a + 16) = 0;
@@ -493,7 +493,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe void DestroyDepthPoints(NativeStd.czm* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _First, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Last)
+	internal static unsafe void DestroyDepthPoints(NativeStd.RouteProfileDepthPointVector* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _First, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Last)
 	{
 		DestroyDepthPointRange(_First, _Last, (NativeStd.NativeStructOne*)((nint)a + 8));
 	}
@@ -501,7 +501,7 @@ internal partial class Module1
 	/// <summary>
 	/// Destroy, then free, then zero, in the same order as TidyConverterVector.
 	/// </summary>
-	internal static unsafe void TidyDepthPointVector(NativeStd.czm* a)
+	internal static unsafe void TidyDepthPointVector(NativeStd.RouteProfileDepthPointVector* a)
 	{
 		if (*(int*)((nint)a + 12) != 0)
 		{
@@ -514,7 +514,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = 0;
 	}
 
-	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* FillDepthPointRange(NativeStd.czm* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Ptr, uint _Count, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Val)
+	internal static unsafe bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* FillDepthPointRange(NativeStd.RouteProfileDepthPointVector* a, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Ptr, uint _Count, bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* _Val)
 	{
 		UninitializedFillDepthPoints(_Ptr, _Count, _Val, (NativeStd.NativeStructOne*)((nint)a + 8));
 		bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t* b = (bc.ProfileRoutePlot_t.RouteProfileSeries_t.DepthPoint_t*)((nint)_Ptr + (int)(_Count * 16u));
@@ -628,7 +628,7 @@ internal partial class Module1
 	/// <summary>
 	/// 24-byte symbol elements. A null start means a capacity of 0.
 	/// </summary>
-	internal static unsafe uint SymbolCapacity(NativeStd.dah* a)
+	internal static unsafe uint SymbolCapacity(NativeStd.ConverterSymbolTypeVector* a)
 	{
 		int c;
 		if (*(int*)((nint)a + 12) == 0)
@@ -644,48 +644,48 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe NativeStd.SymbolCursor* BeginSymbols(NativeStd.dah* a, NativeStd.SymbolCursor* b)
+	internal static unsafe NativeStd.SymbolCursor* BeginSymbols(NativeStd.ConverterSymbolTypeVector* a, NativeStd.SymbolCursor* b)
 	{
 		AssignSymbolCursorRange(b, (plt.ConverterSymbolType_t*)*(int*)((nint)a + 12), (NativeStd._Container_base_aux*)a);
 		NativeStd.SymbolCursor* c = b;
 		return c;
 	}
 
-	internal static unsafe NativeStd.SymbolIterator* BeginSymbols(NativeStd.dah* a, NativeStd.SymbolIterator* b)
+	internal static unsafe NativeStd.SymbolIterator* BeginSymbols(NativeStd.ConverterSymbolTypeVector* a, NativeStd.SymbolIterator* b)
 	{
 		AssignSymbolRange(b, (plt.ConverterSymbolType_t*)*(int*)((nint)a + 12), (NativeStd._Container_base_aux*)a);
 		NativeStd.SymbolIterator* c = b;
 		return c;
 	}
 
-	internal static unsafe NativeStd.SymbolCursor* EndSymbols(NativeStd.dah* a, NativeStd.SymbolCursor* b)
+	internal static unsafe NativeStd.SymbolCursor* EndSymbols(NativeStd.ConverterSymbolTypeVector* a, NativeStd.SymbolCursor* b)
 	{
 		AssignSymbolCursorRange(b, (plt.ConverterSymbolType_t*)*(int*)((nint)a + 16), (NativeStd._Container_base_aux*)a);
 		NativeStd.SymbolCursor* c = b;
 		return c;
 	}
 
-	internal static unsafe NativeStd.SymbolIterator* EndSymbols(NativeStd.dah* a, NativeStd.SymbolIterator* b)
+	internal static unsafe NativeStd.SymbolIterator* EndSymbols(NativeStd.ConverterSymbolTypeVector* a, NativeStd.SymbolIterator* b)
 	{
 		AssignSymbolRange(b, (plt.ConverterSymbolType_t*)*(int*)((nint)a + 16), (NativeStd._Container_base_aux*)a);
 		NativeStd.SymbolIterator* c = b;
 		return c;
 	}
 
-	internal static unsafe uint SymbolCount(NativeStd.dah* a)
+	internal static unsafe uint SymbolCount(NativeStd.ConverterSymbolTypeVector* a)
 	{
 		uint b = (uint)((*(int*)((nint)a + 16) - *(int*)((nint)a + 12)) / 24);
 		return b;
 	}
 
-	internal static unsafe uint SymbolMaxSize(NativeStd.dah* a)
+	internal static unsafe uint SymbolMaxSize(NativeStd.ConverterSymbolTypeVector* a)
 	{
 		uint b = MaxElementCountB((NativeStd.NativeStructThree*)((nint)a + 8));
 		return b;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsSymbolVectorEmpty(NativeStd.dah* a)
+	internal static unsafe bool IsSymbolVectorEmpty(NativeStd.ConverterSymbolTypeVector* a)
 	{
 		bool b = SymbolCount(a) == 0u;
 		return b;
@@ -695,7 +695,7 @@ internal partial class Module1
 	/// An out-of-range _Pos is reported through _invalid_parameter_noinfo before the address start
 	/// + _Pos * 24 is formed.
 	/// </summary>
-	internal static unsafe plt.ConverterSymbolType_t* SymbolAt(NativeStd.dah* a, uint _Pos)
+	internal static unsafe plt.ConverterSymbolType_t* SymbolAt(NativeStd.ConverterSymbolTypeVector* a, uint _Pos)
 	{
 		if (_Pos >= SymbolCount(a))
 		{
@@ -707,7 +707,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool BuySymbolStorage(NativeStd.dah* a, uint _Capacity)
+	internal static unsafe bool BuySymbolStorage(NativeStd.ConverterSymbolTypeVector* a, uint _Capacity)
 	{
 		*(int*)((nint)a + 12) = 0;
 		*(int*)((nint)a + 16) = 0;
@@ -736,12 +736,12 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe void DestroySymbols(NativeStd.dah* a, plt.ConverterSymbolType_t* _First, plt.ConverterSymbolType_t* _Last)
+	internal static unsafe void DestroySymbols(NativeStd.ConverterSymbolTypeVector* a, plt.ConverterSymbolType_t* _First, plt.ConverterSymbolType_t* _Last)
 	{
 		DestroySymbolTypeRange(_First, _Last, (NativeStd.NativeStructThree*)((nint)a + 8));
 	}
 
-	internal static unsafe void TidySymbolVector(NativeStd.dah* a)
+	internal static unsafe void TidySymbolVector(NativeStd.ConverterSymbolTypeVector* a)
 	{
 		if (*(int*)((nint)a + 12) != 0)
 		{
@@ -754,7 +754,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = 0;
 	}
 
-	internal static unsafe plt.ConverterSymbolType_t* FillSymbolRange(NativeStd.dah* a, plt.ConverterSymbolType_t* _Ptr, uint _Count, plt.ConverterSymbolType_t* _Val)
+	internal static unsafe plt.ConverterSymbolType_t* FillSymbolRange(NativeStd.ConverterSymbolTypeVector* a, plt.ConverterSymbolType_t* _Ptr, uint _Count, plt.ConverterSymbolType_t* _Val)
 	{
 		UninitializedFillConverterSymbols(_Ptr, _Count, _Val, (NativeStd.NativeStructThree*)((nint)a + 8));
 		plt.ConverterSymbolType_t* b = (plt.ConverterSymbolType_t*)((nint)_Ptr + (int)(_Count * 24u));

@@ -229,7 +229,7 @@ unsafe internal partial class Module1
 
     internal static void DeallocateSymbols(NativeStd.NativeStructThree* aAllocator, plt.ConverterSymbolType_t* aBuffer, uint aCount) => @delete(aBuffer);
 
-    internal static bool ReserveSymbolVector(NativeStd.ConverterSymbolVector* aVector, uint aCount) => BuySymbolStorage((NativeStd.dah*)aVector, aCount);
+    internal static bool ReserveSymbolVector(NativeStd.ConverterSymbolVector* aVector, uint aCount) => BuySymbolStorage((NativeStd.ConverterSymbolTypeVector*)aVector, aCount);
 
     internal static uint MaxElementCountB(NativeStd.NativeStructThree* aAllocator) => uint.MaxValue / 24u;
 

@@ -60,7 +60,7 @@ unsafe internal partial class Module1
     // ---- owning pointers (the object in the first word) ----
 
     internal static void ResetNearestResultPointer(PointerStore* _This, map.NearestResultIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
-    internal static void ReleaseJnxFilePointer(dyj* _This) => ResetOwnedPointer(_This, null);
+    internal static void ReleaseJnxFilePointer(JnxFileAutoPtr* _This) => ResetOwnedPointer(_This, null);
     internal static void ResetFilterPointer(TrackFilterAutoPtr* _This, gdb.TrackFilterIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
     internal static void ResetRawProviderPointer(ProviderAutoPtr* _This, map.PropertiesDisplayProviderIntf_t* _Ptr) => ResetOwnedPointer(_This, _Ptr);
     internal static void ReleaseRawProviderPointer(ProviderAutoPtr* _This) => ResetOwnedPointer(_This, null);
@@ -103,7 +103,7 @@ unsafe internal partial class Module1
     internal static void avmj(dxf* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseResolutionOptionListProxy(ResolutionOptionListContainerBase* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseProviderMetadataListProxy(ProviderMetadataListContainerBase* _This) => ReleaseContainerProxy(_This);
-    internal static void ReleaseProviderListProxy(dyz* _This) => ReleaseContainerProxy(_This);
+    internal static void ReleaseProviderListProxy(ProviderListBase4* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseListenerAllocHolder(ListenerAllocHolder* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseStorageRoot(RequestTreeBase* _This) => ReleaseContainerProxy(_This);
     internal static void ReleaseVectorAllocator(PolylineVectorAllocator* _This) => ReleaseContainerProxy(_This);

@@ -142,19 +142,19 @@ internal partial class Module1
     /// <summary>
     /// Positions the result on the first element, found by following the sentinel's head link.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.dyf* InsertProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.dyf* result)
+    internal static unsafe NativeStd.ProviderList.ProviderIterator* InsertProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.ProviderIterator* result)
     {
-        InitProviderNode(result, (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)), list);
-        NativeStd.ProviderList.dyf* node = result;
+        InitProviderNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)), list);
+        NativeStd.ProviderList.ProviderIterator* node = result;
         return node;
     }
     /// <summary>
     /// Positions the result on the sentinel itself, which marks one past the last element.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.dyf* AppendProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.dyf* result)
+    internal static unsafe NativeStd.ProviderList.ProviderIterator* AppendProviderNode(NativeStd.ProviderList* list, NativeStd.ProviderList.ProviderIterator* result)
     {
-        InitProviderNode(result, (NativeStd.dyg._Node*)*(int*)((nint)list + 20), list);
-        NativeStd.ProviderList.dyf* node = result;
+        InitProviderNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20), list);
+        NativeStd.ProviderList.ProviderIterator* node = result;
         return node;
     }
     /// <summary>
@@ -186,7 +186,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)iterator + 4));
+        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)iterator + 4));
         NativeStd.ProviderList.Provider* result = iterator;
         return result;
     }
@@ -213,9 +213,9 @@ internal partial class Module1
     {
         FreeMetadataNodes((NativeStd.ProviderMetadataListPtr*)list);
     }
-    internal static unsafe void FreeProviderList(NativeStd.dyx* list)
+    internal static unsafe void FreeProviderList(NativeStd.ProviderListBase1* list)
     {
-        FreeProviderNodes((NativeStd.dyy*)list);
+        FreeProviderNodes((NativeStd.ProviderListBase2*)list);
     }
     internal static unsafe void FreeCacheNodes(NativeStd.ResolutionOptionListPtr* nodes)
     {
@@ -225,9 +225,9 @@ internal partial class Module1
     {
         FreeMetadataNodeLinks((NativeStd.ProviderMetadataListNodes*)nodes);
     }
-    internal static unsafe void FreeProviderNodes(NativeStd.dyy* nodes)
+    internal static unsafe void FreeProviderNodes(NativeStd.ProviderListBase2* nodes)
     {
-        FreeProviderNodeLinks((NativeStd.dyg*)nodes);
+        FreeProviderNodeLinks((NativeStd.ProviderListNodes*)nodes);
     }
     internal static unsafe void FreeCacheNodeLinks(NativeStd.ResolutionOptionListNodes* links)
     {
@@ -237,9 +237,9 @@ internal partial class Module1
     {
         ReleaseProviderMetadataListProxy((NativeStd.ProviderMetadataListContainerBase*)links);
     }
-    internal static unsafe void FreeProviderNodeLinks(NativeStd.dyg* links)
+    internal static unsafe void FreeProviderNodeLinks(NativeStd.ProviderListNodes* links)
     {
-        ReleaseProviderListProxy((NativeStd.dyz*)links);
+        ReleaseProviderListProxy((NativeStd.ProviderListBase4*)links);
     }
     internal static unsafe NativeStd.ResolutionOptionListNodes._Node** GetCacheNodeNextLink(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
     {
@@ -340,9 +340,9 @@ internal partial class Module1
         SetMetadataIteratorNode((NativeStd.ProviderMetadataList.ProviderMetadataConstIterator*)node, _Pnode, _Plist);
         return node;
     }
-    internal static unsafe NativeStd.dyg._Node** GetProviderNodeHead(NativeStd.dyg._Node* _Pnode)
+    internal static unsafe NativeStd.ProviderListNodes._Node** GetProviderNodeHead(NativeStd.ProviderListNodes._Node* _Pnode)
     {
-        NativeStd.dyg._Node** link = (NativeStd.dyg._Node**)_Pnode;
+        NativeStd.ProviderListNodes._Node** link = (NativeStd.ProviderListNodes._Node**)_Pnode;
         return link;
     }
     /// <summary>
@@ -350,7 +350,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ProviderList.Provider* InsertProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
     {
-        SetProviderIteratorNode(result, (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)), list);
+        SetProviderIteratorNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)), list);
         NativeStd.ProviderList.Provider* iterator = result;
         return iterator;
     }
@@ -359,7 +359,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ProviderList.Provider* AppendProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
     {
-        SetProviderIteratorNode(result, (NativeStd.dyg._Node*)*(int*)((nint)list + 20), list);
+        SetProviderIteratorNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20), list);
         NativeStd.ProviderList.Provider* iterator = result;
         return iterator;
     }
@@ -370,9 +370,9 @@ internal partial class Module1
     internal static unsafe void DestroyProviderList(NativeStd.ProviderList* list)
     {
         ClearProviderList(list);
-        DestroyProviderNodePointer((NativeStd.dzb*)((nint)list + 12), GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)));
-        DestroyProviderNodePointer((NativeStd.dzb*)((nint)list + 12), GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)list + 20)));
-        FreeProviderNode((NativeStd.dza*)((nint)list + 8), (NativeStd.dyg._Node*)*(int*)((nint)list + 20), 1u);
+        DestroyProviderNodePointer((NativeStd.ProviderNodePointerAllocator*)((nint)list + 12), GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)));
+        DestroyProviderNodePointer((NativeStd.ProviderNodePointerAllocator*)((nint)list + 12), GetProviderNodeNextLink((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)));
+        FreeProviderNode((NativeStd.ProviderNodeAllocator*)((nint)list + 8), (NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20), 1u);
         *(int*)((nint)list + 20) = 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -380,15 +380,15 @@ internal partial class Module1
     {
         return target;
     }
-    internal static unsafe NativeStd.ProviderList.dyf* InitProviderNode(NativeStd.ProviderList.dyf* node, NativeStd.dyg._Node* _Pnode, NativeStd.ProviderList* _Plist)
+    internal static unsafe NativeStd.ProviderList.ProviderIterator* InitProviderNode(NativeStd.ProviderList.ProviderIterator* node, NativeStd.ProviderListNodes._Node* _Pnode, NativeStd.ProviderList* _Plist)
     {
         SetProviderIteratorNode((NativeStd.ProviderList.Provider*)node, _Pnode, _Plist);
         return node;
     }
-    internal static unsafe NativeStd.ProviderList.dyf* AdvanceProviderIterator(NativeStd.ProviderList.dyf* iterator)
+    internal static unsafe NativeStd.ProviderList.ProviderIterator* AdvanceProviderIterator(NativeStd.ProviderList.ProviderIterator* iterator)
     {
         IncrementProviderIterator((NativeStd.ProviderList.Provider*)iterator);
-        NativeStd.ProviderList.dyf* result = iterator;
+        NativeStd.ProviderList.ProviderIterator* result = iterator;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -462,16 +462,16 @@ internal partial class Module1
         NativeStd.ProviderMetadataListNodes._Node* node = (NativeStd.ProviderMetadataListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
     }
-    internal static unsafe NativeStd.dyg._Node** GetProviderNodeNextLink(NativeStd.dyg._Node* _Pnode)
+    internal static unsafe NativeStd.ProviderListNodes._Node** GetProviderNodeNextLink(NativeStd.ProviderListNodes._Node* _Pnode)
     {
-        NativeStd.dyg._Node** link = (NativeStd.dyg._Node**)((nint)_Pnode + 4);
+        NativeStd.ProviderListNodes._Node** link = (NativeStd.ProviderListNodes._Node**)((nint)_Pnode + 4);
         return link;
     }
     internal static unsafe void ClearProviderList(NativeStd.ProviderList* list)
     {
-        NativeStd.dyg._Node* node = (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20));
-        *(int*)GetProviderNodeHead((NativeStd.dyg._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
-        *(int*)GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        NativeStd.ProviderListNodes._Node* node = (NativeStd.ProviderListNodes._Node*)*(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20));
+        *(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)GetProviderNodeNextLink((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
         *(int*)((nint)list + 24) = 0;
         // The sentinel at +20 ends the walk. The list was already made empty above, so its state
         // stays consistent while the nodes are torn down.
@@ -479,9 +479,9 @@ internal partial class Module1
         {
             // The next link is captured first because FreeProviderNode deletes the memory that
             // holds it.
-            NativeStd.dyg._Node* next = (NativeStd.dyg._Node*)*(int*)GetProviderNodeHead(node);
-            DestroyProviderNode((NativeStd.dza*)((nint)list + 8), node);
-            FreeProviderNode((NativeStd.dza*)((nint)list + 8), node, 1u);
+            NativeStd.ProviderListNodes._Node* next = (NativeStd.ProviderListNodes._Node*)*(int*)GetProviderNodeHead(node);
+            DestroyProviderNode((NativeStd.ProviderNodeAllocator*)((nint)list + 8), node);
+            FreeProviderNode((NativeStd.ProviderNodeAllocator*)((nint)list + 8), node, 1u);
             node = next;
         }
     }
@@ -489,24 +489,24 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe void FreeProviderNode(NativeStd.dza* allocator, NativeStd.dyg._Node* _Ptr, uint count)
+    internal static unsafe void FreeProviderNode(NativeStd.ProviderNodeAllocator* allocator, NativeStd.ProviderListNodes._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe NativeStd.dyg._Node* AllocateProviderNodes(NativeStd.dza* allocator, uint _Count)
+    internal static unsafe NativeStd.ProviderListNodes._Node* AllocateProviderNodes(NativeStd.ProviderNodeAllocator* allocator, uint _Count)
     {
-        NativeStd.dyg._Node* nodes = AllocateArray(_Count, (NativeStd.dyg._Node*)null);
+        NativeStd.ProviderListNodes._Node* nodes = AllocateArray(_Count, (NativeStd.ProviderListNodes._Node*)null);
         return nodes;
     }
-    internal static unsafe void ConstructProviderNodePointer(NativeStd.dzb* allocator, NativeStd.dyg._Node** _Ptr, NativeStd.dyg._Node** _Val)
+    internal static unsafe void ConstructProviderNodePointer(NativeStd.ProviderNodePointerAllocator* allocator, NativeStd.ProviderListNodes._Node** _Ptr, NativeStd.ProviderListNodes._Node** _Val)
     {
         ConstructProviderNodeSlot(_Ptr, _Val);
     }
-    internal static unsafe void DestroyProviderNodePointer(NativeStd.dzb* allocator, NativeStd.dyg._Node** _Ptr)
+    internal static unsafe void DestroyProviderNodePointer(NativeStd.ProviderNodePointerAllocator* allocator, NativeStd.ProviderListNodes._Node** _Ptr)
     {
         DestroyProviderNodeSlot(_Ptr);
     }
-    internal static unsafe gcs.Provider_t* GetProviderFromIterator(NativeStd.ProviderList.dyf* iterator)
+    internal static unsafe gcs.Provider_t* GetProviderFromIterator(NativeStd.ProviderList.ProviderIterator* iterator)
     {
         gcs.Provider_t* provider = GetProviderAtIterator((NativeStd.ProviderList.Provider*)iterator);
         return provider;
@@ -515,9 +515,9 @@ internal partial class Module1
     /// As with SetMetadataIteratorNode: the base is reset, the node at +4 is set, and then the
     /// iterator is bound to the list, which must not be null.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.Provider* SetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator, NativeStd.dyg._Node* _Pnode, NativeStd.ProviderList* _Plist)
+    internal static unsafe NativeStd.ProviderList.Provider* SetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderListNodes._Node* _Pnode, NativeStd.ProviderList* _Plist)
     {
-        InitProviderIteratorBase((NativeStd.dzc*)iterator);
+        InitProviderIteratorBase((NativeStd.ProviderIteratorAux*)iterator);
         *(int*)((nint)iterator + 4) = (int)_Pnode;
         if (_Plist == null)
         {
@@ -526,9 +526,9 @@ internal partial class Module1
         AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
-    internal static unsafe NativeStd.dyg._Node* GetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator)
+    internal static unsafe NativeStd.ProviderListNodes._Node* GetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator)
     {
-        NativeStd.dyg._Node* node = (NativeStd.dyg._Node*)*(int*)((nint)iterator + 4);
+        NativeStd.ProviderListNodes._Node* node = (NativeStd.ProviderListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
     }
     internal static unsafe NativeStd.ProviderMetadataIteratorBase* InitMetadataIteratorBase(NativeStd.ProviderMetadataIteratorBase* iterator)
@@ -536,9 +536,9 @@ internal partial class Module1
         InitIteratorBase((NativeStd.ProviderMetadataIteratorRoot*)iterator);
         return iterator;
     }
-    internal static unsafe NativeStd.dzc* InitProviderIteratorBase(NativeStd.dzc* iterator)
+    internal static unsafe NativeStd.ProviderIteratorAux* InitProviderIteratorBase(NativeStd.ProviderIteratorAux* iterator)
     {
-        InitContainerBase((NativeStd.dzd*)iterator);
+        InitContainerBase((NativeStd.ProviderIteratorAuxBase*)iterator);
         return iterator;
     }
     internal static unsafe NativeStd.ProviderMetadataIteratorRoot* InitIteratorBase(NativeStd.ProviderMetadataIteratorRoot* iterator)
@@ -546,7 +546,7 @@ internal partial class Module1
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
-    internal static unsafe NativeStd.dzd* InitContainerBase(NativeStd.dzd* iterator)
+    internal static unsafe NativeStd.ProviderIteratorAuxBase* InitContainerBase(NativeStd.ProviderIteratorAuxBase* iterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
@@ -574,7 +574,7 @@ internal partial class Module1
         uint maxSize = GetProviderMaxCount((NativeStd.NativePairOps*)((nint)list + 16));
         return maxSize;
     }
-    internal static unsafe void DestroyProviderNode(NativeStd.dza* allocator, NativeStd.dyg._Node* _Ptr)
+    internal static unsafe void DestroyProviderNode(NativeStd.ProviderNodeAllocator* allocator, NativeStd.ProviderListNodes._Node* _Ptr)
     {
         DestroyProviderNodeValue(_Ptr);
     }
@@ -647,11 +647,11 @@ internal partial class Module1
     /// <summary>
     /// Swapping a slot with itself is skipped. Only the 4-byte pointer values are exchanged.
     /// </summary>
-    internal static unsafe void SwapProviderNodePointers(NativeStd.dyg._Node** _Left, NativeStd.dyg._Node** _Right)
+    internal static unsafe void SwapProviderNodePointers(NativeStd.ProviderListNodes._Node** _Left, NativeStd.ProviderListNodes._Node** _Right)
     {
         if ((nint)_Left != (nint)_Right)
         {
-            NativeStd.dyg._Node* temp = (NativeStd.dyg._Node*)*(int*)_Left;
+            NativeStd.ProviderListNodes._Node* temp = (NativeStd.ProviderListNodes._Node*)*(int*)_Left;
             *(int*)_Left = *(int*)_Right;
             *(int*)_Right = (int)temp;
         }
@@ -707,20 +707,20 @@ internal partial class Module1
     internal static unsafe void DestroyMetadataNodeSlot(NativeStd.ProviderMetadataListNodes._Node** _Ptr)
     {
     }
-    internal static unsafe NativeStd.dzb* GetProviderNodeAllocator(NativeStd.dzb* allocator, NativeStd.NativePairOps* source)
+    internal static unsafe NativeStd.ProviderNodePointerAllocator* GetProviderNodeAllocator(NativeStd.ProviderNodePointerAllocator* allocator, NativeStd.NativePairOps* source)
     {
         return allocator;
     }
-    internal static unsafe void ConstructProviderNodeSlot(NativeStd.dyg._Node** _Ptr, NativeStd.dyg._Node** _Val)
+    internal static unsafe void ConstructProviderNodeSlot(NativeStd.ProviderListNodes._Node** _Ptr, NativeStd.ProviderListNodes._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        NativeStd.dyg._Node** slot = (NativeStd.dyg._Node**)PlacementAllocate(4u, place);
+        NativeStd.ProviderListNodes._Node** slot = (NativeStd.ProviderListNodes._Node**)PlacementAllocate(4u, place);
         if (slot != null)
         {
             *(int*)slot = *(int*)_Val;
         }
     }
-    internal static unsafe void DestroyProviderNodeSlot(NativeStd.dyg._Node** _Ptr)
+    internal static unsafe void DestroyProviderNodeSlot(NativeStd.ProviderListNodes._Node** _Ptr)
     {
     }
     internal static unsafe NativeStd.ResolutionOptionNodeAllocator* GetCacheAllocatorSelf(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.NativeMoveAssigner* source)
@@ -731,11 +731,11 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe NativeStd.dza* GetProviderAllocatorSelf(NativeStd.dza* allocator, NativeStd.NativePairOps* source)
+    internal static unsafe NativeStd.ProviderNodeAllocator* GetProviderAllocatorSelf(NativeStd.ProviderNodeAllocator* allocator, NativeStd.NativePairOps* source)
     {
         return allocator;
     }
-    internal static unsafe void DestroyProviderNodeValue(NativeStd.dyg._Node* _Ptr)
+    internal static unsafe void DestroyProviderNodeValue(NativeStd.ProviderListNodes._Node* _Ptr)
     {
         FreeProviderNodeAndValue(_Ptr, 0u);
     }
@@ -783,7 +783,7 @@ internal partial class Module1
     /// Bit 0 of the flags also deletes the node. A flags value of 0 destroys only the Provider_t
     /// stored at +8.
     /// </summary>
-    internal static unsafe void* FreeProviderNodeAndValue(NativeStd.dyg._Node* node, uint flags)
+    internal static unsafe void* FreeProviderNodeAndValue(NativeStd.ProviderListNodes._Node* node, uint flags)
     {
         DestroyProviderNodeContents(node);
         if ((flags & 1u) != 0u)
@@ -804,7 +804,7 @@ internal partial class Module1
     {
         DestroyProviderMetadata((gcs.ProviderMetadata_t*)((nint)node + 8));
     }
-    internal static unsafe void DestroyProviderNodeContents(NativeStd.dyg._Node* node)
+    internal static unsafe void DestroyProviderNodeContents(NativeStd.ProviderListNodes._Node* node)
     {
         DestroyProviderRecord((gcs.Provider_t*)((nint)node + 8));
     }
@@ -827,7 +827,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeNextLink((NativeStd.dyg._Node*)*(int*)((nint)iterator + 4));
+        *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeNextLink((NativeStd.ProviderListNodes._Node*)*(int*)((nint)iterator + 4));
         if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
@@ -1112,7 +1112,7 @@ internal partial class Module1
         uint result = (uint)capacity;
         return result;
     }
-    internal static unsafe uint GetMaxVectorSize(NativeStd.cxs* allocator)
+    internal static unsafe uint GetMaxVectorSize(NativeStd.GeocacheDescriptionAllocator* allocator)
     {
         uint maxCount = 134217727u;
         uint count;
@@ -1129,15 +1129,15 @@ internal partial class Module1
     }
     internal static unsafe uint GetVectorMaxSize(NativeStd.DescriptionVector* vector)
     {
-        uint maxSize = GetMaxVectorSize((NativeStd.cxs*)((nint)vector + 8));
+        uint maxSize = GetMaxVectorSize((NativeStd.GeocacheDescriptionAllocator*)((nint)vector + 8));
         return maxSize;
     }
-    internal static unsafe Database.GeocacheData_t.Description_t* AllocateDescriptions(NativeStd.cxs* allocator, uint _Count)
+    internal static unsafe Database.GeocacheData_t.Description_t* AllocateDescriptions(NativeStd.GeocacheDescriptionAllocator* allocator, uint _Count)
     {
         Database.GeocacheData_t.Description_t* descriptions = AllocateArray(_Count, (Database.GeocacheData_t.Description_t*)null);
         return descriptions;
     }
-    internal static unsafe void FreeDescriptions(NativeStd.cxs* allocator, Database.GeocacheData_t.Description_t* _Ptr, uint count)
+    internal static unsafe void FreeDescriptions(NativeStd.GeocacheDescriptionAllocator* allocator, Database.GeocacheData_t.Description_t* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }

@@ -477,11 +477,11 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		gcs.Provider_t* result = Module1.GetProviderFromNodeValue(*(NativeStd.dyg._Node**)((long)_It + 4L));
+		gcs.Provider_t* result = Module1.GetProviderFromNodeValue(*(NativeStd.ProviderListNodes._Node**)((long)_It + 4L));
 		return result;
 	}
 
-	internal unsafe static gcs.Provider_t* GetProviderFromNodeValue(NativeStd.dyg._Node* _Pnode)
+	internal unsafe static gcs.Provider_t* GetProviderFromNodeValue(NativeStd.ProviderListNodes._Node* _Pnode)
 	{
 		// The provider value sits 8 bytes into the list node, after the next and previous links.
 		gcs.Provider_t* result = (gcs.Provider_t*)((long)_Pnode + 8L);
@@ -572,7 +572,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetOverlayHolder(Globals.dyi* __unnamed000)
 	{
-		Module1.ReleaseJnxFilePointer((NativeStd.dyj*)__unnamed000);
+		Module1.ReleaseJnxFilePointer((NativeStd.JnxFileAutoPtr*)__unnamed000);
 	}
 
 	internal unsafe static gdb.JnxOverlayDataId_t* GetOverlayDataIdFromIterator(NativeStd.JnxOverlayMap.const_iterator* _This)
@@ -626,7 +626,7 @@ internal partial class Module1
 
 	internal unsafe static jnx.File_t* TakeFile(Globals.dyi* _This)
 	{
-		jnx.File_t* result = Module1.ExtractFile((NativeStd.dyj*)_This);
+		jnx.File_t* result = Module1.ExtractFile((NativeStd.JnxFileAutoPtr*)_This);
 		return result;
 	}
 
@@ -691,7 +691,7 @@ internal partial class Module1
 	/// Hands the file pointer to the caller and clears the holder. The holder then no longer owns
 	/// or frees the file.
 	/// </summary>
-	internal unsafe static jnx.File_t* ExtractFile(NativeStd.dyj* _This)
+	internal unsafe static jnx.File_t* ExtractFile(NativeStd.JnxFileAutoPtr* _This)
 	{
 		jnx.File_t* result;
 		jnx.File_t* result2 = *(jnx.File_t**)_This;
@@ -776,7 +776,7 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.OverlayMap.const_iterator* MakeConstIteratorAt(NativeStd.OverlayMap* _This, NativeStd.OverlayMap.const_iterator* _Result)
 	{
-		Module1.InitConstIterator(_Result, *(NativeStd.dyn._Node**)((long)_This + 24L), _This);
+		Module1.InitConstIterator(_Result, *(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L), _This);
 		NativeStd.OverlayMap.const_iterator* result = _Result;
 		return result;
 	}
@@ -868,7 +868,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gcs.DetailLevel_t* GetDetailLevelFromNode(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static gcs.DetailLevel_t* GetDetailLevelFromNode(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
 		gcs.DetailLevel_t* result = Module1.CastToDetailLevel(Module1.GetValueFromNode(_Pnode));
 		return result;
@@ -881,7 +881,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static bool IsLessDetailLevel(NativeStd.dyo* __unnamed000, gcs.DetailLevel_t* _Left, gcs.DetailLevel_t* _Right)
+	internal unsafe static bool IsLessDetailLevel(NativeStd.DetailLevelLess* __unnamed000, gcs.DetailLevel_t* _Left, gcs.DetailLevel_t* _Right)
 	{
 		int num;
 		// Compares the levels as signed ints. This defines the order FindLowerBoundDetailLevel
@@ -953,10 +953,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.OverlayMap.const_iterator* InitConstIterator(NativeStd.OverlayMap.const_iterator* _This, NativeStd.dyn._Node* _Pnode, NativeStd.OverlayMap* _Plist)
+	internal unsafe static NativeStd.OverlayMap.const_iterator* InitConstIterator(NativeStd.OverlayMap.const_iterator* _This, NativeStd.DetailLevelMapNodes._Node* _Pnode, NativeStd.OverlayMap* _Plist)
 	{
-		Module1.InitConstIteratorBase((NativeStd.dyp*)_This);
-		*(NativeStd.dyn._Node**)((long)_This + 4L) = _Pnode;
+		Module1.InitConstIteratorBase((NativeStd.DetailLevelMapIteratorAux*)_This);
+		*(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 4L) = _Pnode;
 		if (_Plist == null)
 		{
 			_invalid_parameter_noinfo();
@@ -975,7 +975,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		NativeStd.DetailLevelValue* result = Module1.GetValueFromNode(*(NativeStd.dyn._Node**)((long)_This + 4L));
+		NativeStd.DetailLevelValue* result = Module1.GetValueFromNode(*(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 4L));
 		return result;
 	}
 
@@ -998,9 +998,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.dyn._Node* GetNodeFromConstIterator(NativeStd.OverlayMap.const_iterator* _Iter)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node* GetNodeFromConstIterator(NativeStd.OverlayMap.const_iterator* _Iter)
 	{
-		NativeStd.dyn._Node* result = *(NativeStd.dyn._Node**)((long)_Iter + 4L);
+		NativeStd.DetailLevelMapNodes._Node* result = *(NativeStd.DetailLevelMapNodes._Node**)((long)_Iter + 4L);
 		return result;
 	}
 
@@ -1010,9 +1010,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeStd.dyp* InitConstIteratorBase(NativeStd.dyp* _This)
+	internal unsafe static NativeStd.DetailLevelMapIteratorAux* InitConstIteratorBase(NativeStd.DetailLevelMapIteratorAux* _This)
 	{
-		Module1.InitDyqBase((NativeStd.dyq*)_This);
+		Module1.InitDyqBase((NativeStd.DetailLevelMapIteratorAuxBase*)_This);
 		return _This;
 	}
 
@@ -1022,13 +1022,13 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeStd.dyq* InitDyqBase(NativeStd.dyq* _This)
+	internal unsafe static NativeStd.DetailLevelMapIteratorAuxBase* InitDyqBase(NativeStd.DetailLevelMapIteratorAuxBase* _This)
 	{
 		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
 	}
 
-	internal unsafe static NativeStd.DetailLevelValue* GetValueFromNode(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static NativeStd.DetailLevelValue* GetValueFromNode(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
 		// The detail level key sits 12 bytes into the tree node, after the left, parent and right
 		// links.
@@ -1040,15 +1040,15 @@ internal partial class Module1
 	/// This is a lower-bound walk. It returns the first node whose detail level is not less than
 	/// the key, or the head node when every level is smaller.
 	/// </summary>
-	internal unsafe static NativeStd.dyn._Node* FindLowerBoundDetailLevel(NativeStd.OverlayMap* _This, gcs.DetailLevel_t* _Keyval)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node* FindLowerBoundDetailLevel(NativeStd.OverlayMap* _This, gcs.DetailLevel_t* _Keyval)
 	{
-		NativeStd.dyn._Node* xptr = *Module1.GetRootHandle(_This);
-		NativeStd.dyn._Node* xptr2 = *(NativeStd.dyn._Node**)((long)_This + 24L);
+		NativeStd.DetailLevelMapNodes._Node* xptr = *Module1.GetRootHandle(_This);
+		NativeStd.DetailLevelMapNodes._Node* xptr2 = *(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L);
 		// The byte at offset 45 marks the sentinel node. The walk stops when it reaches a nil
 		// leaf.
 		while (*Module1.GetIsNilFlag3(xptr) == 0)
 		{
-			if (Module1.IsLessDetailLevel((NativeStd.dyo*)((long)_This + 8L), Module1.GetDetailLevelFromNode(xptr), _Keyval))
+			if (Module1.IsLessDetailLevel((NativeStd.DetailLevelLess*)((long)_This + 8L), Module1.GetDetailLevelFromNode(xptr), _Keyval))
 			{
 				xptr = *Module1.GetRightChildHandle(xptr);
 			}
@@ -1060,7 +1060,7 @@ internal partial class Module1
 				xptr = *Module1.GetLeftChildHandle(xptr);
 			}
 		}
-		NativeStd.dyn._Node* result = xptr2;
+		NativeStd.DetailLevelMapNodes._Node* result = xptr2;
 		return result;
 	}
 
@@ -1076,34 +1076,34 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* GetIsNilFlag3(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static sbyte* GetIsNilFlag3(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
 		sbyte* result = (sbyte*)((void*)((long)_Pnode + 45L));
 		return result;
 	}
 
-	internal unsafe static NativeStd.dyn._Node** GetLeftChildHandle(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetLeftChildHandle(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
-		NativeStd.dyn._Node** result = (NativeStd.dyn._Node**)((void*)_Pnode);
+		NativeStd.DetailLevelMapNodes._Node** result = (NativeStd.DetailLevelMapNodes._Node**)((void*)_Pnode);
 		return result;
 	}
 
-	internal unsafe static NativeStd.dyn._Node** GetRightChildHandle(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetRightChildHandle(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
-		NativeStd.dyn._Node** result = (NativeStd.dyn._Node**)((void*)((long)_Pnode + 8L));
+		NativeStd.DetailLevelMapNodes._Node** result = (NativeStd.DetailLevelMapNodes._Node**)((void*)((long)_Pnode + 8L));
 		return result;
 	}
 
-	internal unsafe static NativeStd.dyn._Node** GetRootHandle(NativeStd.OverlayMap* _This)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetRootHandle(NativeStd.OverlayMap* _This)
 	{
-		NativeStd.dyn._Node** result = Module1.GetHeadHandle(*(NativeStd.dyn._Node**)((long)_This + 24L));
+		NativeStd.DetailLevelMapNodes._Node** result = Module1.GetHeadHandle(*(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L));
 		// The root is stored in the parent link of the head node, at offset 4.
 		return result;
 	}
 
-	internal unsafe static NativeStd.dyn._Node** GetHeadHandle(NativeStd.dyn._Node* _Pnode)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetHeadHandle(NativeStd.DetailLevelMapNodes._Node* _Pnode)
 	{
-		NativeStd.dyn._Node** result = (NativeStd.dyn._Node**)((void*)((long)_Pnode + 4L));
+		NativeStd.DetailLevelMapNodes._Node** result = (NativeStd.DetailLevelMapNodes._Node**)((void*)((long)_Pnode + 4L));
 		return result;
 	}
 

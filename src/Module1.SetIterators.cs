@@ -26,9 +26,9 @@ unsafe internal partial class Module1
         CopyBlock((byte*)_This + 4, &_Where, 8);
     }
 
-    // Waypoint ids (SetContainerE) and track ids (bgu).
+    // Waypoint ids (SetContainerE) and track ids (TrackIdSortedSet).
     internal static void IncrementWaypointIdConstIterator(NativeStd.SetContainerE.const_iterator* _This) => TreeIteratorIncrement(_This);
-    internal static void IncrementTrackIdConstIterator(NativeStd.bgu.const_iterator* _This) => TreeIteratorIncrement(_This);
+    internal static void IncrementTrackIdConstIterator(NativeStd.TrackIdSortedSet.const_iterator* _This) => TreeIteratorIncrement(_This);
 
     // Assigning an unchecked iterator to a checked one copies it: the node of a multi-index
     // iterator, the container and node of a standard one.

@@ -226,7 +226,7 @@ partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreSymbolsEmpty(plt.ConverterBCore* self) {
-        bool value = IsSymbolVectorEmpty((NativeStd.dah*)((NativeStd.ConverterSymbolVector*)((int)(self) + 4)));
+        bool value = IsSymbolVectorEmpty((NativeStd.ConverterSymbolTypeVector*)((NativeStd.ConverterSymbolVector*)((int)(self) + 4)));
         return value;
     }
     internal static unsafe plt.ConverterSymbolType_t* GetSymbolAt(plt.ConverterBCore* self, uint pos) {

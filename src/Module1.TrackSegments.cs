@@ -161,12 +161,12 @@ internal unsafe partial class Module1
 		return *(NativeStd.mj._Node**)((byte*)iterator + 4);
 	}
 
-	internal static void ConstructTrackpoint(NativeStd.cvw* allocator, gdb.Trackpoint_t* _Ptr, gdb.Trackpoint_t* _Val)
+	internal static void ConstructTrackpoint(NativeStd.TrackpointAllocator* allocator, gdb.Trackpoint_t* _Ptr, gdb.Trackpoint_t* _Val)
 	{
 		ConstructTrackpointElement(_Ptr, _Val);
 	}
 
-	internal static uint TrackpointAllocatorMaxSize(NativeStd.cvw* allocator)
+	internal static uint TrackpointAllocatorMaxSize(NativeStd.TrackpointAllocator* allocator)
 	{
 		uint count = 31580641u;
 		return 0u < count ? count : 1u;
@@ -174,7 +174,7 @@ internal unsafe partial class Module1
 
 	internal static uint SequenceNodeMaxSize(NativeStd.SequenceNode* sequence)
 	{
-		return TrackpointAllocatorMaxSize((NativeStd.cvw*)((byte*)sequence + 16));
+		return TrackpointAllocatorMaxSize((NativeStd.TrackpointAllocator*)((byte*)sequence + 16));
 	}
 
 	internal static uint SegmentVectorSize(NativeStd.SegmentVector* vector)
@@ -204,22 +204,22 @@ internal unsafe partial class Module1
 		ConstructMjNodePointer(_Ptr, _Val);
 	}
 
-	internal static NativeStd.cvw* ConstructTrackpointAllocator(NativeStd.cvw* allocator)
+	internal static NativeStd.TrackpointAllocator* ConstructTrackpointAllocator(NativeStd.TrackpointAllocator* allocator)
 	{
 		return allocator;
 	}
 
-	internal static NativeStd.AllocatorHolder* ConvertTrackpointAllocator(NativeStd.AllocatorHolder* allocator, NativeStd.cvw* other)
+	internal static NativeStd.AllocatorHolder* ConvertTrackpointAllocator(NativeStd.AllocatorHolder* allocator, NativeStd.TrackpointAllocator* other)
 	{
 		return allocator;
 	}
 
-	internal static NativeStd.mm* ConvertTrackpointAllocatorToMm(NativeStd.mm* allocator, NativeStd.cvw* other)
+	internal static NativeStd.mm* ConvertTrackpointAllocatorToMm(NativeStd.mm* allocator, NativeStd.TrackpointAllocator* other)
 	{
 		return allocator;
 	}
 
-	internal static NativeStd.mn* ConvertTrackpointAllocatorToMn(NativeStd.mn* allocator, NativeStd.cvw* other)
+	internal static NativeStd.mn* ConvertTrackpointAllocatorToMn(NativeStd.mn* allocator, NativeStd.TrackpointAllocator* other)
 	{
 		return allocator;
 	}
@@ -348,7 +348,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static NativeStd.dto* ConstructTrackIteratorPair(NativeStd.dto* pair, gdb.Track_t.iterator* _Val1, gdb.Track_t.iterator* _Val2)
+	internal static NativeStd.TrackIteratorPair* ConstructTrackIteratorPair(NativeStd.TrackIteratorPair* pair, gdb.Track_t.iterator* _Val1, gdb.Track_t.iterator* _Val2)
 	{
 		ResetTrackIterator((gdb.Track_t.iterator*)pair, _Val1);
 		// The second iterator is stored 20 bytes after the first in the pair.
@@ -356,13 +356,13 @@ internal unsafe partial class Module1
 		return pair;
 	}
 
-	internal static NativeStd.duq* GetVectorBegin(NativeStd.NativeMapObject* vector, NativeStd.duq* result)
+	internal static NativeStd.PolylineVectorIterator* GetVectorBegin(NativeStd.NativeMapObject* vector, NativeStd.PolylineVectorIterator* result)
 	{
 		ConstructPolylineIterator(result, *(geo.Polyline_t**)((byte*)vector + 12), (NativeStd._Container_base_aux*)vector);
 		return result;
 	}
 
-	internal static NativeStd.duq* GetVectorEnd(NativeStd.NativeMapObject* vector, NativeStd.duq* result)
+	internal static NativeStd.PolylineVectorIterator* GetVectorEnd(NativeStd.NativeMapObject* vector, NativeStd.PolylineVectorIterator* result)
 	{
 		ConstructPolylineIterator(result, *(geo.Polyline_t**)((byte*)vector + 16), (NativeStd._Container_base_aux*)vector);
 		return result;
@@ -416,7 +416,7 @@ internal unsafe partial class Module1
 		return *(void**)((byte*)iterator + 4) == *(void**)((byte*)_Right + 4);
 	}
 
-	internal static NativeStd.duq* ConstructPolylineIterator(NativeStd.duq* iterator, geo.Polyline_t* _Ptr, NativeStd._Container_base_aux* _Pvector)
+	internal static NativeStd.PolylineVectorIterator* ConstructPolylineIterator(NativeStd.PolylineVectorIterator* iterator, geo.Polyline_t* _Ptr, NativeStd._Container_base_aux* _Pvector)
 	{
 		SetIteratorPosition((NativeStd.IteratorBase*)iterator, _Ptr, _Pvector);
 		return iterator;
@@ -628,14 +628,14 @@ internal unsafe partial class Module1
 		return bc.TransferManager_t.Instance;
 	}
 
-	internal static gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.bgu.iterator* iterator)
+	internal static gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.TrackIdSortedSet.iterator* iterator)
 	{
 		return GetTrackIdFromConstIterator((NativeStd.TrackIdList.const_iterator*)iterator);
 	}
 
-	internal static NativeStd.bgu.iterator* IncrementTrackIdIterator(NativeStd.bgu.iterator* iterator)
+	internal static NativeStd.TrackIdSortedSet.iterator* IncrementTrackIdIterator(NativeStd.TrackIdSortedSet.iterator* iterator)
 	{
-		IncrementTrackIdConstIterator((NativeStd.bgu.const_iterator*)iterator);
+		IncrementTrackIdConstIterator((NativeStd.TrackIdSortedSet.const_iterator*)iterator);
 		return iterator;
 	}
 
@@ -892,14 +892,14 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvk* GetCvkPointer(NativeStd.cxk* pointer)
+	internal static win.cvk* GetCvkPointer(NativeStd.AreaUnitsOptionPtr* pointer)
 	{
 		return (win.cvk*)*(uint*)pointer;
 	}
 
 	internal static win.cvk* GetCvjPointer(Globals.cvj* pointer)
 	{
-		return GetCvkPointer((NativeStd.cxk*)pointer);
+		return GetCvkPointer((NativeStd.AreaUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.AreaUnits_t GetAreaUnits(mat.Units_t* units)
@@ -915,14 +915,14 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvi* GetCviPointer(NativeStd.cxj* pointer)
+	internal static win.cvi* GetCviPointer(NativeStd.ElevationUnitsOptionPtr* pointer)
 	{
 		return (win.cvi*)*(uint*)pointer;
 	}
 
 	internal static win.cvi* GetCvhPointer(Globals.cvh* pointer)
 	{
-		return GetCviPointer((NativeStd.cxj*)pointer);
+		return GetCviPointer((NativeStd.ElevationUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.ElevationUnits_t GetElevationUnits(mat.Units_t* units)
@@ -937,14 +937,14 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvo* GetCvoPointer(NativeStd.cxm* pointer)
+	internal static win.cvo* GetCvoPointer(NativeStd.LiquidVolumeUnitsOptionPtr* pointer)
 	{
 		return (win.cvo*)*(uint*)pointer;
 	}
 
 	internal static win.cvo* GetCvnPointer(Globals.cvn* pointer)
 	{
-		return GetCvoPointer((NativeStd.cxm*)pointer);
+		return GetCvoPointer((NativeStd.LiquidVolumeUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.LiquidVolumeUnits_t GetLiquidVolumeUnits(mat.Units_t* units)
@@ -959,13 +959,13 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvm* GetCvmPointer(NativeStd.cxl* pointer)
+	internal static win.cvm* GetCvmPointer(NativeStd.TemperatureUnitsOptionPtr* pointer)
 	{
 		return (win.cvm*)*(uint*)pointer;
 	}
 
 	internal static win.cvm* GetNativeSettingsPointer(Globals.NativeSettings* pointer)
 	{
-		return GetCvmPointer((NativeStd.cxl*)pointer);
+		return GetCvmPointer((NativeStd.TemperatureUnitsOptionPtr*)pointer);
 	}
 }

@@ -425,17 +425,17 @@ internal partial class Module1
 
 	internal static unsafe void DestroyAwmBase(NativeStd.ContactSnapshotTreeNodes* ptr)
 	{
-		Module1.DestroyAxmBase((NativeStd.axm*)ptr);
+		Module1.DestroyAxmBase((NativeStd.TreeMapBase4*)ptr);
 	}
 
 	internal static unsafe void DestroyAxlBase(NativeStd.IntSetTreeTraits* _Ptr)
 	{
-		Module1.ykl((NativeStd.ayf*)_Ptr);
+		Module1.ykl((NativeStd.TreeHeaderBase5*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxmBase(NativeStd.axm* _Ptr)
+	internal static unsafe void DestroyAxmBase(NativeStd.TreeMapBase4* _Ptr)
 	{
-		Module1.ygb((NativeStd.axp*)_Ptr);
+		Module1.ygb((NativeStd.TreeMapBase5*)_Ptr);
 	}
 
 	internal static unsafe uint GetSetSize(NativeStd.TreeHeader* ptr)
@@ -480,8 +480,8 @@ internal partial class Module1
 			_Ptr = *Module1.NodeAsLink(_Rootnode);
 			// The value is destroyed before the memory is released, and both use the allocator 12
 			// bytes into the map.
-			Module1.DestroyMapNode((NativeStd.axv*)((nint)ptr + 12), _Rootnode);
-			Module1.DeallocateMapNode((NativeStd.axv*)((nint)ptr + 12), _Rootnode, 1u);
+			Module1.DestroyMapNode((NativeStd.TreeMapNodeAllocator*)((nint)ptr + 12), _Rootnode);
+			Module1.DeallocateMapNode((NativeStd.TreeMapNodeAllocator*)((nint)ptr + 12), _Rootnode, 1u);
 			_Rootnode = _Ptr;
 		}
 	}
@@ -642,7 +642,7 @@ internal partial class Module1
 		Module1.DestroyUintSetNodeLink(_Ptr);
 	}
 
-	internal static unsafe uint GetStringLength(NativeStd.axu* ptr)
+	internal static unsafe uint GetStringLength(NativeStd.WideCharVector* ptr)
 	{
 		// The end and begin pointers differ in bytes and each char is 2 bytes; for example 20
 		// bytes gives 10 chars.
@@ -650,7 +650,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe char* GetCharAt(NativeStd.axu* ptr, uint _Pos)
+	internal static unsafe char* GetCharAt(NativeStd.WideCharVector* ptr, uint _Pos)
 	{
 		// Positions equal to or past the length go to the invalid-parameter handler.
 		if (_Pos >= Module1.GetStringLength(ptr))
@@ -767,17 +767,17 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe void DeallocateMapNode(NativeStd.axv* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr, uint count)
+	internal static unsafe void DeallocateMapNode(NativeStd.TreeMapNodeAllocator* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal static unsafe void DestroyMapNode(NativeStd.axv* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr)
+	internal static unsafe void DestroyMapNode(NativeStd.TreeMapNodeAllocator* allocator, NativeStd.ContactSnapshotTreeNodes._Node* _Ptr)
 	{
 		Module1.DestroyWideStringMapNodeValue(_Ptr);
 	}
 
-	internal static unsafe void DestroyMapNodeLink(NativeStd.axw* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr)
+	internal static unsafe void DestroyMapNodeLink(NativeStd.TreeMapNodePointerAllocator* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr)
 	{
 		Module1.DestroyWideStringMapNodeLink(_Ptr);
 	}
@@ -790,7 +790,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeHeader.const_iterator* InitSetConstIterator(NativeStd.TreeHeader.const_iterator* ptr, NativeStd.IntSetTreeNodes._Node* _Pnode, NativeStd.TreeHeader* _Plist)
 	{
-		Module1.ResetAyaIterator((NativeStd.aya*)ptr);
+		Module1.ResetAyaIterator((NativeStd.TreeHeaderIteratorAux*)ptr);
 		*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 4) = _Pnode;
 		if (_Plist == null)
 		{
@@ -811,13 +811,13 @@ internal partial class Module1
 		Module1.yic((NativeStd.ayc*)ptr);
 	}
 
-	internal static unsafe NativeStd.aya* ResetAyaIterator(NativeStd.aya* ptr)
+	internal static unsafe NativeStd.TreeHeaderIteratorAux* ResetAyaIterator(NativeStd.TreeHeaderIteratorAux* ptr)
 	{
-		Module1.ResetAybBase((NativeStd.ayb*)ptr);
+		Module1.ResetAybBase((NativeStd.TreeHeaderIteratorAuxBase*)ptr);
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.ayb* ResetAybBase(NativeStd.ayb* ptr)
+	internal static unsafe NativeStd.TreeHeaderIteratorAuxBase* ResetAybBase(NativeStd.TreeHeaderIteratorAuxBase* ptr)
 	{
 		Module1.InitIteratorBaseAux((NativeStd._Iterator_base_aux*)ptr);
 		return ptr;
@@ -832,7 +832,7 @@ internal partial class Module1
 		*Module1.GetSetHeaderRightLink(ptr) = *(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 24);
 	}
 
-	internal static unsafe void ClearStringBuffer(NativeStd.axu* ptr)
+	internal static unsafe void ClearStringBuffer(NativeStd.WideCharVector* ptr)
 	{
 		if (*(int*)((nint)ptr + 12) != 0)
 		{
@@ -851,7 +851,7 @@ internal partial class Module1
 		return 13094412u;
 	}
 
-	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* AllocateHeadNode(NativeStd.axv* ptr, uint _Count)
+	internal static unsafe NativeStd.ContactSnapshotTreeNodes._Node* AllocateHeadNode(NativeStd.TreeMapNodeAllocator* ptr, uint _Count)
 	{
 		NativeStd.ContactSnapshotTreeNodes._Node* result = AllocateArray<NativeStd.ContactSnapshotTreeNodes._Node>(_Count, null);
 		return result;
@@ -1048,7 +1048,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ReserveStringCapacity(NativeStd.axu* ptr, uint _Capacity)
+	internal static unsafe bool ReserveStringCapacity(NativeStd.WideCharVector* ptr, uint _Capacity)
 	{
 		*(int*)((nint)ptr + 12) = 0;
 		*(int*)((nint)ptr + 16) = 0;
@@ -1076,12 +1076,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void FreeStringBuffer(NativeStd.axu* ptr, char* _First, char* _Last)
+	internal static unsafe void FreeStringBuffer(NativeStd.WideCharVector* ptr, char* _First, char* _Last)
 	{
 		Module1.DestroyWideCharRange(_First, _Last, (NativeStd.jh*)((nint)ptr + 8));
 	}
 
-	internal static unsafe char* AssignStringChars(NativeStd.axu* ptr, char* _Ptr, uint _Count, char* _Val)
+	internal static unsafe char* AssignStringChars(NativeStd.WideCharVector* ptr, char* _Ptr, uint _Count, char* _Val)
 	{
 		Module1.UninitializedFillWideChars(_Ptr, _Count, _Val, (NativeStd.jh*)((nint)ptr + 8));
 		// Returns the position just past the written chars, 2 bytes per char.
@@ -1102,7 +1102,7 @@ internal partial class Module1
 		return _Pnode;
 	}
 
-	internal static unsafe void AssignNodePointers(NativeStd.axw* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr, NativeStd.ContactSnapshotTreeNodes._Node** _Val)
+	internal static unsafe void AssignNodePointers(NativeStd.TreeMapNodePointerAllocator* allocator, NativeStd.ContactSnapshotTreeNodes._Node** _Ptr, NativeStd.ContactSnapshotTreeNodes._Node** _Val)
 	{
 		Module1.CopyConstructWideStringMapNodeLink(_Ptr, _Val);
 	}
@@ -1119,7 +1119,7 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal static unsafe uint GetStringCapacity(NativeStd.axu* ptr)
+	internal static unsafe uint GetStringCapacity(NativeStd.WideCharVector* ptr)
 	{
 		return Module1.GetWideCharAllocatorMaxSize((NativeStd.jh*)((nint)ptr + 8));
 	}

@@ -17,7 +17,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.bgu.const_iterator* a)
+    internal static unsafe gdb.TrackId_t* GetTrackIdFromIterator(NativeStd.TrackIdSortedSet.const_iterator* a)
     {
         gdb.TrackId_t* result = GetTrackIdFromConstIterator((NativeStd.TrackIdList.const_iterator*)a);
         return result;

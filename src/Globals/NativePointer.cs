@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cxn (4 bytes) in src/Module1.Datums.cs:41
+    // used as NativeStd.PressureUnitsOptionPtr (4 bytes) in src/Module1.Datums.cs:41
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     [DebugInfoInPDB]

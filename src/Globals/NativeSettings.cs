@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cxl (8 bytes) in src/Module1.TrackSegments.cs:969
+    // used as NativeStd.TemperatureUnitsOptionPtr (8 bytes) in src/Module1.TrackSegments.cs:969
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

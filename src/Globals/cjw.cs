@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cka (8 bytes) in src/Module1.DeviceDownloads.cs:139
+    // used as NativeStd.MtpXferAutoPtr (8 bytes) in src/Module1.DeviceDownloads.cs:139
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cxj (8 bytes) in src/Module1.TrackSegments.cs:925
+    // used as NativeStd.ElevationUnitsOptionPtr (8 bytes) in src/Module1.TrackSegments.cs:925
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

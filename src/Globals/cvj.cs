@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cxk (8 bytes) in src/Module1.TrackSegments.cs:902
+    // used as NativeStd.AreaUnitsOptionPtr (8 bytes) in src/Module1.TrackSegments.cs:902
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.cxm (8 bytes) in src/Module1.TrackSegments.cs:947
+    // used as NativeStd.LiquidVolumeUnitsOptionPtr (8 bytes) in src/Module1.TrackSegments.cs:947
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // used as NativeStd.dyj (8 bytes) in src/Module1.ProviderOverlays.cs:575
+    // used as NativeStd.JnxFileAutoPtr (8 bytes) in src/Module1.ProviderOverlays.cs:575
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     [DebugInfoInPDB]

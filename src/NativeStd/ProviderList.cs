@@ -11,7 +11,7 @@ namespace NativeStd
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct ProviderList
     {
-        // furthest access: +4, 8 bytes (NativeStd.dyg._Node*), in src/Module1.ProviderOverlays.cs:480
+        // furthest access: +4, 8 bytes (NativeStd.ProviderListNodes._Node*), in src/Module1.ProviderOverlays.cs:480
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
@@ -25,7 +25,7 @@ namespace NativeStd
         [MiscellaneousBits(64)]
         [NativeCppClass]
         [StructLayout(LayoutKind.Sequential, Size = 1)]
-        internal struct dyf
+        internal struct ProviderIterator
         {
         }
     }

@@ -236,7 +236,7 @@ internal static unsafe uint GetPointerVectorCount(NativeStd.PointerVector3* a)
 var b = *(int*)((byte*)a + 12) is 0 ? (uint)0 : ((uint)(*(int*)((byte*)a + 20) - *(int*)((byte*)a + 12)) >> 3);
 return b;
 }
-internal static unsafe NativeStd.ddl* GetPointerVectorEnd(NativeStd.PointerVector3* a, NativeStd.ddl* b)
+internal static unsafe NativeStd.PointerVector3Iterator* GetPointerVectorEnd(NativeStd.PointerVector3* a, NativeStd.PointerVector3Iterator* b)
 {
 InitPointerIterator(b, (NativeStd.LinkedSet.const_iterator*)*(int*)((byte*)a + 16), (NativeStd._Container_base_aux*)(a));
 var c = b;
@@ -363,7 +363,7 @@ internal static unsafe NativeStd.PointerListAllocator* GetPointerListAllocator(N
 {
 return a;
 }
-internal static unsafe NativeStd.ddl* GetPointerVectorBegin(NativeStd.PointerVector3* a, NativeStd.ddl* b)
+internal static unsafe NativeStd.PointerVector3Iterator* GetPointerVectorBegin(NativeStd.PointerVector3* a, NativeStd.PointerVector3Iterator* b)
 {
 InitPointerIterator(b, (NativeStd.LinkedSet.const_iterator*)*(int*)((byte*)a + 12), (NativeStd._Container_base_aux*)(a));
 var c = b;
@@ -411,7 +411,7 @@ internal static unsafe NativeStd.RouteList.const_iterator* AllocatePointerListBu
 var b = (NativeStd.RouteList.const_iterator*)AllocateElements(_Count, 8u);
 return b;
 }
-internal static unsafe NativeStd.ddl* InitPointerIterator(NativeStd.ddl* a, NativeStd.LinkedSet.const_iterator* _Ptr, NativeStd._Container_base_aux* _Pvector)
+internal static unsafe NativeStd.PointerVector3Iterator* InitPointerIterator(NativeStd.PointerVector3Iterator* a, NativeStd.LinkedSet.const_iterator* _Ptr, NativeStd._Container_base_aux* _Pvector)
 {
 SetPointerIteratorState((NativeStd.PointerIterator*)(a), (NativeStd.LinkedSet.const_iterator*)(_Ptr), _Pvector);
 return a;
@@ -453,7 +453,7 @@ const uint _Max_size = 536870911;
 var b = _Max_size is 0 ? (uint)1 : _Max_size;
 return b;
 }
-internal static unsafe NativeStd.ddl* AdvancePointerIterator(NativeStd.ddl* a, int _Off)
+internal static unsafe NativeStd.PointerVector3Iterator* AdvancePointerIterator(NativeStd.PointerVector3Iterator* a, int _Off)
 {
 OffsetPointerIterator((NativeStd.PointerIterator*)(a), _Off);
 var b = a;
@@ -461,7 +461,7 @@ return b;
 }
 internal static unsafe NativeStd.PointerIterator* SetPointerIteratorState(NativeStd.PointerIterator* a, NativeStd.LinkedSet.const_iterator* _Ptr, NativeStd._Container_base_aux* _Pvector)
 {
-ResetPointerIterator((NativeStd.ddp*)(a));
+ResetPointerIterator((NativeStd.PointerIteratorAux*)(a));
 // The pointer must lie in [begin, last] of the owning container. Last itself is allowed, so an end
 // iterator can be built. A null container is rejected.
 if (_Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (nuint)_Ptr || (uint)(nuint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16)))
@@ -480,29 +480,29 @@ return b;
 }
 internal static unsafe NativeStd.PointerListIterator* SetPointerListIteratorState(NativeStd.PointerListIterator* a, NativeStd.RouteList.const_iterator* _Ptr, NativeStd._Container_base_aux* _Pvector)
 {
-ResetPointerListIterator((NativeStd.ddq*)(a));
+ResetPointerListIterator((NativeStd.PointerListIteratorAux*)(a));
 if (_Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (nuint)_Ptr || (uint)(nuint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16)))
 _invalid_parameter_noinfo();
 AdoptContainer((NativeStd._Iterator_base_aux*)(a), _Pvector);
 *(int*)((byte*)a + 4) = (int)_Ptr;
 return a;
 }
-internal static unsafe NativeStd.ddp* ResetPointerIterator(NativeStd.ddp* a)
+internal static unsafe NativeStd.PointerIteratorAux* ResetPointerIterator(NativeStd.PointerIteratorAux* a)
 {
-ResetPointerIteratorBase((NativeStd.ddr*)(a));
+ResetPointerIteratorBase((NativeStd.PointerIteratorAuxBase*)(a));
 return a;
 }
-internal static unsafe NativeStd.ddq* ResetPointerListIterator(NativeStd.ddq* a)
+internal static unsafe NativeStd.PointerListIteratorAux* ResetPointerListIterator(NativeStd.PointerListIteratorAux* a)
 {
-ResetPointerListIteratorBase((NativeStd.dds*)(a));
+ResetPointerListIteratorBase((NativeStd.PointerListIteratorAuxBase*)(a));
 return a;
 }
-internal static unsafe NativeStd.ddr* ResetPointerIteratorBase(NativeStd.ddr* a)
+internal static unsafe NativeStd.PointerIteratorAuxBase* ResetPointerIteratorBase(NativeStd.PointerIteratorAuxBase* a)
 {
 InitIteratorBaseAux((NativeStd._Iterator_base_aux*)(a));
 return a;
 }
-internal static unsafe NativeStd.dds* ResetPointerListIteratorBase(NativeStd.dds* a)
+internal static unsafe NativeStd.PointerListIteratorAuxBase* ResetPointerListIteratorBase(NativeStd.PointerListIteratorAuxBase* a)
 {
 InitIteratorBaseAux((NativeStd._Iterator_base_aux*)(a));
 return a;

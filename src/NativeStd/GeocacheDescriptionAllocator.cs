@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace NativeStd
+{
+    // no offset is read or written through a pointer to it yet
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    internal struct GeocacheDescriptionAllocator
+    {
+    }
+}
