@@ -214,12 +214,12 @@ internal partial class Module1
 	/// The reference count sits 4 bytes into the holder, right after the held data pointer read by
 	/// GetMapsInfoData.
 	/// </summary>
-	internal static unsafe void ReleaseMapsInfoPointer(boost.aab* a)
+	internal static unsafe void ReleaseMapsInfoPointer(boost.MapsInfoSharedPtr* a)
 	{
 		ReleaseSharedCount((boost.detail.shared_count*)((byte*)a + 4));
 	}
 
-	internal static unsafe void ReleaseDevicesInfoPointer(boost.aac* a)
+	internal static unsafe void ReleaseDevicesInfoPointer(boost.DevicesInfoSharedPtr* a)
 	{
 		ReleaseSharedCount((boost.detail.shared_count*)((byte*)a + 4));
 	}
@@ -291,19 +291,19 @@ internal partial class Module1
 	/// <summary>
 	/// The first word of the holder is the raw data pointer; it is null when the holder is empty.
 	/// </summary>
-	internal static unsafe usg.MapsInfoData_t* GetMapsInfoData(boost.aab* a)
+	internal static unsafe usg.MapsInfoData_t* GetMapsInfoData(boost.MapsInfoSharedPtr* a)
 	{
 		usg.MapsInfoData_t* result = *(usg.MapsInfoData_t**)a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.CopyrightInfoSet* GetForeachContainer(boost.foreach_detail_.aar* a)
+	internal static unsafe NativeStd.CopyrightInfoSet* GetForeachContainer(boost.foreach_detail_.CopyrightForeachValueHolder* a)
 	{
 		NativeStd.CopyrightInfoSet* result = (NativeStd.CopyrightInfoSet*)a;
 		return result;
 	}
 
-	internal static unsafe usg.DevicesInfoData_t* GetDevicesInfoData(boost.aac* a)
+	internal static unsafe usg.DevicesInfoData_t* GetDevicesInfoData(boost.DevicesInfoSharedPtr* a)
 	{
 		usg.DevicesInfoData_t* result = *(usg.DevicesInfoData_t**)a;
 		return result;
@@ -476,15 +476,15 @@ internal partial class Module1
 	/// These foreach trait helpers always return null. Only their parameter and return types matter
 	/// to the callers that select overloads by them.
 	/// </summary>
-	internal static unsafe boost.abq* ForeachIsArray(NativeStd.CopyrightInfoSet* a)
+	internal static unsafe boost.CopyrightForeachIsArray* ForeachIsArray(NativeStd.CopyrightInfoSet* a)
 	{
-		boost.abq* result = null;
+		boost.CopyrightForeachIsArray* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.abr* ForeachNot(boost.abq* a)
+	internal static unsafe boost.mpl.CopyrightForeachNotArray* ForeachNot(boost.CopyrightForeachIsArray* a)
 	{
-		boost.mpl.abr* result = null;
+		boost.mpl.CopyrightForeachNotArray* result = null;
 		return result;
 	}
 
@@ -494,9 +494,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.abu* ForeachAnd(boost.mpl.abr* a, boost.mpl.ForeachMarker* b)
+	internal static unsafe boost.mpl.CopyrightForeachIsRvalueCheck* ForeachAnd(boost.mpl.CopyrightForeachNotArray* a, boost.mpl.ForeachMarker* b)
 	{
-		boost.mpl.abu* result = null;
+		boost.mpl.CopyrightForeachIsRvalueCheck* result = null;
 		return result;
 	}
 
@@ -518,15 +518,15 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.aby* ForeachOr(boost.mpl.abw* a, boost.@foreach.abx* b)
+	internal static unsafe boost.mpl.CopyrightForeachLightweightProxyCheck* ForeachOr(boost.mpl.abw* a, boost.@foreach.abx* b)
 	{
-		boost.mpl.aby* result = null;
+		boost.mpl.CopyrightForeachLightweightProxyCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.abz* ForeachAndAll(boost.mpl.abu* a, boost.mpl.aby* b)
+	internal static unsafe boost.mpl.CopyrightForeachShouldCopy* ForeachAndAll(boost.mpl.CopyrightForeachIsRvalueCheck* a, boost.mpl.CopyrightForeachLightweightProxyCheck* b)
 	{
-		boost.mpl.abz* result = null;
+		boost.mpl.CopyrightForeachShouldCopy* result = null;
 		return result;
 	}
 
@@ -536,25 +536,25 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.acc* ForeachTypeTag(NativeStd.CopyrightInfoSet* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.CopyrightForeachTypeTag* ForeachTypeTag(NativeStd.CopyrightInfoSet* a, boost.mpl.EndSentinelSeed* b)
 	{
-		boost.foreach_detail_.acc* result = null;
+		boost.foreach_detail_.CopyrightForeachTypeTag* result = null;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.acc* tag)
+	internal static unsafe bool ForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.CopyrightForeachTypeTag* tag)
 	{
 		bool result = EqualCopyrightIterators(GetAutoAnyIterator(cur), GetAutoAnyIterator(end));
 		return result;
 	}
 
-	internal static unsafe void ForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.acc* tag)
+	internal static unsafe void ForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.CopyrightForeachTypeTag* tag)
 	{
 		IncrementCopyrightIterator(GetAutoAnyIterator(cur));
 	}
 
-	internal static unsafe tdb.Copyright_t.CopyrightInfo_t* ForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.acc* tag)
+	internal static unsafe tdb.Copyright_t.CopyrightInfo_t* ForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.CopyrightForeachTypeTag* tag)
 	{
 		tdb.Copyright_t.CopyrightInfo_t* result = GetCopyrightInfo(GetAutoAnyIterator(cur));
 		return result;
@@ -574,7 +574,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.aca* StoreContainerPointer(boost.foreach_detail_.aca* a, NativeStd.CopyrightInfoSet** t)
+	internal static unsafe boost.foreach_detail_.CopyrightForeachPointerHolder* StoreContainerPointer(boost.foreach_detail_.CopyrightForeachPointerHolder* a, NativeStd.CopyrightInfoSet** t)
 	{
 		*(NativeStd.CopyrightInfoSet**)a = *t;
 		return a;
@@ -586,7 +586,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe boost.detail.sp_any_pointer* InitAnyPointer(boost.detail.sp_any_pointer* a, boost.aab* b)
+	internal static unsafe boost.detail.sp_any_pointer* InitAnyPointer(boost.detail.sp_any_pointer* a, boost.MapsInfoSharedPtr* b)
 	{
 		return a;
 	}
@@ -628,7 +628,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.detail.sp_any_pointer* InitAnyPointer(boost.detail.sp_any_pointer* a, boost.aac* b)
+	internal static unsafe boost.detail.sp_any_pointer* InitAnyPointer(boost.detail.sp_any_pointer* a, boost.DevicesInfoSharedPtr* b)
 	{
 		return a;
 	}
@@ -642,12 +642,12 @@ internal partial class Module1
 	/// Hands the held maps-info pointer at offset 12 of the counted block to DeleteMapsInfoData. The counted block
 	/// owns that pointer, not the caller.
 	/// </summary>
-	internal static unsafe void DisposeHeldPointer(boost.detail.ach* a)
+	internal static unsafe void DisposeHeldPointer(boost.detail.MapsInfoCountedImpl* a)
 	{
 		DeleteMapsInfoData(*(usg.MapsInfoData_t**)((byte*)a + 12));
 	}
 
-	internal static unsafe void* GetDeleter(boost.detail.ach* a, type_info* b)
+	internal static unsafe void* GetDeleter(boost.detail.MapsInfoCountedImpl* a, type_info* b)
 	{
 		void* result = null;
 		return result;
@@ -659,13 +659,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.detail.aci* SetAnyPointer(boost.detail.aci* a, NativeStd.CopyrightInfoSet* v)
+	internal static unsafe boost.detail.CopyrightForeachAddressRef* SetAnyPointer(boost.detail.CopyrightForeachAddressRef* a, NativeStd.CopyrightInfoSet* v)
 	{
 		*(NativeStd.CopyrightInfoSet**)a = v;
 		return a;
 	}
 
-	internal static unsafe NativeStd.CopyrightInfoSet* GetAnyPointer(boost.detail.aci* a)
+	internal static unsafe NativeStd.CopyrightInfoSet* GetAnyPointer(boost.detail.CopyrightForeachAddressRef* a)
 	{
 		NativeStd.CopyrightInfoSet* result = *(NativeStd.CopyrightInfoSet**)a;
 		return result;
@@ -674,23 +674,23 @@ internal partial class Module1
 	/// <summary>
 	/// Devices-info counterpart of the maps disposal above, using the pointer at offset 12 and DeleteDevicesInfoData.
 	/// </summary>
-	internal static unsafe void DisposeHeldPointer(boost.detail.acj* a)
+	internal static unsafe void DisposeHeldPointer(boost.detail.DevicesInfoCountedImpl* a)
 	{
 		DeleteDevicesInfoData(*(usg.DevicesInfoData_t**)((byte*)a + 12));
 	}
 
-	internal static unsafe void* GetDeleter(boost.detail.acj* a, type_info* b)
+	internal static unsafe void* GetDeleter(boost.detail.DevicesInfoCountedImpl* a, type_info* b)
 	{
 		void* result = null;
 		return result;
 	}
 
-	internal static unsafe void DestroyCountedBase(boost.detail.ach* a)
+	internal static unsafe void DestroyCountedBase(boost.detail.MapsInfoCountedImpl* a)
 	{
 		DestroySharedCountBase((boost.detail.sp_counted_base*)a);
 	}
 
-	internal static unsafe void DestroyCountedBase(boost.detail.acj* a)
+	internal static unsafe void DestroyCountedBase(boost.detail.DevicesInfoCountedImpl* a)
 	{
 		DestroySharedCountBase((boost.detail.sp_counted_base*)a);
 	}
@@ -709,21 +709,21 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.acg* InitStringRange(boost.acg* a, NativeStd.NativeString* r, int unused)
+	internal static unsafe boost.NativeStringIteratorRange* InitStringRange(boost.NativeStringIteratorRange* a, NativeStd.NativeString* r, int unused)
 	{
 		InitStringRange(a, r, default(boost.iterator_range_detail.range_tag));
-		boost.acg* result = a;
+		boost.NativeStringIteratorRange* result = a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.zy* CopyRangeBegin(NativeStd.zy* a, boost.acg* r)
+	internal static unsafe NativeStd.zy* CopyRangeBegin(NativeStd.zy* a, boost.NativeStringIteratorRange* r)
 	{
 		GetRangeBegin(a, r);
 		NativeStd.zy* result = a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.zy* CopyRangeEnd(NativeStd.zy* a, boost.acg* r)
+	internal static unsafe NativeStd.zy* CopyRangeEnd(NativeStd.zy* a, boost.NativeStringIteratorRange* r)
 	{
 		GetRangeEnd(a, r);
 		NativeStd.zy* result = a;
@@ -744,14 +744,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.zy* GetRangeBegin(NativeStd.zy* a, boost.acg* c)
+	internal static unsafe NativeStd.zy* GetRangeBegin(NativeStd.zy* a, boost.NativeStringIteratorRange* c)
 	{
 		CopyStringRangeBeginIterator(c, a);
 		NativeStd.zy* result = a;
 		return result;
 	}
 
-	internal static unsafe NativeStd.zy* GetRangeEnd(NativeStd.zy* a, boost.acg* c)
+	internal static unsafe NativeStd.zy* GetRangeEnd(NativeStd.zy* a, boost.NativeStringIteratorRange* c)
 	{
 		CopyStringRangeEndIterator(c, a);
 		NativeStd.zy* result = a;
@@ -779,7 +779,7 @@ internal partial class Module1
 	/// Fills the begin iterator at offset 0 and the end iterator at offset 8 from the same string,
 	/// so the range always spans that whole string.
 	/// </summary>
-	internal static unsafe boost.acg* InitStringRange(boost.acg* a, NativeStd.NativeString* r, boost.iterator_range_detail.range_tag unused)
+	internal static unsafe boost.NativeStringIteratorRange* InitStringRange(boost.NativeStringIteratorRange* a, NativeStd.NativeString* r, boost.iterator_range_detail.range_tag unused)
 	{
 		MakeNativeStringBeginIterator(r, (NativeStd.zy*)a);
 		MakeNativeStringEndIterator(r, (NativeStd.zy*)((byte*)a + 8));

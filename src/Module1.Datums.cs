@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Materials.TemperatureUnits_t GetTemperatureUnits(Materials.Units_t* units)
     {
-        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)GetTemperatureUnitsOptionValue((Windows2.cvu*)GetNativeSettingsPointer((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
+        Materials.TemperatureUnits_t temperatureUnits = (Materials.TemperatureUnits_t)(*(int*)GetTemperatureUnitsOptionValue((Windows2.TemperatureUnitsOption*)GetNativeSettingsPointer((Globals.NativeSettings*)((ulong)units + (ulong)((long)120)))));
         return temperatureUnits;
     }
 
@@ -30,21 +30,21 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe Windows2.cvq* GetPointerValue(NativeStd.PressureUnitsOptionPtr* list)
+    internal static unsafe Windows2.PressureUnitsOptionPointee* GetPointerValue(NativeStd.PressureUnitsOptionPtr* list)
     {
-        Windows2.cvq* entry = (Windows2.cvq*)(*(int*)list);
+        Windows2.PressureUnitsOptionPointee* entry = (Windows2.PressureUnitsOptionPointee*)(*(int*)list);
         return entry;
     }
 
-    internal static unsafe Windows2.cvq* GetPointerValueFrom(Globals.NativePointer* pointer)
+    internal static unsafe Windows2.PressureUnitsOptionPointee* GetPointerValueFrom(Globals.NativePointer* pointer)
     {
-        Windows2.cvq* entry = Module1.GetPointerValue((NativeStd.PressureUnitsOptionPtr*)pointer);
+        Windows2.PressureUnitsOptionPointee* entry = Module1.GetPointerValue((NativeStd.PressureUnitsOptionPtr*)pointer);
         return entry;
     }
 
     internal static unsafe Materials.PressureUnits_t GetPressureUnits(Materials.Units_t* units)
     {
-        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)GetPressureUnitsOptionValue((Windows2.cvv*)GetPointerValueFrom((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
+        Materials.PressureUnits_t pressureUnits = (Materials.PressureUnits_t)(*(int*)GetPressureUnitsOptionValue((Windows2.PressureUnitsOption*)GetPointerValueFrom((Globals.NativePointer*)((ulong)units + (ulong)((long)136)))));
         return pressureUnits;
     }
 
@@ -823,7 +823,7 @@ internal partial class Module1
     /// The proxy is created once, on first request, and stored in the handle slot at offset 4;
     /// later calls return that same proxy and ignore pNativeTarget.
     /// </summary>
-    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type GetOrCreateCanvasProxy(Interop.delegate_map.@internal.dvk* map, bc.UserDataCanvas_t* pNativeTarget)
+    internal static unsafe bc.UserDataCanvas_t.delegate_proxy_type GetOrCreateCanvasProxy(Interop.delegate_map.@internal.UserDataCanvasDelegateProxyFactory* map, bc.UserDataCanvas_t* pNativeTarget)
     {
         if (Module1.GetCanvasProxyTarget((ProxyHandle*)((ulong)map + (ulong)((long)4))) == null)
         {

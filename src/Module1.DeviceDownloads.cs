@@ -78,7 +78,7 @@ static partial class Module1
     #endregion
 
     #region Device vector helpers
-    internal static unsafe void DestroyMtpXferPointer(Globals.cjw* aPointer)
+    internal static unsafe void DestroyMtpXferPointer(Globals.MtpXferAutoPtr* aPointer)
     {
         DestructMtpXferPointer((NativeStd.MtpXferAutoPtr*)aPointer);
     }
@@ -134,7 +134,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe Globals.cjw* ConstructMtpXferPointer(Globals.cjw* aPointer, gdx.MtpXfer_t* aPtr)
+    internal static unsafe Globals.MtpXferAutoPtr* ConstructMtpXferPointer(Globals.MtpXferAutoPtr* aPointer, gdx.MtpXfer_t* aPtr)
     {
         SetMtpXferPointer((NativeStd.MtpXferAutoPtr*)aPointer, aPtr);
         return aPointer;
@@ -583,13 +583,13 @@ static partial class Module1
     {
         // The aspect observer keeps its rooted control at offset 12, while the units observer
         // keeps its control at offset 8.
-        GetRootedControl((ckj*)((byte*)anObserver + 12)).AspectChanged();
+        GetRootedControl((OnscreenControlGcRoot*)((byte*)anObserver + 12)).AspectChanged();
     }
 
 
     internal static unsafe void NotifyUnitsUpdated(OnscreenControlObserver_t* anObserver)
     {
-        GetRootedControl((ckj*)((byte*)anObserver + 8)).UnitsUpdated();
+        GetRootedControl((OnscreenControlGcRoot*)((byte*)anObserver + 8)).UnitsUpdated();
     }
 
 
@@ -599,7 +599,7 @@ static partial class Module1
      *  <param name="aRoot">Native storage for the handle.</param>
      *  <param name="aControl">OnscreenControl_t instance that will be observed.</param>
      */
-    internal static unsafe ckj* ConstructControlRoot(ckj* aRoot, OnscreenControl_t aControl)
+    internal static unsafe OnscreenControlGcRoot* ConstructControlRoot(OnscreenControlGcRoot* aRoot, OnscreenControl_t aControl)
     {
         // The GCHandle keeps the control alive and reachable from native memory until
         // DestroyControlRoot frees it. Each call allocates a new handle, so each root must be
@@ -611,7 +611,7 @@ static partial class Module1
 
 
     [DebuggerStepThrough]
-    internal static unsafe void DestroyControlRoot(ckj* aRoot)
+    internal static unsafe void DestroyControlRoot(OnscreenControlGcRoot* aRoot)
     {
         // The handle is freed and the slot is nulled, so a later lookup through this root finds no
         // stored handle.
@@ -621,7 +621,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe OnscreenControl_t GetRootedControl(ckj* aRoot)
+    internal static unsafe OnscreenControl_t GetRootedControl(OnscreenControlGcRoot* aRoot)
     {
         GCHandle theHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)aRoot));
         return (OnscreenControl_t)theHandle.Target;
@@ -741,7 +741,7 @@ static partial class Module1
         *(int*)((byte*)aStatus + 4) = 0;
         // The two leading ints are cleared and the overlay pointer at offset 8 is assigned a null
         // pointee.
-        AssignDownloadOverlayPointer((Globals.aqc*)((byte*)aStatus + 8), 0);
+        AssignDownloadOverlayPointer((Globals.OverlayIntfRefPtr*)((byte*)aStatus + 8), 0);
 
         return aStatus;
     }
@@ -751,7 +751,7 @@ static partial class Module1
     {
         *(int*)aStatus = *(int*)aSource;
         *(int*)((byte*)aStatus + 4) = *(int*)((byte*)aSource + 4);
-        AssignDownloadOverlayPointer((Globals.aqc*)((byte*)aStatus + 8), (Globals.aqc*)((byte*)aSource + 8));
+        AssignDownloadOverlayPointer((Globals.OverlayIntfRefPtr*)((byte*)aStatus + 8), (Globals.OverlayIntfRefPtr*)((byte*)aSource + 8));
 
         return aStatus;
     }
@@ -766,13 +766,13 @@ static partial class Module1
     #endregion
 
     #region OverlayIntfExPtr_t
-    internal static unsafe map.OverlayIntf_t* GetOverlayPointee(Globals.aqc* aPointer)
+    internal static unsafe map.OverlayIntf_t* GetOverlayPointee(Globals.OverlayIntfRefPtr* aPointer)
     {
         return *(map.OverlayIntf_t**)((byte*)aPointer + 4);
     }
 
 
-    internal static unsafe void SetOverlayPointee(Globals.aqc* aPointer, map.OverlayIntf_t* aPointee)
+    internal static unsafe void SetOverlayPointee(Globals.OverlayIntfRefPtr* aPointer, map.OverlayIntf_t* aPointee)
     {
         map.OverlayIntf_t** theSlot = (map.OverlayIntf_t**)((byte*)aPointer + 4);
 
@@ -792,7 +792,7 @@ static partial class Module1
     }
 
 
-    internal static unsafe void AddOverlayReference(Globals.aqc* aPointer)
+    internal static unsafe void AddOverlayReference(Globals.OverlayIntfRefPtr* aPointer)
     {
         map.OverlayIntf_t* thePointee = *(map.OverlayIntf_t**)((byte*)aPointer + 4);
 
@@ -1033,13 +1033,13 @@ static partial class Module1
     }
 
 
-    internal static unsafe NativeStd.JnxFileDrawStack* UnwrapForeachStack(boost.foreach_detail_.cku* aContainer)
+    internal static unsafe NativeStd.JnxFileDrawStack* UnwrapForeachStack(boost.foreach_detail_.JnxDrawStackValueHolder* aContainer)
     {
         return (NativeStd.JnxFileDrawStack*)aContainer;
     }
 
 
-    internal static unsafe mat.MatrixContainer* UnwrapForeachMatrices(boost.foreach_detail_.ckv* aContainer)
+    internal static unsafe mat.MatrixContainer* UnwrapForeachMatrices(boost.foreach_detail_.MatrixContainerValueHolder* aContainer)
     {
         return (mat.MatrixContainer*)aContainer;
     }

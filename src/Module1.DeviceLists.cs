@@ -5,9 +5,9 @@
 
 unsafe internal partial class Module1
 {
-    internal static void AssignDownloadOverlayPointer(Globals.aqc* aPointer, int aNull) => SetOverlayPointee(aPointer, (map.OverlayIntf_t*)aNull);
+    internal static void AssignDownloadOverlayPointer(Globals.OverlayIntfRefPtr* aPointer, int aNull) => SetOverlayPointee(aPointer, (map.OverlayIntf_t*)aNull);
 
-    internal static void AssignDownloadOverlayPointer(Globals.aqc* aPointer, Globals.aqc* aSource) => SetOverlayPointee(aPointer, GetOverlayPointee(aSource));
+    internal static void AssignDownloadOverlayPointer(Globals.OverlayIntfRefPtr* aPointer, Globals.OverlayIntfRefPtr* aSource) => SetOverlayPointee(aPointer, GetOverlayPointee(aSource));
 
     internal static void ajgc(NativeStd.DownloadListIterator* aIterator, net.Download_t* aPtr, NativeStd._Container_base_aux* aList) => InitVectorIteratorAt(aIterator, aPtr, aList);
 

@@ -16,7 +16,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The line holder's destructor: deletes the line it owns.
     /// </summary>
-    internal static void DestroyLineAutoPtrBase(adt* aHolder)
+    internal static void DestroyLineAutoPtrBase(LineIntfAutoPtrBase* aHolder)
     {
         void* lLine = (void*)*(uint*)aHolder;
         if (lLine != null)
@@ -29,7 +29,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// auto_ptr::reset: deletes the line held unless it is aPtr, then holds aPtr.
     /// </summary>
-    internal static void ResetLineAutoPtrBase(adt* aHolder, Database.LineIntf_t* aPtr)
+    internal static void ResetLineAutoPtrBase(LineIntfAutoPtrBase* aHolder, Database.LineIntf_t* aPtr)
     {
         void* lLine = (void*)*(uint*)aHolder;
         if (lLine != null && lLine != aPtr)
@@ -55,7 +55,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The brush descriptor holder's destructor.
     /// </summary>
-    internal static void DestroyBrushDescriptorHolder(ael* aHolder)
+    internal static void DestroyBrushDescriptorHolder(BrushDescriptorAutoPtrBase* aHolder)
     {
         void* lBrush = (void*)*(uint*)aHolder;
         if (lBrush != null)
@@ -68,7 +68,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The pen descriptor holder's destructor.
     /// </summary>
-    internal static void DestroyPenDescriptorHolder(aem* aHolder)
+    internal static void DestroyPenDescriptorHolder(PenDescriptorAutoPtrBase* aHolder)
     {
         void* lPen = (void*)*(uint*)aHolder;
         if (lPen != null)
@@ -101,7 +101,7 @@ unsafe internal partial class Module1
     // element at +24, element count at +28; each block holds four pointers.
     const int DequeBlockSize = 4;
 
-    static map.NearestResultIntf_t** DequeSlot(aes* aDeque, uint aOffset)
+    static map.NearestResultIntf_t** DequeSlot(NearestResultDeque* aDeque, uint aOffset)
     {
         uint lMapSize = *(uint*)((byte*)aDeque + 20);
         uint** lMap = (uint**)*(uint*)((byte*)aDeque + 16);
@@ -113,7 +113,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Constructs an empty deque.
     /// </summary>
-    internal static void InitEmptyNearestDeque(aes* aDeque)
+    internal static void InitEmptyNearestDeque(NearestResultDeque* aDeque)
     {
         *(int*)((byte*)aDeque + 16) = 0;
         *(int*)((byte*)aDeque + 20) = 0;
@@ -124,7 +124,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// front() of the deque; an empty deque is reported.
     /// </summary>
-    internal static map.NearestResultIntf_t** GetNearestDequeFrontSlot(aes* aDeque)
+    internal static map.NearestResultIntf_t** GetNearestDequeFrontSlot(NearestResultDeque* aDeque)
     {
         if (*(int*)((byte*)aDeque + 28) == 0)
         {
@@ -136,7 +136,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Empties the deque and frees its blocks and map (the pointers it holds are not owned).
     /// </summary>
-    internal static void ClearNearestDequeStorage(aes* aDeque)
+    internal static void ClearNearestDequeStorage(NearestResultDeque* aDeque)
     {
         uint lMapSize = *(uint*)((byte*)aDeque + 20);
         uint* lMap = (uint*)*(uint*)((byte*)aDeque + 16);
@@ -157,7 +157,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The deque's destructor.
     /// </summary>
-    internal static void DestroyNearestDequeStorage(aes* aDeque)
+    internal static void DestroyNearestDequeStorage(NearestResultDeque* aDeque)
     {
         ClearNearestDequeStorage(aDeque);
     }
@@ -166,13 +166,13 @@ unsafe internal partial class Module1
     /// Dereferences a deque iterator (container, then the element's offset at +4); an iterator
     /// outside the elements is reported.
     /// </summary>
-    internal static map.NearestResultIntf_t** DereferenceNearestDequeIterator(afb* aIterator)
+    internal static map.NearestResultIntf_t** DereferenceNearestDequeIterator(NearestResultDequeConstIterator* aIterator)
     {
         if (!IteratorHasContainer((_Iterator_base_aux*)aIterator))
         {
             _invalid_parameter_noinfo();
         }
-        aes* lDeque = (aes*)GetIteratorContainer((_Iterator_base_aux*)aIterator);
+        NearestResultDeque* lDeque = (NearestResultDeque*)GetIteratorContainer((_Iterator_base_aux*)aIterator);
         uint lOffset = *(uint*)((byte*)aIterator + 4);
         uint lFirst = *(uint*)((byte*)lDeque + 24);
         if (lOffset < lFirst || lOffset >= lFirst + *(uint*)((byte*)lDeque + 28))

@@ -25,25 +25,25 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.multi_index.ContainerB* AsRouteContainer(boost.foreach_detail_.cpl* a)
+	internal static unsafe boost.multi_index.ContainerB* AsRouteContainer(boost.foreach_detail_.RouteContainerValueHolder* a)
 	{
 		boost.multi_index.ContainerB* result = (boost.multi_index.ContainerB*)((void*)a);
 		return result;
 	}
 
-	internal static unsafe boost.multi_index.ContainerC* AsTrackContainer(boost.foreach_detail_.cpm* a)
+	internal static unsafe boost.multi_index.ContainerC* AsTrackContainer(boost.foreach_detail_.TrackContainerValueHolder* a)
 	{
 		boost.multi_index.ContainerC* result = (boost.multi_index.ContainerC*)((void*)a);
 		return result;
 	}
 
-	internal static unsafe boost.multi_index.ContainerE* AsJnxContainer(boost.foreach_detail_.cpn* a)
+	internal static unsafe boost.multi_index.ContainerE* AsJnxContainer(boost.foreach_detail_.JnxContainerValueHolder* a)
 	{
 		boost.multi_index.ContainerE* result = (boost.multi_index.ContainerE*)((void*)a);
 		return result;
 	}
 
-	internal static unsafe boost.multi_index.ContainerD* AsKmlContainer(boost.foreach_detail_.cpo* a)
+	internal static unsafe boost.multi_index.ContainerD* AsKmlContainer(boost.foreach_detail_.KmlContainerValueHolder* a)
 	{
 		boost.multi_index.ContainerD* result = (boost.multi_index.ContainerD*)((void*)a);
 		return result;
@@ -94,15 +94,15 @@ internal partial class Module1
 	/// The Foreach tag helpers here return null and serve only as type markers that select
 	/// overloads; they are never dereferenced.
 	/// </summary>
-	internal static unsafe boost.crv* RouteForeachContainerTag(boost.multi_index.ContainerB* a)
+	internal static unsafe boost.RouteContainerIsArray* RouteForeachContainerTag(boost.multi_index.ContainerB* a)
 	{
-		boost.crv* result = null;
+		boost.RouteContainerIsArray* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.crw* RouteForeachNotTag(boost.crv* a)
+	internal static unsafe boost.mpl.RouteContainerNotArray* RouteForeachNotTag(boost.RouteContainerIsArray* a)
 	{
-		boost.mpl.crw* result = null;
+		boost.mpl.RouteContainerNotArray* result = null;
 		return result;
 	}
 
@@ -112,39 +112,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.crx* RouteForeachAndTag(boost.mpl.crw* a, boost.mpl.ForeachMarker* b)
+	internal static unsafe boost.mpl.RouteContainerIsRvalueCheck* RouteForeachAndTag(boost.mpl.RouteContainerNotArray* a, boost.mpl.ForeachMarker* b)
 	{
-		boost.mpl.crx* result = null;
+		boost.mpl.RouteContainerIsRvalueCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.cry* RouteForeachBeginProbe(boost.multi_index.ContainerB** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.RouteContainerIsNoncopyable* RouteForeachBeginProbe(boost.multi_index.ContainerB** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.cry* result = null;
+		boost.@foreach.RouteContainerIsNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.crz* RouteForeachBeginNotTag(boost.@foreach.cry* a)
+	internal static unsafe boost.mpl.RouteContainerNotNoncopyable* RouteForeachBeginNotTag(boost.@foreach.RouteContainerIsNoncopyable* a)
 	{
-		boost.mpl.crz* result = null;
+		boost.mpl.RouteContainerNotNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.ctq* RouteForeachEndProbe(boost.multi_index.ContainerB** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.RouteContainerIsLightweightProxy* RouteForeachEndProbe(boost.multi_index.ContainerB** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.ctq* result = null;
+		boost.@foreach.RouteContainerIsLightweightProxy* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csa* RouteForeachEndAndTag(boost.mpl.crz* a, boost.@foreach.ctq* b)
+	internal static unsafe boost.mpl.RouteContainerLightweightProxyCheck* RouteForeachEndAndTag(boost.mpl.RouteContainerNotNoncopyable* a, boost.@foreach.RouteContainerIsLightweightProxy* b)
 	{
-		boost.mpl.csa* result = null;
+		boost.mpl.RouteContainerLightweightProxyCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csb* RouteForeachOrTag(boost.mpl.crx* a, boost.mpl.csa* b)
+	internal static unsafe boost.mpl.RouteContainerShouldCopy* RouteForeachOrTag(boost.mpl.RouteContainerIsRvalueCheck* a, boost.mpl.RouteContainerLightweightProxyCheck* b)
 	{
-		boost.mpl.csb* result = null;
+		boost.mpl.RouteContainerShouldCopy* result = null;
 		return result;
 	}
 
@@ -154,14 +154,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.csd* RouteForeachTypeTag(boost.multi_index.ContainerB* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.RouteContainerTypeTag* RouteForeachTypeTag(boost.multi_index.ContainerB* a, boost.mpl.EndSentinelSeed* b)
 	{
-		boost.foreach_detail_.csd* result = null;
+		boost.foreach_detail_.RouteContainerTypeTag* result = null;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool RouteForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.csd* __unnamed002)
+	internal static unsafe bool RouteForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.RouteContainerTypeTag* __unnamed002)
 	{
 		// Iteration ends when the current node equals the end node; the Track, Jnx and Kml
 		// variants below follow the same pattern.
@@ -169,26 +169,26 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void RouteForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csd* __unnamed001)
+	internal unsafe static void RouteForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.RouteContainerTypeTag* __unnamed001)
 	{
 		ClearWaypointLinkNode((boost.multi_index.detail.MultiIndexNodeRk*)(AsRouteNode(cur)));
 	}
 
-	internal static unsafe gdb.RouteId_t* RouteForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csd* __unnamed001)
+	internal static unsafe gdb.RouteId_t* RouteForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.RouteContainerTypeTag* __unnamed001)
 	{
 		gdb.RouteId_t* result = GetRouteIdFromNode((NativeStd.IndexBIterator*)(AsRouteNode(cur)));
 		return result;
 	}
 
-	internal static unsafe boost.csf* TrackForeachContainerTag(boost.multi_index.ContainerC* a)
+	internal static unsafe boost.TrackContainerIsArray* TrackForeachContainerTag(boost.multi_index.ContainerC* a)
 	{
-		boost.csf* result = null;
+		boost.TrackContainerIsArray* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csg* TrackForeachNotTag(boost.csf* a)
+	internal static unsafe boost.mpl.TrackContainerNotArray* TrackForeachNotTag(boost.TrackContainerIsArray* a)
 	{
-		boost.mpl.csg* result = null;
+		boost.mpl.TrackContainerNotArray* result = null;
 		return result;
 	}
 
@@ -198,39 +198,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csh* TrackForeachAndTag(boost.mpl.csg* a, boost.mpl.ForeachMarker* b)
+	internal static unsafe boost.mpl.TrackContainerIsRvalueCheck* TrackForeachAndTag(boost.mpl.TrackContainerNotArray* a, boost.mpl.ForeachMarker* b)
 	{
-		boost.mpl.csh* result = null;
+		boost.mpl.TrackContainerIsRvalueCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.csi* TrackForeachBeginProbe(boost.multi_index.ContainerC** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.TrackContainerIsNoncopyable* TrackForeachBeginProbe(boost.multi_index.ContainerC** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.csi* result = null;
+		boost.@foreach.TrackContainerIsNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csj* TrackForeachBeginNotTag(boost.@foreach.csi* a)
+	internal static unsafe boost.mpl.TrackContainerNotNoncopyable* TrackForeachBeginNotTag(boost.@foreach.TrackContainerIsNoncopyable* a)
 	{
-		boost.mpl.csj* result = null;
+		boost.mpl.TrackContainerNotNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.ctr* TrackForeachEndProbe(boost.multi_index.ContainerC** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.TrackContainerIsLightweightProxy* TrackForeachEndProbe(boost.multi_index.ContainerC** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.ctr* result = null;
+		boost.@foreach.TrackContainerIsLightweightProxy* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csk* TrackForeachEndAndTag(boost.mpl.csj* a, boost.@foreach.ctr* b)
+	internal static unsafe boost.mpl.TrackContainerLightweightProxyCheck* TrackForeachEndAndTag(boost.mpl.TrackContainerNotNoncopyable* a, boost.@foreach.TrackContainerIsLightweightProxy* b)
 	{
-		boost.mpl.csk* result = null;
+		boost.mpl.TrackContainerLightweightProxyCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csl* TrackForeachOrTag(boost.mpl.csh* a, boost.mpl.csk* b)
+	internal static unsafe boost.mpl.TrackContainerShouldCopy* TrackForeachOrTag(boost.mpl.TrackContainerIsRvalueCheck* a, boost.mpl.TrackContainerLightweightProxyCheck* b)
 	{
-		boost.mpl.csl* result = null;
+		boost.mpl.TrackContainerShouldCopy* result = null;
 		return result;
 	}
 
@@ -240,39 +240,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.csn* TrackForeachTypeTag(boost.multi_index.ContainerC* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.TrackContainerTypeTag* TrackForeachTypeTag(boost.multi_index.ContainerC* a, boost.mpl.EndSentinelSeed* b)
 	{
-		boost.foreach_detail_.csn* result = null;
+		boost.foreach_detail_.TrackContainerTypeTag* result = null;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool TrackForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.csn* __unnamed002)
+	internal static unsafe bool TrackForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.TrackContainerTypeTag* __unnamed002)
 	{
 		bool result = IsSameRmNode(AsTrackNode(cur), AsTrackNode(end));
 		return result;
 	}
 
-	internal unsafe static void TrackForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csn* __unnamed001)
+	internal unsafe static void TrackForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackContainerTypeTag* __unnamed001)
 	{
 		ClearTrackLinkNode(AsTrackNode(cur));
 	}
 
-	internal static unsafe gdb.TrackId_t* TrackForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csn* __unnamed001)
+	internal static unsafe gdb.TrackId_t* TrackForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.TrackContainerTypeTag* __unnamed001)
 	{
 		gdb.TrackId_t* result = GetTrackIdFromNode(AsTrackNode(cur));
 		return result;
 	}
 
-	internal static unsafe boost.csp* JnxForeachContainerTag(boost.multi_index.ContainerE* a)
+	internal static unsafe boost.JnxContainerIsArray* JnxForeachContainerTag(boost.multi_index.ContainerE* a)
 	{
-		boost.csp* result = null;
+		boost.JnxContainerIsArray* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csq* JnxForeachNotTag(boost.csp* a)
+	internal static unsafe boost.mpl.JnxContainerNotArray* JnxForeachNotTag(boost.JnxContainerIsArray* a)
 	{
-		boost.mpl.csq* result = null;
+		boost.mpl.JnxContainerNotArray* result = null;
 		return result;
 	}
 
@@ -282,39 +282,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csr* JnxForeachAndTag(boost.mpl.csq* a, boost.mpl.ForeachMarker* b)
+	internal static unsafe boost.mpl.JnxContainerIsRvalueCheck* JnxForeachAndTag(boost.mpl.JnxContainerNotArray* a, boost.mpl.ForeachMarker* b)
 	{
-		boost.mpl.csr* result = null;
+		boost.mpl.JnxContainerIsRvalueCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.css* JnxForeachBeginProbe(boost.multi_index.ContainerE** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.JnxContainerIsNoncopyable* JnxForeachBeginProbe(boost.multi_index.ContainerE** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.css* result = null;
+		boost.@foreach.JnxContainerIsNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.cst* JnxForeachBeginNotTag(boost.@foreach.css* a)
+	internal static unsafe boost.mpl.JnxContainerNotNoncopyable* JnxForeachBeginNotTag(boost.@foreach.JnxContainerIsNoncopyable* a)
 	{
-		boost.mpl.cst* result = null;
+		boost.mpl.JnxContainerNotNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.cts* JnxForeachEndProbe(boost.multi_index.ContainerE** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.JnxContainerIsLightweightProxy* JnxForeachEndProbe(boost.multi_index.ContainerE** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.cts* result = null;
+		boost.@foreach.JnxContainerIsLightweightProxy* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csu* JnxForeachEndAndTag(boost.mpl.cst* a, boost.@foreach.cts* b)
+	internal static unsafe boost.mpl.JnxContainerLightweightProxyCheck* JnxForeachEndAndTag(boost.mpl.JnxContainerNotNoncopyable* a, boost.@foreach.JnxContainerIsLightweightProxy* b)
 	{
-		boost.mpl.csu* result = null;
+		boost.mpl.JnxContainerLightweightProxyCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.csv* JnxForeachOrTag(boost.mpl.csr* a, boost.mpl.csu* b)
+	internal static unsafe boost.mpl.JnxContainerShouldCopy* JnxForeachOrTag(boost.mpl.JnxContainerIsRvalueCheck* a, boost.mpl.JnxContainerLightweightProxyCheck* b)
 	{
-		boost.mpl.csv* result = null;
+		boost.mpl.JnxContainerShouldCopy* result = null;
 		return result;
 	}
 
@@ -324,39 +324,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.csx* JnxForeachTypeTag(boost.multi_index.ContainerE* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.JnxContainerTypeTag* JnxForeachTypeTag(boost.multi_index.ContainerE* a, boost.mpl.EndSentinelSeed* b)
 	{
-		boost.foreach_detail_.csx* result = null;
+		boost.foreach_detail_.JnxContainerTypeTag* result = null;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool JnxForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.csx* __unnamed002)
+	internal static unsafe bool JnxForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.JnxContainerTypeTag* __unnamed002)
 	{
 		bool result = IsSameRqNode(AsJnxNode(cur), AsJnxNode(end));
 		return result;
 	}
 
-	internal unsafe static void JnxForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csx* __unnamed001)
+	internal unsafe static void JnxForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.JnxContainerTypeTag* __unnamed001)
 	{
 		ClearJnxLinkNode(AsJnxNode(cur));
 	}
 
-	internal static unsafe gdb.JnxOverlayDataId_t* JnxForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.csx* __unnamed001)
+	internal static unsafe gdb.JnxOverlayDataId_t* JnxForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.JnxContainerTypeTag* __unnamed001)
 	{
 		gdb.JnxOverlayDataId_t* result = GetJnxOverlayDataIdFromNode(AsJnxNode(cur));
 		return result;
 	}
 
-	internal static unsafe boost.csz* KmlForeachContainerTag(boost.multi_index.ContainerD* a)
+	internal static unsafe boost.KmlContainerIsArray* KmlForeachContainerTag(boost.multi_index.ContainerD* a)
 	{
-		boost.csz* result = null;
+		boost.KmlContainerIsArray* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.cta* KmlForeachNotTag(boost.csz* a)
+	internal static unsafe boost.mpl.KmlContainerNotArray* KmlForeachNotTag(boost.KmlContainerIsArray* a)
 	{
-		boost.mpl.cta* result = null;
+		boost.mpl.KmlContainerNotArray* result = null;
 		return result;
 	}
 
@@ -366,39 +366,39 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.mpl.ctb* KmlForeachAndTag(boost.mpl.cta* a, boost.mpl.ForeachMarker* b)
+	internal static unsafe boost.mpl.KmlContainerIsRvalueCheck* KmlForeachAndTag(boost.mpl.KmlContainerNotArray* a, boost.mpl.ForeachMarker* b)
 	{
-		boost.mpl.ctb* result = null;
+		boost.mpl.KmlContainerIsRvalueCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.ctc* KmlForeachBeginProbe(boost.multi_index.ContainerD** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.KmlContainerIsNoncopyable* KmlForeachBeginProbe(boost.multi_index.ContainerD** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.ctc* result = null;
+		boost.@foreach.KmlContainerIsNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.ctd* KmlForeachBeginNotTag(boost.@foreach.ctc* a)
+	internal static unsafe boost.mpl.KmlContainerNotNoncopyable* KmlForeachBeginNotTag(boost.@foreach.KmlContainerIsNoncopyable* a)
 	{
-		boost.mpl.ctd* result = null;
+		boost.mpl.KmlContainerNotNoncopyable* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.@foreach.ctt* KmlForeachEndProbe(boost.multi_index.ContainerD** a, boost_foreach_argument_dependent_lookup_hack b)
+	internal static unsafe boost.@foreach.KmlContainerIsLightweightProxy* KmlForeachEndProbe(boost.multi_index.ContainerD** a, boost_foreach_argument_dependent_lookup_hack b)
 	{
-		boost.@foreach.ctt* result = null;
+		boost.@foreach.KmlContainerIsLightweightProxy* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.cte* KmlForeachEndAndTag(boost.mpl.ctd* a, boost.@foreach.ctt* b)
+	internal static unsafe boost.mpl.KmlContainerLightweightProxyCheck* KmlForeachEndAndTag(boost.mpl.KmlContainerNotNoncopyable* a, boost.@foreach.KmlContainerIsLightweightProxy* b)
 	{
-		boost.mpl.cte* result = null;
+		boost.mpl.KmlContainerLightweightProxyCheck* result = null;
 		return result;
 	}
 
-	internal static unsafe boost.mpl.ctf* KmlForeachOrTag(boost.mpl.ctb* a, boost.mpl.cte* b)
+	internal static unsafe boost.mpl.KmlContainerShouldCopy* KmlForeachOrTag(boost.mpl.KmlContainerIsRvalueCheck* a, boost.mpl.KmlContainerLightweightProxyCheck* b)
 	{
-		boost.mpl.ctf* result = null;
+		boost.mpl.KmlContainerShouldCopy* result = null;
 		return result;
 	}
 
@@ -408,49 +408,49 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.foreach_detail_.cth* KmlForeachTypeTag(boost.multi_index.ContainerD* a, boost.mpl.EndSentinelSeed* b)
+	internal static unsafe boost.foreach_detail_.KmlContainerTypeTag* KmlForeachTypeTag(boost.multi_index.ContainerD* a, boost.mpl.EndSentinelSeed* b)
 	{
-		boost.foreach_detail_.cth* result = null;
+		boost.foreach_detail_.KmlContainerTypeTag* result = null;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool KmlForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.cth* __unnamed002)
+	internal static unsafe bool KmlForeachDone(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.KmlContainerTypeTag* __unnamed002)
 	{
 		bool result = IsSameRoNode(AsKmlNode(cur), AsKmlNode(end));
 		return result;
 	}
 
-	internal unsafe static void KmlForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.cth* __unnamed001)
+	internal unsafe static void KmlForeachNext(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.KmlContainerTypeTag* __unnamed001)
 	{
 		ClearKmlLinkNode(AsKmlNode(cur));
 	}
 
-	internal static unsafe gdb.KmlOverlayDataId_t* KmlForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.cth* __unnamed001)
+	internal static unsafe gdb.KmlOverlayDataId_t* KmlForeachDeref(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.KmlContainerTypeTag* __unnamed001)
 	{
 		gdb.KmlOverlayDataId_t* result = GetKmlOverlayDataIdFromNode(AsKmlNode(cur));
 		return result;
 	}
 
-	internal unsafe static boost.foreach_detail_.csc* StoreRouteContainerRef(boost.foreach_detail_.csc* a, boost.multi_index.ContainerB** t)
+	internal unsafe static boost.foreach_detail_.RouteContainerPointerHolder* StoreRouteContainerRef(boost.foreach_detail_.RouteContainerPointerHolder* a, boost.multi_index.ContainerB** t)
 	{
 		*(IntPtr*)a = *(IntPtr*)t;
 		return a;
 	}
 
-	internal unsafe static boost.foreach_detail_.csm* StoreTrackContainerRef(boost.foreach_detail_.csm* a, boost.multi_index.ContainerC** t)
+	internal unsafe static boost.foreach_detail_.TrackContainerPointerHolder* StoreTrackContainerRef(boost.foreach_detail_.TrackContainerPointerHolder* a, boost.multi_index.ContainerC** t)
 	{
 		*(IntPtr*)a = *(IntPtr*)t;
 		return a;
 	}
 
-	internal unsafe static boost.foreach_detail_.csw* StoreJnxContainerRef(boost.foreach_detail_.csw* a, boost.multi_index.ContainerE** t)
+	internal unsafe static boost.foreach_detail_.JnxContainerPointerHolder* StoreJnxContainerRef(boost.foreach_detail_.JnxContainerPointerHolder* a, boost.multi_index.ContainerE** t)
 	{
 		*(IntPtr*)a = *(IntPtr*)t;
 		return a;
 	}
 
-	internal unsafe static boost.foreach_detail_.ctg* StoreKmlContainerRef(boost.foreach_detail_.ctg* a, boost.multi_index.ContainerD** t)
+	internal unsafe static boost.foreach_detail_.KmlContainerPointerHolder* StoreKmlContainerRef(boost.foreach_detail_.KmlContainerPointerHolder* a, boost.multi_index.ContainerD** t)
 	{
 		*(IntPtr*)a = *(IntPtr*)t;
 		return a;
@@ -582,13 +582,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.detail.ctj* StoreRouteContainerPtr(boost.detail.ctj* a, boost.multi_index.ContainerB* v)
+	internal static unsafe boost.detail.RouteContainerAddressRef* StoreRouteContainerPtr(boost.detail.RouteContainerAddressRef* a, boost.multi_index.ContainerB* v)
 	{
 		*(boost.multi_index.ContainerB**)a = v;
 		return a;
 	}
 
-	internal static unsafe boost.multi_index.ContainerB* LoadRouteContainerPtr(boost.detail.ctj* a)
+	internal static unsafe boost.multi_index.ContainerB* LoadRouteContainerPtr(boost.detail.RouteContainerAddressRef* a)
 	{
 		boost.multi_index.ContainerB* result = *(boost.multi_index.ContainerB**)a;
 		return result;
@@ -600,13 +600,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.detail.ctk* StoreTrackContainerPtr(boost.detail.ctk* a, boost.multi_index.ContainerC* v)
+	internal static unsafe boost.detail.TrackContainerAddressRef* StoreTrackContainerPtr(boost.detail.TrackContainerAddressRef* a, boost.multi_index.ContainerC* v)
 	{
 		*(boost.multi_index.ContainerC**)a = v;
 		return a;
 	}
 
-	internal static unsafe boost.multi_index.ContainerC* LoadTrackContainerPtr(boost.detail.ctk* a)
+	internal static unsafe boost.multi_index.ContainerC* LoadTrackContainerPtr(boost.detail.TrackContainerAddressRef* a)
 	{
 		boost.multi_index.ContainerC* result = *(boost.multi_index.ContainerC**)a;
 		return result;
@@ -636,13 +636,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe boost.detail.ctm* StoreKmlContainerPtr(boost.detail.ctm* a, boost.multi_index.ContainerD* v)
+	internal static unsafe boost.detail.KmlContainerAddressRef* StoreKmlContainerPtr(boost.detail.KmlContainerAddressRef* a, boost.multi_index.ContainerD* v)
 	{
 		*(boost.multi_index.ContainerD**)a = v;
 		return a;
 	}
 
-	internal static unsafe boost.multi_index.ContainerD* LoadKmlContainerPtr(boost.detail.ctm* a)
+	internal static unsafe boost.multi_index.ContainerD* LoadKmlContainerPtr(boost.detail.KmlContainerAddressRef* a)
 	{
 		boost.multi_index.ContainerD* result = *(boost.multi_index.ContainerD**)a;
 		return result;
@@ -935,7 +935,7 @@ internal partial class Module1
 	{
 		// The popup-list handle sits at offset 8 inside the rubber-band handle. It must have been
 		// allocated before this call.
-		GetPopupList((afp*)((byte*)a + (nint)8)).MapProductChanged();
+		GetPopupList((PopupListGcRoot*)((byte*)a + (nint)8)).MapProductChanged();
 	}
 
 	internal unsafe static NativeStd.IteratorHolder2* ClickableVectorBegin(NativeStd.VectorStorage* a, NativeStd.IteratorHolder2* b)
@@ -1010,21 +1010,21 @@ internal partial class Module1
 		DestructClickableList((NativeStd.ClickableListBase*)((void*)a));
 	}
 
-	internal unsafe static afp* AllocPopupListHandle(afp* a, bc.PopupList_t t)
+	internal unsafe static PopupListGcRoot* AllocPopupListHandle(PopupListGcRoot* a, bc.PopupList_t t)
 	{
 		*(IntPtr*)a = GCHandle.ToIntPtr(GCHandle.Alloc(t));
 		return a;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreePopupListHandle(afp* a)
+	internal unsafe static void FreePopupListHandle(PopupListGcRoot* a)
 	{
 		GCHandle gCHandle = GCHandle.FromIntPtr(*(IntPtr*)a);
 		gCHandle.Free();
 		*(IntPtr*)a = IntPtr.Zero;
 	}
 
-	internal unsafe static bc.PopupList_t GetPopupList(afp* a)
+	internal unsafe static bc.PopupList_t GetPopupList(PopupListGcRoot* a)
 	{
 		// The slot must hold a handle made by AllocPopupListHandle; the cast fails if the target
 		// is not a PopupList_t.

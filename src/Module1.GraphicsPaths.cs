@@ -378,7 +378,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseDownloadStatus(bc.DownloadStatus_t* ptr)
     {
-        ReleaseDownloadOverlayPointer((Globals.aqc*)((byte*)ptr + 8));
+        ReleaseDownloadOverlayPointer((Globals.OverlayIntfRefPtr*)((byte*)ptr + 8));
     }
 
     internal static unsafe void ReleaseOverlayDataId(NativeStd.JnxOverlayIdRecord* ptr)
@@ -685,7 +685,7 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe Globals.NativeRecord.asq* WrapAutoPtr(Globals.NativeRecord* aAutoPtr, Globals.NativeRecord.asq* pType)
+    internal static unsafe Globals.NativeRecord.NativeRecordAutoPtrRef* WrapAutoPtr(Globals.NativeRecord* aAutoPtr, Globals.NativeRecord.NativeRecordAutoPtrRef* pType)
     {
         SetAutoPtrOwner(pType, aAutoPtr);
         return pType;
@@ -699,7 +699,7 @@ internal partial class Module1
         return UninitializedMovePathPointers(_First, _Last, _Ptr, &_This->Myval);
     }
 
-    internal static unsafe Globals.NativeRecord.asq* SetAutoPtrOwner(Globals.NativeRecord.asq* _This, Globals.NativeRecord* aAutoPtr)
+    internal static unsafe Globals.NativeRecord.NativeRecordAutoPtrRef* SetAutoPtrOwner(Globals.NativeRecord.NativeRecordAutoPtrRef* _This, Globals.NativeRecord* aAutoPtr)
     {
         *(Globals.NativeRecord**)_This = aAutoPtr;
         return _This;
@@ -969,12 +969,12 @@ internal partial class Module1
         fyy = fza / 180d;
     }
 
-    internal static unsafe void ReleaseCancelRequest(Globals.ate* _This)
+    internal static unsafe void ReleaseCancelRequest(Globals.CancelRequestAutoPtr* _This)
     {
         DestroyCancelRequestHolder((NativeStd.CancelRequestAutoPtr*)_This);
     }
 
-    internal static unsafe Globals.ate* AssignCancelRequest(Globals.ate* _This, thr.CancelRequested_t* aPtr)
+    internal static unsafe Globals.CancelRequestAutoPtr* AssignCancelRequest(Globals.CancelRequestAutoPtr* _This, thr.CancelRequested_t* aPtr)
     {
         SetCancelRequestPointer((NativeStd.CancelRequestAutoPtr*)_This, aPtr);
         return _This;

@@ -152,7 +152,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The overlay pointer of a download status owns nothing: the overlay belongs to the map.
     /// </summary>
-    internal static void ReleaseDownloadOverlayPointer(Globals.aqc* aPointer)
+    internal static void ReleaseDownloadOverlayPointer(Globals.OverlayIntfRefPtr* aPointer)
     {
         *(uint*)aPointer = 0;
     }

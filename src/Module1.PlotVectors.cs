@@ -408,7 +408,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe Globals.czu* InitTickMarkHandle(Globals.czu* a, plt.TickMarkPointer* aPtr)
+	internal static unsafe Globals.PlotTickMarkHandle* InitTickMarkHandle(Globals.PlotTickMarkHandle* a, plt.TickMarkPointer* aPtr)
 	{
 		SetTickMarkPointer((NativeStd.TickMarkHolder*)a, aPtr);
 		return a;

@@ -82,9 +82,9 @@ internal partial class Module1
 		exx = 180.0 / exw;
 	}
 
-	internal unsafe static void DestroyLineAutoPtr(Globals.ado* a)
+	internal unsafe static void DestroyLineAutoPtr(Globals.LineIntfAutoPtr* a)
 	{
-		DestroyLineAutoPtrBase((adt*)a);
+		DestroyLineAutoPtrBase((LineIntfAutoPtrBase*)a);
 	}
 
 	internal static bc.Animator_t GetAnimator()
@@ -93,38 +93,38 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static Globals.ado* InitLineAutoPtr(Globals.ado* a, Database.LineIntf_t* aPtr)
+	internal unsafe static Globals.LineIntfAutoPtr* InitLineAutoPtr(Globals.LineIntfAutoPtr* a, Database.LineIntf_t* aPtr)
 	{
-		InitAutoPtrBase((adt*)a, aPtr);
+		InitAutoPtrBase((LineIntfAutoPtrBase*)a, aPtr);
 		return a;
 	}
 
 	[SpecialName]
-	internal unsafe static Globals.ado* InitLineAutoPtr(Globals.ado* a, Globals.ado* aPtr)
+	internal unsafe static Globals.LineIntfAutoPtr* InitLineAutoPtr(Globals.LineIntfAutoPtr* a, Globals.LineIntfAutoPtr* aPtr)
 	{
 		// The source holder is released first, so only one holder owns the line afterwards.
-		InitAutoPtrBase((adt*)a, ReleaseLineAutoPtr(aPtr));
+		InitAutoPtrBase((LineIntfAutoPtrBase*)a, ReleaseLineAutoPtr(aPtr));
 		return a;
 	}
 
-	internal unsafe static Database.LineIntf_t* ReleaseLineAutoPtr(Globals.ado* a)
+	internal unsafe static Database.LineIntf_t* ReleaseLineAutoPtr(Globals.LineIntfAutoPtr* a)
 	{
-		Database.LineIntf_t* result = ReleaseAutoPtrBase((adt*)(void*)a);
+		Database.LineIntf_t* result = ReleaseAutoPtrBase((LineIntfAutoPtrBase*)(void*)a);
 		return result;
 	}
 
-	internal unsafe static void ResetLineAutoPtr(Globals.ado* a, Database.LineIntf_t* aPtr)
+	internal unsafe static void ResetLineAutoPtr(Globals.LineIntfAutoPtr* a, Database.LineIntf_t* aPtr)
 	{
-		ResetLineAutoPtrBase((adt*)a, aPtr);
+		ResetLineAutoPtrBase((LineIntfAutoPtrBase*)a, aPtr);
 	}
 
-	internal unsafe static adt* InitAutoPtrBase(adt* a, Database.LineIntf_t* _Ptr)
+	internal unsafe static LineIntfAutoPtrBase* InitAutoPtrBase(LineIntfAutoPtrBase* a, Database.LineIntf_t* _Ptr)
 	{
 		*(Database.LineIntf_t**)a = _Ptr;
 		return a;
 	}
 
-	internal unsafe static Database.LineIntf_t* ReleaseAutoPtrBase(adt* a)
+	internal unsafe static Database.LineIntf_t* ReleaseAutoPtrBase(LineIntfAutoPtrBase* a)
 	{
 		// Release hands the pointer to the caller and clears the holder, so the holder no longer
 		// owns it.
@@ -134,16 +134,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static Globals.ado.adp* ToLineAutoPtrRef(Globals.ado* a, Globals.ado.adp* b)
+	internal unsafe static Globals.LineIntfAutoPtr.LineIntfAutoPtrRef* ToLineAutoPtrRef(Globals.LineIntfAutoPtr* a, Globals.LineIntfAutoPtr.LineIntfAutoPtrRef* b)
 	{
 		InitLineAutoPtrRef(b, a);
-		Globals.ado.adp* result = b;
+		Globals.LineIntfAutoPtr.LineIntfAutoPtrRef* result = b;
 		return result;
 	}
 
-	internal unsafe static Globals.ado.adp* InitLineAutoPtrRef(Globals.ado.adp* a, Globals.ado* aAutoPtr)
+	internal unsafe static Globals.LineIntfAutoPtr.LineIntfAutoPtrRef* InitLineAutoPtrRef(Globals.LineIntfAutoPtr.LineIntfAutoPtrRef* a, Globals.LineIntfAutoPtr* aAutoPtr)
 	{
-		*(Globals.ado**)a = aAutoPtr;
+		*(Globals.LineIntfAutoPtr**)a = aAutoPtr;
 		return a;
 	}
 
@@ -247,17 +247,17 @@ internal partial class Module1
 		*(sbyte*)((IntPtr)((void*)a) + 20) = 0;
 	}
 
-	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetDelegateProxy(Interop.delegate_map.@internal.aed* a, bc.AnimatorDisplayLayer_t* pNativeTarget)
+	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetDelegateProxy(Interop.delegate_map.@internal.AnimatorLayerDelegateProxyFactory* a, bc.AnimatorDisplayLayer_t* pNativeTarget)
 	{
 		// The proxy is created once, on the first request, and cached in the handle. Later calls
 		// return the same proxy, and later pNativeTarget values are ignored.
-		if (GetProxyHandleTarget((aee*)((IntPtr)((void*)a) + 4)) == null)
+		if (GetProxyHandleTarget((AnimatorLayerProxyGcRoot*)((IntPtr)((void*)a) + 4)) == null)
 		{
 			SetProxyHandleTarget(
-				(aee*)((IntPtr)((void*)a) + 4), new bc.AnimatorDisplayLayer_t.delegate_proxy_type(
+				(AnimatorLayerProxyGcRoot*)((IntPtr)((void*)a) + 4), new bc.AnimatorDisplayLayer_t.delegate_proxy_type(
 					pNativeTarget));
 		}
-		bc.AnimatorDisplayLayer_t.delegate_proxy_type result = GetProxyHandleTarget((aee*)((IntPtr)((void*)a) + 4));
+		bc.AnimatorDisplayLayer_t.delegate_proxy_type result = GetProxyHandleTarget((AnimatorLayerProxyGcRoot*)((IntPtr)((void*)a) + 4));
 		return result;
 	}
 
@@ -280,7 +280,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static aee* AllocProxyHandle(aee* a)
+	internal unsafe static AnimatorLayerProxyGcRoot* AllocProxyHandle(AnimatorLayerProxyGcRoot* a)
 	{
 		// The handle starts with a null target. SetProxyHandleTarget fills it in later.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
@@ -289,7 +289,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeProxyHandle(aee* a)
+	internal unsafe static void FreeProxyHandle(AnimatorLayerProxyGcRoot* a)
 	{
 		IntPtr intPtr = new IntPtr((void*)(*(int*)a));
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -299,16 +299,16 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static aee* SetProxyHandleTarget(aee* a, bc.AnimatorDisplayLayer_t.delegate_proxy_type t)
+	internal unsafe static AnimatorLayerProxyGcRoot* SetProxyHandleTarget(AnimatorLayerProxyGcRoot* a, bc.AnimatorDisplayLayer_t.delegate_proxy_type t)
 	{
 		IntPtr intPtr = new IntPtr((void*)(*(int*)a));
 		GCHandle gchandle = (GCHandle)intPtr;
 		gchandle.Target = t;
-		aee* result = a;
+		AnimatorLayerProxyGcRoot* result = a;
 		return result;
 	}
 
-	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetProxyHandleTarget(aee* a)
+	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetProxyHandleTarget(AnimatorLayerProxyGcRoot* a)
 	{
 		IntPtr intPtr = new IntPtr((void*)(*(int*)a));
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -316,7 +316,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetProxyHandleTargetConst(aee* a)
+	internal unsafe static bc.AnimatorDisplayLayer_t.delegate_proxy_type GetProxyHandleTargetConst(AnimatorLayerProxyGcRoot* a)
 	{
 		IntPtr intPtr = new IntPtr((void*)(*(int*)a));
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -338,14 +338,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static Globals.DibCanvasHandle.aec* ToDibCanvasHandleRef(Globals.DibCanvasHandle* a, Globals.DibCanvasHandle.aec* b)
+	internal unsafe static Globals.DibCanvasHandle.DibCanvasHandleRef* ToDibCanvasHandleRef(Globals.DibCanvasHandle* a, Globals.DibCanvasHandle.DibCanvasHandleRef* b)
 	{
 		InitDibCanvasHandleRef(b, a);
-		Globals.DibCanvasHandle.aec* result = b;
+		Globals.DibCanvasHandle.DibCanvasHandleRef* result = b;
 		return result;
 	}
 
-	internal unsafe static Globals.DibCanvasHandle.aec* InitDibCanvasHandleRef(Globals.DibCanvasHandle.aec* a, Globals.DibCanvasHandle* aAutoPtr)
+	internal unsafe static Globals.DibCanvasHandle.DibCanvasHandleRef* InitDibCanvasHandleRef(Globals.DibCanvasHandle.DibCanvasHandleRef* a, Globals.DibCanvasHandle* aAutoPtr)
 	{
 		*(Globals.DibCanvasHandle**)a = aAutoPtr;
 		return a;
@@ -435,14 +435,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void DestroyPenHolder(Globals.aej* a)
+	internal unsafe static void DestroyPenHolder(Globals.PenDescriptorAutoPtr* a)
 	{
-		DestroyPenDescriptorHolder((aem*)(void*)a);
+		DestroyPenDescriptorHolder((PenDescriptorAutoPtrBase*)(void*)a);
 	}
 
-	internal unsafe static void DestroyBrushHolder(Globals.aek* a)
+	internal unsafe static void DestroyBrushHolder(Globals.BrushDescriptorAutoPtr* a)
 	{
-		DestroyBrushDescriptorHolder((ael*)(void*)a);
+		DestroyBrushDescriptorHolder((BrushDescriptorAutoPtrBase*)(void*)a);
 	}
 
 	internal unsafe static void ReleaseAnnotatedRubberBandRef(bc.AnnotatedRubberBandImpl_t* a)
@@ -452,29 +452,29 @@ internal partial class Module1
 		DestroyRefCounter((Globals.RefCounter_t*)((IntPtr)((void*)a) + 152));
 	}
 
-	internal unsafe static Globals.aek* InitBrushHolder(Globals.aek* a, gdi.BrushDescriptor_t* aPtr)
+	internal unsafe static Globals.BrushDescriptorAutoPtr* InitBrushHolder(Globals.BrushDescriptorAutoPtr* a, gdi.BrushDescriptor_t* aPtr)
 	{
-		InitBrushPtr((ael*)(void*)a, aPtr);
+		InitBrushPtr((BrushDescriptorAutoPtrBase*)(void*)a, aPtr);
 		return a;
 	}
 
-	internal unsafe static Globals.aej* InitPenHolder(Globals.aej* a, gdi.PenDescriptor_t* aPtr)
+	internal unsafe static Globals.PenDescriptorAutoPtr* InitPenHolder(Globals.PenDescriptorAutoPtr* a, gdi.PenDescriptor_t* aPtr)
 	{
-		InitPenPtr((aem*)(void*)a, aPtr);
+		InitPenPtr((PenDescriptorAutoPtrBase*)(void*)a, aPtr);
 		return a;
 	}
 
-	internal unsafe static aen* PointVectorBegin(GdiPointVector* a, aen* b)
+	internal unsafe static PointVectorIterator* PointVectorBegin(GdiPointVector* a, PointVectorIterator* b)
 	{
 		InitPointVectorIterator(b, *(gdi.Point_t**)((IntPtr)((void*)a) + 12), (_Container_base_aux*)a);
-		aen* result = b;
+		PointVectorIterator* result = b;
 		return result;
 	}
 
-	internal unsafe static aen* PointVectorEnd(GdiPointVector* a, aen* b)
+	internal unsafe static PointVectorIterator* PointVectorEnd(GdiPointVector* a, PointVectorIterator* b)
 	{
 		InitPointVectorIterator(b, *(gdi.Point_t**)((IntPtr)((void*)a) + 16), (_Container_base_aux*)a);
-		aen* result = b;
+		PointVectorIterator* result = b;
 		return result;
 	}
 
@@ -553,13 +553,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NearestResultsEmpty(Globals.LegendItem* a)
 	{
-		bool result = NearestDequeEmpty((aeq*)(void*)((IntPtr)((void*)a) + 4));
+		bool result = NearestDequeEmpty((NearestResultQueue*)(void*)((IntPtr)((void*)a) + 4));
 		return result;
 	}
 
 	internal unsafe static map.NearestResultIntf_t* GetFirstNearestResult(Globals.LegendItem* a)
 	{
-		map.NearestResultIntf_t* result = *NearestDequeFront((aeq*)(void*)((IntPtr)((void*)a) + 4));
+		map.NearestResultIntf_t* result = *NearestDequeFront((NearestResultQueue*)(void*)((IntPtr)((void*)a) + 4));
 		return result;
 	}
 
@@ -568,30 +568,30 @@ internal partial class Module1
 		vsj((aer*)a);
 	}
 
-	internal unsafe static void DestroyNearestDeque(aeq* a)
+	internal unsafe static void DestroyNearestDeque(NearestResultQueue* a)
 	{
-		DestroyNearestDequeStorage((aes*)a);
+		DestroyNearestDequeStorage((NearestResultDeque*)a);
 	}
 
-	internal unsafe static gdi.BrushDescriptor_t* GetBrushDescriptor(Globals.aek* a)
+	internal unsafe static gdi.BrushDescriptor_t* GetBrushDescriptor(Globals.BrushDescriptorAutoPtr* a)
 	{
-		gdi.BrushDescriptor_t* result = GetBrushPtr((ael*)(void*)a);
+		gdi.BrushDescriptor_t* result = GetBrushPtr((BrushDescriptorAutoPtrBase*)(void*)a);
 		return result;
 	}
 
-	internal unsafe static ael* InitBrushPtr(ael* a, gdi.BrushDescriptor_t* _Ptr)
+	internal unsafe static BrushDescriptorAutoPtrBase* InitBrushPtr(BrushDescriptorAutoPtrBase* a, gdi.BrushDescriptor_t* _Ptr)
 	{
 		*(gdi.BrushDescriptor_t**)a = _Ptr;
 		return a;
 	}
 
-	internal unsafe static gdi.PenDescriptor_t* GetPenDescriptor(Globals.aej* a)
+	internal unsafe static gdi.PenDescriptor_t* GetPenDescriptor(Globals.PenDescriptorAutoPtr* a)
 	{
-		gdi.PenDescriptor_t* result = GetPenPtr((aem*)(void*)a);
+		gdi.PenDescriptor_t* result = GetPenPtr((PenDescriptorAutoPtrBase*)(void*)a);
 		return result;
 	}
 
-	internal unsafe static aem* InitPenPtr(aem* a, gdi.PenDescriptor_t* _Ptr)
+	internal unsafe static PenDescriptorAutoPtrBase* InitPenPtr(PenDescriptorAutoPtrBase* a, gdi.PenDescriptor_t* _Ptr)
 	{
 		*(gdi.PenDescriptor_t**)a = _Ptr;
 		return a;
@@ -698,28 +698,28 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static aen* InitPointVectorIterator(aen* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
+	internal unsafe static PointVectorIterator* InitPointVectorIterator(PointVectorIterator* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
 	{
 		InitCheckedPointIterator((GdiPointConstIterator*)a, _Ptr, _Pvector);
 		return a;
 	}
 
-	internal unsafe static aeq* InitNearestDeque(aeq* a)
+	internal unsafe static NearestResultQueue* InitNearestDeque(NearestResultQueue* a)
 	{
-		InitEmptyNearestDeque((aes*)a);
+		InitEmptyNearestDeque((NearestResultDeque*)a);
 		return a;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool NearestDequeEmpty(aeq* a)
+	internal unsafe static bool NearestDequeEmpty(NearestResultQueue* a)
 	{
-		bool result = NearestDequeBaseEmpty((aes*)a);
+		bool result = NearestDequeBaseEmpty((NearestResultDeque*)a);
 		return result;
 	}
 
-	internal unsafe static map.NearestResultIntf_t** NearestDequeFront(aeq* a)
+	internal unsafe static map.NearestResultIntf_t** NearestDequeFront(NearestResultQueue* a)
 	{
-		map.NearestResultIntf_t** result = GetNearestDequeFrontSlot((aes*)a);
+		map.NearestResultIntf_t** result = GetNearestDequeFrontSlot((NearestResultDeque*)a);
 		return result;
 	}
 
@@ -733,13 +733,13 @@ internal partial class Module1
 		ReleaseContainerBase((_Container_base_aux*)a);
 	}
 
-	internal unsafe static gdi.BrushDescriptor_t* GetBrushPtr(ael* a)
+	internal unsafe static gdi.BrushDescriptor_t* GetBrushPtr(BrushDescriptorAutoPtrBase* a)
 	{
 		gdi.BrushDescriptor_t* result = *(gdi.BrushDescriptor_t**)a;
 		return result;
 	}
 
-	internal unsafe static gdi.PenDescriptor_t* GetPenPtr(aem* a)
+	internal unsafe static gdi.PenDescriptor_t* GetPenPtr(PenDescriptorAutoPtrBase* a)
 	{
 		gdi.PenDescriptor_t* result = *(gdi.PenDescriptor_t**)a;
 		return result;
@@ -769,7 +769,7 @@ internal partial class Module1
 
 	internal unsafe static GdiPointConstIterator* InitCheckedPointIterator(GdiPointConstIterator* a, gdi.Point_t* _Ptr, _Container_base_aux* _Pvector)
 	{
-		InitIteratorBaseA((aew*)a);
+		InitIteratorBaseA((PointVectorRanitBase*)a);
 		// The iterator position may lie anywhere from begin to end inclusive, so end is a valid
 		// position. It must belong to a non-null vector.
 		if (_Pvector == null || (uint)(*(int*)((IntPtr)((void*)_Pvector) + 12)) > (uint)_Ptr || !((uint)_Ptr <= (uint)(*(int*)((IntPtr)((void*)_Pvector) + 16))))
@@ -793,13 +793,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void ClearNearestDeque(aeq* a)
+	internal unsafe static void ClearNearestDeque(NearestResultQueue* a)
 	{
-		ClearNearestDequeStorage((aes*)a);
+		ClearNearestDequeStorage((NearestResultDeque*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool NearestDequeBaseEmpty(aes* a)
+	internal unsafe static bool NearestDequeBaseEmpty(NearestResultDeque* a)
 	{
 		int num;
 		// The deque counts as empty only when the element count at +28 is zero.
@@ -815,13 +815,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static aew* InitIteratorBaseA(aew* a)
+	internal unsafe static PointVectorRanitBase* InitIteratorBaseA(PointVectorRanitBase* a)
 	{
-		InitIteratorBaseB((aey*)a);
+		InitIteratorBaseB((PointVectorIteratorBase*)a);
 		return a;
 	}
 
-	internal unsafe static aey* InitIteratorBaseB(aey* a)
+	internal unsafe static PointVectorIteratorBase* InitIteratorBaseB(PointVectorIteratorBase* a)
 	{
 		InitIteratorBaseAux((_Iterator_base_aux*)a);
 		return a;
@@ -844,17 +844,17 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static aen* PointIteratorAdvance(aen* a, int _Off)
+	internal unsafe static PointVectorIterator* PointIteratorAdvance(PointVectorIterator* a, int _Off)
 	{
 		CheckedPointIteratorAdvance((GdiPointConstIterator*)a, _Off);
-		aen* result = a;
+		PointVectorIterator* result = a;
 		return result;
 	}
 
-	internal unsafe static aez* NearestDequeBegin(aes* a, aez* b)
+	internal unsafe static NearestResultDequeIterator* NearestDequeBegin(NearestResultDeque* a, NearestResultDequeIterator* b)
 	{
 		InitNearestDequeIterator(b, (uint)(*(int*)((IntPtr)((void*)a) + 24)), (_Container_base_aux*)a);
-		aez* result = b;
+		NearestResultDequeIterator* result = b;
 		return result;
 	}
 
@@ -874,19 +874,19 @@ internal partial class Module1
 		delete(_Ptr);
 	}
 
-	internal unsafe static void DeallocateNearestResultMap(afa* a, map.NearestResultIntf_t*** _Ptr, uint __unnamed001)
+	internal unsafe static void DeallocateNearestResultMap(NearestResultDequeMapAllocator* a, map.NearestResultIntf_t*** _Ptr, uint __unnamed001)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void DestroyNearestResultMapEntry(afa* a, map.NearestResultIntf_t*** _Ptr)
+	internal unsafe static void DestroyNearestResultMapEntry(NearestResultDequeMapAllocator* a, map.NearestResultIntf_t*** _Ptr)
 	{
 		DestroyNearestResultMapValue(_Ptr);
 	}
 
-	internal unsafe static map.NearestResultIntf_t** DereferenceNearestIterator(aez* a)
+	internal unsafe static map.NearestResultIntf_t** DereferenceNearestIterator(NearestResultDequeIterator* a)
 	{
-		map.NearestResultIntf_t** result = DereferenceNearestDequeIterator((afb*)a);
+		map.NearestResultIntf_t** result = DereferenceNearestDequeIterator((NearestResultDequeConstIterator*)a);
 		return result;
 	}
 
@@ -912,15 +912,15 @@ internal partial class Module1
 		DestroyNearestResultValue(_Ptr);
 	}
 
-	internal unsafe static aez* InitNearestDequeIterator(aez* a, uint _Off, _Container_base_aux* _Pdeque)
+	internal unsafe static NearestResultDequeIterator* InitNearestDequeIterator(NearestResultDequeIterator* a, uint _Off, _Container_base_aux* _Pdeque)
 	{
-		InitCheckedNearestIterator((afb*)a, _Off, _Pdeque);
+		InitCheckedNearestIterator((NearestResultDequeConstIterator*)a, _Off, _Pdeque);
 		return a;
 	}
 
-	internal unsafe static afb* InitCheckedNearestIterator(afb* a, uint _Off, _Container_base_aux* _Pdeque)
+	internal unsafe static NearestResultDequeConstIterator* InitCheckedNearestIterator(NearestResultDequeConstIterator* a, uint _Off, _Container_base_aux* _Pdeque)
 	{
-		InitNearestIteratorBaseA((afc*)(void*)a);
+		InitNearestIteratorBaseA((NearestResultDequeRanitBase*)(void*)a);
 		// A deque iterator offset must lie within [first, first + count], with first at +24 and
 		// count at +28. The one-past-last offset is allowed.
 		if (_Pdeque == null || (uint)(*(int*)((IntPtr)((void*)_Pdeque) + 24)) > _Off || _Off > (uint)(*(int*)((IntPtr)((void*)_Pdeque) + 24) + *(int*)((IntPtr)((void*)_Pdeque) + 28)))
@@ -932,13 +932,13 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static afc* InitNearestIteratorBaseA(afc* a)
+	internal unsafe static NearestResultDequeRanitBase* InitNearestIteratorBaseA(NearestResultDequeRanitBase* a)
 	{
-		InitNearestIteratorBaseB((afd*)a);
+		InitNearestIteratorBaseB((NearestResultDequeIteratorBase*)a);
 		return a;
 	}
 
-	internal unsafe static afd* InitNearestIteratorBaseB(afd* a)
+	internal unsafe static NearestResultDequeIteratorBase* InitNearestIteratorBaseB(NearestResultDequeIteratorBase* a)
 	{
 		InitIteratorBaseAux((_Iterator_base_aux*)a);
 		return a;
@@ -959,7 +959,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static afa* InitNearestMapAllocator(afa* a, NativeStructB* b)
+	internal unsafe static NearestResultDequeMapAllocator* InitNearestMapAllocator(NearestResultDequeMapAllocator* a, NativeStructB* b)
 	{
 		return a;
 	}

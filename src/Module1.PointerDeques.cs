@@ -38,11 +38,11 @@ unsafe internal partial class Module1
 
     // ---- unit options: the user's value or the default (OptionValue of Module1.Options.cs) ----
 
-    internal static int* GetAreaUnitsOptionValue(win.cvr* aOption) => OptionValue<int>(aOption);
-    internal static int* GetElevationUnitsOptionValue(win.cvs* aOption) => OptionValue<int>(aOption);
-    internal static int* GetLiquidVolumeUnitsOptionValue(win.cvt* aOption) => OptionValue<int>(aOption);
-    internal static int* GetTemperatureUnitsOptionValue(Windows2.cvu* aOption) => OptionValue<int>(aOption);
-    internal static int* GetPressureUnitsOptionValue(Windows2.cvv* aOption) => OptionValue<int>(aOption);
+    internal static int* GetAreaUnitsOptionValue(win.AreaUnitsOption* aOption) => OptionValue<int>(aOption);
+    internal static int* GetElevationUnitsOptionValue(win.ElevationUnitsOption* aOption) => OptionValue<int>(aOption);
+    internal static int* GetLiquidVolumeUnitsOptionValue(win.LiquidVolumeUnitsOption* aOption) => OptionValue<int>(aOption);
+    internal static int* GetTemperatureUnitsOptionValue(Windows2.TemperatureUnitsOption* aOption) => OptionValue<int>(aOption);
+    internal static int* GetPressureUnitsOptionValue(Windows2.PressureUnitsOption* aOption) => OptionValue<int>(aOption);
 
     // ---- rectangles and colors of GDI+ (RectF: x, y, width, height; Color: one ARGB word) ----
 

@@ -1018,7 +1018,7 @@ internal partial class Module1
     /// and must be freed separately with FreeGcHandle.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe dzg* CopyGcHandle(dzg* target, dzg* source)
+    internal static unsafe UntypedGcRoot* CopyGcHandle(UntypedGcRoot* target, UntypedGcRoot* source)
     {
         IntPtr sourcePointer = new IntPtr(*(int*)source);
         GCHandle sourceHandle = (GCHandle)sourcePointer;
@@ -1030,7 +1030,7 @@ internal partial class Module1
     /// The slot is zeroed after Free so that it no longer holds the released handle.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(dzg* handleSlot)
+    internal static unsafe void FreeGcHandle(UntypedGcRoot* handleSlot)
     {
         IntPtr pointer = new IntPtr(*(int*)handleSlot);
         GCHandle handle = (GCHandle)pointer;

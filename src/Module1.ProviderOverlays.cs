@@ -570,7 +570,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void ResetOverlayHolder(Globals.dyi* __unnamed000)
+	internal unsafe static void ResetOverlayHolder(Globals.JnxFileAutoPtr* __unnamed000)
 	{
 		Module1.ReleaseJnxFilePointer((NativeStd.JnxFileAutoPtr*)__unnamed000);
 	}
@@ -624,7 +624,7 @@ internal partial class Module1
 		Module1.ReleaseHandleValue(_This);
 	}
 
-	internal unsafe static jnx.File_t* TakeFile(Globals.dyi* _This)
+	internal unsafe static jnx.File_t* TakeFile(Globals.JnxFileAutoPtr* _This)
 	{
 		jnx.File_t* result = Module1.ExtractFile((NativeStd.JnxFileAutoPtr*)_This);
 		return result;

@@ -54,7 +54,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The begin iterator of a string range (offset 0 of the range).
     /// </summary>
-    internal static void CopyStringRangeBeginIterator(boost.acg* aRange, NativeStd.zy* aIterator)
+    internal static void CopyStringRangeBeginIterator(boost.NativeStringIteratorRange* aRange, NativeStd.zy* aIterator)
     {
         *(ulong*)aIterator = *(ulong*)aRange;
     }
@@ -62,7 +62,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// The end iterator of a string range (offset 8 of the range).
     /// </summary>
-    internal static void CopyStringRangeEndIterator(boost.acg* aRange, NativeStd.zy* aIterator)
+    internal static void CopyStringRangeEndIterator(boost.NativeStringIteratorRange* aRange, NativeStd.zy* aIterator)
     {
         *(ulong*)aIterator = *(ulong*)((byte*)aRange + 8);
     }

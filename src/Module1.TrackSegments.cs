@@ -852,7 +852,7 @@ internal unsafe partial class Module1
 
 	internal static void NotifyUnitsUpdated(bc.UnitsEventsObserver_t* observer)
 	{
-		GetUnitsEventsTarget((dvb*)((byte*)observer + 4)).OnUnitsUpdated();
+		GetUnitsEventsTarget((UnitsEventsGcRoot*)((byte*)observer + 4)).OnUnitsUpdated();
 	}
 
 	internal static bc.UnitsEvents_t GetUnitsEvents()
@@ -860,7 +860,7 @@ internal unsafe partial class Module1
 		return Native.Singleton_t<bc.UnitsEvents_t>.Instance;
 	}
 
-	internal static dvb* ConstructUnitsEventsHandle(dvb* handle, bc.UnitsEvents_t t)
+	internal static UnitsEventsGcRoot* ConstructUnitsEventsHandle(UnitsEventsGcRoot* handle, bc.UnitsEvents_t t)
 	{
 		// The GCHandle keeps the events object alive and fixed in identity while native code holds
 		// the pointer. It must be released by DestroyUnitsEventsHandle or the object is never
@@ -871,7 +871,7 @@ internal unsafe partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static void DestroyUnitsEventsHandle(dvb* handle)
+	internal static void DestroyUnitsEventsHandle(UnitsEventsGcRoot* handle)
 	{
 		// The pointer is cleared after Free so a second destroy or a later GetUnitsEventsTarget
 		// fails on a null handle rather than reusing a freed one.
@@ -880,7 +880,7 @@ internal unsafe partial class Module1
 		*(void**)handle = null;
 	}
 
-	internal static bc.UnitsEvents_t GetUnitsEventsTarget(dvb* handle)
+	internal static bc.UnitsEvents_t GetUnitsEventsTarget(UnitsEventsGcRoot* handle)
 	{
 		GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)handle));
 		return (bc.UnitsEvents_t)gcHandle.Target;
@@ -892,12 +892,12 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvk* GetCvkPointer(NativeStd.AreaUnitsOptionPtr* pointer)
+	internal static win.AreaUnitsOptionPointee* GetCvkPointer(NativeStd.AreaUnitsOptionPtr* pointer)
 	{
-		return (win.cvk*)*(uint*)pointer;
+		return (win.AreaUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.cvk* GetCvjPointer(Globals.cvj* pointer)
+	internal static win.AreaUnitsOptionPointee* GetCvjPointer(Globals.AreaUnitsOptionPtr* pointer)
 	{
 		return GetCvkPointer((NativeStd.AreaUnitsOptionPtr*)pointer);
 	}
@@ -906,7 +906,7 @@ internal unsafe partial class Module1
 	{
 		// The area units setting lives at offset 116 of Units_t and is read through two lookups as
 		// an int enum value.
-		return (mat.AreaUnits_t)(*(int*)GetAreaUnitsOptionValue((win.cvr*)GetCvjPointer((Globals.cvj*)((byte*)units + 116))));
+		return (mat.AreaUnits_t)(*(int*)GetAreaUnitsOptionValue((win.AreaUnitsOption*)GetCvjPointer((Globals.AreaUnitsOptionPtr*)((byte*)units + 116))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -915,12 +915,12 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvi* GetCviPointer(NativeStd.ElevationUnitsOptionPtr* pointer)
+	internal static win.ElevationUnitsOptionPointee* GetCviPointer(NativeStd.ElevationUnitsOptionPtr* pointer)
 	{
-		return (win.cvi*)*(uint*)pointer;
+		return (win.ElevationUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.cvi* GetCvhPointer(Globals.cvh* pointer)
+	internal static win.ElevationUnitsOptionPointee* GetCvhPointer(Globals.ElevationUnitsOptionPtr* pointer)
 	{
 		return GetCviPointer((NativeStd.ElevationUnitsOptionPtr*)pointer);
 	}
@@ -928,7 +928,7 @@ internal unsafe partial class Module1
 	internal static mat.ElevationUnits_t GetElevationUnits(mat.Units_t* units)
 	{
 		// Elevation units sit at offset 108 of Units_t.
-		return (mat.ElevationUnits_t)(*(int*)GetElevationUnitsOptionValue((win.cvs*)GetCvhPointer((Globals.cvh*)((byte*)units + 108))));
+		return (mat.ElevationUnits_t)(*(int*)GetElevationUnitsOptionValue((win.ElevationUnitsOption*)GetCvhPointer((Globals.ElevationUnitsOptionPtr*)((byte*)units + 108))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -937,12 +937,12 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvo* GetCvoPointer(NativeStd.LiquidVolumeUnitsOptionPtr* pointer)
+	internal static win.LiquidVolumeUnitsOptionPointee* GetCvoPointer(NativeStd.LiquidVolumeUnitsOptionPtr* pointer)
 	{
-		return (win.cvo*)*(uint*)pointer;
+		return (win.LiquidVolumeUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.cvo* GetCvnPointer(Globals.cvn* pointer)
+	internal static win.LiquidVolumeUnitsOptionPointee* GetCvnPointer(Globals.LiquidVolumeUnitsOptionPtr* pointer)
 	{
 		return GetCvoPointer((NativeStd.LiquidVolumeUnitsOptionPtr*)pointer);
 	}
@@ -950,7 +950,7 @@ internal unsafe partial class Module1
 	internal static mat.LiquidVolumeUnits_t GetLiquidVolumeUnits(mat.Units_t* units)
 	{
 		// Liquid volume units sit at offset 128 of Units_t.
-		return (mat.LiquidVolumeUnits_t)(*(int*)GetLiquidVolumeUnitsOptionValue((win.cvt*)GetCvnPointer((Globals.cvn*)((byte*)units + 128))));
+		return (mat.LiquidVolumeUnits_t)(*(int*)GetLiquidVolumeUnitsOptionValue((win.LiquidVolumeUnitsOption*)GetCvnPointer((Globals.LiquidVolumeUnitsOptionPtr*)((byte*)units + 128))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -959,12 +959,12 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.cvm* GetCvmPointer(NativeStd.TemperatureUnitsOptionPtr* pointer)
+	internal static win.TemperatureUnitsOptionPointee* GetCvmPointer(NativeStd.TemperatureUnitsOptionPtr* pointer)
 	{
-		return (win.cvm*)*(uint*)pointer;
+		return (win.TemperatureUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.cvm* GetNativeSettingsPointer(Globals.NativeSettings* pointer)
+	internal static win.TemperatureUnitsOptionPointee* GetNativeSettingsPointer(Globals.NativeSettings* pointer)
 	{
 		return GetCvmPointer((NativeStd.TemperatureUnitsOptionPtr*)pointer);
 	}

@@ -16,6 +16,6 @@ namespace Globals
         [NativeCppClass]
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
-        internal struct aec { }
+        internal struct DibCanvasHandleRef { }
     }
 }

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace Globals
 {
-    // furthest access: +4, 32 bytes (aeq), in src/Module1.PointVectors.cs:556
+    // furthest access: +4, 32 bytes (NearestResultQueue), in src/Module1.PointVectors.cs:556
     [StructLayout(LayoutKind.Sequential, Size = 36)]
     [NativeCppClass]
     [DebugInfoInPDB]

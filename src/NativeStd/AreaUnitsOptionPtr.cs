@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.cvk*), in src/Module1.TrackSegments.cs:897
+    // furthest access: +0, 8 bytes (win.AreaUnitsOptionPointee*), in src/Module1.TrackSegments.cs:897
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

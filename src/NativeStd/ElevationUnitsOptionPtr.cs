@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.cvi*), in src/Module1.TrackSegments.cs:920
+    // furthest access: +0, 8 bytes (win.ElevationUnitsOptionPointee*), in src/Module1.TrackSegments.cs:920
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

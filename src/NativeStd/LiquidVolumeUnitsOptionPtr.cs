@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.cvo*), in src/Module1.TrackSegments.cs:942
+    // furthest access: +0, 8 bytes (win.LiquidVolumeUnitsOptionPointee*), in src/Module1.TrackSegments.cs:942
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 namespace NativeStd
 {
-    // furthest access: +0, 8 bytes (win.cvm*), in src/Module1.TrackSegments.cs:964
+    // furthest access: +0, 8 bytes (win.TemperatureUnitsOptionPointee*), in src/Module1.TrackSegments.cs:964
     [DebugInfoInPDB]
     [MiscellaneousBits(64)]
     [NativeCppClass]

@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+// furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.ForeachContainers.cs:1014
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+internal struct PopupListGcRoot { }

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.foreach_detail_
+{
+    // furthest access: +0, 8 bytes (System.IntPtr), in src/Module1.ForeachContainers.cs:449
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct JnxContainerPointerHolder { }
+}

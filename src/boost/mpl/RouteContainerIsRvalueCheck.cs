@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace boost.mpl
+{
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct RouteContainerIsRvalueCheck { }
+}
