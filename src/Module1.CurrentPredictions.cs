@@ -520,10 +520,10 @@ internal partial class Module1
         }
 
         *(int*)((nint)holder + 4) = (int)aPointee;
-        ReleaseObserver(holder);
+        AddObserverHolderReference(holder);
     }
 
-    internal static unsafe void ReleaseObserver(Globals.ObserverPointerHolder* holder)
+    internal static unsafe void AddObserverHolderReference(Globals.ObserverPointerHolder* holder)
     {
         // A null observer pointer is skipped.
         if (*(int*)((nint)holder + 4) == 0)

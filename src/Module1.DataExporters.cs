@@ -535,7 +535,7 @@ internal partial class Module1
 		return lhs;
 	}
 
-	internal static unsafe bc.DataExporter_t** EraseRange(NativeStd.VectorBase* lhs, bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Ptr)
+	internal static unsafe bc.DataExporter_t** MoveExportersIntoRawStorage(NativeStd.VectorBase* lhs, bc.DataExporter_t** _First, bc.DataExporter_t** _Last, bc.DataExporter_t** _Ptr)
 	{
 		return UninitializedMoveExporterPointers(_First, _Last, _Ptr, (NativeStd.NativeCopyable*)((byte*)lhs + 8));
 	}

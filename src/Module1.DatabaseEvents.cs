@@ -576,7 +576,7 @@ unsafe internal partial class Module1
         return Native.Singleton_t<bc.CursorFactory_t>.Instance;
     }
 
-    unsafe internal static void DispatchObserver(gdb.StdObserver_t* a)
+    unsafe internal static void DestroyGdbStdObserver(gdb.StdObserver_t* a)
     {
         DestroyGdbObserverBase((gdb.Observer_t*)a);
     }

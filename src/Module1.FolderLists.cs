@@ -353,7 +353,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void DetachObserver(gfi.Observer_t* a) {
-    DispatchObserver((Database.StdObserver_t*)a);
+    DestroyGdbStdObserver((Database.StdObserver_t*)a);
   }
 
   internal static unsafe void ClearOrderedMap(NativeStd.MapHolder* a) {
