@@ -44,7 +44,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.ProviderResolutionList.ResolutionOptionIterator* InsertListNode(NativeStd.ProviderResolutionList* list, NativeStd.ProviderResolutionList.ResolutionOptionIterator* result)
     {
-        InitCacheNode(result, (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)), list);
+        InitResolutionOptionNode(result, (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)), list);
         NativeStd.ProviderResolutionList.ResolutionOptionIterator* node = result;
         return node;
     }
@@ -54,7 +54,7 @@ internal partial class Module1
         // the sentinel itself, so the loop below never runs.
         NativeStd.ResolutionOptionListNodes._Node* node = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20));
         *(int*)GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
-        *(int*)GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
+        *(int*)GetResolutionOptionNodePrevLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)) = *(int*)((nint)list + 20);
         *(int*)((nint)list + 24) = 0;
         // The sentinel's links and the count are reset before the walk, so the list is already
         // empty while the old nodes are freed; the loop stops when it comes back round to the
@@ -62,10 +62,10 @@ internal partial class Module1
         while (!((nint)node == *(int*)((nint)list + 20)))
         {
             // The next link is read before the node is destroyed and freed, because the node's
-            // memory is gone after FreeCacheNode.
+            // memory is gone after FreeResolutionOptionNode.
             NativeStd.ResolutionOptionListNodes._Node* next = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)GetNodeHandle(node);
-            DestroyCacheNodeValue((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node);
-            FreeCacheNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node, 1u);
+            DestroyResolutionOptionNodeValue((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node);
+            FreeResolutionOptionNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), node, 1u);
             node = next;
         }
     }
@@ -205,11 +205,11 @@ internal partial class Module1
         bool notEqual = flag != 0;
         return notEqual;
     }
-    internal static unsafe void FreeCacheList(NativeStd.ResolutionOptionListVal* list)
+    internal static unsafe void FreeResolutionOptionList(NativeStd.ResolutionOptionListVal* list)
     {
-        FreeCacheNodes((NativeStd.ResolutionOptionListPtr*)list);
+        FreeResolutionOptionNodes((NativeStd.ResolutionOptionListPtr*)list);
     }
-    internal static unsafe void FreeCacheListEntries(NativeStd.ProviderMetadataListVal* list)
+    internal static unsafe void FreeMetadataList(NativeStd.ProviderMetadataListVal* list)
     {
         FreeMetadataNodes((NativeStd.ProviderMetadataListPtr*)list);
     }
@@ -217,9 +217,9 @@ internal partial class Module1
     {
         FreeProviderNodes((NativeStd.ProviderListBase2*)list);
     }
-    internal static unsafe void FreeCacheNodes(NativeStd.ResolutionOptionListPtr* nodes)
+    internal static unsafe void FreeResolutionOptionNodes(NativeStd.ResolutionOptionListPtr* nodes)
     {
-        FreeCacheNodeLinks((NativeStd.ResolutionOptionListNodes*)nodes);
+        FreeResolutionOptionNodeLinks((NativeStd.ResolutionOptionListNodes*)nodes);
     }
     internal static unsafe void FreeMetadataNodes(NativeStd.ProviderMetadataListPtr* nodes)
     {
@@ -229,7 +229,7 @@ internal partial class Module1
     {
         FreeProviderNodeLinks((NativeStd.ProviderListNodes*)nodes);
     }
-    internal static unsafe void FreeCacheNodeLinks(NativeStd.ResolutionOptionListNodes* links)
+    internal static unsafe void FreeResolutionOptionNodeLinks(NativeStd.ResolutionOptionListNodes* links)
     {
         ReleaseResolutionOptionListProxy((NativeStd.ResolutionOptionListContainerBase*)links);
     }
@@ -241,7 +241,7 @@ internal partial class Module1
     {
         ReleaseProviderListProxy((NativeStd.ProviderListBase4*)links);
     }
-    internal static unsafe NativeStd.ResolutionOptionListNodes._Node** GetCacheNodeNextLink(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node** GetResolutionOptionNodePrevLink(NativeStd.ResolutionOptionListNodes._Node* _Pnode)
     {
         NativeStd.ResolutionOptionListNodes._Node** link = (NativeStd.ResolutionOptionListNodes._Node**)((nint)_Pnode + 4);
         return link;
@@ -251,24 +251,24 @@ internal partial class Module1
     /// two link slots are destroyed, and then the sentinel itself is freed. The +20 field is zeroed
     /// last so nothing still points at freed memory.
     /// </summary>
-    internal static unsafe void DestroyCacheList(NativeStd.ProviderResolutionList* list)
+    internal static unsafe void DestroyResolutionOptionList(NativeStd.ProviderResolutionList* list)
     {
         ClearList(list);
-        DestroyCacheNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
-        DestroyCacheNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
-        FreeCacheNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), (NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20), 1u);
+        DestroyResolutionOptionNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetNodeHandle((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
+        DestroyResolutionOptionNodePointer((NativeStd.ResolutionOptionNodePtrAllocator*)((nint)list + 12), GetResolutionOptionNodePrevLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20)));
+        FreeResolutionOptionNode((NativeStd.ResolutionOptionNodeAllocator*)((nint)list + 8), (NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)list + 20), 1u);
         *(int*)((nint)list + 20) = 0;
     }
     /// <summary>
     /// The count argument is ignored. One delete releases the whole block.
     /// </summary>
-    internal static unsafe void FreeCacheNode(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr, uint count)
+    internal static unsafe void FreeResolutionOptionNode(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DestroyCacheNodeValue(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr)
+    internal static unsafe void DestroyResolutionOptionNodeValue(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node* _Ptr)
     {
-        DestroyCacheNode(_Ptr);
+        DestroyResolutionOptionNode(_Ptr);
     }
     internal static unsafe NativeStd.ProviderMetadataListNodes._Node** GetMetadataNodeHead(NativeStd.ProviderMetadataListNodes._Node* _Pnode)
     {
@@ -289,7 +289,7 @@ internal partial class Module1
         return value;
     }
     /// <summary>
-    /// The same teardown order as DestroyCacheList: clear the entries, drop the sentinel's link
+    /// The same teardown order as DestroyResolutionOptionList: clear the entries, drop the sentinel's link
     /// slots, free the sentinel, then null the sentinel field.
     /// </summary>
     internal static unsafe void DestroyMetadataMap(NativeStd.ProviderMetadataList* map)
@@ -308,7 +308,7 @@ internal partial class Module1
     {
         DestroyMetadataNode(_Ptr);
     }
-    internal static unsafe NativeStd.ProviderResolutionList.ResolutionOptionIterator* InitCacheNode(NativeStd.ProviderResolutionList.ResolutionOptionIterator* node, NativeStd.ResolutionOptionListNodes._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
+    internal static unsafe NativeStd.ProviderResolutionList.ResolutionOptionIterator* InitResolutionOptionNode(NativeStd.ProviderResolutionList.ResolutionOptionIterator* node, NativeStd.ResolutionOptionListNodes._Node* _Pnode, NativeStd.ProviderResolutionList* _Plist)
     {
         InitProviderIterator((NativeStd.ProviderResolutionList.ProviderResolution*)node, _Pnode, _Plist);
         return node;
@@ -411,18 +411,18 @@ internal partial class Module1
         bool equal = flag != 0;
         return equal;
     }
-    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* AllocateCacheNodes(NativeStd.ResolutionOptionNodeAllocator* allocator, uint _Count)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* AllocateResolutionOptionNodes(NativeStd.ResolutionOptionNodeAllocator* allocator, uint _Count)
     {
         NativeStd.ResolutionOptionListNodes._Node* nodes = AllocateArray(_Count, (NativeStd.ResolutionOptionListNodes._Node*)null);
         return nodes;
     }
-    internal static unsafe void ConstructCacheNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
+    internal static unsafe void ConstructResolutionOptionNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
     {
-        ConstructCacheNodeSlot(_Ptr, _Val);
+        ConstructResolutionOptionNodeSlot(_Ptr, _Val);
     }
-    internal static unsafe void DestroyCacheNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr)
+    internal static unsafe void DestroyResolutionOptionNodePointer(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.ResolutionOptionListNodes._Node** _Ptr)
     {
-        DestroyCacheNodeSlot(_Ptr);
+        DestroyResolutionOptionNodeSlot(_Ptr);
     }
     internal static unsafe NativeStd.ProviderMetadataListNodes._Node* AllocateMetadataNodes(NativeStd.ProviderMetadataNodeAllocator* allocator, uint _Count)
     {
@@ -437,7 +437,7 @@ internal partial class Module1
     {
         DestroyMetadataNodeSlot(_Ptr);
     }
-    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* GetCacheIteratorNode(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    internal static unsafe NativeStd.ResolutionOptionListNodes._Node* GetResolutionOptionIteratorNode(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
     {
         NativeStd.ResolutionOptionListNodes._Node* node = (NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
@@ -551,7 +551,7 @@ internal partial class Module1
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
     }
-    internal static unsafe uint GetCacheMaxSize(NativeStd.ProviderResolutionList* list)
+    internal static unsafe uint GetResolutionOptionListMaxSize(NativeStd.ProviderResolutionList* list)
     {
         uint maxSize = GetResolutionOptionMaxCount((NativeStd.NativeMoveAssigner*)((nint)list + 16));
         return maxSize;
@@ -627,9 +627,9 @@ internal partial class Module1
         uint result = count;
         return result;
     }
-    internal static unsafe void DestroyCacheNode(NativeStd.ResolutionOptionListNodes._Node* _Ptr)
+    internal static unsafe void DestroyResolutionOptionNode(NativeStd.ResolutionOptionListNodes._Node* _Ptr)
     {
-        FreeCacheNodeAndValue(_Ptr, 0u);
+        FreeResolutionOptionNodeAndValue(_Ptr, 0u);
     }
     internal static unsafe void DestroyMetadataNode(NativeStd.ProviderMetadataListNodes._Node* _Ptr)
     {
@@ -668,7 +668,7 @@ internal partial class Module1
             *(int*)_Right = (int)temp;
         }
     }
-    internal static unsafe NativeStd.ResolutionOptionNodePtrAllocator* GetNodeAllocatorCache(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.NativeMoveAssigner* source)
+    internal static unsafe NativeStd.ResolutionOptionNodePtrAllocator* GetResolutionOptionNodePtrAllocator(NativeStd.ResolutionOptionNodePtrAllocator* allocator, NativeStd.NativeMoveAssigner* source)
     {
         return allocator;
     }
@@ -676,7 +676,7 @@ internal partial class Module1
     /// PlacementAllocate returns the given address, and the pointer value is copied only when that
     /// address is non-null.
     /// </summary>
-    internal static unsafe void ConstructCacheNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
+    internal static unsafe void ConstructResolutionOptionNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr, NativeStd.ResolutionOptionListNodes._Node** _Val)
     {
         void* place = (void*)_Ptr;
         NativeStd.ResolutionOptionListNodes._Node** slot = (NativeStd.ResolutionOptionListNodes._Node**)PlacementAllocate(4u, place);
@@ -688,7 +688,7 @@ internal partial class Module1
     /// <summary>
     /// Node-pointer slots hold plain pointers, so there is nothing to destroy.
     /// </summary>
-    internal static unsafe void DestroyCacheNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr)
+    internal static unsafe void DestroyResolutionOptionNodeSlot(NativeStd.ResolutionOptionListNodes._Node** _Ptr)
     {
     }
     internal static unsafe NativeStd.ProviderMetadataNodePtrAllocator* GetMetadataNodeAllocator(NativeStd.ProviderMetadataNodePtrAllocator* allocator, NativeStd.NativeSwapper* source)
@@ -723,7 +723,7 @@ internal partial class Module1
     internal static unsafe void DestroyProviderNodeSlot(NativeStd.ProviderListNodes._Node** _Ptr)
     {
     }
-    internal static unsafe NativeStd.ResolutionOptionNodeAllocator* GetCacheAllocatorSelf(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.NativeMoveAssigner* source)
+    internal static unsafe NativeStd.ResolutionOptionNodeAllocator* GetResolutionOptionNodeAllocatorSelf(NativeStd.ResolutionOptionNodeAllocator* allocator, NativeStd.NativeMoveAssigner* source)
     {
         return allocator;
     }
@@ -755,9 +755,9 @@ internal partial class Module1
     /// Bit 0 of the flags decides whether the node memory is also deleted. The Destroy*Node callers
     /// pass 0, so they only destroy the contents, and the memory is freed separately by Free*Node.
     /// </summary>
-    internal static unsafe void* FreeCacheNodeAndValue(NativeStd.ResolutionOptionListNodes._Node* node, uint flags)
+    internal static unsafe void* FreeResolutionOptionNodeAndValue(NativeStd.ResolutionOptionListNodes._Node* node, uint flags)
     {
-        DestroyCacheNodeContents(node);
+        DestroyResolutionOptionNodeContents(node);
         if ((flags & 1u) != 0u)
         {
             delete((void*)node);
@@ -796,7 +796,7 @@ internal partial class Module1
     /// <summary>
     /// The stored value starts at +8, after the two 4-byte link fields of the node.
     /// </summary>
-    internal static unsafe void DestroyCacheNodeContents(NativeStd.ResolutionOptionListNodes._Node* node)
+    internal static unsafe void DestroyResolutionOptionNodeContents(NativeStd.ResolutionOptionListNodes._Node* node)
     {
         DestroyResolutionOption((gcs.ProviderResolutionOption_t*)((nint)node + 8));
     }
@@ -857,7 +857,7 @@ internal partial class Module1
         NativeStd.ProviderMetadataList.ProviderMetadataConstIterator* iterator = result;
         return iterator;
     }
-    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromCache(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromResolutionOption(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderResolutionList.ProviderResolution* iterator)
     {
         NativeStd.bidirectional_iterator_tag* result = tag;
         return result;
@@ -871,13 +871,13 @@ internal partial class Module1
     /// The check runs after following the +4 link, so a step that lands on the sentinel is reported
     /// as invalid.
     /// </summary>
-    internal static unsafe NativeStd.ProviderResolutionList.ProviderResolution* AdvanceCacheIterator(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
+    internal static unsafe NativeStd.ProviderResolutionList.ProviderResolution* AdvanceResolutionOptionIteratorBackward(NativeStd.ProviderResolutionList.ProviderResolution* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)((nint)iterator + 4) = *(int*)GetCacheNodeNextLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)iterator + 4));
+        *(int*)((nint)iterator + 4) = *(int*)GetResolutionOptionNodePrevLink((NativeStd.ResolutionOptionListNodes._Node*)*(int*)((nint)iterator + 4));
         if (*(int*)((nint)iterator + 4) == *(int*)((nint)GetIteratorContainer((NativeStd._Iterator_base_aux*)iterator) + 20))
         {
             _invalid_parameter_noinfo();
