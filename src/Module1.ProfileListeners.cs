@@ -656,7 +656,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeMap2.iterator* BeginListenerIterator(NativeStd.TreeMap2* tree, NativeStd.TreeMap2.iterator* iterator)
 	{
-		Module1.MakeIteratorAt(iterator, *Module1.GetListHeadNode(tree), tree);
+		Module1.MakeIteratorAt(iterator, *Module1.GetListenerTreeLeftmostLink(tree), tree);
 		return iterator;
 	}
 
@@ -708,7 +708,7 @@ internal partial class Module1
 	/// In a tree node, the links are at offsets 0, 4 and 8. Offset 12 holds the listener pointer,
 	/// 16 the nil flag, and 17 the colour.
 	/// </summary>
-	internal static unsafe sbyte* GetNodeColorFlag3(NativeStd.ListenerTreeNodes._Node* _Pnode)
+	internal static unsafe sbyte* GetListenerNodeNilFlag(NativeStd.ListenerTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 17);
 	}
@@ -735,14 +735,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetListHeadNode(NativeStd.TreeMap2* tree)
+	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetListenerTreeLeftmostLink(NativeStd.TreeMap2* tree)
 	{
 		return Module1.GetNodeLeftLink6(*(NativeStd.ListenerTreeNodes._Node**)((byte*)tree + 24));
 	}
 
-	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetListHeadSentinel(NativeStd.TreeMap2* tree)
+	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetListenerTreeRootLink(NativeStd.TreeMap2* tree)
 	{
-		return Module1.GetNodeRightSlot2(*(NativeStd.ListenerTreeNodes._Node**)((byte*)tree + 24));
+		return Module1.GetListenerNodeParentLink(*(NativeStd.ListenerTreeNodes._Node**)((byte*)tree + 24));
 	}
 
 	internal static unsafe bc.ProfileSelection_t.Listener_t** PassThroughListener(bc.ProfileSelection_t.Listener_t** _Val)
@@ -814,12 +814,12 @@ internal partial class Module1
 		return *(NativeStd.ListenerTreeNodes._Node**)((byte*)iterator + 4);
 	}
 
-	internal static unsafe sbyte* GetNodeIsNilFlag5(NativeStd.ListenerTreeNodes._Node* _Pnode)
+	internal static unsafe sbyte* GetListenerNodeColorFlag(NativeStd.ListenerTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetNodeRightSlot2(NativeStd.ListenerTreeNodes._Node* _Pnode)
+	internal static unsafe NativeStd.ListenerTreeNodes._Node** GetListenerNodeParentLink(NativeStd.ListenerTreeNodes._Node* _Pnode)
 	{
 		return (NativeStd.ListenerTreeNodes._Node**)((byte*)_Pnode + 4);
 	}

@@ -13,11 +13,11 @@ internal partial class Module1 {
         // the old shape. Afterwards the root, both end links and the count at offset 28 point back
         // at the head node kept at offset 24. That is the empty-tree state InitHeader also sets
         // up. The head node itself is not freed here.
-        EraseSubtree(a, (ListenerTree._Node*)*(int*)GetListHeadSentinel(a));
-        *(int*)GetListHeadSentinel(a) = *(int*)((byte*)a + 24);
+        EraseSubtree(a, (ListenerTree._Node*)*(int*)GetListenerTreeRootLink(a));
+        *(int*)GetListenerTreeRootLink(a) = *(int*)((byte*)a + 24);
         *(int*)((byte*)a + 28) = 0;
-        *(int*)GetListHeadNode(a) = *(int*)((byte*)a + 24);
-        *(int*)RootLink(a) = *(int*)((byte*)a + 24);
+        *(int*)GetListenerTreeLeftmostLink(a) = *(int*)((byte*)a + 24);
+        *(int*)GetListenerTreeRightmostLink(a) = *(int*)((byte*)a + 24);
     }
     
     /// <summary>
@@ -29,10 +29,10 @@ internal partial class Module1 {
     internal static unsafe void InitHeader(TreeMap2* a)
     {
         *(int*)((byte*)a + 24) = (int)BuyHeadNode(a);
-        *(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 24)) = 1;
-        *(int*)GetListHeadSentinel(a) = *(int*)((byte*)a + 24);
-        *(int*)GetListHeadNode(a) = *(int*)((byte*)a + 24);
-        *(int*)RootLink(a) = *(int*)((byte*)a + 24);
+        *(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 24)) = 1;
+        *(int*)GetListenerTreeRootLink(a) = *(int*)((byte*)a + 24);
+        *(int*)GetListenerTreeLeftmostLink(a) = *(int*)((byte*)a + 24);
+        *(int*)GetListenerTreeRightmostLink(a) = *(int*)((byte*)a + 24);
         *(int*)((byte*)a + 28) = 0;
     }
     
@@ -47,40 +47,40 @@ internal partial class Module1 {
         *(int*)GetNodeRightLink6(_Wherenode) = *(int*)GetNodeLeftLink6(_Pnode);
         // The inner child may be a sentinel, flagged nonzero. The sentinel is shared, so its
         // parent slot must never be rewritten.
-        if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) == 0)
+        if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) == 0)
         {
-            *(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) = (int)_Wherenode;
+            *(int*)GetListenerNodeParentLink((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) = (int)_Wherenode;
         }
-        *(int*)GetNodeRightSlot2(_Pnode) = *(int*)GetNodeRightSlot2(_Wherenode);
+        *(int*)GetListenerNodeParentLink(_Pnode) = *(int*)GetListenerNodeParentLink(_Wherenode);
         // The root slot holds _Wherenode only when it has no real parent. Then the new subtree top
         // is written there instead of into a parent's child link.
-        if ((ListenerTree._Node*)_Wherenode != (ListenerTree._Node*)*(int*)GetListHeadSentinel(a))
+        if ((ListenerTree._Node*)_Wherenode != (ListenerTree._Node*)*(int*)GetListenerTreeRootLink(a))
         {
             // Works out which child link of the parent held _Wherenode, so exactly that one is
             // redirected.
             if ((ListenerTree._Node*)_Wherenode !=
-                (ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)))
+                (ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)))
             {
-                *(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)) = (int)_Pnode;
+                *(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)) = (int)_Pnode;
             }
             else
             {
-                *(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)) = (int)_Pnode;
+                *(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)) = (int)_Pnode;
             }
         }
         else
         {
-            *(int*)GetListHeadSentinel(a) = (int)_Pnode;
+            *(int*)GetListenerTreeRootLink(a) = (int)_Pnode;
         }
         *(int*)GetNodeLeftLink6(_Pnode) = (int)_Wherenode;
-        *(int*)GetNodeRightSlot2(_Wherenode) = (int)_Pnode;
+        *(int*)GetListenerNodeParentLink(_Wherenode) = (int)_Pnode;
     }
     
     /// <summary>
     /// The slot reached from the head node at offset 24 through GetNodeRightLink6. ClearTree and
     /// InitHeader reset it to the head whenever the tree is empty.
     /// </summary>
-    internal static unsafe ListenerTree._Node** RootLink(TreeMap2* a)
+    internal static unsafe ListenerTree._Node** GetListenerTreeRightmostLink(TreeMap2* a)
     {
         ListenerTree._Node** pos = GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 24));
         return pos;
@@ -95,30 +95,30 @@ internal partial class Module1 {
         ListenerTree._Node* _Pnode = (ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Wherenode);
         *(int*)GetNodeLeftLink6(_Wherenode) = *(int*)GetNodeRightLink6(_Pnode);
         // Skips the shared sentinel so its parent slot stays untouched.
-        if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) == 0)
+        if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) == 0)
         {
-            *(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) = (int)_Wherenode;
+            *(int*)GetListenerNodeParentLink((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) = (int)_Wherenode;
         }
-        *(int*)GetNodeRightSlot2(_Pnode) = *(int*)GetNodeRightSlot2(_Wherenode);
+        *(int*)GetListenerNodeParentLink(_Pnode) = *(int*)GetListenerNodeParentLink(_Wherenode);
         // A node with no real parent is the root, so the root slot is updated in its place.
-        if ((ListenerTree._Node*)_Wherenode != (ListenerTree._Node*)*(int*)GetListHeadSentinel(a))
+        if ((ListenerTree._Node*)_Wherenode != (ListenerTree._Node*)*(int*)GetListenerTreeRootLink(a))
         {
             if ((ListenerTree._Node*)_Wherenode !=
-                (ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)))
+                (ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)))
             {
-                *(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)) = (int)_Pnode;
+                *(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)) = (int)_Pnode;
             }
             else
             {
-                *(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetNodeRightSlot2(_Wherenode)) = (int)_Pnode;
+                *(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)GetListenerNodeParentLink(_Wherenode)) = (int)_Pnode;
             }
         }
         else
         {
-            *(int*)GetListHeadSentinel(a) = (int)_Pnode;
+            *(int*)GetListenerTreeRootLink(a) = (int)_Pnode;
         }
         *(int*)GetNodeRightLink6(_Pnode) = (int)_Wherenode;
-        *(int*)GetNodeRightSlot2(_Wherenode) = (int)_Pnode;
+        *(int*)GetListenerNodeParentLink(_Wherenode) = (int)_Pnode;
     }
     
     // Module-level functions 
@@ -179,9 +179,9 @@ internal partial class Module1 {
             _invalid_parameter_noinfo();
         // A nonzero color flag means the iterator sits on the head node, so there is nothing
         // after it.
-        if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
+        if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
             _invalid_parameter_noinfo();
-        else if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
+        else if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
             *(int*)((byte*)a + 4) =
                 (int)ListenerLeftmostNode((ListenerTree._Node*)*(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
         else
@@ -189,10 +189,10 @@ internal partial class Module1 {
             ListenerTree._Node* _Pnode;
             while (true)
             {
-                _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)((byte*)a + 4));
+                _Pnode = (ListenerTree._Node*)*(int*)GetListenerNodeParentLink((ListenerTree._Node*)*(int*)((byte*)a + 4));
                 // The climb stops at the head or at the first parent reached from its other side.
                 // That parent is the successor.
-                if (*(sbyte*)GetNodeColorFlag3(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeRightLink6(_Pnode))
+                if (*(sbyte*)GetListenerNodeNilFlag(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeRightLink6(_Pnode))
                     break;
                 *(int*)((byte*)a + 4) = (int)_Pnode;
             }
@@ -222,7 +222,7 @@ internal partial class Module1 {
     {
         ListenerTree._Node* _Pnode = _Rootnode;
         // The loop ends on the shared sentinel, which has a nonzero flag and is never freed here.
-        while (*(sbyte*)GetNodeColorFlag3(_Pnode) == 0)
+        while (*(sbyte*)GetListenerNodeNilFlag(_Pnode) == 0)
         {
             EraseSubtree(a, (ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode));
             _Pnode = (ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode);
@@ -239,7 +239,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe ListenerTree._Node* ListenerRightmostNode(ListenerTree._Node* _Pnode)
     {
-        while (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) == 0)
+        while (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode)) == 0)
             _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightLink6(_Pnode);
         ListenerTree._Node* _Tmp = _Pnode;
         return _Tmp;
@@ -247,7 +247,7 @@ internal partial class Module1 {
     
     internal static unsafe ListenerTree._Node* ListenerLeftmostNode(ListenerTree._Node* _Pnode)
     {
-        while (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) == 0)
+        while (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode)) == 0)
             _Pnode = (ListenerTree._Node*)*(int*)GetNodeLeftLink6(_Pnode);
         ListenerTree._Node* _Tmp = _Pnode;
         return _Tmp;
@@ -287,14 +287,14 @@ internal partial class Module1 {
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
+        if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
         {
             *(int*)((byte*)a + 4) =
                 *(int*)GetNodeRightLink6((ListenerTree._Node*)*(int*)((byte*)a + 4));
-            if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
+            if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
                 _invalid_parameter_noinfo();
         }
-        else if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
+        else if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4))) == 0)
             *(int*)((byte*)a + 4) =
                 (int)ListenerRightmostNode((ListenerTree._Node*)*(int*)GetNodeLeftLink6((ListenerTree._Node*)*(int*)((byte*)a + 4)));
         else
@@ -302,16 +302,16 @@ internal partial class Module1 {
             ListenerTree._Node* _Pnode;
             while (true)
             {
-                _Pnode = (ListenerTree._Node*)*(int*)GetNodeRightSlot2((ListenerTree._Node*)*(int*)((byte*)a + 4));
+                _Pnode = (ListenerTree._Node*)*(int*)GetListenerNodeParentLink((ListenerTree._Node*)*(int*)((byte*)a + 4));
                 // Climbs while the node was reached through GetNodeLeftLink6. The first parent
                 // reached from the other side comes before it.
-                if (*(sbyte*)GetNodeColorFlag3(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeLeftLink6(_Pnode))
+                if (*(sbyte*)GetListenerNodeNilFlag(_Pnode) != 0 || *(int*)((byte*)a + 4) != *(int*)GetNodeLeftLink6(_Pnode))
                     break;
                 *(int*)((byte*)a + 4) = (int)_Pnode;
             }
             // Reaching the head while climbing means the iterator was already at the first node, so
             // stepping before the beginning is reported.
-            if (*(sbyte*)GetNodeColorFlag3((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
+            if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
                 _invalid_parameter_noinfo();
             else
                 *(int*)((byte*)a + 4) = (int)_Pnode;
