@@ -175,7 +175,7 @@ internal partial class Module1
         bool empty = flag != 0;
         return empty;
     }
-    internal static unsafe NativeStd.ProviderList.Provider* IncrementProviderIterator(NativeStd.ProviderList.Provider* iterator)
+    internal static unsafe NativeStd.ProviderList.ProviderConstIterator* IncrementProviderIterator(NativeStd.ProviderList.ProviderConstIterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -187,11 +187,11 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)iterator + 4) = *(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)iterator + 4));
-        NativeStd.ProviderList.Provider* result = iterator;
+        NativeStd.ProviderList.ProviderConstIterator* result = iterator;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsProviderIteratorNotEqual(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderList.Provider* _Right)
+    internal static unsafe bool IsProviderIteratorNotEqual(NativeStd.ProviderList.ProviderConstIterator* iterator, NativeStd.ProviderList.ProviderConstIterator* _Right)
     {
         int flag;
         if (!AreProviderIteratorsEqual(iterator, _Right))
@@ -348,19 +348,19 @@ internal partial class Module1
     /// <summary>
     /// Begin position: the node after the sentinel.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.Provider* InsertProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
+    internal static unsafe NativeStd.ProviderList.ProviderConstIterator* InsertProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.ProviderConstIterator* result)
     {
         SetProviderIteratorNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)GetProviderNodeHead((NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20)), list);
-        NativeStd.ProviderList.Provider* iterator = result;
+        NativeStd.ProviderList.ProviderConstIterator* iterator = result;
         return iterator;
     }
     /// <summary>
     /// End position: the sentinel itself.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.Provider* AppendProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.Provider* result)
+    internal static unsafe NativeStd.ProviderList.ProviderConstIterator* AppendProviderIteratorNode(NativeStd.ProviderList* list, NativeStd.ProviderList.ProviderConstIterator* result)
     {
         SetProviderIteratorNode(result, (NativeStd.ProviderListNodes._Node*)*(int*)((nint)list + 20), list);
-        NativeStd.ProviderList.Provider* iterator = result;
+        NativeStd.ProviderList.ProviderConstIterator* iterator = result;
         return iterator;
     }
     /// <summary>
@@ -382,17 +382,17 @@ internal partial class Module1
     }
     internal static unsafe NativeStd.ProviderList.ProviderIterator* InitProviderNode(NativeStd.ProviderList.ProviderIterator* node, NativeStd.ProviderListNodes._Node* _Pnode, NativeStd.ProviderList* _Plist)
     {
-        SetProviderIteratorNode((NativeStd.ProviderList.Provider*)node, _Pnode, _Plist);
+        SetProviderIteratorNode((NativeStd.ProviderList.ProviderConstIterator*)node, _Pnode, _Plist);
         return node;
     }
     internal static unsafe NativeStd.ProviderList.ProviderIterator* AdvanceProviderIterator(NativeStd.ProviderList.ProviderIterator* iterator)
     {
-        IncrementProviderIterator((NativeStd.ProviderList.Provider*)iterator);
+        IncrementProviderIterator((NativeStd.ProviderList.ProviderConstIterator*)iterator);
         NativeStd.ProviderList.ProviderIterator* result = iterator;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreProviderIteratorsEqual(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderList.Provider* _Right)
+    internal static unsafe bool AreProviderIteratorsEqual(NativeStd.ProviderList.ProviderConstIterator* iterator, NativeStd.ProviderList.ProviderConstIterator* _Right)
     {
         // Provider iterators must share a container before their node pointers at +4 are compared.
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
@@ -508,14 +508,14 @@ internal partial class Module1
     }
     internal static unsafe gcs.Provider_t* GetProviderFromIterator(NativeStd.ProviderList.ProviderIterator* iterator)
     {
-        gcs.Provider_t* provider = GetProviderAtIterator((NativeStd.ProviderList.Provider*)iterator);
+        gcs.Provider_t* provider = GetProviderAtIterator((NativeStd.ProviderList.ProviderConstIterator*)iterator);
         return provider;
     }
     /// <summary>
     /// As with SetMetadataIteratorNode: the base is reset, the node at +4 is set, and then the
     /// iterator is bound to the list, which must not be null.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.Provider* SetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator, NativeStd.ProviderListNodes._Node* _Pnode, NativeStd.ProviderList* _Plist)
+    internal static unsafe NativeStd.ProviderList.ProviderConstIterator* SetProviderIteratorNode(NativeStd.ProviderList.ProviderConstIterator* iterator, NativeStd.ProviderListNodes._Node* _Pnode, NativeStd.ProviderList* _Plist)
     {
         InitProviderIteratorBase((NativeStd.ProviderIteratorAux*)iterator);
         *(int*)((nint)iterator + 4) = (int)_Pnode;
@@ -526,7 +526,7 @@ internal partial class Module1
         AdoptContainer((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Container_base_aux*)_Plist);
         return iterator;
     }
-    internal static unsafe NativeStd.ProviderListNodes._Node* GetProviderIteratorNode(NativeStd.ProviderList.Provider* iterator)
+    internal static unsafe NativeStd.ProviderListNodes._Node* GetProviderIteratorNode(NativeStd.ProviderList.ProviderConstIterator* iterator)
     {
         NativeStd.ProviderListNodes._Node* node = (NativeStd.ProviderListNodes._Node*)*(int*)((nint)iterator + 4);
         return node;
@@ -812,7 +812,7 @@ internal partial class Module1
     {
         urs((NativeStd.StdObjectXj*)((nint)option + 4));
     }
-    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromProvider(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderList.Provider* iterator)
+    internal static unsafe NativeStd.bidirectional_iterator_tag* GetBidirectionalTagFromProvider(NativeStd.bidirectional_iterator_tag* tag, NativeStd.ProviderList.ProviderConstIterator* iterator)
     {
         NativeStd.bidirectional_iterator_tag* result = tag;
         return result;
@@ -821,7 +821,7 @@ internal partial class Module1
     /// The link at +4 is followed, and the check comes after the move. This means landing on the
     /// sentinel is the error case, which is reported as invalid.
     /// </summary>
-    internal static unsafe NativeStd.ProviderList.Provider* AdvanceProviderIteratorBackward(NativeStd.ProviderList.Provider* iterator)
+    internal static unsafe NativeStd.ProviderList.ProviderConstIterator* AdvanceProviderIteratorBackward(NativeStd.ProviderList.ProviderConstIterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -832,7 +832,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        NativeStd.ProviderList.Provider* result = iterator;
+        NativeStd.ProviderList.ProviderConstIterator* result = iterator;
         return result;
     }
     internal static unsafe void ConstructProviderPointer(NativeStd.NativePairOps* allocator, gcs.Provider_t* _Ptr, gcs.Provider_t* _Val)

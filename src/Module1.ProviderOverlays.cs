@@ -441,7 +441,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gcs.Provider_t* GetProviderFromNode(NativeStd.ProviderList.Provider* _It)
+	internal unsafe static gcs.Provider_t* GetProviderFromNode(NativeStd.ProviderList.ProviderConstIterator* _It)
 	{
 		gcs.Provider_t* result = Module1.GetProviderAtIterator(_It);
 		return result;
@@ -463,7 +463,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static gcs.Provider_t* GetProviderAtIterator(NativeStd.ProviderList.Provider* _It)
+	internal unsafe static gcs.Provider_t* GetProviderAtIterator(NativeStd.ProviderList.ProviderConstIterator* _It)
 	{
 		// Checks that the iterator is attached to a container before it is dereferenced. A
 		// detached iterator goes to the invalid-parameter handler.
@@ -774,10 +774,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.OverlayMap.const_iterator* MakeConstIteratorAt(NativeStd.OverlayMap* _This, NativeStd.OverlayMap.const_iterator* _Result)
+	internal unsafe static NativeStd.DetailLevelMap.const_iterator* MakeConstIteratorAt(NativeStd.DetailLevelMap* _This, NativeStd.DetailLevelMap.const_iterator* _Result)
 	{
 		Module1.InitConstIterator(_Result, *(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L), _This);
-		NativeStd.OverlayMap.const_iterator* result = _Result;
+		NativeStd.DetailLevelMap.const_iterator* result = _Result;
 		return result;
 	}
 
@@ -847,13 +847,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.DetailLevelValue* GetValueFromConstIterator(NativeStd.OverlayMap.const_iterator* _This)
+	internal unsafe static NativeStd.DetailLevelValue* GetValueFromConstIterator(NativeStd.DetailLevelMap.const_iterator* _This)
 	{
 		NativeStd.DetailLevelValue* result = Module1.GetValueFromIterator(_This);
 		return result;
 	}
 
-	internal unsafe static bool IsNotEqualConstIterator2(NativeStd.OverlayMap.const_iterator* _This, NativeStd.OverlayMap.const_iterator* _Right)
+	internal unsafe static bool IsNotEqualConstIterator2(NativeStd.DetailLevelMap.const_iterator* _This, NativeStd.DetailLevelMap.const_iterator* _Right)
 	{
 		int num;
 		if (!Module1.EqualsConstIterator(_This, _Right))
@@ -874,10 +874,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.OverlayMap.const_iterator* FindDetailLevelIterator(NativeStd.OverlayMap* _This, NativeStd.OverlayMap.const_iterator* _Result, gcs.DetailLevel_t* _Keyval)
+	internal unsafe static NativeStd.DetailLevelMap.const_iterator* FindDetailLevelIterator(NativeStd.DetailLevelMap* _This, NativeStd.DetailLevelMap.const_iterator* _Result, gcs.DetailLevel_t* _Keyval)
 	{
 		Module1.InitConstIterator(_Result, Module1.FindLowerBoundDetailLevel(_This, _Keyval), _This);
-		NativeStd.OverlayMap.const_iterator* result = _Result;
+		NativeStd.DetailLevelMap.const_iterator* result = _Result;
 		return result;
 	}
 
@@ -953,7 +953,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.OverlayMap.const_iterator* InitConstIterator(NativeStd.OverlayMap.const_iterator* _This, NativeStd.DetailLevelMapNodes._Node* _Pnode, NativeStd.OverlayMap* _Plist)
+	internal unsafe static NativeStd.DetailLevelMap.const_iterator* InitConstIterator(NativeStd.DetailLevelMap.const_iterator* _This, NativeStd.DetailLevelMapNodes._Node* _Pnode, NativeStd.DetailLevelMap* _Plist)
 	{
 		Module1.InitConstIteratorBase((NativeStd.DetailLevelMapIteratorAux*)_This);
 		*(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 4L) = _Pnode;
@@ -965,7 +965,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeStd.DetailLevelValue* GetValueFromIterator(NativeStd.OverlayMap.const_iterator* _This)
+	internal unsafe static NativeStd.DetailLevelValue* GetValueFromIterator(NativeStd.DetailLevelMap.const_iterator* _This)
 	{
 		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This))
 		{
@@ -979,7 +979,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static bool EqualsConstIterator(NativeStd.OverlayMap.const_iterator* _This, NativeStd.OverlayMap.const_iterator* _Right)
+	internal unsafe static bool EqualsConstIterator(NativeStd.DetailLevelMap.const_iterator* _This, NativeStd.DetailLevelMap.const_iterator* _Right)
 	{
 		if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)_This) || !AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)_This, (NativeStd._Iterator_base_aux*)_Right))
 		{
@@ -998,7 +998,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.DetailLevelMapNodes._Node* GetNodeFromConstIterator(NativeStd.OverlayMap.const_iterator* _Iter)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node* GetNodeFromConstIterator(NativeStd.DetailLevelMap.const_iterator* _Iter)
 	{
 		NativeStd.DetailLevelMapNodes._Node* result = *(NativeStd.DetailLevelMapNodes._Node**)((long)_Iter + 4L);
 		return result;
@@ -1040,7 +1040,7 @@ internal partial class Module1
 	/// This is a lower-bound walk. It returns the first node whose detail level is not less than
 	/// the key, or the head node when every level is smaller.
 	/// </summary>
-	internal unsafe static NativeStd.DetailLevelMapNodes._Node* FindLowerBoundDetailLevel(NativeStd.OverlayMap* _This, gcs.DetailLevel_t* _Keyval)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node* FindLowerBoundDetailLevel(NativeStd.DetailLevelMap* _This, gcs.DetailLevel_t* _Keyval)
 	{
 		NativeStd.DetailLevelMapNodes._Node* xptr = *Module1.GetRootHandle(_This);
 		NativeStd.DetailLevelMapNodes._Node* xptr2 = *(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L);
@@ -1094,7 +1094,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetRootHandle(NativeStd.OverlayMap* _This)
+	internal unsafe static NativeStd.DetailLevelMapNodes._Node** GetRootHandle(NativeStd.DetailLevelMap* _This)
 	{
 		NativeStd.DetailLevelMapNodes._Node** result = Module1.GetHeadHandle(*(NativeStd.DetailLevelMapNodes._Node**)((long)_This + 24L));
 		// The root is stored in the parent link of the head node, at offset 4.

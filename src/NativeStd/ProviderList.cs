@@ -16,7 +16,7 @@ namespace NativeStd
         [MiscellaneousBits(64)]
         [NativeCppClass]
         [StructLayout(LayoutKind.Sequential, Size = 12)]
-        internal struct Provider
+        internal struct ProviderConstIterator
         {
         }
 

@@ -626,7 +626,7 @@ namespace bc
         /// <summary>
         /// Sets the factory's provider and returns the same pointer so the call can be chained.
         /// </summary>
-        public unsafe NativeStd.ProviderList.Provider* Provider(NativeStd.ProviderList.Provider* provider)
+        public unsafe NativeStd.ProviderList.ProviderConstIterator* Provider(NativeStd.ProviderList.ProviderConstIterator* provider)
         {
             Module1.SetProvider(mOverlayFactory.op_MemberSelection(), provider);
             return provider; 

@@ -28,7 +28,7 @@ namespace bc
         /// The iterator handed to the dialog for the chosen provider; the factory keeps it, so it
         /// lives in native memory until the page is disposed.
         /// </summary>
-        private unsafe NativeStd.ProviderList.Provider* mSelectedProvider;
+        private unsafe NativeStd.ProviderList.ProviderConstIterator* mSelectedProvider;
 
         /// <summary>
         /// Lists the factory's providers by name and selects the first.
@@ -42,8 +42,8 @@ namespace bc
                 return;
             }
 
-            NativeStd.ProviderList.Provider lIterator;
-            NativeStd.ProviderList.Provider lEnd;
+            NativeStd.ProviderList.ProviderConstIterator lIterator;
+            NativeStd.ProviderList.ProviderConstIterator lEnd;
             Module1.InsertProviderIteratorNode(lProviders, &lIterator);
             Module1.AppendProviderIteratorNode(lProviders, &lEnd);
             int lIndex = 0;
@@ -89,7 +89,7 @@ namespace bc
 
             if (mSelectedProvider == null)
             {
-                mSelectedProvider = (NativeStd.ProviderList.Provider*)Module1.@new((uint)sizeof(NativeStd.ProviderList.Provider));
+                mSelectedProvider = (NativeStd.ProviderList.ProviderConstIterator*)Module1.@new((uint)sizeof(NativeStd.ProviderList.ProviderConstIterator));
             }
             Module1.InsertProviderIteratorNode(lProviders, mSelectedProvider);
             for (int lIndex = 0; lIndex < lItem.Index; lIndex++)

@@ -11,7 +11,7 @@ unsafe internal partial class Module1
 {
     sealed class OverlayFactoryState
     {
-        public NativeStd.ProviderList.Provider* mProvider;
+        public NativeStd.ProviderList.ProviderConstIterator* mProvider;
         public gcs.DetailLevel_t mDetailLevel;
         public NativeStd.ProviderResolutionList.ProviderResolution* mResolutionOption;
         public NativeStd.ProviderList* mProviders;
@@ -83,7 +83,7 @@ unsafe internal partial class Module1
         return OverlayFactoryStateOf(aFactory).mProviders;
     }
 
-    internal static void SetProvider(gcs.OverlayFactory_t* aFactory, NativeStd.ProviderList.Provider* aProvider)
+    internal static void SetProvider(gcs.OverlayFactory_t* aFactory, NativeStd.ProviderList.ProviderConstIterator* aProvider)
     {
         OverlayFactoryStateOf(aFactory).mProvider = aProvider;
     }

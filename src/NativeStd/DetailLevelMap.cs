@@ -9,7 +9,7 @@ namespace NativeStd
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
-    internal struct OverlayMap
+    internal struct DetailLevelMap
     {
         // furthest access: +4, 8 bytes (NativeStd.DetailLevelMapNodes._Node*), in src/Module1.ProviderOverlays.cs:959
         [DebugInfoInPDB]
