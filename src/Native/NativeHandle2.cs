@@ -16,10 +16,10 @@ internal partial class NativeHandle2 : IDisposable
    {
       this.Reset(null);
    }
-   protected virtual void Dispose(bool aFinalizing)
+   protected virtual void Dispose(bool aIsDisposing)
    {
       // Only the true branch is ever reached through the public Dispose below.
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          ReleaseMapObjectOnDispose();
       }

@@ -8,10 +8,10 @@ internal partial class NativeTrailHandle : IDisposable
    /// </summary>
    unsafe static void* mcFinalizedPtr;
    unsafe Trail_t* mPtr;
-   protected virtual void Dispose(bool aFinalizing)
+   protected virtual void Dispose(bool aIsDisposing)
    {
       // The public Dispose always passes true, so only the first branch runs from it.
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          ReleaseTrailOnDispose();
       }

@@ -14,9 +14,9 @@ internal abstract partial class TrailIntf_t : IDisposable
    /// <summary>
    /// The false path does nothing here, so segments are released only on the true path.
    /// </summary>
-   protected virtual void Dispose(bool aFinalizing)
+   protected virtual void Dispose(bool aIsDisposing)
    {
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          // The finally makes the segments handle get disposed even if the first release step
          // throws.

@@ -202,9 +202,9 @@ internal partial class CompactedToolStripContainer_t : ToolStripContainer
       mOldSizes.Clear();
       mControlLocations.Clear();
    }
-   protected override void Dispose(bool aFinalizing)
+   protected override void Dispose(bool aIsDisposing)
    {
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          try
          {

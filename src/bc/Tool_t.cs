@@ -134,9 +134,9 @@ namespace bc
         /// <summary>
         /// Only a real dispose (true) unwires the panels; the finalizer touches no other object.
         /// </summary>
-        protected virtual void Dispose( bool aFinalizing )
+        protected virtual void Dispose( bool aIsDisposing )
         {
-            if ( aFinalizing )
+            if ( aIsDisposing )
             {
                 Deselect();
                 mTargets.Clear();

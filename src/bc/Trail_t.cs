@@ -20,9 +20,9 @@ internal partial class Trail_t : Native.TrailIntf_t
    {
       this.UpdateOverlay();
    }
-   protected override void Dispose(bool aFinalizing)
+   protected override void Dispose(bool aIsDisposing)
    {
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          // Nested finally blocks release this object's own state, then the base segments, then the
          // overlay, and each still runs if an earlier step throws.

@@ -25,9 +25,9 @@ internal partial class WorldOverlay_t : Native.WorldOverlayIntf_t, IDisposable
    {
       this.UpdatePosition();
    }
-   protected virtual void Dispose(bool aFinalizing)
+   protected virtual void Dispose(bool aIsDisposing)
    {
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          // Releases in order: own state, then position, then overlay; the finally blocks make sure
          // later steps run after a failure.

@@ -128,9 +128,9 @@ internal partial class ZoomTool_t : PanningTool_t
          target.Controller.ZoomOut(e.Location);
       }
    }
-   protected override void Dispose(bool aFinalizing)
+   protected override void Dispose(bool aIsDisposing)
    {
-      if (aFinalizing)
+      if (aIsDisposing)
       {
          try
          {
