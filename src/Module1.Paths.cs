@@ -165,8 +165,9 @@ unsafe internal partial class Module1
         DestroyKeyedIdValue((byte*)aId);
     }
 
-    // The trees of Module1.GraphicsPaths.cs whose values the sources never show (TreeMapNodesA to TreeMapNodesE, and UserAlertTree) are laid
-    // out for a one-word value: 20-byte nodes, value at +12, colour at +16, nil flag at +17.
+    // The trees of Module1.GraphicsPaths.cs whose values the sources never show (TreeMapNodesA to TreeMapNodesE), and the alert tree
+    // UserAlertTree (whose UserAlert_t values Module1.Alerts.cs reads), are laid out for a one-word value: 20-byte nodes, value at
+    // +12, colour at +16, nil flag at +17.
     const int WordNodeNil = 17;
     const uint WordNodeSize = 20;
 

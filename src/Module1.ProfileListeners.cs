@@ -706,7 +706,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// In a tree node, the links are at offsets 0, 4 and 8. Offset 12 holds the listener pointer,
-	/// 16 the nil flag, and 17 the colour.
+	/// 16 the colour, and 17 the nil flag.
 	/// </summary>
 	internal static unsafe sbyte* GetListenerNodeNilFlag(NativeStd.ListenerTreeNodes._Node* _Pnode)
 	{

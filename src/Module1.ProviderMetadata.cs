@@ -1077,7 +1077,7 @@ internal partial class Module1
         CopyNativeStringValue((NativeStd.NativeString*)((nint)geocache + 256), aEncodedHints);
     }
     /// <summary>
-    /// The description vector at +208 is assigned as a whole through PushBackDatabaseGeocacheDescription.
+    /// Appends the one description to the description vector at +208 (PushBackDatabaseGeocacheDescription).
     /// </summary>
     internal static unsafe void SetDescription(Database.GeocacheData_t* geocache, Database.GeocacheData_t.Description_t* aDescription)
     {

@@ -21,9 +21,9 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Builds the empty tree. One head node is allocated and flagged as a sentinel with color flag
-    /// 1. Root, both end links and the right link all point to that head, and the count is zero.
-    /// Every walk in this file stops on a nonzero color flag, so the head must be flagged before
+    /// Builds the empty tree. One head node is allocated and flagged as a sentinel with nil flag
+    /// 1. The root and both end links (leftmost, rightmost) point to that head, and the count is zero.
+    /// Every walk in this file stops on a nonzero nil flag, so the head must be flagged before
     /// any search runs.
     /// </summary>
     internal static unsafe void InitHeader(TreeMap2* a)
@@ -177,7 +177,7 @@ internal partial class Module1 {
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)a))
             _invalid_parameter_noinfo();
-        // A nonzero color flag means the iterator sits on the head node, so there is nothing
+        // A nonzero nil flag means the iterator sits on the head node, so there is nothing
         // after it.
         if (*(sbyte*)GetListenerNodeNilFlag((ListenerTree._Node*)*(int*)((byte*)a + 4)) != 0)
             _invalid_parameter_noinfo();
