@@ -59,8 +59,8 @@ unsafe internal partial class Module1
         *(int*)((byte*)aIterator + 4) = 0;
     }
 
-    internal static void ResetApyConstIterator(NativeStd.WmtsTileList.const_iterator* _This) => ResetCheckedIterator(_This);
-    internal static void ResetApzConstIterator(NativeStd.LatLonPointList.const_iterator* _This) => ResetCheckedIterator(_This);
+    internal static void ResetWmtsTileListConstIterator(NativeStd.WmtsTileList.const_iterator* _This) => ResetCheckedIterator(_This);
+    internal static void ResetLatLonPointListConstIterator(NativeStd.LatLonPointList.const_iterator* _This) => ResetCheckedIterator(_This);
     internal static void ResetMapConstIterator(NativeStd.OverlayDataMap.const_iterator* _This) => ResetCheckedIterator(_This);
 
     // Downloads (92 bytes) and form fields (100 bytes).
@@ -130,8 +130,8 @@ unsafe internal partial class Module1
     // The overlay data map: a map from JNX overlay ids to overlay change records (value 36 bytes
     // from offset 12, color at 48, nil at 49, like the maps of Module1.TideExtremes.cs).
     internal static sbyte* GetNodeIsNilFlag(NativeStd.OverlayDataTree._Node* _Pnode) => (sbyte*)((byte*)_Pnode + OverlayDataNodeNil);
-    internal static NativeStd.OverlayDataTree._Node** NodeHeadPointerAqs(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)_Pnode;
-    internal static NativeStd.OverlayDataTree._Node** NodeRightPointerAqs(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)((byte*)_Pnode + 8);
+    internal static NativeStd.OverlayDataTree._Node** TreeNodeLeftLinkSlot(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)_Pnode;
+    internal static NativeStd.OverlayDataTree._Node** TreeNodeRightLinkSlot(NativeStd.OverlayDataTree._Node* _Pnode) => (NativeStd.OverlayDataTree._Node**)((byte*)_Pnode + 8);
     internal static void InitMapIterator(NativeStd.OverlayDataMap.iterator* _This, NativeStd.OverlayDataTree._Node* _Pnode, NativeStd.OverlayDataMap* _Plist) =>
         TreeIteratorAt(_This, _Pnode, _Plist);
 }

@@ -274,38 +274,38 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe NativeStd.DatumMap.const_iterator* BeginDveIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
+    internal static unsafe NativeStd.DatumMap.const_iterator* BeginDatumMapIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
     {
-        Module1.InitDveIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDveHeadLink(map)), map);
+        Module1.InitDatumMapIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapLeftmostLink(map)), map);
         NativeStd.DatumMap.const_iterator* iterator = result;
         return iterator;
     }
 
-    internal static unsafe NativeStd.DatumMap.const_iterator* EndDveIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
+    internal static unsafe NativeStd.DatumMap.const_iterator* EndDatumMapIterator(NativeStd.DatumMap* map, NativeStd.DatumMap.const_iterator* result)
     {
-        Module1.InitDveIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))), map);
+        Module1.InitDatumMapIterator(result, (NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))), map);
         NativeStd.DatumMap.const_iterator* iterator = result;
         return iterator;
     }
 
-    internal static unsafe geo.Datum_t* DerefDveIterator(NativeStd.DatumMap.const_iterator* iterator)
+    internal static unsafe geo.Datum_t* DerefDatumMapIterator(NativeStd.DatumMap.const_iterator* iterator)
     {
-        geo.Datum_t* datum = Module1.GetDveNodeDatum(iterator);
+        geo.Datum_t* datum = Module1.GetDatumMapIteratorDatum(iterator);
         return datum;
     }
 
-    internal static unsafe NativeStd.DatumMap.const_iterator* IncrementDveIterator(NativeStd.DatumMap.const_iterator* iterator)
+    internal static unsafe NativeStd.DatumMap.const_iterator* IncrementDatumMapIterator(NativeStd.DatumMap.const_iterator* iterator)
     {
-        Module1.IncrementDveNode(iterator);
+        Module1.IncrementDatumMapNode(iterator);
         NativeStd.DatumMap.const_iterator* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool NotEqualsDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
+    internal static unsafe bool NotEqualsDatumMapIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
     {
         int num;
-        if (!Module1.EqualsDveIterator(iterator, _Right))
+        if (!Module1.EqualsDatumMapIterator(iterator, _Right))
         {
             num = 1;
         }
@@ -454,15 +454,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe NativeStd.DatumMapNodes._Node** GetDveHeadLink(NativeStd.DatumMap* map)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDatumMapLeftmostLink(NativeStd.DatumMap* map)
     {
-        NativeStd.DatumMapNodes._Node** link = Module1.GetDvfHeadLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))));
+        NativeStd.DatumMapNodes._Node** link = Module1.GetDatumMapNodeLeftLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)map + (ulong)((long)24))));
         return link;
     }
 
-    internal static unsafe NativeStd.DatumMap.const_iterator* InitDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMapNodes._Node* _Pnode, NativeStd.DatumMap* _Plist)
+    internal static unsafe NativeStd.DatumMap.const_iterator* InitDatumMapIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMapNodes._Node* _Pnode, NativeStd.DatumMap* _Plist)
     {
-        Module1.ResetDvgBase((NativeStd.DatumMapIteratorAux*)iterator);
+        Module1.ResetDatumMapIteratorAux((NativeStd.DatumMapIteratorAux*)iterator);
         *(int*)((ulong)iterator + (ulong)((long)4)) = (int)_Pnode;
         if (_Plist == null)
         {
@@ -472,7 +472,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe geo.Datum_t* GetDveNodeDatum(NativeStd.DatumMap.const_iterator* iterator)
+    internal static unsafe geo.Datum_t* GetDatumMapIteratorDatum(NativeStd.DatumMap.const_iterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -482,12 +482,12 @@ internal partial class Module1
         {
             Module1._invalid_parameter_noinfo();
         }
-        geo.Datum_t* datum = Module1.GetDvfValue((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))));
+        geo.Datum_t* datum = Module1.GetDatumMapNodeDatum((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))));
         return datum;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EqualsDveIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
+    internal static unsafe bool EqualsDatumMapIterator(NativeStd.DatumMap.const_iterator* iterator, NativeStd.DatumMap.const_iterator* _Right)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator) || !Module1.AreIteratorBasesEqual((NativeStd._Iterator_base_aux*)iterator, (NativeStd._Iterator_base_aux*)_Right))
         {
@@ -506,7 +506,7 @@ internal partial class Module1
         return flag;
     }
 
-    internal static unsafe void IncrementDveNode(NativeStd.DatumMap.const_iterator* iterator)
+    internal static unsafe void IncrementDatumMapNode(NativeStd.DatumMap.const_iterator* iterator)
     {
         if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)iterator))
         {
@@ -514,13 +514,13 @@ internal partial class Module1
         }
         // This walk mirrors the advance in IncrementPlNode, with the nil flag at offset 73 and the
         // value at offset 16 because these nodes are laid out differently.
-        if (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))) != 0)
+        if (*Module1.GetDatumMapNodeIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))) != 0)
         {
             Module1._invalid_parameter_noinfo();
         }
-        else if (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))))) == 0)
+        else if (*Module1.GetDatumMapNodeIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapNodeRightLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))))) == 0)
         {
-            *(int*)((ulong)iterator + (ulong)((long)4)) = (int)Module1.MinDvfNode((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfLeftLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))))));
+            *(int*)((ulong)iterator + (ulong)((long)4)) = (int)Module1.FindDatumMapMinNode((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapNodeRightLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4))))));
         }
         else
         {
@@ -529,8 +529,8 @@ internal partial class Module1
             NativeStd.DatumMapNodes._Node* pNodes;
             while (true)
             {
-                pNodes = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfRightLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))));
-                if (*Module1.GetDvfIsNil(pNodes) != 0 || *(int*)((ulong)iterator + (ulong)((long)4)) != *(int*)Module1.GetDvfLeftLink(pNodes))
+                pNodes = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapNodeParentLink((NativeStd.DatumMapNodes._Node*)(*(int*)((ulong)iterator + (ulong)((long)4)))));
+                if (*Module1.GetDatumMapNodeIsNil(pNodes) != 0 || *(int*)((ulong)iterator + (ulong)((long)4)) != *(int*)Module1.GetDatumMapNodeRightLink(pNodes))
                 {
                     break;
                 }
@@ -552,9 +552,9 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeStd.DatumMapIteratorAux* ResetDvgBase(NativeStd.DatumMapIteratorAux* iterator)
+    internal static unsafe NativeStd.DatumMapIteratorAux* ResetDatumMapIteratorAux(NativeStd.DatumMapIteratorAux* iterator)
     {
-        Module1.ResetDvhBase((NativeStd.DatumMapIteratorAuxBase*)iterator);
+        Module1.ResetDatumMapIteratorAuxBase((NativeStd.DatumMapIteratorAuxBase*)iterator);
         return iterator;
     }
 
@@ -570,7 +570,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeStd.DatumMapIteratorAuxBase* ResetDvhBase(NativeStd.DatumMapIteratorAuxBase* iterator)
+    internal static unsafe NativeStd.DatumMapIteratorAuxBase* ResetDatumMapIteratorAuxBase(NativeStd.DatumMapIteratorAuxBase* iterator)
     {
         InitIteratorBaseAux((NativeStd._Iterator_base_aux*)iterator);
         return iterator;
@@ -654,28 +654,28 @@ internal partial class Module1
         return _Pnode;
     }
 
-    internal static unsafe sbyte* GetDvfIsNil(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe sbyte* GetDatumMapNodeIsNil(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         sbyte* pSBytes = (sbyte*)((ulong)_Pnode + (ulong)((long)73));
         return pSBytes;
     }
 
-    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfHeadLink(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDatumMapNodeLeftLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         return (NativeStd.DatumMapNodes._Node**)_Pnode;
     }
 
-    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfRightLink(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDatumMapNodeParentLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         return (NativeStd.DatumMapNodes._Node**)((ulong)_Pnode + (ulong)((long)4));
     }
 
-    internal static unsafe NativeStd.DatumMapNodes._Node** GetDvfLeftLink(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node** GetDatumMapNodeRightLink(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         return (NativeStd.DatumMapNodes._Node**)((ulong)_Pnode + (ulong)((long)8));
     }
 
-    internal static unsafe geo.Datum_t* GetDvfValue(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe geo.Datum_t* GetDatumMapNodeDatum(NativeStd.DatumMapNodes._Node* _Pnode)
     {
         return (geo.Datum_t*)((ulong)_Pnode + (ulong)((long)16));
     }
@@ -683,11 +683,11 @@ internal partial class Module1
     /// <summary>
     /// The same descent as MinPrNode, using this node layout's nil flag at offset 73.
     /// </summary>
-    internal static unsafe NativeStd.DatumMapNodes._Node* MinDvfNode(NativeStd.DatumMapNodes._Node* _Pnode)
+    internal static unsafe NativeStd.DatumMapNodes._Node* FindDatumMapMinNode(NativeStd.DatumMapNodes._Node* _Pnode)
     {
-        while (*Module1.GetDvfIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode))) == 0)
+        while (*Module1.GetDatumMapNodeIsNil((NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapNodeLeftLink(_Pnode))) == 0)
         {
-            _Pnode = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDvfHeadLink(_Pnode));
+            _Pnode = (NativeStd.DatumMapNodes._Node*)(*(int*)Module1.GetDatumMapNodeLeftLink(_Pnode));
         }
         return _Pnode;
     }

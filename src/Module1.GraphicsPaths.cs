@@ -67,11 +67,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagA((global::NativeStd.TreeMapNodesA._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)))) == 0)
+        else if (*GetWordTreeNodeNilFlagA((global::NativeStd.TreeMapNodesA._Node*)(*TreeNodeRightLinkSlot((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)))) == 0)
         {
             // With a real right subtree, the next node is the one FindWordTreeMinimumA returns for that subtree,
             // and no climb is needed.
-            a->Ptr = FindWordTreeMinimumA((global::NativeStd.TreeMapNodesA._Node*)(*NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr))));
+            a->Ptr = FindWordTreeMinimumA((global::NativeStd.TreeMapNodesA._Node*)(*TreeNodeRightLinkSlot((global::NativeStd.OverlayDataTree._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr))));
         }
         else
         {
@@ -81,8 +81,8 @@ internal partial class Module1
             NativeStd.TreeMapNodesA._Node* _P;
             do
             {
-                _P = (global::NativeStd.TreeMapNodesA._Node*)(*NodeLeftPointerAqs((global::NativeStd.TreeTraitsA._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagA(_P) != 0 || (NativeStd.TreeMapNodesA._Node*)a->Ptr != *NodeRightPointerAqs((global::NativeStd.OverlayDataTree._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesA._Node*)(*WordTreeNodeParentLinkA((global::NativeStd.TreeTraitsA._Node*)((NativeStd.TreeMapNodesA._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagA(_P) != 0 || (NativeStd.TreeMapNodesA._Node*)a->Ptr != *TreeNodeRightLinkSlot((global::NativeStd.OverlayDataTree._Node*)(_P)))
                 {
                     break;
                 }
@@ -109,17 +109,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagB(*WordTreeNodeRightLinkB((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumB(*NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumB(*WordTreeNodeRightLinkB((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.TreeMapNodesB._Node* _P;
             do
             {
-                _P = (global::NativeStd.TreeMapNodesB._Node*)(*NodeLeftPointerAqt((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagB(_P) != 0 || (NativeStd.TreeMapNodesB._Node*)a->Ptr != *NodeRightPointerAqt((global::NativeStd.TreeTraitsB._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesB._Node*)(*WordTreeNodeParentLinkB((global::NativeStd.TreeTraitsB._Node*)((NativeStd.TreeMapNodesB._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagB(_P) != 0 || (NativeStd.TreeMapNodesB._Node*)a->Ptr != *WordTreeNodeRightLinkB((global::NativeStd.TreeTraitsB._Node*)(_P)))
                 {
                     break;
                 }
@@ -146,17 +146,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagC(*WordTreeNodeRightLinkC((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumC(*NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumC(*WordTreeNodeRightLinkC((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.TreeMapNodesC._Node* _P;
             do
             {
-                _P = (global::NativeStd.TreeMapNodesC._Node*)(*NodeLeftPointerAqu((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagC(_P) != 0 || (NativeStd.TreeMapNodesC._Node*)a->Ptr != *NodeRightPointerAqu((global::NativeStd.TreeTraitsC._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesC._Node*)(*WordTreeNodeParentLinkC((global::NativeStd.TreeTraitsC._Node*)((NativeStd.TreeMapNodesC._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagC(_P) != 0 || (NativeStd.TreeMapNodesC._Node*)a->Ptr != *WordTreeNodeRightLinkC((global::NativeStd.TreeTraitsC._Node*)(_P)))
                 {
                     break;
                 }
@@ -183,17 +183,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagD(*WordTreeNodeRightLinkD((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumD(*NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumD(*WordTreeNodeRightLinkD((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.TreeMapNodesD._Node* _P;
             do
             {
-                _P = (global::NativeStd.TreeMapNodesD._Node*)(*NodeLeftPointerAqv((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagD(_P) != 0 || (NativeStd.TreeMapNodesD._Node*)a->Ptr != *NodeRightPointerAqv((global::NativeStd.TreeTraitsD._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesD._Node*)(*WordTreeNodeParentLinkD((global::NativeStd.TreeTraitsD._Node*)((NativeStd.TreeMapNodesD._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagD(_P) != 0 || (NativeStd.TreeMapNodesD._Node*)a->Ptr != *WordTreeNodeRightLinkD((global::NativeStd.TreeTraitsD._Node*)(_P)))
                 {
                     break;
                 }
@@ -220,17 +220,17 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        else if (*GetWordTreeNodeNilFlagE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr))) == 0)
+        else if (*GetWordTreeNodeNilFlagE(*WordTreeNodeRightLinkE((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr))) == 0)
         {
-            a->Ptr = FindWordTreeMinimumE(*NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
+            a->Ptr = FindWordTreeMinimumE(*WordTreeNodeRightLinkE((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
         }
         else
         {
             NativeStd.TreeMapNodesE._Node* _P;
             do
             {
-                _P = (global::NativeStd.TreeMapNodesE._Node*)(*NodeLeftPointerAqw((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
-                if (*GetWordTreeNodeNilFlagE(_P) != 0 || (NativeStd.TreeMapNodesE._Node*)a->Ptr != *NodeRightPointerAqw((global::NativeStd.TreeTraitsE._Node*)(_P)))
+                _P = (global::NativeStd.TreeMapNodesE._Node*)(*WordTreeNodeParentLinkE((global::NativeStd.TreeTraitsE._Node*)((NativeStd.TreeMapNodesE._Node*)a->Ptr)));
+                if (*GetWordTreeNodeNilFlagE(_P) != 0 || (NativeStd.TreeMapNodesE._Node*)a->Ptr != *WordTreeNodeRightLinkE((global::NativeStd.TreeTraitsE._Node*)(_P)))
                 {
                     break;
                 }
@@ -451,7 +451,7 @@ internal partial class Module1
         return aPath;
     }
 
-    internal static unsafe void ReleaseAsuPointer(Globals.NativeRecord* _This)
+    internal static unsafe void DestroyGraphicsPathAutoPtr(Globals.NativeRecord* _This)
     {
         ReleaseOwnedPath((NativeStd.GraphicsPathAutoPtr*)_This);
     }
@@ -1014,7 +1014,7 @@ internal partial class Module1
         return *((byte*)_This + 35);
     }
 
-    internal static unsafe void ReleaseAtm(NativeStd.UserAlertSet* _This)
+    internal static unsafe void DestroyUserAlertSet(NativeStd.UserAlertSet* _This)
     {
         DestroyAlertTree((NativeStd.UserAlertTree*)_This);
     }
@@ -1084,7 +1084,7 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeStd.UserAlertSet* AssignAtm(NativeStd.UserAlertSet* _This, NativeStd.UserAlertSet* _Right)
+    internal static unsafe NativeStd.UserAlertSet* AssignUserAlertSet(NativeStd.UserAlertSet* _This, NativeStd.UserAlertSet* _Right)
     {
         AssignAlertTree((NativeStd.UserAlertTree*)_This, (NativeStd.UserAlertTree*)_Right);
         return _This;
@@ -1137,7 +1137,7 @@ internal partial class Module1
     /// <summary>
     /// The SwapHelper is taken from offset 20 inside the UserAlertTree record.
     /// </summary>
-    internal static unsafe NativeStd.SwapHelper* GetAtpFromAtk(NativeStd.UserAlertTree* _This, NativeStd.SwapHelper* _Ret0)
+    internal static unsafe NativeStd.SwapHelper* GetUserAlertTreeSwapHelper(NativeStd.UserAlertTree* _This, NativeStd.SwapHelper* _Ret0)
     {
         ReturnAtp(_Ret0, (NativeStd.SwapHelper*)((byte*)_This + 20));
         return _Ret0;

@@ -1028,13 +1028,13 @@ internal partial class Module1
     /// <summary>
     /// Copies the storage of the second set into the first and returns the first.
     /// </summary>
-    internal static unsafe NativeStd.TrackIdSet* AssignBguVector(NativeStd.TrackIdSet* a, NativeStd.TrackIdSet* b)
+    internal static unsafe NativeStd.TrackIdSet* AssignTrackIdSet(NativeStd.TrackIdSet* a, NativeStd.TrackIdSet* b)
     {
         AssignTrackIdStorage((NativeStd.TrackIdStorage*) a, (NativeStd.TrackIdStorage*) b);
         return a;
     }
 
-    internal static unsafe void ClearBguVector(NativeStd.TrackIdSet* a)
+    internal static unsafe void DestroyTrackIdSet(NativeStd.TrackIdSet* a)
     {
         ClearTrackIdStorage((NativeStd.TrackIdStorage*) a);
     }
@@ -1106,7 +1106,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the swap operator found 20 bytes into the storage.
     /// </summary>
-    internal static unsafe NativeStd.SwapOperator* BindAufIteratorToBgu(NativeStd.TrackIdStorage* a, NativeStd.SwapOperator* b)
+    internal static unsafe NativeStd.SwapOperator* CopyTrackIdStorageSwapOperator(NativeStd.TrackIdStorage* a, NativeStd.SwapOperator* b)
     {
         CopySwapOperator(b, (NativeStd.SwapOperator*) ((byte*) a + 20));
         return b;

@@ -2,9 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module1 {
-  internal static unsafe NativeStd.AqsTree.const_iterator* AdvanceVectorConstIterator(NativeStd.AqsTree.const_iterator *iterator) {
+  internal static unsafe NativeStd.WordTreeA.const_iterator* AdvanceVectorConstIterator(NativeStd.WordTreeA.const_iterator *iterator) {
     IncrementVectorConstIterator(iterator);
-    NativeStd.AqsTree.const_iterator *result = iterator;
+    NativeStd.WordTreeA.const_iterator *result = iterator;
     return result;
   }
 
@@ -364,16 +364,16 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static unsafe NativeStd.AqsTreeNodes._Node *AllocateNodes(NativeStd.NodeAllocator2 *allocator, uint _Count) {
-    NativeStd.AqsTreeNodes._Node* nodes = AllocateArray(_Count, (NativeStd.AqsTreeNodes._Node*)null);
+  internal static unsafe NativeStd.WordTreeANodes._Node *AllocateNodes(NativeStd.NodeAllocator2 *allocator, uint _Count) {
+    NativeStd.WordTreeANodes._Node* nodes = AllocateArray(_Count, (NativeStd.WordTreeANodes._Node*)null);
     return nodes;
   }
 
-  internal static unsafe void ConstructNodeFromValue(NativeStd.NodeConstructor *constructor, NativeStd.AqsTreeNodes._Node **_Ptr, NativeStd.AqsTreeNodes._Node **_Val) {
+  internal static unsafe void ConstructNodeFromValue(NativeStd.NodeConstructor *constructor, NativeStd.WordTreeANodes._Node **_Ptr, NativeStd.WordTreeANodes._Node **_Val) {
     ConstructNodeSlot(_Ptr, _Val);
   }
 
-  internal static unsafe void IncrementVectorConstIterator(NativeStd.AqsTree.const_iterator *iterator) {
+  internal static unsafe void IncrementVectorConstIterator(NativeStd.WordTreeA.const_iterator *iterator) {
     if (!IteratorHasContainer((NativeStd._Iterator_base_aux*)(iterator)))
     {
       _invalid_parameter_noinfo();
@@ -381,28 +381,28 @@ internal partial class Module1 {
 
     // A node whose nil byte at offset 88 is set marks the end; stepping from it moves to the right
     // link, and if that is also nil the container is empty and stepping fails.
-    if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
+    if (*GetWordTreeANodeIsNil((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
     {
-      *(int*)((nint)(iterator) + 4) = *(int*)NodeRightPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))));
-      if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
+      *(int*)((nint)(iterator) + 4) = *(int*)TreeNodeRightLinkSlot((NativeStd.TreeTraitsA._Node*)((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4))));
+      if (*GetWordTreeANodeIsNil((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
       {
         _invalid_parameter_noinfo();
       }
 
     }
-    else if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))))) == 0)
+    else if (*GetWordTreeANodeIsNil((NativeStd.WordTreeANodes._Node*)(*(int*)TreeNodeLeftLinkSlot((NativeStd.TreeTraitsA._Node*)((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4)))))) == 0)
     {
-      *(int*)((nint)(iterator) + 4) = (int)FindAqsMinNode((NativeStd.AqsTreeNodes._Node*)(*(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))))));
+      *(int*)((nint)(iterator) + 4) = (int)FindWordTreeMaximumA((NativeStd.WordTreeANodes._Node*)(*(int*)TreeNodeLeftLinkSlot((NativeStd.TreeTraitsA._Node*)((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4))))));
     }
     else
     {
-      NativeStd.AqsTreeNodes._Node* parent;
+      NativeStd.WordTreeANodes._Node* parent;
       // Climb while the current node is the head-side child of its parent; the first parent
       // reached from the other side is the successor.
       while (true)
       {
-        parent = (NativeStd.AqsTreeNodes._Node*)(*(int*)NodeLeftPointerAqs((NativeStd.TreeTraitsA._Node*)((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4)))));
-        if (*NodeIsNilPointerAqs(parent) != 0 || *(int*)((nint)(iterator) + 4) != *(int*)NodeHeadPointerAqs((NativeStd.TreeTraitsA._Node*)parent))
+        parent = (NativeStd.WordTreeANodes._Node*)(*(int*)WordTreeNodeParentLinkA((NativeStd.TreeTraitsA._Node*)((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4)))));
+        if (*GetWordTreeANodeIsNil(parent) != 0 || *(int*)((nint)(iterator) + 4) != *(int*)TreeNodeLeftLinkSlot((NativeStd.TreeTraitsA._Node*)parent))
         {
           break;
         }
@@ -411,7 +411,7 @@ internal partial class Module1 {
       }
       // Reaching a nil node while climbing means the iterator was already at the last element, so
       // stepping past it is rejected.
-      if (*NodeIsNilPointerAqs((NativeStd.AqsTreeNodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
+      if (*GetWordTreeANodeIsNil((NativeStd.WordTreeANodes._Node*)(*(int*)((nint)(iterator) + 4))) != 0)
       {
         _invalid_parameter_noinfo();
       }
@@ -576,10 +576,10 @@ internal partial class Module1 {
   /// The slot is built with placement allocation of 4 bytes, so it holds exactly one 32-bit node
   /// pointer copied from the value.
   /// </summary>
-  internal static unsafe void ConstructNodeSlot(NativeStd.AqsTreeNodes._Node **_Ptr, NativeStd.AqsTreeNodes._Node **_Val) {
-    NativeStd.AqsTreeNodes._Node **slot, constructed;
+  internal static unsafe void ConstructNodeSlot(NativeStd.WordTreeANodes._Node **_Ptr, NativeStd.WordTreeANodes._Node **_Val) {
+    NativeStd.WordTreeANodes._Node **slot, constructed;
     void* place = _Ptr;
-    slot = (NativeStd.AqsTreeNodes._Node**)(PlacementAllocate((uint)(4), place));
+    slot = (NativeStd.WordTreeANodes._Node**)(PlacementAllocate((uint)(4), place));
     if (slot != null)
     {
       *(int*)(slot) = *(int*)(_Val);
@@ -587,7 +587,7 @@ internal partial class Module1 {
     }
     else
     {
-      constructed = (NativeStd.AqsTreeNodes._Node**)(0);
+      constructed = (NativeStd.WordTreeANodes._Node**)(0);
     }
   }
 

@@ -51,16 +51,16 @@ unsafe internal partial class Module1
     // iterator steps backwards (IncrementVectorConstIterator): from a node with a left subtree to
     // that subtree's last node.
 
-    internal static sbyte* NodeIsNilPointerAqs(NativeStd.AqsTreeNodes._Node* aNode) => (sbyte*)((byte*)aNode + 88);
+    internal static sbyte* GetWordTreeANodeIsNil(NativeStd.WordTreeANodes._Node* aNode) => (sbyte*)((byte*)aNode + 88);
 
     /// <summary>
     /// The last node (following right links) of the subtree under aNode.
     /// </summary>
-    internal static NativeStd.AqsTreeNodes._Node* FindAqsMinNode(NativeStd.AqsTreeNodes._Node* aNode)
+    internal static NativeStd.WordTreeANodes._Node* FindWordTreeMaximumA(NativeStd.WordTreeANodes._Node* aNode)
     {
-        while (*NodeIsNilPointerAqs(*(NativeStd.AqsTreeNodes._Node**)((byte*)aNode + 8)) == 0)
+        while (*GetWordTreeANodeIsNil(*(NativeStd.WordTreeANodes._Node**)((byte*)aNode + 8)) == 0)
         {
-            aNode = *(NativeStd.AqsTreeNodes._Node**)((byte*)aNode + 8);
+            aNode = *(NativeStd.WordTreeANodes._Node**)((byte*)aNode + 8);
         }
         return aNode;
     }

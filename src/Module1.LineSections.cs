@@ -826,7 +826,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe TreeAllocator* AssignCvw(TreeAllocator* a, TreeAllocator* _Right)
+    internal static unsafe TreeAllocator* AssignTrackpointAllocator(TreeAllocator* a, TreeAllocator* _Right)
     {
         return a;
     }

@@ -6,12 +6,12 @@ internal unsafe partial class Module1
     private const int DownloadSize = 92;
     private const int FieldSize = 100;
 
-    internal static NativeStd.bidirectional_iterator_tag* KeepBidirectionalTagFromApy(NativeStd.bidirectional_iterator_tag* tag, NativeStd.WmtsTileList.iterator* iterator)
+    internal static NativeStd.bidirectional_iterator_tag* KeepBidirectionalTagFromWmtsTileList(NativeStd.bidirectional_iterator_tag* tag, NativeStd.WmtsTileList.iterator* iterator)
     {
         return tag;
     }
 
-    internal static NativeStd.bidirectional_iterator_tag* KeepBidirectionalTagFromApz(NativeStd.bidirectional_iterator_tag* tag, NativeStd.LatLonPointList.iterator* iterator)
+    internal static NativeStd.bidirectional_iterator_tag* KeepBidirectionalTagFromLatLonPointList(NativeStd.bidirectional_iterator_tag* tag, NativeStd.LatLonPointList.iterator* iterator)
     {
         return tag;
     }
@@ -65,13 +65,13 @@ internal unsafe partial class Module1
 
     internal static NativeStd.WmtsTileList.iterator* ResetIteratorA(NativeStd.WmtsTileList.iterator* iterator)
     {
-        ResetApyConstIterator((NativeStd.WmtsTileList.const_iterator*)iterator);
+        ResetWmtsTileListConstIterator((NativeStd.WmtsTileList.const_iterator*)iterator);
         return iterator;
     }
 
     internal static NativeStd.LatLonPointList.iterator* ResetIteratorB(NativeStd.LatLonPointList.iterator* iterator)
     {
-        ResetApzConstIterator((NativeStd.LatLonPointList.const_iterator*)iterator);
+        ResetLatLonPointListConstIterator((NativeStd.LatLonPointList.const_iterator*)iterator);
         return iterator;
     }
 
@@ -372,7 +372,7 @@ internal unsafe partial class Module1
         DestroyTreeContainer((NativeStd.TreeContainer*)container);
     }
 
-    internal static void ClearAjnContainer(NativeStd.SecondaryTreeWrapper* container)
+    internal static void DestroyJnxFileDrawStack(NativeStd.SecondaryTreeWrapper* container)
     {
         DestroySecondaryTreeContainer((NativeStd.SecondaryTreeContainer*)container);
     }
@@ -701,12 +701,12 @@ internal unsafe partial class Module1
             // candidate and the search goes left for an earlier one.
             if (CompareKeys((NativeStd.KeyedMapCompare*)((byte*)map + 8), GetMapNodeKey(node), _Keyval))
             {
-                node = *NodeRightPointerAqs(node);
+                node = *TreeNodeRightLinkSlot(node);
             }
             else
             {
                 result = node;
-                node = *NodeHeadPointerAqs(node);
+                node = *TreeNodeLeftLinkSlot(node);
             }
         }
         return result;
@@ -724,11 +724,11 @@ internal unsafe partial class Module1
             if (CompareKeys((NativeStd.KeyedMapCompare*)((byte*)map + 8), _Keyval, GetMapNodeKey(node)))
             {
                 result = node;
-                node = *NodeHeadPointerAqs(node);
+                node = *TreeNodeLeftLinkSlot(node);
             }
             else
             {
-                node = *NodeRightPointerAqs(node);
+                node = *TreeNodeRightLinkSlot(node);
             }
         }
         return result;

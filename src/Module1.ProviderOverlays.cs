@@ -1006,23 +1006,23 @@ internal partial class Module1
 
 	internal unsafe static NativeStd.ResolutionOptionIteratorBase* InitIteratorBase(NativeStd.ResolutionOptionIteratorBase* _This)
 	{
-		Module1.InitAigBase((NativeStd.ResolutionOptionIteratorRoot*)_This);
+		Module1.InitResolutionOptionIteratorRoot((NativeStd.ResolutionOptionIteratorRoot*)_This);
 		return _This;
 	}
 
 	internal unsafe static NativeStd.DetailLevelMapIteratorAux* InitConstIteratorBase(NativeStd.DetailLevelMapIteratorAux* _This)
 	{
-		Module1.InitDyqBase((NativeStd.DetailLevelMapIteratorAuxBase*)_This);
+		Module1.InitDetailLevelMapIteratorAuxBase((NativeStd.DetailLevelMapIteratorAuxBase*)_This);
 		return _This;
 	}
 
-	internal unsafe static NativeStd.ResolutionOptionIteratorRoot* InitAigBase(NativeStd.ResolutionOptionIteratorRoot* _This)
+	internal unsafe static NativeStd.ResolutionOptionIteratorRoot* InitResolutionOptionIteratorRoot(NativeStd.ResolutionOptionIteratorRoot* _This)
 	{
 		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;
 	}
 
-	internal unsafe static NativeStd.DetailLevelMapIteratorAuxBase* InitDyqBase(NativeStd.DetailLevelMapIteratorAuxBase* _This)
+	internal unsafe static NativeStd.DetailLevelMapIteratorAuxBase* InitDetailLevelMapIteratorAuxBase(NativeStd.DetailLevelMapIteratorAuxBase* _This)
 	{
 		InitIteratorBaseAux((NativeStd._Iterator_base_aux*)_This);
 		return _This;

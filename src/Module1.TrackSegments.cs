@@ -892,21 +892,21 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.AreaUnitsOptionPointee* GetCvkPointer(NativeStd.AreaUnitsOptionPtr* pointer)
+	internal static win.AreaUnitsOptionPointee* DerefAreaUnitsOptionPtr(NativeStd.AreaUnitsOptionPtr* pointer)
 	{
 		return (win.AreaUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.AreaUnitsOptionPointee* GetCvjPointer(Globals.AreaUnitsOptionPtr* pointer)
+	internal static win.AreaUnitsOptionPointee* GetAreaUnitsOptionPointee(Globals.AreaUnitsOptionPtr* pointer)
 	{
-		return GetCvkPointer((NativeStd.AreaUnitsOptionPtr*)pointer);
+		return DerefAreaUnitsOptionPtr((NativeStd.AreaUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.AreaUnits_t GetAreaUnits(mat.Units_t* units)
 	{
 		// The area units setting lives at offset 116 of Units_t and is read through two lookups as
 		// an int enum value.
-		return (mat.AreaUnits_t)(*(int*)GetAreaUnitsOptionValue((win.AreaUnitsOption*)GetCvjPointer((Globals.AreaUnitsOptionPtr*)((byte*)units + 116))));
+		return (mat.AreaUnits_t)(*(int*)GetAreaUnitsOptionValue((win.AreaUnitsOption*)GetAreaUnitsOptionPointee((Globals.AreaUnitsOptionPtr*)((byte*)units + 116))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -915,20 +915,20 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.ElevationUnitsOptionPointee* GetCviPointer(NativeStd.ElevationUnitsOptionPtr* pointer)
+	internal static win.ElevationUnitsOptionPointee* DerefElevationUnitsOptionPtr(NativeStd.ElevationUnitsOptionPtr* pointer)
 	{
 		return (win.ElevationUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.ElevationUnitsOptionPointee* GetCvhPointer(Globals.ElevationUnitsOptionPtr* pointer)
+	internal static win.ElevationUnitsOptionPointee* GetElevationUnitsOptionPointee(Globals.ElevationUnitsOptionPtr* pointer)
 	{
-		return GetCviPointer((NativeStd.ElevationUnitsOptionPtr*)pointer);
+		return DerefElevationUnitsOptionPtr((NativeStd.ElevationUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.ElevationUnits_t GetElevationUnits(mat.Units_t* units)
 	{
 		// Elevation units sit at offset 108 of Units_t.
-		return (mat.ElevationUnits_t)(*(int*)GetElevationUnitsOptionValue((win.ElevationUnitsOption*)GetCvhPointer((Globals.ElevationUnitsOptionPtr*)((byte*)units + 108))));
+		return (mat.ElevationUnits_t)(*(int*)GetElevationUnitsOptionValue((win.ElevationUnitsOption*)GetElevationUnitsOptionPointee((Globals.ElevationUnitsOptionPtr*)((byte*)units + 108))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -937,20 +937,20 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.LiquidVolumeUnitsOptionPointee* GetCvoPointer(NativeStd.LiquidVolumeUnitsOptionPtr* pointer)
+	internal static win.LiquidVolumeUnitsOptionPointee* DerefLiquidVolumeUnitsOptionPtr(NativeStd.LiquidVolumeUnitsOptionPtr* pointer)
 	{
 		return (win.LiquidVolumeUnitsOptionPointee*)*(uint*)pointer;
 	}
 
-	internal static win.LiquidVolumeUnitsOptionPointee* GetCvnPointer(Globals.LiquidVolumeUnitsOptionPtr* pointer)
+	internal static win.LiquidVolumeUnitsOptionPointee* GetLiquidVolumeUnitsOptionPointee(Globals.LiquidVolumeUnitsOptionPtr* pointer)
 	{
-		return GetCvoPointer((NativeStd.LiquidVolumeUnitsOptionPtr*)pointer);
+		return DerefLiquidVolumeUnitsOptionPtr((NativeStd.LiquidVolumeUnitsOptionPtr*)pointer);
 	}
 
 	internal static mat.LiquidVolumeUnits_t GetLiquidVolumeUnits(mat.Units_t* units)
 	{
 		// Liquid volume units sit at offset 128 of Units_t.
-		return (mat.LiquidVolumeUnits_t)(*(int*)GetLiquidVolumeUnitsOptionValue((win.LiquidVolumeUnitsOption*)GetCvnPointer((Globals.LiquidVolumeUnitsOptionPtr*)((byte*)units + 128))));
+		return (mat.LiquidVolumeUnits_t)(*(int*)GetLiquidVolumeUnitsOptionValue((win.LiquidVolumeUnitsOption*)GetLiquidVolumeUnitsOptionPointee((Globals.LiquidVolumeUnitsOptionPtr*)((byte*)units + 128))));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -959,13 +959,13 @@ internal unsafe partial class Module1
 		return *(int*)pointer != 0;
 	}
 
-	internal static win.TemperatureUnitsOptionPointee* GetCvmPointer(NativeStd.TemperatureUnitsOptionPtr* pointer)
+	internal static win.TemperatureUnitsOptionPointee* DerefTemperatureUnitsOptionPtr(NativeStd.TemperatureUnitsOptionPtr* pointer)
 	{
 		return (win.TemperatureUnitsOptionPointee*)*(uint*)pointer;
 	}
 
 	internal static win.TemperatureUnitsOptionPointee* GetNativeSettingsPointer(Globals.NativeSettings* pointer)
 	{
-		return GetCvmPointer((NativeStd.TemperatureUnitsOptionPtr*)pointer);
+		return DerefTemperatureUnitsOptionPtr((NativeStd.TemperatureUnitsOptionPtr*)pointer);
 	}
 }

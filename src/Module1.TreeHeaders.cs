@@ -398,42 +398,42 @@ internal partial class Module1
 		Module1.delete(*(void**)ptr);
 	}
 
-	internal static unsafe void DestroyAxdBase(NativeStd.IntSetTreeVal* _Ptr)
+	internal static unsafe void DestroyIntSetTreeValBase(NativeStd.IntSetTreeVal* _Ptr)
 	{
-		Module1.DestroyAxgBase((NativeStd.IntSetTreePtr*)_Ptr);
+		Module1.DestroyIntSetTreePtrBase((NativeStd.IntSetTreePtr*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxeBase(NativeStd.ContactSnapshotTreeVal* _Ptr)
+	internal static unsafe void DestroyContactSnapshotTreeValBase(NativeStd.ContactSnapshotTreeVal* _Ptr)
 	{
-		Module1.DestroyAxhBase((NativeStd.ContactSnapshotTreePtr*)_Ptr);
+		Module1.DestroyContactSnapshotTreePtrBase((NativeStd.ContactSnapshotTreePtr*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxgBase(NativeStd.IntSetTreePtr* ptr)
+	internal static unsafe void DestroyIntSetTreePtrBase(NativeStd.IntSetTreePtr* ptr)
 	{
-		Module1.DestroyAxjBase((NativeStd.IntSetTreeNodes*)ptr);
+		Module1.DestroyIntSetTreeNodesBase((NativeStd.IntSetTreeNodes*)ptr);
 	}
 
-	internal static unsafe void DestroyAxhBase(NativeStd.ContactSnapshotTreePtr* ptr)
+	internal static unsafe void DestroyContactSnapshotTreePtrBase(NativeStd.ContactSnapshotTreePtr* ptr)
 	{
-		Module1.DestroyAwmBase((NativeStd.ContactSnapshotTreeNodes*)ptr);
+		Module1.DestroyContactSnapshotTreeNodesBase((NativeStd.ContactSnapshotTreeNodes*)ptr);
 	}
 
-	internal static unsafe void DestroyAxjBase(NativeStd.IntSetTreeNodes* ptr)
+	internal static unsafe void DestroyIntSetTreeNodesBase(NativeStd.IntSetTreeNodes* ptr)
 	{
-		Module1.DestroyAxlBase((NativeStd.IntSetTreeTraits*)ptr);
+		Module1.DestroyIntSetTreeTraitsBase((NativeStd.IntSetTreeTraits*)ptr);
 	}
 
-	internal static unsafe void DestroyAwmBase(NativeStd.ContactSnapshotTreeNodes* ptr)
+	internal static unsafe void DestroyContactSnapshotTreeNodesBase(NativeStd.ContactSnapshotTreeNodes* ptr)
 	{
-		Module1.DestroyAxmBase((NativeStd.TreeMapBase4*)ptr);
+		Module1.DestroyTreeMapBase4((NativeStd.TreeMapBase4*)ptr);
 	}
 
-	internal static unsafe void DestroyAxlBase(NativeStd.IntSetTreeTraits* _Ptr)
+	internal static unsafe void DestroyIntSetTreeTraitsBase(NativeStd.IntSetTreeTraits* _Ptr)
 	{
 		Module1.ykl((NativeStd.TreeHeaderBase5*)_Ptr);
 	}
 
-	internal static unsafe void DestroyAxmBase(NativeStd.TreeMapBase4* _Ptr)
+	internal static unsafe void DestroyTreeMapBase4(NativeStd.TreeMapBase4* _Ptr)
 	{
 		Module1.ygb((NativeStd.TreeMapBase5*)_Ptr);
 	}
@@ -790,7 +790,7 @@ internal partial class Module1
 
 	internal static unsafe NativeStd.TreeHeader.const_iterator* InitSetConstIterator(NativeStd.TreeHeader.const_iterator* ptr, NativeStd.IntSetTreeNodes._Node* _Pnode, NativeStd.TreeHeader* _Plist)
 	{
-		Module1.ResetAyaIterator((NativeStd.TreeHeaderIteratorAux*)ptr);
+		Module1.ResetTreeHeaderIteratorAux((NativeStd.TreeHeaderIteratorAux*)ptr);
 		*(NativeStd.IntSetTreeNodes._Node**)((nint)ptr + 4) = _Pnode;
 		if (_Plist == null)
 		{
@@ -811,13 +811,13 @@ internal partial class Module1
 		Module1.yic((NativeStd.ayc*)ptr);
 	}
 
-	internal static unsafe NativeStd.TreeHeaderIteratorAux* ResetAyaIterator(NativeStd.TreeHeaderIteratorAux* ptr)
+	internal static unsafe NativeStd.TreeHeaderIteratorAux* ResetTreeHeaderIteratorAux(NativeStd.TreeHeaderIteratorAux* ptr)
 	{
-		Module1.ResetAybBase((NativeStd.TreeHeaderIteratorAuxBase*)ptr);
+		Module1.ResetTreeHeaderIteratorAuxBase((NativeStd.TreeHeaderIteratorAuxBase*)ptr);
 		return ptr;
 	}
 
-	internal static unsafe NativeStd.TreeHeaderIteratorAuxBase* ResetAybBase(NativeStd.TreeHeaderIteratorAuxBase* ptr)
+	internal static unsafe NativeStd.TreeHeaderIteratorAuxBase* ResetTreeHeaderIteratorAuxBase(NativeStd.TreeHeaderIteratorAuxBase* ptr)
 	{
 		Module1.InitIteratorBaseAux((NativeStd._Iterator_base_aux*)ptr);
 		return ptr;

@@ -696,9 +696,9 @@ internal partial class Module1
         return owner;
     }
 
-    internal static unsafe void* DeleteApqWrapper(NativeStd.TreeMapOwnerC* owner, uint flags)
+    internal static unsafe void* DeleteTreeMapOwnerC(NativeStd.TreeMapOwnerC* owner, uint flags)
     {
-        DestroyApq(owner);
+        DestroyTreeMapOwnerC(owner);
         if ((flags & 1u) != 0u)
         {
             delete(owner);
@@ -706,9 +706,9 @@ internal partial class Module1
         return owner;
     }
 
-    internal static unsafe void* DeleteAprWrapper(NativeStd.TreeMapOwnerD* owner, uint flags)
+    internal static unsafe void* DeleteTreeMapOwnerD(NativeStd.TreeMapOwnerD* owner, uint flags)
     {
-        DestroyApr(owner);
+        DestroyTreeMapOwnerD(owner);
         if ((flags & 1u) != 0u)
         {
             delete(owner);
@@ -716,9 +716,9 @@ internal partial class Module1
         return owner;
     }
 
-    internal static unsafe void* DeleteApsWrapper(NativeStd.TreeMapOwnerE* owner, uint flags)
+    internal static unsafe void* DeleteTreeMapOwnerE(NativeStd.TreeMapOwnerE* owner, uint flags)
     {
-        DestroyAps(owner);
+        DestroyTreeMapOwnerE(owner);
         if ((flags & 1u) != 0u)
         {
             delete(owner);
@@ -767,17 +767,17 @@ internal partial class Module1
         DestroyTreeMapB((NativeStd.TreeMapB*)owner);
     }
 
-    internal static unsafe void DestroyApq(NativeStd.TreeMapOwnerC* owner)
+    internal static unsafe void DestroyTreeMapOwnerC(NativeStd.TreeMapOwnerC* owner)
     {
         DestroyTreeMapC((NativeStd.TreeMapC*)owner);
     }
 
-    internal static unsafe void DestroyApr(NativeStd.TreeMapOwnerD* owner)
+    internal static unsafe void DestroyTreeMapOwnerD(NativeStd.TreeMapOwnerD* owner)
     {
         DestroyTreeMapD((NativeStd.TreeMapD*)owner);
     }
 
-    internal static unsafe void DestroyAps(NativeStd.TreeMapOwnerE* owner)
+    internal static unsafe void DestroyTreeMapOwnerE(NativeStd.TreeMapOwnerE* owner)
     {
         DestroyTreeMapE((NativeStd.TreeMapE*)owner);
     }
@@ -847,50 +847,50 @@ internal partial class Module1
 
     internal static unsafe void DestroyAqn(NativeStd.TreeBaseA2* tree)
     {
-        DestroyAqs((NativeStd.TreeTraitsA*)tree);
+        DestroyTreeTraitsA((NativeStd.TreeTraitsA*)tree);
     }
 
     internal static unsafe void DestroyAqo(NativeStd.TreeBaseB2* tree)
     {
-        DestroyAqt((NativeStd.TreeTraitsB*)tree);
+        DestroyTreeTraitsB((NativeStd.TreeTraitsB*)tree);
     }
 
     internal static unsafe void DestroyAqp(NativeStd.TreeBaseC2* tree)
     {
-        DestroyAqu((NativeStd.TreeTraitsC*)tree);
+        DestroyTreeTraitsC((NativeStd.TreeTraitsC*)tree);
     }
 
     internal static unsafe void DestroyAqq(NativeStd.TreeBaseD2* tree)
     {
-        DestroyAqv((NativeStd.TreeTraitsD*)tree);
+        DestroyTreeTraitsD((NativeStd.TreeTraitsD*)tree);
     }
 
     internal static unsafe void DestroyAqr(NativeStd.TreeBaseE2* tree)
     {
-        DestroyAqw((NativeStd.TreeTraitsE*)tree);
+        DestroyTreeTraitsE((NativeStd.TreeTraitsE*)tree);
     }
 
-    internal static unsafe void DestroyAqs(NativeStd.TreeTraitsA* tree)
+    internal static unsafe void DestroyTreeTraitsA(NativeStd.TreeTraitsA* tree)
     {
         DestroyAqx((NativeStd.TreeBaseA4*)tree);
     }
 
-    internal static unsafe void DestroyAqt(NativeStd.TreeTraitsB* tree)
+    internal static unsafe void DestroyTreeTraitsB(NativeStd.TreeTraitsB* tree)
     {
         DestroyAqy((NativeStd.TreeBaseB4*)tree);
     }
 
-    internal static unsafe void DestroyAqu(NativeStd.TreeTraitsC* tree)
+    internal static unsafe void DestroyTreeTraitsC(NativeStd.TreeTraitsC* tree)
     {
         DestroyAqz((NativeStd.TreeBaseC4*)tree);
     }
 
-    internal static unsafe void DestroyAqv(NativeStd.TreeTraitsD* tree)
+    internal static unsafe void DestroyTreeTraitsD(NativeStd.TreeTraitsD* tree)
     {
         DestroyAra((NativeStd.TreeBaseD4*)tree);
     }
 
-    internal static unsafe void DestroyAqw(NativeStd.TreeTraitsE* tree)
+    internal static unsafe void DestroyTreeTraitsE(NativeStd.TreeTraitsE* tree)
     {
         DestroyArb((NativeStd.TreeBaseE4*)tree);
     }
@@ -941,17 +941,17 @@ internal partial class Module1
         *end = null;
     }
 
-    internal static unsafe NativeStd.TreeTraitsA._Node** NodeHeadPointerAqs(NativeStd.TreeTraitsA._Node* node)
+    internal static unsafe NativeStd.TreeTraitsA._Node** TreeNodeLeftLinkSlot(NativeStd.TreeTraitsA._Node* node)
     {
         return (NativeStd.TreeTraitsA._Node**)node;
     }
 
-    internal static unsafe NativeStd.TreeTraitsA._Node** NodeLeftPointerAqs(NativeStd.TreeTraitsA._Node* node)
+    internal static unsafe NativeStd.TreeTraitsA._Node** WordTreeNodeParentLinkA(NativeStd.TreeTraitsA._Node* node)
     {
         return (NativeStd.TreeTraitsA._Node**)((byte*)node + 4);
     }
 
-    internal static unsafe NativeStd.TreeTraitsA._Node** NodeRightPointerAqs(NativeStd.TreeTraitsA._Node* node)
+    internal static unsafe NativeStd.TreeTraitsA._Node** TreeNodeRightLinkSlot(NativeStd.TreeTraitsA._Node* node)
     {
         return (NativeStd.TreeTraitsA._Node**)((byte*)node + 8);
     }
@@ -985,28 +985,28 @@ internal partial class Module1
         ReleaseNodeHeadA((global::NativeStd.TreeMapNodesA._Node**)(node));
     }
 
-    internal static unsafe NativeStd.TreeTraitsB._Node** NodeHeadPointerAqt(NativeStd.TreeTraitsB._Node* node)
+    internal static unsafe NativeStd.TreeTraitsB._Node** WordTreeNodeLeftLinkB(NativeStd.TreeTraitsB._Node* node)
     {
         return (NativeStd.TreeTraitsB._Node**)node;
     }
 
-    internal static unsafe NativeStd.TreeTraitsB._Node** NodeLeftPointerAqt(NativeStd.TreeTraitsB._Node* node)
+    internal static unsafe NativeStd.TreeTraitsB._Node** WordTreeNodeParentLinkB(NativeStd.TreeTraitsB._Node* node)
     {
         return (NativeStd.TreeTraitsB._Node**)((byte*)node + 4);
     }
 
-    internal static unsafe NativeStd.TreeTraitsB._Node** NodeRightPointerAqt(NativeStd.TreeTraitsB._Node* node)
+    internal static unsafe NativeStd.TreeTraitsB._Node** WordTreeNodeRightLinkB(NativeStd.TreeTraitsB._Node* node)
     {
         return (NativeStd.TreeTraitsB._Node**)((byte*)node + 8);
     }
 
-    internal static unsafe NativeStd.TreeMapB.iterator* BeginIteratorApw(NativeStd.TreeMapB* tree, NativeStd.TreeMapB.iterator* result)
+    internal static unsafe NativeStd.TreeMapB.iterator* BeginTreeMapBIterator(NativeStd.TreeMapB* tree, NativeStd.TreeMapB.iterator* result)
     {
         InitIteratorB(result, *LeftmostB(tree), tree);
         return result;
     }
 
-    internal static unsafe NativeStd.TreeMapB.iterator* EndIteratorApw(NativeStd.TreeMapB* tree, NativeStd.TreeMapB.iterator* result)
+    internal static unsafe NativeStd.TreeMapB.iterator* EndTreeMapBIterator(NativeStd.TreeMapB* tree, NativeStd.TreeMapB.iterator* result)
     {
         InitIteratorB(result, *(NativeStd.TreeTraitsB._Node**)((byte*)tree + 24), tree);
         return result;
@@ -1022,28 +1022,28 @@ internal partial class Module1
         ReleaseNodeHeadB((global::NativeStd.TreeMapNodesB._Node**)(node));
     }
 
-    internal static unsafe NativeStd.TreeTraitsC._Node** NodeHeadPointerAqu(NativeStd.TreeTraitsC._Node* node)
+    internal static unsafe NativeStd.TreeTraitsC._Node** WordTreeNodeLeftLinkC(NativeStd.TreeTraitsC._Node* node)
     {
         return (NativeStd.TreeTraitsC._Node**)node;
     }
 
-    internal static unsafe NativeStd.TreeTraitsC._Node** NodeLeftPointerAqu(NativeStd.TreeTraitsC._Node* node)
+    internal static unsafe NativeStd.TreeTraitsC._Node** WordTreeNodeParentLinkC(NativeStd.TreeTraitsC._Node* node)
     {
         return (NativeStd.TreeTraitsC._Node**)((byte*)node + 4);
     }
 
-    internal static unsafe NativeStd.TreeTraitsC._Node** NodeRightPointerAqu(NativeStd.TreeTraitsC._Node* node)
+    internal static unsafe NativeStd.TreeTraitsC._Node** WordTreeNodeRightLinkC(NativeStd.TreeTraitsC._Node* node)
     {
         return (NativeStd.TreeTraitsC._Node**)((byte*)node + 8);
     }
 
-    internal static unsafe NativeStd.TreeMapC.iterator* BeginIteratorApx(NativeStd.TreeMapC* tree, NativeStd.TreeMapC.iterator* result)
+    internal static unsafe NativeStd.TreeMapC.iterator* BeginTreeMapCIterator(NativeStd.TreeMapC* tree, NativeStd.TreeMapC.iterator* result)
     {
         InitIteratorC(result, *LeftmostC(tree), tree);
         return result;
     }
 
-    internal static unsafe NativeStd.TreeMapC.iterator* EndIteratorApx(NativeStd.TreeMapC* tree, NativeStd.TreeMapC.iterator* result)
+    internal static unsafe NativeStd.TreeMapC.iterator* EndTreeMapCIterator(NativeStd.TreeMapC* tree, NativeStd.TreeMapC.iterator* result)
     {
         InitIteratorC(result, *(NativeStd.TreeTraitsC._Node**)((byte*)tree + 24), tree);
         return result;
@@ -1059,28 +1059,28 @@ internal partial class Module1
         ReleaseNodeHeadC((global::NativeStd.TreeMapNodesC._Node**)(node));
     }
 
-    internal static unsafe NativeStd.TreeTraitsD._Node** NodeHeadPointerAqv(NativeStd.TreeTraitsD._Node* node)
+    internal static unsafe NativeStd.TreeTraitsD._Node** WordTreeNodeLeftLinkD(NativeStd.TreeTraitsD._Node* node)
     {
         return (NativeStd.TreeTraitsD._Node**)node;
     }
 
-    internal static unsafe NativeStd.TreeTraitsD._Node** NodeLeftPointerAqv(NativeStd.TreeTraitsD._Node* node)
+    internal static unsafe NativeStd.TreeTraitsD._Node** WordTreeNodeParentLinkD(NativeStd.TreeTraitsD._Node* node)
     {
         return (NativeStd.TreeTraitsD._Node**)((byte*)node + 4);
     }
 
-    internal static unsafe NativeStd.TreeTraitsD._Node** NodeRightPointerAqv(NativeStd.TreeTraitsD._Node* node)
+    internal static unsafe NativeStd.TreeTraitsD._Node** WordTreeNodeRightLinkD(NativeStd.TreeTraitsD._Node* node)
     {
         return (NativeStd.TreeTraitsD._Node**)((byte*)node + 8);
     }
 
-    internal static unsafe NativeStd.TreeMapD.iterator* BeginIteratorApy(NativeStd.TreeMapD* tree, NativeStd.TreeMapD.iterator* result)
+    internal static unsafe NativeStd.TreeMapD.iterator* BeginTreeMapDIterator(NativeStd.TreeMapD* tree, NativeStd.TreeMapD.iterator* result)
     {
         InitIteratorD(result, *LeftmostD(tree), tree);
         return result;
     }
 
-    internal static unsafe NativeStd.TreeMapD.iterator* EndIteratorApy(NativeStd.TreeMapD* tree, NativeStd.TreeMapD.iterator* result)
+    internal static unsafe NativeStd.TreeMapD.iterator* EndTreeMapDIterator(NativeStd.TreeMapD* tree, NativeStd.TreeMapD.iterator* result)
     {
         InitIteratorD(result, *(NativeStd.TreeTraitsD._Node**)((byte*)tree + 24), tree);
         return result;
@@ -1096,28 +1096,28 @@ internal partial class Module1
         ReleaseNodeHeadD((global::NativeStd.TreeMapNodesD._Node**)(node));
     }
 
-    internal static unsafe NativeStd.TreeTraitsE._Node** NodeHeadPointerAqw(NativeStd.TreeTraitsE._Node* node)
+    internal static unsafe NativeStd.TreeTraitsE._Node** WordTreeNodeLeftLinkE(NativeStd.TreeTraitsE._Node* node)
     {
         return (NativeStd.TreeTraitsE._Node**)node;
     }
 
-    internal static unsafe NativeStd.TreeTraitsE._Node** NodeLeftPointerAqw(NativeStd.TreeTraitsE._Node* node)
+    internal static unsafe NativeStd.TreeTraitsE._Node** WordTreeNodeParentLinkE(NativeStd.TreeTraitsE._Node* node)
     {
         return (NativeStd.TreeTraitsE._Node**)((byte*)node + 4);
     }
 
-    internal static unsafe NativeStd.TreeTraitsE._Node** NodeRightPointerAqw(NativeStd.TreeTraitsE._Node* node)
+    internal static unsafe NativeStd.TreeTraitsE._Node** WordTreeNodeRightLinkE(NativeStd.TreeTraitsE._Node* node)
     {
         return (NativeStd.TreeTraitsE._Node**)((byte*)node + 8);
     }
 
-    internal static unsafe NativeStd.TreeMapE.iterator* BeginIteratorApz(NativeStd.TreeMapE* tree, NativeStd.TreeMapE.iterator* result)
+    internal static unsafe NativeStd.TreeMapE.iterator* BeginTreeMapEIterator(NativeStd.TreeMapE* tree, NativeStd.TreeMapE.iterator* result)
     {
         InitIteratorE(result, *LeftmostE(tree), tree);
         return result;
     }
 
-    internal static unsafe NativeStd.TreeMapE.iterator* EndIteratorApz(NativeStd.TreeMapE* tree, NativeStd.TreeMapE.iterator* result)
+    internal static unsafe NativeStd.TreeMapE.iterator* EndTreeMapEIterator(NativeStd.TreeMapE* tree, NativeStd.TreeMapE.iterator* result)
     {
         InitIteratorE(result, *(NativeStd.TreeTraitsE._Node**)((byte*)tree + 24), tree);
         return result;

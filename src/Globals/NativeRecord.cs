@@ -21,7 +21,7 @@ namespace Globals
         [SpecialName]
         public static unsafe void Destroy(NativeRecord* target)
         {
-            Module1.ReleaseAsuPointer(target);
+            Module1.DestroyGraphicsPathAutoPtr(target);
         }
     }
 }

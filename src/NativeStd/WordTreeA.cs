@@ -9,14 +9,14 @@ namespace NativeStd
     [MiscellaneousBits(64)]
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct AqsTreeNodes
+    internal struct WordTreeA
     {
-        // furthest access: +88, 1 bytes (sbyte), in src/Module1.LayerMatrices.cs:54
+        // furthest access: +4, 4 bytes (int), in src/Module1.HashedTrees.cs:384
         [DebugInfoInPDB]
         [MiscellaneousBits(64)]
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 89)]
-        internal struct _Node
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct const_iterator
         {
         }
     }
