@@ -13,10 +13,14 @@ unsafe internal partial class Module1
     /// Opens the folder database: its database (at +4), its list and folder events (at +72 and
     /// +76), the library group its folders are found under (at +80) and the 'all data' list (id
     /// -1, at +84) that holds the top-level lists and folders; then the library kept in the data
-    /// folder is read, and kept from here on as it changes.
+    /// folder is read, and kept from here on as it changes. A database already open is left as it is.
     /// </summary>
     internal static void InitializeFolderDatabase(bc.FolderDatabaseImpl_t* aDatabase)
     {
+        if (*(int*)((byte*)aDatabase + 4) != 0)
+        {
+            return;
+        }
         gfi.Database_t* lDatabase = (gfi.Database_t*)NewZeroedBlock((uint)sizeof(gfi.Database_t));
         *(int*)((byte*)aDatabase + 4) = (int)lDatabase;
         sLibraryFolderDatabase = aDatabase;
