@@ -1084,19 +1084,19 @@ internal partial class Module1
 	}
 	
 	/// <summary>
-	/// The corner at offset 12 holds the latitude that BoxContains treats as the lower bound.
+	/// The corner at offset 4 holds the latitude that BoxContains treats as the upper bound.
 	/// </summary>
 	internal static unsafe void SetBoxMaxLat(global::geo.Box_t* a, global::geo.Semicircle_t* aLat)
 	{
-		SetLatitudeSemicircle((global::geo.Position_t*)((nint)a + 12), aLat);
+		SetLatitudeSemicircle((global::geo.Position_t*)((nint)a + 4), aLat);
 	}
 	
 	/// <summary>
-	/// The corner at offset 4 holds the latitude that BoxContains treats as the upper bound.
+	/// The corner at offset 12 holds the latitude that BoxContains treats as the lower bound.
 	/// </summary>
 	internal static unsafe void SetBoxMinLat(global::geo.Box_t* a, global::geo.Semicircle_t* aLat)
 	{
-		SetLatitudeSemicircle((global::geo.Position_t*)((nint)a + 4), aLat);
+		SetLatitudeSemicircle((global::geo.Position_t*)((nint)a + 12), aLat);
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
