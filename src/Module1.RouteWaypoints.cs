@@ -562,15 +562,13 @@ internal partial class Module1
 	{
 		int num;
 		// Equality is derived only from the less-than test: neither time orders before the other.
-		// The result is then inverted by the num assignment, so this returns true when the times
-		// differ.
 		if (!Module1.IsNativeTimeLess(lhs, rhs) && !Module1.IsNativeTimeLess(rhs, lhs))
 		{
-			num = 0;
+			num = 1;
 		}
 		else
 		{
-			num = 1;
+			num = 0;
 		}
 		bool result = num != 0;
 		return result;
