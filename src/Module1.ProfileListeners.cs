@@ -352,15 +352,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Assigning an element to itself is skipped, because assigning a string onto itself could
-	/// release its own buffer first. Only the two strings at offsets 0 and 28 are exchanged.
+	/// Swapping an element with itself is skipped. Only the two strings at offsets 0 and 28 are
+	/// exchanged.
 	/// </summary>
 	internal static unsafe void SwapSeriesFields(NativeStd.PlotInfoElement* left, NativeStd.PlotInfoElement* _Right)
 	{
 		if (left != _Right)
 		{
-			Module1.CopyNativeStringValue((NativeStd.NativeString*)left, (NativeStd.NativeString*)_Right);
-			Module1.CopyNativeStringValue((NativeStd.NativeString*)((byte*)left + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
+			Module1.SwapNativeStrings((NativeStd.NativeString*)left, (NativeStd.NativeString*)_Right);
+			Module1.SwapNativeStrings((NativeStd.NativeString*)((byte*)left + 28), (NativeStd.NativeString*)((byte*)_Right + 28));
 		}
 	}
 
