@@ -507,7 +507,7 @@ internal unsafe partial class Module1
     internal static NativeStd.KeyedMap.const_iterator* GetBeginKeyedIterator(NativeStd.KeyedMap* a, NativeStd.KeyedMap.const_iterator* b)
     {
         {
-            SetIteratorNode(b, *(NativeStd.TreeNodeBase2._Node**)((byte*)a + 24), a);
+            SetIteratorNode(b, *GetLeftLink3(*(NativeStd.TreeNodeBase2._Node**)((byte*)a + 24)), a);
             return b;
         }
     }
@@ -757,7 +757,7 @@ internal unsafe partial class Module1
     internal static NativeStd.KmlMap.const_iterator* GetKmlKeyedBegin(NativeStd.KmlMap* a, NativeStd.KmlMap.const_iterator* b)
     {
         {
-            SetKmlIteratorNode(b, *(NativeStd.KmlTreeNodeBase._Node**)((byte*)a + 24), a);
+            SetKmlIteratorNode(b, *GetKmlLeftLink(*(NativeStd.KmlTreeNodeBase._Node**)((byte*)a + 24)), a);
             return b;
         }
     }
@@ -871,7 +871,7 @@ internal unsafe partial class Module1
     internal static NativeStd.EnTree.const_iterator* GetDatabaseWaypointBegin(Database.Database_t* a, NativeStd.EnTree.const_iterator* b)
     {
         {
-            InitListEnd((Materials.WaypointMapHolder*)((byte*)a + 24), b);
+            InitListIterator((Materials.WaypointMapHolder*)((byte*)a + 24), b);
             return b;
         }
     }
@@ -1291,7 +1291,7 @@ internal unsafe partial class Module1
     internal static NativeStd.LinkedSet.const_iterator* GetTrackKeyedBegin(NativeStd.LinkedSet* a, NativeStd.LinkedSet.const_iterator* b)
     {
         {
-            SetTrackIteratorNode(b, *(NativeStd.TreeNodes2._Node**)((byte*)a + 24), a);
+            SetTrackIteratorNode(b, *GetTrackLeftLink(*(NativeStd.TreeNodes2._Node**)((byte*)a + 24)), a);
             return b;
         }
     }
