@@ -2,11 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module1 {
-	
-	/// Return Type: void
-	///p0: fnd::Manager_t*
-	[System.Security.SuppressUnmanagedCodeSecurity()]
-	public static unsafe extern  void DestroyManager(fnd.Manager_t* p0) ;
 
 
 

@@ -82,6 +82,14 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
+    /// The find manager's destructor: the searches it runs and the clients it reports to are
+    /// destroyed; none is kept here.
+    /// </summary>
+    internal static void DestroyManager(fnd.Manager_t* aManager)
+    {
+    }
+
+    /// <summary>
     /// A copy of a result the engine reported (the reported one lives only during the report),
     /// which the caller owns: only user data results are reported here.
     /// </summary>
