@@ -65,6 +65,11 @@ unsafe internal partial class Module1
     /// </summary>
     internal static NativeStd.NativeString* GetProductName(tdb.Product_t* a) => GetProductString(a);
 
+    /// <summary>
+    /// The program's internal name is its assembly's name.
+    /// </summary>
+    internal static NativeStd.NativeString* GetInternalName(tdb.Product_t* a) => AppMetaDataString("InternalName", typeof(Module1).Assembly.GetName().Name);
+
     internal static NativeStd.NativeString* GetCopyright(tdb.Product_t* a)
     {
         AssemblyCopyrightAttribute lCopyright = AppAttribute<AssemblyCopyrightAttribute>();

@@ -16,7 +16,7 @@ namespace Native
 
 		public static unsafe string InternalName()
 		{
-			return Module1.ToManagedString(Module1.GetProductName(Module1.GetAppMetaData()));
+			return Module1.ToManagedString(Module1.GetInternalName(Module1.GetAppMetaData()));
 		}
 
 		/// <summary>
