@@ -150,15 +150,14 @@ namespace bc
         }
 
         /// <summary>
-        /// Release only clears the stored pointer and returns it; the returned page is not freed
-        /// here.
+        /// Deletes the journal page and leaves the handle empty.
         /// </summary>
         unsafe public void CloseJournalPage()
         {
             // Close up our database connection
             if (mDatabaseJournalPage.Get() != null)
             {
-                mDatabaseJournalPage.Release();
+                mDatabaseJournalPage.Reset(null);
             }
         }
 
