@@ -1052,7 +1052,7 @@ internal partial class Module1
         float* bounds = (float*)a;
         SetPointCoordinates(
             b
-            , (float)((double)bounds[0] + (double)bounds[2]), (float)((double)bounds[1] + (double)bounds[3])
+            , (float)((double)bounds[0] + (double)bounds[2] / 2.0), (float)((double)bounds[1] + (double)bounds[3] / 2.0)
         );
         gdi.Point_t* result = b;
         return result;
