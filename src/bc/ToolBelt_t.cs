@@ -997,8 +997,8 @@ namespace bc
 				return;
 
 			// save the current data because the tool override will clear it.
-			ToolType_t toolTypeNeeded = Module1.GetApplicationFeatures().DisplayMarineRouteTool() ? 
-				ToolType_t.eMarineRouteCreate : ToolType_t.eAutoRouteCreate;
+			ToolType_t toolTypeNeeded = Module1.GetApplicationFeatures().DisplayAutoRouteTool() ? 
+				ToolType_t.eAutoRouteCreate : ToolType_t.eMarineRouteCreate;
 			Module1.GetToolBelt().ForceSelect(toolTypeNeeded);
 			RightClickData_t rightClickData = (RightClickData_t)mRightClickData;
 			FeatureDrawTool_t route = (FeatureDrawTool_t)Module1.GetToolBelt().GetTool(toolTypeNeeded);

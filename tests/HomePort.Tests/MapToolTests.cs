@@ -81,5 +81,32 @@ namespace HomePort.Tests
             Assert.Equal("3 items selected", ((ToolStripItem)typeof(bc.FolderDataList_t).GetField("mStatusLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list)).Text);
             Module1.GetSelection().Clear();
         }
+
+        /// <summary>
+        /// Start route on the map's right-click menu starts the route tool that the R key picks,
+        /// the auto route tool, at the click.
+        /// </summary>
+        [Fact]
+        public void StartRouteOnTheMapsMenuStartsTheAutoRouteTool()
+        {
+            var map = MainWindowFixture.All(window).OfType<bc.MapView2d_t>().Single();
+            var right = new MouseEventArgs(MouseButtons.Right, 1, map.ClientSize.Width / 2, map.ClientSize.Height / 2, 0);
+            Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+            Raise(map, "OnMouseDown", right);
+            Raise(map, "OnMouseUp", right);
+            var item = (ToolStripMenuItem)typeof(bc.ToolBelt_t).GetField("mStartRouteItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Module1.GetToolBelt());
+            try
+            {
+                item.PerformClick();
+                Assert.Equal(bc.ToolBelt_t.ToolType_t.eAutoRouteCreate, Module1.GetToolBelt().SelectedType);
+            }
+            finally
+            {
+                item.Owner.Hide();
+                ((bc.FeatureDrawTool_t)Module1.GetToolBelt().GetTool(bc.ToolBelt_t.ToolType_t.eAutoRouteCreate)).AbortDrawing();
+                Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
+                Module1.GetSelection().Clear();
+            }
+        }
     }
 }
