@@ -69,8 +69,8 @@ namespace bc
       // mGainTrackBar
       //
       resources.ApplyResources(this.mGainTrackBar, "mGainTrackBar");
-      this.mGainTrackBar.Maximum = 0;
-      this.mGainTrackBar.Minimum = -34952;
+      this.mGainTrackBar.Maximum = 255;
+      this.mGainTrackBar.Minimum = 0;
       this.mGainTrackBar.Name = "mGainTrackBar";
       this.mGainTrackBar.TickStyle = System.Windows.Forms.TickStyle.None;
       //
