@@ -67,8 +67,8 @@ internal class BirdsEyeSubscriptionPage_t: ClearableTabPage_t
 	public override void ClearControl()
 	{
 		base.Controls.Clear();
-		// mOverlayTag is cleared only when a control was showing, so a tag pending for a hidden
-		// page survives ClearControl.
+		// A tag pending for a hidden page is dropped too, so the next selection builds nothing.
+		mOverlayTag = null;
 		if (mContentControl != null)
 		{
 			IDisposable disposable = mContentControl;
@@ -77,7 +77,6 @@ internal class BirdsEyeSubscriptionPage_t: ClearableTabPage_t
 				disposable.Dispose();
 			}
 			mContentControl = null;
-			mOverlayTag = null;
 		}
 	}
 

@@ -78,5 +78,27 @@ namespace HomePort.Tests
                 Module1.GetToolBelt().ForceSelect(bc.ToolBelt_t.ToolType_t.eHand);
             }
         }
+
+        /// <summary>
+        /// A Device Activations page that is cleared while it waits, hidden, to show an overlay
+        /// shows nothing when its tab is then selected.
+        /// </summary>
+        [Fact]
+        public unsafe void ASubscriptionPageClearedWhileHiddenShowsNothingOnSelection()
+        {
+            using (var form = new Form())
+            using (var tabs = new TabControl())
+            {
+                var page = new bc.BirdsEyeSubscriptionPage_t(tabs);
+                tabs.TabPages.Add(new TabPage("Properties"));
+                tabs.TabPages.Add(page);
+                form.Controls.Add(tabs);
+                form.Show();
+                page.Display(bc.JnxOverlayTag_t.Overlay((gdb.JnxOverlayDataId_t*)Module1.NewZeroedBlock(64)));
+                page.ClearControl();
+                tabs.SelectedTab = page;
+                Assert.Empty(page.Controls);
+            }
+        }
     }
 }
