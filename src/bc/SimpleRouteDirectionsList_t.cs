@@ -25,15 +25,18 @@ namespace bc {
 		}
 
 		/// <summary>
-		/// Subscribes to the route, units and geo-settings events on every call. Calling this twice
-		/// without HideProperties in between adds each handler twice, so every change refills the
-		/// list twice.
+		/// Subscribes to the route, units and geo-settings events once: a handler left from an
+		/// earlier call without HideProperties in between is removed first.
 		/// </summary>
 		public void ShowProperties(RouteTag_t aRteKey) {
 			if (mRoute != aRteKey) {
 				mRoute = aRteKey;
 			}
 
+			Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged -= new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
+			Module1.GetActiveDataInstance().Events().ActiveRouteUpdated -= new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
+			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated -= new UnitsUpdatedHandler_t(HandleUnitsUpdated);
+			Module1.GetGeoSettingsEvents().GeoSettingsChanged -= new GeoSettingsChangedHandler_t(HandleGeoSettingsChanged);
 			Module1.GetActiveDataInstance().Events().ActiveRouteSubSelectionChanged += new ActiveDataEventHandler_t(HandleActiveRouteSubSelectionChanged);
 			Module1.GetActiveDataInstance().Events().ActiveRouteUpdated += new ActiveDataEventHandler_t(HandleActiveRouteDataUpdated);
 			Native.Singleton_t<UnitsEvents_t>.Instance.UnitsUpdated += new UnitsUpdatedHandler_t(HandleUnitsUpdated);

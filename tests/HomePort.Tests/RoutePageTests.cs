@@ -113,5 +113,30 @@ namespace HomePort.Tests
             }
             Assert.False(pastTheEnd);
         }
+
+        /// <summary>
+        /// A route's directions lists shown for one route, then another, then hidden and closed:
+        /// neither stays hooked to the units change.
+        /// </summary>
+        [Fact]
+        public void ARouteDirectionsListShownTwiceLetsGoWhenHidden()
+        {
+            var first = RoutePropertiesTests.DrawRoute(47.61, -122.33, 47.63, -122.34, 47.66, -122.31);
+            var second = RoutePropertiesTests.DrawRoute(47.51, -122.23, 47.53, -122.24, 47.56, -122.21);
+            var full = new bc.RouteDirectionsList_t();
+            var simple = new bc.SimpleRouteDirectionsList_t();
+            full.ShowProperties(first);
+            full.ShowProperties(second);
+            full.HideProperties();
+            full.Dispose();
+            simple.ShowProperties(first);
+            simple.ShowProperties(second);
+            simple.HideProperties();
+            simple.Dispose();
+            Module1.GetSelection().Clear();
+
+            var units = Field<bc.UnitsUpdatedHandler_t>(Native.Singleton_t<bc.UnitsEvents_t>.Instance, "UnitsUpdated");
+            Assert.DoesNotContain(units.GetInvocationList(), d => d.Target == full || d.Target == simple);
+        }
     }
 }
