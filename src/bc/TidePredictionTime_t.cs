@@ -187,9 +187,10 @@ this.RaiseTimeChanged(true);
 
 void SetLocalDateTime(DateTime aLocalDateTime)
 {
+// The time is the prediction zone's wall time whatever its Kind (a picked day can come as Local).
 // A local time skipped by a daylight saving change makes ConvertTimeToUtc throw; an ambiguous one
 // is resolved by the library.
-var utcTime = TimeZoneInfo.ConvertTimeToUtc(aLocalDateTime, mTimezone);
+var utcTime = TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(aLocalDateTime, DateTimeKind.Unspecified), mTimezone);
 this.SetUtcDateTime(utcTime);
 }
 

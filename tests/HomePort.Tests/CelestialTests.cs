@@ -66,6 +66,24 @@ namespace HomePort.Tests
             }
         }
 
+        // Today clicked in the prediction time dialog's calendar, with a custom zone: the calendar gives a Local date.
+        [Fact]
+        public void TodayPickedInACustomZoneSetsThePredictionDate()
+        {
+            var time = Module1.GetTidePredictionTimeInstance();
+            time.Timezone = TimeZoneInfo.FindSystemTimeZoneById("Australia/Sydney");
+            try
+            {
+                time.SetLocalDate(DateTime.Today);
+                Assert.Equal(DateTime.Today, time.LocalTime.Date);
+            }
+            finally
+            {
+                time.Timezone = TimeZoneInfo.Local;
+                time.StartTimer();
+            }
+        }
+
         [Fact]
         public void ThePolarDaySunHasNoRiseOrSet()
         {
