@@ -23,12 +23,12 @@ namespace bc
 
                 mGroupBox.Text = Module1.GetResManager().GetString("Date and Time");
                 mChangeDateTimeButton.Text = Module1.GetResManager().GetString("Change date and time");
-                // Uses BaseUtcOffset, which ignores daylight saving, so the shown offset is the
-                // standard offset for the zone.
-                TimeSpan offset = Module1.GetTidePredictionTimeInstance().Timezone.BaseUtcOffset;
-                DateTime utcTime = Module1.GetTidePredictionTimeInstance().UtcTime;
+                // The local time in the prediction zone, with the offset taken at that time, so
+                // daylight saving is reflected.
+                DateTime localTime = Module1.GetTidePredictionTimeInstance().LocalTime;
+                TimeSpan offset = Module1.GetTidePredictionTimeInstance().Timezone.GetUtcOffset(localTime);
 
-                UpdateDateTime(utcTime, offset);
+                UpdateDateTime(localTime, offset);
                 aInitSuccess = true;
             }
             finally
@@ -45,13 +45,13 @@ namespace bc
         #region User Methods
 
         /// <summary>
-        /// The time is formatted as given and is not converted by the offset; the offset only
-        /// appears in parentheses, for example "3:00:00 PM ( offset )".
+        /// The local time is formatted as given and is not converted by the offset; the offset
+        /// only appears in parentheses, for example "3:00:00 PM ( offset )".
         /// </summary>
-        public void UpdateDateTime(DateTime aNewUtcDateTime, TimeSpan aUtcOffset)
+        public void UpdateDateTime(DateTime aNewLocalDateTime, TimeSpan aUtcOffset)
         {
-            mTidePredictionTimeLabel.Text = string.Format("{0} ( {1} )", aNewUtcDateTime.ToLongTimeString(), Module1.FormatUtcOffset(aUtcOffset));
-            mTidePredictionDateLabel.Text = aNewUtcDateTime.ToLongDateString();
+            mTidePredictionTimeLabel.Text = string.Format("{0} ( {1} )", aNewLocalDateTime.ToLongTimeString(), Module1.FormatUtcOffset(aUtcOffset));
+            mTidePredictionDateLabel.Text = aNewLocalDateTime.ToLongDateString();
         }
 
         #endregion User Methods

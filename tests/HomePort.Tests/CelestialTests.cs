@@ -66,6 +66,31 @@ namespace HomePort.Tests
             }
         }
 
+        // The Tides dialog's time panel opened on a January afternoon in Sydney, in summer time there.
+        [Fact]
+        public void ThePredictionTimePanelShowsTheLocalTimeInTheZone()
+        {
+            var time = Module1.GetTidePredictionTimeInstance();
+            time.Timezone = TimeZoneInfo.FindSystemTimeZoneById("Australia/Sydney");
+            try
+            {
+                time.SetLocalDate(new DateTime(2027, 1, 15));
+                time.SetLocalTime(new TimeSpan(13, 0, 0));
+                using (var panel = new bc.TidePredictionTimePanel_t())
+                {
+                    var shown = MainWindowFixture.All(panel).OfType<Label>().ToDictionary(c => c.Name, c => c.Text);
+                    var local = new DateTime(2027, 1, 15, 13, 0, 0);
+                    Assert.Equal(local.ToLongTimeString() + " ( GMT+11:00 )", shown["mTidePredictionTimeLabel"]);
+                    Assert.Equal(local.ToLongDateString(), shown["mTidePredictionDateLabel"]);
+                }
+            }
+            finally
+            {
+                time.Timezone = TimeZoneInfo.Local;
+                time.StartTimer();
+            }
+        }
+
         // Today clicked in the prediction time dialog's calendar, with a custom zone: the calendar gives a Local date.
         [Fact]
         public void TodayPickedInACustomZoneSetsThePredictionDate()
