@@ -115,12 +115,12 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Only the base offset is used, so daylight saving is not applied. For example, a zone
-		/// with a base offset of minus five hours yields -05:00 all year.
+		/// The zone's offset now, daylight saving included. For example, a zone with a base offset
+		/// of minus five hours yields -04:00 while its daylight saving time is in force.
 		/// </summary>
 		public TimeSpan  UtcOffset()
 		{
-			return TimeZone().BaseUtcOffset;
+			return TimeZone().GetUtcOffset(DateTime.UtcNow);
 		}
 
 		public unsafe Globals.TimeSpan_t*  GloUtcOffset(Globals.TimeSpan_t* aValue)
