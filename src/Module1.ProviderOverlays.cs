@@ -415,9 +415,8 @@ internal partial class Module1
 	{
 		TimeZoneInfo timeZoneInfo = null;
 		timeZoneInfo = TimeZoneInfo.Local;
-		// BaseUtcOffset ignores daylight saving, so during summer time the offset is one hour
-		// smaller than the actual local offset.
-		TimeSpan result = timeZoneInfo.BaseUtcOffset;
+		// The offset now, daylight saving included, as the picker that asks for it starts at now.
+		TimeSpan result = timeZoneInfo.GetUtcOffset(DateTime.UtcNow);
 		return result;
 	}
 

@@ -121,19 +121,18 @@ namespace bc
 		}
 
 		/// <summary>
-		/// Moves the picker to the presetter's UTC time shown at the app zone offset. BaseUtcOffset
-		/// leaves out any daylight saving adjustment.
+		/// Moves the picker to the presetter's UTC time shown at the app zone's offset at that time,
+		/// daylight saving included.
 		/// </summary>
 		public void ResetToAppTime()
 		{
 			TimeZoneInfo appTimeZone = null;
 			mUsingAppTimeZone = true;
 			appTimeZone = HomePortApp.MUserSettings.TimeZone();
-			TimeSpan appTimeOffset = appTimeZone.BaseUtcOffset;
 			DateTime utcTime = HomePortApp.MTimePresetter.UtcTime;
+			TimeSpan appTimeOffset = appTimeZone.GetUtcOffset(utcTime);
 			mDateTimePicker.SetTime(utcTime, appTimeOffset);
-			TimeSpan baseUtcOffset = appTimeZone.BaseUtcOffset;
-			mUtcOffsetButton.Text = StringFromTimeSpan(baseUtcOffset);
+			mUtcOffsetButton.Text = StringFromTimeSpan(appTimeOffset);
 			mUtcOffsetButton.ToolTipText = appTimeZone.DisplayName;
 		}
 		/// <summary>
@@ -144,10 +143,9 @@ namespace bc
 			TimeZoneInfo appTimeZone = null;
 			mUsingAppTimeZone = true;
 			appTimeZone = HomePortApp.MUserSettings.TimeZone();
-			TimeSpan appTimeOffset = appTimeZone.BaseUtcOffset;
+			TimeSpan appTimeOffset = appTimeZone.GetUtcOffset(mDateTimePicker.Utc);
 			mDateTimePicker.SetUtcOffset(appTimeOffset);
-			TimeSpan baseUtcOffset = appTimeZone.BaseUtcOffset;
-			mUtcOffsetButton.Text = StringFromTimeSpan(baseUtcOffset);
+			mUtcOffsetButton.Text = StringFromTimeSpan(appTimeOffset);
 			mUtcOffsetButton.ToolTipText = appTimeZone.DisplayName;
 		}
 		/// <summary>

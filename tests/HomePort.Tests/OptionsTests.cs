@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,6 +34,35 @@ namespace HomePort.Tests
             bar.Items.OfType<ToolStripButton>().Single(b => b.Name == "mUtcOffsetButton").PerformClick();
             Assert.Equal("Time", selected);
             Assert.Equal(6, panels);
+        }
+
+        // Options > Time > Use custom time zone: the toolbar shows the zone's offset now, summer time included.
+        [Fact]
+        public void TheToolbarShowsTheCustomZonesOffsetNow()
+        {
+            var settings = Module1.GetUserSettings();
+            bool useLocal = settings.UseLocalTimeZone();
+            TimeZoneInfo custom = settings.CustomTimeZone();
+            string[] stored;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort")) stored = key.GetValueNames();
+            var bar = MainWindowFixture.All(window).OfType<bc.DateTimeSelectionBar_t>().Single();
+            var button = bar.Items.OfType<ToolStripButton>().Single(b => b.Name == "mUtcOffsetButton");
+            try
+            {
+                // On any day one of the two keeps summer time.
+                foreach (string id in new[] { "America/Los_Angeles", "Australia/Sydney" })
+                {
+                    TimeZoneInfo zone = TimeZoneInfo.FindSystemTimeZoneById(id);
+                    settings.UpdateTimeZone(false, zone);
+                    Assert.Equal(Module1.FormatUtcOffset(zone.GetUtcOffset(DateTime.UtcNow)), button.Text);
+                }
+            }
+            finally
+            {
+                settings.UpdateTimeZone(useLocal, custom);
+                using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\HomePort"))
+                    foreach (string name in new[] { "UseLocalTimeZone", "TimeZone" }.Except(stored)) key.DeleteValue(name, false);
+            }
         }
     }
 }
